@@ -1,0 +1,2057 @@
+namespace Priratec.ActiveReport
+{
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Drawing.Printing;
+    using System.IO;
+    using System.Reflection;
+    using System.Text;
+    using System.Xml;
+    using DataDynamics.ActiveReports;
+    using Microsoft.VisualBasic;
+
+    public partial class ReportBase : ActiveReport3
+    {
+        private int _rpt_LNG;
+        private string _rpt_PGM = "";
+        private string _rpt_MOD = "";
+        private string _rpt_DSC_CN = "";
+        private string _rpt_DSC_TW = "";
+        private string _rpt_DSC_EN = "";
+        private string _connStr = "";
+        private string _sqlString = "";
+        private CommandType _commandType = CommandType.Text;
+        private SqlParameter[] _pts;
+        private string _parameterValue = "";
+        private bool bFillBlank = true;
+        private Hashtable _extendParameter = null;
+        private List<string> m_DetailFields = new List<string>();
+        private string[] sLadderViewColumns = null;
+        private string[] sClearNullColumns = null;
+        private bool bAutoAdjustPaperHeight = false;
+        private readonly string[] EXTENDPROPERTY = new string[] { "AutoAdjustPaperHeight", "FillBlank", "LadderViewColumns", "ClearNullColumns", "SameHeight" };
+        private List<string> m_HeaderFields = new List<string>();
+        private string m_GroupField = "";
+        private int m_InvQty = 0;
+        private int m_InvNum = 0;
+        private string m_blankHintField = string.Empty;
+        private int PageRows;
+        private int pageCurrent = 0;
+        private int pageTotal = 0;
+        private int m_Pages;
+        private int m_iRecCnt;
+        private int m_iCnt;
+        private bool m_SameHeight = false;
+        private DataSet m_CommonDataSet = null;
+        private bool m_IsMultiBilNo = false;
+
+        public ReportBase()
+        {
+            this.ReportStart += new EventHandler(this.BaseActiveReport_Start);
+            this.DataInitialize += new EventHandler(this.BaseActiveReport_Init);
+            this.FetchData += new FetchEventHandler(this.BaseActiveReport_Fetch);
+            this.ReportEnd += new EventHandler(this.BaseActiveReport_End);
+        }
+
+        protected virtual void BaseActiveReport_End(object sender, EventArgs e)
+        {
+        }
+
+        private void BaseActiveReport_Fetch(object sender, FetchEventArgs e)
+        {
+        }
+
+        protected virtual void BaseActiveReport_Init(object sender, EventArgs e)
+        {
+            if (this.PageRows > 0)
+            {
+                if ((this.m_iRecCnt % this.PageRows) == 0)
+                {
+                    this.m_Pages = this.m_iRecCnt / this.PageRows;
+                }
+                else
+                {
+                    this.m_Pages = (this.m_iRecCnt / this.PageRows) + 1;
+                }
+            }
+            else
+            {
+                this.m_Pages = 0;
+            }
+        }
+
+        private void SetRights(DataDynamics.ActiveReports.TextBox textBox)
+        {
+            if ((this._extendParameter != null) && this._extendParameter.ContainsKey("Rights"))
+            {
+                string rights = this._extendParameter[ "Rights" ].ToString();
+                if (!string.IsNullOrEmpty(textBox.DataField))
+                {
+                    if (textBox.DataField.ToUpper().IndexOf("AMT") >= 0)
+                    {
+                        if (rights.Substring(0, 1) == "N")
+                        {
+                            textBox.Text = "";
+                        }
+                    }
+                    else if (textBox.DataField.ToUpper().IndexOf("UP") >= 0)
+                    {
+                        if (rights.Substring(1, 1) == "N")
+                        {
+                            textBox.Text = "";
+                        }
+                    }
+                    else if (textBox.DataField.ToUpper().IndexOf("QTY") >= 0)
+                    {
+                        if (rights.Substring(2, 1) == "N")
+                        {
+                            textBox.Text = "";
+                        }
+                    }
+                    else if ((textBox.DataField.ToUpper().IndexOf("CST") >= 0) && (rights.Substring(3, 1) == "N"))
+                    {
+                        textBox.Text = "";
+                    }
+                }
+            }
+        }
+
+        private void GetHeaderValue()
+        {
+            for (int i = 0; i < base.Sections.Count; i++)
+            {
+                string str = base.Sections[i].GetType().ToString();
+                if ((str == "DataDynamics.ActiveReports.PageHeader") || (str == "DataDynamics.ActiveReports.PageFooter"))
+                {
+                    foreach (ARControl control in base.Sections[i].Controls)
+                    {
+                        if ((control.DataField != null) && !this.m_HeaderFields.Contains(control.DataField))
+                        {
+                            this.m_HeaderFields.Add(control.DataField);
+                        }
+                    }
+                }
+                else if (str == "DataDynamics.ActiveReports.Detail")
+                {
+                    foreach (ARControl control2 in base.Sections[i].Controls)
+                    {
+                        if ((control2.DataField != null) && !this.m_DetailFields.Contains(control2.DataField))
+                        {
+                            this.m_DetailFields.Add(control2.DataField);
+                        }
+                    }
+                }
+                else if (str == "DataDynamics.ActiveReports.GroupHeader")
+                {
+                    this.m_GroupField = ((GroupHeader) base.Sections[i]).DataField;
+                }
+            }
+        }
+
+        protected virtual void BaseActiveReport_Start(object sender, EventArgs e)
+        {
+            int i;
+            string str;
+            if (base.Sections != null)
+            {
+                for (i = 0; i < base.Sections.Count; i++)
+                {
+                    str = base.Sections[i].GetType().ToString();
+                    if (str == "DataDynamics.ActiveReports.PageHeader")
+                    {
+                        ((PageHeader) base.Sections[i]).Format += new EventHandler(this.ReportPageHeader_Format);
+                    }
+                    else if (str == "DataDynamics.ActiveReports.Detail")
+                    {
+                        ((Detail) base.Sections[i]).Format += new EventHandler(this.ReportPageDetail_Format);
+                        ((Detail) base.Sections[i]).BeforePrint += new EventHandler(this.ReportBase_BeforePrint);
+                    }
+                    else if (str == "DataDynamics.ActiveReports.PageFooter")
+                    {
+                        ((PageFooter) base.Sections[i]).Format += new EventHandler(this.ReportPageFooter_Format);
+                        ((PageFooter) base.Sections[i]).BeforePrint += new EventHandler(this.Footer_BeforePrint);
+                    }
+                    else if (str == "DataDynamics.ActiveReports.ReportFooter")
+                    {
+                        ((ReportFooter) base.Sections[i]).BeforePrint += new EventHandler(this.Footer_BeforePrint);
+                    }
+                    else if (str == "DataDynamics.ActiveReports.GroupFooter")
+                    {
+                        ((GroupFooter) base.Sections[i]).BeforePrint += new EventHandler(this.Footer_BeforePrint);
+                    }
+                }
+            }
+            base.Document.Printer.PrinterName = "";
+            this.GetHeaderValue();
+            DataSet dataSource = base.DataSource as DataSet;
+            if (dataSource == null)
+            {
+                SqlConnection selectConnection = new SqlConnection(this._connStr);
+                SqlCommand selectCommand = selectConnection.CreateCommand();
+                selectCommand.CommandType = this._commandType;
+                if (base.DataSource is DataDynamics.ActiveReports.DataSources.SqlDBDataSource)
+                {
+                    selectCommand.CommandText = "SET TRANSACTION ISOLATION LEVEL READ UNCOMMITTED " + ((DataDynamics.ActiveReports.DataSources.SqlDBDataSource) base.DataSource).SQL.Replace("<%", "@").Replace("%>", "") + " SET TRANSACTION ISOLATION LEVEL READ COMMITTED";
+                    if (this.m_IsMultiBilNo)
+                    {
+                        selectCommand.CommandText = selectCommand.CommandText.Replace("@BIL_NO", "'" + this.ParameterValue.Replace("'", "''").Replace(";", "','") + "'");
+                    }
+                    else
+                    {
+                        if (((this.ExtendParameter[ "isMerge" ] != null) && Convert.ToBoolean(this.ExtendParameter[ "isMerge" ])))
+                        {
+                            selectCommand.CommandText = selectCommand.CommandText.Replace("@BIL_NO", "'" + this.ParameterValue.Replace("'", "''").Replace(";", "','") + "'");
+                        }
+                        else
+                        {
+                            SqlParameter value = new SqlParameter("@BIL_NO", this.ParameterValue);
+                            value.Size = 0x3e8;
+                            selectCommand.Parameters.Add(value);
+                        }
+                    }
+                    if (this.ExtendParameter.ContainsKey("BAR_CODE"))
+                    {
+                        selectCommand.CommandText = selectCommand.CommandText.Replace("@BAR_CODE", "'" + this.ExtendParameter[ "BAR_CODE" ].ToString().Replace("'", "''").Replace(";", "','") + "'");
+                    }
+                    selectCommand.Parameters.Add(new SqlParameter("@COMPNO", this.ExtendParameter[ "CompNo" ].ToString()));
+                    selectCommand.Parameters.Add(new SqlParameter("@USER_NO", this.ExtendParameter[ "UserNo" ].ToString()));
+                    if (this.ExtendParameter.ContainsKey("BilItm"))
+                    {
+                        selectCommand.Parameters.Add(new SqlParameter("@BIL_ITM", this.ExtendParameter[ "BilItm" ].ToString()));
+                    }
+                    for (int j = 1; j <= 5; j++)
+                    {
+                        if (this.ExtendParameter.ContainsKey("EXT_PARA" + j))
+                        {
+                            selectCommand.CommandText = selectCommand.CommandText.Replace("@EXT_PARA" + j, "'" + this.ExtendParameter[ "EXT_PARA" + j ].ToString().Replace("'", "''").Replace("^", "','") + "'");
+                        }
+                    }
+                }
+                else
+                {
+                    selectCommand.CommandText = "SET TRANSACTION ISOLATION LEVEL READ UNCOMMITTED " + this._sqlString + " SET TRANSACTION ISOLATION LEVEL READ COMMITTED";
+                }
+                if (this._pts != null)
+                {
+                    foreach (SqlParameter parameter2 in this._pts)
+                    {
+                        selectCommand.Parameters.Add(parameter2);
+                    }
+                }
+                SqlDataAdapter adapter = new SqlDataAdapter {
+                    SelectCommand = selectCommand
+                };
+                dataSource = new DataSet();
+                adapter.Fill(dataSource);
+                base.DataMember = dataSource.Tables[ 0 ].TableName;
+            }
+            if ((this.m_InvNum != 0) && (this.m_InvQty != 0))
+            {
+                if (this.m_InvNum != Math.Ceiling((decimal) (((decimal) dataSource.Tables[ 0 ].Rows.Count) / ((decimal) this.m_InvQty))))
+                {
+                    for (int j = 0; j < base.Sections.Count; j++)
+                    {
+                        for (int k = 0; k < base.Sections[j].Controls.Count; k++)
+                        {
+                            DataDynamics.ActiveReports.TextBox ctrl = base.Sections[j].Controls[k] as DataDynamics.ActiveReports.TextBox;
+                            if (ctrl != null)
+                            {
+                                if ((ctrl.Tag != null) && (ctrl.Tag.ToString() == "INV_TOT"))
+                                {
+                                    ctrl.Visible = false;
+                                }
+                                continue;
+                            }
+                            DataDynamics.ActiveReports.Label label = base.Sections[j].Controls[k] as DataDynamics.ActiveReports.Label;
+                            if (((label != null) && (label.Tag != null)) && (label.Tag.ToString() == "INV_TOT"))
+                            {
+                                label.Visible = false;
+                            }
+                        }
+                    }
+                }
+                for (int j = 0; j < dataSource.Tables[ 0 ].Rows.Count; j++)
+                {
+                    if ((j < ((this.m_InvNum * this.m_InvQty) - 1)) || (j >= ((this.m_InvNum * this.m_InvQty) - 1)))
+                    {
+                        dataSource.Tables[ 0 ].Rows[ j ].Delete();
+                    }
+                }
+                dataSource.AcceptChanges();
+                this.bAutoAdjustPaperHeight = false;
+            }
+            if ((this.sClearNullColumns != null) && (this.sClearNullColumns.Length > 0))
+            {
+                foreach (DataRow row in dataSource.Tables[base.DataMember].Rows)
+                {
+                    foreach (string str2 in this.sClearNullColumns)
+                    {
+                        if (((dataSource.Tables[base.DataMember].Columns.Contains(str2) && (dataSource.Tables[ base.DataMember ].Columns[ str2 ].DataType.ToString() == "System.Decimal")) && (((row[ str2 ] == DBNull.Value) || (Convert.ToDecimal(row[ str2 ]) == 0)))))
+                        {
+                            row[ str2 ] = DBNull.Value;
+                        }
+                    }
+                }
+            }
+            if ((this.sLadderViewColumns != null) && (this.sLadderViewColumns.Length > 0))
+            {
+                foreach (string str2 in this.sLadderViewColumns)
+                {
+                    if (dataSource.Tables[base.DataMember].Columns.Contains(str2))
+                    {
+                        string str3 = "";
+                        foreach (DataRow row in dataSource.Tables[base.DataMember].Rows)
+                        {
+                            if (row[str2].ToString() != str3)
+                            {
+                                str3 = row[str2].ToString();
+                            }
+                            else
+                            {
+                                row[str2] = DBNull.Value;
+                            }
+                        }
+                    }
+                }
+            }
+            this.m_iRecCnt = Convert.ToInt32(dataSource.Tables[0].Rows.Count);
+            float height = 0f;
+            float num6 = 0f;
+            float num7 = 0f;
+            float num8 = 0f;
+            float num9 = 0f;
+            float num10 = 0f;
+            float num11 = 0f;
+            this.GetHeight(out height, out num6, out num7, out num8, out num9, out num10, out num11);
+            int num12 = 0;
+            if (!string.IsNullOrEmpty(this.m_GroupField))
+            {
+                List<string> list = new List<string>();
+                foreach (DataRow row in dataSource.Tables[0].Rows)
+                {
+                    if (!list.Contains(row[this.m_GroupField].ToString()))
+                    {
+                        list.Add(row[this.m_GroupField].ToString());
+                    }
+                }
+                num12 = list.Count;
+            }
+            if (base.PageSettings.Orientation == DataDynamics.ActiveReports.Document.PageOrientation.Landscape)
+            {
+                this.PageRows = (int) ((((((((base.PageSettings.PaperWidth - base.PageSettings.Margins.Top) - base.PageSettings.Margins.Bottom) - height) - num6) - (num7 * num12)) - num9) - num10 - (num11 * num12)) / num8);
+            }
+            else
+            {
+                this.PageRows = (int) ((((((((base.PageSettings.PaperHeight - base.PageSettings.Margins.Top) - base.PageSettings.Margins.Bottom) - height) - num6) - (num7 * num12)) - num9) - num10 - (num11 * num12)) / num8);
+            }
+            if (this.bAutoAdjustPaperHeight)
+            {
+                base.PageSettings.PaperKind = PaperKind.Custom;
+                if (!this.ExtendParameter.ContainsKey("PGM") || this.ExtendParameter[ "PGM" ].ToString().StartsWith("POS"))
+                {
+                    base.PageSettings.PaperHeight = (((((((height + num6) + (num7 * num12)) + num9) + num10) + (num11 * num12)) + (num8 * this.m_iRecCnt)) + base.PageSettings.Margins.Top) + base.PageSettings.Margins.Bottom;
+                    base.PageSettings.PaperHeight += 0.05f;
+                }
+                else
+                {
+                    height = ((float) Math.Ceiling((double) (height * 1000f))) / 1000f;
+                    num6 = ((float) Math.Ceiling((double) (num6 * 1000f))) / 1000f;
+                    num7 = ((float) Math.Ceiling((double) ((num7 * 1000f) * num12))) / 1000f;
+                    num9 = ((float) Math.Ceiling((double) (num9 * 1000f))) / 1000f;
+                    num10 = ((float) Math.Ceiling((double) (num10 * 1000f))) / 1000f;
+                    num11 = ((float) Math.Ceiling((double) ((num11 * 1000f) * num12))) / 1000f;
+                    num8 = ((float) Math.Ceiling((double) (num8 * 1000f))) / 1000f;
+                    this.m_iRecCnt = (this.m_iRecCnt <= 0) ? 1 : this.m_iRecCnt;
+                    base.PageSettings.PaperHeight = ((((((((height + num6) + num7) + num9) + num10) + num11) + (num8 * this.m_iRecCnt)) + base.PageSettings.Margins.Top) + base.PageSettings.Margins.Bottom);
+                }
+            }
+            else if (this.FillBlank)
+            {
+                int num13 = 0;
+                if (dataSource.Tables[base.DataMember].Rows.Count < this.PageRows)
+                {
+                    num13 = this.PageRows - dataSource.Tables[base.DataMember].Rows.Count;
+                }
+                else if ((this.PageRows > 1) && (dataSource.Tables[base.DataMember].Rows.Count > this.PageRows))
+                {
+                    num13 = this.PageRows - (dataSource.Tables[base.DataMember].Rows.Count % this.PageRows);
+                    if (num13 == this.PageRows)
+                    {
+                        num13 = 0;
+                    }
+                }
+                object obj2 = null;
+                if (!string.IsNullOrEmpty(this.m_GroupField))
+                {
+                    obj2 = dataSource.Tables[base.DataMember].Rows[dataSource.Tables[base.DataMember].Rows.Count - 1][this.m_GroupField];
+                }
+                DataRow row = null;
+                for (int j = 0; j < num13; j++)
+                {
+                    row = dataSource.Tables[base.DataMember].NewRow();
+                    foreach (DataColumn column in dataSource.Tables[base.DataMember].Columns)
+                    {
+                        if (column.ColumnName == this.m_GroupField)
+                        {
+                            row[column] = obj2;
+                        }
+                        else if (this.m_DetailFields.Contains(column.ColumnName) || !this.m_HeaderFields.Contains(column.ColumnName))
+                        {
+                            if (!column.AllowDBNull)
+                            {
+                                column.AllowDBNull = true;
+                            }
+                            row[column] = DBNull.Value;
+                        }
+                        else if (dataSource.Tables[base.DataMember].Rows.Count > 0)
+                        {
+                            row[column] = dataSource.Tables[base.DataMember].Rows[0][column ];
+                        }
+                        else if (!column.AllowDBNull)
+                        {
+                            column.AllowDBNull = true;
+                        }
+                    }
+                    if (((j == 0) && !string.IsNullOrEmpty(this.m_blankHintField)) && dataSource.Tables[base.DataMember].Columns.Contains(this.m_blankHintField))
+                    {
+                        row[ this.m_blankHintField ] = "以下空白";
+                    }
+                    dataSource.Tables[ base.DataMember ].Rows.Add(row);
+                }
+            }
+            base.DataSource = dataSource;
+        }
+
+        private static string Substring(string str, int beginIndex, int endIndex)
+        {
+            return str.Substring(beginIndex, endIndex - beginIndex);
+        }
+
+        private void Footer_BeforePrint(object sender, EventArgs e)
+        {
+            ControlCollection controls = null;
+            GroupFooter footer = sender as GroupFooter;
+            if (footer != null)
+            {
+                this.pageCurrent++;
+                controls = footer.Controls;
+            }
+            PageFooter footer2 = sender as PageFooter;
+            if (footer2 != null)
+            {
+                if (footer == null)
+                {
+                    this.pageCurrent++;
+                }
+                controls = footer2.Controls;
+            }
+            ReportFooter footer3 = sender as ReportFooter;
+            if (footer3 != null)
+            {
+                controls = footer3.Controls;
+            }
+            if (controls != null)
+            {
+                for (int i = 0; i < controls.Count; i++)
+                {
+                    DataDynamics.ActiveReports.TextBox box = controls[i] as DataDynamics.ActiveReports.TextBox;
+                    if ((box != null) && (box.Tag != null))
+                    {
+                        foreach (string str in box.Tag.ToString().ToUpper().Split(new char[] { ';' }))
+                        {
+                            string text1 = str.Trim();
+                            if (text1.StartsWith("DX"))
+                            {
+                                string str2;
+                                string str3;
+                                AcReportLangType chS = (this._rpt_LNG == 0) ? AcReportLangType.CHS : AcReportLangType.CHT;
+                                if (text1.StartsWith("DX_CHT"))
+                                {
+                                    chS = AcReportLangType.CHT;
+                                }
+                                else if (text1.StartsWith("DX_VN"))
+                                {
+                                    chS = AcReportLangType.VN;
+                                }
+                                if (chS == AcReportLangType.VN)
+                                {
+                                    str2 = box.Text;
+                                    if (str2.IndexOf(".") >= 0)
+                                    {
+                                        str2 = str2.Substring(0, str2.IndexOf("."));
+                                    }
+                                    box.Text = VietnameseConvert.getVndmoney(str2);
+                                    continue;
+                                }
+                                int startIndex = text1.IndexOf('[') + 1;
+                                int num3 = text1.IndexOf(']');
+                                string s = string.Empty;
+                                int num4 = 0;
+                                bool flag2 = false;
+                                if ((startIndex > -1) && (num3 > -1))
+                                {
+                                    try
+                                    {
+                                        s = text1.Substring(startIndex, num3 - startIndex);
+                                        num4 = Convert.ToInt32(s);
+                                        flag2 = true;
+                                    }
+                                    catch
+                                    {
+                                        flag2 = false;
+                                    }
+                                }
+                                if (flag2)
+                                {
+                                    string text2 = box.Text;
+                                    int index = text2.IndexOf(".");
+                                    if (index > -1)
+                                    {
+                                        str3 = text2.Substring(index + 1);
+                                        text2 = text2.Substring(0, index);
+                                    }
+                                    else
+                                    {
+                                        str3 = string.Empty;
+                                    }
+                                    char ch = ' ';
+                                    if (num4 > 0)
+                                    {
+                                        int num6 = text2.Length - num4;
+                                        if ((text2.Length == 0) || ((num6 < 0) || (num6 > (text2.Length - 1))))
+                                        {
+                                            box.Text = string.Empty;
+                                            continue;
+                                        }
+                                        ch = text2[num6];
+                                    }
+                                    else
+                                    {
+                                        int num5 = Math.Abs(num4) - 1;
+                                        if ((str3.Length == 0) || ((num5 < 0) || (num5 > (str3.Length - 1))))
+                                        {
+                                            box.Text = string.Empty;
+                                            continue;
+                                        }
+                                        if (num4 < 0)
+                                        {
+                                            ch = str3[num5];
+                                        }
+                                    }
+                                    if (ch != ' ')
+                                    {
+                                        box.Text = ChineseConvert.NumToChinese(ch).ToString();
+                                        continue;
+                                    }
+                                    continue;
+                                }
+                                bool flag3 = box.DataField.ToUpper().IndexOf("QTY") >= 0;
+                                decimal num7 = 0M;
+                                decimal.TryParse(box.Text, out num7);
+                                string[] strArray = box.Tag.ToString().Split(new char[] { '|' });
+                                if (strArray.Length == 2)
+                                {
+                                    if (flag3)
+                                    {
+                                        box.Text = ChineseConvert.FormatToNumber(Convert.ToDouble(num7).ToString(), chS) + strArray[1];
+                                    }
+                                    else
+                                    {
+                                        box.Text = ChineseConvert.FormatToCurrency(num7, strArray[1], chS);
+                                        if ((num7 % 1M) == 0M)
+                                        {
+                                            if (!box.Text.EndsWith("整"))
+                                            {
+                                                box.Text = box.Text + "整";
+                                            }
+                                        }
+                                    }
+                                }
+                                else if (flag3)
+                                {
+                                    box.Text = ChineseConvert.FormatToNumber(Convert.ToDouble(num7).ToString(), chS);
+                                }
+                                else
+                                {
+                                    box.Text = ChineseConvert.FormatToCurrency(num7, "元", chS);
+                                    if ((num7 % 1M) == 0M)
+                                    {
+                                        if (!box.Text.EndsWith("整"))
+                                        {
+                                            box.Text = box.Text + "整";
+                                        }
+                                    }
+                                }
+                            }
+                            if (text1.StartsWith("LASTPAGE") && (footer2 != null))
+                            {
+                                int num8 = text1.IndexOf('[') + 1;
+                                int num9 = text1.IndexOf(']');
+                                string str4 = string.Empty;
+                                if ((num8 > -1) && (num9 > -1))
+                                {
+                                    str4 = text1.Substring(num8, num9 - num8);
+                                }
+                                if (this.pageCurrent == this.pageTotal)
+                                {
+                                    box.Visible = true;
+                                }
+                                else if (str4 != string.Empty)
+                                {
+                                    box.Text = str4;
+                                }
+                                else
+                                {
+                                    box.Visible = false;
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        public byte[] GetMySignStream(string bilId, string bilNo, string itm)
+        {
+            using (SqlConnection connection = new SqlConnection(this._connStr))
+            {
+                SqlParameter parameter;
+                using (SqlCommand command = new SqlCommand("SELECT MOB_ID, DTSH_NO, VER_NO FROM SH_DJ WHERE BIL_ID = @BIL_ID AND BIL_NO = @BIL_NO;SELECT ITM, YN, SH_ITM, CHK_MAN FROM SH_LIST WHERE BIL_ID = @BIL_ID AND BIL_NO = @BIL_NO;"))
+                {
+                    command.Connection = connection;
+                    command.CommandType = CommandType.Text;
+                    parameter = command.Parameters.Add(new SqlParameter("@BIL_ID", SqlDbType.VarChar, 100));
+                    parameter.Value = bilId;
+                    parameter = command.Parameters.Add(new SqlParameter("@BIL_NO", SqlDbType.VarChar, 100));
+                    parameter.Value = bilNo;
+                    using (SqlDataAdapter adapter = new SqlDataAdapter(command))
+                    {
+                        using (DataSet set = new DataSet())
+                        {
+                            adapter.Fill(set);
+                            foreach (DataRow row in set.Tables[1].Select("", "ITM DESC"))
+                            {
+                                if (row[ "SH_ITM" ].ToString() == itm.Trim())
+                                {
+                                    if (row[ "YN" ].ToString() == "Y")
+                                    {
+                                        command.CommandText = "SELECT PIC FROM USRSIGN WHERE USR = @USR";
+                                        command.Parameters.Add(new SqlParameter("@USR", row[ "CHK_MAN" ].ToString()));
+                                        using (DataSet set2 = new DataSet())
+                                        {
+                                            adapter.Fill(set2);
+                                            if (set2.Tables[0].Rows.Count > 0)
+                                            {
+                                                return (byte[]) set2.Tables[0].Rows[0][ "PIC" ];
+                                            }
+                                        }
+                                    }
+                                    return null;
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            return null;
+        }
+
+        public string GetMySignText(string bilId, string bilNo, string itm)
+        {
+            using (SqlConnection connection = new SqlConnection(this._connStr))
+            {
+                SqlParameter parameter;
+                using (SqlCommand command = new SqlCommand("SELECT MOB_ID, DTSH_NO, VER_NO FROM SH_DJ WHERE BIL_ID = @BIL_ID AND BIL_NO = @BIL_NO;SELECT ITM, YN, SH_ITM, CHK_MAN FROM SH_LIST WHERE BIL_ID = @BIL_ID AND BIL_NO = @BIL_NO;"))
+                {
+                    command.Connection = connection;
+                    command.CommandType = CommandType.Text;
+                    parameter = command.Parameters.Add(new SqlParameter("@BIL_ID", SqlDbType.VarChar, 100));
+                    parameter.Value = bilId;
+                    parameter = command.Parameters.Add(new SqlParameter("@BIL_NO", SqlDbType.VarChar, 100));
+                    parameter.Value = bilNo;
+                    using (SqlDataAdapter adapter = new SqlDataAdapter(command))
+                    {
+                        using (DataSet set = new DataSet())
+                        {
+                            adapter.Fill(set);
+                            foreach (DataRow row in set.Tables[1].Select("", "ITM DESC"))
+                            {
+                                if (row[ "SH_ITM" ].ToString() == itm.Trim())
+                                {
+                                    if (row[ "YN" ].ToString() == "Y")
+                                    {
+                                        command.CommandText = "SELECT NAME FROM DB_PSWD WHERE COMPNO = @COMPNO AND USR = @USR";
+                                        command.Parameters.Add(new SqlParameter("@COMPNO", this.ExtendParameter[ "CompNo" ].ToString()));
+                                        command.Parameters.Add(new SqlParameter("@USR", row[ "CHK_MAN" ].ToString()));
+                                        using (DataSet set2 = new DataSet())
+                                        {
+                                            adapter.Fill(set2);
+                                            if (set2.Tables[0].Rows.Count > 0)
+                                            {
+                                                return set2.Tables[0].Rows[0][ "NAME" ].ToString();
+                                            }
+                                        }
+                                    }
+                                    return "";
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            return "";
+        }
+
+        public string GetBIL_NO()
+        {
+            return this.ParameterValue;
+        }
+
+        public string GetComp(string fieldName)
+        {
+            if (((this.m_CommonDataSet != null) && this.m_CommonDataSet.Tables.Contains("COMP")) && (this.m_CommonDataSet.Tables["COMP"].Columns.Contains(fieldName) && (this.m_CommonDataSet.Tables[ "COMP" ].Rows.Count > 0)))
+            {
+                return this.m_CommonDataSet.Tables[ "COMP" ].Rows[ 0 ][ fieldName ].ToString();
+            }
+            return "";
+        }
+
+        public string GetPMarkDetailText(string prdNo, string prdMark, string idx, int itm)
+        {
+            if ((!string.IsNullOrEmpty(prdMark) && (this.m_CommonDataSet != null)) && this.m_CommonDataSet.Tables.Contains("PMARK"))
+            {
+                DataRow[] rows = this.m_CommonDataSet.Tables[ "PMARK" ].Select("", "ITM");
+                DataRow row = null;
+                int startIndex = 0;
+                foreach (DataRow row2 in rows)
+                {
+                    if (Convert.ToInt32(row2[ "ITM" ]) == itm)
+                    {
+                        row = row2;
+                        break;
+                    }
+                    startIndex += Convert.ToInt32(row2[ "SIZE" ]);
+                }
+                if (row != null)
+                {
+                    int length = startIndex + Convert.ToInt32(row[ "SIZE" ]);
+                    if (prdMark.Length >= length)
+                    {
+                        DataRow[] rowArray2;
+                        string tableName = "PMARK_DSC";
+                        string str3 = "";
+                        if (row[ "TYPE" ].ToString() != "0")
+                        {
+                            if (row[ "TYPE" ].ToString() == "3")
+                            {
+                                tableName = tableName + "2";
+                            }
+                            else
+                            {
+                                tableName = tableName + row[ "TYPE" ].ToString();
+                            }
+                            if (row[ "TYPE" ].ToString() == "1")
+                            {
+                                str3 = string.Format("AND PRD_NO = '{0}'", prdNo);
+                            }
+                            else if (row[ "TYPE" ].ToString() == "2")
+                            {
+                                str3 = string.Format("AND IDX1 = '{0}'", idx);
+                            }
+                            else
+                            {
+                                List<string> list2 = new List<string>();
+                                list2.Add(idx);
+                                str3 = " AND (1<>1 ";
+                                if (this.m_CommonDataSet.Tables.Contains("INDX"))
+                                {
+                                    rowArray2 = this.m_CommonDataSet.Tables[ "INDX" ].Select("IDX_NO='" + idx + "'");
+                                    while ((rowArray2.Length > 0) && !string.IsNullOrEmpty(rowArray2[ 0 ][ "IDX_UP" ].ToString()))
+                                    {
+                                        idx = rowArray2[ 0 ][ "IDX_UP" ].ToString();
+                                        rowArray2 = this.m_CommonDataSet.Tables[ "INDX" ].Select("IDX_NO='" + idx + "'");
+                                        list2.Add(idx);
+                                    }
+                                    foreach (string str2 in list2)
+                                    {
+                                        str3 = str3 + " OR IDX1='" + str2 + "'";
+                                    }
+                                }
+                                str3 = str3 + ")";
+                            }
+                        }
+                        string str4 = prdMark.Substring(startIndex, Convert.ToInt32(row[ "SIZE" ])).Trim();
+                        rowArray2 = this.m_CommonDataSet.Tables[tableName].Select(string.Format("FLDNAME = '{0}' AND VALUE = '{1}'", row[ "FLDNAME" ].ToString(), str4) + str3);
+                        if (rowArray2.Length > 0)
+                        {
+                            return rowArray2[ 0 ][ "DSC" ].ToString();
+                        }
+                    }
+                }
+            }
+            return "";
+        }
+
+        public string GetPMarkDetailText(string prdNo, string prdMark, int itm)
+        {
+            return this.GetPMarkDetailText(prdNo, prdMark, "", itm);
+        }
+
+        public string GetPMarkHeaderText(int itm)
+        {
+            if ((this.CommonDataSet != null) && this.m_CommonDataSet.Tables.Contains("PMARK"))
+            {
+                DataRow[] rows = null;
+                rows = this.m_CommonDataSet.Tables[ "PMARK" ].Select(string.Format("ITM = {0}", itm.ToString()));
+                if (rows.Length > 0)
+                {
+                    return rows[ 0 ][ "DSC" ].ToString();
+                }
+            }
+            return "";
+        }
+
+        public string GetPswd(string fieldName)
+        {
+            if (((this.m_CommonDataSet != null) && this.m_CommonDataSet.Tables.Contains("PSWD")) && (this.m_CommonDataSet.Tables["PSWD"].Columns.Contains(fieldName) && (this.m_CommonDataSet.Tables[ "PSWD" ].Rows.Count > 0)))
+            {
+                return this.m_CommonDataSet.Tables[ "PSWD" ].Rows[ 0 ][ fieldName ].ToString();
+            }
+            return string.Empty;
+        }
+
+        public string GetPswd(string usr, string fieldName)
+        {
+            if ((this.m_CommonDataSet != null) && this.m_CommonDataSet.Tables.Contains("PSWD"))
+            {
+                DataRow[] rows = this.m_CommonDataSet.Tables[ "PSWD" ].Select(string.Format("USR = '{0}'", usr));
+                if ((rows.Length > 0) && this.m_CommonDataSet.Tables[ "PSWD" ].Columns.Contains(fieldName))
+                {
+                    return rows[ 0 ][ fieldName ].ToString();
+                }
+            }
+            return "";
+        }
+
+        public string GetUpAmtn(decimal pAmtn)
+        {
+            return this.GetUpAmtn(pAmtn, "元");
+        }
+
+        public string GetUpAmtn(decimal pAmtn, string unit)
+        {
+            AcReportLangType langType = (this._rpt_LNG == 0) ? AcReportLangType.CHS : AcReportLangType.CHT;
+            return ChineseConvert.FormatToCurrency(pAmtn, unit, langType);
+        }
+
+        public string GetUpText(int num)
+        {
+            return ChineseConvert.GetUpText(num);
+        }
+
+        public static ReportBase ConvertTo(ActiveReport3 activeReport)
+        {
+            ReportBase base2 = null;
+            if (activeReport != null)
+            {
+                base2 = activeReport as ReportBase;
+                if (base2 == null)
+                {
+                    using (MemoryStream stream = new MemoryStream())
+                    {
+                        activeReport.SaveLayout(stream);
+                        stream.Position = 0L;
+                        using (StreamReader reader = new StreamReader(stream, Encoding.UTF8))
+                        {
+                            base2 = new ReportBase();
+                            base2.LoadLayout(stream);
+                        }
+                    }
+                }
+            }
+            return base2;
+        }
+
+        private void ReportBase_BeforePrint(object sender, EventArgs e)
+        {
+            Detail detail = sender as Detail;
+            if ((detail.Name.IndexOf("SAMEHEIGHT") > -1) || this.m_SameHeight)
+            {
+                if (detail != null)
+                {
+                    float height = 0f;
+                    foreach (DataDynamics.ActiveReports.ARControl control in detail.Controls)
+                    {
+                        if ((control != null) && (height < control.Height))
+                        {
+                            height = control.Height;
+                        }
+                    }
+                    foreach (DataDynamics.ActiveReports.ARControl control2 in detail.Controls)
+                    {
+                        if (control2 != null)
+                        {
+                            control2.Height = height;
+                        }
+                    }
+                }
+            }
+        }
+
+        private void ReportPageDetail_Format(object sender, EventArgs e)
+        {
+            Detail detail = sender as Detail;
+            for (int i = 0; i < detail.Controls.Count; i++)
+            {
+                DataDynamics.ActiveReports.TextBox ctrl = detail.Controls[i] as DataDynamics.ActiveReports.TextBox;
+                if (ctrl != null)
+                {
+                    this.SetRights(ctrl);
+                }
+            }
+        }
+
+        private void ReportPageFooter_Format(object sender, EventArgs e)
+        {
+            this.pageTotal++;
+        }
+
+        private void ReportPageHeader_Format(object sender, EventArgs e)
+        {
+            PageHeader header = sender as PageHeader;
+            for (int i = 0; i < header.Controls.Count; i++)
+            {
+                DataDynamics.ActiveReports.TextBox ctrl = header.Controls[i] as DataDynamics.ActiveReports.TextBox;
+                if (ctrl != null)
+                {
+                    this.SetRights(ctrl);
+                }
+            }
+        }
+
+        public void SaveLayoutExtend(System.IO.Stream stream)
+        {
+            using (MemoryStream stream2 = new MemoryStream())
+            {
+                base.SaveLayout(stream2);
+                stream2.Position = 0L;
+                XmlDocument layoutDoc = new XmlDocument();
+                using (XmlTextReader reader = new XmlTextReader(new StreamReader(stream2, Encoding.Unicode)))
+                {
+                    layoutDoc.Load(reader);
+                    this.SaveProperty(layoutDoc);
+                    this.SaveErpSettings(layoutDoc);
+                    layoutDoc.Save(stream);
+                    if (layoutDoc is IDisposable)
+                    {
+                        ((IDisposable) layoutDoc).Dispose();
+                    }
+                }
+            }
+        }
+
+        public void SaveLayoutExtend(string fileName)
+        {
+            base.SaveLayout(fileName);
+            XmlDocument layoutDoc = new XmlDocument();
+            using (XmlTextReader reader = new XmlTextReader(fileName))
+            {
+                layoutDoc.Load(reader);
+            }
+            this.SaveProperty(layoutDoc);
+            this.SaveErpSettings(layoutDoc);
+            layoutDoc.Save(fileName);
+            if (layoutDoc is IDisposable)
+            {
+                ((IDisposable) layoutDoc).Dispose();
+            }
+        }
+
+        private void SaveErpSettings(XmlDocument layoutDoc)
+        {
+            if (((this.m_CommonDataSet != null) && this.m_CommonDataSet.Tables.Contains("FieldTable")) && this.m_CommonDataSet.Tables.Contains("SqlTable"))
+            {
+                XmlElement newChild = layoutDoc.CreateElement("ErpSettings");
+                foreach (DataRow row in this.m_CommonDataSet.Tables[ "FieldTable" ].Select())
+                {
+                    XmlElement element2 = layoutDoc.CreateElement("Field");
+                    element2.SetAttribute("Type", row[ "Type" ].ToString());
+                    element2.SetAttribute("DataField", row[ "DataField" ].ToString());
+                    if (row[ "Pgm" ].ToString() != "")
+                    {
+                        element2.SetAttribute("Pgm", row[ "Pgm" ].ToString());
+                    }
+                    if (row[ "Type" ].ToString() == "3")
+                    {
+                        element2.SetAttribute("Text", row[ "Text" ].ToString());
+                        element2.SetAttribute("SqlItm", row[ "SqlItm" ].ToString());
+                    }
+                    newChild.AppendChild(element2);
+                }
+                foreach (DataRow row in this.m_CommonDataSet.Tables[ "SqlTable" ].Select())
+                {
+                    XmlElement element3 = layoutDoc.CreateElement("SqlSource");
+                    element3.SetAttribute("Itm", row[ "Itm" ].ToString());
+                    element3.SetAttribute("Sql", row[ "Sql" ].ToString());
+                    newChild.AppendChild(element3);
+                }
+                layoutDoc.DocumentElement.AppendChild(newChild);
+            }
+        }
+
+        private void LoadErpSettings(XmlDocument layoutDoc)
+        {
+            XmlNode node = layoutDoc.SelectSingleNode("//ErpSettings");
+            if (node != null)
+            {
+                if (this.m_CommonDataSet == null)
+                {
+                    this.m_CommonDataSet = new DataSet();
+                }
+                DataTable table;
+                if (!this.m_CommonDataSet.Tables.Contains("FieldTable"))
+                {
+                    table = this.m_CommonDataSet.Tables.Add("FieldTable");
+                    table.Columns.Add("Pgm");
+                    table.Columns.Add("Type");
+                    table.Columns.Add("DataField");
+                    table.Columns.Add("Text");
+                    table.Columns.Add("SqlItm", typeof(int));
+                }
+                else
+                {
+                    this.m_CommonDataSet.Tables[ "FieldTable" ].Clear();
+                }
+                DataTable table2;
+                if (!this.m_CommonDataSet.Tables.Contains("SqlTable"))
+                {
+                    table2 = this.m_CommonDataSet.Tables.Add("SqlTable");
+                    table2.Columns.Add("Itm", typeof(int));
+                    table2.Columns.Add("Sql");
+                }
+                else
+                {
+                    this.m_CommonDataSet.Tables[ "SqlTable" ].Clear();
+                }
+                foreach (XmlNode node2 in node.ChildNodes)
+                {
+                    if (node2.Name == "Field")
+                    {
+                        string innerText = node2.Attributes[ "Type" ].Value;
+                        string str2 = node2.Attributes[ "DataField" ].Value;
+                        string str3 = "";
+                        if (node2.Attributes[ "Text" ] != null)
+                        {
+                            str3 = node2.Attributes[ "Text" ].Value;
+                        }
+                        int num = 0;
+                        if (node2.Attributes[ "SqlItm" ] != null)
+                        {
+                            num = Convert.ToInt16(node2.Attributes[ "SqlItm" ].Value);
+                        }
+                        string str4 = "";
+                        if (node2.Attributes[ "Pgm" ] != null)
+                        {
+                            str4 = node2.Attributes[ "Pgm" ].Value;
+                        }
+                        DataRow row2 = this.m_CommonDataSet.Tables[ "FieldTable" ].NewRow();
+                        row2[ "Pgm" ] = str4;
+                        row2[ "Type" ] = innerText;
+                        row2[ "DataField" ] = str2;
+                        row2[ "Text" ] = str3;
+                        row2[ "SqlItm" ] = num;
+                        this.m_CommonDataSet.Tables[ "FieldTable" ].Rows.Add(row2);
+                    }
+                    else if (node2.Name == "SqlSource")
+                    {
+                        string str5 = node2.Attributes[ "Sql" ].Value;
+                        int num2 = Convert.ToInt16(node2.Attributes[ "Itm" ].Value);
+                        DataRow row3 = this.m_CommonDataSet.Tables[ "SqlTable" ].NewRow();
+                        row3[ "Itm" ] = num2;
+                        row3[ "Sql" ] = str5;
+                        this.m_CommonDataSet.Tables[ "SqlTable" ].Rows.Add(row3);
+                    }
+                }
+            }
+        }
+
+        public void LoadLayoutExtend(System.IO.Stream stream)
+        {
+            base.LoadLayout(stream);
+            XmlDocument layoutDoc = new XmlDocument();
+            stream.Position = 0L;
+            using (XmlTextReader reader = new XmlTextReader(new StreamReader(stream, Encoding.Unicode)))
+            {
+                layoutDoc.Load(reader);
+                this.LoadProperty(layoutDoc);
+                this.LoadErpSettings(layoutDoc);
+                if (layoutDoc is IDisposable)
+                {
+                    ((IDisposable) layoutDoc).Dispose();
+                }
+            }
+        }
+
+        public void LoadLayoutExtend(string fileName)
+        {
+            base.LoadLayout(fileName);
+            XmlDocument layoutDoc = new XmlDocument();
+            using (XmlTextReader reader = new XmlTextReader(fileName))
+            {
+                layoutDoc.Load(reader);
+                this.LoadProperty(layoutDoc);
+                this.LoadErpSettings(layoutDoc);
+                if (layoutDoc is IDisposable)
+                {
+                    ((IDisposable) layoutDoc).Dispose();
+                }
+            }
+        }
+
+        private void SaveProperty(XmlDocument layoutDoc)
+        {
+            XmlAttributeCollection attributes = layoutDoc.DocumentElement.Attributes;
+            PropertyInfo info = null;
+            Type type = base.GetType();
+            foreach (string str in this.EXTENDPROPERTY)
+            {
+                info = type.GetProperty(str);
+                if (info != null)
+                {
+                    object obj2 = info.GetValue(this, null);
+                    if (obj2 != null)
+                    {
+                        if (obj2 is string[])
+                        {
+                            layoutDoc.DocumentElement.SetAttribute(str, string.Join(",", obj2 as string[]));
+                        }
+                        else
+                        {
+                            layoutDoc.DocumentElement.SetAttribute(str, info.GetValue(this, null).ToString());
+                        }
+                    }
+                }
+            }
+        }
+
+        private void LoadProperty(XmlDocument layoutDoc)
+        {
+            XmlAttributeCollection attributes = layoutDoc.DocumentElement.Attributes;
+            XmlNode node = null;
+            PropertyInfo info = null;
+            Type type = base.GetType();
+            foreach (string str in this.EXTENDPROPERTY)
+            {
+                node = attributes.GetNamedItem(str);
+                if (node != null)
+                {
+                    info = type.GetProperty(str);
+                    if (info != null)
+                    {
+                        if (info.PropertyType.FullName == "System.String[]")
+                        {
+                            info.SetValue(this, node.Value.Split(new char[] { ',' }), null);
+                        }
+                        else if (info.PropertyType.FullName == "System.Boolean")
+                        {
+                            info.SetValue(this, Convert.ToBoolean(node.Value), null);
+                        }
+                        else
+                        {
+                            info.SetValue(this, node.Value, null);
+                        }
+                    }
+                }
+            }
+        }
+
+        [Browsable(false)]
+        public string ConnString
+        {
+            get
+            {
+                return this._connStr;
+            }
+            set
+            {
+                this._connStr = value;
+            }
+        }
+
+        [DefaultValue(false), Category("OnlineERP"), Browsable(true), Bindable(true), Description("自动调整纸长，如：POS小票")]
+        public bool AutoAdjustPaperHeight
+        {
+            get
+            {
+                return this.bAutoAdjustPaperHeight;
+            }
+            set
+            {
+                if (!this.bAutoAdjustPaperHeight.Equals(value))
+                {
+                    this.bAutoAdjustPaperHeight = value;
+                }
+            }
+        }
+
+        [Description("0值需要清空的字段"), Category("OnlineERP"), Bindable(true), Browsable(true), DefaultValue("")]
+        public string[] ClearNullColumns
+        {
+            get
+            {
+                return this.sClearNullColumns;
+            }
+            set
+            {
+                this.sClearNullColumns = value;
+            }
+        }
+
+        [Browsable(false)]
+        public System.Data.DataSet CommonDataSet
+        {
+            get
+            {
+                return this.m_CommonDataSet;
+            }
+            set
+            {
+                this.m_CommonDataSet = value;
+            }
+        }
+
+        [Bindable(true), DefaultValue(false), Category("OnlineERP"), Description("是否自动计算列宽,并将内个单元格保持相同的高度"), Browsable(true)]
+        public bool SameHeight
+        {
+            get
+            {
+                return this.m_SameHeight;
+            }
+            set
+            {
+                this.m_SameHeight = value;
+            }
+        }
+
+        [Browsable(false)]
+        public Hashtable ExtendParameter
+        {
+            get
+            {
+                return this._extendParameter;
+            }
+            set
+            {
+                this._extendParameter = value;
+            }
+        }
+
+        [Browsable(true), Bindable(true), Category("OnlineERP"), Description("需要阶梯显示的字段"), DefaultValue("")]
+        public string[] LadderViewColumns
+        {
+            get
+            {
+                return this.sLadderViewColumns;
+            }
+            set
+            {
+                this.sLadderViewColumns = value;
+            }
+        }
+
+        [Browsable(false)]
+        public bool IsMultiBilNo
+        {
+            get
+            {
+                return this.m_IsMultiBilNo;
+            }
+            set
+            {
+                this.m_IsMultiBilNo = value;
+            }
+        }
+
+        [Browsable(false)]
+        public int InvNum
+        {
+            get
+            {
+                return this.m_InvNum;
+            }
+            set
+            {
+                this.m_InvNum = value;
+            }
+        }
+
+        [Browsable(false)]
+        public int InvQty
+        {
+            get
+            {
+                return this.m_InvQty;
+            }
+            set
+            {
+                this.m_InvQty = value;
+            }
+        }
+
+        [Description("是否补空行"), DefaultValue(true), Category("OnlineERP"), Bindable(true), Browsable(true)]
+        public bool FillBlank
+        {
+            get
+            {
+                return this.bFillBlank;
+            }
+            set
+            {
+                if (!this.bFillBlank.Equals(value))
+                {
+                    this.bFillBlank = value;
+                }
+            }
+        }
+
+        [Browsable(false)]
+        public int ReportLanguage
+        {
+            get
+            {
+                return this._rpt_LNG;
+            }
+            set
+            {
+                this._rpt_LNG = value;
+            }
+        }
+
+        [Browsable(false)]
+        public string ReportDescriptionCN
+        {
+            get
+            {
+                return this._rpt_DSC_CN;
+            }
+            set
+            {
+                this._rpt_DSC_CN = value;
+            }
+        }
+
+        [Browsable(false)]
+        public string ReportDescriptionTW
+        {
+            get
+            {
+                return this._rpt_DSC_TW;
+            }
+            set
+            {
+                this._rpt_DSC_TW = value;
+            }
+        }
+
+        [Browsable(false)]
+        public string ReportDescriptionEN
+        {
+            get
+            {
+                return this._rpt_DSC_EN;
+            }
+            set
+            {
+                this._rpt_DSC_EN = value;
+            }
+        }
+
+        [Browsable(false)]
+        public string ReportProgarmName
+        {
+            get
+            {
+                return this._rpt_PGM;
+            }
+            set
+            {
+                this._rpt_PGM = value;
+            }
+        }
+
+        [Browsable(false)]
+        public string ReportModel
+        {
+            get
+            {
+                return this._rpt_MOD;
+            }
+            set
+            {
+                this._rpt_MOD = value;
+            }
+        }
+
+        [Browsable(false)]
+        public string ParameterValue
+        {
+            get
+            {
+                return this._parameterValue;
+            }
+            set
+            {
+                this._parameterValue = value;
+            }
+        }
+
+        [Browsable(false)]
+        public System.Data.SqlClient.SqlParameter[] SqlParameter
+        {
+            get
+            {
+                return this._pts;
+            }
+            set
+            {
+                this._pts = value;
+            }
+        }
+
+        [Browsable(false)]
+        protected CommandType SqlCommandType
+        {
+            get
+            {
+                return this._commandType;
+            }
+            set
+            {
+                this._commandType = value;
+            }
+        }
+
+        [Browsable(false)]
+        protected string SqlString
+        {
+            get
+            {
+                return this._sqlString;
+            }
+            set
+            {
+                this._sqlString = value;
+            }
+        }
+
+        [Browsable(false)]
+        public bool NoSql
+        {
+            get
+            {
+                return ((this.m_CommonDataSet != null) && this.m_CommonDataSet.Tables.Contains("FieldTable"));
+            }
+        }
+
+        public enum AcReportLangType
+        {
+            CHS,
+            CHT,
+            VN
+        }
+
+        public class ChineseConvert
+        {
+            public static string FormatToCurrency(decimal pAmtn, string unit, AcReportLangType langType)
+            {
+                try
+                {
+                    string text = "";
+                    bool flag = false;
+                    decimal num = Math.Abs((decimal) (pAmtn * 100M));
+                    long num2 = (long) num;
+                    int num3 = (int) ((num2 / 100000000000L) % 10L);
+                    if ((num3 != 0) && !flag)
+                    {
+                        flag = true;
+                    }
+                    if (flag && (num3 != 0))
+                    {
+                        text = text + GetUpText(num3) + "拾";
+                    }
+                    int num4 = (int) ((num2 / 10000000000L) % 10L);
+                    if ((num4 != 0) && !flag)
+                    {
+                        flag = true;
+                    }
+                    if (flag)
+                    {
+                        if (num4 != 0)
+                        {
+                            text = text + GetUpText(num4) + "亿";
+                        }
+                        else
+                        {
+                            text = text + "亿";
+                        }
+                    }
+                    int num5 = (int) ((num2 / 1000000000L) % 10L);
+                    if ((num5 != 0) && !flag)
+                    {
+                        flag = true;
+                    }
+                    if (flag && (num5 != 0))
+                    {
+                        text = text + GetUpText(num5) + "仟";
+                    }
+                    int num6 = (int) ((num2 / 100000000L) % 10L);
+                    if ((num6 != 0) && !flag)
+                    {
+                        flag = true;
+                    }
+                    if (flag)
+                    {
+                        if (num6 != 0)
+                        {
+                            text = text + GetUpText(num6) + "佰";
+                        }
+                        else if (num5 != 0)
+                        {
+                            text = text + GetUpText(num6);
+                        }
+                    }
+                    int num7 = (int) ((num2 / 10000000L) % 10L);
+                    if ((num7 != 0) && !flag)
+                    {
+                        flag = true;
+                    }
+                    if (flag)
+                    {
+                        if (num7 != 0)
+                        {
+                            text = text + GetUpText(num7) + "拾";
+                        }
+                        else if (num6 != 0)
+                        {
+                            text = text + GetUpText(num7);
+                        }
+                    }
+                    int num8 = (int) ((num2 / 1000000L) % 10L);
+                    if ((num8 != 0) && !flag)
+                    {
+                        flag = true;
+                    }
+                    if (flag)
+                    {
+                        if (num8 != 0)
+                        {
+                            text = text + GetUpText(num8) + "万";
+                        }
+                        else if (num7 != 0)
+                        {
+                            text = text + "万零";
+                        }
+                        else
+                        {
+                            if (text.EndsWith("零"))
+                            {
+                                text = text.Substring(0, text.Length - 1);
+                            }
+                            text = text + "万";
+                        }
+                    }
+                    int num9 = (int) ((num2 / 100000L) % 10L);
+                    if ((num9 != 0) && !flag)
+                    {
+                        flag = true;
+                    }
+                    if (flag)
+                    {
+                        if (num9 != 0)
+                        {
+                            text = text + GetUpText(num9) + "仟";
+                        }
+                        else if (num8 != 0)
+                        {
+                            text = text + GetUpText(num9);
+                        }
+                    }
+                    int num10 = (int) ((num2 / 10000L) % 10L);
+                    if ((num10 != 0) && !flag)
+                    {
+                        flag = true;
+                    }
+                    if (flag)
+                    {
+                        if (num10 != 0)
+                        {
+                            text = text + GetUpText(num10) + "佰";
+                        }
+                        else if (num9 != 0)
+                        {
+                            text = text + GetUpText(num10);
+                        }
+                    }
+                    int num11 = (int) ((num2 / 1000L) % 10L);
+                    if ((num11 != 0) && !flag)
+                    {
+                        flag = true;
+                    }
+                    if (flag)
+                    {
+                        if (num11 != 0)
+                        {
+                            text = text + GetUpText(num11) + "拾";
+                        }
+                        else if (num10 != 0)
+                        {
+                            text = text + GetUpText(num11);
+                        }
+                    }
+                    int num12 = (int) ((num2 / 100L) % 10L);
+                    if ((num12 != 0) && !flag)
+                    {
+                        flag = true;
+                    }
+                    if (flag)
+                    {
+                        if (num12 != 0)
+                        {
+                            text = text + GetUpText(num12) + unit;
+                        }
+                        else
+                        {
+                            if (text.EndsWith("零"))
+                            {
+                                text = text.Substring(0, text.Length - 1);
+                            }
+                            text = text + unit;
+                        }
+                    }
+                    int num13 = (int) ((num2 / 10L) % 10L);
+                    if ((num13 != 0) && !flag)
+                    {
+                        flag = true;
+                    }
+                    if (flag && (num13 != 0))
+                    {
+                        if (text.EndsWith("整"))
+                        {
+                            text = text.Substring(0, text.Length - 1);
+                        }
+                        text = text + GetUpText(num13) + "角";
+                    }
+                    int num14 = (int) (num2 % 10L);
+                    if ((num14 != 0) && !flag)
+                    {
+                        flag = true;
+                    }
+                    if (flag && (num14 != 0))
+                    {
+                        if (text.EndsWith("整"))
+                        {
+                            text = text.Substring(0, text.Length - 1);
+                        }
+                        text = text + GetUpText(num14) + "分";
+                    }
+                    if (text.Trim() == "")
+                    {
+                        text = "零" + unit;
+                    }
+                    string str = "";
+                    if (pAmtn < 0M)
+                    {
+                        str = "负";
+                    }
+                    return FormatString(str + text, langType);
+                }
+                catch
+                {
+                }
+                return "";
+            }
+
+            public static string FormatToNumber(string p_num, AcReportLangType langType)
+            {
+                if (p_num.Length == 0)
+                {
+                    return "";
+                }
+                string str = "";
+                if (p_num[0] == '-')
+                {
+                    str = "负";
+                    p_num = p_num.Remove(0, 1);
+                }
+                char ch = p_num[0];
+                if (ch.ToString() == ".")
+                {
+                    p_num = "0" + p_num;
+                }
+                if (p_num[p_num.Length - 1].ToString() == ".")
+                {
+                    p_num = p_num.Remove(p_num.Length - 1, 1);
+                }
+                if (p_num.IndexOf(".") > -1)
+                {
+                    str = str + StrToInt(p_num.Substring(0, p_num.IndexOf("."))) + "点" + StrToDouble(p_num.Substring(p_num.IndexOf(".") + 1));
+                }
+                else
+                {
+                    str = str + StrToInt(p_num);
+                }
+                return FormatString(str, langType);
+            }
+
+            private static string FormatString(string text, AcReportLangType langType)
+            {
+                if (langType == AcReportLangType.CHT)
+                {
+                    return Strings.StrConv(text, VbStrConv.TraditionalChinese, 0x804);
+                }
+                return text;
+            }
+
+            public static string GetUpText(int num)
+            {
+                string str = "";
+                switch (num)
+                {
+                    case 0:
+                        str = "零";
+                        break;
+                    case 1:
+                        str = "壹";
+                        break;
+                    case 2:
+                        str = "贰";
+                        break;
+                    case 3:
+                        str = "叁";
+                        break;
+                    case 4:
+                        str = "肆";
+                        break;
+                    case 5:
+                        str = "伍";
+                        break;
+                    case 6:
+                        str = "陆";
+                        break;
+                    case 7:
+                        str = "柒";
+                        break;
+                    case 8:
+                        str = "捌";
+                        break;
+                    case 9:
+                        str = "玖";
+                        break;
+                }
+                return str;
+            }
+
+            public static char NumToChinese(char x)
+            {
+                string str;
+                string str2 = "0123456789";
+                str = "零壹贰叁肆伍陆柒捌玖";
+                return str[str2.IndexOf(x)];
+            }
+
+            private static string StrToDouble(string x)
+            {
+                string str = "";
+                for (int i = 0; i < x.Length; i++)
+                {
+                    str = str + NumToChinese(x[i]);
+                }
+                return str;
+            }
+
+            private static string StrToInt(string x)
+            {
+                string str2;
+                int length = x.Length;
+                if (length <= 4)
+                {
+                    str2 = WanStrToInt(x);
+                }
+                else if (length <= 8)
+                {
+                    string str3;
+                    str2 = WanStrToInt(x.Substring(0, length - 4)) + "万";
+                    if (WanStrToInt(x.Substring(length - 4, 4)).IndexOf("仟") != -1)
+                    {
+                        str2 = str2 + WanStrToInt(x.Substring(length - 4, 4));
+                    }
+                    else
+                    {
+                        str3 = WanStrToInt(x.Substring(length - 4, 4));
+                        if (str3 != "")
+                        {
+                            str2 = str2 + "零" + str3;
+                        }
+                        else
+                        {
+                            str2 = str2 + str3;
+                        }
+                    }
+                }
+                else
+                {
+                    str2 = WanStrToInt(x.Substring(0, length - 8)) + "亿";
+                    if (WanStrToInt(x.Substring(length - 8, 4)).IndexOf("仟") != -1)
+                    {
+                        str2 = str2 + WanStrToInt(x.Substring(length - 8, 4));
+                    }
+                    else
+                    {
+                        string str4 = WanStrToInt(x.Substring(length - 8, 4));
+                        if (str4 != "")
+                        {
+                            str2 = str2 + "零" + str4;
+                        }
+                        else
+                        {
+                            str2 = str2 + str4;
+                        }
+                    }
+                    str2 = str2 + "万";
+                    if (WanStrToInt(x.Substring(length - 4, 4)).IndexOf("仟") != -1)
+                    {
+                        str2 = str2 + WanStrToInt(x.Substring(length - 4, 4));
+                    }
+                    else
+                    {
+                        string str5 = WanStrToInt(x.Substring(length - 4, 4));
+                        if (str5 != "")
+                        {
+                            str2 = str2 + "零" + str5;
+                        }
+                        else
+                        {
+                            str2 = str2 + str5;
+                        }
+                    }
+                }
+                int index = str2.IndexOf("零万");
+                if (index != -1)
+                {
+                    str2 = str2.Remove(index + 1, 1);
+                }
+                for (index = str2.IndexOf("零零"); index != -1; index = str2.IndexOf("零零"))
+                {
+                    str2 = str2.Remove(index, 1);
+                }
+                if ((str2[str2.Length - 1] == '零') && (str2.Length > 1))
+                {
+                    str2 = str2.Remove(str2.Length - 1, 1);
+                }
+                return str2;
+            }
+
+            private static string WanStrToInt(string x)
+            {
+                string[] strArray = new string[] { "", "拾", "佰", "仟" };
+                string str = "";
+                for (int i = x.Length - 1; i >= 0; i--)
+                {
+                    if (x[i] == '0')
+                    {
+                        str = NumToChinese(x[i]) + str;
+                    }
+                    else
+                    {
+                        str = NumToChinese(x[i]) + strArray[(x.Length - 1) - i] + str;
+                    }
+                }
+                int index = str.IndexOf("零零");
+                while (index != -1)
+                {
+                    str = str.Remove(index, 1);
+                    index = str.IndexOf("零零");
+                }
+                if ((str[str.Length - 1] == '零') && (str.Length > 1))
+                {
+                    str = str.Remove(str.Length - 1, 1);
+                }
+                if ((str.Length >= 2) && (str.Substring(0, 2) == "零拾"))
+                {
+                    str = str.Remove(0, 1);
+                }
+                return str;
+            }
+        }
+
+        public class VietnameseConvert
+        {
+            public static string getVndmoney(string money)
+            {
+                if (!string.IsNullOrEmpty(money) && (Convert.ToDecimal(money) == 0M))
+                {
+                    return "lẻ";
+                }
+                int length = money.Length;
+                ArrayList money2 = new ArrayList();
+                for (int i = length; i >= 3; i -= 3)
+                {
+                    money2.Add(ReportBase.Substring(money, i - 3, i));
+                }
+                if ((length % 3) > 0)
+                {
+                    money2.Add(ReportBase.Substring(money, 0, length - (money2.Count * 3)));
+                }
+                StringBuilder builder = new StringBuilder(500);
+                string str = "";
+                if ((money2 != null) && (money2.Count > 0))
+                {
+                    for (int j = 0; j < money2.Count; j++)
+                    {
+                        builder.Append(getVnd(Convert.ToString(money2[j]), Convert.ToString((int) (j + 2))));
+                        if (!"".Equals(str))
+                        {
+                            str = getVnd(Convert.ToString(money2[j]), Convert.ToString((int) (j + 2))) + str;
+                            continue;
+                        }
+                        str = getVnd(Convert.ToString(money2[j]), Convert.ToString((int) (j + 2)));
+                    }
+                }
+                return ReportBase.Substring(str, 0, 1).ToUpper() + ReportBase.Substring(str, 1, str.Length);
+            }
+
+            private static string getVnd(string money, string types)
+            {
+                string[] strArray = new string[] { 
+                    "lẻ", "một", "hai", "ba", "bốn", "năm", "sáu", "bảy", "tám", "chín", "mười", "mươi", "lăm", "mốt", "không", 
+                    "chẵn"
+                 };
+                string[] strArray2 = new string[] { "đồng", "chục", "trăm", "ngàn", "triệu", "tỷ" };
+                StringBuilder builder = new StringBuilder(300);
+                bool flag = false;
+                if (money.Length == 3)
+                {
+                    if (Convert.ToInt32(money) >= 100)
+                    {
+                        builder.Append(strArray[Convert.ToInt32(ReportBase.Substring(money, 0, 1))]).Append(" ").Append(strArray2[2]).Append(" ");
+                    }
+                    else if (Convert.ToInt32(money) > 0)
+                    {
+                        builder.Append(strArray[14]).Append(" ").Append(strArray2[2]).Append(" ");
+                    }
+                    if (Convert.ToInt32(ReportBase.Substring(money, 1, 3)) >= 10)
+                    {
+                        if (Convert.ToInt32(ReportBase.Substring(money, 1, 3)) >= 20)
+                        {
+                            if ("1".Equals(ReportBase.Substring(money, 2, 3)))
+                            {
+                                builder.Append(strArray[Convert.ToInt32(ReportBase.Substring(money, 1, 2))]).Append(" ").Append(strArray[11]).Append(" ").Append(strArray[13]).Append(" ");
+                            }
+                            else if ("5".Equals(ReportBase.Substring(money, 2, 3)))
+                            {
+                                builder.Append(strArray[Convert.ToInt32(ReportBase.Substring(money, 1, 2))]).Append(" ").Append(strArray[11]).Append(" ").Append(strArray[12]).Append(" ");
+                            }
+                            else if (!"0".Equals(ReportBase.Substring(money, 2, 3)))
+                            {
+                                builder.Append(strArray[Convert.ToInt32(ReportBase.Substring(money, 1, 2))]).Append(" ").Append(strArray[11]).Append(" ").Append(strArray[Convert.ToInt32(ReportBase.Substring(money, 2, 3))]).Append(" ");
+                            }
+                            else
+                            {
+                                builder.Append(strArray[Convert.ToInt32(ReportBase.Substring(money, 1, 2))]).Append(" ").Append(strArray[11]).Append(" ");
+                            }
+                        }
+                        else if ("5".Equals(ReportBase.Substring(money, 2, 3)))
+                        {
+                            builder.Append(strArray[10]).Append(" ").Append(strArray[12]).Append(" ");
+                        }
+                        else if (!"0".Equals(ReportBase.Substring(money, 2, 3)))
+                        {
+                            builder.Append(strArray[10]).Append(" ").Append(strArray[Convert.ToInt32(ReportBase.Substring(money, 2, 3))]).Append(" ");
+                        }
+                        else
+                        {
+                            builder.Append(strArray[10]).Append(" ");
+                        }
+                    }
+                    else if (Convert.ToInt32(ReportBase.Substring(money, 1, 3)) > 0)
+                    {
+                        builder.Append(strArray[0]).Append(" ").Append(strArray[Convert.ToInt32(ReportBase.Substring(money, 2, 3))]).Append(" ");
+                    }
+                    if (Convert.ToInt32(money) == 0)
+                    {
+                        flag = true;
+                    }
+                }
+                else if (money.Length == 2)
+                {
+                    if (Convert.ToInt32(money) >= 10)
+                    {
+                        if (Convert.ToInt32(money) >= 20)
+                        {
+                            if ("1".Equals(ReportBase.Substring(money, 1, 2)))
+                            {
+                                builder.Append(strArray[Convert.ToInt32(ReportBase.Substring(money, 0, 1))]).Append(" ").Append(strArray[11]).Append(" ").Append(strArray[13]).Append(" ");
+                            }
+                            else if ("5".Equals(ReportBase.Substring(money, 1, 2)))
+                            {
+                                builder.Append(strArray[Convert.ToInt32(ReportBase.Substring(money, 0, 1))]).Append(" ").Append(strArray[11]).Append(" ").Append(strArray[12]).Append(" ");
+                            }
+                            else if (!"0".Equals(ReportBase.Substring(money, 1, 2)))
+                            {
+                                builder.Append(strArray[Convert.ToInt32(ReportBase.Substring(money, 0, 1))]).Append(" ").Append(strArray[11]).Append(" ").Append(strArray[Convert.ToInt32(ReportBase.Substring(money, 1, 2))]).Append(" ");
+                            }
+                            else
+                            {
+                                builder.Append(strArray[Convert.ToInt32(ReportBase.Substring(money, 0, 1))]).Append(" ").Append(strArray[11]).Append(" ");
+                            }
+                        }
+                        else if ("5".Equals(ReportBase.Substring(money, 1, 2)))
+                        {
+                            builder.Append(strArray[10]).Append(" ").Append(strArray[12]).Append(" ");
+                        }
+                        else if (!"0".Equals(ReportBase.Substring(money, 1, 2)))
+                        {
+                            builder.Append(strArray[10]).Append(" ").Append(strArray[Convert.ToInt32(ReportBase.Substring(money, 1, 2))]).Append(" ");
+                        }
+                        else
+                        {
+                            builder.Append(strArray[10]).Append(" ");
+                        }
+                    }
+                    else if (Convert.ToInt32(money) > 0)
+                    {
+                        builder.Append(strArray[0]).Append(" ").Append(strArray[Convert.ToInt32(ReportBase.Substring(money, 1, 2))]).Append(" ");
+                    }
+                    else
+                    {
+                        flag = true;
+                    }
+                }
+                else
+                {
+                    builder.Append(strArray[Convert.ToInt32(money)]).Append(" ");
+                }
+                if (!"2".Equals(types))
+                {
+                    if (Convert.ToInt32(money) > 0)
+                    {
+                        builder.Append(strArray2[Convert.ToInt32(types)]).Append(" ");
+                    }
+                }
+                else
+                {
+                    builder.Append(strArray2[0]).Append(" ");
+                    if (flag)
+                    {
+                        builder.Append(strArray[15]).Append(" ");
+                    }
+                }
+                return builder.ToString();
+            }
+        }
+    }
+}

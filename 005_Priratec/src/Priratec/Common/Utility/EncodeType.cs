@@ -1,0 +1,7 @@
+namespace Priratec.Common.Utility
+{
+    public enum EncodeType
+    {
+        Unicode, GBK, BIG5
+    }
+}

@@ -1,0 +1,9 @@
+namespace Priratec.Design.Controls
+{
+    public class DesGridComboColumn : DesGridColumn
+    {
+        public DesGridComboColumn() : base("GridComboColumn")
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Priratec.Design.Controls
+{
+    public class DesGridDateTimeColumn : DesGridColumn
+    {
+        public DesGridDateTimeColumn() : base("GridDateTimeColumn")
+        {
+        }
+    }
+}

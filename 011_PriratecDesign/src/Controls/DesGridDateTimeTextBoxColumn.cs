@@ -1,0 +1,9 @@
+namespace Priratec.Design.Controls
+{
+    public class DesGridDateTimeTextBoxColumn : DesGridColumn
+    {
+        public DesGridDateTimeTextBoxColumn() : base("GridDateTimeTextBoxColumn")
+        {
+        }
+    }
+}

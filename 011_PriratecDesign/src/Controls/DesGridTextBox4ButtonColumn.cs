@@ -1,0 +1,9 @@
+namespace Priratec.Design.Controls
+{
+    public class DesGridTextBox4ButtonColumn : DesGridColumn
+    {
+        public DesGridTextBox4ButtonColumn() : base("GridTextBox4ButtonColumn")
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Priratec.Design.Controls
+{
+    public class DesGridTextBoxColumn : DesGridColumn
+    {
+        public DesGridTextBoxColumn() : base("GridTextBoxColumn")
+        {
+        }
+    }
+}

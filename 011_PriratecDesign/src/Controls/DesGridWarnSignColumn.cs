@@ -1,0 +1,9 @@
+namespace Priratec.Design.Controls
+{
+    public class DesGridWarnSignColumn : DesGridColumn
+    {
+        public DesGridWarnSignColumn() : base("GridWarnSignColumn")
+        {
+        }
+    }
+}

@@ -1,0 +1,6 @@
+using Priratec.Design;
+
+namespace Priratec.Design.Windows
+{
+    public delegate void DesDataTableEventHandler(object sender, DesDataTableEventArgs evnetArgs);
+}

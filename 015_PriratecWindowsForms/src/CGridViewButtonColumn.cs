@@ -1,0 +1,73 @@
+using System;
+using System.Text;
+using System.Windows;
+using System.Windows.Forms;
+using System.Globalization;
+
+namespace Priratec.Windows.Forms
+{
+    #region CGridViewButtonColumn 类对象
+
+    public class CGridViewButtonColumn : DataGridViewButtonColumn
+    {
+        #region 建构式
+
+        /// <summary>
+        /// 建构式
+        /// </summary>
+        public CGridViewButtonColumn()
+            : base()
+        {
+            this.CellTemplate = new CGridViewButtonCell();
+        }
+        #endregion
+
+        #region 类型设置
+
+        /// <summary>
+        /// CellTemplate 单元格模板
+        /// </summary>
+        [System.ComponentModel.Browsable(false)]
+        public override DataGridViewCell CellTemplate
+        {
+            get
+            {
+                return base.CellTemplate;
+            }
+            set
+            {
+                if (value != null)
+                {
+                    // Ensure that the cell used for the template is a CGridViewButtonCell.
+                    if (!(value is CGridViewButtonCell))
+                    {
+                        throw new InvalidCastException("Can't Cast To A CGridViewButtonCell");
+                    }
+                }
+                base.CellTemplate = value;
+            }
+        }
+        #endregion
+
+        #region ToString()
+
+        /// <summary>
+        /// 输出状态
+        /// </summary>
+        /// <returns></returns>
+        public override string ToString()
+        {
+            StringBuilder builder = new StringBuilder(0x40);
+            builder.Append("CGridViewButtonCell { Name=");
+            builder.Append(this.Name);
+            builder.Append(", Index=");
+            builder.Append(this.Index.ToString(CultureInfo.CurrentCulture));
+            builder.Append(" }");
+            return builder.ToString();
+        }
+        #endregion
+    }
+
+    #endregion
+
+}

@@ -1,0 +1,72 @@
+using System;
+using System.Text;
+using System.Windows.Forms;
+using System.Globalization;
+
+namespace Priratec.Windows.Forms
+{
+    #region CGridViewCheckBoxColumn 类对象
+
+    public class CGridViewCheckBoxColumn : DataGridViewCheckBoxColumn
+    {
+        #region 建构式
+
+        /// <summary>
+        /// 建构式
+        /// </summary>
+        public CGridViewCheckBoxColumn()
+            : base()
+        {
+            this.CellTemplate = new CGridViewCheckBoxCell();
+        }
+        #endregion
+
+        #region 类型设置
+
+        /// <summary>
+        /// CellTemplate 单元格模板
+        /// </summary>
+        [System.ComponentModel.Browsable(false)]
+        public override DataGridViewCell CellTemplate
+        {
+            get
+            {
+                return base.CellTemplate;
+            }
+            set
+            {
+                if (value != null)
+                {
+                    // Ensure that the cell used for the template is a CGridViewCheckBoxCell.
+                    if (!(value is CGridViewCheckBoxCell))
+                    {
+                        throw new InvalidCastException("Can't Cast To A CGridViewCheckBoxCell");
+                    }
+                }
+                base.CellTemplate = value;
+            }
+        }
+        #endregion
+
+        #region ToString()
+
+        /// <summary>
+        /// 输出状态
+        /// </summary>
+        /// <returns></returns>
+        public override string ToString()
+        {
+            StringBuilder builder = new StringBuilder(0x40);
+            builder.Append("CGridViewCheckBoxCell { Name=");
+            builder.Append(this.Name);
+            builder.Append(", Index=");
+            builder.Append(this.Index.ToString(CultureInfo.CurrentCulture));
+            builder.Append(" }");
+            return builder.ToString();
+        }
+        #endregion
+    }
+
+    #endregion
+
+}

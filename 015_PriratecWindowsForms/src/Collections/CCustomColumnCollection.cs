@@ -1,0 +1,113 @@
+using System;
+using Priratec.Windows.Forms.Collections;
+
+namespace Priratec.Windows.Forms.Collections
+{	
+	/// <summary>
+	/// 自定义列集合
+	/// </summary>
+	[Serializable]
+	public sealed class CCustomColumnCollection : CCollectionWithEvents
+	{
+        /// <summary>
+        /// 添加一项
+        /// </summary>
+        /// <param name="value">项</param>
+        /// <returns>添加的项</returns>
+        public CCustomColumn Add(CCustomColumn value) {
+            // 将此值添加到 CCustomColumnCollection 实例的末尾。
+            this.List.Add((object)value);
+            // 返回添加进去的对象
+            return value;
+        }
+        /// <summary>
+        /// 向集合添加列数组。
+        /// </summary>
+        /// <param name="values">数据项集合</param>
+        public void AddRange(CCustomColumn[] values) {
+            // 遍历传入值集合
+            for(int i = 0; i < values.Length; i++) {
+                // 使用 Add(CCustomColumn) 方法添加项
+                this.Add(values[i]);
+            }
+        }
+        /// <summary>
+        /// 移除指定的数据列
+        /// </summary>
+        /// <param name="value">要移除的数据项</param>
+        public void Remove(CCustomColumn value) {
+            // 移除指定的项。
+            this.List.Remove((object)value);
+        }
+        /// <summary>
+        /// 根据指定索引插入一项数据。
+        /// </summary>
+        /// <param name="index">插入的位置</param>
+        /// <param name="value">要插入的项</param>
+        public void Insert(int index, CCustomColumn value) {
+            // 使用指定的类型化 CCustomColumn 实例。
+            this.List.Insert(index, (object)value);
+        }
+        /// <summary>
+        /// 确定 CCustomColumnCollection 是否包含特定的 CCustomColumn 实例。
+        /// </summary>
+        /// <param name="value">要在 CCustomColumnCollection 中定位的对象</param>
+        /// <returns>如果找到 true，否则为 false</returns>
+        public bool Contains(CCustomColumn value) {
+            // 如果 value 在该集合中，则为 true；否则为 false。
+            return this.List.Contains((object)value);
+        }
+        /// <summary>
+        /// 判断是否包含指定列名的项
+        /// </summary>
+        /// <param name="columnName">列名</param>
+        /// <returns>是存在，不存在否</returns>
+        public bool Contains(string columnName) {
+            // 遍历所有项
+            foreach(CCustomColumn item in this.List) {
+                // 判断是否相等
+                if (item.ColumnName == columnName) {
+                    // 满足条件
+                    return true;
+                }
+            }
+            // 不满足条件，返回false
+            return false;
+        }
+        /// <summary>
+        /// 返回指定索引处的 CCustomColumn。
+        /// </summary>
+        public CCustomColumn this[int index] {
+            get {
+                // 返回 index 处的元素。
+                return (CCustomColumn)this.List[index];
+            }
+        }
+        /// <summary>
+        /// 根据指定列标题返回指定集合项
+        /// </summary>
+        public CCustomColumn this[string headerText] {
+            get {
+                // 遍历所有项
+                foreach(CCustomColumn item in this.List) {
+                    // 判断是否相等
+                    if (item.HeaderText == headerText) {
+                        // 满足条件
+                        return item;
+                    }
+                }
+                // 不满足条件，返回null
+                return null;
+            }
+        }
+        /// <summary>
+        /// 搜索 CCustomColumn 并返回它从零开始的索引。
+        /// </summary>
+        /// <param name="value">要定位在 CCustomColumnCollection 中的对象</param>
+        /// <returns>如果找到 value，则为 CCustomColumnCollection 开始处的从零开始的索引；否则为 -1</returns>
+        public int IndexOf(CCustomColumn value) {
+            // 如果找到 value，则为第一个匹配项的从零开始的索引；否则为 -1。
+            return this.List.IndexOf((object)value);
+        }
+    }
+}

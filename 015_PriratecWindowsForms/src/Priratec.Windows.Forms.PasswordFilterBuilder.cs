@@ -1,0 +1,1725 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Text;
+
+using SpcPswdHelper = Priratec.Common.CommonVar.SpcPswdHelper;
+
+namespace Priratec.Windows.Forms
+{
+    /// <summary>
+    /// 特權密碼幫助類
+    /// </summary>
+    internal sealed class PasswordFilterBuilder
+    {
+        #region 特權數據權限變數定義
+
+        // 使用 IN 條件, 否則使用 EXISTS
+        private static bool isUseIN = true;
+
+        // 特殊權限暫存
+        private static Dictionary<string, bool> tempSpcPswdDic = new Dictionary<string, bool>();
+
+        #endregion 
+
+        /// <summary>
+        /// 清除暫存
+        /// </summary>
+        internal static void ClearCache()
+        {
+            tempSpcPswdDic.Clear();
+        }
+
+        /// <summary>
+        /// 特殊權限選單判斷
+        /// </summary>
+        /// <returns></returns>
+        public static string AppendPermissionFilter(string tableName, string whereStr)
+        {
+            if (Priratec.Global.LocalDataHelper.CheckSpcPswd)
+            {
+                StringBuilder sbSpc = new StringBuilder();
+                Hashtable tb_Temp_Table = new Hashtable();
+
+                tb_Temp_Table["USR"] = Priratec.Global.LoginUserHelper.USERID;
+
+                string tableNameStr = tableName;
+                tableNameStr = tableNameStr.TrimStart('[').TrimEnd(']');
+
+                switch (tableNameStr)
+                {
+                    case "CUST"://(客戶)
+                        sbSpc.Append(SpcTempCUST(SpcPswdHelper.SpcTempType.CUST, tb_Temp_Table, "CUST").ToString());
+                        break;
+                    case "DEPT"://(部門設置)
+                        sbSpc.Append(SpcTempCUST(SpcPswdHelper.SpcTempType.DEPT, tb_Temp_Table, "DEPT").ToString());
+                        break;
+                    case "MY_WH"://(倉庫)
+                        sbSpc.Append(SpcTempCUST(SpcPswdHelper.SpcTempType.MY_WH, tb_Temp_Table, "MY_WH").ToString());
+                        break;
+                    case "SALM"://(業務設置)
+                        sbSpc.Append(SpcTempCUST(SpcPswdHelper.SpcTempType.SALM, tb_Temp_Table, "SALM").ToString());
+                        break;
+                    case "PRDT"://(商品建檔)
+                        sbSpc.Append(SpcTempCUST(SpcPswdHelper.SpcTempType.PRDT, tb_Temp_Table, "PRDT").ToString());
+                        break;
+                    case "INDX1"://(類別資料設置)
+                        sbSpc.Append(SpcTempCUST(SpcPswdHelper.SpcTempType.INDX1, tb_Temp_Table, "INDX1").ToString());
+                        break;
+                    case "EXPENSE"://(費用單)
+                        sbSpc.Append(SpcTempCUST(SpcPswdHelper.SpcTempType.EXPENSE, tb_Temp_Table, "EXPENSE").ToString());
+                        break;
+                    case "BACC"://(付款期限設置)
+                        sbSpc.Append(SpcTempCUST(SpcPswdHelper.SpcTempType.BACC, tb_Temp_Table, "BACC").ToString());
+                        break;
+                    case "CTYPE"://(客戶類型設置)
+                        sbSpc.Append(SpcTempCUST(SpcPswdHelper.SpcTempType.CTYPE, tb_Temp_Table, "CTYPE").ToString());
+                        break;
+                    case "MF_YG"://(員工設置)
+                        sbSpc.Append(SpcTempCUST(SpcPswdHelper.SpcTempType.MF_YG, tb_Temp_Table, "MF_YG").ToString());
+                        break;
+                    case "POSCARD"://(現金卡單)
+                        sbSpc.Append(SpcTempCUST(SpcPswdHelper.SpcTempType.POSCARD, tb_Temp_Table, "POSCARD").ToString());
+                        break;
+                    case "PRE_CUST"://(預計售價)
+                        sbSpc.Append(SpcTempCUST(SpcPswdHelper.SpcTempType.PRE_CUST, tb_Temp_Table, "PRE_CUST").ToString());
+                        break;
+                    default:
+                        break;
+                }
+                if (sbSpc.Length > 0)
+                {
+                    whereStr += LocalDataSqlite.ReplaceIsNullWithIfNull(sbSpc.ToString());
+                }
+            }
+            return whereStr;
+        }
+
+        private static StringBuilder SpcTempCUST(SpcPswdHelper.SpcTempType spcType, Hashtable paramTable, string alias)
+        {
+            StringBuilder builder = new StringBuilder();
+            string s_user_id = "";//登入用戶
+            string s_comp_id = "";//登入公司
+            bool bo_IsTrue = false;
+            string tableName = "";
+            string s_Sql = "";
+            StringBuilder builder1 = new StringBuilder();
+            StringBuilder builder2 = new StringBuilder();
+            string[] docnoList;
+
+            if (paramTable.ContainsKey("USR"))
+            {
+                s_user_id = EscapeSql(paramTable["USR"].ToString());
+            }
+            if (paramTable.ContainsKey("COMPNO"))
+            {
+                s_comp_id = paramTable["COMPNO"].ToString();
+            }
+
+            StringBuilder builder3;
+            int i;
+            StringBuilder builder4;
+            string s, s3, s4;
+            StringBuilder builder5;
+            int k;
+            StringBuilder builder6, builder7;
+            int num5;
+            StringBuilder builder8;
+            string s5;
+            StringBuilder builder9;
+            int num6;
+            StringBuilder builder11;
+            string s6, s7, s8, s9;
+
+            switch (spcType)
+            {
+                //客戶
+                case SpcPswdHelper.SpcTempType.CUST:
+                    builder3 = new StringBuilder();
+                    docnoList = alias.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+                    for (i = 0; i < docnoList.Length; i++)
+                    {
+                        alias = docnoList[i];
+                        builder4 = new StringBuilder();
+                        builder1 = new StringBuilder();
+                        builder2 = new StringBuilder();
+                        // 特殊權限  部門
+                        tableName = "SPC_CUST_DEP";
+                        bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                        if (bo_IsTrue)
+                        {
+                            s = GetSqlStr("CUST_DEP_LOW", s_user_id);
+                            if (s == "T")
+                            {
+                                s3 = GetSqlStrFirst(tableName, "DEP", s_user_id);
+                                if (isUseIN)
+                                {
+                                    builder1.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} ) "
+                                        , tableName, s_user_id, alias, s3));
+                                }
+                                else
+                                {
+                                    builder1.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) "
+                                        , tableName, s_user_id, alias, s3));
+                                }
+                            }
+                            else
+                            {
+                                if (isUseIN)
+                                {
+                                    builder1.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM {0} {0} WHERE  {0}.USR='{1}') ",
+                                       tableName, s_user_id, alias));
+                                }
+                                else
+                                {
+                                    builder1.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                        tableName, s_user_id, alias));
+                                }
+                            }
+
+                        }
+
+                        //DEPRO
+                        tableName = "SPC_CUST_DEPRO";
+                        bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                        if (bo_IsTrue)
+                        {
+                            s = GetSqlStr("CUST_DEP_LOW", s_user_id);
+                            if (s == "T")
+                            {
+                                s3 = GetSqlStrFirst(tableName, "DEPRO_NO", s_user_id);
+                                if (isUseIN)
+                                {
+                                    builder2.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP) "
+                                        , tableName, s_user_id, alias, s3));
+                                }
+                                else
+                                {
+                                    builder2.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP " +
+                                        " WHERE   ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'')  ) "
+                                        , tableName, s_user_id, alias, s3));
+
+                                }
+                            }
+                            else
+                            {
+                                if (isUseIN)
+                                {
+                                    builder2.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
+                                            " WHERE  {0}.USR='{1}' AND   ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'') ) "
+                                            , tableName, s_user_id, alias));
+                                }
+                                else
+                                {
+                                    builder2.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
+                                        " WHERE  {0}.USR='{1}' AND   ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'') ) "
+                                        , tableName, s_user_id, alias));
+                                }
+                            }
+                        }
+
+                        if (!string.IsNullOrEmpty(builder1.ToString()) && !string.IsNullOrEmpty(builder2.ToString()))
+                        {
+                            builder4.AppendLine(string.Format(" AND ({0} OR {1}) ", builder1, builder2));
+                        }
+                        else if (!string.IsNullOrEmpty(builder1.ToString()) || !string.IsNullOrEmpty(builder2.ToString()))
+                        {
+                            builder4.AppendLine(string.Format(" AND {0} {1} ", builder1, builder2));
+                        }
+
+                        //SAL  
+                        tableName = "SPC_CUST_SAL";
+                        bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                        if (bo_IsTrue)
+                        {
+                            s = GetSqlStr("CUST_SAL_NO_LOW", s_user_id);
+                            if (s == "T")
+                            {
+                                s3 = GetSqlStrFirst(tableName, "SAL_NO", s_user_id);
+                                if (isUseIN)
+                                {
+                                    builder4.AppendLine(string.Format(" AND {2}.SAL IN ( SELECT SAL_NO FROM  (SELECT SAL_DW AS SAL_NO FROM SALM_CHK WHERE SAL_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
+                                                                        tableName, s_user_id, alias, s3));
+                                }
+                                else
+                                {
+                                    builder4.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM  (SELECT SAL_DW AS SAL_NO FROM SALM_CHK WHERE SAL_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.SAL_NO,'') =  ISNULL({2}.SAL,'') ) ",
+                                                                        tableName, s_user_id, alias, s3));
+                                }
+                            }
+                            else
+                            {
+                                if (isUseIN)
+                                {
+                                    builder4.AppendLine(string.Format("  AND {2}.SAL IN ( SELECT SAL_NO FROM {0} {0} WHERE  {0}.USR='{1}')",
+                                       tableName, s_user_id, alias));
+                                }
+                                else
+                                {
+                                    builder4.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.SAL_NO,'') = ISNULL({2}.SAL,'') )  "
+                                        , tableName, s_user_id, alias));
+
+                                }
+                            }
+                        }
+
+                        // AREA
+                        tableName = "SPC_CUST_AREA";
+                        bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                        if (bo_IsTrue)
+                        {
+                            s = GetSqlStr("CUST_AREA_NO_LOW", s_user_id);
+                            if (s == "T")
+                            {
+                                s3 = GetSqlStrFirst(tableName, "AREA_NO", s_user_id);
+                                if (isUseIN)
+                                {
+                                    builder4.AppendLine(string.Format(" AND {2}.CUS_ARE IN ( SELECT AREA_NO FROM (SELECT AREA_DW AS AREA_NO FROM AREA_CHK WHERE AREA_UP = '{3}' UNION ALL SELECT '{3}') {0} ) ",
+                                       tableName, s_user_id, alias, s3, s_comp_id));
+                                }
+                                else
+                                {
+                                    builder4.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM (SELECT AREA_DW AS AREA_NO FROM AREA_CHK WHERE AREA_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.AREA_NO,'') =  ISNULL({2}.CUS_ARE,'') ) ",
+                                        tableName, s_user_id, alias, s3, s_comp_id));
+                                }
+                            }
+                            else
+                            {
+                                if (isUseIN)
+                                {
+                                    builder4.AppendLine(string.Format(" AND {2}.CUS_ARE IN ( SELECT AREA_NO FROM {0} {0} WHERE  {0}.USR='{1}')  ",
+                                       tableName, s_user_id, alias));
+                                }
+                                else
+                                {
+                                    builder4.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND   ISNULL({0}.AREA_NO,'') =  ISNULL({2}.CUS_ARE,'') )  ",
+                                        tableName, s_user_id, alias));
+
+                                }
+                            }
+                        }
+
+                        // 特殊權限  客戶
+                        tableName = "SPC_CUST_CUST";
+                        bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                        if (bo_IsTrue)
+                        {
+                            s = GetSqlStr("CUST_CUS_NO_LOW", s_user_id);
+                            if (s == "T")
+                            {
+                                s3 = GetSqlStrFirst(tableName, "CUS_NO", s_user_id);
+                                if (isUseIN)
+                                {
+                                    builder4.AppendLine(string.Format(" AND {2}.CUS_NO IN ( SELECT CUS_NO FROM  (SELECT CUST_DW AS CUS_NO FROM CUST_CHK WHERE CUST_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
+                                        tableName, s_user_id, alias, s3));
+                                }
+                                else
+                                {
+                                    builder4.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM  (SELECT CUST_DW AS CUS_NO FROM CUST_CHK WHERE CUST_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.CUS_NO,'') =  ISNULL({2}.CUS_NO,'') ) ",
+                                        tableName, s_user_id, alias, s3));
+                                }
+                            }
+                            else
+                            {
+                                if (isUseIN)
+                                {
+                                    builder4.AppendLine(string.Format("  AND {2}.CUS_NO IN ( SELECT CUS_NO FROM {0} {0} WHERE  {0}.USR='{1}')  ",
+                                       tableName, s_user_id, alias));
+                                }
+                                else
+                                {
+                                    builder4.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND   ISNULL({0}.CUS_NO,'') =  ISNULL({2}.CUS_NO,'') )  ", tableName, s_user_id, alias));
+
+                                }
+                            }
+                        }
+
+                        // 特殊權限  服務
+                        tableName = "SPC_CUST_SRV";
+                        bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                        if (bo_IsTrue)
+                        {
+                            s = GetSqlStr("CUST_USR_NO_LOW", s_user_id);
+                            if (isUseIN)
+                            {
+                                builder4.AppendLine(string.Format("  AND {2}.SRV_NO IN ( SELECT SRV_NO FROM {0} {0} WHERE  {0}.USR='{1}')",
+                                     tableName, s_user_id, alias));
+                            }
+                            else
+                            {
+                                builder4.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND   ISNULL({0}.SRV_NO,'') =  ISNULL({2}.SRV_NO,''))  ",
+                                    tableName, s_user_id, alias));
+                            }
+                        }
+
+                        //對象選項2
+                        s4 = GetSqlStr("CUST_OBJ_ID2", s_user_id);
+                        if (!string.IsNullOrEmpty(s4))
+                        {
+                            if (s4 == "0") // 未選時就顯示1<>1的條件式
+                            {
+                                builder4.AppendLine(" AND 1<>1 ");
+                            }
+                            else
+                            {
+                                if (s4.LastIndexOf(";") + 1 == s4.Length)//包含最後一個是; 則最後一個;拿掉
+                                {
+                                    s4 = s4.Substring(0, s4.LastIndexOf(";"));
+                                }
+                                builder4.AppendLine(string.Format(" AND {0}.OBJ_ID IN ('{1}') ", alias, s4.Replace(";", "','")));
+                            }
+                            s5 = "F";
+                            if (paramTable.ContainsKey("INC_REP"))
+                            {
+                                s5 = paramTable["INC_REP"].ToString();
+                            }
+                            if (s5 == "F")
+                            {
+                                s5 = GetSqlStr("CUST_ISCOOP", s_user_id);
+                                if (s5 == "T")
+                                {
+                                    builder4.AppendLine(string.Format(" AND ISNULL({0}.ISCOOP,'F')='F' ", alias));
+                                }
+                            }
+
+                        }
+                        if (i > 0)
+                        {
+                            builder3.AppendLine(string.Format(" OR ( 1=1 {0}) ", builder4));
+                        }
+                        else
+                        {
+                            builder3.AppendLine(string.Format(" ( 1=1 {0}) ", builder4));
+                        }
+                    }
+                    builder4 = builder3;
+                    builder = new StringBuilder();
+                    builder.AppendLine(string.Format(" AND (  {0} )  ", builder4));
+                    break;
+                //預計售價
+                case SpcPswdHelper.SpcTempType.PRE_CUST:
+                    //部門
+                    tableName = "SPC_PRE_CUST_DEP";
+                    bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                    if (bo_IsTrue)
+                    {
+                        s = GetSqlStr("PRE_CUST_DEP_LOW", s_user_id);
+                        if (s == "T")
+                        {
+                            s3 = GetSqlStrFirst(tableName, "DEP", s_user_id);
+                            if (isUseIN)
+                            {
+                                builder.AppendLine(string.Format(" AND {2}.DEP IN ( SELECT DEP FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
+                                    tableName, s_user_id, alias, s3));
+                            }
+                            else
+                            {
+                                builder.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                    tableName, s_user_id, alias, s3));
+                            }
+                        }
+                        else
+                        {
+                            if (isUseIN)
+                            {
+                                builder.AppendLine(string.Format(" AND {2}.DEP IN ( SELECT DEP FROM {0} {0} WHERE  {0}.USR='{1}') ",
+                                    tableName, s_user_id, alias));
+                            }
+                            else
+                            {
+                                builder.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                    tableName, s_user_id, alias));
+                            }
+                        }
+                    }
+
+                    //SAL
+                    tableName = "SPC_PRE_CUST_SAL";
+                    bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                    if (bo_IsTrue)
+                    {
+                        s = GetSqlStr("PRE_CUST_SAL_NO_LOW", s_user_id);
+                        if (s == "T")
+                        {
+                            s3 = GetSqlStrFirst(tableName, "SAL", s_user_id);
+                            if (isUseIN)
+                            {
+                                builder.AppendLine(string.Format(" AND {2}.SAL IN ( SELECT SAL_NO FROM (SELECT SAL_DW AS SAL_NO FROM SALM_CHK WHERE SAL_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
+                                    tableName, s_user_id, alias, s3));
+                            }
+                            else
+                            {
+                                builder.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM (SELECT SAL_DW AS SAL_NO FROM SALM_CHK WHERE SAL_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.SAL_NO,'') =  ISNULL({2}.SAL,'') ) ",
+                                    tableName, s_user_id, alias, s3));
+                            }
+                        }
+                        else
+                        {
+                            if (isUseIN)
+                            {
+                                builder.AppendLine(string.Format("  AND {2}.SAL IN ( SELECT SAL FROM {0} {0} WHERE  {0}.USR='{1}')  "
+                                    , tableName, s_user_id, alias));
+                            }
+                            else
+                            {
+                                builder.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.SAL,'') = ISNULL({2}.SAL,'') )  "
+                                    , tableName, s_user_id, alias));
+                            }
+                        }
+                    }
+
+                    //AREA
+                    tableName = "SPC_PRE_CUST_ARE";
+                    bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                    if (bo_IsTrue)
+                    {
+                        s = GetSqlStr("PRE_CUST_AREA_NO_LOW", s_user_id);
+                        if (s == "T")
+                        {
+                            s3 = GetSqlStrFirst(tableName, "CUS_ARE", s_user_id);
+                            if (isUseIN)
+                            {
+                                builder.AppendLine(string.Format(" AND {2}.CUS_ARE IN ( SELECT AREA_NO FROM (SELECT AREA_DW AS AREA_NO FROM AREA_CHK WHERE AREA_UP = '{3}' UNION ALL SELECT '{3}') {0} ) ",
+                                    tableName, s_user_id, alias, s3, s_comp_id));
+                            }
+                            else
+                            {
+                                builder.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM (SELECT AREA_DW AS AREA_NO FROM AREA_CHK WHERE AREA_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.AREA_NO,'') =  ISNULL({2}.CUS_ARE,'') ) ",
+                                    tableName, s_user_id, alias, s3, s_comp_id));
+                            }
+                        }
+                        else
+                        {
+                            if (isUseIN)
+                            {
+                                builder.AppendLine(string.Format("  AND {2}.CUS_ARE IN ( SELECT CUS_ARE FROM {0} {0} WHERE  {0}.USR='{1}')  "
+                                    , tableName, s_user_id, alias));
+                            }
+                            else
+                            {
+                                builder.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.CUS_ARE,'') = ISNULL({2}.CUS_ARE,'') )  "
+                                    , tableName, s_user_id, alias));
+                            }
+                        }
+                    }
+
+                    //客戶
+                    tableName = "SPC_PRE_CUST_CUST";
+                    bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                    if (bo_IsTrue)
+                    {
+                        if (isUseIN)
+                        {
+                            builder.AppendLine(string.Format("  AND {2}.CUS_NO IN ( SELECT CUS_NO FROM {0} {0} WHERE  {0}.USR='{1}' )  "
+                                 , tableName, s_user_id, alias));
+                        }
+                        else
+                        {
+                            builder.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.CUS_NO,'') = ISNULL({2}.CUS_NO,'') )  "
+                              , tableName, s_user_id, alias));
+                        }
+                    }
+
+                    //服務
+                    tableName = "SPC_PRE_CUST_SRV";
+                    bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                    if (bo_IsTrue)
+                    {
+                        s = GetSqlStr("PRE_CUST_USR_LOW", s_user_id);
+                        if (isUseIN)
+                        {
+                            builder.AppendLine(string.Format("  AND {2}.SRV_NO IN ( SELECT SRV_NO FROM {0} {0} WHERE  {0}.USR='{1}')  "
+                                , tableName, s_user_id, alias));
+                        }
+                        else
+                        {
+                            builder.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.SRV_NO,'') = ISNULL({2}.SRV_NO,'') )  "
+                               , tableName, s_user_id, alias));
+                        }
+                    }
+
+                    //人員
+                    tableName = "SPC_PRE_CUST_USR";
+                    bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                    if (bo_IsTrue)
+                    {
+                        s = GetSqlStr("PRE_CUST_USR_LOW", s_user_id);
+                        if (s == "T")
+                        {
+                            s3 = GetSqlStrFirst(tableName, "USR_NO", s_user_id);
+                            if (isUseIN)
+                            {
+                                builder.AppendLine(string.Format(" AND {2}.USR IN ( SELECT USR FROM (SELECT USR_DW AS USR FROM PSWD_CHK WHERE USR_UP = '{3}' UNION ALL SELECT '{3}') {0} ) ",
+                                    tableName, s_user_id, alias, s3));
+                            }
+                            else
+                            {
+                                builder.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM (SELECT USR_DW AS USR FROM PSWD_CHK WHERE USR_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.USR,'') =  ISNULL({2}.USR,'') ) ",
+                                    tableName, s_user_id, alias, s3));
+                            }
+                        }
+                        else
+                        {
+                            if (isUseIN)
+                            {
+                                builder.AppendLine(string.Format("  AND {2}.USR IN ( SELECT USR_NO FROM {0} {0} WHERE  {0}.USR='{1}')  "
+                                    , tableName, s_user_id, alias));
+                            }
+                            else
+                            {
+                                builder.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.USR_NO,'') = ISNULL({2}.USR,'') )  "
+                                   , tableName, s_user_id, alias));
+                            }
+                        }
+                    }
+                    break;
+                //部門設置
+                case SpcPswdHelper.SpcTempType.DEPT:
+                    builder5 = new StringBuilder();
+                    docnoList = alias.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+                    for (k = 0; k < docnoList.Length; k++)
+                    {
+                        alias = docnoList[k];
+                        builder8 = new StringBuilder();
+
+                        tableName = "SPC_DEPT_DEP";
+                        bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                        if (bo_IsTrue)
+                        {
+                            s = GetSqlStr("DEPT_DEP_LOW", s_user_id);
+                            if (s == "T")
+                            {
+                                s3 = GetSqlStrFirst(tableName, "DEP", s_user_id);
+                                if (isUseIN)
+                                {
+                                    builder8.AppendLine(string.Format(" AND {2}.DEP IN (SELECT DEP FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
+                                        tableName, s_user_id, alias, s3));
+                                }
+                                else
+                                {
+                                    builder8.AppendLine(string.Format(" AND EXISTS (SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                        tableName, s_user_id, alias, s3));
+                                }
+                            }
+                            else
+                            {
+                                if (isUseIN)
+                                {
+                                    builder8.AppendLine(string.Format(" AND {2}.DEP IN ( SELECT DEP FROM {0} {0} WHERE  {0}.USR='{1}') ",
+                                      tableName, s_user_id, alias));
+                                }
+                                else
+                                {
+                                    builder8.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                        tableName, s_user_id, alias));
+                                }
+                            }
+
+                        }
+                        if (k > 0)
+                        {
+                            builder5.AppendLine(string.Format(" OR ( 1=1 {0}) ", builder8));
+                        }
+                        else
+                        {
+                            builder5.AppendLine(string.Format(" ( 1=1 {0}) ", builder8));
+                        }
+                    }
+                    builder8 = builder5;
+                    builder = new StringBuilder();
+                    builder.AppendLine(string.Format(" AND ( {0} )  ", builder8));
+
+                    break;
+                //倉庫
+                case SpcPswdHelper.SpcTempType.MY_WH:
+                    builder9 = new StringBuilder();
+                    docnoList = alias.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+                    for (num6 = 0; num6 < docnoList.Length; num6++)
+                    {
+                        alias = docnoList[num6];
+                        builder11 = new StringBuilder();
+                        builder1 = new StringBuilder();
+                        builder2 = new StringBuilder();
+
+                        // 特殊權限  部門
+                        tableName = "SPC_MY_WH_DEP";
+                        bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                        if (bo_IsTrue)
+                        {
+                            s = GetSqlStr("MY_WH_DEP_LOW", s_user_id);
+                            if (s == "T")
+                            {
+                                s3 = GetSqlStrFirst(tableName, "DEP", s_user_id);
+                                if (isUseIN)
+                                {
+                                    builder1.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
+                                        tableName, s_user_id, alias, s3));
+                                }
+                                else
+                                {
+                                    builder1.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                        tableName, s_user_id, alias, s3));
+                                }
+                            }
+                            else
+                            {
+                                if (isUseIN)
+                                {
+                                    builder1.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM {0} {0} WHERE  {0}.USR='{1}') ",
+                                     tableName, s_user_id, alias));
+                                }
+                                else
+                                {
+                                    builder1.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                        tableName, s_user_id, alias));
+                                }
+                            }
+
+                        }
+
+                        //DEPRO
+                        tableName = "SPC_MY_WH_DEPRO";
+                        bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                        if (bo_IsTrue)
+                        {
+                            s = GetSqlStr("MY_WH_DEP_LOW", s_user_id);
+                            if (s == "T")
+                            {
+                                s3 = GetSqlStrFirst(tableName, "DEPRO_NO", s_user_id);
+                                if (isUseIN)
+                                {
+                                    builder2.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP) "
+                                        , tableName, s_user_id, alias, s3));
+                                }
+                                else
+                                {
+                                    builder2.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP " +
+                                        " WHERE   ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'') ) "
+                                        , tableName, s_user_id, alias, s3));
+
+                                }
+                            }
+                            else
+                            {
+                                if (isUseIN)
+                                {
+                                    builder2.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
+                                            " WHERE  {0}.USR='{1}') "
+                                            , tableName, s_user_id, alias));
+                                }
+                                else
+                                {
+                                    builder2.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
+                                        " WHERE  {0}.USR='{1}' AND   ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'')  ) "
+                                        , tableName, s_user_id, alias));
+                                }
+                            }
+                        }
+
+                        if (!string.IsNullOrEmpty(builder1.ToString()) && !string.IsNullOrEmpty(builder2.ToString()))
+                        {
+                            builder11.AppendLine(string.Format(" AND ({0} OR {1}) ", builder1, builder2));
+                        }
+                        else if (!string.IsNullOrEmpty(builder1.ToString()) || !string.IsNullOrEmpty(builder2.ToString()))
+                        {
+                            builder11.AppendLine(string.Format(" AND {0} {1} ", builder1, builder2));
+                        }
+
+                        // 特殊權限  倉庫
+                        tableName = "SPC_MY_WH_WH";
+                        bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                        if (bo_IsTrue)
+                        {
+                            s = GetSqlStr("MY_WH_WH_LOW", s_user_id);
+                            if (s == "T")
+                            {
+                                s3 = GetSqlStrFirst(tableName, "WH", s_user_id);
+                                if (isUseIN)
+                                {
+                                    builder11.AppendLine(string.Format(" AND {2}.WH IN ( SELECT WH FROM (SELECT WH_DW AS WH FROM MY_W_CHK WHERE WH_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
+                                        tableName, s_user_id, alias, s3));
+                                }
+                                else
+                                {
+                                    builder11.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM (SELECT WH_DW AS WH FROM MY_W_CHK WHERE WH_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.WH,'') =  ISNULL({2}.WH,'') ) ",
+                                        tableName, s_user_id, alias, s3));
+                                }
+                            }
+                            else
+                            {
+                                if (isUseIN)
+                                {
+                                    builder11.AppendLine(string.Format("  AND {2}.WH IN ( SELECT WH FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.WH,'') = ISNULL({2}.WH,'') )  "
+                                        , tableName, s_user_id, alias));
+                                }
+                                else
+                                {
+                                    builder11.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.WH,'') = ISNULL({2}.WH,'') )  "
+                                        , tableName, s_user_id, alias));
+                                }
+                            }
+                        }
+
+                        // 特殊權限  業務
+                        tableName = "SPC_MY_WH_SAL";
+                        bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                        if (bo_IsTrue)
+                        {
+                            s = GetSqlStr("MY_WH_SAL_LOW", s_user_id);
+                            if (s == "T")
+                            {
+                                s3 = GetSqlStrFirst(tableName, "SAL", s_user_id);
+                                builder4 = new StringBuilder();
+                                builder4.AppendLine(" AND EXISTS ( SELECT 1 FROM MY_WH {0}_MY_WH ");
+                                builder4.AppendLine(" INNER JOIN CUST {0}_CUST ON  {0}_MY_WH.CUS_NO = {0}_CUST.CUS_NO");
+                                builder4.AppendLine(" INNER JOIN   (SELECT SAL_DW AS SAL_NO FROM SALM_CHK WHERE SAL_UP = '{3}' UNION ALL SELECT '{3}') {0} ON {0}.SAL_NO = {0}_CUST.SAL");
+                                builder4.Append(" WHERE " +
+                                       " ISNULL({0}_MY_WH.WH,'') = ISNULL({2}.WH,'') ) ");
+                                s6 = builder4.ToString();
+                                if (isUseIN)
+                                {
+                                    builder4 = new StringBuilder();
+                                    builder4.AppendLine(" AND {2}.WH IN ( SELECT MY_WH.WH FROM MY_WH {0}_MY_WH ");
+                                    builder4.AppendLine(" INNER JOIN CUST {0}_CUST ON  {0}_MY_WH.CUS_NO = {0}_CUST.CUS_NO");
+                                    builder4.AppendLine(" INNER JOIN   (SELECT SAL_DW AS SAL_NO FROM SALM_CHK WHERE SAL_UP = '{3}' UNION ALL SELECT '{3}') {0} ON {0}.SAL_NO = {0}_CUST.SAL");
+                                    builder4.Append(") ");
+                                    s6 = builder4.ToString();
+                                }
+                                builder11.AppendLine(string.Format(s6, tableName, s_user_id, alias, s3));
+                            }
+                            else
+                            {
+                                builder4 = new StringBuilder();
+                                builder4.AppendLine(" AND EXISTS ( SELECT 1 FROM MY_WH {0}_MY_WH ");
+                                builder4.AppendLine(" INNER JOIN CUST {0}_CUST ON  {0}_MY_WH.CUS_NO = {0}_CUST.CUS_NO");
+                                builder4.AppendLine(" INNER JOIN {0} {0} ON {0}.SAL = {0}_CUST.SAL");
+                                builder4.Append(" WHERE SPC_MY_WH_SAL.USR='{1}' AND  ISNULL({0}_MY_WH.WH,'') = ISNULL({2}.WH,'') ) ");
+                                s9 = builder4.ToString();
+                                if (isUseIN)
+                                {
+                                    builder4 = new StringBuilder();
+                                    builder4.AppendLine(" AND {2}.WH IN ( SELECT MY_WH.WH FROM MY_WH {0}_MY_WH ");
+                                    builder4.AppendLine(" INNER JOIN CUST {0}_CUST ON  {0}_MY_WH.CUS_NO = {0}_CUST.CUS_NO");
+                                    builder4.AppendLine(" INNER JOIN {0} {0} ON {0}.SAL = {0}_CUST.SAL");
+                                    builder4.Append(" WHERE SPC_MY_WH_SAL.USR='{1}') ");
+                                    s9 = builder4.ToString();
+                                }
+                                builder11.AppendLine(string.Format(s9, tableName, s_user_id, alias));
+                            }
+                        }
+
+                        if (num6 > 0)
+                        {
+                            builder9.AppendLine(string.Format(" OR ( 1=1 {0}) ", builder11));
+                        }
+                        else
+                        {
+                            builder9.AppendLine(string.Format(" ( 1=1 {0}) ", builder11));
+                        }
+                    }
+                    builder11 = builder9;
+                    builder = new StringBuilder();
+                    builder.AppendLine(string.Format(" AND ( {0} )  ", builder11));
+
+
+                    break;
+
+                //業務設置
+                case SpcPswdHelper.SpcTempType.SALM:
+                    builder6 = new StringBuilder();
+                    docnoList = alias.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+                    for (num5 = 0; num5 < docnoList.Length; num5++)
+                    {
+                        alias = docnoList[num5];
+                        builder7 = new StringBuilder();
+                        builder1 = new StringBuilder();
+                        builder2 = new StringBuilder();
+
+                        // 特殊權限  部門
+                        tableName = "SPC_SALM_DEP";
+                        bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                        if (bo_IsTrue)
+                        {
+                            s = GetSqlStr("SALM_DEP_LOW", s_user_id);
+                            if (s == "T")
+                            {
+                                s3 = GetSqlStrFirst(tableName, "DEP", s_user_id);
+                                if (isUseIN)
+                                {
+                                    builder1.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM  (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
+                                        tableName, s_user_id, alias, s3));
+                                }
+                                else
+                                {
+                                    builder1.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM  (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                        tableName, s_user_id, alias, s3));
+                                }
+                            }
+                            else
+                            {
+                                if (isUseIN)
+                                {
+                                    builder1.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM {0} {0} WHERE  {0}.USR='{1}') ",
+                                       tableName, s_user_id, alias));
+                                }
+                                else
+                                {
+                                    builder1.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                        tableName, s_user_id, alias));
+                                }
+                            }
+
+                        }
+
+                        //DEPRO
+                        tableName = "SPC_SALM_DEPRO";
+                        bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                        if (bo_IsTrue)
+                        {
+                            s = GetSqlStr("SALM_DEP_LOW", s_user_id);
+                            if (s == "T")
+                            {
+                                s3 = GetSqlStrFirst(tableName, "DEPRO_NO", s_user_id);
+                                if (isUseIN)
+                                {
+                                    builder2.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP ) "
+                                        , tableName, s_user_id, alias, s3));
+                                }
+                                else
+                                {
+                                    builder2.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP " +
+                                        " WHERE   ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'')  ) "
+                                        , tableName, s_user_id, alias, s3));
+
+                                }
+                            }
+                            else
+                            {
+                                if (isUseIN)
+                                {
+                                    builder2.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
+                                            " WHERE  {0}.USR='{1}') "
+                                            , tableName, s_user_id, alias));
+                                }
+                                else
+                                {
+                                    builder2.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
+                                        " WHERE  {0}.USR='{1}' AND   ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'') ) "
+                                        , tableName, s_user_id, alias));
+                                }
+                            }
+                        }
+
+                        if (!string.IsNullOrEmpty(builder1.ToString()) && !string.IsNullOrEmpty(builder2.ToString()))
+                        {
+                            builder7.AppendLine(string.Format(" AND ({0} OR {1}) ", builder1, builder2));
+                        }
+                        else if (!string.IsNullOrEmpty(builder1.ToString()) || !string.IsNullOrEmpty(builder2.ToString()))
+                        {
+                            builder7.AppendLine(string.Format(" AND {0} {1} ", builder1, builder2));
+                        }
+
+                        tableName = "SPC_SALM_SAL";
+                        bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                        if (bo_IsTrue)
+                        {
+                            s = GetSqlStr("SALM_SAL_NO_LOW", s_user_id);
+                            if (s == "T")
+                            {
+                                s3 = GetSqlStrFirst(tableName, "SAL", s_user_id);
+                                if (isUseIN)
+                                {
+                                    builder7.AppendLine(string.Format(" AND {2}.SAL_NO IN ( SELECT SAL_NO FROM (SELECT SAL_DW AS SAL_NO FROM SALM_CHK WHERE SAL_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
+                                        tableName, s_user_id, alias, s3));
+                                }
+                                else
+                                {
+                                    builder7.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM (SELECT SAL_DW AS SAL_NO FROM SALM_CHK WHERE SAL_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.SAL_NO,'') =  ISNULL({2}.SAL_NO,'') ) ",
+                                        tableName, s_user_id, alias, s3));
+                                }
+                            }
+                            else
+                            {
+                                if (isUseIN)
+                                {
+                                    builder7.AppendLine(string.Format("  AND {2}.SAL_NO IN ( SELECT SAL FROM {0} {0} WHERE  {0}.USR='{1}')  ",
+                                       tableName, s_user_id, alias));
+                                }
+                                else
+                                {
+                                    builder7.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.SAL,'') = ISNULL({2}.SAL_NO,'') )  ",
+                                        tableName, s_user_id, alias));
+
+                                }
+                            }
+                        }
+
+                        // 特殊權限  客服
+                        tableName = "SPC_SALM_CG";
+                        bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                        if (bo_IsTrue)
+                        {
+                            if (isUseIN)
+                            {
+                                builder7.AppendLine(string.Format("  AND {2}.CG_NO IN ( SELECT CG_NO FROM {0} {0} WHERE  {0}.USR='{1}' )  "
+                                    , tableName, s_user_id, alias));
+                            }
+                            else
+                            {
+                                builder7.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.CG_NO,'') = ISNULL({2}.CG_NO,'') )  "
+                                    , tableName, s_user_id, alias));
+                            }
+                        }
+                        if (num5 > 0)
+                        {
+                            builder6.AppendLine(string.Format(" OR ( 1=1 {0}) ", builder7));
+                        }
+                        else
+                        {
+                            builder6.AppendLine(string.Format(" ( 1=1 {0}) ", builder7));
+                        }
+                    }
+                    builder7 = builder6;
+                    builder = new StringBuilder();
+                    builder.AppendLine(string.Format(" AND ( {0} )  ", builder7));
+
+                    break;
+
+                //員工設置
+                case SpcPswdHelper.SpcTempType.MF_YG:
+                    tableName = "SPC_MY_YG_DEP";
+                    bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                    if (bo_IsTrue)
+                    {
+                        s = GetSqlStr("YG_DEP_LOW", s_user_id);
+                        if (s == "T")
+                        {
+                            s3 = GetSqlStrFirst(tableName, "DEP", s_user_id);
+                            if (isUseIN)
+                            {
+                                builder1.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
+                                    tableName, s_user_id, alias, s3));
+                            }
+                            else
+                            {
+                                builder1.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                    tableName, s_user_id, alias, s3));
+                            }
+                        }
+                        else
+                        {
+                            if (isUseIN)
+                            {
+                                builder1.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                     tableName, s_user_id, alias));
+                            }
+                            else
+                            {
+                                builder1.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                    tableName, s_user_id, alias));
+                            }
+                        }
+
+                    }
+
+                    //DEPRO
+                    tableName = "SPC_MY_YG_DEPRO";
+                    bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                    if (bo_IsTrue)
+                    {
+                        s = GetSqlStr("YG_DEP_LOW", s_user_id);
+                        if (s == "T")
+                        {
+                            s3 = GetSqlStrFirst(tableName, "DEPRO_NO", s_user_id);
+                            if (isUseIN)
+                            {
+                                builder2.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP) "
+                                    , tableName, s_user_id, alias, s3));
+                            }
+                            else
+                            {
+                                builder2.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP " +
+                                    " WHERE   ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'')  ) "
+                                    , tableName, s_user_id, alias, s3));
+
+                            }
+                        }
+                        else
+                        {
+                            if (isUseIN)
+                            {
+                                builder2.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
+                                        " WHERE  {0}.USR='{1}' ) "
+                                        , tableName, s_user_id, alias));
+                            }
+                            else
+                            {
+                                builder2.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
+                                        " WHERE  {0}.USR='{1}' AND   ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'') ) "
+                                        , tableName, s_user_id, alias));
+                            }
+                        }
+                    }
+
+                    if (!string.IsNullOrEmpty(builder1.ToString()) && !string.IsNullOrEmpty(builder2.ToString()))
+                    {
+                        builder.AppendLine(string.Format(" AND ({0} OR {1}) ", builder1, builder2));
+                    }
+                    else if (!string.IsNullOrEmpty(builder1.ToString()) || !string.IsNullOrEmpty(builder2.ToString()))
+                    {
+                        builder.AppendLine(string.Format(" AND {0} {1} ", builder1, builder2));
+                    }
+
+                    // 特殊權限  員工
+                    tableName = "SPC_MY_YG_YG";
+                    bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                    if (bo_IsTrue)
+                    {
+                        s = GetSqlStr("YG_YG_NO_LOW", s_user_id);
+                        if (s == "T")
+                        {
+                            s3 = GetSqlStrFirst(tableName, "YG_NO", s_user_id);
+                            if (isUseIN)
+                            {
+                                builder.AppendLine(string.Format(" AND {2}.YG_NO IN ( SELECT YG_NO FROM dbo.fn_GetYGTree('{3}') {0}) ",
+                                    tableName, s_user_id, alias, s3));
+                            }
+                            else
+                            {
+                                builder.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM dbo.fn_GetYGTree('{3}') {0} WHERE  ISNULL({0}.YG_NO,'') =  ISNULL({2}.YG_NO,'') ) ",
+                                    tableName, s_user_id, alias, s3));
+
+                            }
+                        }
+                        else
+                        {
+                            if (isUseIN)
+                            {
+                                builder.AppendLine(string.Format("  AND {2}.YG_NO IN ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}')  "
+                                    , tableName, s_user_id, alias));
+                            }
+                            else
+                            {
+                                builder.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.YG_NO,'') = ISNULL({2}.YG_NO,'') )  "
+                                    , tableName, s_user_id, alias));
+                            }
+                        }
+                    }
+
+                    // 特殊權限  客服
+                    tableName = "SPC_MY_YG_CG";
+                    bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                    if (bo_IsTrue)
+                    {
+                        if (isUseIN)
+                        {
+                            builder.AppendLine(string.Format("  AND {2}.CG_NO IN ( SELECT CG_NO FROM {0} {0} WHERE  {0}.USR='{1}')  "
+                                , tableName, s_user_id, alias));
+                        }
+                        else
+                        {
+                            builder.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.CG_NO,'') = ISNULL({2}.CG_NO,'') )  "
+                                   , tableName, s_user_id, alias));
+                        }
+                    }
+                    break;
+
+                //使用者
+                case SpcPswdHelper.SpcTempType.DB_PSWD:
+                    tableName = "SPC_DB_PSWD_DEP";
+                    bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                    if (bo_IsTrue)
+                    {
+                        s = GetSqlStr("PSWD_DEP_LOW", s_user_id);
+                        if (s == "T")
+                        {
+                            s3 = GetSqlStrFirst(tableName, "DEP", s_user_id);
+                            if (isUseIN)
+                            {
+                                builder.AppendLine(string.Format(" AND {2}.DEP IN ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
+                                    tableName, s_user_id, alias, s3));
+                            }
+                            else
+                            {
+                                builder.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                    tableName, s_user_id, alias, s3));
+                            }
+
+                        }
+                        else
+                        {
+                            if (isUseIN)
+                            {
+                                builder.AppendLine(string.Format(" AND {2}.DEP IN ( SELECT DEP FROM {0} {0} WHERE  {0}.USR='{1}') ",
+                                   tableName, s_user_id, alias));
+                            }
+                            else
+                            {
+                                builder.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                    tableName, s_user_id, alias));
+                            }
+                        }
+                    }
+                    //人員
+                    tableName = "SPC_DB_PSWD_USR";
+                    bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                    if (bo_IsTrue)
+                    {
+                        s = GetSqlStr("PSWD_USR_LOW", s_user_id);
+                        if (s == "T")
+                        {
+                            s3 = GetSqlStrFirst(tableName, "USR_NO", s_user_id);
+                            if (isUseIN)
+                            {
+                                builder.AppendLine(string.Format(" AND {2}.USR IN ( SELECT USR FROM (SELECT USR_DW AS USR FROM PSWD_CHK WHERE USR_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
+                                    tableName, s_user_id, alias, s3, s_comp_id));
+                            }
+                            else
+                            {
+                                builder.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM (SELECT USR_DW AS USR FROM PSWD_CHK WHERE USR_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.USR,'') =  ISNULL({2}.USR,'') ) ",
+                                    tableName, s_user_id, alias, s3, s_comp_id));
+                            }
+                        }
+                        else
+                        {
+                            if (isUseIN)
+                            {
+                                builder.AppendLine(string.Format("  AND {2}.USR IN ( SELECT USR FROM {0} {0} WHERE  {0}.USR='{1}')  "
+                                    , tableName, s_user_id, alias));
+                            }
+                            else
+                            {
+                                builder.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.USR_NO,'') = ISNULL({2}.USR,'') )  "
+                                     , tableName, s_user_id, alias));
+                            }
+                        }
+                    }
+
+
+                    s_Sql = GetSqlStr("PSWD_LOGIN_TYPE", s_user_id);
+                    if (!string.IsNullOrEmpty(s_Sql))
+                    {
+                        if (s_Sql == "FFFF")
+                        {
+                            builder.AppendLine(" AND 1<>1 ");
+                        }
+                        else
+                        {
+                            if (s_Sql.Length != 4)
+                            {
+                                s_Sql = "TTTF";
+                            }
+                            s5 = s_Sql.Substring(0, 1);
+                            s6 = s_Sql.Substring(1, 1);
+                            s7 = s_Sql.Substring(2, 1);
+                            s8 = s_Sql.Substring(3, 1);
+                            if (s5 == "F")
+                            {
+                                s5 = "";
+                            }
+                            if (s6 == "F")
+                            {
+                                s6 = "";
+                            }
+                            if (s7 == "F")
+                            {
+                                s7 = "";
+                            }
+                            if (s8 == "F")
+                            {
+                                s8 = "";
+                            }
+                            if (s_Sql.Substring(0, 1) == "T")
+                            {
+                                builder.AppendLine(string.Format(" AND (ISNULL({0}.ISGROUP,'F')='{1}' OR ISNULL({0}.ISSALM,'F')='{2}' OR ISNULL({0}.ISYG,'F')='{3}' OR ISNULL({0}.ISCUST,'F')='{4}' OR ISNULL({0}.ISCUSTYG,'F')='{5}')", alias, s5, s6, s7, s8, s8));
+
+                            }
+                        }
+                    }
+                    break;
+
+                //商品資料
+                case SpcPswdHelper.SpcTempType.PRDT:
+                    tableName = "SPC_PRDT_DEP";
+                    bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                    if (bo_IsTrue)
+                    {
+                        s = GetSqlStr("PRDT_DEP_LOW", s_user_id);
+                        if (s == "T")
+                        {
+                            s3 = GetSqlStrFirst(tableName, "DEP", s_user_id);
+                            if (isUseIN)
+                            {
+                                builder1.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
+                                    tableName, s_user_id, alias, s3));
+                            }
+                            else
+                            {
+                                builder1.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                    tableName, s_user_id, alias, s3));
+                            }
+                        }
+                        else
+                        {
+                            if (isUseIN)
+                            {
+                                builder1.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM {0} {0} WHERE  {0}.USR='{1}') ",
+                                        tableName, s_user_id, alias));
+                            }
+                            else
+                            {
+                                builder1.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                    tableName, s_user_id, alias));
+                            }
+                        }
+
+                    }
+
+                    //DEPRO
+                    tableName = "SPC_PRDT_DEPRO";
+                    bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                    if (bo_IsTrue)
+                    {
+                        s = GetSqlStr("PRDT_DEP_LOW", s_user_id);
+                        if (s == "T")
+                        {
+                            s3 = GetSqlStrFirst(tableName, "DEPRO_NO", s_user_id);
+                            if (isUseIN)
+                            {
+                                builder2.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP ) "
+                                    , tableName, s_user_id, alias, s3));
+                            }
+                            else
+                            {
+                                builder2.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP " +
+                                    " WHERE    ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'')  ) "
+                                    , tableName, s_user_id, alias, s3));
+                            }
+                        }
+                        else
+                        {
+                            if (isUseIN)
+                            {
+                                builder2.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
+                                        " WHERE  {0}.USR='{1}' ) "
+                                        , tableName, s_user_id, alias));
+                            }
+                            else
+                            {
+                                builder2.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
+                                  " WHERE  {0}.USR='{1}' AND   ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'') ) "
+                                  , tableName, s_user_id, alias));
+                            }
+                        }
+                    }
+
+                    if (!string.IsNullOrEmpty(builder1.ToString()) && !string.IsNullOrEmpty(builder2.ToString()))
+                    {
+                        builder.AppendLine(string.Format(" AND ({0} OR {1}) ", builder1, builder2));
+                    }
+                    else if (!string.IsNullOrEmpty(builder1.ToString()) || !string.IsNullOrEmpty(builder2.ToString()))
+                    {
+                        builder.AppendLine(string.Format(" AND {0} {1} ", builder1, builder2));
+                    }
+
+                    //IDX1
+                    tableName = "SPC_PRDT_IDX1";
+                    bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                    if (bo_IsTrue)
+                    {
+                        s = GetSqlStr("PRDT_IDX_NO_LOW", s_user_id);
+                        if (s == "T")
+                        {
+                            s3 = GetSqlStrFirst(tableName, "IDX1", s_user_id);
+                            if (isUseIN)
+                            {
+                                builder.AppendLine(string.Format(" AND {2}.IDX1 IN ( SELECT IDX_NO FROM  (SELECT IDX_DW AS IDX_NO FROM INDX_CHK WHERE IDX_UP = '{3}' UNION ALL SELECT '{3}') {0} ) ",
+                                    tableName, s_user_id, alias, s3));
+                            }
+                            else
+                            {
+                                builder.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM  (SELECT IDX_DW AS IDX_NO FROM INDX_CHK WHERE IDX_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.IDX_NO,'') =  ISNULL({2}.IDX1,'') ) ",
+                                    tableName, s_user_id, alias, s3));
+                            }
+                        }
+                        else
+                        {
+                            if (isUseIN)
+                            {
+                                builder.AppendLine(string.Format("  AND {2}.IDX1 IN ( SELECT IDX1 FROM {0} {0} WHERE {0}.USR='{1}' )  "
+                                    , tableName, s_user_id, alias));
+                            }
+                            else
+                            {
+                                builder.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.IDX1,'') = ISNULL({2}.IDX1,'') )  "
+                                    , tableName, s_user_id, alias));
+                            }
+                        }
+                    }
+
+                    //KND
+                    tableName = "SPC_PRDT_KND";
+                    bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                    if (bo_IsTrue)
+                    {
+                        if (isUseIN)
+                        {
+                            builder.AppendLine(string.Format("  AND {2}.KND IN ( SELECT KND FROM  {0} {0} WHERE  {0}.USR='{1}')"
+                                , tableName, s_user_id, alias));
+                        }
+                        else
+                        {
+                            builder.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM  {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.KND,'') = ISNULL({2}.KND,'') )"
+                                , tableName, s_user_id, alias));
+                        }
+                    }
+
+                    //MARK
+                    tableName = "SPC_PRDT_MARK";
+                    bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                    if (bo_IsTrue)
+                    {
+                        if (isUseIN)
+                        {
+                            builder.AppendLine(string.Format("  AND {2}.MRK IN ( SELECT MARK_NO FROM  {0} {0} WHERE  {0}.USR='{1}') "
+                                , tableName, s_user_id, alias));
+                        }
+                        else
+                        {
+                            builder.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM  {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.MARK_NO,'') = ISNULL({2}.MRK,'')) "
+                                , tableName, s_user_id, alias));
+                        }
+                    }
+
+                    //PRD_NO
+                    tableName = "SPC_PRDT_PRD_NO";
+                    bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                    if (bo_IsTrue)
+                    {
+                        if (isUseIN)
+                        {
+                            builder.AppendLine(string.Format("  AND {2}.PRD_NO IN ( SELECT PRD_NO FROM  {0} {0} WHERE  {0}.USR='{1}') "
+                                , tableName, s_user_id, alias));
+                        }
+                        else
+                        {
+                            builder.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM  {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.PRD_NO,'') = ISNULL({2}.PRD_NO,'')) "
+                               , tableName, s_user_id, alias));
+                        }
+                    }
+
+                    //XN
+                    tableName = "SPC_PRDT_XN";
+                    bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                    if (bo_IsTrue)
+                    {
+                        if (isUseIN)
+                        {
+                            builder.AppendLine(string.Format("  AND {2}.XN_NO IN ( SELECT XN_NO FROM  {0} {0} WHERE  {0}.USR='{1}' )"
+                               , tableName, s_user_id, alias));
+                        }
+                        else
+                        {
+                            builder.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM  {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.XN_NO,'') = ISNULL({2}.XN_NO,'') )"
+                               , tableName, s_user_id, alias));
+                        }
+                    }
+                    break;
+
+                //商品類別
+                case SpcPswdHelper.SpcTempType.INDX1:
+                    tableName = "SPC_INDX1_IDX1";
+                    bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                    if (bo_IsTrue)
+                    {
+                        builder.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.IDX1,'') = ISNULL({2}.IDX1,'') )  "
+                                       , tableName, s_user_id, alias));
+                    }
+                    break;
+
+                //付款期限設置
+                case SpcPswdHelper.SpcTempType.BACC:
+
+                    tableName = "SPC_BACC_DEP";
+                    bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                    if (bo_IsTrue)
+                    {
+                        s = GetSqlStr("BACC_DEP_LOW", s_user_id);
+                        if (s == "T")
+                        {
+                            s3 = GetSqlStrFirst(tableName, "DEP", s_user_id);
+                            builder1.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                tableName, s_user_id, alias, s3));
+                        }
+                        else
+                        {
+                            builder1.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                   tableName, s_user_id, alias));
+                        }
+                    }
+
+                    //DEPRO
+                    tableName = "SPC_BACC_DEPRO";
+                    bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                    if (bo_IsTrue)
+                    {
+                        s = GetSqlStr("BACC_DEP_LOW", s_user_id);
+                        if (s == "T")
+                        {
+                            s3 = GetSqlStrFirst(tableName, "DEPRO_NO", s_user_id);
+                            if (isUseIN)
+                            {
+                                builder2.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP) "
+                                    , tableName, s_user_id, alias, s3));
+                            }
+                            else
+                            {
+                                builder2.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP " +
+                                    " WHERE    ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'') ) "
+                                    , tableName, s_user_id, alias, s3));
+                            }
+                        }
+                        else
+                        {
+                            if (isUseIN)
+                            {
+                                builder2.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
+                                    " WHERE  {0}.USR='{1}' AND ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'') ) "
+                                    , tableName, s_user_id, alias));
+                            }
+                            else
+                            {
+                                builder2.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
+                                    " WHERE  {0}.USR='{1}' AND ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'') ) "
+                                    , tableName, s_user_id, alias));
+                            }
+                        }
+                    }
+
+                    if (!string.IsNullOrEmpty(builder1.ToString()) && !string.IsNullOrEmpty(builder2.ToString()))
+                    {
+                        builder.AppendLine(string.Format(" AND ({0} OR {1}) ", builder1, builder2));
+                    }
+                    else if (!string.IsNullOrEmpty(builder1.ToString()) || !string.IsNullOrEmpty(builder2.ToString()))
+                    {
+                        builder.AppendLine(string.Format(" AND {0} {1} ", builder1, builder2));
+                    }
+
+                    //BACC_NO
+                    tableName = "SPC_BACC_BACC_NO";
+                    bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                    if (bo_IsTrue)
+                    {
+                        builder.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.BACC_NO,'') = ISNULL({2}.BACC_NO,'') )  "
+                                , tableName, s_user_id, alias));
+                    }
+                    break;
+
+                //客戶類型設置
+                case SpcPswdHelper.SpcTempType.CTYPE:
+                    tableName = "SPC_CTYPE_DEP";
+                    bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                    if (bo_IsTrue)
+                    {
+                        s = GetSqlStr("CTYPE_DEP_LOW", s_user_id);
+                        if (s == "T")
+                        {
+                            s3 = GetSqlStrFirst(tableName, "DEP", s_user_id);
+                            builder1.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                tableName, s_user_id, alias, s3));
+                        }
+                        else
+                        {
+                            builder1.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                   tableName, s_user_id, alias));
+                        }
+                    }
+
+                    //DEPRO
+                    tableName = "SPC_CTYPE_DEPRO";
+                    bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                    if (bo_IsTrue)
+                    {
+                        s = GetSqlStr("CTYPE_DEP_LOW", s_user_id);
+                        if (s == "T")
+                        {
+                            s3 = GetSqlStrFirst(tableName, "DEPRO_NO", s_user_id);
+                            if (isUseIN)
+                            {
+                                builder2.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP) "
+                                    , tableName, s_user_id, alias, s3));
+                            }
+                            else
+                            {
+                                builder2.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP " +
+                                    " WHERE    ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'')  ) "
+                                    , tableName, s_user_id, alias, s3));
+                            }
+                        }
+                        else
+                        {
+                            if (isUseIN)
+                            {
+                                builder2.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
+                                    " WHERE  {0}.USR='{1}' AND ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'') ) "
+                                    , tableName, s_user_id, alias));
+                            }
+                            else
+                            {
+                                builder2.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
+                                    " WHERE  {0}.USR='{1}' AND   ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'')  ) "
+                                    , tableName, s_user_id, alias));
+                            }
+                        }
+                    }
+                    if (!string.IsNullOrEmpty(builder1.ToString()) && !string.IsNullOrEmpty(builder2.ToString()))
+                    {
+                        builder.AppendLine(string.Format(" AND ({0} OR {1}) ", builder1, builder2));
+                    }
+                    else if (!string.IsNullOrEmpty(builder1.ToString()) || !string.IsNullOrEmpty(builder2.ToString()))
+                    {
+                        builder.AppendLine(string.Format(" AND {0} {1} ", builder1, builder2));
+                    }
+                    break;
+
+                //現金卡單
+                case SpcPswdHelper.SpcTempType.POSCARD:
+                    tableName = "SPC_POSCARD_DEP";
+                    bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                    if (bo_IsTrue)
+                    {
+                        s = GetSqlStr("PSC_DEP_LOW", s_user_id);
+                        if (s == "T")
+                        {
+                            s3 = GetSqlStrFirst(tableName, "DEP", s_user_id);
+                            builder.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                tableName, s_user_id, alias, s3));
+                        }
+                        else
+                        {
+                            builder.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                tableName, s_user_id, alias));
+                        }
+                    }
+                    break;
+
+                //QA類別
+                case SpcPswdHelper.SpcTempType.QA_KND_NO:
+                    tableName = "SPC_QA_KND_NO";
+                    bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                    if (bo_IsTrue)
+                    {
+                        s = GetSqlStr("QAKND_LOW", s_user_id);
+                        if (s == "T")
+                        {
+                            s3 = GetSqlStrFirst(tableName, "KND_NO", s_user_id);
+                            builder.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM (SELECT KND_NO_DW AS KND_NO FROM QA_KND_CHK WHERE KND_NO_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.KND_NO,'') =  ISNULL({2}.KND_NO,'') ) ",
+                                tableName, s_user_id, alias, s3));
+                        }
+                        else
+                        {
+                            builder.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.KND_NO,'') = ISNULL({2}.KND_NO,'') )  "
+                                      , tableName, s_user_id, alias));
+                        }
+                    }
+                    break;
+
+                //費用單
+                case SpcPswdHelper.SpcTempType.EXPENSE:
+                    // 特殊權限  費用
+                    tableName = "SPC_EXPENSE_IDX1";
+                    bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
+                    if (bo_IsTrue)
+                    {
+                        builder.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.FEE_ID,'') = ISNULL({2}.FEE_ID,'') )  "
+                                      , tableName, s_user_id, alias));
+                    }
+                    break;
+
+                default:
+                    break;
+            }
+
+            if (!string.IsNullOrEmpty(builder.ToString()))
+            {
+                builder6 = builder;
+                builder = new StringBuilder();
+                builder.AppendLine(string.Format(" AND ( 1=1 {0} ) ", builder6));
+            }
+
+            return builder;
+        }
+
+        //特權暫存表: TheTableName(關聯檔);
+        private static bool IsSPCTEMP(string theTableName, string user)
+        {
+            string s_Key = theTableName + "_" + user;
+            if (tempSpcPswdDic.ContainsKey(s_Key))
+            {
+                return tempSpcPswdDic[s_Key];
+            }
+            bool tempResult = false;
+            object result = null;
+            string  sql_Temp;
+            try
+            {
+                sql_Temp = string.Format("SELECT COUNT(*) FROM {0} WHERE USR = '{1}'", theTableName, user);
+                result = LocalDataSqlite.ExecuteScalarQuery(sql_Temp);
+            }
+            catch (Exception)
+            {
+
+            }
+            int count = 0;
+            if (result != null)
+            {
+                count = Convert.ToInt32(result);
+            }
+            if (count > 0)
+            {
+                tempResult = true;
+            }
+            else
+            {
+                tempResult = false;
+            }
+            tempSpcPswdDic[s_Key] = tempResult;
+
+            return tempResult;
+        }
+
+        private static string GetSqlStr(string theTableName, string user)
+        {
+            string tempSql = string.Format("SELECT SPC_ID FROM FX_SPC_PSWD WHERE USR = '{0}' AND CTRL_ID = '{1}'", user, theTableName);
+            object result = LocalDataSqlite.ExecuteScalarQuery(tempSql);
+            string tempStr = "";
+            if (result != null)
+            {
+                tempStr = result.ToString(); ;
+            }
+            return tempStr;
+        }
+
+        private static string GetSqlStrFirst(string theTableName, string pKey, string user)
+        {
+            string tempSql = string.Format("SELECT {0} FROM {1} WHERE USR = '{2}' LIMIT 1", pKey, theTableName, user);
+            object result = LocalDataSqlite.ExecuteScalarQuery(tempSql);
+            string tempStr = "";
+            if (result != null)
+            {
+                tempStr = EscapeSql(result.ToString()); ;
+            }
+            return tempStr;
+        }
+
+        // 單引號跳脫, 避免值中斷 SQL 字串
+        private static string EscapeSql(string value)
+        {
+            if (value == null)
+            {
+                return null;
+            }
+            return value.Replace("'", "''");
+        }
+    }
+}

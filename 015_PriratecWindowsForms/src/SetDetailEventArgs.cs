@@ -1,0 +1,11 @@
+using System;
+
+namespace Priratec.Windows.Forms
+{
+    public class SetDetailEventArgs : EventArgs
+    {
+        public SetDetailEventArgs()
+        {
+        }
+    }
+}

@@ -1,0 +1,274 @@
+namespace Priratec.Windows.Forms
+{
+    partial class CMAddJDSellerRem2
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CMAddJDSellerRem2));
+            this.cPanel1 = new Priratec.Windows.Forms.CPanel();
+            this.btnClose = new Priratec.Windows.Forms.CButtonXP();
+            this.btnOk = new Priratec.Windows.Forms.CButtonXP();
+            this.cPanel2 = new Priratec.Windows.Forms.CPanel();
+            this.cPanel3 = new Priratec.Windows.Forms.CPanel();
+            this.cPictureBox5 = new Priratec.Windows.Forms.CPictureBox();
+            this.cPictureBox4 = new Priratec.Windows.Forms.CPictureBox();
+            this.cPictureBox3 = new Priratec.Windows.Forms.CPictureBox();
+            this.cPictureBox2 = new Priratec.Windows.Forms.CPictureBox();
+            this.cPictureBox1 = new Priratec.Windows.Forms.CPictureBox();
+            this.rbPink = new Priratec.Windows.Forms.CRadioButton();
+            this.rbBlue = new Priratec.Windows.Forms.CRadioButton();
+            this.rbGreen = new Priratec.Windows.Forms.CRadioButton();
+            this.rbYellow = new Priratec.Windows.Forms.CRadioButton();
+            this.rbRed = new Priratec.Windows.Forms.CRadioButton();
+            this.txtSellerRem = new Priratec.Windows.Forms.CTextBox();
+            this.cPanel1.SuspendLayout();
+            this.cPanel3.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.cPictureBox5)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cPictureBox4)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cPictureBox3)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cPictureBox2)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cPictureBox1)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // cPanel1
+            // 
+            this.cPanel1.BackColor = System.Drawing.Color.FromArgb(241, 241, 241);
+            this.cPanel1.Controls.Add(this.btnClose);
+            this.cPanel1.Controls.Add(this.btnOk);
+            this.cPanel1.Controls.Add(this.cPanel2);
+            this.cPanel1.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.cPanel1.Location = new System.Drawing.Point(0, 157);
+            this.cPanel1.Name = "cPanel1";
+            this.cPanel1.Size = new System.Drawing.Size(394, 41);
+            this.cPanel1.TabIndex = 92;
+            // 
+            // btnClose
+            // 
+            this.btnClose.AdjustImageLocation = new System.Drawing.Point(0, 0);
+            this.btnClose.ImeMode = System.Windows.Forms.ImeMode.NoControl;
+            this.btnClose.Location = new System.Drawing.Point(302, 11);
+            this.btnClose.Margin = new System.Windows.Forms.Padding(3, 1, 3, 0);
+            this.btnClose.Name = "btnClose";
+            this.btnClose.Size = new System.Drawing.Size(85, 24);
+            this.btnClose.TabIndex = 93;
+            this.btnClose.Text = "退出";
+            this.btnClose.UseVisualStyleBackColor = true;
+            this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
+            // 
+            // btnOk
+            // 
+            this.btnOk.AdjustImageLocation = new System.Drawing.Point(0, 0);
+            this.btnOk.BtnStyle = Priratec.Windows.Forms.XPStyle.Blue;
+            this.btnOk.ImeMode = System.Windows.Forms.ImeMode.NoControl;
+            this.btnOk.Location = new System.Drawing.Point(215, 11);
+            this.btnOk.Margin = new System.Windows.Forms.Padding(3, 1, 3, 0);
+            this.btnOk.Name = "btnOk";
+            this.btnOk.Size = new System.Drawing.Size(85, 24);
+            this.btnOk.TabIndex = 92;
+            this.btnOk.Text = "确定";
+            this.btnOk.UseVisualStyleBackColor = true;
+            this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
+            // 
+            // cPanel2
+            // 
+            this.cPanel2.BackColor = System.Drawing.SystemColors.Control;
+            this.cPanel2.Dock = System.Windows.Forms.DockStyle.Top;
+            this.cPanel2.Location = new System.Drawing.Point(0, 0);
+            this.cPanel2.Name = "cPanel2";
+            this.cPanel2.Size = new System.Drawing.Size(394, 3);
+            this.cPanel2.TabIndex = 91;
+            // 
+            // cPanel3
+            // 
+            this.cPanel3.BackColor = System.Drawing.Color.FromArgb(241, 241, 241);
+            this.cPanel3.Controls.Add(this.cPictureBox5);
+            this.cPanel3.Controls.Add(this.cPictureBox4);
+            this.cPanel3.Controls.Add(this.cPictureBox3);
+            this.cPanel3.Controls.Add(this.cPictureBox2);
+            this.cPanel3.Controls.Add(this.cPictureBox1);
+            this.cPanel3.Controls.Add(this.rbPink);
+            this.cPanel3.Controls.Add(this.rbBlue);
+            this.cPanel3.Controls.Add(this.rbGreen);
+            this.cPanel3.Controls.Add(this.rbYellow);
+            this.cPanel3.Controls.Add(this.rbRed);
+            this.cPanel3.Dock = System.Windows.Forms.DockStyle.Top;
+            this.cPanel3.Location = new System.Drawing.Point(0, 0);
+            this.cPanel3.Name = "cPanel3";
+            this.cPanel3.Size = new System.Drawing.Size(394, 36);
+            this.cPanel3.TabIndex = 93;
+            // 
+            // cPictureBox5
+            // 
+            this.cPictureBox5.Image = ((System.Drawing.Image)(resources.GetObject("cPictureBox5.Image")));
+            this.cPictureBox5.Location = new System.Drawing.Point(272, 11);
+            this.cPictureBox5.Name = "cPictureBox5";
+            this.cPictureBox5.Size = new System.Drawing.Size(14, 14);
+            this.cPictureBox5.TabIndex = 9;
+            this.cPictureBox5.TabStop = false;
+            // 
+            // cPictureBox4
+            // 
+            this.cPictureBox4.Image = ((System.Drawing.Image)(resources.GetObject("cPictureBox4.Image")));
+            this.cPictureBox4.Location = new System.Drawing.Point(210, 11);
+            this.cPictureBox4.Name = "cPictureBox4";
+            this.cPictureBox4.Size = new System.Drawing.Size(14, 14);
+            this.cPictureBox4.TabIndex = 8;
+            this.cPictureBox4.TabStop = false;
+            // 
+            // cPictureBox3
+            // 
+            this.cPictureBox3.Image = ((System.Drawing.Image)(resources.GetObject("cPictureBox3.Image")));
+            this.cPictureBox3.Location = new System.Drawing.Point(148, 11);
+            this.cPictureBox3.Name = "cPictureBox3";
+            this.cPictureBox3.Size = new System.Drawing.Size(14, 14);
+            this.cPictureBox3.TabIndex = 7;
+            this.cPictureBox3.TabStop = false;
+            // 
+            // cPictureBox2
+            // 
+            this.cPictureBox2.Image = ((System.Drawing.Image)(resources.GetObject("cPictureBox2.Image")));
+            this.cPictureBox2.Location = new System.Drawing.Point(86, 11);
+            this.cPictureBox2.Name = "cPictureBox2";
+            this.cPictureBox2.Size = new System.Drawing.Size(14, 14);
+            this.cPictureBox2.TabIndex = 6;
+            this.cPictureBox2.TabStop = false;
+            // 
+            // cPictureBox1
+            // 
+            this.cPictureBox1.Image = ((System.Drawing.Image)(resources.GetObject("cPictureBox1.Image")));
+            this.cPictureBox1.Location = new System.Drawing.Point(24, 11);
+            this.cPictureBox1.Name = "cPictureBox1";
+            this.cPictureBox1.Size = new System.Drawing.Size(16, 15);
+            this.cPictureBox1.TabIndex = 5;
+            this.cPictureBox1.TabStop = false;
+            // 
+            // rbPink
+            // 
+            this.rbPink.Location = new System.Drawing.Point(251, 5);
+            this.rbPink.Name = "rbPink";
+            this.rbPink.Padding = new System.Windows.Forms.Padding(3, 0, 0, 0);
+            this.rbPink.Size = new System.Drawing.Size(21, 24);
+            this.rbPink.TabIndex = 4;
+            this.rbPink.TabStop = true;
+            this.rbPink.Tag = "5";
+            this.rbPink.UseCompatibleTextRendering = true;
+            this.rbPink.UseVisualStyleBackColor = true;
+            this.rbPink.CheckedChanged += new System.EventHandler(this.rb_CheckedChanged);
+            // 
+            // rbBlue
+            // 
+            this.rbBlue.Location = new System.Drawing.Point(189, 5);
+            this.rbBlue.Name = "rbBlue";
+            this.rbBlue.Padding = new System.Windows.Forms.Padding(3, 0, 0, 0);
+            this.rbBlue.Size = new System.Drawing.Size(21, 24);
+            this.rbBlue.TabIndex = 3;
+            this.rbBlue.TabStop = true;
+            this.rbBlue.Tag = "4";
+            this.rbBlue.UseCompatibleTextRendering = true;
+            this.rbBlue.UseVisualStyleBackColor = true;
+            this.rbBlue.CheckedChanged += new System.EventHandler(this.rb_CheckedChanged);
+            // 
+            // rbGreen
+            // 
+            this.rbGreen.Location = new System.Drawing.Point(127, 5);
+            this.rbGreen.Name = "rbGreen";
+            this.rbGreen.Padding = new System.Windows.Forms.Padding(3, 0, 0, 0);
+            this.rbGreen.Size = new System.Drawing.Size(21, 24);
+            this.rbGreen.TabIndex = 2;
+            this.rbGreen.TabStop = true;
+            this.rbGreen.Tag = "3";
+            this.rbGreen.UseCompatibleTextRendering = true;
+            this.rbGreen.UseVisualStyleBackColor = true;
+            this.rbGreen.CheckedChanged += new System.EventHandler(this.rb_CheckedChanged);
+            // 
+            // rbYellow
+            // 
+            this.rbYellow.Location = new System.Drawing.Point(65, 5);
+            this.rbYellow.Name = "rbYellow";
+            this.rbYellow.Padding = new System.Windows.Forms.Padding(3, 0, 0, 0);
+            this.rbYellow.Size = new System.Drawing.Size(21, 24);
+            this.rbYellow.TabIndex = 1;
+            this.rbYellow.TabStop = true;
+            this.rbYellow.Tag = "2";
+            this.rbYellow.UseCompatibleTextRendering = true;
+            this.rbYellow.UseVisualStyleBackColor = true;
+            this.rbYellow.CheckedChanged += new System.EventHandler(this.rb_CheckedChanged);
+            // 
+            // rbRed
+            // 
+            this.rbRed.Location = new System.Drawing.Point(3, 5);
+            this.rbRed.Name = "rbRed";
+            this.rbRed.Padding = new System.Windows.Forms.Padding(3, 0, 0, 0);
+            this.rbRed.Size = new System.Drawing.Size(21, 24);
+            this.rbRed.TabIndex = 0;
+            this.rbRed.TabStop = true;
+            this.rbRed.Tag = "1";
+            this.rbRed.UseCompatibleTextRendering = true;
+            this.rbRed.UseVisualStyleBackColor = true;
+            this.rbRed.CheckedChanged += new System.EventHandler(this.rb_CheckedChanged);
+            // 
+            // txtSellerRem
+            // 
+            this.txtSellerRem.BorderColor = System.Drawing.Color.Empty;
+            this.txtSellerRem.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.txtSellerRem.Enter2Tab = true;
+            this.txtSellerRem.FormatNullText = true;
+            this.txtSellerRem.Location = new System.Drawing.Point(0, 36);
+            this.txtSellerRem.Multiline = true;
+            this.txtSellerRem.Name = "txtSellerRem";
+            this.txtSellerRem.Size = new System.Drawing.Size(394, 121);
+            this.txtSellerRem.TabIndex = 94;
+            // 
+            // CMAddJDSellerRem2
+            // 
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
+            this.ClientSize = new System.Drawing.Size(394, 198);
+            this.Controls.Add(this.txtSellerRem);
+            this.Controls.Add(this.cPanel3);
+            this.Controls.Add(this.cPanel1);
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "CMAddJDSellerRem2";
+            this.Text = "添加卖家留言";
+            this.Load += new System.EventHandler(this.CMAddSellerRem_Load);
+            this.cPanel1.ResumeLayout(false);
+            this.cPanel3.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.cPictureBox5)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cPictureBox4)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cPictureBox3)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cPictureBox2)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cPictureBox1)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        private Priratec.Windows.Forms.CPanel cPanel1;
+        private Priratec.Windows.Forms.CPanel cPanel2;
+        private Priratec.Windows.Forms.CButtonXP btnClose;
+        private Priratec.Windows.Forms.CButtonXP btnOk;
+        private Priratec.Windows.Forms.CPanel cPanel3;
+        private Priratec.Windows.Forms.CRadioButton rbRed;
+        private Priratec.Windows.Forms.CRadioButton rbYellow;
+        private Priratec.Windows.Forms.CRadioButton rbBlue;
+        private Priratec.Windows.Forms.CRadioButton rbGreen;
+        private Priratec.Windows.Forms.CRadioButton rbPink;
+        private Priratec.Windows.Forms.CTextBox txtSellerRem;
+        private Priratec.Windows.Forms.CPictureBox cPictureBox1;
+        private Priratec.Windows.Forms.CPictureBox cPictureBox2;
+        private Priratec.Windows.Forms.CPictureBox cPictureBox5;
+        private Priratec.Windows.Forms.CPictureBox cPictureBox4;
+        private Priratec.Windows.Forms.CPictureBox cPictureBox3;
+    }
+}

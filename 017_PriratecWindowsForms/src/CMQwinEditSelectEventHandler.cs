@@ -1,0 +1,4 @@
+namespace Priratec.Windows.Forms
+{
+    public delegate void CMQwinEditSelectEventHandler(CMQwinEditSelectEventArgs e);
+}

@@ -1,0 +1,675 @@
+namespace Priratec.Windows.Forms
+{
+    using DataDynamics.ActiveReports;
+    using DataDynamics.ActiveReports.Document;
+    using DataDynamics.ActiveReports.Viewer;
+    using Priratec.ActiveReport;
+    using Priratec.Common.CommonVar;
+    using Priratec.Global;
+    using Priratec.RemotingManagement.Data;
+    using Priratec.Windows.Forms.Collections;
+    using Priratec.Windows.Forms.Helpers;
+    using Priratec.Windows.Forms.Interface;
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Data;
+    using System.Drawing;
+    using System.IO;
+    using System.Text;
+    using System.Windows.Forms;
+
+    public partial class CMRptPrinter : CMForm
+    {
+        private void CreateRowNum(DataSet printDataSet)
+        {
+            IKey key = CKeyHelper.IsExistKey(_ownerUserControl);
+            CReportKEY key2 = key as CReportKEY;
+            if ((key2.ReportViewer != null) && ((printDataSet != null) && (printDataSet.Tables.Count > 0)))
+            {
+                if (!printDataSet.Tables[0].Columns.Contains("ROW_NUM"))
+                {
+                    printDataSet.Tables[0].Columns.Add("ROW_NUM", typeof(int));
+                }
+                int num = 1;
+                foreach (DataRow row in printDataSet.Tables[0].Select())
+                {
+                    row["ROW_NUM"] = num++;
+                }
+            }
+        }
+
+        private void _detailTemplate_Format(object sender, EventArgs e)
+        {
+            Detail detail = (Detail)sender;
+            ReportBase reporteBase = detail.Tag as ReportBase;
+            double value;
+
+            if (reporteBase != null)
+            {
+                for (int i = 0; i < detail.Controls.Count; i++)
+                {
+                    DataDynamics.ActiveReports.TextBox obj = detail.Controls[i] as DataDynamics.ActiveReports.TextBox;
+                    if ((obj != null) && (obj.Tag != null))
+                    {
+                        if (obj.Tag.ToString().StartsWith("H:")
+                            || obj.Tag.ToString().StartsWith("D:"))
+                        {
+                            if (!string.IsNullOrEmpty(obj.DataField) && !string.IsNullOrEmpty(reporteBase.Fields[obj.DataField].Value.ToString()))
+                            {
+                                value = Math.Abs(Convert.ToDouble(reporteBase.Fields[obj.DataField].Value));
+                                if (obj.Tag.ToString().StartsWith("H:"))
+                                {
+                                    int intCount = Convert.ToInt32(obj.Tag.ToString().Substring(2));
+                                    //小数前数字位数
+                                    int i2 = Convert.ToInt32(Math.Floor(value / Math.Pow(10, intCount - 1)) % 10);
+                                    if (i2 != 0)
+                                    {
+                                        obj.Text = i2.ToString();
+                                    }
+                                    else
+                                    {
+                                        if (value >= Math.Pow(10, intCount))
+                                        {
+                                            obj.Text = "0";
+                                        }
+                                        else
+                                        {
+                                            if ((Convert.ToDouble(reporteBase.Fields[obj.DataField].Value) < 0) && value.ToString().Split('.')[0].Length + 1 == intCount)
+                                            {
+                                                obj.Text = "-";
+                                            }
+                                            else
+                                            {
+                                                obj.Text = "";
+                                            }
+                                        }
+                                    }
+                                }
+                                else if (obj.Tag.ToString().StartsWith("D:"))
+                                {
+                                    int intCount = Convert.ToInt32(obj.Tag.ToString().Substring(2));
+                                    //小数后数字位数
+                                    int i2 = Convert.ToInt32(Math.Floor((value % 1) * Math.Pow(10, intCount)) % 10);
+                                    obj.Text = i2.ToString();
+                                }
+                            }
+                            else
+                            {
+                                obj.Text = "";
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+		private void CMRptPrinter_Load(object sender, EventArgs e)
+		{
+			this.btnSave.Enabled = (this.btnSaveAs.Enabled = this.btnDelete.Enabled = !this._ownerUserControl.OfflineMode);
+			this.txtNewPage.TextBox.ReadOnly = true;
+			this.lstStyle.SelectedIndex = 0;
+			this.lstPaperKind.SelectedIndex = 0;
+			this.rbDirection1.Checked = true;
+			this.txtPrintDate.Value = DateTime.Today;
+			this.rbExportType2.Enabled = (this._subTotalDataSet != null && this._subTotalDataSet.Tables.Count > 0);
+			this.rbExportType2.Checked = (this._reportDataSet.ExtendedProperties.ContainsKey("CALC_STATE") && this._reportDataSet.ExtendedProperties["CALC_STATE"].ToString() == "1");
+			this.cbHline.Checked = true;
+			this.numMartinBottom.Value = 10m;
+			this.numMartinTop.Value = 10m;
+			this.numMartinLeft.Value = 10m;
+			this.numMartinRight.Value = 10m;
+			this.btnTitleFont.Font = new Font(Control.DefaultFont.Name, 15f, FontStyle.Underline | FontStyle.Bold);
+			this.btnCompanyFont.Font = new Font(Control.DefaultFont.Name, 12f, FontStyle.Bold);
+			this.btnContentFont.Font = new Font(Control.DefaultFont.Name, 9f);
+			this.btnTailsFont.Font = new Font(Control.DefaultFont.Name, 9f);
+			this.GetLanguage();
+			this.SetAcInfo();
+			this.SetFieldList();
+			this.SetUserRpt();
+			if (lstMod.SelectedValue == null)
+			{
+				this.cTabControl1.SelectedIndex = 1;
+			}
+		}
+
+        private DataDynamics.ActiveReports.Document.Document GetCustomReport()
+        {
+            this.PrepareStyle();
+            DataSet set = null;
+            string tableName = "";
+            if (this.rbExportType1.Checked)
+            {
+                set = this._reportDataSet.Copy();
+                tableName = this._dataMember;
+            }
+            else
+            {
+                set = this._subTotalDataSet.Copy();
+                tableName = this._subTotalDataSet.Tables[0].TableName;
+            }
+            foreach (DataTable table in set.Tables)
+            {
+                table.Constraints.Clear();
+            }
+            set.Relations.Clear();
+            set.Tables[tableName].PrimaryKey = null;
+            foreach (DataColumn column in set.Tables[tableName].Columns)
+            {
+                if (!column.AllowDBNull)
+                {
+                    column.AllowDBNull = true;
+                }
+            }
+            set.Tables[tableName].Columns.Add("__PageBreak");
+            set.Tables[tableName].Columns.Add("__SubTotal");
+            set.Tables[tableName].Columns.Add("__DiffFlag");
+            if (this.rbExportType1.Checked && !string.IsNullOrEmpty(this._sortColumns))
+            {
+                DataTable table = set.Tables[tableName];
+                table.DefaultView.Sort = this._sortColumns.Replace("|N", " ").Replace("|D", " DESC").Replace("|A", " ASC").Replace("\n", ",");
+                set.Tables.Remove(tableName);
+                set.Tables.Add(table.DefaultView.ToTable(tableName));
+            }
+            if ((this._subTotalDataSet != null) && (this._subTotalDataSet.Tables.Count > 0))
+            {
+                DataTable table3 = set.Tables[tableName];
+                Dictionary<string, string> dictionary = new Dictionary<string, string>();
+                foreach (string str2 in this._sortColumns.Split(new char[] { '\n' }))
+                {
+                    dictionary.Add(str2.Split(new char[] { '|' })[0], "null");
+                }
+                if (!string.IsNullOrEmpty(this._sortColumns) && this.rbExportType1.Checked)
+                {
+                    for (int i = set.Tables[tableName].Rows.Count - 1; i >= 0; i--)
+                    {
+                        bool flag = false;
+                        foreach (KeyValuePair<string, string> pair in dictionary)
+                        {
+                            if (table3.Columns.Contains(pair.Key) && (table3.Rows[i][pair.Key].ToString() != pair.Value))
+                            {
+                                flag = true;
+                                if (this._isSubTotal)
+                                {
+                                    break;
+                                }
+                                table3.Rows[i]["__DiffFlag"] = "T";
+                                break;
+                            }
+                        }
+                        if (flag && this._isSubTotal)
+                        {
+                            DataRow row = table3.NewRow();
+                            row["__SubTotal"] = "T";
+                            foreach (DataRow row2 in this._dtColumn.Select("COLUMN_SHOW='T'"))
+                            {
+                                CColumnStyleInfo info = this._columnStypeCollection[row2["COLUMN_NAME"].ToString()];
+                                if ((info != null) && info.DataType == EDataType.REPOSITORY_EDIT_COMBINE)
+                                {
+                                    row[info.ColumnName] = "小计";
+                                    break;
+                                }
+                            }
+                            string filterExpression = "1=1";
+                            foreach (KeyValuePair<string, string> pair2 in dictionary)
+                            {
+                                if (this._subTotalDataSet.Tables[0].Columns.Contains(pair2.Key))
+                                {
+                                    filterExpression = filterExpression + string.Format(" AND ISNULL({0},'') = '{1}'", pair2.Key, table3.Rows[i][pair2.Key].ToString().Replace("'", "''"));
+                                }
+                            }
+                            DataRow[] rowArray = this._subTotalDataSet.Tables[0].Select(filterExpression);
+                            if (rowArray.Length > 0)
+                            {
+                                foreach (DataColumn column2 in this._subTotalDataSet.Tables[0].Columns)
+                                {
+                                    if (!dictionary.ContainsKey(column2.ColumnName) && table3.Columns.Contains(column2.ColumnName))
+                                    {
+                                        row[column2.ColumnName] = rowArray[0][column2.ColumnName];
+                                    }
+                                }
+                            }
+                            table3.Rows.InsertAt(row, i + 1);
+                        }
+                        foreach (DataColumn column3 in table3.Columns)
+                        {
+                            if (dictionary.ContainsKey(column3.ColumnName))
+                            {
+                                dictionary[column3.ColumnName] = table3.Rows[i][column3.ColumnName].ToString();
+                            }
+                        }
+                    }
+                }
+                if (this.cbTotal.Checked)
+                {
+                    DataRow row3 = table3.NewRow();
+                    foreach (DataRow row4 in this._dtColumn.Select("COLUMN_SHOW='T'"))
+                    {
+                        CColumnStyleInfo info2 = this._columnStypeCollection[row4["COLUMN_NAME"].ToString()];
+                        if ((info2 != null) && info2.DataType == EDataType.REPOSITORY_EDIT_COMBINE)
+                        {
+                            row3[info2.ColumnName] = "合计";
+                            break;
+                        }
+                    }
+                    decimal num2 = 0M;
+                    decimal num3 = 0M;
+                    foreach (DataRow row5 in table3.Rows)
+                    {
+                        foreach (DataColumn column4 in this._subTotalDataSet.Tables[0].Columns)
+                        {
+                            CColumnStyleInfo info3 = this._columnStypeCollection[column4.ColumnName];
+                            if (info3 == null)
+                            {
+                                continue;
+                            }
+                            if (info3.DataType == EDataType.REPOSITORY_EDIT_INTEGER || info3.DataType == EDataType.REPOSITORY_EDIT_FLOAT)
+                            {
+                                if (row3.Table.Columns.Contains(column4.ColumnName))
+                                {
+                                    num2 = 0M;
+                                    num3 = 0M;
+                                    decimal.TryParse(row3[column4.ColumnName].ToString(), out num2);
+                                    decimal.TryParse(row5[column4.ColumnName].ToString(), out num3);
+                                    row3[column4.ColumnName] = num2 + num3;
+                                }
+                            }
+                        }
+                    }
+                    table3.Rows.Add(row3);
+                }
+            }
+            if ((this.rbExportType1.Checked && this._isLadder) && !string.IsNullOrEmpty(this._sortColumns))
+            {
+                DataTable table4 = set.Tables[this._dataMember];
+                Dictionary<string, string> dictionary2 = new Dictionary<string, string>();
+                foreach (string str3 in this._sortColumns.Split(new char[] { '\n' }))
+                {
+                    dictionary2.Add(str3.Split(new char[] { '|' })[0], "");
+                }
+                foreach (KeyValuePair<string, string> pair3 in dictionary2)
+                {
+                    if (table4.Columns.Contains(pair3.Key))
+                    {
+                        string columnValue = "";
+                        for (int j = 0; j < table4.Rows.Count; j++)
+                        {
+                            if (table4.Rows[j][pair3.Key].ToString() != columnValue)
+                            {
+                                columnValue = table4.Rows[j][pair3.Key].ToString();
+                            }
+                            else
+                            {
+                                table4.Rows[j][pair3.Key] = DBNull.Value;
+                            }
+                        }
+                    }
+                }
+            }
+            ReportBase reporteBase = this.CreateCustomReport();
+            reporteBase.DataMember = tableName;
+            reporteBase.DataSource = set;
+            reporteBase.FillBlank = false;
+            reporteBase.Run();
+            return (DataDynamics.ActiveReports.Document.Document)reporteBase.Document;
+        }
+
+        private DataDynamics.ActiveReports.Document.Document GetTemplateReport()
+        {
+            if (!this.btnCustomDesign.Enabled)
+            {
+                Dictionary<string, object> dicPara = new Dictionary<string, object>();
+                dicPara.Add("IS_REPORT", "T");
+                dicPara.Add("DATA_SOURCE", this._reportDataSet);
+                dicPara.Add("DATA_MEMBER", this._dataMember);
+                Hashtable acReport = CPrintDataManager.GetAcReport("DrpPrt.rem", this.Pgm, this._langId, this.lstMod.Text, dicPara); //具体报表
+                return (DataDynamics.ActiveReports.Document.Document)acReport["REPORT"];
+            }
+            else
+            {
+                Dictionary<string, object> dizPara = new Dictionary<string, object>();
+                dizPara.Add("IS_REPORT", "T");
+                dizPara.Add("PGM", this._pgm);
+                dizPara.Add("MOD_ID", this.lstMod.Text);
+                dizPara.Add("LANG", this._langId);
+                string disString = CStringDataManager.GetString(this._ownerUserControl.OfflineMode ? "Priratec.LocalServer.ArptSvc,LocalServer" : "DrpPrt.rem", dizPara);
+                ReportBase report = new ReportBase();
+                report.SetLicense(CompHelper.Information.DRP_Prop["DataDynamicsARLic"].ToString());
+                using (MemoryStream stream = new MemoryStream())
+                {
+                    using (StreamWriter writer = new StreamWriter(stream, Encoding.UTF8))
+                    {
+                        writer.Write(disString);
+                        writer.Flush();
+                        stream.Position = 0L;
+                        report.LoadLayoutExtend(stream);
+                    }
+                }
+                report.ExtendParameter = new Hashtable();
+                for (int j = 0; j < report.Sections.Count; j++)
+                {
+                    string str = report.Sections[j].GetType().ToString();
+                    if (str == "DataDynamics.ActiveReports.Detail")
+                    {
+                        Detail detail = (Detail)report.Sections[j];
+                        detail.Tag = report;
+                        detail.Format += new EventHandler(this._detailTemplate_Format);
+                    }
+                    for (int k = 0; k < report.Sections[j].Controls.Count; k++)
+                    {
+                        if (report.Sections[j].Controls[k] is ChartControl)
+                        {
+                            ((ChartControl)report.Sections[j].Controls[k]).DataSource = this._reportDataSet;
+                        }
+                        else if ((report.Sections[j].Controls[k] is DataDynamics.ActiveReports.TextBox) || (report.Sections[j].Controls[k] is DataDynamics.ActiveReports.Label))
+                        {
+                            if (report.Sections[j].Controls[k].Tag != null)
+                            {
+                                string parameterName = report.Sections[j].Controls[k].Tag.ToString();
+                                string parameterValue = "";
+                                if (parameterName == "USR")
+                                {
+                                    parameterValue = LoginUserHelper.USERNAME;
+                                }
+                                if (parameterName == "CAPTION")
+                                {
+                                    parameterValue = this._printDocInfo.Caption;
+                                }
+                                else
+                                {
+                                    int index;
+                                    CPrintDocument.PrintParamater parameter;
+                                    CompanyInfo companyInfo;
+                                    if (parameterName == "COMP_NO")
+                                    {
+                                        companyInfo = CompHelper.Information.CompanyInfo;
+                                        parameterValue = companyInfo.COMPNO;
+                                    }
+                                    else if (parameterName == "COMP_NAME")
+                                    {
+                                        if (this._printDocInfo.Company != "")
+                                        {
+                                            parameterValue = _printDocInfo.Company;
+                                        }
+                                        else
+                                        {
+                                            companyInfo = CompHelper.Information.CompanyInfo;
+                                            parameterValue = companyInfo.NAME;
+                                        }
+                                    }
+                                    else if (parameterName == "PRINT_DATE")
+                                    {
+                                        DateTime printDate = this._printDocInfo.PrintDate;
+                                        parameterValue = printDate.ToString("yyyy-MM-dd");
+                                    }
+                                    else if (parameterName == "PRINT_NOW")
+                                    {
+                                        parameterValue = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                                    }
+                                    else if (parameterName.StartsWith("HEADER_TITLE"))
+                                    {
+                                        index = Convert.ToInt16(parameterName.Substring(12));
+                                        if (this._printDocInfo.PrintHeaders != null)
+                                        {
+                                            for (int m = 0; m < this._printDocInfo.PrintHeaders.Length; m++)
+                                            {
+                                                if ((index - 1) == m)
+                                                {
+                                                    parameter = this._printDocInfo.PrintHeaders[m];
+                                                    if (parameter == null)
+                                                    {
+                                                        break;
+                                                    }
+                                                    parameterValue = parameter.Title.Replace(";", "");
+                                                    break;
+                                                }
+                                            }
+                                        }
+                                    }
+                                    else if (parameterName.StartsWith("HEADER_CONTENT"))
+                                    {
+                                        index = Convert.ToInt16(parameterName.Substring(14));
+                                        if (this._printDocInfo.PrintHeaders != null)
+                                        {
+                                            for (int n = 0; n < this._printDocInfo.PrintHeaders.Length; n++)
+                                            {
+                                                if ((index - 1) == n)
+                                                {
+                                                    parameter = this._printDocInfo.PrintHeaders[n];
+                                                    if (parameter == null)
+                                                    {
+                                                        break;
+                                                    }
+                                                    parameterValue = parameter.Content;
+                                                    break;
+                                                }
+                                            }
+                                        }
+                                    }
+                                    else if (parameterName.StartsWith("FOOTER_TITLE"))
+                                    {
+                                        index = Convert.ToInt16(parameterName.Substring(12));
+                                        if (this._printDocInfo.PrintTails != null)
+                                        {
+                                            for (int num5 = 0; num5 < this._printDocInfo.PrintTails.Length; num5++)
+                                            {
+                                                if ((index - 1) == num5)
+                                                {
+                                                    parameter = this._printDocInfo.PrintTails[num5];
+                                                    if (parameter == null)
+                                                    {
+                                                        break;
+                                                    }
+                                                    parameterValue = parameter.Title.Replace(";", "");
+                                                    break;
+                                                }
+                                            }
+                                        }
+                                    }
+                                    else if (parameterName.StartsWith("FOOTER_CONTENT"))
+                                    {
+                                        index = Convert.ToInt16(parameterName.Substring(14));
+                                        if (this._printDocInfo.PrintTails != null)
+                                        {
+                                            for (int num6 = 0; num6 < this._printDocInfo.PrintTails.Length; num6++)
+                                            {
+                                                if ((index - 1) == num6)
+                                                {
+                                                    parameter = this._printDocInfo.PrintTails[num6];
+                                                    if (parameter == null)
+                                                    {
+                                                        break;
+                                                    }
+                                                    parameterValue = parameter.Content;
+                                                    break;
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                                if (!string.IsNullOrEmpty(parameterValue))
+                                {
+                                    if (report.Sections[j].Controls[k] is DataDynamics.ActiveReports.TextBox)
+                                    {
+                                        ((DataDynamics.ActiveReports.TextBox)report.Sections[j].Controls[k]).Text = parameterValue;
+                                    }
+                                    else if (report.Sections[j].Controls[k] is DataDynamics.ActiveReports.Label)
+                                    {
+                                        ((DataDynamics.ActiveReports.Label)report.Sections[j].Controls[k]).Text = parameterValue;
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+                this._reportDataSet.Tables[this._dataMember].PrimaryKey = null;
+                DataSet copy = this._reportDataSet.Copy();
+                CreateRowNum(copy);
+                report.DataSource = copy;
+                report.DataMember = this._dataMember;
+                report.Run();
+                return report.Document;
+            }
+        }
+
+        private void GetLanguage()
+        {
+            this.language = LanguageHelper.CurrentLanguage.ToUpper();
+            this._langId = LanguageHelper.CurrentLangID;
+        }
+
+        private void Preview(bool isCustom)
+        {
+            if (isCustom || (this.lstMod.SelectedIndex >= 0))
+            {
+                if ((!isCustom && !(Priratec.Common.CommonVar.CompInfo.CaseID == "144")) && ((this._reportDataSet != null) && (this._reportDataSet.Tables[0].Rows.Count > 1000)))
+                {
+                    CMessageBox.Show("预览数量查出范围，最多一次可预览1000笔，请按报表右下方的过滤按钮重新过滤数据。");
+                }
+                else
+                {
+                    CWaitingForm waitForm = new CWaitingForm();
+                    waitForm.SetTips(ResourceHelper.ResourceManager["SYS.DRPPTN.LOAD"]);
+                    waitForm.Show(this);
+                    Application.DoEvents();
+                    try
+                    {
+                        DataDynamics.ActiveReports.Document.Document document = null;
+                        if (isCustom)
+                        {
+                            document = this.GetCustomReport();
+                        }
+                        else
+                        {
+                            document = this.GetTemplateReport();
+                        }
+                        Form form = new Form();
+                        DataDynamics.ActiveReports.Viewer.Viewer viewer = new DataDynamics.ActiveReports.Viewer.Viewer();
+                        viewer.Document = document;
+                        viewer.Dock = DockStyle.Fill;
+                        form.Controls.Add(viewer);
+                        form.WindowState = FormWindowState.Maximized;
+                        waitForm.Close();
+                        form.ShowDialog();
+                    }
+                    catch (Exception exception)
+                    {
+                        waitForm.Close();
+                        CMessageBox.Show(exception.Message);
+                    }
+                }
+            }
+        }
+
+        private void Print(bool isCustom)
+        {
+            if (isCustom || (this.lstMod.SelectedIndex >= 0))
+            {
+                if ((!isCustom && !(Priratec.Common.CommonVar.CompInfo.CaseID == "144")) && ((this._reportDataSet != null) && (this._reportDataSet.Tables[0].Rows.Count > 1000)))
+                {
+                    CMessageBox.Show("打印数量查出范围，最多一次可打印1000笔，请按报表右下方的过滤按钮重新过滤数据。");
+                }
+                else
+                {
+                    CWaitingForm waitForm = new CWaitingForm();
+                    waitForm.SetTips(ResourceHelper.ResourceManager["SYS.DRPPTN.LOAD"]);
+                    waitForm.Show(this);
+                    Application.DoEvents();
+                    try
+                    {
+                        DataDynamics.ActiveReports.Document.Document document = null;
+                        if (isCustom)
+                        {
+                            document = this.GetCustomReport();
+                        }
+                        else
+                        {
+                            document = this.GetTemplateReport();
+                        }
+                        waitForm.Close();
+                        document.Print(!this.chkPrinterSetting.Checked, true, false);
+                    }
+                    catch (Exception exception)
+                    {
+                        waitForm.Close();
+                        CMessageBox.Show(exception.Message);
+                    }
+                }
+            }
+        }
+
+        private void SetAcInfo()
+        {
+            Dictionary<string, object> conditions = new Dictionary<string, object>();
+            conditions.Add("DataSetType", "ModList");//数据集
+            conditions.Add("PGM", this._pgm);
+            string remFieldName = "REM_CN";
+            if (CaseInsensitiveComparer.Default.Compare(this.language, "ZH-TW") == 0)
+            {
+                conditions["LANGUAGE"] = 1;
+                remFieldName = "REM_TW";
+            }
+            else if (CaseInsensitiveComparer.Default.Compare(this.language, "EN-US") == 0)
+            {
+                conditions["LANGUAGE"] = 2;
+                remFieldName = "REM_ENG";
+            }
+            else
+            {
+                conditions["LANGUAGE"] = this._langId;
+            }
+            PriratecDataSet set = CDataSetDataManager.GetDataSet(this._ownerUserControl.OfflineMode ? "Priratec.LocalServer.ArptSvc,LocalServer" : "DrpPrt.rem", conditions);
+            DataTable table = set.Tables[0];
+            this.lstMod.DataSource = table;
+            this.lstMod.DisplayMember = "MOD_ID";
+            this.lstMod.ValueMember = remFieldName;
+            this.lstMod.Refresh();
+            this.lstMod_SelectedIndexChanged(this, EventArgs.Empty);
+            if (this.lstMod.SelectedValue != null)
+            {
+                this.txtAcRem.Text = this.lstMod.SelectedValue.ToString(); 
+            }
+        }
+
+		private void SetUserRpt()
+		{
+			if (this._ownerUserControl.OfflineMode)
+			{
+				return;
+			}
+			Dictionary<string, object> dictionary = new Dictionary<string, object>();
+			dictionary["PGM"] = this._pgm;
+			dictionary["TYPE_ID"] = this._typeId;
+			dictionary["USER_NO"] = LoginUserHelper.USERID;
+			PriratecDataSet priratecDataSet = CDataSetDataManager.GetDataSet("UserRpt.rem", dictionary);
+			priratecDataSet.Tables["USERRPT"].Columns.Add("DEF_NEW");
+			DataRow dataRow = priratecDataSet.Tables["USERRPT"].NewRow();
+			dataRow["USR_NO"] = LoginUserHelper.USERID;
+			dataRow["PGM"] = this._pgm;
+			dataRow["TYPE_ID"] = this._typeId;
+			dataRow["RPT_NO"] = "------------";
+			dataRow["NAME"] = "";
+			dataRow["CONTENT"] = this.GetXMl();
+			dataRow["DEF_NEW"] = "T";
+			dataRow["ISSYSDATE"] = "";
+			priratecDataSet.Tables["USERRPT"].Rows.Add(dataRow);
+			priratecDataSet.AcceptChanges();
+			this.lstRpt.DataSource = priratecDataSet.Tables["USERRPT"];
+			this.lstRpt.ValueMember = "RPT_NO";
+			this.lstRpt.DisplayMember = "RPT_NO";
+			string text = "------------";
+			if (this.PropertyDataHelper != null && this.PropertyDataHelper.GetPropertyData("DEFAULT_RPT_NO") != null)
+			{
+				string default_RPT_NO = this.PropertyDataHelper.GetPropertyData("DEFAULT_RPT_NO").ToString();
+				if (priratecDataSet.Tables["USERRPT"].Select("RPT_NO='" + default_RPT_NO.Replace("'", "''") + "'").Length > 0)
+				{
+					text = default_RPT_NO;
+				}
+			}
+			this.lstRpt.SelectedValue = text;
+			this.lstRpt.SelectedIndexChanged += new EventHandler(this.lstRpt_SelectedIndexChanged);
+			this.lstRpt_SelectedIndexChanged(this.lstRpt, EventArgs.Empty);
+		}
+	}
+}

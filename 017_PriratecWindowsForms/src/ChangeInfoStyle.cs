@@ -1,0 +1,9 @@
+namespace Priratec.Windows.Forms
+{
+    public enum ChangeInfoStyle
+    { 
+      Add,
+      Mondify,
+      Del
+    }
+}

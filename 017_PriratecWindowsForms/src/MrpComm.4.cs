@@ -1,0 +1,846 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using Priratec.Common.CommonVar;
+using Priratec.Common.Utility;
+using Priratec.Global;
+using Priratec.RemotingManagement.Data;
+using System.Windows.Forms;
+
+namespace Priratec.Windows.Forms
+{
+    public partial class MrpComm
+    {
+        public static bool Up_DefB_Check(string Bil_ID, string Bil_Type, string Cus_NO, string Cur_ID, string Prd_No, string Prd_Mark, string ZC_NO, string rUnit, string Sup_Prd_No, decimal Qty, DateTime Bil_DD, out decimal Up_Rtn, out decimal Dis_Rtn, out bool isUnitofUp_Def, string sCus_Area = null)
+        {
+            bool flag = false;
+            Up_Rtn = 0m;
+            Dis_Rtn = 0m;
+            isUnitofUp_Def = false;
+            string text = sCus_Area;
+            if (Cur_ID.Length == 0)
+            {
+                Cur_ID = "000000";
+            }
+            bool flag2 = Bil_ID.Equals("TW") || Bil_ID.Equals("PO");
+            string text2 = "";
+            DataRow prdtByPrd_No = CommonHelper.GetPrdtByPrd_No(Prd_No);
+            text2 = prdtByPrd_No["IDX1"].ToString();
+            DataRow dataRow;
+            if (string.IsNullOrEmpty(text) && Cus_NO.Length > 0)
+            {
+                dataRow = new DataAssistant().LocalDataAssistant("CUST").Find(Cus_NO);
+                if (dataRow != null)
+                {
+                    text = dataRow["CUS_ARE"].ToString();
+                }
+            }
+
+            decimal num = 0.0m;
+            decimal num2 = 0.0m;
+            if (prdtByPrd_No["PK2_UT"].ToString().Length > 0 && Convert2Decimal(prdtByPrd_No["PK2_QTY"]) > 0.0m)
+            {
+                num = Qty / Convert2Decimal(prdtByPrd_No["PK2_QTY"]);
+            }
+
+            if (prdtByPrd_No["PK3_UT"].ToString().Length > 0 && Convert2Decimal(prdtByPrd_No["PK3_QTY"]) > 0.0m)
+            {
+                num2 = Qty / Convert2Decimal(prdtByPrd_No["PK3_QTY"]);
+            }
+
+            Dictionary<string, object> dictionary = new Dictionary<string, object>();
+            dictionary.Add("Up_DefB_Check", "");
+            dictionary.Add("PRICE_ID", "3");
+            dictionary.Add("BIL_TYPE", Bil_Type);
+            dictionary.Add("CUS_NO", Cus_NO);
+            dictionary.Add("CUR_ID", Cur_ID);
+            dictionary.Add("CUS_ARE", text);
+            dictionary.Add("PRD_NO", Prd_No);
+            dictionary.Add("PRD_MARK", Prd_Mark);
+            dictionary.Add("UNIT", rUnit);
+            dictionary.Add("SUP_PRD_NO", Sup_Prd_No);
+            dictionary.Add("ZC_NO", ZC_NO);
+            dictionary.Add("PRD_KND", text2);
+            dictionary.Add("QTY", Qty);
+            dictionary.Add("QTY2", num);
+            dictionary.Add("QTY3", num2);
+            dictionary.Add("BIL_DD", Bil_DD);
+            PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
+            if (dataSet != null && ((DataSet)(object)dataSet).Tables[0].Rows.Count > 0)
+            {
+                DataRow dataRow2 = ((DataSet)(object)dataSet).Tables[0].Rows[0];
+                Up_Rtn = Convert2Decimal(dataRow2["UP_RTN"]);
+                Dis_Rtn = Convert2Decimal(dataRow2["DIS_CNT"]);
+                isUnitofUp_Def = dataRow2["ISUNITOFUP_DEF"].ToString().Equals("T");
+                flag = true;
+            }
+
+            return flag;
+        }
+
+        public static decimal GetRto_Discnt(string Cus_NO, string price_ID)
+        {
+            decimal result = 0.0m;
+            Dictionary<string, object> dictionary = new Dictionary<string, object>();
+            dictionary.Add("GetCustbyCus_NO", "");
+            dictionary.Add("CUS_NO", Cus_NO);
+            PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("MrpABA.rem", dictionary);
+            if (dataSet != null && ((DataSet)(object)dataSet).Tables[0].Rows.Count > 0)
+            {
+                DataTable dataTable = ((DataSet)(object)dataSet).Tables[0];
+                DataRow dataRow = dataTable.Rows[0];
+                if (dataRow != null)
+                {
+                    if (dataRow["OBJ_ID"].ToString().Equals("3") && price_ID.Equals("2"))
+                    {
+                        result = 1.00m;
+                    }
+                    else
+                    {
+                        result = Convert2Decimal(dataRow["RTO_DISCNT"]) * 0.01m;
+                    }
+                }
+            }
+
+            if (result == 0.0m)
+            {
+                result = 1.00m;
+            }
+
+            return result;
+        }
+
+        public static bool Up_Def_Check(string Bil_ID, string BIL_TYPE, string Cus_NO, string Cur_ID, string Prd_No, string Prd_Mark, string BZ_Knd, string rUnit, string Sup_Prd_No, decimal Qty, DateTime Bil_DD, out decimal Up_Rtn, out decimal Dis_Rtn, DataTable Qty_DZList, out bool Flag, bool GetOfDUp_Def = false, decimal OldQty = 0.0m, string sCus_Area = null)
+        {
+            bool flag = false;
+            Up_Rtn = 0.0m;
+            Dis_Rtn = 0.0m;
+            if (Cur_ID.Length == 0)
+            {
+                Cur_ID = "000000";
+            }
+
+            Flag = false;
+            string text = sCus_Area;
+            string text2 = "SA,SB,SD,SO,SR,LN,LB,QC,CK";
+            string text3;
+            if (text2.Contains(Bil_ID))
+            {
+                text3 = "1";
+            }
+            else
+            {
+                text3 = "2";
+            }
+
+            if (GetOfDUp_Def && DUp_Def_Check(Bil_ID, BIL_TYPE, Cus_NO, Cur_ID, Prd_No, Prd_Mark, BZ_Knd, rUnit, Sup_Prd_No, Qty, Bil_DD, out Up_Rtn, out Dis_Rtn, Qty_DZList, out Flag, text))
+            {
+                flag = true;
+                Up_Rtn *= GetRto_Discnt(Cus_NO, text3);
+                return flag;
+            }
+
+            string text4 = "";
+            DataRow prdtByPrd_No = CommonHelper.GetPrdtByPrd_No(Prd_No);
+            text4 = prdtByPrd_No["IDX1"].ToString();
+            DataRow dataRow;
+            if (string.IsNullOrEmpty(text) && Cus_NO.Length > 0)
+            {
+                dataRow = new DataAssistant().LocalDataAssistant("CUST").Find(Cus_NO);
+                if (dataRow != null)
+                {
+                    text = dataRow["CUS_ARE"].ToString();
+                }
+            }
+
+            decimal num = 0.0m;
+            decimal num2 = 0.0m;
+            if (prdtByPrd_No["PK2_UT"].ToString().Length > 0 && Convert2Decimal(prdtByPrd_No["PK2_QTY"]) > 0.0m)
+            {
+                num = Qty / Convert2Decimal(prdtByPrd_No["PK2_QTY"]);
+            }
+
+            if (prdtByPrd_No["PK3_UT"].ToString().Length > 0 && Convert2Decimal(prdtByPrd_No["PK3_QTY"]) > 0.0m)
+            {
+                num2 = Qty / Convert2Decimal(prdtByPrd_No["PK3_QTY"]);
+            }
+
+            Dictionary<string, object> dictionary = new Dictionary<string, object>();
+            dictionary.Add("UP_DEF_CHECK_NEW", "");
+            dictionary.Add("PRICE_ID", text3);
+            dictionary.Add("BIL_TYPE", BIL_TYPE);
+            dictionary.Add("CUS_NO", Cus_NO);
+            dictionary.Add("CUR_ID", Cur_ID);
+            dictionary.Add("CUS_ARE", text);
+            dictionary.Add("PRD_NO", Prd_No);
+            dictionary.Add("PRD_MARK", Prd_Mark);
+            dictionary.Add("UNIT", rUnit);
+            dictionary.Add("SUP_PRD_NO", Sup_Prd_No);
+            dictionary.Add("BZ_KND", BZ_Knd);
+            dictionary.Add("PRD_KND", text4);
+            dictionary.Add("QTY", Qty);
+            dictionary.Add("QTY2", num);
+            dictionary.Add("QTY3", num2);
+            dictionary.Add("BIL_DD", Bil_DD);
+            PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
+            if (dataSet != null && ((DataSet)(object)dataSet).Tables[0].Rows.Count > 0)
+            {
+                DataRow dataRow2 = ((DataSet)(object)dataSet).Tables[0].Rows[0];
+                Up_Rtn = Convert2Decimal(dataRow2["UP_RTN"]);
+                Dis_Rtn = Convert2Decimal(dataRow2["DIS_CNT"]);
+                dataRow2["ISUNITOFUP_DEF"].ToString().Equals("T");
+                if (((DataSet)(object)dataSet).Tables.Count > 1)
+                {
+                    Qty_DZList = ((DataSet)(object)dataSet).Tables[1];
+                }
+
+                if (Up_Rtn > 0.0m || Dis_Rtn > 0.0m)
+                {
+                    flag = true;
+                }
+            }
+
+            return flag;
+        }
+
+        public static bool DUp_Def_Check(string Bil_ID, string Bil_Type, string Cus_NO, string Cur_ID, string Prd_No, string Prd_Mark, string BZ_Knd, string rUnit, string Sup_Prd_No, decimal Qty, DateTime Bil_DD, out decimal Up_Rtn, out decimal Dis_Rtn, DataTable Qty_DZList, out bool Flag, string sCus_Area = null)
+        {
+            bool flag = false;
+            if (Cur_ID.Length == 0)
+            {
+                Cur_ID = "000000";
+            }
+
+            Up_Rtn = 0.0m;
+            Dis_Rtn = 0.0m;
+            Flag = false;
+            string text = sCus_Area;
+            string text2 = "SA,SB,SD,SO,SR,LN,LB,QC,CK";
+            string empty = string.Empty;
+            if (text2.Contains(Bil_ID))
+            {
+                empty = "1";
+            }
+            else
+            {
+                empty = "2";
+            }
+
+            string text3 = "";
+            DataRow prdtByPrd_No = CommonHelper.GetPrdtByPrd_No(Prd_No);
+            text3 = prdtByPrd_No["IDX1"].ToString();
+            DataRow dataRow;
+            if (string.IsNullOrEmpty(text) && Cus_NO.Length > 0)
+            {
+                dataRow = new DataAssistant().LocalDataAssistant("CUST").Find(Cus_NO);
+                if (dataRow != null)
+                {
+                    text = dataRow["CUS_ARE"].ToString();
+                }
+            }
+
+            decimal num = 0.0m;
+            decimal num2 = 0.0m;
+            if (prdtByPrd_No["PK2_UT"].ToString().Length > 0 && Convert2Decimal(prdtByPrd_No["PK2_QTY"]) > 0.0m)
+            {
+                num = Qty / Convert2Decimal(prdtByPrd_No["PK2_QTY"]);
+            }
+
+            if (prdtByPrd_No["PK3_UT"].ToString().Length > 0 && Convert2Decimal(prdtByPrd_No["PK3_QTY"]) > 0.0m)
+            {
+                num2 = Qty / Convert2Decimal(prdtByPrd_No["PK3_QTY"]);
+            }
+
+            Dictionary<string, object> dictionary = new Dictionary<string, object>();
+            dictionary.Add("DUP_DEF_CHECK", "");
+            dictionary.Add("PRICE_ID", empty);
+            dictionary.Add("BIL_TYPE", Bil_Type);
+            dictionary.Add("CUS_NO", Cus_NO);
+            dictionary.Add("CUR_ID", Cur_ID);
+            dictionary.Add("CUS_ARE", text);
+            dictionary.Add("PRD_NO", Prd_No);
+            dictionary.Add("PRD_MARK", Prd_Mark);
+            dictionary.Add("UNIT", rUnit);
+            dictionary.Add("SUP_PRD_NO", Sup_Prd_No);
+            dictionary.Add("BZ_KND", BZ_Knd);
+            dictionary.Add("PRD_KND", text3);
+            dictionary.Add("QTY", Qty);
+            dictionary.Add("QTY2", num);
+            dictionary.Add("QTY3", num2);
+            dictionary.Add("BIL_DD", Bil_DD);
+            PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
+            if (dataSet != null && ((DataSet)(object)dataSet).Tables[0].Rows.Count > 0)
+            {
+                DataRow dataRow2 = ((DataSet)(object)dataSet).Tables[0].Rows[0];
+                Up_Rtn = Convert2Decimal(dataRow2["UP_RTN"]);
+                Dis_Rtn = Convert2Decimal(dataRow2["DIS_CNT"]);
+                if (((DataSet)(object)dataSet).Tables.Count > 1)
+                {
+                    Qty_DZList = ((DataSet)(object)dataSet).Tables[1];
+                }
+
+                if (Up_Rtn > 0.0m || Dis_Rtn > 0.0m)
+                {
+                    flag = true;
+                }
+            }
+
+            return flag;
+        }
+
+        public static decimal GetRTO_TAX(string rCUS_NO, string rPRD_NO)
+        {
+            return SPC_TAX(rCUS_NO, rPRD_NO);
+        }
+
+        public static decimal GetRTO_TAX_EX(string _option, DataRow _dr, string rCUS_NO, string rPRD_NO)
+        {
+            decimal num = CommonHelper.Convert2Decimal(_dr["RTO_TAX"]);
+            if (_option == "")
+            {
+                _option = "1;2";
+            }
+
+            string text = "";
+            decimal num2 = 0.0m;
+            string[] array = _option.Split(';');
+            foreach (string text2 in array)
+            {
+                text = text2;
+                switch (text)
+                {
+                    case "1":
+                        if (num2 == 0.0m)
+                        {
+                            num2 = num;
+                        }
+                        break;
+                    case "2":
+                        if (num2 == 0.0m)
+                        {
+                            num2 = GetRTO_TAX(rCUS_NO, rPRD_NO);
+                        }
+                        break;
+                }
+            }
+
+            return num2;
+        }
+
+        public static decimal SPC_TAX(string rCUS_NO, string rPRD_NO)
+        {
+            decimal result = 0.0m;
+            if (rPRD_NO.Length == 0 || CompHelper.Information.CompanyInfo.SELTAX.Length == 0)
+            {
+                return result;
+            }
+
+            string[] array = CompHelper.Information.CompanyInfo.SELTAX.Split(';');
+            for (int i = 0; i < array.Length; i++)
+            {
+                if (array[i].Equals("1"))
+                {
+                    DataRow dataRow = GetdrFromPrdt_Cus(rPRD_NO, rCUS_NO);
+                    if (dataRow != null)
+                    {
+                        result = Convert2Decimal(dataRow["RTO_TAX"]);
+                    }
+                }
+                else if (array[i].Equals("2"))
+                {
+                    DataRow prdtByPrd_No = CommonHelper.GetPrdtByPrd_No(rPRD_NO);
+                    if (prdtByPrd_No != null)
+                    {
+                        result = Convert2Decimal(prdtByPrd_No["SPC_TAX"]);
+                    }
+                }
+                else if (array[i].Equals("3"))
+                {
+                    DataRow custByCus_No = GetCustByCus_No(rCUS_NO);
+                    if (custByCus_No != null)
+                    {
+                        result = Convert2Decimal(custByCus_No["RTO_TAX"]);
+                    }
+                }
+
+                if (result != 0.0m)
+                {
+                    break;
+                }
+            }
+
+            return result;
+        }
+
+        public static DataRow GetCustByCus_No(string rCus_NO)
+        {
+            DataRow result = new DataAssistant().LocalDataAssistant("CUST").Find(rCus_NO);
+            return result;
+        }
+
+        public static PriratecDataSet fn_GetWhTree(string rWH)
+        {
+            Dictionary<string, object> dictionary = new Dictionary<string, object>();
+            dictionary.Add("fn_GetWhTree", "");
+            dictionary.Add("WH", rWH);
+            PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
+            return dataSet;
+        }
+
+        public static DataTable GetWH_DW(string rWH)
+        {
+            DataTable dataTable = null;
+            PriratecDataSet dataSet = fn_GetWhTree(rWH);
+            if (dataSet != null)
+            {
+                dataTable = ((DataSet)(object)dataSet).Tables[0];
+                for (int i = 0; i <= dataTable.Rows.Count - 1; i++)
+                {
+                    if (dataTable.Rows[i]["WH"].ToString().Equals(rWH))
+                    {
+                        dataTable.Rows.RemoveAt(i);
+                        break;
+                    }
+                }
+            }
+
+            return dataTable;
+        }
+
+        public static DataRow MF_JHFindKey(string rJH_NO)
+        {
+            DataRow result = null;
+            Dictionary<string, object> dictionary = new Dictionary<string, object>();
+            dictionary.Add("Tbl_Mf_JHFindKey", "");
+            dictionary.Add("JH_NO", rJH_NO);
+            PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
+            if (dataSet != null && ((DataSet)(object)dataSet).Tables[0].Rows.Count > 0)
+            {
+                result = ((DataSet)(object)dataSet).Tables[0].Rows[0];
+            }
+
+            return result;
+        }
+
+        public static DataRow MF_MOFindKey(string rMO_NO)
+        {
+            DataRow result = null;
+            Dictionary<string, object> dictionary = new Dictionary<string, object>();
+            dictionary.Add("Tbl_Mf_MOFindKey", "");
+            dictionary.Add("MO_NO", rMO_NO);
+            PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
+            if (dataSet != null && ((DataSet)(object)dataSet).Tables[0].Rows.Count > 0)
+            {
+                result = ((DataSet)(object)dataSet).Tables[0].Rows[0];
+            }
+
+            return result;
+        }
+
+        public static bool CusNoExists(string rCus_NO, DateTime PS_DD)
+        {
+            bool result = true;
+            if (rCus_NO.Length > 0)
+            {
+                DataRow dataRow = new DataAssistant().LocalDataAssistant("CUST").Find(rCus_NO);
+                if (dataRow == null)
+                {
+                    CMessageBox.Show(ResourceHelper.ResourceManager["COMMON.HINT.CUSNO_NOTEXIST"]);
+                    result = false;
+                }
+                else if (dataRow.Table.Columns.Contains("CHK_MAN") && dataRow["CHK_MAN"].ToString().Length == 0)
+                {
+                    CMessageBox.Show(ResourceHelper.ResourceManager["COMMON.HINT.CUSNO_NOTCHK"]);
+                    result = false;
+                }
+                else if (dataRow["OBJ_ID"].ToString().Equals("2"))
+                {
+                    CMessageBox.Show(ResourceHelper.ResourceManager["COMMON.HINT.CUSNO_NOT2"]);
+                    result = false;
+                }
+                else if (MrpConvert.DatetimeNotZero(dataRow["END_DD"]) && PS_DD > MrpConvert.AsDatetime(dataRow["END_DD"]))
+                {
+                    CMessageBox.Show(ResourceHelper.ResourceManager["COMMON.HINT.CUSNO_END"]);
+                    result = false;
+                }
+            }
+
+            return result;
+        }
+
+        public static bool CusNoExists_23(string rCus_NO, DateTime PS_DD)
+        {
+            bool result = true;
+            if (rCus_NO.Length > 0)
+            {
+                DataRow dataRow = new DataAssistant().LocalDataAssistant("CUST").Find(rCus_NO);
+                if (dataRow == null)
+                {
+                    CMessageBox.Show(ResourceHelper.ResourceManager["COMMON.HINT.CUSNO_NOTEXIST"]);
+                    result = false;
+                }
+                else if (dataRow.Table.Columns.Contains("CHK_MAN") && dataRow["CHK_MAN"].ToString().Length == 0)
+                {
+                    CMessageBox.Show(ResourceHelper.ResourceManager["COMMON.HINT.CUSNO_NOTCHK"]);
+                    result = false;
+                }
+                else if (dataRow["OBJ_ID"].ToString().Equals("1"))
+                {
+                    CMessageBox.Show(ResourceHelper.ResourceManager["COMMON.HINT.CUSNO_NO1TEXIST"]);
+                    result = false;
+                }
+                else if (MrpConvert.DatetimeNotZero(dataRow["END_DD"]) && PS_DD > MrpConvert.AsDatetime(dataRow["END_DD"]))
+                {
+                    CMessageBox.Show(ResourceHelper.ResourceManager["COMMON.HINT.CUSNO_END"]);
+                    result = false;
+                }
+            }
+
+            return result;
+        }
+
+        public static bool ValidateTASK_ID(DataRow dr, string iOldTASK_ID, string sOS_DDFldName, bool SetOldValue)
+        {
+            bool result = true;
+            bool flag2 = true;
+            if (!dr.Table.Columns.Contains("TASK_ID"))
+            {
+                return result;
+            }
+
+            if (dr["TASK_ID"].ToString().Length == 0)
+            {
+                return result;
+            }
+
+            if (dr["TASK_ID"].ToString().Equals("0"))
+            {
+                return result;
+            }
+
+            string text = dr["CAS_NO"].ToString();
+            if (text.Length == 0 && dr.Table.Columns.Contains("SO_CAS_NO"))
+            {
+                text = dr["SO_CAS_NO"].ToString();
+            }
+
+            if (text.Length == 0)
+            {
+                CMessageBox.Show(ResourceHelper.ResourceManager["MRP.HINT.CAS_NOFIRST"]);
+                if (SetOldValue)
+                {
+                    dr["TASK_ID"] = iOldTASK_ID;
+                }
+
+                result = false;
+                return result;
+            }
+
+            Convert.ToInt32(dr["TASK_ID"]);
+            string text2 = dr["TASK_ID"].ToString();
+            DataRow dataRow = new DataAssistant().LocalDataAssistant("PHASE").Find(text2, text);
+            if (dataRow == null)
+            {
+                CMessageBox.Show(ResourceHelper.ResourceManager["MRP.HINT.TASKNOTEXISTS,PARAM=" + text + ",PARAM=" + text2]);
+                flag2 = false;
+            }
+            else if (!dataRow["PERIOD_ID"].Equals("T"))
+            {
+                CMessageBox.Show(ResourceHelper.ResourceManager["MRP.HINT.PERIODNOTT,PARAM=" + text2]);
+                flag2 = false;
+            }
+
+            if (SetOldValue && !flag2 && iOldTASK_ID.Length > 0)
+            {
+                dr["TASK_ID"] = iOldTASK_ID;
+            }
+
+            result = flag2;
+            return result;
+        }
+
+        public static bool DepIsInValid(string Dep_Value, bool Prompt, DateTime PS_DD, MAKE_ID MK_ID)
+        {
+            bool result = false;
+            if (Dep_Value.Length == 0)
+            {
+                return result;
+            }
+
+            DataRow dataRow = new DataAssistant().LocalDataAssistant("DEPT").Find(Dep_Value);
+            if (dataRow == null)
+            {
+                result = true;
+                if (result && Prompt)
+                {
+                    CMessageBox.Show(ResourceHelper.ResourceManager["COMMON.HINT.DEP_NOTEXIST,PARAM=" + Dep_Value]);
+                }
+            }
+            else if (PS_DD > MrpComm.ZeroDate() && MrpConvert.DatetimeNotZero(dataRow["STOP_DD"]) && PS_DD > MrpConvert.AsDatetime(dataRow["STOP_DD"]))
+            {
+                CMessageBox.Show(ResourceHelper.ResourceManager["FIX.MF_FX.DEP_STOP,PARAM=" + Dep_Value]);
+                result = true;
+            }
+            else
+            {
+                string text2 = dataRow["MAKE_ID"].ToString();
+                if (MK_ID == MAKE_ID.SC && text2.Equals("2"))
+                {
+                    CMessageBox.Show(ResourceHelper.ResourceManager["MRP.HINT.DEPNOTSC,PARAM=" + Dep_Value]);
+                    result = true;
+                }
+                else if (MK_ID == MAKE_ID.GL && (text2.Equals("1") || text2.Length == 0))
+                {
+                    CMessageBox.Show(ResourceHelper.ResourceManager["MRP.HINT.DEPNOTGL,PARAM=" + Dep_Value]);
+                    result = true;
+                }
+            }
+
+            return result;
+        }
+
+        public static decimal GetUp_Main(string sPrd_No, string sUnit, decimal sQty, decimal sCst)
+        {
+            decimal result = 0.0m;
+            decimal unitQty = CommonHelper.GetUnitQty(sPrd_No, sQty, sUnit, "1");
+            if (unitQty != 0.0m)
+            {
+                result = sCst / unitQty;
+            }
+
+            return result;
+        }
+
+        public static decimal GenCst_UnitFromCst_STD(string rWH, string rPrd_No, string rPrd_Mark, DateTime rBil_DD, string sIdNo)
+        {
+            decimal result = 0.0m;
+            if (rPrd_No.Length == 0 || rBil_DD <= ZeroDate())
+            {
+                return result;
+            }
+
+            Dictionary<string, object> dictionary = new Dictionary<string, object>();
+            dictionary.Add("GenCst_UnitFromCst_STD", "");
+            dictionary.Add("WH", rWH);
+            dictionary.Add("PRD_NO", rPrd_No);
+            dictionary.Add("PRD_MARK", rPrd_Mark);
+            dictionary.Add("BIL_DD", rBil_DD);
+            dictionary.Add("ID_NO", sIdNo);
+            result = CDecimalDataManager.GetDecimal("Mrpcond.rem", dictionary);
+            return result;
+        }
+
+        public static bool DepIsInValid(string Dep_Value, bool Prompt)
+        {
+            return DepIsInValid(Dep_Value, Prompt, ZeroDate(), MAKE_ID.SC_GL);
+        }
+
+        public static bool DepIsInValid(string Dep_Value)
+        {
+            return DepIsInValid(Dep_Value, false, ZeroDate(), MAKE_ID.SC_GL);
+        }
+
+        public static bool DepRo_NoIsValid(string DepRo_No)
+        {
+            bool result = false;
+            if (DepRo_No.Length == 0)
+            {
+                return result;
+            }
+
+            DataRow dataRow = new DataAssistant().LocalDataAssistant("DEPT_RO").Find(DepRo_No);
+            if (dataRow == null)
+            {
+                result = true;
+            }
+
+            if (result)
+            {
+                CMessageBox.Show(ResourceHelper.ResourceManager["COMMON.HINT.DEPNONOTEXISTS"]);
+            }
+
+            return result;
+        }
+
+        public static string Unit_Name(string rPRD_NO, string AUnit)
+        {
+            string result = string.Empty;
+            DataRow prdtByPrd_No = CommonHelper.GetPrdtByPrd_No(rPRD_NO);
+            if (prdtByPrd_No != null)
+            {
+                switch (AUnit)
+                {
+                    case "1":
+                        result = prdtByPrd_No["UT"].ToString();
+                        break;
+                    case "2":
+                        result = prdtByPrd_No["PK2_UT"].ToString();
+                        break;
+                    case "3":
+                        result = prdtByPrd_No["PK3_UT"].ToString();
+                        break;
+                }
+            }
+
+            return result;
+        }
+
+        public static decimal fRoundbyPrdPoint(decimal dQty, int iROUNDBYPOINT, int iPRD_POI)
+        {
+            return FLOAT_CUT(dQty, iPRD_POI, iROUNDBYPOINT);
+        }
+
+        public static decimal FLOAT_CUT(decimal VALUES, int POINTER, int KIND)
+        {
+            decimal num;
+            decimal num2 = VALUES;
+            if (VALUES == 0.0m)
+            {
+                return num2;
+            }
+
+            if (KIND == 1 && POINTER >= 0)
+            {
+                num2 = Math.Round(VALUES, POINTER);
+                return num2;
+            }
+
+            num = Convert.ToDecimal(Math.Pow(10.0, POINTER));
+            VALUES *= num;
+            switch (KIND)
+            {
+                case 1:
+                    VALUES = Math.Round(VALUES) / num;
+                    break;
+                case 2:
+                    VALUES = Math.Ceiling(VALUES) / num;
+                    break;
+                case 3:
+                    VALUES = Math.Floor(VALUES) / num;
+                    break;
+            }
+
+            num2 = VALUES;
+            return num2;
+        }
+
+        public static decimal CompareFloat(decimal f1, decimal f2)
+        {
+            decimal result = 0.0m;
+            if (f1 > f2)
+            {
+                result = 1.00m;
+            }
+            else if (f1 == f2)
+            {
+                result = 0.0m;
+            }
+            else
+            {
+                result = -1.00m;
+            }
+
+            return result;
+        }
+
+        public static decimal GetUpCstFromBomForLGF(string ID_NO, string rPrd_No, string rPrd_Mark, string rWH, string rUnit, out decimal CST_STD_ML, out decimal CST_SMAN, out decimal CST_SPRD, out decimal CST_SMAK, out decimal CST_SOUT)
+        {
+            decimal result = 0.0m;
+            Dictionary<string, object> dictionary = new Dictionary<string, object>();
+            dictionary.Add("GetUpCstFromBomForLGF", "");
+            dictionary.Add("ID_NO", ID_NO);
+            dictionary.Add("PRD_NO", rPrd_No);
+            dictionary.Add("PRD_MARK", rPrd_Mark);
+            dictionary.Add("WH", rWH);
+            CST_STD_ML = 0.0m;
+            CST_SMAN = 0.0m;
+            CST_SPRD = 0.0m;
+            CST_SMAK = 0.0m;
+            CST_SOUT = 0.0m;
+            PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
+            if (dataSet != null)
+            {
+                DataTable dataTable;
+                if (((DataSet)(object)dataSet).Tables[0].Rows.Count > 0)
+                {
+                    dataTable = ((DataSet)(object)dataSet).Tables[0];
+                }
+                else
+                {
+                    dataTable = ((DataSet)(object)dataSet).Tables[1];
+                }
+
+                if (dataTable.Rows.Count > 0)
+                {
+                    DataRow dataRow = dataTable.Rows[0];
+                    decimal num;
+                    num = Convert2Decimal(dataRow["QTY"]);
+                    if (!dataRow["UNIT"].ToString().Equals(rUnit))
+                    {
+                        num = ReCalcQTY(rPrd_No, dataRow["UNIT"].ToString(), rUnit, num);
+                    }
+
+                    num += Convert2Decimal(dataRow["QTY_LOST_FIX"]);
+                    if (num > 0.0m)
+                    {
+                        result = Convert2Decimal(dataRow["UP_STD"]);
+                        CST_STD_ML = Convert2Decimal(dataRow["CST_ML"]) / num;
+                        CST_SMAN = Convert2Decimal(dataRow["CST_MAN"]) / num;
+                        CST_SPRD = Convert2Decimal(dataRow["CST_PRD"]) / num;
+                        CST_SMAK = Convert2Decimal(dataRow["CST_MAK"]) / num;
+                        CST_SOUT = Convert2Decimal(dataRow["CST_OUT"]) / num;
+                    }
+                }
+            }
+
+            return result;
+        }
+
+        public static decimal GetUpCstFromBom(string ID_NO, string rPrd_No, string rPrd_Mark, string rWH, string rUnit)
+        {
+            decimal result = 0.0m;
+            Dictionary<string, object> dictionary = new Dictionary<string, object>();
+            dictionary.Add("GetUpCstFromBom", "");
+            dictionary.Add("ID_NO", ID_NO);
+            dictionary.Add("PRD_NO", rPrd_No);
+            dictionary.Add("PRD_MARK", rPrd_Mark);
+            dictionary.Add("WH", rWH);
+            PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
+            if (dataSet != null)
+            {
+                DataTable dataTable;
+                if (((DataSet)(object)dataSet).Tables[0].Rows.Count > 0)
+                {
+                    dataTable = ((DataSet)(object)dataSet).Tables[0];
+                }
+                else
+                {
+                    dataTable = ((DataSet)(object)dataSet).Tables[1];
+                }
+
+                if (dataTable.Rows.Count > 0)
+                {
+                    DataRow dataRow = dataTable.Rows[0];
+                    result = Convert2Decimal(dataRow["UP_STD"]);
+                }
+            }
+
+            return result;
+        }
+
+        public static decimal GetInt(decimal rQTY)
+        {
+            return Math.Round(rQTY, 0);
+        }
+
+        public static void DisableFormSysMenuButton(Form form)
+        {
+            nint hwnd = form.Handle;
+            nint systemMenu = GetSystemMenu(hwnd, bRevert: false);
+            int menuItemCount = GetMenuItemCount(systemMenu);
+            RemoveMenu(systemMenu, menuItemCount - 1, MF_BYPOSITION);
+            RemoveMenu(systemMenu, menuItemCount - 2, MF_BYPOSITION);
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Priratec.Windows.Forms
+{
+    public enum ReadyState
+    {
+        Uninitialized,
+        Loading,
+        Loaded,
+        Interactive,
+        Complete,
+    }
+}

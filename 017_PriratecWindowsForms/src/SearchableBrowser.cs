@@ -1,0 +1,7 @@
+namespace Priratec.Windows.Forms
+{
+    public interface SearchableBrowser
+    {
+        bool Search(string text, bool forward, bool matchWholeWord, bool matchCase);
+    }
+}

@@ -1,0 +1,9 @@
+namespace Priratec.Windows.Forms
+{
+    public enum SelectionType
+    {
+        Text,
+        Control,
+        None
+    }
+}

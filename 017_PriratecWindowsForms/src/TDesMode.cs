@@ -1,0 +1,8 @@
+namespace Priratec.Windows.Forms
+{
+    internal enum TDesMode
+    {
+        dmEncry,
+        dmDecry
+    }
+}

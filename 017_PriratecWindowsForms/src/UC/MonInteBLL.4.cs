@@ -1,0 +1,18 @@
+namespace Priratec.Windows.Forms.UC
+{
+    /// <summary>
+    /// 防伪税控接口业务类
+    /// </summary>
+    public class MonInteBLL
+    {
+        #region 构造函数
+        /// <summary>
+        /// 防伪税控接口业务类
+        /// </summary>
+        public MonInteBLL()
+        {
+
+        }
+        #endregion
+    }
+}

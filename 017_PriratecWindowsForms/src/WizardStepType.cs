@@ -1,0 +1,10 @@
+namespace Priratec.Windows.Forms
+{
+    public enum WizardStepType
+    {
+        Start,
+        Step,
+        Finish,
+        Complete,
+    }
+}
