@@ -2,7 +2,7 @@
  * Both types only store strings set by callers; LocalDataSource also implements IDataSource, whose
  * members are not shown here.
  */
-using CommonVar;
+using CommonVar = Priratec.Common.CommonVar;
 namespace Priratec.Global
 {
     public class TreeInfo

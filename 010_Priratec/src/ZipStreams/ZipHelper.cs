@@ -18,6 +18,7 @@ namespace ZipStreams {
                 deflaterOutputStream.Finish();
                 deflaterOutputStream.Flush();
                 stream.Close();
+                memoryStream.Position = 0L;
             }
             catch (Exception exception) {
                 throw new Exception("Current error in CZipHelper.ZipStream(Stream) \n{ " + exception.Message + " }");
