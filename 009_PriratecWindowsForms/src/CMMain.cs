@@ -174,8 +174,8 @@ namespace Priratec.Windows.Forms
 
         internal void btnNew_Click(object sender, EventArgs e)
         {
-            bsUrl.AddNew();
-            bsUrl.EndEdit();
+            _dsUrl.Tables[0].Rows.Add(_dsUrl.Tables[0].NewRow());
+            bsUrl.Position = bsUrl.Count - 1;
         }
 
         internal void btnDel_Click(object sender, EventArgs e)
