@@ -1,0 +1,75 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Priratec.Net;
+using Xunit;
+
+namespace Loader.Tests
+{
+    public class DownloadTests
+    {
+        [Fact]
+        public void MultiDownLoader_FetchesFileInRangesWithSameBytes()
+        {
+            using (var site = new TestSite())
+            {
+                byte[] data = new byte[1000003];
+                new Random(7).NextBytes(data);
+                site.Put("big.bin", data);
+                string local = TestSite.NewFolder();
+                int threads = 0;
+                long done = 0;
+                var finished = new ManualResetEvent(false);
+                new MultiDownLoader(site.Address, local, "big.bin", 4, a =>
+                {
+                    if (a.Action == MultiDownLoader.EDownLoadAction.Prepared) threads = a.TotalThreads;
+                    if (a.Action == MultiDownLoader.EDownLoadAction.Loading) Interlocked.Add(ref done, a.DoneData);
+                    if (a.Action == MultiDownLoader.EDownLoadAction.Finished) finished.Set();
+                }).Start();
+                Assert.True(finished.WaitOne(30000));
+                Thread.Sleep(200);
+                Assert.Equal(4, threads);
+                Assert.InRange(done, data.Length, data.Length + 3);
+                Assert.Equal(data, File.ReadAllBytes(local + "big.bin"));
+            }
+        }
+
+        [Fact]
+        public void SingleDownLoadDialog_FetchesFiles()
+        {
+            using (var site = new TestSite())
+            {
+                site.Put("a.dll", new byte[] { 1, 2, 3 });
+                site.Put("sub/b.dll", new byte[] { 4, 5 });
+                string local = TestSite.NewFolder();
+                using (var dialog = new SingleDownLoadDialog())
+                using (var guard = new System.Windows.Forms.Timer { Interval = 20000 })
+                {
+                    guard.Tick += (s, e) => dialog.Close();
+                    guard.Start();
+                    dialog.RemotingPath = site.Address;
+                    dialog.LocalPath = local;
+                    dialog.FileList = new ArrayList { "a.dll", "sub/b.dll" };
+                    Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+                }
+                Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(local + "a.dll"));
+                Assert.Equal(new byte[] { 4, 5 }, File.ReadAllBytes(local + "sub/b.dll"));
+                Assert.False(Directory.Exists(local + "BackupFiles"));
+            }
+        }
+
+        [Fact]
+        public void SingleDownLoadDialog_RefusesPathOutsideLocalFolder()
+        {
+            string local = TestSite.NewFolder();
+            using (var dialog = new SingleDownLoadDialog())
+            {
+                var e = Assert.Throws<Exception>(() => dialog.DownLoadFile("http://127.0.0.1:1/", local, new ArrayList { "..\\x.dll" }));
+                Assert.Contains("Invalid file path", e.Message);
+            }
+        }
+    }
+}
