@@ -43,7 +43,7 @@ namespace RemotingAccess
 
                 if (assemblies[splits[1]] == null)
                 {
-                    asm = Assembly.LoadFrom(LoginUserHelper.InstallFolder + splits[1] + ".DLL");
+                    asm = Assembly.LoadFrom(LoginUserHelper.InstallFolder + splits[1] + ".dll");
                     assemblies.Add(splits[1], asm);
                 }
                 else

@@ -52,7 +52,7 @@ namespace Priratec.RemotingManagement
 
                 if (remtotesTable[ContractString[1]] == null)
                 {
-                    ass = Assembly.LoadFrom(LoginUserHelper.InstallFolder + ContractString[1] + ".DLL");
+                    ass = Assembly.LoadFrom(LoginUserHelper.InstallFolder + ContractString[1] + ".dll");
 
                     remtotesTable.Add(ContractString[1], ass);
                 }

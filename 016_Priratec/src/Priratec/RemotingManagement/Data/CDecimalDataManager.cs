@@ -1,0 +1,28 @@
+using Priratec.Global;
+using Priratec.Interface;
+using RemotingAccess;
+
+namespace Priratec.RemotingManagement.Data
+{
+    /// <summary>
+    /// 商業邏輯處理對象遠程創建，處理类型为decimal方法的类
+    /// </summary>
+    public static class CDecimalDataManager
+    {
+        /// <summary>
+        /// GetDecimal 相关
+        /// </summary>
+        /// <param name="objectName">工程名_命名空間名_物件名Server</param>
+        /// <param name="parameters">参数</param>
+        /// <returns>decimal</returns>
+        public static decimal GetDecimal(string objectName, System.Collections.Generic.Dictionary<string, object> parameters)
+        {
+            IDecimalData xx = RemotingFactory.GetDecimalData(objectName);
+
+            //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
+            decimal result = xx.GetDecimal(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, parameters);
+
+            return result;
+        }
+    }
+}
