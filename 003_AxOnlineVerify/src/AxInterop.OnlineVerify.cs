@@ -31,6 +31,8 @@ namespace AxOnlineVerify
         public AxOnlineVerify() : 
                 base("b1b19b9d-4768-489b-8191-5aaa7a83f4cf")
         {
+            // The control stand-in until AttachInterfaces takes the registered OCX (no COM here).
+            this.ocx = new OnlineVerifyOcx.VerifyOCX();
         }
         
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

@@ -22,6 +22,14 @@ namespace OnlineVerify
         [DispId(-512)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void let_Font([MarshalAs(UnmanagedType.Interface)][In][ComAliasName("stdole.IFontDisp")] stdole.IFontDisp Value);
+        public virtual extern event IShowPWDEvents_OnActivateEventHandler OnActivate;
+        public virtual extern event IShowPWDEvents_OnClickEventHandler OnClick;
+        public virtual extern event IShowPWDEvents_OnCreateEventHandler OnCreate;
+        public virtual extern event IShowPWDEvents_OnDblClickEventHandler OnDblClick;
+        public virtual extern event IShowPWDEvents_OnDestroyEventHandler OnDestroy;
+        public virtual extern event IShowPWDEvents_OnDeactivateEventHandler OnDeactivate;
+        public virtual extern event IShowPWDEvents_OnKeyPressEventHandler OnKeyPress;
+        public virtual extern event IShowPWDEvents_OnPaintEventHandler OnPaint;
     }
 
     [Guid("9546E60B-2881-4015-BB32-D23FB6FE7902")]

@@ -116,11 +116,8 @@ namespace OnlineVerify
         /// Support members for property Font
         /// </summary>
         [DispId(-512)]
-        [return: MarshalAs(UnmanagedType.Interface)]
-        [return: ComAliasName("stdole.IFontDisp")]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialName]
-        stdole.IFontDisp get_Font();
+        [ComAliasName("stdole.IFontDisp")]
+        stdole.IFontDisp Font { [return: MarshalAs(UnmanagedType.Interface)] get; }
         /// <summary>
         /// Support members for property Font
         /// </summary>
@@ -154,6 +151,51 @@ namespace OnlineVerify
         [DispId(219)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         int WriteAuthContent();
+        [DispId(201)]
+        bool Visible { get; set; }
+        [DispId(202)]
+        bool AutoScroll { get; set; }
+        [DispId(203)]
+        bool AutoSize { get; set; }
+        [DispId(204)]
+        TxActiveFormBorderStyle AxBorderStyle { get; set; }
+        [DispId(-518)]
+        string Caption { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(-501)]
+        [ComAliasName("stdole.OLE_COLOR")]
+        uint Color { get; set; }
+        [DispId(205)]
+        bool KeyPreview { get; set; }
+        [DispId(206)]
+        int PixelsPerInch { get; set; }
+        [DispId(207)]
+        TxPrintScale PrintScale { get; set; }
+        [DispId(208)]
+        bool Scaled { get; set; }
+        [DispId(209)]
+        bool Active { get; }
+        [DispId(210)]
+        bool DropTarget { get; set; }
+        [DispId(211)]
+        string HelpFile { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(212)]
+        bool ScreenSnap { get; set; }
+        [DispId(213)]
+        int SnapBuffer { get; set; }
+        [DispId(214)]
+        bool DoubleBuffered { get; set; }
+        [DispId(215)]
+        bool AlignDisabled { get; }
+        [DispId(216)]
+        int VisibleDockClientCount { get; }
+        [DispId(-514)]
+        bool Enabled { get; set; }
+        [DispId(217)]
+        string AuthContent { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(220)]
+        string PWD { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(222)]
+        string N_PWD { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)] set; }
     }
 
     /// <summary>
@@ -240,11 +282,8 @@ namespace OnlineVerify
         /// Support members for property Font
         /// </summary>
         [DispId(-512)]
-        [return: MarshalAs(UnmanagedType.Interface)]
-        [return: ComAliasName("stdole.IFontDisp")]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialName]
-        public virtual extern stdole.IFontDisp get_Font();
+        [ComAliasName("stdole.IFontDisp")]
+        public virtual extern stdole.IFontDisp Font { [return: MarshalAs(UnmanagedType.Interface)] get; }
         /// <summary>
         /// Support members for property Font
         /// </summary>
@@ -280,6 +319,60 @@ namespace OnlineVerify
         [DispId(219)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern int WriteAuthContent();
+        [DispId(201)]
+        public virtual extern bool Visible { get; set; }
+        [DispId(202)]
+        public virtual extern bool AutoScroll { get; set; }
+        [DispId(203)]
+        public virtual extern bool AutoSize { get; set; }
+        [DispId(204)]
+        public virtual extern TxActiveFormBorderStyle AxBorderStyle { get; set; }
+        [DispId(-518)]
+        public virtual extern string Caption { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(-501)]
+        [ComAliasName("stdole.OLE_COLOR")]
+        public virtual extern uint Color { get; set; }
+        [DispId(205)]
+        public virtual extern bool KeyPreview { get; set; }
+        [DispId(206)]
+        public virtual extern int PixelsPerInch { get; set; }
+        [DispId(207)]
+        public virtual extern TxPrintScale PrintScale { get; set; }
+        [DispId(208)]
+        public virtual extern bool Scaled { get; set; }
+        [DispId(209)]
+        public virtual extern bool Active { get; }
+        [DispId(210)]
+        public virtual extern bool DropTarget { get; set; }
+        [DispId(211)]
+        public virtual extern string HelpFile { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(212)]
+        public virtual extern bool ScreenSnap { get; set; }
+        [DispId(213)]
+        public virtual extern int SnapBuffer { get; set; }
+        [DispId(214)]
+        public virtual extern bool DoubleBuffered { get; set; }
+        [DispId(215)]
+        public virtual extern bool AlignDisabled { get; }
+        [DispId(216)]
+        public virtual extern int VisibleDockClientCount { get; }
+        [DispId(-514)]
+        public virtual extern bool Enabled { get; set; }
+        [DispId(217)]
+        public virtual extern string AuthContent { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(220)]
+        public virtual extern string PWD { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(222)]
+        public virtual extern string N_PWD { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)] set; }
+        public virtual extern event IVerifyOCXEvents_OnActivateEventHandler OnActivate;
+        public virtual extern event IVerifyOCXEvents_OnClickEventHandler OnClick;
+        public virtual extern event IVerifyOCXEvents_OnCreateEventHandler OnCreate;
+        public virtual extern event IVerifyOCXEvents_OnDblClickEventHandler OnDblClick;
+        public virtual extern event IVerifyOCXEvents_OnDestroyEventHandler OnDestroy;
+        public virtual extern event IVerifyOCXEvents_OnDeactivateEventHandler OnDeactivate;
+        public virtual extern event IVerifyOCXEvents_OnKeyPressEventHandler OnKeyPress;
+        public virtual extern event IVerifyOCXEvents_OnPaintEventHandler OnPaint;
+        public virtual extern event IVerifyOCXEvents_OnChangePWDEventHandler OnChangePWD;
     }
     /// <summary>
     /// Delegate declaration(s) for events defined by OCX file; used by event handler class
