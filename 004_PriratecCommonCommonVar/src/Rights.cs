@@ -411,7 +411,8 @@ namespace Priratec.Common.CommonVar
 			/// <summary>
 			/// 無
 			/// </summary>
-			None
+			None,
+			ReadOnly
 		}
 		/// <summary>
 		/// 取得權限WHERE語法

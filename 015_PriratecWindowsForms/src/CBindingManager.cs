@@ -9,7 +9,7 @@ using System.Collections;
 using System.Collections.Generic;
 
 using Priratec.Common.CommonVar;
-using Priratec.Global.CompHelper;
+using static Priratec.Global.CompHelper;
 using Priratec.Windows.Forms.Helpers;
 
 namespace Priratec.Windows.Forms

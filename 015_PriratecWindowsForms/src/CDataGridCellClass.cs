@@ -98,7 +98,7 @@ namespace Priratec.Windows.Forms
 		{
 			if (keyData == Keys.Return)
 			{
-				if (this.CDG.CellMove == Enum_CDG_CellMove.Right)
+				if (this.CDG.CellMove == EGridCellMove.Right)
 				{
 					SendKeys.SendWait("{RIGHT}");
 				}
@@ -313,7 +313,7 @@ namespace Priratec.Windows.Forms
 		{
 			if (keyData == Keys.Return)
 			{
-				if (this.CDG.CellMove == Enum_CDG_CellMove.Right)
+				if (this.CDG.CellMove == EGridCellMove.Right)
 				{
 					SendKeys.SendWait("{RIGHT}");
 				}
@@ -432,7 +432,7 @@ namespace Priratec.Windows.Forms
 		{
 			if (keyData == Keys.Return)
 			{
-				if (this.CDG.CellMove == Enum_CDG_CellMove.Right)
+				if (this.CDG.CellMove == EGridCellMove.Right)
 				{
 					SendKeys.SendWait("{RIGHT}");
 				}
@@ -604,7 +604,7 @@ namespace Priratec.Windows.Forms
 
 			if (keyData == Keys.Return && !bInUse)
 			{
-				if (this.CDG.CellMove == Enum_CDG_CellMove.Right)
+				if (this.CDG.CellMove == EGridCellMove.Right)
 				{
 					SendKeys.SendWait("{RIGHT}");
 				}

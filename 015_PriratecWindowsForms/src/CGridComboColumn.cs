@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
 using Priratec.Windows.Forms;
-using Priratec.Windows.Forms.Assistant;
 using Priratec.Windows.Forms.Helpers;
 using Priratec.Windows.Forms.ResourceMng;
 

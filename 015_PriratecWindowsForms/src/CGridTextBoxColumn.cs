@@ -7,7 +7,6 @@
  * ends the current edit when the text changed. _showing links the two halves. Paint draws every
  * cell itself, applying Format, read-only grey, selection colours and FormatText overrides.
  */
-using Priratec.Windows.Forms.Common;
 using Priratec.Windows.Forms.Helpers;
 using Priratec.Windows.Forms.ResourceMng;
 using System;

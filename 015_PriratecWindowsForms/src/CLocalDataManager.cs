@@ -763,7 +763,7 @@ namespace Priratec.Windows.Forms
                     //重整用户-上级关系表 必放在最后
                     _WaitingForm.SetTips(CResourceManager.GetValue("CBASEKEY.CONNECTALERT") + "正在重整上下级关系表");
                     DateTime t0 = DateTime.Now;
-                    HierarchyRebuilder.Rebuild();
+                    HierarchyRebuilder.ProcessAllChecks();
                     Trace.WriteLine("__CLocalDataManager:REBUILD_CHK:" + DateTime.Now.Subtract(t0).TotalMilliseconds);
                 }
                 CheckDictInfo();
@@ -858,11 +858,11 @@ namespace Priratec.Windows.Forms
                     }
                     else
                     {
-                        if (!LocalFileStore.ReadDataSet(ms, localDataPath))
+                        if (!LocalFileStore.LoadDataSet(ms, localDataPath))
                         {
                             checkTime = true;
                             ms = new PriratecDataSet();
-                            LocalFileStore.DeleteFile(localDataPath);
+                            LocalFileStore.DeleteDataFile(localDataPath);
                             //读取本地数据失败，使用新缓存
                         }
                     }
@@ -906,7 +906,7 @@ namespace Priratec.Windows.Forms
                     }
                     catch (ConstraintException)
                     {
-                        LocalFileStore.DeleteFile(localDataPath);
+                        LocalFileStore.DeleteDataFile(localDataPath);
                     }
                     if (tmpDs.Tables.Count == 0)
                     {
@@ -1195,7 +1195,7 @@ namespace Priratec.Windows.Forms
                 DataSet ms = new DataSet();
                 ms.CaseSensitive = true;
                 string path = GetFilePath() + "DICT_INFO";
-                LocalFileStore.ReadDataSet(ms, path);
+                LocalFileStore.LoadDataSet(ms, path);
                 if (ms.Tables.Count > 0 && ms.Tables[0].Rows.Count > 0)
                 {
                     hv_VesionLocal = ms.Tables[0].Rows[0][0].ToString();
@@ -1363,7 +1363,7 @@ namespace Priratec.Windows.Forms
         {
             TableStampStore localDataHelper = new TableStampStore(GetFilePath());
             string localDataPath = GetFilePath() + GetLocalDataMemory(localDataItem);
-            LocalFileStore.DeleteFile(localDataPath);
+            LocalFileStore.DeleteDataFile(localDataPath);
             for (int i = 0; i < localDataItem.QueryItems.Count; i++)
             {
                 QueryItem queryItem = localDataItem.QueryItems[i] as QueryItem;
@@ -1955,7 +1955,7 @@ namespace Priratec.Windows.Forms
                     string localDataPath = GetFilePath() + GetLocalDataMemory(localItem);
                     DataSet ds = new DataSet();
                     ds.CaseSensitive = true;
-                    LocalFileStore.ReadDataSet(ds, localDataPath);
+                    LocalFileStore.LoadDataSet(ds, localDataPath);
                     for (int j = 0; j < localItem.QueryItems.Count; j++)
                     {
                         QueryItem queryItem = localItem.QueryItems[j] as QueryItem;
@@ -2564,7 +2564,7 @@ namespace Priratec.Windows.Forms
                 DataSet ds = new DataSet();
                 ds.CaseSensitive = true;
                 string path = _filePath + "TABLETS";
-                bool exists = LocalFileStore.ReadDataSet(ds, path);
+                bool exists = LocalFileStore.LoadDataSet(ds, path);
                 if (!exists)
                 {
                     DataTable table = new DataTable();
@@ -2588,7 +2588,7 @@ namespace Priratec.Windows.Forms
                 string path = _filePath + "TABLETS";
                 DataSet ds = new DataSet();
                 ds.CaseSensitive = true;
-                bool exists = LocalFileStore.ReadDataSet(ds, path);
+                bool exists = LocalFileStore.LoadDataSet(ds, path);
                 if (exists)
                 {
                     string key = string.Format("{0}_{1}_{2}_Current", _compNo, tableName, userName);
@@ -2618,7 +2618,7 @@ namespace Priratec.Windows.Forms
                 string path = _filePath + "TABLETS";
                 DataSet ds = new DataSet();
                 ds.CaseSensitive = true;
-                bool exists = LocalFileStore.ReadDataSet(ds, path);
+                bool exists = LocalFileStore.LoadDataSet(ds, path);
                 if (exists)
                 {
                     string key = string.Format("{0}_{1}_{2}_Deleted", _compNo, tableName, userName);
@@ -2648,7 +2648,7 @@ namespace Priratec.Windows.Forms
                 {
                     ds.CaseSensitive = true;
                     string path = _filePath + "TABLETS";
-                    bool exists = LocalFileStore.ReadDataSet(ds, path);
+                    bool exists = LocalFileStore.LoadDataSet(ds, path);
                     if (exists)
                     {
                         DataRow dr = ds.Tables[0].Rows.Find(new object[] { tableName, userName });
@@ -2684,7 +2684,7 @@ namespace Priratec.Windows.Forms
                 {
                     ds.CaseSensitive = true;
                     string path = _filePath + "TABLETS";
-                    bool exists = LocalFileStore.ReadDataSet(ds, path);
+                    bool exists = LocalFileStore.LoadDataSet(ds, path);
                     if (exists)
                     {
                         DataRow dr = ds.Tables[0].Rows.Find(new object[] { tableName, userName });
@@ -2710,7 +2710,7 @@ namespace Priratec.Windows.Forms
                 {
                     ds.CaseSensitive = true;
                     string path = _filePath + "TABLETS";
-                    bool exists = LocalFileStore.ReadDataSet(ds, path);
+                    bool exists = LocalFileStore.LoadDataSet(ds, path);
                     if (exists)
                     {
                         DataRow dr = ds.Tables[0].Rows.Find(new object[] { tableName, userName });

@@ -12,14 +12,13 @@ using Priratec.Windows.Forms.ResourceMng;
 using Priratec.Windows.Forms.Helpers;
 using System.Drawing.Text;
 using Priratec.Windows.Forms.Collections;
-using Priratec.Windows.Forms.EventArgsClass;
 
 namespace Priratec.Windows.Forms
 {
     /// <summary>
     /// 速查開窗元件
     /// </summary>
-    public sealed class CQueryForm : CDSForm
+    public class CQueryForm : CDSForm
     {
         private const int WM_KEYDOWN = 0x0100;
 
@@ -3287,7 +3286,7 @@ namespace Priratec.Windows.Forms
 
                 foreach (Priratec.Windows.Forms.CColumnStyleInfo col in ((QueryGrid)this.tabBody.SelectedTab.Controls[0]).ColumnStylesInfo)
                 {
-                    if (col.ColumnState == Priratec.Windows.Forms.CColumnState.Show)
+                    if (col.ColumnState == Priratec.Windows.Forms.EColumnState.Show)
                     {
                         string tmp = string.Empty;
                         if (col.DBType != typeof(DateTime))

@@ -12,7 +12,7 @@ using System.Text;
 using System.Windows.Forms;
 
 using Priratec.Common.CommonVar;
-using Priratec.Common.CommonVar.Rights;
+using static Priratec.Common.CommonVar.Rights;
 using Priratec.Windows.Forms.Collections;
 using Priratec.Windows.Forms.Helpers;
 using Priratec.Windows.Forms.Interface;

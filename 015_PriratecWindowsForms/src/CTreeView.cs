@@ -331,7 +331,7 @@ namespace Priratec.Windows.Forms
             if (this.SelectedNode != null)
             {
                 this.SelectedNode.BackColor = System.Drawing.Color.Transparent;
-                this.SelectedNode.ForeColor = System.Windows.Forms.SystemColors.WindowText;
+                this.SelectedNode.ForeColor = System.Drawing.SystemColors.WindowText;
             }
             base.OnBeforeSelect(e);
         }

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Priratec.Business;
 
 namespace Priratec.Windows.Forms
 {

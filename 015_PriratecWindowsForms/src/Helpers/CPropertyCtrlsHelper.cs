@@ -336,7 +336,7 @@ namespace Priratec.Windows.Forms.Helpers
                             txtbtn4.Height = 21;
                             txtbtn4.Location = new Point(P.X + butW + 1 + lblW, P.Y);
                             txtbtn4.Name = "tbb" + property[0];
-                            txtbtn4.TextDataType = Priratec.Common.Utility.EDataType.DTText;
+                            txtbtn4.TextDataType = EDataType.DTText;
                             if (property.Length >= 4)
                             {
                                 txtbtn4.QueryWinID = property[3];

@@ -8,7 +8,7 @@ using Priratec.Global;
 using Priratec.RemotingManagement.Data;
 using Priratec.Windows.Forms;
 using Priratec.Windows.Forms.Collections;
-using Priratec.Global.CompHelper;
+using static Priratec.Global.CompHelper;
 namespace Priratec.Windows.Forms.Helpers
 {
    /// <summary>

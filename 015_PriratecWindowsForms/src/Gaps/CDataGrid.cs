@@ -1,0 +1,613 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using Priratec.Global;
+using Priratec.Windows.Forms.Collections;
+
+namespace Priratec.Windows.Forms
+{
+    public delegate void GridDoubleClickEventHandler(object sender, GridDoubleClickEventArgs e);
+    public delegate void DisplayFieldChangedEventHandler(object sender, CDisplayFieldEventArgs e);
+    public delegate void DataSetParamsHandler(DataSet dataSet, Hashtable parameters);
+
+    /// <summary>
+    /// DataGrid bound to one table of a DataSet ("TABLE" or "TABLE.RELATION" in DataMember). The
+    /// shown columns come from DisplayFields ("\n" list; all columns when empty) less HideFields,
+    /// each as a CGridTextBoxColumn (CGridImageColumn for byte[]), described in ColumnStylesInfo.
+    /// </summary>
+    public class CDataGrid : DataGrid
+    {
+        private string _displayFields = string.Empty;
+        private string _hideFields = string.Empty;
+        private string _styleFields = string.Empty;
+        private string _sortFields = string.Empty;
+        private string _groupFields = string.Empty;
+        private string _resourceID = string.Empty;
+        private bool _initWidth = true;
+        private bool _inCellAutoComplete;
+        private bool _autoFillWidth;
+        private bool _autoColumnWidth;
+        private bool _disableGetColumnStylesInfo;
+        private bool _multiSelect = true;
+        private bool _entireRow;
+        private bool _paintRowNum;
+        private bool _showRowHeaderCheckBox;
+        private bool _hasContentMenu = true;
+        private bool _allowNew = true;
+        private bool _allowDelete = true;
+        private bool _allowEdit = true;
+        private int _popupMenuItems = 15;
+        private EGridCellMove _cellMove = EGridCellMove.None;
+        private DataGridTableStyle _tableStyle;
+        private readonly CColumnStyleInfoCollection _columnStylesInfo = new CColumnStyleInfoCollection();
+        private readonly ContextMenu _headerCtxMenu = new ContextMenu();
+        private readonly System.Collections.Generic.Dictionary<string, string> _resourceTable = new System.Collections.Generic.Dictionary<string, string>();
+
+        /// <summary>Rights of the screen (Field = column rights apply).</summary>
+        public Priratec.Common.CommonVar.Rights.AdvanceRights FormRights;
+
+        /// <summary>Licence module of the screen (number formats).</summary>
+        public int LicenseModule;
+
+        public event EventHandler BeforeRefresh;
+        public event EventHandler AfterRefresh;
+        public event EventHandler AfterCreateTableStyle;
+        public event EventHandler AfterSort;
+        public event EventHandler AfterCreateHeaderContextMenu;
+        public event EventHandler ShowAdvancedDlg;
+        public event GridEnableEventHandler EnableRow;
+        public event GridDoubleClickEventHandler DBGridRowDoubleClick;
+        public event GridDoubleClickEventHandler DBGridRowHeaderDoubleClick;
+        public event GridDoubleClickEventHandler DBGridCellDoubleClick;
+        public event DisplayFieldChangedEventHandler DisplayFieldChanged;
+
+        public CDataGrid()
+        {
+            FormRights.Field = true;
+        }
+
+        #region properties
+        [Category("OnlineERP"), DefaultValue("")]
+        public string DisplayFields { get { return _displayFields; } set { _displayFields = value ?? string.Empty; } }
+
+        [Category("OnlineERP"), DefaultValue("")]
+        public string HideFields { get { return _hideFields; } set { _hideFields = value ?? string.Empty; } }
+
+        [Category("OnlineERP"), DefaultValue("")]
+        public string StyleFields { get { return _styleFields; } set { _styleFields = value ?? string.Empty; } }
+
+        /// <summary>Sort order, "COL|D\nCOL2|A" (or plain column names).</summary>
+        [Category("OnlineERP"), DefaultValue("")]
+        public string SortFields { get { return _sortFields; } set { _sortFields = value ?? string.Empty; } }
+
+        [Category("OnlineERP"), DefaultValue("")]
+        public string GroupFields { get { return _groupFields; } set { _groupFields = value ?? string.Empty; } }
+
+        [Category("OnlineERP"), DefaultValue("")]
+        public string ResourceID { get { return _resourceID; } set { _resourceID = value ?? string.Empty; } }
+
+        [Category("OnlineERP"), DefaultValue(true)] public bool InitWidth { get { return _initWidth; } set { _initWidth = value; } }
+        [Category("OnlineERP"), DefaultValue(false)] public bool InCellAutoComplete { get { return _inCellAutoComplete; } set { _inCellAutoComplete = value; } }
+        [Category("OnlineERP"), DefaultValue(false)] public bool AutoFillWidth { get { return _autoFillWidth; } set { _autoFillWidth = value; } }
+        [Category("OnlineERP"), DefaultValue(false)] public bool AutoColumnWidth { get { return _autoColumnWidth; } set { _autoColumnWidth = value; } }
+        [Category("OnlineERP"), DefaultValue(false)] public bool DisableGetColumnStylesInfo { get { return _disableGetColumnStylesInfo; } set { _disableGetColumnStylesInfo = value; } }
+        [Category("OnlineERP"), DefaultValue(true)] public bool MultiSelect { get { return _multiSelect; } set { _multiSelect = value; } }
+        [Category("OnlineERP"), DefaultValue(false)] public bool EntireRow { get { return _entireRow; } set { _entireRow = value; } }
+        [Category("OnlineERP"), DefaultValue(false)] public bool PaintRowNum { get { return _paintRowNum; } set { _paintRowNum = value; Invalidate(); } }
+        [Category("OnlineERP"), DefaultValue(false)] public bool ShowRowHeaderCheckBox { get { return _showRowHeaderCheckBox; } set { _showRowHeaderCheckBox = value; Invalidate(); } }
+        [Category("OnlineERP"), DefaultValue(true)] public bool HasContentMenu { get { return _hasContentMenu; } set { _hasContentMenu = value; } }
+        [Category("OnlineERP"), DefaultValue(15)] public int PopupMenuItems { get { return _popupMenuItems; } set { _popupMenuItems = value <= 0 ? 15 : value; } }
+        [Category("OnlineERP")] public EGridCellMove CellMove { get { return _cellMove; } set { _cellMove = value; } }
+
+        [Browsable(false)]
+        public DataGridTableStyle DBGridTableStyle { get { return _tableStyle; } set { _tableStyle = value; } }
+
+        [Browsable(false)]
+        public CColumnStyleInfoCollection ColumnStylesInfo { get { return _columnStylesInfo; } }
+
+        /// <summary>Column name → caption found in the resources for ResourceID.</summary>
+        [Browsable(false)]
+        public System.Collections.Generic.Dictionary<string, string> ResourceTable { get { return _resourceTable; } }
+
+        [Browsable(false)]
+        public ContextMenu HeaderCtxMenu { get { return _headerCtxMenu; } }
+
+        /// <summary>Name of the table the grid shows (the child table when DataMember follows a relation).</summary>
+        [Browsable(false)]
+        public string TableID
+        {
+            get
+            {
+                string member = DataMember ?? string.Empty;
+                string[] parts = member.Split('.');
+                DataSet ds = DataSource as DataSet;
+                if (ds == null || ds.Tables[parts[0]] == null)
+                    return parts[parts.Length - 1];
+                DataTable table = ds.Tables[parts[0]];
+                for (int i = 1; i < parts.Length; i++)
+                {
+                    DataRelation relation = ds.Relations[parts[i]];
+                    if (relation != null)
+                        table = relation.ChildTable;
+                }
+                return table.TableName;
+            }
+        }
+        #endregion
+
+        #region data view helpers
+        private CurrencyManager GetCurrencyManager()
+        {
+            if (DataSource == null || BindingContext == null)
+                return null;
+            return (CurrencyManager)BindingContext[DataSource, DataMember];
+        }
+
+        /// <summary>The view the grid shows (null when unbound).</summary>
+        public DataView GetDataView()
+        {
+            CurrencyManager cm = GetCurrencyManager();
+            return cm == null ? null : cm.List as DataView;
+        }
+
+        public void AllowNew(bool allow)
+        {
+            _allowNew = allow;
+            DataView view = GetDataView();
+            if (view != null) view.AllowNew = allow;
+        }
+
+        public void AllowDelete(bool allow)
+        {
+            _allowDelete = allow;
+            DataView view = GetDataView();
+            if (view != null) view.AllowDelete = allow;
+        }
+
+        public void AllowEdit(bool allow)
+        {
+            _allowEdit = allow;
+            DataView view = GetDataView();
+            if (view != null) view.AllowEdit = allow;
+        }
+
+        /// <summary>Area where a cell does not start editing (none).</summary>
+        public Rectangle EditableRegion()
+        {
+            return Rectangle.Empty;
+        }
+
+        public Rectangle cvd()
+        {
+            return EditableRegion();
+        }
+
+        public new void ColumnStartedEditing(Rectangle bounds)
+        {
+            base.ColumnStartedEditing(bounds);
+        }
+
+        /// <summary>Mouse wheel turned over a cell editor scrolls the grid.</summary>
+        public void ForwardControlMouseWheelMessage(MouseEventArgs e)
+        {
+            OnMouseWheel(e);
+        }
+
+        public static string GetColumnHeaderText(CColumnStyleInfo info)
+        {
+            if (info == null)
+                return string.Empty;
+            if (info.ColumnHeaderType == EColumnHeaderType.Unite && !string.IsNullOrEmpty(info.UniteText))
+                return info.UniteText + info.HeaderText;
+            return info.HeaderText;
+        }
+
+        private static string[] SplitFields(string fields)
+        {
+            ArrayList list = new ArrayList();
+            foreach (string f in (fields ?? string.Empty).Split('\n', ','))
+            {
+                string name = f.Trim();
+                if (name.Length > 0)
+                    list.Add(name);
+            }
+            return (string[])list.ToArray(typeof(string));
+        }
+
+        /// <summary>DataView sort text from SortFields ("COL|D" = descending).</summary>
+        internal static string GetSortExpression(string sortFields, DataTable table)
+        {
+            ArrayList parts = new ArrayList();
+            foreach (string f in (sortFields ?? string.Empty).Split('\n'))
+            {
+                string[] p = f.Trim().Split('|');
+                if (p[0].Length == 0 || (table != null && !table.Columns.Contains(p[0])))
+                    continue;
+                parts.Add(p.Length > 1 && p[1].Trim().ToUpper() == "D" ? p[0] + " DESC" : p[0]);
+            }
+            return string.Join(",", (string[])parts.ToArray(typeof(string)));
+        }
+        #endregion
+
+        #region refresh
+        /// <summary>Binds the grid to the DataSet and builds the column styles.</summary>
+        public void RefreshDBGrid(DataSet dataSet)
+        {
+            if (BeforeRefresh != null)
+                BeforeRefresh(this, EventArgs.Empty);
+            string member = DataMember;
+            if (dataSet != null && !string.IsNullOrEmpty(member))
+            {
+                string tableName = member.Split('.')[0];
+                DataTable source = dataSet.Tables[tableName];
+                if (source != null && member.IndexOf('.') < 0 && _sortFields.Length > 0)
+                    dataSet.DefaultViewManager.DataViewSettings[source].Sort = GetSortExpression(_sortFields, source);
+            }
+            SetDataBinding(dataSet, member);
+            RefreshDBGridColumnInfo();
+            DataView view = GetDataView();
+            if (view != null)
+            {
+                view.AllowNew = _allowNew && !ReadOnly;
+                view.AllowDelete = _allowDelete && !ReadOnly;
+                view.AllowEdit = _allowEdit;
+            }
+            if (AfterRefresh != null)
+                AfterRefresh(this, EventArgs.Empty);
+        }
+
+        /// <summary>Rebuilds the table style and ColumnStylesInfo from DisplayFields/HideFields.</summary>
+        public void RefreshDBGridColumnInfo()
+        {
+            DataSet ds = DataSource as DataSet;
+            DataTable table = ds == null ? null : ds.Tables[TableID];
+            if (table == null)
+            {
+                DataView dv = GetDataView();
+                table = dv == null ? null : dv.Table;
+            }
+            if (table == null)
+                return;
+
+            ArrayList hidden = new ArrayList(SplitFields(_hideFields));
+            string[] fields = SplitFields(_displayFields);
+            if (fields.Length == 0)
+            {
+                ArrayList all = new ArrayList();
+                foreach (DataColumn c in table.Columns)
+                    all.Add(c.ColumnName);
+                fields = (string[])all.ToArray(typeof(string));
+            }
+
+            DataGridTableStyle style = new DataGridTableStyle();
+            style.MappingName = table.TableName;
+            style.ReadOnly = ReadOnly;
+            style.RowHeaderWidth = RowHeaderWidth;
+            style.HeaderForeColor = HeaderForeColor;
+            if (RowHeadersVisible == false)
+                style.RowHeadersVisible = false;
+            _columnStylesInfo.Clear();
+            foreach (string field in fields)
+            {
+                DataColumn column = table.Columns[field];
+                if (column == null || hidden.Contains(field))
+                    continue;
+                DataGridColumnStyle col;
+                if (column.DataType == typeof(byte[]))
+                    col = new CGridImageColumn();
+                else
+                {
+                    CGridTextBoxColumn text = new CGridTextBoxColumn();
+                    if (column.DataType == typeof(decimal) || column.DataType == typeof(double))
+                        text.TextDataType = EDataType.DTDecimal;
+                    else if (column.DataType == typeof(int))
+                        text.TextDataType = EDataType.DTInt32;
+                    else if (column.DataType == typeof(DateTime))
+                        text.Format = "yyyy-MM-dd";
+                    text.EnableCell += delegate(object s, GridEnableEventArgs e)
+                    {
+                        if (EnableRow != null)
+                            EnableRow(this, e);
+                    };
+                    col = text;
+                }
+                col.MappingName = column.ColumnName;
+                col.HeaderText = GetResourceText(column.ColumnName);
+                col.Width = GetInitialWidth(col.HeaderText, table, column);
+                col.NullText = string.Empty;
+                style.GridColumnStyles.Add(col);
+
+                CColumnStyleInfo info = new CColumnStyleInfo(column.ColumnName);
+                info.ColumnStyle = (ICGridColumn)col;
+                info.DBType = column.DataType;
+                info.MaxLength = column.MaxLength;
+                info.IsPrimaryKey = Array.IndexOf(table.PrimaryKey, column) >= 0;
+                info.StyleType = col is CGridImageColumn ? EColumnStyleType.Image : EColumnStyleType.Text;
+                info.ColumnState = EColumnState.Show;
+                _columnStylesInfo.Add(info);
+            }
+            TableStyles.Clear();
+            TableStyles.Add(style);
+            _tableStyle = style;
+            if (AfterCreateTableStyle != null)
+                AfterCreateTableStyle(this, EventArgs.Empty);
+            BuildHeaderMenu(table);
+        }
+
+        private string GetResourceText(string column)
+        {
+            if (_resourceID.Length == 0)
+                return column;
+            string key = _resourceID + "." + column;
+            string caption = ResourceHelper.ResourceManager[key, false];
+            if (string.IsNullOrEmpty(caption) || caption == key)
+                return column;
+            _resourceTable[column] = caption;
+            return caption;
+        }
+
+        private int GetInitialWidth(string header, DataTable table, DataColumn column)
+        {
+            int width = 75;
+            if (!_initWidth && !_autoColumnWidth)
+                return width;
+            using (Graphics g = CreateGraphics())
+            {
+                width = Math.Max(width, (int)g.MeasureString(header, Font).Width + 10);
+                if (_autoColumnWidth)
+                {
+                    int count = Math.Min(table.Rows.Count, 200);
+                    for (int i = 0; i < count; i++)
+                        if (table.Rows[i].RowState != DataRowState.Deleted)
+                            width = Math.Max(width, (int)g.MeasureString(Convert.ToString(table.Rows[i][column]), Font).Width + 10);
+                }
+            }
+            return Math.Min(width, 400);
+        }
+
+        private void BuildHeaderMenu(DataTable table)
+        {
+            _headerCtxMenu.MenuItems.Clear();
+            if (!_hasContentMenu)
+                return;
+            int index = 0;
+            foreach (DataColumn column in table.Columns)
+            {
+                string name = column.ColumnName;
+                bool shown = _columnStylesInfo.Contains(name);
+                MenuItem item = new MenuItem(GetResourceText(name));
+                item.Checked = shown;
+                item.BarBreak = index > 0 && index % _popupMenuItems == 0;
+                item.Click += delegate { ToggleDisplayField(name, table); };
+                _headerCtxMenu.MenuItems.Add(item);
+                index++;
+            }
+            MenuItem advanced = new MenuItem(ResourceMng.CResourceManager.GetValue("CDATAGRID.ADVANCED"));
+            advanced.Click += delegate { if (ShowAdvancedDlg != null) ShowAdvancedDlg(this, EventArgs.Empty); };
+            _headerCtxMenu.MenuItems.Add(advanced);
+            if (AfterCreateHeaderContextMenu != null)
+                AfterCreateHeaderContextMenu(this, EventArgs.Empty);
+        }
+
+        private void ToggleDisplayField(string name, DataTable table)
+        {
+            ArrayList fields = new ArrayList();
+            foreach (CColumnStyleInfo info in _columnStylesInfo)
+                fields.Add(info.ColumnName);
+            if (fields.Contains(name))
+                fields.Remove(name);
+            else
+                fields.Add(name);
+            _displayFields = string.Join("\n", (string[])fields.ToArray(typeof(string)));
+            RefreshDBGridColumnInfo();
+            if (DisplayFieldChanged != null)
+                DisplayFieldChanged(this, new CDisplayFieldEventArgs(DataMember, _displayFields));
+        }
+        #endregion
+
+        #region mouse and selection
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            HitTestInfo hit = HitTest(e.X, e.Y);
+            if (e.Button == MouseButtons.Right && hit.Type == HitTestType.ColumnHeader && _hasContentMenu)
+            {
+                _headerCtxMenu.Show(this, e.Location);
+                return;
+            }
+            if (e.Clicks == 2 && (hit.Type == HitTestType.Cell || hit.Type == HitTestType.RowHeader))
+            {
+                GridDoubleClickEventArgs args = new GridDoubleClickEventArgs(hit);
+                if (hit.Type == HitTestType.RowHeader && DBGridRowHeaderDoubleClick != null)
+                    DBGridRowHeaderDoubleClick(this, args);
+                if (hit.Type == HitTestType.Cell && DBGridCellDoubleClick != null)
+                    DBGridCellDoubleClick(this, args);
+                if (DBGridRowDoubleClick != null)
+                    DBGridRowDoubleClick(this, args);
+                return;
+            }
+            base.OnMouseDown(e);
+            if ((_entireRow || !_multiSelect) && hit.Type == HitTestType.Cell)
+                SelectOnly(hit.Row);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            HitTestInfo hit = HitTest(e.X, e.Y);
+            base.OnMouseUp(e);
+            if (e.Button == MouseButtons.Left && hit.Type == HitTestType.ColumnHeader && AllowSorting && AfterSort != null)
+                AfterSort(this, EventArgs.Empty);
+        }
+
+        protected override void OnCurrentCellChanged(EventArgs e)
+        {
+            base.OnCurrentCellChanged(e);
+            if (_entireRow && CurrentRowIndex >= 0)
+                SelectOnly(CurrentRowIndex);
+        }
+
+        private void SelectOnly(int row)
+        {
+            DataView view = GetDataView();
+            if (view == null || row < 0 || row >= view.Count)
+                return;
+            if (!_multiSelect || _entireRow)
+                for (int i = 0; i < view.Count; i++)
+                    if (i != row) UnSelect(i);
+            Select(row);
+        }
+
+        protected override void OnPaint(PaintEventArgs pe)
+        {
+            base.OnPaint(pe);
+            if (!_paintRowNum || !RowHeadersVisible)
+                return;
+            DataView view = GetDataView();
+            if (view == null)
+                return;
+            for (int i = 0; i < view.Count; i++)
+            {
+                Rectangle cell = GetCellBounds(i, 0);
+                if (cell.Bottom < 0 || cell.Top > Height)
+                    continue;
+                Rectangle header = new Rectangle(cell.Left - RowHeaderWidth + 12, cell.Top, RowHeaderWidth - 12, cell.Height);
+                TextRenderer.DrawText(pe.Graphics, (i + 1).ToString(), Font, header, HeaderForeColor, TextFormatFlags.Right | TextFormatFlags.VerticalCenter);
+            }
+        }
+        #endregion
+    }
+
+    /// <summary>Read-only CDataGrid of the query windows: binds with a row filter, returns the chosen rows.</summary>
+    public class QueryGrid : CDataGrid
+    {
+        public QueryGrid()
+        {
+            ReadOnly = true;
+        }
+
+        /// <summary>Binds the DataSet; parameters may hold "RowFilter".</summary>
+        public void BindDataSource(DataSet dataSet, Hashtable parameters)
+        {
+            if (dataSet != null && !string.IsNullOrEmpty(DataMember))
+            {
+                DataTable table = dataSet.Tables[DataMember.Split('.')[0]];
+                if (table != null)
+                {
+                    DataViewSetting setting = dataSet.DefaultViewManager.DataViewSettings[table];
+                    setting.RowFilter = parameters != null && parameters["RowFilter"] != null ? parameters["RowFilter"].ToString() : string.Empty;
+                }
+            }
+            RefreshDBGrid(dataSet);
+        }
+
+        public void A(DataSet dataSet, Hashtable parameters)
+        {
+            BindDataSource(dataSet, parameters);
+        }
+
+        public void SetDataGridValue(DataSet dataSet, Hashtable parameters)
+        {
+            BindDataSource(dataSet, parameters);
+        }
+
+        public void SetValueMember(string value)
+        {
+            Query(value);
+        }
+
+        public void SetRowFilter(string rowFilter)
+        {
+            DataView view = GetDataView();
+            if (view != null)
+                view.RowFilter = rowFilter ?? string.Empty;
+        }
+
+        /// <summary>Adds a handler run when the current row changes.</summary>
+        public void a(EventHandler handler)
+        {
+            CurrentCellChanged += handler;
+        }
+
+        [Browsable(false)]
+        public DataView DataView { get { return GetDataView(); } }
+
+        [Browsable(false)]
+        public int Count { get { DataView view = GetDataView(); return view == null ? 0 : view.Count; } }
+
+        public int cvg()
+        {
+            return Count;
+        }
+
+        public DataView cvh()
+        {
+            return GetDataView();
+        }
+
+        /// <summary>Selects the first row whose first shown column equals value.</summary>
+        public void Query(string value)
+        {
+            DataView view = GetDataView();
+            if (view == null || string.IsNullOrEmpty(value) || ColumnStylesInfo.Count == 0)
+                return;
+            string column = ColumnStylesInfo[0].ColumnName;
+            for (int i = 0; i < view.Count; i++)
+            {
+                if (Convert.ToString(view[i][column]) == value)
+                {
+                    CurrentRowIndex = i;
+                    Select(i);
+                    return;
+                }
+            }
+        }
+
+        private ArrayList GetChosenRows()
+        {
+            ArrayList rows = new ArrayList();
+            DataView view = GetDataView();
+            if (view == null)
+                return rows;
+            for (int i = 0; i < view.Count; i++)
+                if (IsSelected(i))
+                    rows.Add(view[i].Row);
+            if (rows.Count == 0 && CurrentRowIndex >= 0 && CurrentRowIndex < view.Count)
+                rows.Add(view[CurrentRowIndex].Row);
+            return rows;
+        }
+
+        /// <summary>The chosen rows (selected, else current), full columns.</summary>
+        public DataSet GetSelectedDataSet()
+        {
+            DataSet result = new DataSet();
+            DataView view = GetDataView();
+            if (view == null)
+                return result;
+            DataTable table = view.Table.Clone();
+            foreach (DataRow row in GetChosenRows())
+                table.ImportRow(row);
+            result.Tables.Add(table);
+            return result;
+        }
+
+        /// <summary>The chosen rows with the shown columns, in shown order.</summary>
+        public DataSet GetSelectedValue()
+        {
+            DataSet result = new DataSet();
+            DataTable table = new DataTable(TableID);
+            foreach (CColumnStyleInfo info in ColumnStylesInfo)
+                table.Columns.Add(info.ColumnName, info.DBType ?? typeof(string));
+            foreach (DataRow row in GetChosenRows())
+            {
+                DataRow copy = table.NewRow();
+                foreach (DataColumn c in table.Columns)
+                    copy[c.ColumnName] = row[c.ColumnName];
+                table.Rows.Add(copy);
+            }
+            result.Tables.Add(table);
+            return result;
+        }
+    }
+}
