@@ -30,11 +30,43 @@ namespace Priratec.Win32
         [DllImport("user32.dll", CharSet = CharSet.Auto)]
         public static extern IntPtr FindWindow(string lpClassName, string lpWindowName);
 
-        [DllImport("user32.dll")]
-        public static extern IntPtr GetWindowDC(IntPtr hWnd);
+        [DllImport("user32.dll", EntryPoint = "GetWindowDC")]
+        private static extern IntPtr NativeGetWindowDC(IntPtr hWnd);
 
-        [DllImport("user32.dll")]
-        public static extern int ReleaseDC(IntPtr hWnd, IntPtr hDC);
+        [DllImport("user32.dll", EntryPoint = "ReleaseDC")]
+        private static extern int NativeReleaseDC(IntPtr hWnd, IntPtr hDC);
+
+        private static readonly System.Collections.Generic.Dictionary<IntPtr, System.Drawing.Graphics> _openDCs = new System.Collections.Generic.Dictionary<IntPtr, System.Drawing.Graphics>();
+
+        private static bool IsWindows { get { return Environment.OSVersion.Platform == PlatformID.Win32NT; } }
+
+        /// <summary>Device context of a window; without user32 (Mono on X11) the window's Graphics handle, which Graphics.FromHdc accepts.</summary>
+        public static IntPtr GetWindowDC(IntPtr hWnd)
+        {
+            if (IsWindows)
+                return NativeGetWindowDC(hWnd);
+            System.Drawing.Graphics g = System.Drawing.Graphics.FromHwnd(hWnd);
+            IntPtr hdc = g.GetHdc();
+            lock (_openDCs)
+                _openDCs[hdc] = g;
+            return hdc;
+        }
+
+        public static int ReleaseDC(IntPtr hWnd, IntPtr hDC)
+        {
+            if (IsWindows)
+                return NativeReleaseDC(hWnd, hDC);
+            System.Drawing.Graphics g;
+            lock (_openDCs)
+            {
+                if (!_openDCs.TryGetValue(hDC, out g))
+                    return 0;
+                _openDCs.Remove(hDC);
+            }
+            g.ReleaseHdc(hDC);
+            g.Dispose();
+            return 1;
+        }
 
         [DllImport("user32.dll")]
         public static extern int GetWindowLong(IntPtr hWnd, int nIndex);

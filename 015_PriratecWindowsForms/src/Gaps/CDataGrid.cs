@@ -238,15 +238,7 @@ namespace Priratec.Windows.Forms
         {
             if (BeforeRefresh != null)
                 BeforeRefresh(this, EventArgs.Empty);
-            string member = DataMember;
-            if (dataSet != null && !string.IsNullOrEmpty(member))
-            {
-                string tableName = member.Split('.')[0];
-                DataTable source = dataSet.Tables[tableName];
-                if (source != null && member.IndexOf('.') < 0 && _sortFields.Length > 0)
-                    dataSet.DefaultViewManager.DataViewSettings[source].Sort = GetSortExpression(_sortFields, source);
-            }
-            SetDataBinding(dataSet, member);
+            SetDataBinding(dataSet, DataMember);
             RefreshDBGridColumnInfo();
             DataView view = GetDataView();
             if (view != null)
@@ -254,9 +246,16 @@ namespace Priratec.Windows.Forms
                 view.AllowNew = _allowNew && !ReadOnly;
                 view.AllowDelete = _allowDelete && !ReadOnly;
                 view.AllowEdit = _allowEdit;
+                view.Sort = GetSortExpression(_sortFields, view.Table);
+                PrepareView(view);
             }
             if (AfterRefresh != null)
                 AfterRefresh(this, EventArgs.Empty);
+        }
+
+        /// <summary>Last changes to the bound view before AfterRefresh.</summary>
+        protected virtual void PrepareView(DataView view)
+        {
         }
 
         /// <summary>Rebuilds the table style and ColumnStylesInfo from DisplayFields/HideFields.</summary>
@@ -323,6 +322,7 @@ namespace Priratec.Windows.Forms
                 CColumnStyleInfo info = new CColumnStyleInfo(column.ColumnName);
                 info.ColumnStyle = (ICGridColumn)col;
                 info.DBType = column.DataType;
+                info.DataType = GetDataType(column.DataType);
                 info.MaxLength = column.MaxLength;
                 info.IsPrimaryKey = Array.IndexOf(table.PrimaryKey, column) >= 0;
                 info.StyleType = col is CGridImageColumn ? EColumnStyleType.Image : EColumnStyleType.Text;
@@ -335,6 +335,19 @@ namespace Priratec.Windows.Forms
             if (AfterCreateTableStyle != null)
                 AfterCreateTableStyle(this, EventArgs.Empty);
             BuildHeaderMenu(table);
+        }
+
+        private static EDataType GetDataType(Type type)
+        {
+            if (type == typeof(decimal) || type == typeof(double) || type == typeof(float))
+                return EDataType.DTDecimal;
+            if (type == typeof(short)) return EDataType.DTInt16;
+            if (type == typeof(int)) return EDataType.DTInt32;
+            if (type == typeof(long)) return EDataType.DTInt64;
+            if (type == typeof(ushort)) return EDataType.DTUInt16;
+            if (type == typeof(uint)) return EDataType.DTUInt32;
+            if (type == typeof(ulong)) return EDataType.DTUInt64;
+            return EDataType.DTText;
         }
 
         private string GetResourceText(string column)
@@ -488,18 +501,17 @@ namespace Priratec.Windows.Forms
         }
 
         /// <summary>Binds the DataSet; parameters may hold "RowFilter".</summary>
+        private string _rowFilter = string.Empty;
+
         public void BindDataSource(DataSet dataSet, Hashtable parameters)
         {
-            if (dataSet != null && !string.IsNullOrEmpty(DataMember))
-            {
-                DataTable table = dataSet.Tables[DataMember.Split('.')[0]];
-                if (table != null)
-                {
-                    DataViewSetting setting = dataSet.DefaultViewManager.DataViewSettings[table];
-                    setting.RowFilter = parameters != null && parameters["RowFilter"] != null ? parameters["RowFilter"].ToString() : string.Empty;
-                }
-            }
+            _rowFilter = parameters != null && parameters["RowFilter"] != null ? parameters["RowFilter"].ToString() : string.Empty;
             RefreshDBGrid(dataSet);
+        }
+
+        protected override void PrepareView(DataView view)
+        {
+            view.RowFilter = _rowFilter;
         }
 
         public void A(DataSet dataSet, Hashtable parameters)
@@ -519,9 +531,10 @@ namespace Priratec.Windows.Forms
 
         public void SetRowFilter(string rowFilter)
         {
+            _rowFilter = rowFilter ?? string.Empty;
             DataView view = GetDataView();
             if (view != null)
-                view.RowFilter = rowFilter ?? string.Empty;
+                view.RowFilter = _rowFilter;
         }
 
         /// <summary>Adds a handler run when the current row changes.</summary>

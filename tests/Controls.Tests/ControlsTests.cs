@@ -1,0 +1,181 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Reflection;
+using System.Windows.Forms;
+using Priratec.Windows.Forms;
+using Xunit;
+
+namespace Controls.Tests
+{
+    public class ControlsTests
+    {
+        private static T Field<T>(object owner, string name)
+        {
+            for (Type t = owner.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null)
+                    return (T)f.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        private static void Click(object form, string button)
+        {
+            Field<Button>(form, button).PerformClick();
+            Application.DoEvents();
+        }
+
+        private static DataSet NewData()
+        {
+            DataTable table = new DataTable("T");
+            table.Columns.Add("NAME", typeof(string));
+            table.Columns.Add("QTY", typeof(decimal));
+            table.Rows.Add("x1", 1m);
+            table.Rows.Add("ab2", 5m);
+            table.Rows.Add("ab3", 3m);
+            DataSet ds = new DataSet();
+            ds.Tables.Add(table);
+            return ds;
+        }
+
+        private static CDataGrid ShowGrid(Form host, DataSet ds)
+        {
+            CDataGrid grid = new CDataGrid();
+            grid.Dock = DockStyle.Fill;
+            grid.DataMember = "T";
+            host.Controls.Add(grid);
+            host.Show();
+            grid.RefreshDBGrid(ds);
+            Application.DoEvents();
+            return grid;
+        }
+
+        [Fact]
+        public void DataGridShowsRowsAndColumnStyles()
+        {
+            using (Form host = new Form())
+            {
+                CDataGrid grid = ShowGrid(host, NewData());
+                Assert.Equal(3, grid.GetDataView().Count);
+                Assert.Equal("ab2", grid[1, 0]);
+                Assert.Equal(2, grid.DBGridTableStyle.GridColumnStyles.Count);
+                Assert.IsType<CGridTextBoxColumn>(grid.DBGridTableStyle.GridColumnStyles["QTY"]);
+                Assert.Equal(typeof(decimal), grid.ColumnStylesInfo["QTY"].DBType);
+            }
+        }
+
+        [Fact]
+        public void FilterFormNarrowsRowsToTypedRange()
+        {
+            DataSet ds = NewData();
+            using (Form host = new Form())
+            {
+                CDataGrid grid = ShowGrid(host, ds);
+                using (FilterForm2 form = new FilterForm2(grid.ColumnStylesInfo, ds.Tables["T"]))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Field<CCheckedListBox>(form, "cCheckedListBox1").SetItemChecked(0, true);
+                    object row = Field<System.Collections.IList>(form, "filterRows")[0];
+                    ((Priratec.Windows.Forms.Interface.IControl)row.GetType().GetMethod("GetStartControl").Invoke(row, null)).Text = "ab";
+                    ((Priratec.Windows.Forms.Interface.IControl)row.GetType().GetMethod("GetEndControl").Invoke(row, null)).Text = "ac";
+                    Click(form, "btnSubmit");
+                    DataView view = new DataView(ds.Tables["T"], form.GetFilterExpression(), "", DataViewRowState.CurrentRows);
+                    Assert.Equal(2, view.Count);
+                    Assert.Equal("ab2", view[0]["NAME"]);
+                }
+            }
+        }
+
+        [Fact]
+        public void FindFormMovesToMatchingRowAndSaysWhenNoneIsLeft()
+        {
+            using (Form host = new Form())
+            {
+                CDataGrid grid = ShowGrid(host, NewData());
+                using (CDataGridFindForm form = new CDataGridFindForm(grid))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Field<CTextBox>(form, "txtContain").Text = "ab";
+                    Click(form, "btnNext");
+                    Assert.Equal(1, grid.CurrentRowIndex);
+                    Assert.True(grid.IsSelected(1));
+                    Click(form, "btnNext");
+                    Assert.Equal(2, grid.CurrentRowIndex);
+
+                    List<string> messages = new List<string>();
+                    Timer closer = new Timer();
+                    closer.Interval = 100;
+                    closer.Tick += delegate
+                    {
+                        foreach (Form open in new List<Form>(Application.OpenForms.Cast()))
+                        {
+                            if (open != form && open != host && open.Modal)
+                            {
+                                messages.Add(open.GetType().Name);
+                                open.Close();
+                            }
+                        }
+                    };
+                    closer.Start();
+                    Click(form, "btnNext");
+                    closer.Stop();
+                    Assert.Single(messages);
+                    Assert.Contains("MessageBox", messages[0]);
+                    Assert.False(grid.IsSelected(2));
+                }
+            }
+        }
+
+        [Fact]
+        public void SortSettingFormReordersRows()
+        {
+            DataSet ds = NewData();
+            using (Form host = new Form())
+            {
+                CDataGrid grid = ShowGrid(host, ds);
+                using (SortSettingForm form = new SortSettingForm(grid.ColumnStylesInfo, "QTY|D", false))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Click(form, "btnOK");
+                    Assert.Equal(DialogResult.Yes, form.DialogResult);
+                    grid.SortFields = form.GetSortColumns();
+                    grid.RefreshDBGrid(ds);
+                    Assert.Equal("QTY|D", grid.SortFields);
+                    Assert.Equal(new object[] { "ab2", "ab3", "x1" }, new[] { grid[0, 0], grid[1, 0], grid[2, 0] });
+                }
+            }
+        }
+
+        [Fact]
+        public void MultiSelectFormReturnsTheChosenValues()
+        {
+            DataSet ds = NewData();
+            using (CMultiSelectForm form = new CMultiSelectForm(ds.Tables["T"], "NAME", new[] { "NAME" }, "{0}", "x1"))
+            {
+                form.Show();
+                Application.DoEvents();
+                CListBox unselected = Field<CListBox>(form, "lstUnSelect");
+                unselected.ClearSelected();
+                unselected.SetSelected(1, true);
+                Click(form, "btnSelect");
+                Click(form, "btnSubmit");
+                Assert.Equal(DialogResult.Yes, form.DialogResult);
+                Assert.Equal("x1;ab3", form.ReturnValue);
+            }
+        }
+    }
+
+    internal static class FormCollectionExtensions
+    {
+        public static IEnumerable<Form> Cast(this FormCollection forms)
+        {
+            foreach (Form f in forms)
+                yield return f;
+        }
+    }
+}
