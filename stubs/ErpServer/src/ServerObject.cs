@@ -1,0 +1,276 @@
+// Stands in for the ERP server's remoting objects: one object per name ("User.rem", ...), each
+// answering every Priratec.Interface contract. The start-path objects (User, SComp, UPDATEMENU)
+// work in UserService; a call that carries SQL or names a table is answered from the database;
+// anything else gets an empty answer of the type its callers expect.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using Priratec.Common.CommonVar;
+using Priratec.Interface;
+
+namespace ErpServer
+{
+#pragma warning disable 618
+    public class ServerObject : MarshalByRefObject, IRemotingData, ICustomData, IBizData, IFindData, IQueryData,
+        IInitData, IPropertyData, IDBData, IHBData, IReportData, IAuthData, IPrintData, IStringData, IObjectData,
+        IIntegerData, IDictionaryData, IDecimalData, IDataSetData, IBooleanData, IArrayListData
+#pragma warning restore 618
+    {
+        private readonly string name;
+        private readonly Database db;
+        private readonly UserService users;
+
+        public ServerObject(string name, Database db)
+        {
+            this.name = name.ToUpperInvariant();
+            this.db = db;
+            users = new UserService(db);
+        }
+
+        public override object InitializeLifetimeService() { return null; }
+
+        private bool Is(string objectName) { return name == objectName.ToUpperInvariant(); }
+
+        // ---- data sets -------------------------------------------------------------------
+
+        public PriratecDataSet GetDataSet(string compDep, string loginId, Dictionary<string, object> parameters)
+        {
+            if (Is("SComp.rem"))
+                return users.CompanyDataSet(parameters);
+            return Load(compDep, loginId, parameters);
+        }
+
+        public PriratecDataSet UpdateDataSet(string compDep, string loginId, PriratecDataSet changeData, Dictionary<string, object> parameters)
+        {
+            return changeData;
+        }
+
+        /// <summary>SQL in the parameters (SQLSTRING, SQL_STRING or SQL) or a named table; else an empty set.</summary>
+        public PriratecDataSet Load(string compDep, string loginId, Dictionary<string, object> parameters)
+        {
+            string sql = SqlOf(parameters);
+            return sql != null ? Run(sql) : new PriratecDataSet();
+        }
+
+        public PriratecDataSet Save(string compDep, string loginId, PriratecDataSet changeData, Dictionary<string, object> parameters)
+        {
+            return changeData;
+        }
+
+        public PriratecDataSet Load(string compDep, string loginId, string sqlString, Dictionary<string, object> parameters)
+        {
+            return Run(sqlString);
+        }
+
+        public PriratecDataSet Load(string compDep, string loginId, Dictionary<string, object> parameters, bool onlyFillSchema)
+        {
+            return Load(compDep, loginId, parameters);
+        }
+
+        public PriratecDataSet Load(string compDep, string loginId, Dictionary<string, object> parameters, long currentPage, long rowsPerPage, ref int totalPageCount, ref int totalRowCount)
+        {
+            PriratecDataSet ds = Load(compDep, loginId, parameters);
+            return ds.Tables.Count == 0 ? ds : Page(ds, rowsPerPage, currentPage, ref totalPageCount, ref totalRowCount);
+        }
+
+        public PriratecDataSet Save(string compDep, string loginId, PriratecDataSet changeData)
+        {
+            return changeData;
+        }
+
+        public PriratecDataSet Load(string compDep, string loginId, string pgm)
+        {
+            return new PriratecDataSet();
+        }
+
+        public PriratecDataSet DoSQLString(string compDep, string loginId, string pgm, string table, string sqlStr, string sqlOrderby)
+        {
+            // sqlStr is either a whole statement or the WHERE clause of table ("connection:TABLE").
+            string tableName = string.IsNullOrEmpty(table) ? "" : table.Substring(table.LastIndexOf(':') + 1);
+            string sql = (sqlStr ?? "").TrimStart();
+            if (!sql.StartsWith("SELECT", StringComparison.OrdinalIgnoreCase) && !sql.StartsWith("WITH", StringComparison.OrdinalIgnoreCase))
+                sql = "SELECT * FROM " + tableName + (sql.Length == 0 ? "" : " WHERE " + sql);
+            return Run(sql + (string.IsNullOrEmpty(sqlOrderby) ? "" : " ORDER BY " + sqlOrderby), tableName);
+        }
+
+        public PriratecDataSet DoSQLPaging(string compDep, string loginId, string pgm, string table, string sqlStr, string sqlOrderby, long rowsPerPage, long currentPage, ref int totalPageCount, ref int totalRowCount)
+        {
+            return Page(DoSQLString(compDep, loginId, pgm, table, sqlStr, sqlOrderby), rowsPerPage, currentPage, ref totalPageCount, ref totalRowCount);
+        }
+
+        public PriratecDataSet GetData(string compDep, string loginId, string userId, string pgm, int licModule)
+        {
+            return new PriratecDataSet();
+        }
+
+        // ---- scalars -----------------------------------------------------------------------
+
+        public bool GetBoolean(string compDep, string loginId, Dictionary<string, object> parameters)
+        {
+            if (Is("User.rem"))
+                return users.GetBoolean(compDep, loginId, parameters);
+            return false;
+        }
+
+        public bool UpdateBoolean(string compDep, string loginId, bool value, Dictionary<string, object> parameters)
+        {
+            return value;
+        }
+
+        public string GetString(string compDep, string loginId, Dictionary<string, object> parameters)
+        {
+            if (Is("User.rem") || Is("SComp.rem") || Is("UPDATEMENU.rem"))
+                return users.GetString(name, compDep, loginId, parameters);
+            string sql = SqlOf(parameters);
+            if (sql != null)
+            {
+                DataTable t = db.Query(Database.Translate(sql));
+                return t.Rows.Count > 0 && t.Columns.Count > 0 ? Convert.ToString(t.Rows[0][0]) : "";
+            }
+            return "";
+        }
+
+        public string UpdateString(string compDep, string loginId, string value, Dictionary<string, object> parameters)
+        {
+            return value;
+        }
+
+        public Dictionary<string, object> GetDictionary(string compDep, string loginId, Dictionary<string, object> parameters)
+        {
+            if (Is("User.rem"))
+                return users.GetDictionary(compDep, loginId, parameters);
+            return new Dictionary<string, object>();
+        }
+
+        public Dictionary<string, object> UpdateDictionary(string compDep, string loginId, Dictionary<string, object> value, Dictionary<string, object> parameters)
+        {
+            return value;
+        }
+
+        public ArrayList GetArrayList(string compDep, string loginId, Dictionary<string, object> parameters)
+        {
+            if (Is("User.rem") && parameters.ContainsKey("GET_LOGIN_PARAMS"))
+                return users.LoginParams(parameters);
+            return new ArrayList();
+        }
+
+        public ArrayList LoadArrayList(string compDep, string loginId, Dictionary<string, object> parameters)
+        {
+            return new ArrayList();
+        }
+
+        public string LoadString(string compDep, string loginId, Dictionary<string, object> parameters)
+        {
+            return GetString(compDep, loginId, parameters);
+        }
+
+        public string SaveString(string compDep, string loginId, PriratecDataSet changeData, Dictionary<string, object> parameters)
+        {
+            return "";
+        }
+
+        public object GetObject(string compDep, string loginId, Dictionary<string, object> parameters)
+        {
+            return null;
+        }
+
+        public object UpdateObject(string compDep, string loginId, object value, Dictionary<string, object> parameters)
+        {
+            return value;
+        }
+
+        public int GetInteger(string compDep, string loginId, Dictionary<string, object> parameters)
+        {
+            return 0;
+        }
+
+        public int UpdateInteger(string compDep, string loginId, int value, Dictionary<string, object> parameters)
+        {
+            return value;
+        }
+
+        public decimal GetDecimal(string compDep, string loginId, Dictionary<string, object> parameters)
+        {
+            return 0m;
+        }
+
+        public Hashtable GetAcReport(string compDep, string loginId, string pgm, string langId, string modId, Dictionary<string, object> args)
+        {
+            return new Hashtable();
+        }
+
+        // ---- business ----------------------------------------------------------------------
+
+        public string GetNo(string compDep, string loginId, string bilNo, DateTime bilDate, string bilType, string bilDep, string userId)
+        {
+            return bilNo;
+        }
+
+        public decimal GetCustPrice(string compDep, string loginId, string prdNo, string cusNo, DateTime priceDate)
+        {
+            return 0m;
+        }
+
+        public ArrayList GetCustPrice(string compDep, string loginId, ArrayList prdNo, string cusNo, DateTime priceDate)
+        {
+            return new ArrayList();
+        }
+
+        public decimal GetCustPrice(string compDep, string loginId, string prdNo, string pmark, string cusNo, DateTime priceDate)
+        {
+            return 0m;
+        }
+
+        public ArrayList GetCustPrice(string compDep, string loginId, ArrayList prdNo, ArrayList pmark, string cusNo, DateTime priceDate)
+        {
+            return new ArrayList();
+        }
+
+        public Hashtable GetPrice(string compDep, string loginId, Dictionary<string, object> parameters)
+        {
+            return new Hashtable();
+        }
+
+        // ---- helpers -------------------------------------------------------------------------
+
+        private static string SqlOf(Dictionary<string, object> parameters)
+        {
+            if (parameters == null)
+                return null;
+            foreach (string key in new[] { "SQLSTRING", "SQL_STRING", "SQL" })
+                if (parameters.ContainsKey(key) && parameters[key] != null)
+                    return parameters[key].ToString();
+            foreach (string key in new[] { "TABLE", "TABLE_NAME", "TABLENAME" })
+                if (parameters.ContainsKey(key) && parameters[key] != null && System.Text.RegularExpressions.Regex.IsMatch(parameters[key].ToString(), @"^\w+$"))
+                    return "SELECT * FROM " + parameters[key];
+            return null;
+        }
+
+        private PriratecDataSet Run(string sql, string tableName = null)
+        {
+            PriratecDataSet ds = new PriratecDataSet();
+            DataTable t = db.Query(Database.Translate(sql));
+            if (!string.IsNullOrEmpty(tableName))
+                t.TableName = tableName;
+            ds.Tables.Add(t);
+            return ds;
+        }
+
+        private static PriratecDataSet Page(PriratecDataSet ds, long rowsPerPage, long currentPage, ref int totalPageCount, ref int totalRowCount)
+        {
+            DataTable all = ds.Tables[0];
+            totalRowCount = all.Rows.Count;
+            totalPageCount = rowsPerPage > 0 ? (int)((totalRowCount + rowsPerPage - 1) / rowsPerPage) : 1;
+            if (rowsPerPage <= 0)
+                return ds;
+            DataTable page = all.Clone();
+            long first = Math.Max(0, currentPage - 1) * rowsPerPage;
+            for (long i = first; i < Math.Min(first + rowsPerPage, all.Rows.Count); i++)
+                page.ImportRow(all.Rows[(int)i]);
+            PriratecDataSet result = new PriratecDataSet();
+            result.Tables.Add(page);
+            return result;
+        }
+    }
+}
