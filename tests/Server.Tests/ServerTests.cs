@@ -102,6 +102,15 @@ namespace Server.Tests
         }
 
         [Fact]
+        public void CompanyListCarriesTheLoginMode()
+        {
+            PriratecDataSet ds = CDataSetDataManager.GetDataSet("SComp.rem", new Dictionary<string, object> { { "GETCOMPLIST", null } });
+            Assert.Equal("1", ds.ExtendedProperties["LoginCompMode"]);
+            Assert.Equal(2, ds.Tables[0].Select("DEP='########'").Length);
+            Assert.Equal("Demo Trading", CStringDataManager.GetString("SComp.rem", new Dictionary<string, object> { { "GET_COMP_NAME", "C01" } }));
+        }
+
+        [Fact]
         public void LoginChecksPasswordAndLock()
         {
             Assert.True(CBooleanDataManager.GetBoolean("User.rem", Login("ADMIN", "admin")));

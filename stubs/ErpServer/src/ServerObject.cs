@@ -122,13 +122,7 @@ namespace ErpServer
         {
             if (Is("User.rem") || Is("SComp.rem") || Is("UPDATEMENU.rem"))
                 return users.GetString(name, compDep, loginId, parameters);
-            string sql = SqlOf(parameters);
-            if (sql != null)
-            {
-                DataTable t = db.Query(Database.Translate(sql));
-                return t.Rows.Count > 0 && t.Columns.Count > 0 ? Convert.ToString(t.Rows[0][0]) : "";
-            }
-            return "";
+            return Convert.ToString(ScalarOf(parameters));
         }
 
         public string UpdateString(string compDep, string loginId, string value, Dictionary<string, object> parameters)
@@ -182,7 +176,8 @@ namespace ErpServer
 
         public int GetInteger(string compDep, string loginId, Dictionary<string, object> parameters)
         {
-            return 0;
+            object v = ScalarOf(parameters);
+            return v == null || v == DBNull.Value ? 0 : Convert.ToInt32(v);
         }
 
         public int UpdateInteger(string compDep, string loginId, int value, Dictionary<string, object> parameters)
@@ -192,7 +187,8 @@ namespace ErpServer
 
         public decimal GetDecimal(string compDep, string loginId, Dictionary<string, object> parameters)
         {
-            return 0m;
+            object v = ScalarOf(parameters);
+            return v == null || v == DBNull.Value ? 0m : Convert.ToDecimal(v);
         }
 
         public Hashtable GetAcReport(string compDep, string loginId, string pgm, string langId, string modId, Dictionary<string, object> args)
@@ -245,6 +241,13 @@ namespace ErpServer
                 if (parameters.ContainsKey(key) && parameters[key] != null && System.Text.RegularExpressions.Regex.IsMatch(parameters[key].ToString(), @"^\w+$"))
                     return "SELECT * FROM " + parameters[key];
             return null;
+        }
+
+        /// <summary>The first value the parameters' SQL gives, or null without SQL or rows.</summary>
+        private object ScalarOf(Dictionary<string, object> parameters)
+        {
+            string sql = SqlOf(parameters);
+            return sql == null ? null : db.Scalar(Database.Translate(sql));
         }
 
         private PriratecDataSet Run(string sql, string tableName = null)
