@@ -134,6 +134,7 @@ namespace Server.Tests
             LoginUserHelper.LOGINID = (string)user["LOGINID"];
             try
             {
+                Assert.Equal("2Y222NWN2NRWN", CDictionaryDataManager.GetDictionary("User.rem", new Dictionary<string, object> { { "PGM", "CUSTDZ" } })["PSWD"]);
                 Assert.True(CBooleanDataManager.GetBoolean("User.rem", new Dictionary<string, object> { { "LOGOUT", null } }));
                 Assert.False(CBooleanDataManager.GetBoolean("User.rem", new Dictionary<string, object> { { "LOGOUT", null } }));
             }

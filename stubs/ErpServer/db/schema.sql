@@ -11,14 +11,16 @@ INSERT INTO DEPT VALUES ('0200', 'Warehouse', '0000', 'ADMIN');
 CREATE TABLE DEPRO_SET (DEPRO_NO TEXT, DEP TEXT);
 INSERT INTO DEPRO_SET VALUES ('P1', '0100');
 
--- Users: ROLE_ID 0 = staff (group), LOCKED and CHG_PSWD (must change password) are T/F.
+-- Users: ROLE_ID 0 = staff (group), LOCKED and CHG_PSWD (must change password) are T/F, RIGHTS
+-- the program rights in CommonVar.Rights' 13-letter form (query, insert, update, delete, print,
+-- property, amount, cost, lock, field, unit price, qty, export).
 CREATE TABLE PSWD (COMPNO TEXT, USR TEXT, NAME TEXT, PSWD TEXT, DEP TEXT, ROLE_ID TEXT DEFAULT '0',
-                   LOCKED TEXT DEFAULT 'F', CHG_PSWD TEXT DEFAULT 'F', IS_BOSS TEXT DEFAULT 'F', PRIMARY KEY (COMPNO, USR));
-INSERT INTO PSWD VALUES ('C01', 'ADMIN', 'Administrator', 'admin', '0000', '0', 'F', 'F', 'T');
-INSERT INTO PSWD VALUES ('C02', 'ADMIN', 'Administrator', 'admin', '0000', '0', 'F', 'F', 'T');
-INSERT INTO PSWD VALUES ('C01', 'SALES', 'Sales Clerk', 'sales', '0100', '0', 'F', 'F', 'F');
-INSERT INTO PSWD VALUES ('C01', 'LOCKED', 'Locked User', 'locked', '0100', '0', 'T', 'F', 'F');
-INSERT INTO PSWD VALUES ('C01', 'NEWUSER', 'New User', 'first', '0100', '0', 'F', 'T', 'F');
+                   LOCKED TEXT DEFAULT 'F', CHG_PSWD TEXT DEFAULT 'F', IS_BOSS TEXT DEFAULT 'F', RIGHTS TEXT, PRIMARY KEY (COMPNO, USR));
+INSERT INTO PSWD VALUES ('C01', 'ADMIN', 'Administrator', 'admin', '0000', '0', 'F', 'F', 'T', '0Y000YWW0YWWY');
+INSERT INTO PSWD VALUES ('C02', 'ADMIN', 'Administrator', 'admin', '0000', '0', 'F', 'F', 'T', '0Y000YWW0YWWY');
+INSERT INTO PSWD VALUES ('C01', 'SALES', 'Sales Clerk', 'sales', '0100', '0', 'F', 'F', 'F', '2Y222NWN2NRWN');
+INSERT INTO PSWD VALUES ('C01', 'LOCKED', 'Locked User', 'locked', '0100', '0', 'T', 'F', 'F', '2Y222NWN2NRWN');
+INSERT INTO PSWD VALUES ('C01', 'NEWUSER', 'New User', 'first', '0100', '0', 'F', 'T', 'F', '2Y222NWN2NRWN');
 
 CREATE TABLE LOGIN_SESSION (LOGINID TEXT PRIMARY KEY, COMPNO TEXT, DEP TEXT, USR TEXT, MACHINENAME TEXT, IP TEXT, LOGIN_DD TEXT);
 

@@ -127,6 +127,15 @@ namespace ErpServer
             }
             else if (p.ContainsKey("LOGIN") && CheckLogin(p))
                 return UserData(p);
+            else if (p.ContainsKey("PGM"))
+            {
+                // A program's rights for the session's user (CommonVar.Rights' 13-letter form);
+                // without a session every right is refused.
+                DataRow session = Session(loginId);
+                DataRow user = session == null ? null : FindUser(session["COMPNO"].ToString(), session["USR"].ToString());
+                r["PSWD"] = user == null ? "NNNNNNNNNNNNN" : user["RIGHTS"].ToString();
+                r["DEPRO_NOS"] = "";
+            }
             return r;
         }
 
