@@ -3,7 +3,7 @@ namespace Priratec.Windows.Forms.UC
     /// <summary>
     /// 防伪税控接口业务类
     /// </summary>
-    public class MonInteBLL
+    public partial class MonInteBLL
     {
         #region 构造函数
         /// <summary>
