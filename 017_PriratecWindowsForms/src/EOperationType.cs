@@ -26,5 +26,10 @@ namespace Priratec.Windows.Forms
         /// 解开当前已关闭单据
         /// </summary>
         UnLock = 4,
+
+        /// <summary>
+        /// 上传已编辑的文件
+        /// </summary>
+        Upload = 5,
     }
 }

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Priratec.Common.CommonVar;
 using Priratec.Global;
 using Priratec.Windows.Forms.Assistant;
-using MonInteTicketEntity;
+using static Priratec.Windows.Forms.UC.MonInteTicketEntity;
 
 namespace Priratec.Windows.Forms.UC
 {
@@ -49,7 +49,7 @@ namespace Priratec.Windows.Forms.UC
         public string TaxMNO { get; set; }
         private void cBut_Confirm_Click(object sender, EventArgs e)
         {
-            Priratec.Web.WebReferences.ERP_WS.ReturnMessage rtnMsg = MonInteTicketHelper.PrintTax(new PrintTax_In()
+            ReturnMessage rtnMsg = MonInteTicketHelper.PrintTax(new PrintTax_In()
             {
                 infoKind = this.infoKind ,
                 infoTypeCode = this.infoTypeCode ,

@@ -49,3 +49,20 @@ INSERT INTO PRDT VALUES ('P003', 'Desk Lamp', 'LED 8W', 'ELE', 'PCS', '1', '2', 
 
 CREATE TABLE PRDT_BARCODE (BAR_CODE TEXT PRIMARY KEY, PRD_NO TEXT);
 INSERT INTO PRDT_BARCODE VALUES ('6900000000011', 'P001');
+
+-- Tax-device parameters (INV_NO_PARAM) per company, department and device (TAX_MACHINENO): the
+-- device service's URL per operation (PARAM_NO 01 Open .. 09 PDF) points at this machine.
+CREATE TABLE INV_NO_PARAM (COMPNO TEXT, DEP TEXT, TAX_MACHINENO TEXT, PARAM_NO TEXT, PARAM_VALUE TEXT);
+INSERT INTO INV_NO_PARAM VALUES ('C01', '0000', '1', '01', 'http://127.0.0.1:8090/tax/Open');
+INSERT INTO INV_NO_PARAM VALUES ('C01', '0000', '1', '02', 'http://127.0.0.1:8090/tax/IsExistTax');
+INSERT INTO INV_NO_PARAM VALUES ('C01', '0000', '1', '03', 'http://127.0.0.1:8090/tax/CancelTax');
+INSERT INTO INV_NO_PARAM VALUES ('C01', '0000', '1', '04', 'http://127.0.0.1:8090/tax/PrintTax');
+INSERT INTO INV_NO_PARAM VALUES ('C01', '0000', '1', '05', 'http://127.0.0.1:8090/tax/AddInvoiceTax');
+INSERT INTO INV_NO_PARAM VALUES ('C01', '0000', '1', '06', 'http://127.0.0.1:8090/tax/AddInvoiceTaxAsyn');
+INSERT INTO INV_NO_PARAM VALUES ('C01', '0000', '1', '07', 'http://127.0.0.1:8090/tax/InvoiceQuery');
+INSERT INTO INV_NO_PARAM VALUES ('C01', '0000', '1', '08', 'http://127.0.0.1:8090/tax/CloseCard');
+INSERT INTO INV_NO_PARAM VALUES ('C01', '0000', '1', '09', 'http://127.0.0.1:8090/tax/QuereyPDF');
+INSERT INTO INV_NO_PARAM VALUES ('C01', '0000', '1', 'stop_id', 'F');
+INSERT INTO INV_NO_PARAM VALUES ('C01', '0000', '1', 'TaxCode', '91000000000000000X');
+INSERT INTO INV_NO_PARAM VALUES ('C01', '0000', '1', 'cropName', 'Demo Trading');
+INSERT INTO INV_NO_PARAM VALUES ('C01', '0000', '1', 'invoicer', 'ADMIN');
