@@ -20,6 +20,8 @@ using System.Threading;
 using System.Windows.Forms;
 using Priratec.Common.CommonVar;
 using Priratec.Global;
+using Priratec.Common.CommonHelper;
+using Priratec.PLM.Design.CommonVar;
 using Priratec.RemotingManagement.Data;
 using Priratec.Windows.Forms.Helpers;
 using Priratec.Windows.Forms.ResourceMng;

@@ -5,11 +5,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
-using Priratec.Common.CommonVar.Rights;
-using Priratec.Business.Data;
-using Priratec.Business;
+using static Priratec.Common.CommonVar.Rights;
 using Priratec.Global;
-using Priratec.Common.CommonVar.Styles;
 using Priratec.Windows.Forms;
 using Priratec.Windows.Forms.Helpers;
 

@@ -4,19 +4,12 @@ using System.Text;
 using Priratec.Global;
 using Priratec.RemotingManagement.Data;
 using Priratec.Common.CommonVar;
-using Priratec.Web.CommonHelper;
 using System.Resources;
 using System.Data;
 using Priratec.Design.Windows;
-using Priratec.Global.Composition;
 using System.Windows.Forms;
-using Priratec.Windows.Forms.Common;
-using Priratec.Windows.Forms.Import;
 using System.Collections.Generic;
-using Priratec.Global.CompHelper;
-using Priratec.Business.Data;
-using Priratec.Business;
-using Priratec.Global.Login;
+using static Priratec.Global.CompHelper;
 using System.Management;
 using Newtonsoft.Json;
 
@@ -430,10 +423,6 @@ namespace Priratec.Windows.Forms
             return "((BIL_ID='" + tmpId + "') And ( (Not Exists(Select BIL_TYPE.USR From BIL_TYPE Where BIL_TYPE.USR='" + usr + "' And BIL_TYPE.BIL_ID='" + bilId + "')) Or Exists(Select BIL_TYPE.BIL_TYPE From BIL_TYPE Where BIL_TYPE.USR='" + usr + "' And BIL_TYPE.BIL_ID='" + bilId + "' And BIL_TYPE.BIL_TYPE=BIL_SPC.SPC_NO)) ) ";
         }
 
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
         public static string GetVohIdFromBilType(string tmpId, string spcID, string spcNo, string bilId, string defVoh)
         {

@@ -3,7 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using Priratec.Common.Utility;
 using Priratec.Common.CommonVar;
-using Priratec.Common.Utility.Security;
+using static Priratec.Common.Utility.Security;
 
 namespace Priratec.Windows.Forms
 {

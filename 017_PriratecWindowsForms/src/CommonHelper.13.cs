@@ -12,7 +12,6 @@ using CDataGrid = Priratec.Windows.Forms.CDataGrid;
 using ResourceCenter = Priratec.Common.CommonVar.ResourceCenter;
 using GlobalHelper = Priratec.Global.CompHelper;
 using Priratec.Global;
-using Priratec.RemotingManagement.Common;
 using Priratec.RemotingManagement.Data;
 using Priratec.Common.Utility;
 using System.Resources;

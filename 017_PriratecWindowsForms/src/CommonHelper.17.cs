@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Priratec.Common.Database;
 using System.IO;
 using System.Data;
 using Priratec.Common.Utility;
@@ -14,7 +13,6 @@ using OnlineVerify;
 using System.Web.Services.Protocols;
 using System.Net;
 using Priratec.RemotingManagement.Data;
-using Priratec.Framework.Data;
 
 namespace Priratec.Windows.Forms
 {

@@ -13,16 +13,8 @@ using System.Data.SqlClient;
 
 using Priratec.Common.Utility;
 using Priratec.Common.CommonVar;
-using Priratec.Common.Security;
 using Priratec.Global;
-using Priratec.Com;
-using Priratec.WebStore.Base;
-using Priratec.Business;
-using Priratec.Lib.Include;
-using Priratec.Lib.Excel;
 using Priratec.RemotingManagement.Data;
-using Priratec.RemotingManagement.Web;
-using Priratec.RemotingManagement.DrpBase;
 
 namespace Priratec.Windows.Forms
 {

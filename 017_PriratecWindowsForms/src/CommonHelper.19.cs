@@ -8,7 +8,6 @@ using System.Globalization;
 using Priratec.Common.CommonVar;
 
 using Priratec.Global;
-using Priratec.Global.Setting;
 
 using Priratec.Interface;
 using Priratec.Common.Utility;
@@ -776,10 +775,6 @@ namespace Priratec.Windows.Forms
             return tsql;
         }
 
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
     }
 }

@@ -110,10 +110,6 @@ namespace Priratec.Windows.Forms
             }
         }
 
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? value : value.Replace("'", "''");
-        }
         #endregion
 
         #region Report

@@ -15,6 +15,7 @@ using System.Text;
 using GrapeCity.ActiveReports.Viewer.Win;
 using GrapeCity.ActiveReports.Data;
 using Priratec.Global;
+using Priratec.Common.CommonHelper;
 using GrapeCity.ActiveReports.Design;
 
 namespace Priratec.Windows.Forms

@@ -14,6 +14,7 @@ using Priratec.ActiveReport9;
 using Priratec.Common.CommonVar;
 using Priratec.Global;
 using Priratec.RemotingManagement.Data;
+using DataSet = System.Data.DataSet;
 using Field = GrapeCity.ActiveReports.PageReportModel.Field;
 using ReportBase = Priratec.ActiveReport9.ReportBase9;
 using TextBox = GrapeCity.ActiveReports.PageReportModel.TextBox;

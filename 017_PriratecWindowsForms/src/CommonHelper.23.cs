@@ -7,7 +7,6 @@ using System.IO;
 using System.Xml;
 using Priratec.RemotingManagement.Data;
 using Priratec.Global;
-using Priratec.RemotingManagement.Local;
 using System.Net;
 using System.Web;
 using Newtonsoft.Json.Linq;
@@ -89,10 +88,6 @@ namespace Priratec.Windows.Forms
             return "'" + sb.ToString().Replace(",", "','") + "'";
         }
 
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
         public static bool Check_ZZ_Date(string dep, DateTime bilDd, bool isOffline)
         {

@@ -2,7 +2,6 @@ using Priratec.Common.CommonVar;
 using Priratec.Design;
 using System;
 using System.Windows.Forms;
-using Priratec.Business.Data;
 using System.Data;
 namespace Priratec.Windows.Forms
 {

@@ -7,12 +7,7 @@ using System.Windows.Forms;
 using Priratec.Common.CommonVar;
 using Priratec.Design;
 using Priratec.Global;
-using Priratec.RemotingManagement.PriratecConfig;
-using Priratec.Utility;
-using Priratec.Utility.Data.Remoting;
 using Priratec.RemotingManagement.Data;
-using Priratec.Utility.Remoting;
-using Priratec.Windows.PluginManagement;
 
 namespace Priratec.Windows.Forms
 {

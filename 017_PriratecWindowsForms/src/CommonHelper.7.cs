@@ -4,10 +4,8 @@ using System.Data;
 using System.Windows.Forms;
 using System.Text;
 
-using Priratec.Collections;
 using Priratec.Common.Utility;
 using Priratec.Common.CommonVar;
-using Priratec.Business;
 using Priratec.Global;
 using Priratec.RemotingManagement.Data;
 namespace Priratec.Windows.Forms

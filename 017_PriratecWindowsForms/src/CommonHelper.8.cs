@@ -6,13 +6,8 @@ using System.Text;
 
 using Priratec.Common.CommonVar;
 using Priratec.Global;
-using Priratec.Global.CompHelper;
+using static Priratec.Global.CompHelper;
 using Priratec.RemotingManagement.Data;
-using Priratec.Resource;
-using Priratec.PriratecKernel.Elements;
-using Priratec.PriratecKernel.Model.Data;
-using Priratec.PriratecKernel.Model.Interface;
-using Priratec.Utility;
 
 namespace Priratec.Windows.Forms
 {

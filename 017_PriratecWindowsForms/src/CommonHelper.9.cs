@@ -5,7 +5,6 @@ using Priratec.Common.CommonVar;
 using Priratec.RemotingManagement;
 using Priratec.RemotingManagement.Data;
 using System.Data;
-using Priratec.Common.CommonVar.DataBase;
 using Priratec.Global;
 using Priratec.Windows.Forms;
 using System.Drawing.Printing;

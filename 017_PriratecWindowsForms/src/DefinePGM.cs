@@ -10,6 +10,7 @@ namespace Priratec.Windows.Forms
     using System.Windows.Forms;
     using Priratec.Common.CommonVar;
     using Priratec.Global;
+    using Priratec.PLM.Design.CommonVar;
 
     public class DefinePGM : CForm
     {

@@ -7,12 +7,9 @@ using System.ComponentModel;
 using System.Data;
 
 using Priratec.Windows.Forms;
-using Priratec.Data;
 using System.Xml;
 using Priratec.Windows.Forms.Helpers;
 using Priratec.Global;
-using Priratec.Windows.Forms.Assistant;
-using Priratec.Design.Windows.DCPropertyForms;
 
 
 

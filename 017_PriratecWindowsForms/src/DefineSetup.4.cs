@@ -5,7 +5,6 @@ using Priratec.Global;
 using Priratec.Interface;
 using Priratec.RemotingManagement.Data;
 using Priratec.Windows.Forms;
-using Priratec.Windows.Forms.Assistant;
 using Priratec.Windows.Forms.Helpers;
 using System;
 using System.Collections;

@@ -7,17 +7,11 @@ using Priratec.Common.CommonVar;
 using Priratec.Global;
 using System.Collections;
 using System.Collections.Generic;
-using Priratec.Util;
 using Priratec.Interface;
 using Priratec.RemotingManagement.Data;
 using Priratec.Common.Utility;
 using Priratec.Windows.Forms.Helpers;
 using Priratec.Windows.Forms;
-using Priratec.RemotingManagement.Attributes;
-using Priratec.Business.BusinessControl;
-using Priratec.Windows.ProgramTool;
-using Priratec.Ide;
-using Priratec.Windows.QueryDesigner;
 
 namespace Priratec.Windows.Forms
 {

@@ -7,7 +7,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Threading;
 using System.Reflection;
-using Priratec.PLM.Helpers;
 using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
 using Priratec.Windows.Forms.Helpers;

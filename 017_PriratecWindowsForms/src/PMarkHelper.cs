@@ -5,9 +5,9 @@ using System.Text;
 using System.Data;
 using System.Windows.Forms;
 using Priratec.Common.CommonVar;
-using Priratec.Windows.Forms.ResourceMng;
 using Priratec.Design.Controls;
 using Priratec.Global;
+using Priratec.Windows.Forms.ResourceMng;
 
 namespace Priratec.Windows.Forms
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Priratec.Common.CommonVar;
-using Priratec.Common.CommonVar.Rights;
+using static Priratec.Common.CommonVar.Rights;
 using Priratec.Global;
 using System.Data;
 using System.Data.SqlClient;

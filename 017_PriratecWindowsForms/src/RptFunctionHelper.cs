@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using Priratec.Common.CommonVar;
 using Priratec.RemotingManagement.Data;
-using Priratec.Global.CompHelper;
+using static Priratec.Global.CompHelper;
 using Priratec.Global;
 
 
