@@ -1,52 +1,89 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
-using System.Windows.Forms;
+using System.Data;
+using Priratec.Common.CommonVar;
+using Priratec.RemotingManagement.Data;
 
 namespace Priratec.Windows.Forms
 {
-    /// <summary>Key of a head/body bill screen: command bar events add/find/close/custom around the bill's data.</summary>
+    /// <summary>
+    /// Key of a head/body bill screen. The find window's settings (fTable, fSelectFields,
+    /// fPageFields, fPKFields, fSQLWhere...) describe the bill list; LoadBill reads the bill whose
+    /// key is fPKFieldRows ("COL=value;COL2=value") through ObjectUri, Save writes the changes back.
+    /// </summary>
     public class CHBKEY : CBaseKEY
     {
-        public event EventHandler CmdAdd;
-        public event EventHandler CmdFind;
-        public event EventHandler CmdClose;
+        /// <summary>Table the find window lists.</summary>
+        public string fTable = string.Empty;
+        /// <summary>Columns the find window lists ("\n" list).</summary>
+        public string fSelectFields = string.Empty;
+        /// <summary>Tabs of the find window ("NAME|COL,COL...").</summary>
+        public string fPageFields = string.Empty;
+        /// <summary>Key columns of the bill ("\n" list).</summary>
+        public string fPKFields = string.Empty;
+        /// <summary>Key values of the bill to load ("COL=value;COL2=value").</summary>
+        public string fPKFieldRows = string.Empty;
+        public string fSQLWhere = string.Empty;
+        public string fResourceID = string.Empty;
+        public EBlankSearchType fBlankSearchType = EBlankSearchType.All;
+
         public event EventHandler CmdCustom;
+        public event CKeyEventHandler CustomDataReturn;
 
-        [Category("OnlineERP"), DefaultValue("")]
-        public string ObjectUri { get; set; }
+        /// <summary>Key values of fPKFieldRows as load parameters.</summary>
+        public Dictionary<string, object> GetKeyParameters()
+        {
+            Dictionary<string, object> parameters = new Dictionary<string, object>();
+            foreach (string pair in (fPKFieldRows ?? string.Empty).Split(';'))
+            {
+                int eq = pair.IndexOf('=');
+                if (eq > 0)
+                    parameters[pair.Substring(0, eq).Trim()] = pair.Substring(eq + 1);
+            }
+            return parameters;
+        }
 
-        [Category("OnlineERP")]
-        public int RowsPerPage { get; set; }
+        /// <summary>Loads the bill named by fPKFieldRows (schema only when it is empty) and binds it.</summary>
+        public void LoadBill()
+        {
+            OnBeforeLoad();
+            Dictionary<string, object> parameters = GetKeyParameters();
+            PriratecDataSet data = CHBDataManager.Load(ObjectUri, parameters, parameters.Count == 0);
+            OnDataLoaded(data);
+        }
+
+        /// <summary>Hands data chosen by a custom window to the screen.</summary>
+        public void ReturnCustomData(DataSet data)
+        {
+            if (CustomDataReturn != null)
+                CustomDataReturn(this, new CKeyEventArgs(data));
+        }
+
+        protected override PriratecDataSet SaveChanges(PriratecDataSet changes)
+        {
+            return CHBDataManager.Save(ObjectUri, changes);
+        }
 
         protected override void OnCmdButton(object sender, CCmdButtonEventArgs e)
         {
-            switch (e.EventType)
+            if (e.EventType == ECmdButtonEventType.Custom)
             {
-                case ECmdButtonEventType.Add:
-                    if (CmdAdd != null) CmdAdd(this, EventArgs.Empty);
-                    break;
-                case ECmdButtonEventType.Find:
-                    if (CmdFind != null) CmdFind(this, EventArgs.Empty);
-                    break;
-                case ECmdButtonEventType.Close:
-                    if (CmdClose != null) CmdClose(this, EventArgs.Empty);
-                    break;
-                case ECmdButtonEventType.Custom:
-                    if (CmdCustom != null) CmdCustom(this, EventArgs.Empty);
-                    break;
-                default:
-                    base.OnCmdButton(sender, e);
-                    break;
+                if (CmdCustom != null)
+                    CmdCustom(this, EventArgs.Empty);
+                return;
             }
+            base.OnCmdButton(sender, e);
         }
     }
 
-    /// <summary>Key of a single-table grid screen: loads rows by SQLWhere/SQLOrderBy and raises the command bar events.</summary>
+    /// <summary>Key of a single-table grid screen: loads rows page by page through ObjectUri with Parameter, saves the changes.</summary>
     public class CDBKEY : CBaseKEY
     {
-        public event EventHandler CmdAdd;
-        public event EventHandler CmdFind;
-        public event EventHandler CmdClose;
+        private readonly Dictionary<string, object> _parameter = new Dictionary<string, object>();
+
+        public event EventHandler CmdBeforeDel;
+        public event EventHandler CmdAfterDel;
 
         [Category("OnlineERP"), DefaultValue("")]
         public string SQLWhere { get; set; }
@@ -54,29 +91,78 @@ namespace Priratec.Windows.Forms
         [Category("OnlineERP"), DefaultValue("")]
         public string SQLOrderBy { get; set; }
 
-        [Category("OnlineERP"), DefaultValue("")]
-        public string ObjectUri { get; set; }
+        /// <summary>Load parameters handed to the server object.</summary>
+        [Browsable(false)]
+        public Dictionary<string, object> Parameter { get { return _parameter; } }
 
-        [Category("OnlineERP")]
-        public int RowsPerPage { get; set; }
+        [Category("OnlineERP"), DefaultValue(false)] public bool AutoSave { get; set; }
+        [Category("OnlineERP"), DefaultValue(false)] public bool ShowPagingBar { get; set; }
+        [Category("OnlineERP"), DefaultValue(false)] public bool DisableAutoNewRow { get; set; }
+        [Category("OnlineERP"), DefaultValue(false)] public bool DiableKeyItm { get; set; }
+        [Category("OnlineERP"), DefaultValue(false)] public bool PKAutoReadOnly { get; set; }
+        [Category("OnlineERP")] public string PKIsEmptyAlert { get; set; }
+        [Category("OnlineERP")] public string PKNotUniqueAlert { get; set; }
+        /// <summary>Per-user setting lines ("key,type,resourceid,value,defaultvalue").</summary>
+        [Category("OnlineERP")] public string pPropertyStringList { get; set; }
+
+        /// <summary>Total pages and rows of the last load (negative when not paged).</summary>
+        [Browsable(false)] public int PageCount { get; private set; }
+        [Browsable(false)] public int RowCount { get; private set; }
+
+        public void LoadData()
+        {
+            LoadData(_parameter);
+        }
+
+        /// <summary>Loads the first page (RowsPerPage rows, all when 0) with the given parameters and binds it.</summary>
+        public void LoadData(Dictionary<string, object> parameters)
+        {
+            OnBeforeLoad();
+            int pageCount = 0, rowCount = 0;
+            PriratecDataSet data = CDBDataManager.Load(ObjectUri, parameters ?? _parameter, 1, RowsPerPage > 0 ? RowsPerPage : -1, ref pageCount, ref rowCount);
+            PageCount = pageCount;
+            RowCount = rowCount;
+            OnDataLoaded(data);
+        }
+
+        /// <summary>Prepares the key without loading: settings read, init events raised.</summary>
+        public void QuickInit()
+        {
+            if (PropertyDataHelper != null && !string.IsNullOrEmpty(pPropertyStringList))
+                PropertyDataHelper.InitPropertyData(pPropertyStringList);
+            OnKeyInit(new CKeyEventArgs(EditDataSet));
+        }
+
+        /// <summary>Deletes the current row of the key's table (CmdBeforeDel / CmdAfterDel around it).</summary>
+        public void DeleteCurrent()
+        {
+            if (DataMember.Length == 0 || !EditDataSet.Tables.Contains(DataMember) || Parent == null)
+                return;
+            System.Windows.Forms.BindingManagerBase bm = Parent.BindingContext[EditDataSet, DataMember];
+            if (bm.Position < 0)
+                return;
+            if (CmdBeforeDel != null)
+                CmdBeforeDel(this, EventArgs.Empty);
+            bm.RemoveAt(bm.Position);
+            if (CmdAfterDel != null)
+                CmdAfterDel(this, EventArgs.Empty);
+            if (AutoSave)
+                Save();
+        }
+
+        protected override PriratecDataSet SaveChanges(PriratecDataSet changes)
+        {
+            return CDBDataManager.Save(ObjectUri, changes);
+        }
 
         protected override void OnCmdButton(object sender, CCmdButtonEventArgs e)
         {
-            switch (e.EventType)
+            if (e.EventType == ECmdButtonEventType.Del)
             {
-                case ECmdButtonEventType.Add:
-                    if (CmdAdd != null) CmdAdd(this, EventArgs.Empty);
-                    break;
-                case ECmdButtonEventType.Find:
-                    if (CmdFind != null) CmdFind(this, EventArgs.Empty);
-                    break;
-                case ECmdButtonEventType.Close:
-                    if (CmdClose != null) CmdClose(this, EventArgs.Empty);
-                    break;
-                default:
-                    base.OnCmdButton(sender, e);
-                    break;
+                DeleteCurrent();
+                return;
             }
+            base.OnCmdButton(sender, e);
         }
     }
 }

@@ -6,7 +6,7 @@ namespace Priratec.Windows.Forms
 {
     // Event handler types named by the controls library.
     public delegate void ColumnEventHandler(object sender, CColumnEventArgs e);
-    public delegate void ReportEventHandler(object sender, ReportEventArgs e);
+    public delegate void ReportEventHandler(CReportKEY sender, ReportEventArgs e);
     public delegate void GridEnableEventHandler(object sender, GridEnableEventArgs e);
     public delegate void ControlDataBindEventHandler(object sender, CControlDataBindEventArgs e);
     public delegate void CKeyEventHandler(object sender, CKeyEventArgs e);

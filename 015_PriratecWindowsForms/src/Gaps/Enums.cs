@@ -2,7 +2,7 @@ namespace Priratec.Windows.Forms
 {
     // Enums named by the controls library; members are those the library uses.
     public enum EDataType { DTText, DTInt16, DTInt32, DTInt64, DTUInt16, DTUInt32, DTUInt64, DTDecimal }
-    public enum EBlankSearchType { All, AND, OR }
+    public enum EBlankSearchType { All, AND, OR, Query, Start }
     public enum ECmdButtonEventType { Add, Del, Save, Find, Print, Close, Help, Properties, Custom, Custom2, Copy, Audit, Invalid, Push, Assist, Export, Import }
     public enum ENaviButtonEventType { First, Prev, Next, Last, Specify }
     public enum ENaviButtonType { Record, Page }
