@@ -365,7 +365,7 @@ namespace Priratec.Windows.Forms
 
             DataSet ds = new DataSet();
             DataTable table = schemaTable != null ? schemaTable.Clone() : new DataTable();
-            table.TableName = tableName;
+            table.TableName = CLocalDataManager.GetTableName(tableName);
             ds.Tables.Add(table);
             lock (_lock)
             {
