@@ -17,6 +17,16 @@ namespace Priratec.Design
         /// 创建资源
         /// </summary>
         Create,
+
+        /// <summary>
+        /// 初始化（套用已存的设计视图）
+        /// </summary>
+        Init,
+
+        /// <summary>
+        /// 设计（产生默认设计视图）
+        /// </summary>
+        Design,
     }
 
     /// <summary>

@@ -95,7 +95,7 @@ namespace Priratec.Design.Controls
             {
                 if (selectedIndex != value)
                 {
-                    DesPropertyEventArgs e = new DesPropertyEventArgs("SelectedIndes",
+                    DesPropertyEventArgs e = new DesPropertyEventArgs("SelectedIndex",
                         value, selectedIndex, typeof(System.Int32));
                     OnPropertyChanging(e);
                     this.selectedIndex = (int)e.CurrentValue;

@@ -10,7 +10,6 @@ using System.Drawing.Design;
 
 using Priratec.Design.UI;
 using Priratec.Common.Utility;
-using Priratec.Desktop.RuntimeHelpers;
 
 #endregion
 

@@ -45,7 +45,7 @@ namespace Priratec.Design.Controls
 			{
 				if(this.value != value)
 				{
-					DesPropertyEventArgs e = new DesPropertyEventArgs("Value", value, this.value, typeof(string));
+					DesPropertyEventArgs e = new DesPropertyEventArgs("Value", value, this.value, typeof(decimal));
 					OnPropertyChanging(e);
 					this.value = (decimal)e.CurrentValue;
 					OnPropertyChanged(e);

@@ -8,7 +8,6 @@ using System.ComponentModel.Design;
 using System.Drawing.Design;
 using System.Web;
 
-using Priratec.Web.UI;
 using Priratec.Common.Utility;
 using Priratec.Common.CommonVar;
 using Priratec.Design.UI;

@@ -60,7 +60,7 @@ namespace Priratec.Design.Controls
             {
                 if (m_queryCriteria != value)
                 {
-                    DesPropertyEventArgs eventArgs = new DesPropertyEventArgs("QueryWinStringD", value, m_queryCriteria, typeof(string));
+                    DesPropertyEventArgs eventArgs = new DesPropertyEventArgs("QueryWinString", value, m_queryCriteria, typeof(string));
                     OnPropertyChanging(eventArgs);
                     m_queryCriteria = (string)eventArgs.CurrentValue;
                     OnPropertyChanged(eventArgs);

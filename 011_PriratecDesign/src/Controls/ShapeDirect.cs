@@ -3,7 +3,6 @@ using System.Windows.Forms.Design;
 using System.Drawing.Drawing2D;
 using Priratec.Design.UI;
 using Priratec.Design.Xml;
-using Priratec.Design.Controls.Serialization;
 #endregion
 
 namespace Priratec.Design.Controls

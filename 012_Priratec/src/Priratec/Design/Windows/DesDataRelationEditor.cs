@@ -307,7 +307,7 @@ namespace Priratec.Design.Windows
                 }
 
                 bool isTypeMatch = (info.ParentColumn.DataType == info.ChildColumn.DataType);//类型是否匹配
-                if (isTypeMatch && info.ParentColumn.DataType == DesDataType.DTString)
+                if (isTypeMatch && info.ParentColumn.DataType == DesDataType.String)
                 {
                     isTypeMatch = (info.ParentColumn.MaxLength == info.ChildColumn.MaxLength);
                 }

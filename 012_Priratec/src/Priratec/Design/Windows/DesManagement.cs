@@ -56,7 +56,7 @@ namespace Priratec.Design.Windows
                     CDateTimePicker picker = control as CDateTimePicker;
                     DesDateTimePicker picker2 = new DesDateTimePicker();
                     picker2.DataMember = picker.DataMember;
-                    picker2.CustomFormat = (picker.CustomFormat == "yyyy-MM-dd HH:mm:ss") ? DesDateTimePicker.CustomFormats.yyyyMMddHHmmss : DesDateTimePicker.CustomFormats.yyyyMMdd;
+                    picker2.CustomFormat = (picker.CustomFormat == "yyyy-MM-dd HH:mm:ss") ? DesDateTimePicker.CustomFormats.DateTimeFormat : DesDateTimePicker.CustomFormats.DateFormat;
                     control2 = picker2;
                 }
                 else if (type == typeof(CDateTimeTextBox))
@@ -338,7 +338,7 @@ namespace Priratec.Design.Windows
                 {
                     picker.Value = picker2.Value;
                 }
-                picker.CustomFormat = (picker2.CustomFormat == DesDateTimePicker.CustomFormats.yyyyMMddHHmmss) ? "yyyy-MM-dd HH:mm:ss" : "yyyy-MM-dd";
+                picker.CustomFormat = (picker2.CustomFormat == DesDateTimePicker.CustomFormats.DateTimeFormat) ? "yyyy-MM-dd HH:mm:ss" : "yyyy-MM-dd";
             }
             else if (desControl is DesDateTimeTextBox && c is CDateTimeTextBox)
             {
