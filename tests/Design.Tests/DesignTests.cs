@@ -220,6 +220,28 @@ namespace Design.Tests
         }
 
         [Fact]
+        public void GridColumnEditorMovesColumns()
+        {
+            DesGridColumnCollection cols = new DesGridColumnCollection();
+            foreach (string n in new[] { "A", "B", "C" }) { DesGridTextBoxColumn c = new DesGridTextBoxColumn(); c.ColumnName = n; c.HeaderText = n; cols.Add(c); }
+            using (Priratec.Design.UI.DesGridColumnEditorDialog dlg = new Priratec.Design.UI.DesGridColumnEditorDialog(cols))
+            {
+                dlg.Show();
+                System.Windows.Forms.ListBox list = (System.Windows.Forms.ListBox)Field(dlg, "lstColumns");
+                list.SelectedIndex = 2;
+                ((System.Windows.Forms.Button)Field(dlg, "btnTop")).PerformClick();
+                Assert.Equal("CAB", cols[0].ColumnName + cols[1].ColumnName + cols[2].ColumnName);
+                ((System.Windows.Forms.Button)Field(dlg, "btnNext")).PerformClick();
+                Assert.Equal("ACB", cols[0].ColumnName + cols[1].ColumnName + cols[2].ColumnName);
+            }
+        }
+
+        static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(o);
+        }
+
+        [Fact]
         public void LanguageResourcesAreFound()
         {
             CultureInfo old = Thread.CurrentThread.CurrentUICulture;

@@ -22,6 +22,14 @@ namespace Priratec.Design.Controls
 		public DesImage() : base("Image")
 		{
 		}
+
+		/// <summary>
+		/// Constructor for derived design objects
+		/// </summary>
+		/// <param name="tagKey">XML tag key</param>
+		protected DesImage(string tagKey) : base(tagKey)
+		{
+		}
 	
 		/// <summary>
 		/// Gets/sets the DataMember to be data binding to
