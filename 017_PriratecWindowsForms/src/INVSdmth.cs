@@ -11,14 +11,10 @@ using System.ComponentModel;
 using System.Threading;
 
 
-using Priratec.Business;
-using Priratec.Business.Data;
 using Priratec.Common.CommonVar; 
 using Priratec.Common.Utility;
 using Priratec.Global; 
 using Priratec.RemotingManagement.Data;
-using Priratec.Reporting.Drp;
-using Priratec.Reporting.Utility;
 namespace Priratec.Windows.Forms {
     public class INVSdmth : CMForm {
 

@@ -7,11 +7,6 @@ using Priratec.Global;
 using DataDynamics.ActiveReports.Document;
 using System.Collections;
 using Priratec.RemotingManagement;
-using Priratec.Language;
-using Priratec.Web.Security;
-using Priratec.RemotingManagement.Account;
-using Priratec.RemotingManagement.Help;
-using Priratec.IO;
 
 namespace Priratec.Windows.Forms
 {

@@ -7,11 +7,9 @@ using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
 using Priratec.Windows.Forms.Helpers;
 using Priratec.RemotingManagement.Data;
-using Priratec.Data;
 using System.Data;
 using Priratec.Global;
 using Priratec.Design.Windows;
-using Priratec.Global.CommonVar;
 
 namespace Priratec.Windows.Forms
 {

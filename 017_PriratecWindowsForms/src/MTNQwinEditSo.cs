@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using Priratec.Common.CommonVar.Rights;
+using static Priratec.Common.CommonVar.Rights;
 using System.Drawing;
 using System.Collections.Generic;
 using System.ComponentModel;

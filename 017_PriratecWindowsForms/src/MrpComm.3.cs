@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Excel;
-using Priratec.Business;
 using Priratec.Common.CommonVar;
 using Priratec.RemotingManagement.Data;
-using Priratec.Web.Services;
 using DataTable = System.Data.DataTable;
 
 namespace Priratec.Windows.Forms

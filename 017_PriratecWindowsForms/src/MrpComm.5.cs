@@ -7,7 +7,6 @@ using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
 using Priratec.RemotingManagement.Data;
 using Priratec.Global;
-using Priratec.Web.Utility;
 using Priratec.Design;
 namespace Priratec.Windows.Forms
 {

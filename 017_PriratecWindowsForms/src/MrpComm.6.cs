@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using Priratec.Common.CommonVar;
-using Priratec.Global.CompHelper.Information;
 using Priratec.RemotingManagement.Data;
 namespace Priratec.Windows.Forms
 {

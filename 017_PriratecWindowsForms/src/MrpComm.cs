@@ -1,4 +1,3 @@
-using Priratec.BaseUI;
 using Priratec.Common.Utility;
 using Priratec.Common.CommonVar;
 using System;
@@ -10,8 +9,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using Priratec.Global;
-using Priratec.BaseUI.DataModule;
-using Priratec.Common.BLL;
 namespace Priratec.Windows.Forms
 {
     public partial class MrpComm

@@ -2,15 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using Priratec.Common.CommonVar;
-using Priratec.Business;
 using System.Windows.Forms;
 using System.Drawing.Design;
 using Priratec.Common.Utility;
-using Priratec.Web.UIP.Controls;
-using ExportToOffice;
 using System.Web.UI;
-using Priratec.Web.UIP.UserControls;
-using Priratec.NetConnect;
 using System.IO.IsolatedStorage;
 using Priratec.RemotingManagement.Data;
 

@@ -6,8 +6,8 @@ using System.Collections.Generic;
 
 using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
-using Priratec.Common.CommonVar.ColumnWidthInfo;
-using Priratec.Global.CompHelper;
+using static Priratec.Common.CommonVar.ColumnWidthInfo;
+using static Priratec.Global.CompHelper;
 
 namespace Priratec.Windows.Forms
 {

@@ -1,6 +1,5 @@
 namespace Priratec.Windows.Forms
 {
-    using Priratec.BaseForms;
     using Priratec.Common;
     using Priratec.Common.CommonVar;
     using Priratec.Design;

@@ -2,7 +2,6 @@ namespace Priratec.Windows.Forms
 {
     using Priratec.Common.CommonVar;
     using Priratec.Common.Utility;
-    using Priratec.Data;
     using Priratec.Global;
     using System;
     using System.Collections.Generic;

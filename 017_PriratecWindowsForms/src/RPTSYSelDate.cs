@@ -5,8 +5,6 @@ using System.Data;
 
 using Priratec.Common.Utility;
 using Priratec.Common.CommonVar;
-using Priratec.Business;
-using Priratec.Business.BizDal;
 
 
 namespace Priratec.Windows.Forms

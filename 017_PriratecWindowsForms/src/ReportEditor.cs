@@ -6,12 +6,10 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
 
-using Priratec.Globalization;
 using Priratec.Global;
 using Priratec.Common.CommonVar;
-using Priratec.Common.CommonVar.Rights;
+using static Priratec.Common.CommonVar.Rights;
 using Priratec.Windows.Forms.Helpers;
-using Priratec.Windows.Forms.Extensions;
 using Microsoft.VisualBasic;
 
 namespace Priratec.Windows.Forms

@@ -15,7 +15,6 @@ using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
 using Priratec.Common.CommonHelper;
 using Priratec.Windows.Forms.Interface;
-using Priratec.Windows.Forms.Key;
 using Priratec.Windows.Forms;
 using Priratec.RemotingManagement.Data;
 using Priratec.Global;

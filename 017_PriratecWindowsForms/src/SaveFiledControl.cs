@@ -12,7 +12,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using Priratec.Global;
-using Priratec.Windows.Forms.Assistant;
 
 namespace Priratec.Windows.Forms
 {

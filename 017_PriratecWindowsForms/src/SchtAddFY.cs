@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using Priratec.Business.Data;
 using Priratec.Common.Utility;
 using Priratec.Common.CommonVar;
 using Priratec.Common;

@@ -1,12 +1,10 @@
 using System;
 using System.Windows.Forms;
 using Priratec.Common.CommonVar;
-using Priratec.Common.CommonVar.Rights;
+using static Priratec.Common.CommonVar.Rights;
 using Priratec.Common.Utility;
-using Priratec.Framework.Utility;
 using System.Data;
 using Priratec.Windows.Forms.Helpers;
-using Priratec.Framework.Data;
 using Priratec.Design;
 using Priratec.Design.Windows;
 using Priratec.Design.Controls;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Priratec.Global.CompHelper;
-using Priratec.Global.CompHelper.Information;
+using static Priratec.Global.CompHelper;
 
 namespace Priratec.Windows.Forms
 {

@@ -1,20 +1,9 @@
 /*
- * The header type, completion delegates and event-argument types of the SunService SOAP proxy,
+ * The completion delegates and event-argument types of the SunService SOAP proxy,
  * written as wsdl.exe writes them for the operations the proxy declares.
  */
 namespace Priratec.Windows.Forms.ERPWS {
     using System;
-
-    /// <remarks/>
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.priratec.com/")]
-    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.priratec.com/", IsNullable=false)]
-    public partial class IctSoapHeader : System.Web.Services.Protocols.SoapHeader {
-        public string CompNo;
-        public string LoginId;
-        public string SerialNo;
-        public string LoginPwd;
-        public string Param;
-    }
 
     public delegate void AddUsrMsgCompletedEventHandler(object sender, AddUsrMsgCompletedEventArgs e);
 

@@ -4,14 +4,10 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using Priratec.Business;
 using Priratec.Common.CommonVar;
-using Priratec.Global.CompHelper;
-using Priratec.Library.Useful;
+using static Priratec.Global.CompHelper;
 using Priratec.RemotingManagement.Data;
 using Priratec.Windows.Forms;
-using Priratec.Windows.Forms.Daemon;
-using Priratec.Database;
 using CMessageBox = Priratec.Windows.Forms.CMessageBox;
 
 namespace Priratec.Windows.Forms.UC

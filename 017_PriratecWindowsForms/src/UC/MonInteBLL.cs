@@ -1,6 +1,5 @@
 using System.Data;
 using System.Windows.Forms;
-using Priratec.Business;
 using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Priratec.Business;
-using Priratec.Business.Data;
 using Priratec.Common.Utility;
 using Priratec.Common.CommonVar;
 namespace Priratec.Windows.Forms.UC

@@ -1,4 +1,3 @@
-using CommonVar;
 using Priratec.Design;
 using Priratec.Windows;
 using Priratec.Windows.Forms;

@@ -6,14 +6,12 @@ using Priratec.Common;
 using Priratec.Common.CommonHelper;
 using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
-using Priratec.Data.DataHelper;
 using Priratec.Design;
 using Priratec.Global;
 using Priratec.Windows.Forms;
 using Priratec.Windows.Forms.Helpers;
 using Priratec.Windows.Forms.UC;
 using System.Data;
-using System.Message;
 
 namespace Priratec.Windows.Forms.UC
 {

@@ -7,7 +7,7 @@ namespace Priratec.Windows.Forms.UC
     using Newtonsoft.Json;
     using Priratec.Common.Utility;
     using System.Data;
-    using Priratec.Global.CompHelper;
+    using static Priratec.Global.CompHelper;
     using Priratec.Common.CommonVar;
     /// <summary>
     /// 防伪税控机对接操作

@@ -5,7 +5,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Priratec.Common.CommonVar;
 using Priratec.Global;
-using Priratec.Windows.Forms.Assistant;
 using static Priratec.Windows.Forms.UC.MonInteTicketEntity;
 
 namespace Priratec.Windows.Forms.UC

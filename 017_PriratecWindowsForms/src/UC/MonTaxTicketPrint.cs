@@ -8,10 +8,6 @@
 using System;
 using System.Windows.Forms;
 using Priratec.Common.CommonVar;
-using Priratec.Business.Security;
-using Priratec.Windows.Forms.Grid;
-using Priratec.Business;
-using Priratec.Business.Data;
 using Priratec.RemotingManagement.Data;
 using Priratec.Global;
 using static Priratec.Windows.Forms.UC.MonInteTicketEntity;
