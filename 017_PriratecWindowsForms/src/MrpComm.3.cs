@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using Microsoft.Office.Interop.Excel;
 using Priratec.Common.CommonVar;
 using Priratec.RemotingManagement.Data;
 using DataTable = System.Data.DataTable;
