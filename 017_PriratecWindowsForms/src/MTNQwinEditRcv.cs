@@ -59,7 +59,7 @@ namespace Priratec.Windows.Forms
             base.OnLoad(e);
         }
 
-        public override void InitCondition(Helpers.ConditionType _ct)
+        public override void InitCondition(ConditionType _ct)
         {
             if (System.Collections.CaseInsensitiveComparer.Default.Compare("CUS_NO", _ct.FieldName) == 0)
             {

@@ -95,7 +95,7 @@ namespace Priratec.Windows.Forms
         /// <summary>
         /// 重置查詢條件
         /// </summary>
-        public override void InitCondition(Helpers.ConditionType _ct)
+        public override void InitCondition(ConditionType _ct)
         {
             if ( string.Compare("OS_NO", _ct.FieldName)==0)
             {

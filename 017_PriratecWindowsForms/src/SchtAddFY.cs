@@ -90,7 +90,7 @@ namespace Priratec.Windows.Forms
         #endregion 
 
         #region cDataGrid事件
-        private void cDataGrid1_EnableRow(object sender, Priratec.Business.Data.GridEnableEventArgs e)
+        private void cDataGrid1_EnableRow(object sender, GridEnableEventArgs e)
         {
             if (e.ColumnName == "ITM")
             {
