@@ -779,11 +779,11 @@ namespace Priratec.Windows.Forms {
             // 
             this.txtAdrItm.BackColor = System.Drawing.SystemColors.Window;
             this.txtAdrItm.BilNo = null;
-            this.txtAdrItm.BlankSearchType = Priratec.Common.CommonVar.EBlankSearchType.CombineLike; 
+            this.txtAdrItm.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.CombineLike; 
             this.txtAdrItm.BorderStyle = System.Windows.Forms.BorderStyle.None; 
             this.txtAdrItm.ButtonBackColor = Color.IndianRed; 
             this.txtAdrItm.ButtonForeColor = SystemColors.ControlText; 
-            this.txtAdrItm.ConditionType = Priratec.Common.CommonVar.EConditionType.LikeAfter; 
+            this.txtAdrItm.ConditionType = Priratec.Windows.Forms.EConditionType.LikeAfter; 
             this.txtAdrItm.CustomLocalDataJoin = null;
             this.txtAdrItm.CustomQueryWinItem = null;
             this.txtAdrItm.DataMember = null;
@@ -1037,11 +1037,11 @@ namespace Priratec.Windows.Forms {
             // 
             this.txtCot.BackColor = System.Drawing.SystemColors.Window;
             this.txtCot.BilNo = null;
-            this.txtCot.BlankSearchType = Priratec.Common.CommonVar.EBlankSearchType.CombineLike; 
+            this.txtCot.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.CombineLike; 
             this.txtCot.BorderStyle = System.Windows.Forms.BorderStyle.None; 
             this.txtCot.ButtonBackColor = Color.IndianRed; 
             this.txtCot.ButtonForeColor = SystemColors.ControlText; 
-            this.txtCot.ConditionType = Priratec.Common.CommonVar.EConditionType.LikeAfter; 
+            this.txtCot.ConditionType = Priratec.Windows.Forms.EConditionType.LikeAfter; 
             this.txtCot.CustomLocalDataJoin = null;
             this.txtCot.CustomQueryWinItem = null;
             this.txtCot.DataMember = null;
@@ -1060,11 +1060,11 @@ namespace Priratec.Windows.Forms {
             // 
             this.txtProv.BackColor = System.Drawing.SystemColors.Window;
             this.txtProv.BilNo = null;
-            this.txtProv.BlankSearchType = Priratec.Common.CommonVar.EBlankSearchType.CombineLike; 
+            this.txtProv.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.CombineLike; 
             this.txtProv.BorderStyle = System.Windows.Forms.BorderStyle.None; 
             this.txtProv.ButtonBackColor = Color.IndianRed; 
             this.txtProv.ButtonForeColor = SystemColors.ControlText; 
-            this.txtProv.ConditionType = Priratec.Common.CommonVar.EConditionType.LikeAfter; 
+            this.txtProv.ConditionType = Priratec.Windows.Forms.EConditionType.LikeAfter; 
             this.txtProv.CustomLocalDataJoin = null;
             this.txtProv.CustomQueryWinItem = null;
             this.txtProv.DataMember = null;
@@ -1084,11 +1084,11 @@ namespace Priratec.Windows.Forms {
             // 
             this.txtCity.BackColor = System.Drawing.SystemColors.Window;
             this.txtCity.BilNo = null;
-            this.txtCity.BlankSearchType = Priratec.Common.CommonVar.EBlankSearchType.CombineLike; 
+            this.txtCity.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.CombineLike; 
             this.txtCity.BorderStyle = System.Windows.Forms.BorderStyle.None; 
             this.txtCity.ButtonBackColor = Color.IndianRed; 
             this.txtCity.ButtonForeColor = SystemColors.ControlText; 
-            this.txtCity.ConditionType = Priratec.Common.CommonVar.EConditionType.LikeAfter; 
+            this.txtCity.ConditionType = Priratec.Windows.Forms.EConditionType.LikeAfter; 
             this.txtCity.CustomLocalDataJoin = null;
             this.txtCity.CustomQueryWinItem = null;
             this.txtCity.DataMember = null;
@@ -1144,11 +1144,11 @@ namespace Priratec.Windows.Forms {
             // 
             this.txtCoun.BackColor = System.Drawing.SystemColors.Window;
             this.txtCoun.BilNo = null;
-            this.txtCoun.BlankSearchType = Priratec.Common.CommonVar.EBlankSearchType.CombineLike; 
+            this.txtCoun.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.CombineLike; 
             this.txtCoun.BorderStyle = System.Windows.Forms.BorderStyle.None; 
             this.txtCoun.ButtonBackColor = Color.IndianRed; 
             this.txtCoun.ButtonForeColor = SystemColors.ControlText; 
-            this.txtCoun.ConditionType = Priratec.Common.CommonVar.EConditionType.LikeAfter; 
+            this.txtCoun.ConditionType = Priratec.Windows.Forms.EConditionType.LikeAfter; 
             this.txtCoun.CustomLocalDataJoin = null;
             this.txtCoun.CustomQueryWinItem = null;
             this.txtCoun.DataMember = null;
@@ -1204,11 +1204,11 @@ namespace Priratec.Windows.Forms {
             // 
             this.txt4shSend_Wh.BackColor = System.Drawing.SystemColors.Window;
             this.txt4shSend_Wh.BilNo = null;
-            this.txt4shSend_Wh.BlankSearchType = Priratec.Common.CommonVar.EBlankSearchType.CombineLike; 
+            this.txt4shSend_Wh.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.CombineLike; 
             this.txt4shSend_Wh.BorderStyle = System.Windows.Forms.BorderStyle.None; 
             this.txt4shSend_Wh.ButtonBackColor = Color.IndianRed; 
             this.txt4shSend_Wh.ButtonForeColor = SystemColors.ControlText; 
-            this.txt4shSend_Wh.ConditionType = Priratec.Common.CommonVar.EConditionType.LikeAfter; 
+            this.txt4shSend_Wh.ConditionType = Priratec.Windows.Forms.EConditionType.LikeAfter; 
             this.txt4shSend_Wh.CustomLocalDataJoin = null;
             this.txt4shSend_Wh.CustomQueryWinItem = null;
             this.txt4shSend_Wh.DataMember = null;
@@ -1336,7 +1336,7 @@ namespace Priratec.Windows.Forms {
             this.txtWeight.Enter2Tab = true;
             this.txtWeight.FormatNullText = true;
             this.txtWeight.Name = "txtWeight";
-            this.txtWeight.TextDataType = Priratec.Common.CommonVar.EDataType.Double; 
+            this.txtWeight.TextDataType = Priratec.Windows.Forms.EDataType.Double; 
             // 
             // lblWeight
             // 
@@ -1373,11 +1373,11 @@ namespace Priratec.Windows.Forms {
             // 
             this.txtCusNoKd.BackColor = System.Drawing.SystemColors.Window;
             this.txtCusNoKd.BilNo = null;
-            this.txtCusNoKd.BlankSearchType = Priratec.Common.CommonVar.EBlankSearchType.CombineLike; 
+            this.txtCusNoKd.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.CombineLike; 
             this.txtCusNoKd.BorderStyle = System.Windows.Forms.BorderStyle.None; 
             this.txtCusNoKd.ButtonBackColor = Color.IndianRed; 
             this.txtCusNoKd.ButtonForeColor = SystemColors.ControlText; 
-            this.txtCusNoKd.ConditionType = Priratec.Common.CommonVar.EConditionType.LikeAfter; 
+            this.txtCusNoKd.ConditionType = Priratec.Windows.Forms.EConditionType.LikeAfter; 
             this.txtCusNoKd.CustomLocalDataJoin = null;
             this.txtCusNoKd.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtCusNoKd, "txtCusNoKd");
@@ -1616,11 +1616,11 @@ namespace Priratec.Windows.Forms {
             resources.ApplyResources(this.txt_prdcode, "txt_prdcode");
             this.txt_prdcode.BackColor = System.Drawing.SystemColors.Window;
             this.txt_prdcode.BilNo = null;
-            this.txt_prdcode.BlankSearchType = Priratec.Common.CommonVar.EBlankSearchType.CombineLike; 
+            this.txt_prdcode.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.CombineLike; 
             this.txt_prdcode.BorderStyle = System.Windows.Forms.BorderStyle.None; 
             this.txt_prdcode.ButtonBackColor = Color.IndianRed; 
             this.txt_prdcode.ButtonForeColor = SystemColors.ControlText; 
-            this.txt_prdcode.ConditionType = Priratec.Common.CommonVar.EConditionType.LikeAfter; 
+            this.txt_prdcode.ConditionType = Priratec.Windows.Forms.EConditionType.LikeAfter; 
             this.txt_prdcode.CustomLocalDataJoin = null;
             this.txt_prdcode.CustomQueryWinItem = null;
             this.txt_prdcode.DataMember = null;
@@ -1672,11 +1672,11 @@ namespace Priratec.Windows.Forms {
             // 
             this.txt4Send_Wh.BackColor = System.Drawing.SystemColors.Window;
             this.txt4Send_Wh.BilNo = null;
-            this.txt4Send_Wh.BlankSearchType = Priratec.Common.CommonVar.EBlankSearchType.CombineLike; 
+            this.txt4Send_Wh.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.CombineLike; 
             this.txt4Send_Wh.BorderStyle = System.Windows.Forms.BorderStyle.None; 
             this.txt4Send_Wh.ButtonBackColor = Color.IndianRed; 
             this.txt4Send_Wh.ButtonForeColor = SystemColors.ControlText; 
-            this.txt4Send_Wh.ConditionType = Priratec.Common.CommonVar.EConditionType.LikeAfter; 
+            this.txt4Send_Wh.ConditionType = Priratec.Windows.Forms.EConditionType.LikeAfter; 
             this.txt4Send_Wh.CustomLocalDataJoin = null;
             this.txt4Send_Wh.CustomQueryWinItem = null;
             this.txt4Send_Wh.DataMember = null;

@@ -341,7 +341,7 @@ namespace Priratec.Windows.Forms
             this.txtSplitCount.FormatNullText = true;
             resources.ApplyResources(this.txtSplitCount, "txtSplitCount");
             this.txtSplitCount.Name = "txtSplitCount";
-            this.txtSplitCount.TextDataType = Priratec.Common.Utility.EDataType.DT_SHORT;
+            this.txtSplitCount.TextDataType = Priratec.Windows.Forms.EDataType.DT_SHORT;
             this.txtSplitCount.Leave += new System.EventHandler(this.txtSplitCount_Leave);
             // 
             // cLabel2

@@ -815,12 +815,12 @@ namespace Priratec.Windows.Forms
             // 
             this.ctbdep.BackColor = System.Drawing.SystemColors.Window;
             this.ctbdep.BilNo = null;
-            this.ctbdep.BlankSearchType = Priratec.Common.CommonVar.EBlankSearchType.None;
+            this.ctbdep.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.None;
             this.ctbdep.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.ctbdep.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.ctbdep.ButtonForeColor = System.Drawing.SystemColors.ControlText;
             this.tableLayoutPanel1.SetColumnSpan(this.ctbdep, 3);
-            this.ctbdep.ConditionType = Priratec.Common.CommonVar.EConditionType.None;
+            this.ctbdep.ConditionType = Priratec.Windows.Forms.EConditionType.None;
             this.ctbdep.CustomLocalDataJoin = null;
             this.ctbdep.CustomQueryWinItem = null;
             resources.ApplyResources(this.ctbdep, "ctbdep");
@@ -835,11 +835,11 @@ namespace Priratec.Windows.Forms
             // 
             this.ctbprd_noE.BackColor = System.Drawing.SystemColors.Window;
             this.ctbprd_noE.BilNo = null;
-            this.ctbprd_noE.BlankSearchType = Priratec.Common.CommonVar.EBlankSearchType.None;
+            this.ctbprd_noE.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.None;
             this.ctbprd_noE.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.ctbprd_noE.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.ctbprd_noE.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.ctbprd_noE.ConditionType = Priratec.Common.CommonVar.EConditionType.None;
+            this.ctbprd_noE.ConditionType = Priratec.Windows.Forms.EConditionType.None;
             this.ctbprd_noE.CustomLocalDataJoin = null;
             this.ctbprd_noE.CustomQueryWinItem = null;
             resources.ApplyResources(this.ctbprd_noE, "ctbprd_noE");
@@ -853,11 +853,11 @@ namespace Priratec.Windows.Forms
             // 
             this.ctbprd_noB.BackColor = System.Drawing.SystemColors.Window;
             this.ctbprd_noB.BilNo = null;
-            this.ctbprd_noB.BlankSearchType = Priratec.Common.CommonVar.EBlankSearchType.None;
+            this.ctbprd_noB.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.None;
             this.ctbprd_noB.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.ctbprd_noB.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.ctbprd_noB.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.ctbprd_noB.ConditionType = Priratec.Common.CommonVar.EConditionType.None;
+            this.ctbprd_noB.ConditionType = Priratec.Windows.Forms.EConditionType.None;
             this.ctbprd_noB.CustomLocalDataJoin = null;
             this.ctbprd_noB.CustomQueryWinItem = null;
             resources.ApplyResources(this.ctbprd_noB, "ctbprd_noB");
@@ -871,11 +871,11 @@ namespace Priratec.Windows.Forms
             // 
             this.ctbty_noE.BackColor = System.Drawing.SystemColors.Window;
             this.ctbty_noE.BilNo = null;
-            this.ctbty_noE.BlankSearchType = Priratec.Common.CommonVar.EBlankSearchType.None;
+            this.ctbty_noE.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.None;
             this.ctbty_noE.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.ctbty_noE.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.ctbty_noE.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.ctbty_noE.ConditionType = Priratec.Common.CommonVar.EConditionType.None;
+            this.ctbty_noE.ConditionType = Priratec.Windows.Forms.EConditionType.None;
             this.ctbty_noE.CustomLocalDataJoin = null;
             this.ctbty_noE.CustomQueryWinItem = null;
             resources.ApplyResources(this.ctbty_noE, "ctbty_noE");
@@ -888,11 +888,11 @@ namespace Priratec.Windows.Forms
             // 
             this.ctbty_noB.BackColor = System.Drawing.SystemColors.Window;
             this.ctbty_noB.BilNo = null;
-            this.ctbty_noB.BlankSearchType = Priratec.Common.CommonVar.EBlankSearchType.None;
+            this.ctbty_noB.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.None;
             this.ctbty_noB.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.ctbty_noB.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.ctbty_noB.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.ctbty_noB.ConditionType = Priratec.Common.CommonVar.EConditionType.None;
+            this.ctbty_noB.ConditionType = Priratec.Windows.Forms.EConditionType.None;
             this.ctbty_noB.CustomLocalDataJoin = null;
             this.ctbty_noB.CustomQueryWinItem = null;
             resources.ApplyResources(this.ctbty_noB, "ctbty_noB");
@@ -905,11 +905,11 @@ namespace Priratec.Windows.Forms
             // 
             this.ctbtask_id.BackColor = System.Drawing.SystemColors.Window;
             this.ctbtask_id.BilNo = null;
-            this.ctbtask_id.BlankSearchType = Priratec.Common.CommonVar.EBlankSearchType.None;
+            this.ctbtask_id.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.None;
             this.ctbtask_id.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.ctbtask_id.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.ctbtask_id.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.ctbtask_id.ConditionType = Priratec.Common.CommonVar.EConditionType.None;
+            this.ctbtask_id.ConditionType = Priratec.Windows.Forms.EConditionType.None;
             this.ctbtask_id.CustomLocalDataJoin = null;
             this.ctbtask_id.CustomQueryWinItem = null;
             resources.ApplyResources(this.ctbtask_id, "ctbtask_id");
@@ -925,11 +925,11 @@ namespace Priratec.Windows.Forms
             // 
             this.ctbcas_no.BackColor = System.Drawing.SystemColors.Window;
             this.ctbcas_no.BilNo = null;
-            this.ctbcas_no.BlankSearchType = Priratec.Common.CommonVar.EBlankSearchType.None;
+            this.ctbcas_no.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.None;
             this.ctbcas_no.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.ctbcas_no.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.ctbcas_no.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.ctbcas_no.ConditionType = Priratec.Common.CommonVar.EConditionType.None;
+            this.ctbcas_no.ConditionType = Priratec.Windows.Forms.EConditionType.None;
             this.ctbcas_no.CustomLocalDataJoin = null;
             this.ctbcas_no.CustomQueryWinItem = null;
             resources.ApplyResources(this.ctbcas_no, "ctbcas_no");
@@ -1034,11 +1034,11 @@ namespace Priratec.Windows.Forms
             // 
             this.ctbcus_no.BackColor = System.Drawing.SystemColors.Window;
             this.ctbcus_no.BilNo = null;
-            this.ctbcus_no.BlankSearchType = Priratec.Common.CommonVar.EBlankSearchType.None;
+            this.ctbcus_no.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.None;
             this.ctbcus_no.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.ctbcus_no.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.ctbcus_no.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.ctbcus_no.ConditionType = Priratec.Common.CommonVar.EConditionType.None;
+            this.ctbcus_no.ConditionType = Priratec.Windows.Forms.EConditionType.None;
             this.ctbcus_no.CustomLocalDataJoin = null;
             this.ctbcus_no.CustomQueryWinItem = null;
             resources.ApplyResources(this.ctbcus_no, "ctbcus_no");
@@ -1053,11 +1053,11 @@ namespace Priratec.Windows.Forms
             // 
             this.ctbsa_noB.BackColor = System.Drawing.SystemColors.Window;
             this.ctbsa_noB.BilNo = null;
-            this.ctbsa_noB.BlankSearchType = Priratec.Common.CommonVar.EBlankSearchType.None;
+            this.ctbsa_noB.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.None;
             this.ctbsa_noB.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.ctbsa_noB.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.ctbsa_noB.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.ctbsa_noB.ConditionType = Priratec.Common.CommonVar.EConditionType.None;
+            this.ctbsa_noB.ConditionType = Priratec.Windows.Forms.EConditionType.None;
             this.ctbsa_noB.CustomLocalDataJoin = null;
             this.ctbsa_noB.CustomQueryWinItem = null;
             resources.ApplyResources(this.ctbsa_noB, "ctbsa_noB");
@@ -1071,11 +1071,11 @@ namespace Priratec.Windows.Forms
             // 
             this.ctbti_noB.BackColor = System.Drawing.SystemColors.Window;
             this.ctbti_noB.BilNo = null;
-            this.ctbti_noB.BlankSearchType = Priratec.Common.CommonVar.EBlankSearchType.None;
+            this.ctbti_noB.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.None;
             this.ctbti_noB.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.ctbti_noB.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.ctbti_noB.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.ctbti_noB.ConditionType = Priratec.Common.CommonVar.EConditionType.None;
+            this.ctbti_noB.ConditionType = Priratec.Windows.Forms.EConditionType.None;
             this.ctbti_noB.CustomLocalDataJoin = null;
             this.ctbti_noB.CustomQueryWinItem = null;
             resources.ApplyResources(this.ctbti_noB, "ctbti_noB");
@@ -1088,11 +1088,11 @@ namespace Priratec.Windows.Forms
             // 
             this.ctbsal_noB.BackColor = System.Drawing.SystemColors.Window;
             this.ctbsal_noB.BilNo = null;
-            this.ctbsal_noB.BlankSearchType = Priratec.Common.CommonVar.EBlankSearchType.None;
+            this.ctbsal_noB.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.None;
             this.ctbsal_noB.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.ctbsal_noB.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.ctbsal_noB.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.ctbsal_noB.ConditionType = Priratec.Common.CommonVar.EConditionType.None;
+            this.ctbsal_noB.ConditionType = Priratec.Windows.Forms.EConditionType.None;
             this.ctbsal_noB.CustomLocalDataJoin = null;
             this.ctbsal_noB.CustomQueryWinItem = null;
             resources.ApplyResources(this.ctbsal_noB, "ctbsal_noB");
@@ -1106,11 +1106,11 @@ namespace Priratec.Windows.Forms
             // 
             this.ctbbat_noB.BackColor = System.Drawing.SystemColors.Window;
             this.ctbbat_noB.BilNo = null;
-            this.ctbbat_noB.BlankSearchType = Priratec.Common.CommonVar.EBlankSearchType.None;
+            this.ctbbat_noB.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.None;
             this.ctbbat_noB.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.ctbbat_noB.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.ctbbat_noB.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.ctbbat_noB.ConditionType = Priratec.Common.CommonVar.EConditionType.None;
+            this.ctbbat_noB.ConditionType = Priratec.Windows.Forms.EConditionType.None;
             this.ctbbat_noB.CustomLocalDataJoin = null;
             this.ctbbat_noB.CustomQueryWinItem = null;
             resources.ApplyResources(this.ctbbat_noB, "ctbbat_noB");
@@ -1124,11 +1124,11 @@ namespace Priratec.Windows.Forms
             // 
             this.ctbidx_noB.BackColor = System.Drawing.SystemColors.Window;
             this.ctbidx_noB.BilNo = null;
-            this.ctbidx_noB.BlankSearchType = Priratec.Common.CommonVar.EBlankSearchType.None;
+            this.ctbidx_noB.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.None;
             this.ctbidx_noB.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.ctbidx_noB.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.ctbidx_noB.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.ctbidx_noB.ConditionType = Priratec.Common.CommonVar.EConditionType.None;
+            this.ctbidx_noB.ConditionType = Priratec.Windows.Forms.EConditionType.None;
             this.ctbidx_noB.CustomLocalDataJoin = null;
             this.ctbidx_noB.CustomQueryWinItem = null;
             resources.ApplyResources(this.ctbidx_noB, "ctbidx_noB");
@@ -1142,11 +1142,11 @@ namespace Priratec.Windows.Forms
             // 
             this.ctbsa_noE.BackColor = System.Drawing.SystemColors.Window;
             this.ctbsa_noE.BilNo = null;
-            this.ctbsa_noE.BlankSearchType = Priratec.Common.CommonVar.EBlankSearchType.None;
+            this.ctbsa_noE.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.None;
             this.ctbsa_noE.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.ctbsa_noE.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.ctbsa_noE.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.ctbsa_noE.ConditionType = Priratec.Common.CommonVar.EConditionType.None;
+            this.ctbsa_noE.ConditionType = Priratec.Windows.Forms.EConditionType.None;
             this.ctbsa_noE.CustomLocalDataJoin = null;
             this.ctbsa_noE.CustomQueryWinItem = null;
             resources.ApplyResources(this.ctbsa_noE, "ctbsa_noE");
@@ -1160,11 +1160,11 @@ namespace Priratec.Windows.Forms
             // 
             this.ctbti_noE.BackColor = System.Drawing.SystemColors.Window;
             this.ctbti_noE.BilNo = null;
-            this.ctbti_noE.BlankSearchType = Priratec.Common.CommonVar.EBlankSearchType.None;
+            this.ctbti_noE.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.None;
             this.ctbti_noE.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.ctbti_noE.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.ctbti_noE.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.ctbti_noE.ConditionType = Priratec.Common.CommonVar.EConditionType.None;
+            this.ctbti_noE.ConditionType = Priratec.Windows.Forms.EConditionType.None;
             this.ctbti_noE.CustomLocalDataJoin = null;
             this.ctbti_noE.CustomQueryWinItem = null;
             resources.ApplyResources(this.ctbti_noE, "ctbti_noE");
@@ -1177,11 +1177,11 @@ namespace Priratec.Windows.Forms
             // 
             this.ctbsal_noE.BackColor = System.Drawing.SystemColors.Window;
             this.ctbsal_noE.BilNo = null;
-            this.ctbsal_noE.BlankSearchType = Priratec.Common.CommonVar.EBlankSearchType.None;
+            this.ctbsal_noE.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.None;
             this.ctbsal_noE.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.ctbsal_noE.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.ctbsal_noE.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.ctbsal_noE.ConditionType = Priratec.Common.CommonVar.EConditionType.None;
+            this.ctbsal_noE.ConditionType = Priratec.Windows.Forms.EConditionType.None;
             this.ctbsal_noE.CustomLocalDataJoin = null;
             this.ctbsal_noE.CustomQueryWinItem = null;
             resources.ApplyResources(this.ctbsal_noE, "ctbsal_noE");
@@ -1195,11 +1195,11 @@ namespace Priratec.Windows.Forms
             // 
             this.ctbbat_noE.BackColor = System.Drawing.SystemColors.Window;
             this.ctbbat_noE.BilNo = null;
-            this.ctbbat_noE.BlankSearchType = Priratec.Common.CommonVar.EBlankSearchType.None;
+            this.ctbbat_noE.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.None;
             this.ctbbat_noE.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.ctbbat_noE.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.ctbbat_noE.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.ctbbat_noE.ConditionType = Priratec.Common.CommonVar.EConditionType.None;
+            this.ctbbat_noE.ConditionType = Priratec.Windows.Forms.EConditionType.None;
             this.ctbbat_noE.CustomLocalDataJoin = null;
             this.ctbbat_noE.CustomQueryWinItem = null;
             resources.ApplyResources(this.ctbbat_noE, "ctbbat_noE");
@@ -1213,11 +1213,11 @@ namespace Priratec.Windows.Forms
             // 
             this.ctbidx_noE.BackColor = System.Drawing.SystemColors.Window;
             this.ctbidx_noE.BilNo = null;
-            this.ctbidx_noE.BlankSearchType = Priratec.Common.CommonVar.EBlankSearchType.None;
+            this.ctbidx_noE.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.None;
             this.ctbidx_noE.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.ctbidx_noE.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.ctbidx_noE.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.ctbidx_noE.ConditionType = Priratec.Common.CommonVar.EConditionType.None;
+            this.ctbidx_noE.ConditionType = Priratec.Windows.Forms.EConditionType.None;
             this.ctbidx_noE.CustomLocalDataJoin = null;
             this.ctbidx_noE.CustomQueryWinItem = null;
             resources.ApplyResources(this.ctbidx_noE, "ctbidx_noE");

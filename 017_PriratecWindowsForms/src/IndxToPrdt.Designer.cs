@@ -133,12 +133,12 @@ namespace Priratec.Windows.Forms
             // 
             this.txtPRD_NO.BackColor = System.Drawing.SystemColors.Window;
             this.txtPRD_NO.BilNo = null;
-            this.txtPRD_NO.BlankSearchType = Priratec.Global.EBlankSearchType.ShowSearchWinForm;
+            this.txtPRD_NO.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.ShowSearchWinForm;
             this.txtPRD_NO.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtPRD_NO.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtPRD_NO.ButtonForeColor = System.Drawing.SystemColors.ControlText;
             this.tableLayoutPanel6.SetColumnSpan(this.txtPRD_NO, 2);
-            this.txtPRD_NO.ConditionType = Priratec.Global.EConditionType.LIKE_R;
+            this.txtPRD_NO.ConditionType = Priratec.Windows.Forms.EConditionType.LIKE_R;
             this.txtPRD_NO.CustomLocalDataJoin = null;
             this.txtPRD_NO.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtPRD_NO, "txtPRD_NO");

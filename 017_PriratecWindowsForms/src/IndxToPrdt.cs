@@ -205,7 +205,7 @@ namespace Priratec.Windows.Forms
                 label.UseCompatibleTextRendering = true;
                 CTextBox4Button ctxt4Bt = new CTextBox4Button();
                 ctxt4Bt.BackColor = System.Drawing.SystemColors.Window;
-                ctxt4Bt.BlankSearchType = Priratec.Global.EBlankSearchType.ShowSearchWinForm;
+                ctxt4Bt.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.ShowSearchWinForm;
                 ctxt4Bt.ButtonBackColor = System.Drawing.Color.IndianRed;
                 ctxt4Bt.ButtonForeColor = System.Drawing.SystemColors.ControlText;
                 ctxt4Bt.ConditionType = Global.EConditionType.LIKE_R;

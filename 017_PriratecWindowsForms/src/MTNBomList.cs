@@ -806,11 +806,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtPrdMark.BackColor = System.Drawing.SystemColors.Window;
             this.txtPrdMark.BilNo = null;
-            this.txtPrdMark.BlankSearchType = Priratec.Global.EBlankSearchType.NoAction;
+            this.txtPrdMark.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.NoAction;
             this.txtPrdMark.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtPrdMark.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtPrdMark.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtPrdMark.ConditionType = Priratec.Global.EConditionType.Normal;
+            this.txtPrdMark.ConditionType = Priratec.Windows.Forms.EConditionType.Normal;
             this.txtPrdMark.CustomLocalDataJoin = null;
             this.txtPrdMark.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtPrdMark, "txtPrdMark");
@@ -845,11 +845,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtPrdNo.BackColor = System.Drawing.SystemColors.Window;
             this.txtPrdNo.BilNo = null;
-            this.txtPrdNo.BlankSearchType = Priratec.Global.EBlankSearchType.NoAction;
+            this.txtPrdNo.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.NoAction;
             this.txtPrdNo.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtPrdNo.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtPrdNo.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtPrdNo.ConditionType = Priratec.Global.EConditionType.Normal;
+            this.txtPrdNo.ConditionType = Priratec.Windows.Forms.EConditionType.Normal;
             this.txtPrdNo.CustomLocalDataJoin = null;
             this.txtPrdNo.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtPrdNo, "txtPrdNo");
@@ -863,11 +863,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtBomNo.BackColor = System.Drawing.SystemColors.Window;
             this.txtBomNo.BilNo = null;
-            this.txtBomNo.BlankSearchType = Priratec.Global.EBlankSearchType.NoAction;
+            this.txtBomNo.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.NoAction;
             this.txtBomNo.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtBomNo.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtBomNo.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtBomNo.ConditionType = Priratec.Global.EConditionType.Normal;
+            this.txtBomNo.ConditionType = Priratec.Windows.Forms.EConditionType.Normal;
             this.txtBomNo.CustomLocalDataJoin = null;
             this.txtBomNo.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtBomNo, "txtBomNo");

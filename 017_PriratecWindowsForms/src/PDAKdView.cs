@@ -238,7 +238,7 @@ namespace Priratec.Windows.Forms
             // btnCanel
             // 
             this.btnCanel.AdjustImageLocation = new System.Drawing.Point(0, 0);
-            this.btnCanel.BtnStyle = Priratec.Common.CommonVar.XPStyle.XP;
+            this.btnCanel.BtnStyle = Priratec.Windows.Forms.XPStyle.XP;
             this.btnCanel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnCanel.Location = new System.Drawing.Point(265, 6);
             this.btnCanel.Name = "btnCanel";

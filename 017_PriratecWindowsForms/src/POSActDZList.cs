@@ -108,7 +108,7 @@ namespace Priratec.Windows.Forms
             // btnOK
             // 
             this.btnOK.AdjustImageLocation = new System.Drawing.Point(0, 0);
-            this.btnOK.BtnStyle = Priratec.Common.Utility.XPStyle.Highlight;
+            this.btnOK.BtnStyle = Priratec.Windows.Forms.XPStyle.Highlight;
             this.btnOK.Location = new System.Drawing.Point(208, 4);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(85, 24);

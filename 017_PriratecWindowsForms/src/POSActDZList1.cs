@@ -665,7 +665,7 @@ namespace Priratec.Windows.Forms
 			btnCancel.UseVisualStyleBackColor = true;
 			btnCancel.Click += new System.EventHandler(btnCancel_Click);
 			btnOK.AdjustImageLocation = new System.Drawing.Point(0, 0);
-			btnOK.BtnStyle = Priratec.Common.Utility.XPStyle.MyOrange;
+			btnOK.BtnStyle = Priratec.Windows.Forms.XPStyle.MyOrange;
 			resources.ApplyResources(btnOK, "btnOK");
 			btnOK.Name = "btnOK";
 			btnOK.UseVisualStyleBackColor = true;

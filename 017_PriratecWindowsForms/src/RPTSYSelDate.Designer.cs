@@ -37,25 +37,25 @@ namespace Priratec.Windows.Forms
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RPTSYSelDate));
             this.cPanel2 = new Priratec.Windows.Forms.CPanel();
-            this.btnDEL = new Priratec.Common.Utility.CButtonXP();
-            this.btnCancel = new Priratec.Common.Utility.CButtonXP();
-            this.btnOk = new Priratec.Common.Utility.CButtonXP();
+            this.btnDEL = new Priratec.Windows.Forms.CButtonXP();
+            this.btnCancel = new Priratec.Windows.Forms.CButtonXP();
+            this.btnOk = new Priratec.Windows.Forms.CButtonXP();
             this.cPanel1 = new Priratec.Windows.Forms.CPanel();
-            this.cDataGrid1 = new Priratec.Common.Utility.CDataGrid();
+            this.cDataGrid1 = new Priratec.Windows.Forms.CDataGrid();
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
-            this.cLabel3 = new Priratec.Common.Utility.CLabel();
-            this.lblto = new Priratec.Common.Utility.CLabel();
-            this.cLabel1 = new Priratec.Common.Utility.CLabel();
-            this.dtBgn = new Priratec.Common.Utility.CDateTimePicker();
-            this.dtEnd = new Priratec.Common.Utility.CDateTimePicker();
-            this.cLabel2 = new Priratec.Common.Utility.CLabel();
+            this.cLabel3 = new Priratec.Windows.Forms.CLabel();
+            this.lblto = new Priratec.Windows.Forms.CLabel();
+            this.cLabel1 = new Priratec.Windows.Forms.CLabel();
+            this.dtBgn = new Priratec.Windows.Forms.CDateTimePicker();
+            this.dtEnd = new Priratec.Windows.Forms.CDateTimePicker();
+            this.cLabel2 = new Priratec.Windows.Forms.CLabel();
             this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
-            this.R_year = new Priratec.Common.Utility.CRadioButton();
-            this.R_Quarter = new Priratec.Common.Utility.CRadioButton();
-            this.R_month = new Priratec.Common.Utility.CRadioButton();
-            this.R_day = new Priratec.Common.Utility.CRadioButton();
-            this.btnADD = new Priratec.Common.Utility.CButtonXP();
-            this.com_px = new Priratec.Common.Utility.CComboBox();
+            this.R_year = new Priratec.Windows.Forms.CRadioButton();
+            this.R_Quarter = new Priratec.Windows.Forms.CRadioButton();
+            this.R_month = new Priratec.Windows.Forms.CRadioButton();
+            this.R_day = new Priratec.Windows.Forms.CRadioButton();
+            this.btnADD = new Priratec.Windows.Forms.CButtonXP();
+            this.com_px = new Priratec.Windows.Forms.CComboBox();
             this.cPanel2.SuspendLayout();
             this.cPanel1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.cDataGrid1)).BeginInit();
@@ -91,7 +91,7 @@ namespace Priratec.Windows.Forms
             // btnOk
             // 
             this.btnOk.AdjustImageLocation = new System.Drawing.Point(0, 0);
-            this.btnOk.BtnStyle = Priratec.Common.Utility.XPStyle.Default;
+            this.btnOk.BtnStyle = Priratec.Windows.Forms.XPStyle.Default;
             resources.ApplyResources(this.btnOk, "btnOk");
             this.btnOk.Name = "btnOk";
             this.btnOk.UseVisualStyleBackColor = true;

@@ -212,11 +212,11 @@ namespace Priratec.Windows.Forms
 						// 
 						this.txtUsers.BackColor = System.Drawing.SystemColors.Window;
 						this.txtUsers.BilNo = null;
-						this.txtUsers.BlankSearchType = Priratec.Global.EBlankSearchType.NoBlank;
+						this.txtUsers.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.NoBlank;
 						this.txtUsers.BorderStyle = System.Windows.Forms.BorderStyle.None;
 						this.txtUsers.ButtonBackColor = System.Drawing.Color.IndianRed;
 						this.txtUsers.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-						this.txtUsers.ConditionType = Priratec.Global.EConditionType.None;
+						this.txtUsers.ConditionType = Priratec.Windows.Forms.EConditionType.None;
 						this.txtUsers.CustomLocalDataJoin = null;
 						this.txtUsers.CustomQueryWinItem = null;
 						this.txtUsers.DataMember = "MF_RPT.CHK_USRS";
@@ -338,7 +338,7 @@ namespace Priratec.Windows.Forms
 						this.chbkey1.DataMember = "MF_RPT";
 						this.chbkey1.DeleteAlertText = null;
 						resources.ApplyResources(this.chbkey1, "chbkey1");
-						this.chbkey1.fBlankSearchType = Priratec.Global.EBlankSearchType.NoBlank;
+						this.chbkey1.fBlankSearchType = Priratec.Windows.Forms.EBlankSearchType.NoBlank;
 						this.chbkey1.fPageFields = "NAME|ITM,NAME";
 						this.chbkey1.fPKFieldRows = "";
 						this.chbkey1.fPKFields = "PGM\nITM";

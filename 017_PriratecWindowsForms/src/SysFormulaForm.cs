@@ -250,7 +250,7 @@ namespace Priratec.Windows.Forms
         /// </summary>
         private void btnSub_Click(object sender, System.EventArgs e)
         {
-            if (this.rbReason.Checked && this.txtReason.Text.Length == 0) { Priratec.CMessageBox.Show(CommonVar.ResourceCenter.ResourceManager["INV.SPECIALRPT.NOREASONERR"]); return; }
+            if (this.rbReason.Checked && this.txtReason.Text.Length == 0) { Priratec.Windows.Forms.CMessageBox.Show(CommonVar.ResourceCenter.ResourceManager["INV.SPECIALRPT.NOREASONERR"]); return; }
             StringBuilder sub = new StringBuilder();
             try
             {
@@ -284,7 +284,7 @@ namespace Priratec.Windows.Forms
             }
             catch (Exception ex)
             {
-                Priratec.CMessageBox.Show(ex.Message);
+                Priratec.Windows.Forms.CMessageBox.Show(ex.Message);
             }
         }
 
