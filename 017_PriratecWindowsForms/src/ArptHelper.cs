@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
+using System.Net;
 using Priratec.Common.CommonVar;
 using Priratec.Global;
 using Priratec.RemotingManagement.Data;
@@ -20,6 +22,93 @@ namespace Priratec.Common.CommonHelper
 
         /// <summary>客制套版设定的版本日期</summary>
         public static DateTime CtmVerDate;
+
+        private static DataSet _bilDataSet;
+        private static DateTime _bilLoadedVerDate;
+        private static DataSet _commonDataSet;
+        private static DateTime _commonLoadedVerDate;
+
+        /// <summary>
+        /// 单据的套版设定(取自 XmlPath 下的 ArptBil.xml, 每列一个程式)
+        /// </summary>
+        public class ArptBil
+        {
+            public string Bil_Table = "";
+            public string Bil_ID_Field = "";
+            public string Bil_ID_Value = "";
+            public string Bil_No_Field = "";
+            public string Bil_DD_Field = "";
+            public string Cus_No_Field = "";
+            public string Dep_Field = "";
+        }
+
+        /// <summary>
+        /// 程式的单据套版设定; 没有该程式时各栏为空字串。BilVerDate 改变后重新读取。
+        /// </summary>
+        public static ArptBil GetBilSettings(string pgm)
+        {
+            if (_bilDataSet == null || _bilLoadedVerDate != BilVerDate)
+            {
+                _bilDataSet = ReadXml("ArptBil.xml");
+                _bilLoadedVerDate = BilVerDate;
+            }
+            ArptBil bil = new ArptBil();
+            if (_bilDataSet.Tables.Count == 0) return bil;
+            DataTable table = _bilDataSet.Tables[0];
+            foreach (DataRow row in table.Rows)
+            {
+                if (!string.Equals(Convert.ToString(row["PGM"]), pgm, StringComparison.OrdinalIgnoreCase)) continue;
+                bil.Bil_Table = Value(row, "BIL_TABLE");
+                bil.Bil_ID_Field = Value(row, "BIL_ID_FIELD");
+                bil.Bil_ID_Value = Value(row, "BIL_ID_VALUE");
+                bil.Bil_No_Field = Value(row, "BIL_NO_FIELD");
+                bil.Bil_DD_Field = Value(row, "BIL_DD_FIELD");
+                bil.Cus_No_Field = Value(row, "CUS_NO_FIELD");
+                bil.Dep_Field = Value(row, "DEP_FIELD");
+                break;
+            }
+            return bil;
+        }
+
+        /// <summary>
+        /// 各套版共用的 CommonDataSet(取自 XmlPath 下的 ArptCommon.xml); CtmVerDate 改变后重新读取。
+        /// </summary>
+        public static DataSet CommonDataSet
+        {
+            get
+            {
+                if (_commonDataSet == null || _commonLoadedVerDate != CtmVerDate)
+                {
+                    _commonDataSet = ReadXml("ArptCommon.xml");
+                    _commonLoadedVerDate = CtmVerDate;
+                }
+                return _commonDataSet.Copy();
+            }
+        }
+
+        private static string Value(DataRow row, string column)
+        {
+            return row.Table.Columns.Contains(column) ? Convert.ToString(row[column]) : "";
+        }
+
+        private static DataSet ReadXml(string fileName)
+        {
+            DataSet ds = new DataSet();
+            string path = (XmlPath ?? "");
+            if (path.Length > 0 && !path.EndsWith("/") && !path.EndsWith("\\")) path += "/";
+            path += fileName;
+            if (path.StartsWith("http", StringComparison.OrdinalIgnoreCase) || File.Exists(path))
+            {
+                try
+                {
+                    ds.ReadXml(path);
+                }
+                catch (WebException)
+                {
+                }
+            }
+            return ds;
+        }
 
         /// <summary>
         /// 启动时要求略过报表元件的序号检查。序号检查是授权检查, 仍然有效: 这里不关闭任何检查。

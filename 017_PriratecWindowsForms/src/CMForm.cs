@@ -9,6 +9,7 @@ using static Priratec.Common.CommonVar.Rights;
 using Priratec.Global;
 using Priratec.Windows.Forms;
 using Priratec.Windows.Forms.Helpers;
+using Priratec.Windows.Forms.Design;
 
 namespace Priratec.Windows.Forms
 {
@@ -205,8 +206,8 @@ namespace Priratec.Windows.Forms
                     this.AutoScaleMode = AutoScaleMode.Inherit;
                     if (this.MaximumSize.Width > 0)
                     {
-                        int width = this.MaximumSize.Width + Priratec.Common.CommonVar.CommonHelper.Convert2Int(Math.Round((this.MaximumSize.Width * 0.2), 0));
-                        int height = this.MaximumSize.Height + Priratec.Common.CommonVar.CommonHelper.Convert2Int(Math.Round((this.MaximumSize.Height * 0.2), 0));
+                        int width = this.MaximumSize.Width + CommonHelper.Convert2Int(Math.Round((this.MaximumSize.Width * 0.2), 0));
+                        int height = this.MaximumSize.Height + CommonHelper.Convert2Int(Math.Round((this.MaximumSize.Height * 0.2), 0));
 
                         this.MaximumSize = new Size(width, height);
                     }
@@ -266,7 +267,7 @@ namespace Priratec.Windows.Forms
                 else if (keyData == (Keys.M | Keys.Control))
                 {
 
-                    CMessageBox.Show(this.GetAssemblyInfo());
+                    CMessageBox.Show(CommonHelper.GetAssemblyInfo(this));
                 }
             }
             return base.ProcessCmdKey(ref msg, keyData);

@@ -12,7 +12,6 @@ using Priratec.Design.Windows;
 using Priratec.RemotingManagement.Data;
 using Priratec;
 using Priratec.Global;
-using Priratec.Windows.Forms.Assistant;
 using Priratec.Windows.Forms;
 
 namespace Priratec.Windows.Forms

@@ -3,6 +3,7 @@ namespace Priratec.Windows.Forms
     using Microsoft.VisualBasic;
     using Priratec.Common.CommonVar;
     using Priratec.Global;
+    using Priratec.Common.CommonHelper;
     using Priratec.RemotingManagement.Data;
     using System;
     using System.Collections;

@@ -1,7 +1,7 @@
 namespace Priratec.Windows.Forms
 {
     using Priratec.Common.CommonVar;
-    using Priratec.Common.CommonVar.Rights;
+    using static Priratec.Common.CommonVar.Rights;
     using Priratec.Design;
     using Priratec.Design.Controls;
     using Priratec.Design.Windows;

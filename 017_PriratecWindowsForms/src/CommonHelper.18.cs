@@ -697,7 +697,7 @@ namespace Priratec.Windows.Forms
             {
                 if (PMarkHelper.RunBySubsection())
                 {
-                    DataTable dt = new DataAssistant().LocalDataAssistant("PMARK");
+                    LocalDataAssistant dt = new DataAssistant().LocalDataAssistant("PMARK");
                     DataRow[] drs = dt.Select("", "ITM");
                     foreach (DataRow dr in drs)
                     {

@@ -13,6 +13,7 @@ using GrapeCity.ActiveReports.PageReportModel;
 using Priratec.ActiveReport9;
 using Priratec.Common.CommonVar;
 using Priratec.Global;
+using Priratec.Common.CommonHelper;
 using Priratec.RemotingManagement.Data;
 using DataSet = System.Data.DataSet;
 using Field = GrapeCity.ActiveReports.PageReportModel.Field;

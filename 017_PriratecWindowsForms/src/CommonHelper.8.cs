@@ -111,7 +111,7 @@ namespace Priratec.Windows.Forms
 
                         if (qty_exceed == "3")
                         {
-                            DataAssistant dalocal = new DataAssistant().LocalDataAssistant("PRDT");
+                            LocalDataAssistant dalocal = new DataAssistant().LocalDataAssistant("PRDT");
                             drPrdt = dalocal.Find(drExceeds[i]["PRD_NO"]);
                             if (drPrdt != null)
                             {

@@ -9,7 +9,6 @@ using System.Xml;
 using Microsoft.VisualBasic;
 using Priratec.RemotingManagement.Data;
 using Priratec.Windows.Forms.Helpers;
-using Priratec.Windows.Forms.Properties;
 
 namespace Priratec.Windows.Forms
 {

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Data;
+using System.Linq;
 
 using Priratec.Windows.Forms;
 using System.Xml;
@@ -121,7 +122,7 @@ namespace Priratec.Windows.Forms
 
                     if (r["FLD_TYPE"].ToString() == "M")
                     {
-                        ((dataGrid.DBGridTableStyle.GridColumnStyles[strDBGridName] as CGridTextBoxColumn).Editor.UseMultilineForm = true);
+                        (dataGrid.DBGridTableStyle.GridColumnStyles[strDBGridName] as CGridTextBoxColumn).Editor.UseMultilineForm = true;
                     }
                 }
             }
@@ -264,7 +265,7 @@ namespace Priratec.Windows.Forms
                             {
                                 if (r["FLD_TYPE"].ToString() == "M")
                                 {
-                                    ((gridColStyle as CGridTextBoxColumn).Editor.UseMultilineForm = true);
+                                    (gridColStyle as CGridTextBoxColumn).Editor.UseMultilineForm = true;
                                 }                            
                             }
                             if (r["FLD_READONLY"].ToString() == "T")

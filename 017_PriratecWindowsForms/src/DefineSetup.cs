@@ -14,6 +14,7 @@ using Priratec.RemotingManagement.Data;
 using Priratec.Interface;
 using Priratec.Global;
 using Priratec.RemotingManagement;
+using ConnectionState = Priratec.Global.ConnectionState;
 namespace Priratec.Windows.Forms {
     /**/
     /// <summary>

@@ -2,17 +2,15 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using Priratec.Common.CommonVar;
-using Priratec.Common.CommonVar.Rights;
+using static Priratec.Common.CommonVar.Rights;
 using Priratec.Design;
 using Priratec.Design.Windows;
 using Priratec.Global;
-using Priratec.Global.CompHelper;
-using Priratec.Global.ConnectCommandHelper;
+using static Priratec.Global.CompHelper;
 using Priratec.Interface;
 using Priratec.Windows.Forms.Helpers;
 using Priratec.Windows.Forms.Interface;
 using System;
-using CompInfo = Priratec.Global.CompHelper.Information;
 
 namespace Priratec.Windows.Forms
 {
@@ -21,6 +19,8 @@ namespace Priratec.Windows.Forms
 	/// </summary>
 	public sealed class FormSetup
 	{
+		private static CompInfo CompInfo { get { return CompHelper.Information; } }
+
 		private Control _parent;
 		private IKey _keyCtrl;
 		private bool _isUserControl;

@@ -4,9 +4,7 @@ using System.Linq;
 using System.Text;
 using Priratec.Common.CommonVar;
 using System.Data;
-using Priratec.Framework.Data;
 using Priratec.Global;
-using Priratec.Common.CommonAction;
 using Priratec.RemotingManagement.Data;
 
 namespace Priratec.Windows.Forms
