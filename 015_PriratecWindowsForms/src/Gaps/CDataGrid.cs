@@ -108,6 +108,10 @@ namespace Priratec.Windows.Forms
         [Browsable(false)]
         public CColumnStyleInfoCollection ColumnStylesInfo { get { return _columnStylesInfo; } }
 
+        /// <summary>Layout kept with the grid by its owner (the designer's DesDataGrid).</summary>
+        [Browsable(false)]
+        public object ExtendedValue { get; set; }
+
         /// <summary>Column name → caption found in the resources for ResourceID.</summary>
         [Browsable(false)]
         public System.Collections.Generic.Dictionary<string, string> ResourceTable { get { return _resourceTable; } }
@@ -335,6 +339,24 @@ namespace Priratec.Windows.Forms
             if (AfterCreateTableStyle != null)
                 AfterCreateTableStyle(this, EventArgs.Empty);
             BuildHeaderMenu(table);
+        }
+
+        /// <summary>Fills ColumnStylesInfo from the bound table without rebinding.</summary>
+        public void InitializeColumnStylesInfo()
+        {
+            RefreshDBGridColumnInfo();
+        }
+
+        /// <summary>Shows the widths and states set on the column styles.</summary>
+        public void RefreshDBGridColumn()
+        {
+            Invalidate();
+        }
+
+        /// <summary>Shows the Frozen flags set on the column styles.</summary>
+        public void RefreshDBGridFrozen()
+        {
+            Invalidate();
         }
 
         private static EDataType GetDataType(Type type)

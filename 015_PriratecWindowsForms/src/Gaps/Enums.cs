@@ -8,7 +8,7 @@ namespace Priratec.Windows.Forms
     public enum ENaviButtonType { Record, Page }
     public enum EMoveButtonEventType { MoveTop, MovePrevious, MoveNext, MoveBottom }
     public enum EVisualStyle { Plain, IDE }
-    public enum XPStyle { Primary, OliveGreen, Material, Style1, Style2 }
+    public enum XPStyle { Primary, OliveGreen, Material, Style1, Style2, Flat }
     public enum BtnShape { Rectangle, Ellipse, TaiwanSymbol }
     public enum ESysModule { ACC, FIX, INV, MNG, MON, MRP, POS, TAX, WAG }
     public enum EAuditPictureType { Approved, Posted, Invalid, Custom }
@@ -21,8 +21,8 @@ namespace Priratec.Windows.Forms
     public enum EOperatorType { None, And, Or }
     public enum EDateRangeType { Empty, Day, Week, Month, Year }
     public enum EDetailMsgBoxButton { Exit, YesNo }
-    public enum EColumnStyleType { Text, Combo, Image }
-    public enum EColumnState { Show, Hide_ShowColumn }
+    public enum EColumnStyleType { Text, Combo, Image, 系統布林, 日期時間選取器, 日期時間文字方塊, 文字方塊With按鈕, 警示燈, 複選盒 = Combo }
+    public enum EColumnState { Show, Hide_ShowColumn, 未啟用, 離開, 啟用 = Show, 隱藏 = Hide_ShowColumn }
     public enum EColumnHeaderType { None, Unite, Spilt }
     public enum EGridCellMove { None, Right, ByRow, OnlyRow }
 }
