@@ -1453,7 +1453,12 @@ namespace Priratec.Design.Windows
             }
             set
             {
-                this.desViewer.Font = base.Font = value;
+                // CContainer's constructor sets Font before the diagram exists.
+                base.Font = value;
+                if (this.desViewer != null)
+                {
+                    this.desViewer.Font = value;
+                }
             }
         }
 
