@@ -11,6 +11,9 @@ using Priratec.Design.Xml;
 using Priratec.Windows.Forms;
 using Xunit;
 
+// The tests open WinForms windows; Mono's WinForms runs them one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Surface.Tests
 {
     public class SurfaceTests
