@@ -111,6 +111,55 @@ namespace Surface.Tests
             }
         }
 
+        [Fact]
+        public void TableListShowsNameAndCaptionAndSelectsTheLast()
+        {
+            DesDesigner designer; DesUserControl uc; DesTextBox a, b;
+            using (Open(out designer, out uc, out a, out b))
+            {
+                DesDataTable orders = new DesDataTable(); orders.TableName = "ORDERS"; orders.Caption = "订单";
+                DesDataTable items = new DesDataTable(); items.TableName = "ITEMS"; items.Caption = "品项";
+                uc.DataSource.Tables.Add(orders); uc.DataSource.Tables.Add(items);
+                designer.DataSourceVisible = true;
+                designer.LoadContainer(uc);
+                ListBox list = (ListBox)Field(designer, "lstDataTable");
+                Assert.Equal("ORDERS (订单)", list.GetItemText(list.Items[0]));
+                Assert.Same(items, list.SelectedItem);
+            }
+        }
+
+        [Fact]
+        public void TableEditorChecksNameCaptionAndColumns()
+        {
+            DesDataSet ds = new DesDataSet();
+            DesDataTable table = new DesDataTable(); table.TableName = "T"; table.Caption = "";
+            ds.Tables.Add(table);
+            Type type = typeof(DesDesigner).Assembly.GetType("App.Design.DataTableEditorForm");
+            using (Form editor = (Form)Activator.CreateInstance(type, table))
+            {
+                editor.Show();
+                ErrorProvider errors = (ErrorProvider)Field(editor, "errorProvider1");
+                Control name = (Control)Field(editor, "txtTableName"), caption = (Control)Field(editor, "txtCaption");
+                name.Text = "Order Detail";
+                Call(editor, "btnSubmit_Click", null, EventArgs.Empty);
+                Assert.StartsWith("输入无效名称", errors.GetError(name));
+                name.Text = "ORD_1";
+                Call(editor, "btnSubmit_Click", null, EventArgs.Empty);
+                Assert.StartsWith("标题不能为空", errors.GetError(caption));
+                caption.Text = "订单";
+                Call(editor, "btnSubmit_Click", null, EventArgs.Empty);
+                Assert.NotEqual(DialogResult.OK, editor.DialogResult);
+
+                Call(editor, "NewColumn_Click", null, EventArgs.Empty);
+                Call(editor, "NewColumn_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "Column1", "Column2" }, new[] { table.Columns[0].ColumnName, table.Columns[1].ColumnName });
+                Call(editor, "btnSubmit_Click", null, EventArgs.Empty);
+                Assert.Equal(DialogResult.OK, editor.DialogResult);
+                Assert.Equal("ORD_1", table.TableName);
+                Assert.Equal("订单", table.Caption);
+            }
+        }
+
         private static DesDataColumn Column(DesDataTable t, string name, int maxLength, bool key)
         {
             DesDataColumn c = new DesDataColumn();

@@ -91,6 +91,36 @@ namespace Surface.Tests
             Assert.Same(((DesDataGrid)back.Controls[3]), grd.ExtendedValue);
         }
 
+        [Fact]
+        public void GridColumnLayoutIsCapturedAndReapplied()
+        {
+            DataSet ds = new DataSet();
+            DataTable t = ds.Tables.Add("T");
+            t.Columns.Add("A"); t.Columns.Add("B");
+            CDataGrid grid = new CDataGrid();
+            grid.DataMember = "T";
+            grid.CreateControl();
+            grid.RefreshDBGrid(ds);
+            grid.ColumnStylesInfo["A"].ColumnStyle.Width = 80;
+            grid.ColumnStylesInfo["B"].ColumnState = EColumnState.隱藏;
+
+            DesDataGrid des = (DesDataGrid)DesManagement.ConvertFromDataGrid(grid).Controls[0];
+            DesGridColumn a = des.Columns[0], b = des.Columns[1];
+            Assert.Equal(new[] { true, true, false, true }, new[] { a.Visible, a.Enabled, b.Visible, b.Enabled });
+            Assert.Equal(80, a.Width);
+
+            b.Visible = true; b.Width = 60;
+            des.Columns.Remove(b); des.Columns.Insert(0, b);
+            DesManagement.RebuildDataGrid(grid, (DesContainerControl)des.Parent);
+            grid.RefreshDBGrid(ds);
+            Assert.Equal("B\nA", grid.DisplayFields);
+            Assert.Equal(60, grid.ColumnStylesInfo["B"].ColumnStyle.Width);
+            Assert.Equal(EColumnState.啟用, grid.ColumnStylesInfo["B"].ColumnState);
+            Assert.Same(des, grid.ExtendedValue);
+            DesManagement.RebuildDataGrid(grid, null);
+            Assert.Null(grid.ExtendedValue);
+        }
+
         private static void Mouse(Control c, string method, MouseButtons button, Point p)
         {
             c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)
