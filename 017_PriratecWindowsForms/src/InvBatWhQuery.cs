@@ -65,19 +65,19 @@ namespace Priratec.Windows.Forms
             else
             {
                 AdvanceRights adv = new AdvanceRights();
-                adv.Amount = ReadWriteRightsType.Deny;
-                adv.Cost = ReadWriteRightsType.Allow;
-                adv.Delete = RangeRightsType.Deny;
+                adv.Amount = ReadWriteRightsType.None;
+                adv.Cost = ReadWriteRightsType.Write;
+                adv.Delete = RangeRightsType.None;
                 adv.Export = true;
                 adv.Field = true;
                 adv.Insert = true;
-                adv.Lock = RangeRightsType.Deny;
-                adv.Print = RangeRightsType.Deny;
+                adv.Lock = RangeRightsType.None;
+                adv.Print = RangeRightsType.None;
                 adv.Property = true;
-                adv.QTY = ReadWriteRightsType.Allow;
-                adv.Query = RangeRightsType.Deny;
-                adv.UnitPrice = ReadWriteRightsType.Allow;
-                adv.Update = RangeRightsType.Deny;
+                adv.QTY = ReadWriteRightsType.Write;
+                adv.Query = RangeRightsType.None;
+                adv.UnitPrice = ReadWriteRightsType.Write;
+                adv.Update = RangeRightsType.None;
                 this.FormRights = adv;
             }
             InitializeComponent();
@@ -357,7 +357,7 @@ namespace Priratec.Windows.Forms
                 e.EnableCellValue = false;
                 return;
             }
-            if (this.FormRights.QTY == ReadWriteRightsType.Deny)
+            if (this.FormRights.QTY == ReadWriteRightsType.None)
             {
                 e.EnableCellValue = false;
                 return;

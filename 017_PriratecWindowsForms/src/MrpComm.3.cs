@@ -44,7 +44,7 @@ namespace Priratec.Windows.Forms
                 UFChangeModeID=UFChangeMode.QTY1;
             }
 
-            DataTable PrdtDT = new DataAssistant().LocalDataAssistant("PRDT");
+            LocalDataAssistant PrdtDT = new DataAssistant().LocalDataAssistant("PRDT");
             DataRow PrdtRow = PrdtDT.Find(prdt);
 
             if (PrdtRow != null)

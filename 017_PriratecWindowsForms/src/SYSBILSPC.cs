@@ -400,7 +400,7 @@ namespace Priratec.Windows.Forms
         {
             if (!this.cdbkey1.EditDataSet.HasErrors)
             {
-                this.DataAssistant.LocalDataAssistant("BIL_SPC").Reload();
+                new DataAssistant().LocalDataAssistant("BIL_SPC").Reload();
             }
         }
         #endregion

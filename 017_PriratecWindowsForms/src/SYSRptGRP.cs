@@ -69,7 +69,7 @@ namespace Priratec.Windows.Forms
             {
                 // The "RPT_GRP" name matches the DataMember of both the grid and the key bar, so
                 // the cache that is refreshed is the same table that was edited.
-                this.DataAssistant.LocalDataAssistant("RPT_GRP").Reload();
+                new DataAssistant().LocalDataAssistant("RPT_GRP").Reload();
             }
         }
         #endregion

@@ -14,5 +14,21 @@ namespace Priratec.Windows.Forms
 
             return strSrc;
         }
+
+        /// <summary>
+        /// 文字转为short(非数字为0)
+        /// </summary>
+        public static short Convert2Short(this string value)
+        {
+            return CommonHelper.Convert2Short(value);
+        }
+
+        /// <summary>
+        /// 执行SQL取第一个整数值
+        /// </summary>
+        public static int GetInt(this string sql)
+        {
+            return CommonHelper.GetInt(sql);
+        }
     }
 }

@@ -8,6 +8,8 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using Priratec.Common.CommonVar;
+using Priratec.Global;
 
 namespace Priratec.Windows.Forms.UC
 {
@@ -181,6 +183,84 @@ namespace Priratec.Windows.Forms.UC
                 }
                 return new string[] { boxes[0].Text.Trim(), boxes[1].Text.Trim(), boxes[2].Text.Trim() };
             }
+        }
+
+        private static decimal Round(decimal value, int decimals)
+        {
+            return decimal.Round(value, decimals);
+        }
+
+        /// <summary>
+        /// 红字发票:明细中不可有未税金额或税额大于0的记录
+        /// </summary>
+        private bool CheckIsEff_ByTf_AMT_NET()
+        {
+            foreach (DataRow row in this.Prdt_result.Rows)
+            {
+                if (CommonHelper.Convert2Decimal(row["AMTN_NET"]) > 0 || CommonHelper.Convert2Decimal(row["TAX"]) > 0)
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// 发票表头(INV_NO,异常时INV_NO_ASYNC):发票代码号码日期、单据、购销双方、金额、红冲与清单标记
+        /// </summary>
+        private DataTable INV_NO_Add(bool is_async, string inv_code, string info_bill_num, string inv_no, string inv_dd, int inv_ym)
+        {
+            DataTable dt = new DataTable(is_async ? "INV_NO_ASYNC" : "INV_NO");
+            string[] cols = { "INV_NO", "INV_CODE", "INV_DD", "INV_YM", "INV_ID", "BIL_ID", "BIL_NO", "CUS_NO", "DEP", "TAX_MACHINENO",
+                "TITLE_BUY", "UNI_NO_BUY", "BUY_ADR", "BUY_TEL", "BUY_KH_BANK", "BUY_ID_CODE",
+                "TITLE_PAY", "UNI_NO_PAY", "SAL_ADR", "SAL_TEL", "SAL_KH_BANK", "SAL_ID_CODE",
+                "AMTN_NET", "TAX", "AMT", "TONGZI_NO", "DY_LANPIAO_NO", "DY_LANPIAO_DH", "SALIST_FLAG", "REM", "USR" };
+            foreach (string col in cols)
+            {
+                dt.Columns.Add(col, (col == "AMTN_NET" || col == "TAX" || col == "AMT") ? typeof(decimal) : (col == "INV_YM" ? typeof(int) : typeof(string)));
+            }
+            if (is_async)
+            {
+                dt.Columns.Add("InfoBillNumber", typeof(string));
+            }
+            DataRow dr = dt.NewRow();
+            dr["INV_NO"] = inv_no;
+            dr["INV_CODE"] = inv_code;
+            dr["INV_DD"] = inv_dd;
+            dr["INV_YM"] = inv_ym;
+            dr["INV_ID"] = this.INVID;
+            dr["BIL_ID"] = this.BilID;
+            dr["BIL_NO"] = this.BilNO;
+            dr["CUS_NO"] = this.BilCustNO;
+            dr["DEP"] = this.DEP;
+            dr["TAX_MACHINENO"] = this.cmb_machineNO.SelectedValue == null ? "" : this.cmb_machineNO.SelectedValue.ToString();
+            dr["TITLE_BUY"] = this.title_buy;
+            dr["UNI_NO_BUY"] = this.uni_no_buy;
+            dr["BUY_ADR"] = this.buy_adr;
+            dr["BUY_TEL"] = this.buy_tel;
+            dr["BUY_KH_BANK"] = this.buy_kh_bank;
+            dr["BUY_ID_CODE"] = this.buy_id_code;
+            dr["TITLE_PAY"] = this.title_pay;
+            dr["UNI_NO_PAY"] = this.uni_no_pay;
+            dr["SAL_ADR"] = this.sal_adr;
+            dr["SAL_TEL"] = this.sal_tel;
+            dr["SAL_KH_BANK"] = this.sal_kh_bank;
+            dr["SAL_ID_CODE"] = this.sal_id_code;
+            dr["AMTN_NET"] = CommonHelper.Convert2Decimal(this.cLab_amt_net.Text);
+            dr["TAX"] = CommonHelper.Convert2Decimal(this.cLab_tax.Text);
+            dr["AMT"] = CommonHelper.Convert2Decimal(this.cLab_amt_s.Text);
+            dr["TONGZI_NO"] = this.TONGZI_NO;
+            dr["DY_LANPIAO_NO"] = this.DY_LANPIAO_NO;
+            dr["DY_LANPIAO_DH"] = this.DY_LANPIAO_DH;
+            dr["SALIST_FLAG"] = this.SALIST_FLAG.ToString();
+            dr["REM"] = this.txt_rem.Text;
+            dr["USR"] = LoginUserHelper.USERID;
+            if (is_async)
+            {
+                dr["InfoBillNumber"] = info_bill_num;
+            }
+            dt.Rows.Add(dr);
+            return dt;
         }
 
         #region IDesDesign

@@ -107,8 +107,8 @@ namespace Priratec.Windows.Forms.UC
             this.InitializeComponent();
             FormRights = new Priratec.Common.CommonVar.Rights.AdvanceRights()
                              {
-                                 Amount = Rights.ReadWriteRightsType.Right,
-                                 Cost = Rights.ReadWriteRightsType.Right,
+                                 Amount = Rights.ReadWriteRightsType.Write,
+                                 Cost = Rights.ReadWriteRightsType.Write,
                                  Delete = Rights.RangeRightsType.None,
                                  Export = true,
                                  Field = true,
@@ -116,9 +116,9 @@ namespace Priratec.Windows.Forms.UC
                                  Lock = Rights.RangeRightsType.None,
                                  Print = Rights.RangeRightsType.None,
                                  Property = true,
-                                 QTY = Rights.ReadWriteRightsType.Right,
+                                 QTY = Rights.ReadWriteRightsType.Write,
                                  Query = Rights.RangeRightsType.None,
-                                 UnitPrice = Rights.ReadWriteRightsType.Right,
+                                 UnitPrice = Rights.ReadWriteRightsType.Write,
                                  Update = Rights.RangeRightsType.None
                              };
         }
@@ -258,8 +258,8 @@ namespace Priratec.Windows.Forms.UC
             }
             BindData(dt1);
 
-            decimal allMoney = CommonHelper.CommonHelper.Convert2Decimal(this.Prdt_result.Compute("SUM(AMTN_NET)", ""));//金额
-            decimal tax_money = CommonHelper.CommonHelper.Convert2Decimal(this.Prdt_result.Compute("SUM(TAX)", ""));//tax
+            decimal allMoney = CommonHelper.Convert2Decimal(this.Prdt_result.Compute("SUM(AMTN_NET)", ""));//金额
+            decimal tax_money = CommonHelper.Convert2Decimal(this.Prdt_result.Compute("SUM(TAX)", ""));//tax
 
             decimal money_show = allMoney + tax_money;//总金额
 
@@ -272,7 +272,7 @@ namespace Priratec.Windows.Forms.UC
             money_show = Decimal.Round(money_show, graph);
             this.cLab_amt_s.Text = money_show.ToString();
 
-            this.cLab_amt_b.Text = CommonHelper.CommonHelper.MoneyToUpper(money_show.ToString());
+            this.cLab_amt_b.Text = CommonHelper.MoneyToUpper(money_show.ToString());
 
 
             GetChecker();
@@ -583,7 +583,7 @@ namespace Priratec.Windows.Forms.UC
             select COUNT(*) from MF_MON m inner join INV_NO i on m.BIL_ID=i.BIL_ID AND m.BIL_NO =i.BIL_NO
             where m.RP_ID=1 and m.RP_NO=@RP_NO and m.BIL_ID=@bil_id AND m.BIL_NO=@bil_no";
 
-            int n = CommonHelper.CommonHelper.GetInt(sql);
+            int n = CommonHelper.GetInt(sql);
 
             return n > 0;
         }
@@ -596,7 +596,7 @@ namespace Priratec.Windows.Forms.UC
         private string GetSalm(string uid)
         {
             string sql = "SELECT NAME from Salm where usr='" + (uid ?? string.Empty).Replace("'", "''") + "'";
-            string name = CommonHelper.CommonHelper.GetString(sql);
+            string name = CommonHelper.GetString(sql);
             if (name.Length == 0)
             {
                 name = LoginUserHelper.USERNAME;
@@ -811,7 +811,7 @@ namespace Priratec.Windows.Forms.UC
                     {
                         up = Convert.ToDecimal(e.CurrentRowView["UP"]);
                     }
-                    e.CurrentRowView["UP"] = CommonHelper.CommonHelper.GetUp(rowV["PRD_NO"].ToString(), up, e.EnterValue.ToString(), e.ExitValue.ToString());
+                    e.CurrentRowView["UP"] = CommonHelper.GetUp(rowV["PRD_NO"].ToString(), up, e.EnterValue.ToString(), e.ExitValue.ToString());
                 }
             }
         }
