@@ -14,9 +14,7 @@ using System.Windows.Forms;
 
 using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
-using Priratec.Common.CommonHelper;
 using Priratec.Windows.Forms.Interface;
-using Priratec.Windows.Forms.Key;
 using Priratec.Windows.Forms;
 
 namespace Priratec.Windows.Forms

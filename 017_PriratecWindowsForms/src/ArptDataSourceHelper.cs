@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
-using Priratec.Windows.Forms.ERPWS;
 using Priratec.Global;
 using System.Data;
 using System.Windows.Forms;

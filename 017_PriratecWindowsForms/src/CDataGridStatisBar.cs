@@ -228,7 +228,7 @@ namespace Priratec.Windows.Forms
                 {
                     ICGridColumn column = _grid.DBGridTableStyle.GridColumnStyles[fieldName] as ICGridColumn;
                     string format = (column != null && !string.IsNullOrEmpty(column.Format)) ? column.Format : "F3";
-                    _summaryInfo[fieldName] = (sum / count).ToString(format);
+                    _averageInfo[fieldName] = (sum / count).ToString(format);
                 }
             }
         }

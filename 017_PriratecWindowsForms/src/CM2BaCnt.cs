@@ -7,15 +7,12 @@ using System.Text;
 using System.Drawing;
 
 using Priratec.Design;
-using Priratec.Design.Windows;
 using Priratec.Design.Controls;
 
 using Priratec.Common.CommonVar;
-using Priratec.Common.CommonVar.Rights;
+using static Priratec.Common.CommonVar.Rights;
 using Priratec.Common.Utility;
 using Priratec.Global;
-using Priratec.Global.Controls;
-using Priratec.Controller;
 using Priratec.RemotingManagement;
 using Priratec.RemotingManagement.Data;
 using Priratec.Windows.Forms.Helpers;

@@ -7,7 +7,7 @@ using Priratec.Windows.Forms;
 //桌面通用类
 using Priratec.Windows.Forms.Helpers;
 using Priratec.Common.CommonVar;
-using Priratec.Common.CommonVar.Rights;
+using static Priratec.Common.CommonVar.Rights;
 using Priratec.RemotingManagement.Data;
 using System.Windows.Forms;
 

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Priratec.RemotingManagement;
 using Priratec.RemotingManagement.Data;
 using Priratec.Common.CommonVar;
-using Priratec.Common.CommonVar.Rights;
+using static Priratec.Common.CommonVar.Rights;
 
 namespace Priratec.Windows.Forms
 {

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Priratec.Windows.Forms.Helpers;
-using Priratec.Common.CommonVar.Rights;
+using static Priratec.Common.CommonVar.Rights;
 using Priratec.RemotingManagement.Data;
 
 namespace Priratec.Windows.Forms

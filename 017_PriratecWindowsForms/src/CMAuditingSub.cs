@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using Priratec.Global;
-using Priratec.UserAuth.Data;
-using CommonVar;
 using Priratec.RemotingManagement.Data;
 using System.Text;
 

@@ -13,12 +13,9 @@ using System.Collections.Generic;
 using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
 using Priratec.Global;
-using Priratec.Global.DataList;
-using Priratec.Global.CompHelper;
+using static Priratec.Global.CompHelper;
 using Priratec.RemotingManagement;
 using Priratec.RemotingManagement.Data;
-using Priratec.RemotingManagement.Utility;
-using Priratec.Web.WebUserControls.Utility;
 using Aspose.Cells;
 
 namespace Priratec.Windows.Forms

@@ -11,13 +11,11 @@
  */
 namespace Priratec.Windows.Forms
 {
-    using ActiveReports.Viewer3;
     using Microsoft.VisualBasic;
     using Microsoft.VisualBasic.CompilerServices;
     using Priratec;
     using Priratec.Common;
     using Priratec.Common.CommonVar;
-    using Priratec.Design.Windows;
     using Priratec.Global;
     using Priratec.Interface;
     using Priratec.RemotingManagement.Data;

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Data;
 using Priratec.Common.CommonVar;
 using Priratec.Global;
-using Priratec.Global.CompHelper.Information;
+using static Priratec.Global.CompHelper;
 
 namespace Priratec.Windows.Forms
 {
@@ -256,7 +256,7 @@ namespace Priratec.Windows.Forms
             
             this.txtCur_Name.Text = CommonHelper.GetCurName(CUR_ID);
             this.txtEXC_RTO_O.Text = CommonHelper.FormattedExcRto(CUR_ID, EXC_RTO_O.ToString());
-            this.txt4Cur_ID.SQLWhere = @"(CUR_ID+CONVERT(VARCHAR, IJ_DD)) IN (SELECT (CUR_ID+CONVERT(VARCHAR, MAX(IJ_DD))) AS PK FROM CUR_ID WHERE IJ_DD <= '" + _cur_date.ToString(SystemInfo.DATEPATTERN) + "' GROUP BY CUR_ID)";
+            this.txt4Cur_ID.SQLWhere = @"(CUR_ID+CONVERT(VARCHAR, IJ_DD)) IN (SELECT (CUR_ID+CONVERT(VARCHAR, MAX(IJ_DD))) AS PK FROM CUR_ID WHERE IJ_DD <= '" + _cur_date.ToString(Information.SystemInfo.DATEPATTERN) + "' GROUP BY CUR_ID)";
 
             if (this.EXC_TYPE == ExcType.IN)
             {

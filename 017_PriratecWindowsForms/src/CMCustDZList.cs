@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.IO;
-using CCA;
 using Priratec.Common.CommonVar;
 using CommonVar = Priratec.Common.CommonVar;
 using Priratec.Global;
@@ -14,7 +13,6 @@ using Priratec.RemotingManagement.Data;
 using Priratec.Windows.Forms;
 using DataDynamics.ActiveReports;                                       //V6
 using DataDynamics.ActiveReports.Export.Pdf;
-using DataDynamics.ActiveReports.Export.Excel;                          //V6
 using DataDynamics.ActiveReports.Document;                              // 報表
 using DataDynamics.ActiveReports.Viewer;                                // 報表
 using Priratec.Common.Utility;                                           // 報表 -> CCA

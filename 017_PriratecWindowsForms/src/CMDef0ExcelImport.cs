@@ -3,7 +3,6 @@ using System.Data;
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ExcelHelper = Priratec.Common.Utility.ExcelHelper;
 using Excel = Microsoft.Office.Interop.Excel;
 
 namespace Priratec.Windows.Forms

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Priratec.Common.CommonVar;
-using Priratec.Framework.Utility;
 using Excel = Microsoft.Office.Interop.Excel;
 namespace Priratec.Windows.Forms
 {

@@ -11,7 +11,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using Priratec.Windows.Forms.DataGridViewProvider;
 namespace Priratec.Windows.Forms
 {
     public class CMExcelGrid : Priratec.Windows.Forms.CUserControl

@@ -7,7 +7,7 @@
  * formatted.
  */
 using Priratec.Common.CommonVar;
-using Priratec.Global.CompHelper;
+using static Priratec.Global.CompHelper;
 using Priratec.RemotingManagement.Data;
 using System;
 using System.Collections.Generic;

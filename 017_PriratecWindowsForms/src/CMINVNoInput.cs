@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Priratec.Common.CommonVar;
 using Priratec.Windows.Forms.Helpers;
 using Priratec.Global;
-using Priratec.Global.CompHelper;
+using static Priratec.Global.CompHelper;
 using Priratec.RemotingManagement.Data;
 
 namespace Priratec.Windows.Forms

@@ -1,31 +1,19 @@
 namespace Priratec.Windows.Forms;
+using CommonVar = Priratec.Common.CommonVar;
 using System.ComponentModel;
 using System.Data;
-using CommonDll.Resources;
-using CommonDll.Resources.Frm;
 using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
-using Priratec.ERPScript;
 using Priratec.RemotingManagement.Data;
 
-using Priratec.Windows.CustomControl;
 
-using Priratec.Business;
 using Priratec.Global;
 
-using Priratec.Common.ClientComponent.BILLN2;
 using Priratec.Common;
-using Priratec.Common.ClientComponent.DrpTaxAa;
 
 using Priratec.RemotingManagement;
 
 using Priratec;
-using Priratec.Business.Transfer;
-using Priratec.Business.BusinessUtility;
-using Priratec.Business.Data;
-using Priratec.Web;
-using Priratec.Web.Data;
-using Priratec.Web.Utility;
 using System.Text;
 
 using System.Windows.Forms;

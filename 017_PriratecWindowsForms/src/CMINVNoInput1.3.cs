@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using Priratec.Common.CommonVar;
-using Priratec.Buss.Define;
-using Priratec.PSS.Define;
 using Priratec.RemotingManagement.Data;
-using UserControls;//<Project2016 edit>
 #pragma warning disable 108,162
 namespace Priratec.Windows.Forms
 {

@@ -8,12 +8,11 @@ using Newtonsoft.Json.Linq;
 
 using Priratec.Common;
 using Priratec.Common.CommonVar;
+using CommonVar = Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
 using Priratec.RemotingManagement.Data;
-using Priratec.Windows.Forms.Controls;
 using Priratec.Global;
-using Priratec.Global.CompHelper;
-using Priratec.Web.Cache;
+using static Priratec.Global.CompHelper;
 
 namespace Priratec.Windows.Forms
 {

@@ -4,18 +4,8 @@ using System.Windows.Forms.Design;
 using System.Data;
 using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
-using Priratec.Business.BLL;
-using Priratec.Global.CompHelper;
+using static Priratec.Global.CompHelper;
 using Priratec.Global;
-using Priratec.Business.Data;
-using Priratec.Global.DataHelper;
-using Priratec.Common.DllHelper;
-using Priratec.Framework.Windows.Design;
-using Priratec.Framework;
-using Priratec.Business;
-using Priratec.Framework.PLM.Dealer.NetSales.Query.PayCombine;
-using Priratec.PLM.Browser.Query;
-using ErrorCode = Priratec.Business.ErrorCode;
 
 namespace Priratec.Windows.Forms
 {

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 using Microsoft.VisualBasic;
 using System.Text;
-using Priratec.Windows.Forms.Assistant;
 using System.Web;
 
 namespace Priratec.Windows.Forms

@@ -1,7 +1,4 @@
 using Priratec.Common.CommonVar;
-using Priratec.Common.CommonWindows;
-using Priratec.Common.CommonWindows.Helpers;
-using Priratec.Data;
 using Priratec.Global;
 using Priratec.Windows.Forms.Helpers;
 using System;

@@ -10,7 +10,6 @@ using Priratec.Design;
 using Priratec.Global;
 using Priratec.RemotingManagement.Data;
 using Priratec.Design.Controls;
-using Priratec.Design.Windows;
 
 namespace Priratec.Windows.Forms
 {

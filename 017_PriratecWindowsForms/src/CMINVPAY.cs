@@ -7,7 +7,6 @@ namespace Priratec.Windows.Forms
     using System.ComponentModel;
     using Priratec.Global;
     using Priratec.Common.Utility;
-    using Priratec.Business;
     using Priratec.RemotingManagement.Data;
 	
 	/// <summary>

@@ -4,13 +4,9 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Priratec.PriratecMessageBox;
 using Priratec.Common.CommonVar;
-using Priratec.Business;
-using Priratec.Business.Data;
 using System.Linq;
 using Priratec.RemotingManagement.Data;
-using Priratec.PriratecMessageBox.Util;
 namespace Priratec.Windows.Forms
 {
     public class CMKCPMark : CForm

@@ -20,14 +20,9 @@ using System.Windows.Forms;
 
 using Priratec.Common.Utility;
 using Priratec.Common.CommonVar;
-using Priratec.Business;
-using Priratec.Web.Data;
 using Priratec.Common;
-using Priratec.Framework.Data;
 using Priratec.RemotingManagement.Data;
 using Priratec.Global;
-using Priratec.Global.ReportHelper;
-using Priratec.Web.Utility;
 
 namespace Priratec.Windows.Forms
 {

@@ -10,7 +10,6 @@ using System.Windows.Forms;
 
 using Priratec.Common.CommonVar;
 using Priratec.Global;
-using Priratec.Utility;
 using Priratec.RemotingManagement.Data;
 
 

@@ -9,8 +9,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 
 using Priratec.Common.Utility;
-using Priratec.Business;
-using Priratec.Business.Data;
 using Priratec.Windows.Forms.ResourceMng;
 
 namespace Priratec.Windows.Forms

@@ -8,11 +8,9 @@ using System.Windows.Forms;
 using Priratec.Common.CommonVar;
 using Priratec.Design;
 using Priratec.Design.Controls;
-using Priratec.Design.Windows;
 using Priratec.RemotingManagement.Data;
 using Priratec;
 using Priratec.Global;
-using Priratec.Windows.Forms.Assistant;
 using Priratec.Windows.Forms;
 
 namespace Priratec.Windows.Forms

@@ -3,7 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Priratec.Common.CommonVar;
-using Priratec.Global.CompHelper;
+using static Priratec.Global.CompHelper;
 using Priratec.RemotingManagement.Data;
 using System.Collections.Generic;
 

@@ -20,7 +20,6 @@ using Priratec.Common.CommonVar;
 using Priratec.Global;
 using Priratec.Design;
 using Priratec.Design.Controls;
-using Priratec.Design.Windows;
 using Priratec.RemotingManagement.Data;
 
 namespace Priratec.Windows.Forms

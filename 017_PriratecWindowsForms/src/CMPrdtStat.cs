@@ -6,7 +6,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using Priratec.Common.CommonVar;
-using Priratec.Common.CommonVar.Rights;
+using static Priratec.Common.CommonVar.Rights;
 using Priratec.Global;
 using Priratec.RemotingManagement;
 using Priratec.RemotingManagement.Data;

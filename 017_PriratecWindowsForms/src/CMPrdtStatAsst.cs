@@ -9,19 +9,13 @@ using System.Windows.Forms;
 using Aspose.Cells;
 using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
-using Priratec.Data;
 using Priratec.Global;
-using Priratec.Interfaces;
 using Priratec.RemotingManagement.Data;
-using Priratec.Windows.Charting;
 using Priratec.Windows.Forms.Helpers;
 using System.Collections;
-using Priratec.Common.CommonHelper;
-using Priratec.Windows.Forms.Management;
 using System.ComponentModel.Design;
 using Priratec.Design;
 using Priratec.Design.Controls;
-using Priratec.Design.Windows;
 using System.Windows.Forms.Design;
 
 namespace Priratec.Windows.Forms

@@ -10,11 +10,8 @@ using System.Windows.Forms;
 using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
 using Priratec.Global;
-using Priratec.Plugins.Interfaces.Data;
-using Priratec.Plugins.Interfaces.DataTable;
 using Priratec.RemotingManagement;
 using Priratec.RemotingManagement.Data;
-using Priratec.Global.Auto;
 using System.Net;
 using CommonVar = Priratec.Common.CommonVar;
 

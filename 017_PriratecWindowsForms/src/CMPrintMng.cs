@@ -7,19 +7,12 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
-using Priratec.Common.UserControls;
 using Priratec.Global;
-using Priratec.Data;
 using Priratec.Design;
-using Priratec.Utility;
-using Priratec.Windows.Forms.Assistant;
 using System.Data;
 using Priratec.RemotingManagement.Data;
 using System.Diagnostics;
-using Priratec.Report;
-using Priratec.MERP.Bill;
 using System.IO;
-using Priratec.MERP;
 using DataDynamics.ActiveReports.Export.Xls;
 
 namespace Priratec.Windows.Forms

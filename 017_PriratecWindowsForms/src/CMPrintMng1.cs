@@ -6,16 +6,12 @@ using System.Data;
 using System.Windows.Forms;
 using System.Threading;
 
-using Priratec.Web.Data;
 using Priratec.Common.Utility;
 using Priratec.Common.CommonVar;
 using Priratec.RemotingManagement;
 using Priratec.RemotingManagement.Data;
 using Priratec.Global;
-using Priratec.Framework.Controls;
-using Priratec.Framework.BizOperation;
-using Priratec.Common.CommonControl.ExceptionHandler;
-using ArptHelper = Priratec.Common.Utility.ArptHelper;
+using ArptHelper = Priratec.Common.CommonHelper.ArptHelper;
 
 namespace Priratec.Windows.Forms
 {
@@ -55,7 +51,7 @@ namespace Priratec.Windows.Forms
             InitializeComponent();
         }
 
-        public CMPrintMng1(Framework.Controls.CUserControl usc, string _rcvTableName)
+        public CMPrintMng1(CUserControl usc, string _rcvTableName)
             : this()
         {
             if (usc != null)

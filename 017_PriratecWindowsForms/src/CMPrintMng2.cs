@@ -8,12 +8,10 @@ using System.Threading;
 using System.Windows.Forms;
 using Priratec.Common.CommonVar;
 using Priratec.Global;
-using Priratec.Global.CompHelper;
+using static Priratec.Global.CompHelper;
 using Priratec.RemotingManagement.Data;
 using System.Collections;
 using System.IO;
-using GrapeCity.ActiveReports.Export.Word.Page;
-using GrapeCity.ActiveReports.Rendering.IO;
 
 namespace Priratec.Windows.Forms
 {

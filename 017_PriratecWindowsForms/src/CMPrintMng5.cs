@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using Priratec.Windows.Forms;
 using Priratec.Common.Utility;
-using DataDynamics.ActiveReports.Design;
 
 namespace Priratec.Windows.Forms
 {

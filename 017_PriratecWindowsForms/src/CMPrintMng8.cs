@@ -8,15 +8,13 @@ using System.Windows.Forms;
 using System.Data;
 using System.Diagnostics;
 using System.Text;
-using Priratec.Common.CommonHelper;
 using Priratec.Common.Utility;
 using Priratec.Design;
 using Priratec.Global;
 using ArptHelper = Priratec.Common.CommonHelper.ArptHelper;
-using ACConst = Priratec.Design.Const;
-using SysInfoHelper = Priratec.Global.CompHelper.Information.SystemInfo;
+using static Priratec.Global.CompHelper;
 using Priratec.Common.CommonVar;
-using Priratec.Common.CommonVar.Rights;
+using static Priratec.Common.CommonVar.Rights;
 using Priratec.RemotingManagement.Data;
 using Priratec.Windows.Forms.Helpers;
 using Priratec.Design.Controls;
@@ -1102,8 +1100,8 @@ namespace Priratec.Windows.Forms
                 {
                     SQL_TEX += String.Format(" AND {0}>='{1}' and {0} <'{2}' ",
                                                           bilDD,
-                                                          Convert.ToDateTime(this.txtBeginDate.Value).ToString(SysInfoHelper.DATEPATTERN),
-                                                          Convert.ToDateTime(this.txtEndDate.Value).AddDays(1).ToString(SysInfoHelper.DATEPATTERN));
+                                                          Convert.ToDateTime(this.txtBeginDate.Value).ToString(Information.SystemInfo.DATEPATTERN),
+                                                          Convert.ToDateTime(this.txtEndDate.Value).AddDays(1).ToString(Information.SystemInfo.DATEPATTERN));
                 }
 
                 if (string.CompareOrdinal(bilInfo.Bil_Table, "MF_TJ") != 0)

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Priratec.Common.CommonVar;
-using Priratec.Common.CommonVar.Rights;
+using static Priratec.Common.CommonVar.Rights;
 using Priratec.Global;
 using Priratec.Windows.Forms.Helpers;
 

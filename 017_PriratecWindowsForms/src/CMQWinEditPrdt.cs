@@ -10,10 +10,7 @@ using Priratec.Common.Utility;
 using Priratec.Common.CommonVar;
 using Priratec.Global;
 using Priratec.Windows.Forms.Helpers;
-using Priratec.Windows.Forms.Params;
-using Priratec.Windows.Forms.Assistant;
 
-using Priratec.UserControls;
 using Priratec.Windows.Forms.Interface;
 
 

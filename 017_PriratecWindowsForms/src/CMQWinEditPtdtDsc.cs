@@ -16,7 +16,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Priratec.Common.CommonVar;
-using Priratec.Common.CommonVar.Rights;
+using static Priratec.Common.CommonVar.Rights;
 using Priratec.RemotingManagement.Data;
 
 namespace Priratec.Windows.Forms

@@ -1,10 +1,9 @@
 namespace Priratec.Windows.Forms
 {
     using Priratec.Common.CommonVar;
-    using Priratec.Common.CommonVar.Rights;
+    using static Priratec.Common.CommonVar.Rights;
     using Priratec.Design;
     using Priratec.Design.Controls;
-    using Priratec.Design.Windows;
     using Priratec.Global;
     using Priratec.RemotingManagement.Data;
     using Priratec.Windows.Forms.Helpers;

@@ -13,7 +13,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Priratec.Common.CommonVar;
-using Priratec.Common.CommonVar.Rights;
+using static Priratec.Common.CommonVar.Rights;
 using Priratec.RemotingManagement.Data;
 using Priratec.Global;
 using Priratec.Windows.Forms.Helpers;

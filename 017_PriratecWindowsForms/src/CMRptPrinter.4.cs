@@ -9,7 +9,6 @@ using DataDynamics.ActiveReports;
 using DataDynamics.ActiveReports.Document;
 using Priratec.ActiveReport;
 using Priratec.Common.CommonVar;
-using Priratec.Business;
 using Priratec.Global;
 
 namespace Priratec.Windows.Forms

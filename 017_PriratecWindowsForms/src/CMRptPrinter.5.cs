@@ -6,19 +6,15 @@ using System.Xml;
 using Priratec.ActiveReport;
 using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
-using Priratec.Data;
 using Priratec.Global;
 using System.IO;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Runtime.Serialization.Formatters.Binary;
-using Priratec.Web.Data;
 using System.Data.Common;
 using DataDynamics.ActiveReports.Export.Xls;
 using DataDynamics.ActiveReports.Export.Pdf;
-using Priratec.Web.Service;
 using System.Data;
-using Priratec.Common.Utility.EmailLog;
 namespace Priratec.Windows.Forms
 {
     public partial class CMRptPrinter : CMForm

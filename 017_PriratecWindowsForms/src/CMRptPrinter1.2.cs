@@ -8,7 +8,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Drawing;
 using Priratec.Common.Utility;
-using Priratec.RemotingManagement.Helpers;
 using Priratec.RemotingManagement.Data;
 using Priratec.Windows.Forms.Collections;
 using Priratec.Common.CommonVar;
@@ -19,7 +18,6 @@ using Priratec.ActiveReport;
 using DataDynamics.ActiveReports;
 using Priratec.Windows.Forms.Interface;
 using Priratec.Windows.Forms.Helpers;
-using Priratec.Windows.Forms.Report;
 
 namespace Priratec.Windows.Forms
 {

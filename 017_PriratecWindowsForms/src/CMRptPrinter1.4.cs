@@ -10,7 +10,6 @@ using DataDynamics.ActiveReports.Document;
 using DataDynamics.ActiveReports.Export.Pdf;
 using DataDynamics.ActiveReports.Export.Xls;
 using DataDynamics.ActiveReports.Export.Rtf;
-using DataDynamics.ActiveReports.Export.Tiff;
 
 using Excel = Microsoft.Office.Interop.Excel;
 using System.Management;

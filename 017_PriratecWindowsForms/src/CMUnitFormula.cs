@@ -4,7 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 using Priratec.Windows.Forms;
 using Priratec.Global;
-using Priratec.Global.CompHelper.Information;
+using static Priratec.Global.CompHelper;
 
 namespace Priratec.Windows.Forms
 {
@@ -104,7 +104,7 @@ namespace Priratec.Windows.Forms
             btnUT.Text = ResourceHelper.ResourceManager["COMMON.BUTTON.UNIT_QTY"];
             btnUT1.Text = ResourceHelper.ResourceManager["COMMON.BUTTON.UNIT_QTY1"];
             btnPM.Text = ResourceHelper.ResourceManager["INV.REP_QC1.PRD_MARK"];
-            btnPM.Visible = SystemInfo.CHK_MARK;
+            btnPM.Visible = Information.SystemInfo.CHK_MARK;
 
             txtUnitQty.Value = 0;
             this.txtUnitQty.Maximum = (decimal)DecimalDigitsInfo.System.POI_QTY;

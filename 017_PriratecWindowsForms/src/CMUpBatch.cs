@@ -7,12 +7,11 @@ using System.Windows.Forms;
 
 using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
-using Priratec.Common.CommonVar.Rights;
+using static Priratec.Common.CommonVar.Rights;
 using Priratec.Windows.Forms.Helpers;
 
 using Priratec.RemotingManagement.Data;
 using Priratec.Global;
-using CommonHelper= Priratec.Common.Utility.CommonHelper;
 #endregion
 
 namespace Priratec.Windows.Forms

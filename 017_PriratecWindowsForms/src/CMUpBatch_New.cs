@@ -13,11 +13,8 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using Priratec.Common.CommonVar;
-using Priratec.Common.CommonLogic;
 using Priratec.Common.Utility;
 using Priratec.Global;
-using Priratec.Windows.Forms.Assistant;
-using Priratec.SalaryFormulaLibrary;
 using Priratec.RemotingManagement;
 using Priratec.RemotingManagement.Data;
 

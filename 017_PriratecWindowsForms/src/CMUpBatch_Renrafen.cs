@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Priratec.Common.Utility;
 using Priratec.Common.CommonVar;
-using Priratec.Framework.Utility;
 using Priratec.RemotingManagement.Data;
 
 #endregion

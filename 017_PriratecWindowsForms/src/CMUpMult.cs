@@ -6,9 +6,9 @@ using Priratec.Windows.Forms.Helpers;
 
 using Priratec.Global;
 using Priratec.Common.CommonVar;
+using CommonVar = Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
 using Priratec.RemotingManagement.Data;
-using Priratec.Common.CommonLogic;
 using System.Data;
 
 

@@ -4,7 +4,7 @@
  */
 using System;
 using System.Collections.Generic;
-using Priratec.Global.CompHelper;
+using static Priratec.Global.CompHelper;
 using Priratec.RemotingManagement.Data;
 
 namespace Priratec.Windows.Forms

@@ -6,8 +6,6 @@ using Priratec.Global;
 using Priratec.RemotingManagement.Data;
 using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
-using Priratec.Common.Security.Security;
-using Priratec.Common.Interface;
 using Priratec.Windows.Forms.Helpers;
 
 namespace Priratec.Windows.Forms

@@ -4,10 +4,8 @@ using System.Windows.Forms;
 using Priratec.Global;
 using Priratec.RemotingManagement.Data;
 using Priratec.Common.CommonVar;
-using Priratec.Common.CommonVar.Rights;
+using static Priratec.Common.CommonVar.Rights;
 using Priratec.Common.Utility;
-using Priratec.Common.Security.Security;
-using Priratec.Common.Interface;
 using System.Collections.Generic;
 using Priratec.Windows.Forms.Helpers;
 

@@ -6,7 +6,6 @@ using System.IO.IsolatedStorage;
 using System.Windows.Forms;
 using DataDynamics.ActiveReports.Export.Pdf;
 using Priratec.Global;
-using Utility;
 
 namespace Priratec.Windows.Forms
 {

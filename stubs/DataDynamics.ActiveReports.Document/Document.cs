@@ -7,6 +7,7 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("DataDynamics.ActiveReports.Export.Pdf")]
 [assembly: InternalsVisibleTo("DataDynamics.ActiveReports.Export.Xls")]
 [assembly: InternalsVisibleTo("DataDynamics.ActiveReports.Export.Rtf")]
+[assembly: InternalsVisibleTo("DataDynamics.ActiveReports.Export.Tiff")]
 [assembly: InternalsVisibleTo("DataDynamics.ActiveReports.Viewer")]
 
 namespace DataDynamics.ActiveReports.Document
