@@ -392,6 +392,8 @@ namespace Priratec.Common.CommonVar
 			/// 部門 部門群組 使用者，傳回<b><u>18</u></b>
 			/// </summary>
 			Dept_DeptSet_Usr = 18,
+			// Other spellings the screens use for the same ranges.
+			NoSee = None, Deny = None, 自己单据 = Usr,
 		}
 
 		/// <summary>
@@ -412,7 +414,10 @@ namespace Priratec.Common.CommonVar
 			/// 無
 			/// </summary>
 			None,
-			ReadOnly
+			ReadOnly,
+			// Other spellings the screens use for the same rights.
+			ReadWrite = Write, widely = Write, Query = ReadOnly, Readonly = ReadOnly,
+			Hide = None, Hidden = None, NoSee = None, NoAccess = None, 不可读写 = None
 		}
 		/// <summary>
 		/// 取得權限WHERE語法

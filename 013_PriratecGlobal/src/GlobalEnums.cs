@@ -8,7 +8,7 @@ namespace Priratec.Global
     {
         UNKNOWN = 0,
         GB2312 = 1, GB = GB2312, CN = GB2312, cn = GB2312, Zh_CN = GB2312, ZhCN = GB2312,
-        SimplifiedChinese = GB2312, SimpleChinese = GB2312, ChinaSimply = GB2312, Chinese = GB2312, N1 = GB2312,
+        SimplifiedChinese = GB2312, SimpleChinese = GB2312, ChinaSimply = GB2312, Chinese = GB2312, N1 = GB2312, 中国简体 = GB2312,
         BIG5 = 2, TW = BIG5, Tw = BIG5, tw = BIG5, ZH_TW = BIG5, Zh_TW = BIG5, ZhTW = BIG5, TaiWan = BIG5, Taiwan = BIG5,
         TraditionalChinese = BIG5, ChinaTraditional = BIG5, N2 = BIG5,
         ENGLISH = 3, English = ENGLISH, En = ENGLISH, en = ENGLISH, EN_US = ENGLISH, En_US = ENGLISH, EnUS = ENGLISH,

@@ -11,7 +11,9 @@ namespace Priratec.Windows.Forms {
 	[System.ComponentModel.TypeConverter(typeof(Priratec.Windows.Forms.CEnumConverter))]
 	public enum ProcessBarStyle	{
 		IntervalStyle,
-		SquareStyle
+		SquareStyle,
+		Continuous,
+		System
 	};
 
     [System.ComponentModel.ToolboxItem(true)]

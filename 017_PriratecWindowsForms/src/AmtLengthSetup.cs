@@ -16,6 +16,7 @@ using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
 using Priratec.Windows.Forms.Interface;
 using Priratec.Windows.Forms;
+using Priratec.Common.CommonHelper;
 
 namespace Priratec.Windows.Forms
 {

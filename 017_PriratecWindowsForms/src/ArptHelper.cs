@@ -54,5 +54,52 @@ namespace Priratec.Common.CommonHelper
             dicParas["COMMON_DS"] = commonDataSet;
             return CDataSetDataManager.GetDataSet("DrpPrt.rem", dicParas);
         }
+            /// <summary>单据套版设定: 程式代号对应的单据表、单据别与单号等栏位 (ArptBil.xml 的一列)</summary>
+        public class ArptBil
+        {
+            public string Bil_Table = string.Empty;
+            public string Bil_ID_Field = string.Empty;
+            public string Bil_ID_Value = string.Empty;
+            public string Bil_No_Field = string.Empty;
+            public string Bil_DD_Field = string.Empty;
+            public string Cus_No_Field = string.Empty;
+            public string Dep_Field = string.Empty;
+        }
+
+        private static System.Xml.XmlDocument _bilSettings;
+        private static DateTime _bilSettingsDate;
+
+        /// <summary>
+        /// 程式代号的单据套版设定, 读自 XmlPath 下的 ArptBil.xml
+        /// (&lt;ArptBil&gt;&lt;BIL PGM="" BIL_TABLE="" BIL_ID_FIELD="" BIL_ID_VALUE="" BIL_NO_FIELD="" BIL_DD_FIELD="" CUS_NO_FIELD="" DEP_FIELD=""/&gt;...);
+        /// 版本日期 BilVerDate 变更后重读。没有设定时各栏位为空字串。
+        /// </summary>
+        public static ArptBil GetBilSettings(string pgm)
+        {
+            ArptBil bil = new ArptBil();
+            if (_bilSettings == null || _bilSettingsDate != BilVerDate)
+            {
+                System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+                doc.XmlResolver = null;
+                doc.Load((XmlPath ?? string.Empty) + "ArptBil.xml");
+                _bilSettings = doc;
+                _bilSettingsDate = BilVerDate;
+            }
+            foreach (System.Xml.XmlElement node in _bilSettings.GetElementsByTagName("BIL"))
+            {
+                if (string.Equals(node.GetAttribute("PGM"), pgm, StringComparison.OrdinalIgnoreCase))
+                {
+                    bil.Bil_Table = node.GetAttribute("BIL_TABLE");
+                    bil.Bil_ID_Field = node.GetAttribute("BIL_ID_FIELD");
+                    bil.Bil_ID_Value = node.GetAttribute("BIL_ID_VALUE");
+                    bil.Bil_No_Field = node.GetAttribute("BIL_NO_FIELD");
+                    bil.Bil_DD_Field = node.GetAttribute("BIL_DD_FIELD");
+                    bil.Cus_No_Field = node.GetAttribute("CUS_NO_FIELD");
+                    bil.Dep_Field = node.GetAttribute("DEP_FIELD");
+                    break;
+                }
+            }
+            return bil;
+        }
     }
 }

@@ -7,6 +7,7 @@ using System.Text;
 using System.Drawing;
 
 using Priratec.Design;
+using Priratec.Design.Windows;
 using Priratec.Design.Controls;
 
 using Priratec.Common.CommonVar;

@@ -162,7 +162,7 @@ namespace Priratec.Windows.Forms
             this.gpMBSel.Text = ResourceHelper.ResourceManager.GetResource("SYS.SETDEFVALUES_DRP.BIL_MBSEL");
             Search("");
             //页码控制
-            cNaviButton1_NaviButton(null, new CNaviButtonEventArgs(Priratec.Design.Windows.ENaviButtonEventType.First));
+            cNaviButton1_NaviButton(null, new CNaviButtonEventArgs(ENaviButtonEventType.First));
         }
         #endregion 页面加载事件
         #endregion 方法
@@ -284,12 +284,12 @@ namespace Priratec.Windows.Forms
             // cNaviButton1
             // 
             this.cNaviButton1.BackColor = System.Drawing.Color.Transparent;
-            this.cNaviButton1.BtnShape = Priratec.Design.Windows.BtnShape.TaiwanSymbol;
-            this.cNaviButton1.BtnStyle = Priratec.Design.Windows.XPStyle.Default;
+            this.cNaviButton1.BtnShape = BtnShape.TaiwanSymbol;
+            this.cNaviButton1.BtnStyle = XPStyle.Default;
             resources.ApplyResources(this.cNaviButton1, "cNaviButton1");
             this.cNaviButton1.Name = "cNaviButton1";
-            this.cNaviButton1.NaviButtonType = Priratec.Design.Windows.ENaviButtonType.Free;
-            this.cNaviButton1.NaviButton += new Priratec.Design.Windows.NaviButtonEventHandler(this.cNaviButton1_NaviButton);
+            this.cNaviButton1.NaviButtonType = ENaviButtonType.Free;
+            this.cNaviButton1.NaviButton += new NaviButtonEventHandler(this.cNaviButton1_NaviButton);
             // 
             // lblPage
             // 
@@ -427,7 +427,7 @@ namespace Priratec.Windows.Forms
             // Resetting to 0 stops the First handler from returning early when page 1 is already
             // shown; without it the grid would keep the previous search's rows.
             this._curPage = 0;
-            cNaviButton1_NaviButton(null, new CNaviButtonEventArgs(Priratec.Design.Windows.ENaviButtonEventType.First));
+            cNaviButton1_NaviButton(null, new CNaviButtonEventArgs(ENaviButtonEventType.First));
         }
 
         /// <summary>
@@ -449,7 +449,7 @@ namespace Priratec.Windows.Forms
         /// </summary>
         private void cNaviButton1_NaviButton(object sender, CNaviButtonEventArgs e)
         {
-            if (e.EventType == Priratec.Design.Windows.ENaviButtonEventType.First)
+            if (e.EventType == ENaviButtonEventType.First)
             {
                 if (_curPage != 1)
                 {
@@ -460,7 +460,7 @@ namespace Priratec.Windows.Forms
                     return;
                 }
             }
-            else if (e.EventType == Priratec.Design.Windows.ENaviButtonEventType.Last)
+            else if (e.EventType == ENaviButtonEventType.Last)
             {
                 if (_curPage != _totlePage)
                 {
@@ -471,7 +471,7 @@ namespace Priratec.Windows.Forms
                     return;
                 }
             }
-            else if (e.EventType == Priratec.Design.Windows.ENaviButtonEventType.Next)
+            else if (e.EventType == ENaviButtonEventType.Next)
             {
                 if (_curPage + 1 <= _totlePage)
                 {
@@ -482,7 +482,7 @@ namespace Priratec.Windows.Forms
                     return;
                 }
             }
-            else if (e.EventType == Priratec.Design.Windows.ENaviButtonEventType.Previous)
+            else if (e.EventType == ENaviButtonEventType.Previous)
             {
                 if (_curPage - 1 >= 1)
                 {

@@ -159,7 +159,7 @@ namespace Priratec.Windows.Forms
         {
             if (!string.IsNullOrEmpty(Cus_no_textbox.Text) && Cus_no_textbox.Text != Cus_no_textbox.OldText)
             {
-                DataRow row = new Priratec.DataAssistant().LocalDataAssistant("CUST").Find(Cus_no_textbox.Text);
+                DataRow row = new DataAssistant().LocalDataAssistant("CUST").Find(Cus_no_textbox.Text);
                 // A number that the local CUST data does not know, or whose OBJ_ID is "2", is
                 // ignored here without any message; rows with OBJ_ID "2" belong to the other side
                 // of the Billtype split.
@@ -685,7 +685,7 @@ namespace Priratec.Windows.Forms
             {
                 if (!string.IsNullOrEmpty(ctbcus_no.Text))
                 {
-                    DataRow row = new Priratec.DataAssistant().LocalDataAssistant("CUST").Find(this.ctbcus_no.Text);
+                    DataRow row = new DataAssistant().LocalDataAssistant("CUST").Find(this.ctbcus_no.Text);
                     if (row != null)
                     {
                         // An empty STR_DD counts as already started; otherwise the start must be
@@ -794,7 +794,7 @@ namespace Priratec.Windows.Forms
         /// </summary>
         void dcprdno_FormatText(object sender, FormatTextArgs e)
         {
-            DataRow row = _cusercontrol.DataAssistant.LocalDataAssistant("PRDT").IsExists(e, new object[] { e.ValueMember });
+            DataRow row = new DataAssistant().LocalDataAssistant("PRDT").IsExists(e, new object[] { e.ValueMember });
              if (row != null)
              {
                  e.DisplayMember = row["NAME"];
@@ -806,7 +806,7 @@ namespace Priratec.Windows.Forms
         /// </summary>
         void dcdep_FormatText(object sender, FormatTextArgs e)
         {
-            DataRow row = _cusercontrol.DataAssistant.LocalDataAssistant("DEPT").IsExists(e, new object[] { e.ValueMember });
+            DataRow row = new DataAssistant().LocalDataAssistant("DEPT").IsExists(e, new object[] { e.ValueMember });
              if (row != null)
              {
                  e.DisplayMember = row["NAME"];
@@ -818,7 +818,7 @@ namespace Priratec.Windows.Forms
         /// </summary>
         void dcsal_FormatText(object sender, FormatTextArgs e)
         {
-            DataRow row = _cusercontrol.DataAssistant.LocalDataAssistant("SALM").IsExists(e, new object[] { e.ValueMember });
+            DataRow row = new DataAssistant().LocalDataAssistant("SALM").IsExists(e, new object[] { e.ValueMember });
              if (row != null)
              {
                  e.DisplayMember = row["NAME"];
@@ -830,7 +830,7 @@ namespace Priratec.Windows.Forms
         /// </summary>
         void dcusr_FormatText(object sender, FormatTextArgs e)
         {
-             DataRow row = _cusercontrol.DataAssistant.LocalDataAssistant("SALM").IsExists(e, new object[] { e.ValueMember });
+             DataRow row = new DataAssistant().LocalDataAssistant("SALM").IsExists(e, new object[] { e.ValueMember });
              if (row != null)
              {
                  e.DisplayMember = row["NAME"];

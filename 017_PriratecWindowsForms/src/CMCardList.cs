@@ -120,11 +120,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtCardNo.BackColor = System.Drawing.SystemColors.Window;
             this.txtCardNo.BilNo = null;
-            this.txtCardNo.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txtCardNo.BlankSearchType = EBlankSearchType.None;
             this.txtCardNo.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtCardNo.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtCardNo.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtCardNo.ConditionType = Priratec.Global.EConditionType.None;
+            this.txtCardNo.ConditionType = EConditionType.None;
             this.txtCardNo.CustomLocalDataJoin = null;
             this.txtCardNo.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtCardNo, "txtCardNo");

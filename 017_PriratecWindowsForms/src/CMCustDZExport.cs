@@ -252,7 +252,7 @@ namespace Priratec.Windows.Forms
             // btnGetPath
             // 
             this.btnGetPath.AdjustImageLocation = new System.Drawing.Point(0, 0);
-            this.btnGetPath.BtnStyle = Priratec.Common.Utility.XPStyle.ToolButton;
+            this.btnGetPath.BtnStyle = XPStyle.ToolButton;
             this.btnGetPath.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.btnGetPath.Location = new System.Drawing.Point(308, 1);
             this.btnGetPath.Margin = new System.Windows.Forms.Padding(3, 1, 3, 0);
@@ -360,7 +360,7 @@ namespace Priratec.Windows.Forms
             // btnExport
             // 
             this.btnExport.AdjustImageLocation = new System.Drawing.Point(0, 0);
-            this.btnExport.BtnStyle = Priratec.Common.Utility.XPStyle.Normal;
+            this.btnExport.BtnStyle = XPStyle.Normal;
             this.btnExport.Location = new System.Drawing.Point(101, 123);
             this.btnExport.Name = "btnExport";
             this.btnExport.Size = new System.Drawing.Size(85, 24);

@@ -308,7 +308,7 @@ namespace Priratec.Windows.Forms
             // 
             this.btnSubmit.AdjustImageLocation = new System.Drawing.Point(0, 0);
             this.btnSubmit.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(189)))), ((int)(((byte)(222)))), ((int)(((byte)(231)))));
-            this.btnSubmit.BtnStyle = Priratec.Common.CommonVar.XPStyle.Submit;
+            this.btnSubmit.BtnStyle = XPStyle.Submit;
             resources.ApplyResources(this.btnSubmit, "btnSubmit");
             this.btnSubmit.Name = "btnSubmit";
             this.btnSubmit.UseVisualStyleBackColor = false;
@@ -346,7 +346,7 @@ namespace Priratec.Windows.Forms
             // 
             this.btnKM.AdjustImageLocation = new System.Drawing.Point(0, 0);
             this.btnKM.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(189)))), ((int)(((byte)(222)))), ((int)(((byte)(231)))));
-            this.btnKM.BtnStyle = Priratec.Common.CommonVar.XPStyle.Modify;
+            this.btnKM.BtnStyle = XPStyle.Modify;
             resources.ApplyResources(this.btnKM, "btnKM");
             this.btnKM.Name = "btnKM";
             this.btnKM.UseVisualStyleBackColor = false;
@@ -388,7 +388,7 @@ namespace Priratec.Windows.Forms
             // 
             this.btnFile.AdjustImageLocation = new System.Drawing.Point(0, 0);
             this.btnFile.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(189)))), ((int)(((byte)(222)))), ((int)(((byte)(231)))));
-            this.btnFile.BtnStyle = Priratec.Common.CommonVar.XPStyle.Modify;
+            this.btnFile.BtnStyle = XPStyle.Modify;
             resources.ApplyResources(this.btnFile, "btnFile");
             this.btnFile.Name = "btnFile";
             this.btnFile.UseVisualStyleBackColor = false;

@@ -577,12 +577,12 @@ namespace Priratec.Windows.Forms
             // 
             this.txtChkCode.BackColor = System.Drawing.SystemColors.Window;
             this.txtChkCode.BilNo = null;
-            this.txtChkCode.BlankSearchType = Priratec.Global.EBlankSearchType.以查询窗体设置为准;
+            this.txtChkCode.BlankSearchType = EBlankSearchType.以查询窗体设置为准;
             this.txtChkCode.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtChkCode.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtChkCode.ButtonForeColor = System.Drawing.SystemColors.ControlText;
             this.tableLayoutPanel4.SetColumnSpan(this.txtChkCode, 2);
-            this.txtChkCode.ConditionType = Priratec.Global.EConditionType.None;
+            this.txtChkCode.ConditionType = EConditionType.None;
             this.txtChkCode.CustomLocalDataJoin = null;
             this.txtChkCode.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtChkCode, "txtChkCode");
@@ -769,11 +769,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtTitlePay.BackColor = System.Drawing.SystemColors.Window;
             this.txtTitlePay.BilNo = null;
-            this.txtTitlePay.BlankSearchType = Priratec.Global.EBlankSearchType.以查询窗体设置为准;
+            this.txtTitlePay.BlankSearchType = EBlankSearchType.以查询窗体设置为准;
             this.txtTitlePay.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtTitlePay.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtTitlePay.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtTitlePay.ConditionType = Priratec.Global.EConditionType.None;
+            this.txtTitlePay.ConditionType = EConditionType.None;
             this.txtTitlePay.CustomLocalDataJoin = null;
             this.txtTitlePay.CustomQueryWinItem = null;
             this.txtTitlePay.DataMember = "INV_NO.TITLE_PAY";
@@ -821,11 +821,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtTitleBuy.BackColor = System.Drawing.SystemColors.Window;
             this.txtTitleBuy.BilNo = null;
-            this.txtTitleBuy.BlankSearchType = Priratec.Global.EBlankSearchType.以查询窗体设置为准;
+            this.txtTitleBuy.BlankSearchType = EBlankSearchType.以查询窗体设置为准;
             this.txtTitleBuy.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtTitleBuy.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtTitleBuy.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtTitleBuy.ConditionType = Priratec.Global.EConditionType.None;
+            this.txtTitleBuy.ConditionType = EConditionType.None;
             this.txtTitleBuy.CustomLocalDataJoin = null;
             this.txtTitleBuy.CustomQueryWinItem = null;
             this.txtTitleBuy.DataMember = "INV_NO.TITLE_BUY";
@@ -857,11 +857,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtInvAddr.BackColor = System.Drawing.SystemColors.Window;
             this.txtInvAddr.BilNo = null;
-            this.txtInvAddr.BlankSearchType = Priratec.Global.EBlankSearchType.以查询窗体设置为准;
+            this.txtInvAddr.BlankSearchType = EBlankSearchType.以查询窗体设置为准;
             this.txtInvAddr.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtInvAddr.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtInvAddr.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtInvAddr.ConditionType = Priratec.Global.EConditionType.None;
+            this.txtInvAddr.ConditionType = EConditionType.None;
             this.txtInvAddr.CustomLocalDataJoin = null;
             this.txtInvAddr.CustomQueryWinItem = null;
             this.txtInvAddr.DataMember = "INV_NO.TITLE_BUY";

@@ -10,6 +10,7 @@ using Priratec.Design;
 using Priratec.Global;
 using Priratec.RemotingManagement.Data;
 using Priratec.Design.Controls;
+using Priratec.Design.Windows;
 
 namespace Priratec.Windows.Forms
 {
@@ -2594,7 +2595,7 @@ namespace Priratec.Windows.Forms
             this.cCmdButton1.btnFindVisible = false;
             this.cCmdButton1.btnHelpVisible = false;
             this.cCmdButton1.btnImportVisible = false;
-            this.cCmdButton1.btnInvalidType = Priratec.Common.CommonVar.EInvalidType.SO;
+            this.cCmdButton1.btnInvalidType = EInvalidType.SO;
             this.cCmdButton1.btnInvalidVisible = true;
             this.cCmdButton1.btnPrintVisible = true;
             this.cCmdButton1.btnPropertyVisible = false;
@@ -2605,7 +2606,7 @@ namespace Priratec.Windows.Forms
             this.cCmdButton1.Name = "cCmdButton1";
             this.cCmdButton1.Size = new System.Drawing.Size(392, 33);
             this.cCmdButton1.TabIndex = 3;
-            this.cCmdButton1.CmdButton += new Priratec.Design.CmdButtonEventHandler(this.cCmdButton1_CmdButton);
+            this.cCmdButton1.CmdButton += new CmdButtonEventHandler(this.cCmdButton1_CmdButton);
             // 
             // cPanel5
             // 

@@ -1006,11 +1006,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtBaccChk.BackColor = System.Drawing.SystemColors.Window;
             this.txtBaccChk.BilNo = null;
-            this.txtBaccChk.BlankSearchType = Priratec.Global.EBlankSearchType.全部;
+            this.txtBaccChk.BlankSearchType = EBlankSearchType.全部;
             this.txtBaccChk.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtBaccChk.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtBaccChk.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtBaccChk.ConditionType = Priratec.Global.EConditionType.匹配开头字串;
+            this.txtBaccChk.ConditionType = EConditionType.匹配开头字串;
             this.txtBaccChk.CustomLocalDataJoin = null;
             this.txtBaccChk.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtBaccChk, "txtBaccChk");
@@ -1036,7 +1036,7 @@ namespace Priratec.Windows.Forms
             this.txtAmtnBC.FormatNullText = true;
             resources.ApplyResources(this.txtAmtnBC, "txtAmtnBC");
             this.txtAmtnBC.Name = "txtAmtnBC";
-            this.txtAmtnBC.TextDataType = Priratec.Global.EDataType.实数;
+            this.txtAmtnBC.TextDataType = EDataType.实数;
             // 
             // txtAmtBC
             // 
@@ -1045,7 +1045,7 @@ namespace Priratec.Windows.Forms
             this.txtAmtBC.FormatNullText = true;
             resources.ApplyResources(this.txtAmtBC, "txtAmtBC");
             this.txtAmtBC.Name = "txtAmtBC";
-            this.txtAmtBC.TextDataType = Priratec.Global.EDataType.实数;
+            this.txtAmtBC.TextDataType = EDataType.实数;
             this.txtAmtBC.FormatString += new System.Windows.Forms.ConvertEventHandler(this.txtAmtBC_FormatString);
             this.txtAmtBC.Leave += new System.EventHandler(this.txtAmtBC_Leave);
             // 
@@ -1073,11 +1073,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtBank.BackColor = System.Drawing.SystemColors.Window;
             this.txtBank.BilNo = null;
-            this.txtBank.BlankSearchType = Priratec.Global.EBlankSearchType.全部;
+            this.txtBank.BlankSearchType = EBlankSearchType.全部;
             this.txtBank.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtBank.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtBank.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtBank.ConditionType = Priratec.Global.EConditionType.匹配开头字串;
+            this.txtBank.ConditionType = EConditionType.匹配开头字串;
             this.txtBank.CustomLocalDataJoin = null;
             this.txtBank.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtBank, "txtBank");
@@ -1128,11 +1128,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtCaccNo.BackColor = System.Drawing.SystemColors.Window;
             this.txtCaccNo.BilNo = null;
-            this.txtCaccNo.BlankSearchType = Priratec.Global.EBlankSearchType.全部;
+            this.txtCaccNo.BlankSearchType = EBlankSearchType.全部;
             this.txtCaccNo.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtCaccNo.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtCaccNo.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtCaccNo.ConditionType = Priratec.Global.EConditionType.匹配开头字串;
+            this.txtCaccNo.ConditionType = EConditionType.匹配开头字串;
             this.txtCaccNo.CustomLocalDataJoin = null;
             this.txtCaccNo.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtCaccNo, "txtCaccNo");
@@ -1185,7 +1185,7 @@ namespace Priratec.Windows.Forms
             this.txtAmtnBB.FormatNullText = true;
             resources.ApplyResources(this.txtAmtnBB, "txtAmtnBB");
             this.txtAmtnBB.Name = "txtAmtnBB";
-            this.txtAmtnBB.TextDataType = Priratec.Global.EDataType.实数;
+            this.txtAmtnBB.TextDataType = EDataType.实数;
             // 
             // txtAmtBB
             // 
@@ -1194,7 +1194,7 @@ namespace Priratec.Windows.Forms
             this.txtAmtBB.FormatNullText = true;
             resources.ApplyResources(this.txtAmtBB, "txtAmtBB");
             this.txtAmtBB.Name = "txtAmtBB";
-            this.txtAmtBB.TextDataType = Priratec.Global.EDataType.实数;
+            this.txtAmtBB.TextDataType = EDataType.实数;
             this.txtAmtBB.FormatString += new System.Windows.Forms.ConvertEventHandler(this.txtAmtBB_FormatString);
             this.txtAmtBB.Leave += new System.EventHandler(this.txtAmtBB_Leave);
             // 
@@ -1211,11 +1211,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtBaccNo.BackColor = System.Drawing.SystemColors.Window;
             this.txtBaccNo.BilNo = null;
-            this.txtBaccNo.BlankSearchType = Priratec.Global.EBlankSearchType.全部;
+            this.txtBaccNo.BlankSearchType = EBlankSearchType.全部;
             this.txtBaccNo.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtBaccNo.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtBaccNo.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtBaccNo.ConditionType = Priratec.Global.EConditionType.匹配开头字串;
+            this.txtBaccNo.ConditionType = EConditionType.匹配开头字串;
             this.txtBaccNo.CustomLocalDataJoin = null;
             this.txtBaccNo.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtBaccNo, "txtBaccNo");
@@ -1241,7 +1241,7 @@ namespace Priratec.Windows.Forms
             this.txtAmtnChk.FormatNullText = true;
             resources.ApplyResources(this.txtAmtnChk, "txtAmtnChk");
             this.txtAmtnChk.Name = "txtAmtnChk";
-            this.txtAmtnChk.TextDataType = Priratec.Global.EDataType.实数;
+            this.txtAmtnChk.TextDataType = EDataType.实数;
             // 
             // txtAmtChk
             // 
@@ -1250,7 +1250,7 @@ namespace Priratec.Windows.Forms
             this.txtAmtChk.FormatNullText = true;
             resources.ApplyResources(this.txtAmtChk, "txtAmtChk");
             this.txtAmtChk.Name = "txtAmtChk";
-            this.txtAmtChk.TextDataType = Priratec.Global.EDataType.实数;
+            this.txtAmtChk.TextDataType = EDataType.实数;
             this.txtAmtChk.FormatString += new System.Windows.Forms.ConvertEventHandler(this.txtAmtChk_FormatString);
             this.txtAmtChk.Leave += new System.EventHandler(this.txtAmtChk_Leave);
             // 

@@ -209,7 +209,7 @@ namespace Priratec.Windows.Forms
             DataTable dt = new DataTable();
             string selectedIndex = "";
             bool isSelected = false;
-            DataView dv = this.BindingContext[gridBody.DataSource, gridBody.DataMember].List as DataView;
+            DataView dv = ((CurrencyManager)this.BindingContext[gridBody.DataSource, gridBody.DataMember]).List as DataView;
             if (dv != null)
             {
                 for (int i = 0; i < dv.Count; i++)

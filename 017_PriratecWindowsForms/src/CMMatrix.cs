@@ -153,7 +153,7 @@ namespace Priratec.Windows.Forms
             {
                 // Shows assembly details, then falls through to the base handling, so the key is
                 // not consumed here.
-                Priratec.Common.Utility.CMessageBox.Show(CommonHelper.GetAssemblyInfo(this));
+                CMessageBox.Show(CommonHelper.GetAssemblyInfo(this));
             }
 
             return base.ProcessCmdKey(ref msg, keyData);

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Priratec.Common.CommonVar;
 using Priratec.Design;
 using Priratec.Design.Controls;
+using Priratec.Design.Windows;
 using Priratec.RemotingManagement.Data;
 using Priratec;
 using Priratec.Global;
@@ -163,7 +164,7 @@ namespace Priratec.Windows.Forms
                 if (dr_dst["QTY"] != null)
                     dr_dst["QTY"] = dr_src["QTY"];
 
-                this.BindingContext[this.curCDG.DataSource, this.curCDG.DataMember].Refresh();
+                ((CurrencyManager)this.BindingContext[this.curCDG.DataSource, this.curCDG.DataMember]).Refresh();
             }
             this.DialogResult=DialogResult.OK;
         }

@@ -20,6 +20,7 @@ using Priratec.Common.CommonVar;
 using Priratec.Global;
 using Priratec.Design;
 using Priratec.Design.Controls;
+using Priratec.Design.Windows;
 using Priratec.RemotingManagement.Data;
 
 namespace Priratec.Windows.Forms
@@ -502,7 +503,7 @@ namespace Priratec.Windows.Forms
             if (!string.IsNullOrEmpty(txtBilType.Text))
             {
                 DataAssistant da = new DataAssistant();
-                DataAssistant dataAssistant = da.LocalDataAssistant("BIL_SPC");
+                LocalDataAssistant dataAssistant = da.LocalDataAssistant("BIL_SPC");
                 DataRow curRow = dataAssistant.Find(new object[] { this.BIL_ID, this.SPC_ID, e.Value.ToString() });
                 if (curRow != null)
                 {
@@ -522,7 +523,7 @@ namespace Priratec.Windows.Forms
             if (!string.IsNullOrEmpty(txtPRD_NO.Text))
             {
                 DataAssistant da = new DataAssistant();
-                DataAssistant dataAssistant = da.LocalDataAssistant("PRDT");
+                LocalDataAssistant dataAssistant = da.LocalDataAssistant("PRDT");
                 DataRow curRow = dataAssistant.Find(new object[] { e.Value.ToString() });
                 if (curRow != null)
                 {
@@ -542,7 +543,7 @@ namespace Priratec.Windows.Forms
             if (!string.IsNullOrEmpty(txtWH.Text))
             {
                 DataAssistant da = new DataAssistant();
-                DataAssistant dataAssistant = da.LocalDataAssistant("MY_WH");
+                LocalDataAssistant dataAssistant = da.LocalDataAssistant("MY_WH");
                 DataRow curRow = dataAssistant.Find(new object[] { e.Value.ToString() });
                 if (curRow != null)
                 {
@@ -562,7 +563,7 @@ namespace Priratec.Windows.Forms
             if (!string.IsNullOrEmpty(txtCusNo.Text))
             {
                 DataAssistant da = new DataAssistant();
-                DataAssistant dataAssistant = da.LocalDataAssistant("CUST");
+                LocalDataAssistant dataAssistant = da.LocalDataAssistant("CUST");
                 DataRow curRow = dataAssistant.Find(new object[] { e.Value.ToString() });
                 if (curRow != null)
                 {
@@ -654,7 +655,7 @@ namespace Priratec.Windows.Forms
             if (!string.IsNullOrEmpty(e.ValueMember.ToString()))
             {
                 DataAssistant da = new DataAssistant();
-                DataAssistant dataAssistant = da.LocalDataAssistant("BIL_SPC");
+                LocalDataAssistant dataAssistant = da.LocalDataAssistant("BIL_SPC");
                 DataRow curRow = dataAssistant.Find(new object[] { this.BIL_ID, this.SPC_ID, e.ValueMember.ToString() });
                 if (curRow != null)
                 {
@@ -674,7 +675,7 @@ namespace Priratec.Windows.Forms
             if (!string.IsNullOrEmpty(e.ValueMember.ToString()))
             {
                 DataAssistant da = new DataAssistant();
-                DataAssistant dataAssistant = da.LocalDataAssistant("MY_WH");
+                LocalDataAssistant dataAssistant = da.LocalDataAssistant("MY_WH");
                 DataRow curRow = dataAssistant.Find(new object[] { e.ValueMember.ToString() });
                 if (curRow != null)
                 {
@@ -694,7 +695,7 @@ namespace Priratec.Windows.Forms
             if (!string.IsNullOrEmpty(e.ValueMember.ToString()))
             {
                 DataAssistant da = new DataAssistant();
-                DataAssistant dataAssistant = da.LocalDataAssistant("CUST");
+                LocalDataAssistant dataAssistant = da.LocalDataAssistant("CUST");
                 DataRow curRow = dataAssistant.Find(new object[] { e.ValueMember.ToString() });
                 if (curRow != null)
                 {
@@ -714,7 +715,7 @@ namespace Priratec.Windows.Forms
             if (!string.IsNullOrEmpty(e.ValueMember.ToString()))
             {
                 DataAssistant da = new DataAssistant();
-                DataAssistant dataAssistant = da.LocalDataAssistant("PRDT");
+                LocalDataAssistant dataAssistant = da.LocalDataAssistant("PRDT");
                 DataRow curRow = dataAssistant.Find(new object[] { e.ValueMember.ToString() });
                 if (curRow != null)
                 {
@@ -792,7 +793,7 @@ namespace Priratec.Windows.Forms
             if (!string.IsNullOrEmpty(e.ValueMember.ToString()))
             {
                 DataAssistant da = new DataAssistant();
-                DataAssistant dataAssistant = da.LocalDataAssistant("BIL_SPC");
+                LocalDataAssistant dataAssistant = da.LocalDataAssistant("BIL_SPC");
                 DataRow curRow = dataAssistant.Find(new object[] { this.BIL_ID, this.SPC_ID, e.ValueMember.ToString() });
                 if (curRow != null)
                 {
@@ -812,7 +813,7 @@ namespace Priratec.Windows.Forms
             if (!string.IsNullOrEmpty(e.ValueMember.ToString()))
             {
                 DataAssistant da = new DataAssistant();
-                DataAssistant dataAssistant = da.LocalDataAssistant("MY_WH");
+                LocalDataAssistant dataAssistant = da.LocalDataAssistant("MY_WH");
                 DataRow curRow = dataAssistant.Find(new object[] { e.ValueMember.ToString() });
                 if (curRow != null)
                 {
@@ -832,7 +833,7 @@ namespace Priratec.Windows.Forms
             if (!string.IsNullOrEmpty(e.ValueMember.ToString()))
             {
                 DataAssistant da = new DataAssistant();
-                DataAssistant dataAssistant = da.LocalDataAssistant("CUST");
+                LocalDataAssistant dataAssistant = da.LocalDataAssistant("CUST");
                 DataRow curRow = dataAssistant.Find(new object[] { e.ValueMember.ToString() });
                 if (curRow != null)
                 {
@@ -852,7 +853,7 @@ namespace Priratec.Windows.Forms
             if (!string.IsNullOrEmpty(e.ValueMember.ToString()))
             {
                 DataAssistant da = new DataAssistant();
-                DataAssistant dataAssistant = da.LocalDataAssistant("PRDT");
+                LocalDataAssistant dataAssistant = da.LocalDataAssistant("PRDT");
                 DataRow curRow = dataAssistant.Find(new object[] { e.ValueMember.ToString() });
                 if (curRow != null)
                 {

@@ -17,6 +17,8 @@ using System.ComponentModel.Design;
 using Priratec.Design;
 using Priratec.Design.Controls;
 using System.Windows.Forms.Design;
+using Priratec.Design.Windows;
+using Priratec.Common.CommonHelper;
 
 namespace Priratec.Windows.Forms
 {
@@ -775,11 +777,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtPRD_NO.BackColor = System.Drawing.SystemColors.Window;
             this.txtPRD_NO.BilNo = null;
-            this.txtPRD_NO.BlankSearchType = ((Priratec.Global.EBlankSearchType)(0));
+            this.txtPRD_NO.BlankSearchType = ((EBlankSearchType)(0));
             this.txtPRD_NO.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtPRD_NO.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtPRD_NO.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtPRD_NO.ConditionType = ((Priratec.Global.EConditionType)(0));
+            this.txtPRD_NO.ConditionType = ((EConditionType)(0));
             this.txtPRD_NO.CustomLocalDataJoin = null;
             this.txtPRD_NO.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtPRD_NO, "txtPRD_NO");
@@ -802,11 +804,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtWH.BackColor = System.Drawing.SystemColors.Window;
             this.txtWH.BilNo = null;
-            this.txtWH.BlankSearchType = ((Priratec.Global.EBlankSearchType)(0));
+            this.txtWH.BlankSearchType = ((EBlankSearchType)(0));
             this.txtWH.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtWH.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtWH.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtWH.ConditionType = ((Priratec.Global.EConditionType)(0));
+            this.txtWH.ConditionType = ((EConditionType)(0));
             this.txtWH.CustomLocalDataJoin = null;
             this.txtWH.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtWH, "txtWH");
@@ -905,11 +907,11 @@ namespace Priratec.Windows.Forms
             // 
             this.ctxt4butGroup.BackColor = System.Drawing.SystemColors.Window;
             this.ctxt4butGroup.BilNo = null;
-            this.ctxt4butGroup.BlankSearchType = ((Priratec.Global.EBlankSearchType)(0));
+            this.ctxt4butGroup.BlankSearchType = ((EBlankSearchType)(0));
             this.ctxt4butGroup.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.ctxt4butGroup.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.ctxt4butGroup.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.ctxt4butGroup.ConditionType = ((Priratec.Global.EConditionType)(0));
+            this.ctxt4butGroup.ConditionType = ((EConditionType)(0));
             this.ctxt4butGroup.CustomLocalDataJoin = null;
             this.ctxt4butGroup.CustomQueryWinItem = null;
             resources.ApplyResources(this.ctxt4butGroup, "ctxt4butGroup");

@@ -12,6 +12,7 @@ using static Priratec.Global.CompHelper;
 using Priratec.RemotingManagement.Data;
 using System.Collections;
 using System.IO;
+using Priratec.Common.CommonHelper;
 
 namespace Priratec.Windows.Forms
 {

@@ -6,6 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 using Priratec.Windows.Forms;
 using Priratec.Common.Utility;
+using Priratec.Common.CommonHelper;
 
 namespace Priratec.Windows.Forms
 {
@@ -909,7 +910,7 @@ namespace Priratec.Windows.Forms
             // btnPrint
             // 
             this.btnPrint.AdjustImageLocation = new System.Drawing.Point(0, 0);
-            this.btnPrint.BtnStyle = Priratec.Common.CommonVar.XPStyle.XpSp2;
+            this.btnPrint.BtnStyle = XPStyle.XpSp2;
             resources.ApplyResources(this.btnPrint, "btnPrint");
             this.btnPrint.Name = "btnPrint";
             this.btnPrint.Click += new System.EventHandler(this.btnPrint_Click);

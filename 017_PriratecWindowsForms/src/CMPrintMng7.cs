@@ -15,6 +15,7 @@ using Priratec.Global;
 using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
 using Priratec.RemotingManagement.Data;
+using Priratec.Common.CommonHelper;
 
 namespace Priratec.Windows.Forms
 {
@@ -1046,7 +1047,7 @@ namespace Priratec.Windows.Forms
             // btnGetPath
             // 
             this.btnGetPath.AdjustImageLocation = new System.Drawing.Point(0, 0);
-            this.btnGetPath.BtnStyle = Priratec.Common.Utility.XPStyle.Glass;
+            this.btnGetPath.BtnStyle = XPStyle.Glass;
             resources.ApplyResources(this.btnGetPath, "btnGetPath");
             this.btnGetPath.Name = "btnGetPath";
             this.btnGetPath.UseVisualStyleBackColor = true;
@@ -1150,7 +1151,7 @@ namespace Priratec.Windows.Forms
             // btnPrint
             // 
             this.btnPrint.AdjustImageLocation = new System.Drawing.Point(0, 0);
-            this.btnPrint.BtnStyle = Priratec.Common.Utility.XPStyle.Envelop;
+            this.btnPrint.BtnStyle = XPStyle.Envelop;
             resources.ApplyResources(this.btnPrint, "btnPrint");
             this.btnPrint.Name = "btnPrint";
             this.btnPrint.Click += new System.EventHandler(this.btnPrint_Click);

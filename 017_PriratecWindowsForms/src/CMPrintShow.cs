@@ -1,6 +1,7 @@
 namespace Priratec.Windows.Forms
 {
     using Microsoft.VisualBasic;
+    using Priratec.Common.CommonHelper;
     using Priratec.Common.CommonVar;
     using Priratec.Global;
     using Priratec.RemotingManagement.Data;

@@ -106,7 +106,7 @@ namespace Priratec.Windows.Forms
 			// btnXpCancel
 			// 
 			this.btnXpCancel.AdjustImageLocation = new System.Drawing.Point(0, 0);
-			this.btnXpCancel.BtnStyle = Priratec.Common.Utility.XPStyle.Default;
+			this.btnXpCancel.BtnStyle = XPStyle.Default;
 			this.btnXpCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			resources.ApplyResources(this.btnXpCancel, "btnXpCancel");
 			this.btnXpCancel.Name = "btnXpCancel";

@@ -107,9 +107,9 @@ namespace Priratec.Windows.Forms
             btnPM.Visible = Information.SystemInfo.CHK_MARK;
 
             txtUnitQty.Value = 0;
-            this.txtUnitQty.Maximum = (decimal)DecimalDigitsInfo.System.POI_QTY;
+            this.txtUnitQty.Maximum = (decimal)Information.DecimalDigitsInfo.System.POI_QTY;
             txtUnitQty1.Value = 0;
-            this.txtUnitQty1.Maximum = (decimal)DecimalDigitsInfo.System.POI_QTY;
+            this.txtUnitQty1.Maximum = (decimal)Information.DecimalDigitsInfo.System.POI_QTY;
 
             String[] strs;
             if (!string.IsNullOrEmpty(m_Row["FORMULA"].ToString()))
@@ -136,9 +136,9 @@ namespace Priratec.Windows.Forms
                     }
                     if (!string.IsNullOrEmpty(strs[3]))
                     {
-                        if (Convert.ToDecimal(strs[3]) > (decimal)DecimalDigitsInfo.System.POI_QTY)
+                        if (Convert.ToDecimal(strs[3]) > (decimal)Information.DecimalDigitsInfo.System.POI_QTY)
                         {
-                            txtUnitQty.Value = (decimal)DecimalDigitsInfo.System.POI_QTY;
+                            txtUnitQty.Value = (decimal)Information.DecimalDigitsInfo.System.POI_QTY;
                         }
                         else
                         {
@@ -147,9 +147,9 @@ namespace Priratec.Windows.Forms
                     }
                     if (!string.IsNullOrEmpty(strs[4]))
                     {
-                        if (Convert.ToDecimal(strs[4]) > (decimal)DecimalDigitsInfo.System.POI_QTY)
+                        if (Convert.ToDecimal(strs[4]) > (decimal)Information.DecimalDigitsInfo.System.POI_QTY)
                         {
-                            txtUnitQty1.Value = (decimal)DecimalDigitsInfo.System.POI_QTY;
+                            txtUnitQty1.Value = (decimal)Information.DecimalDigitsInfo.System.POI_QTY;
                         }
                         else
                         {
@@ -173,8 +173,8 @@ namespace Priratec.Windows.Forms
             else
             {
                 rbType0.Checked = true;
-                txtUnitQty.Value = (decimal)DecimalDigitsInfo.System.POI_QTY;
-                txtUnitQty1.Value = (decimal)DecimalDigitsInfo.System.POI_QTY;
+                txtUnitQty.Value = (decimal)Information.DecimalDigitsInfo.System.POI_QTY;
+                txtUnitQty1.Value = (decimal)Information.DecimalDigitsInfo.System.POI_QTY;
                 cbGetQty.SelectedIndex = 0;
                 cbSaveType.SelectedIndex = 0;
             }

@@ -1317,7 +1317,7 @@ namespace Priratec.Windows.Forms
             this.txtQty.Enter2Tab = true;
             this.txtQty.FormatNullText = true;
             this.txtQty.Name = "txtQty";
-            this.txtQty.TextDataType = Priratec.Global.EDataType.Decimal;
+            this.txtQty.TextDataType = EDataType.Decimal;
             // 
             // cLabel2
             // 
@@ -1348,7 +1348,7 @@ namespace Priratec.Windows.Forms
             this.txtUp.Enter2Tab = true;
             this.txtUp.FormatNullText = true;
             this.txtUp.Name = "txtUp";
-            this.txtUp.TextDataType = Priratec.Global.EDataType.Decimal;
+            this.txtUp.TextDataType = EDataType.Decimal;
             // 
             // txtDisCnt
             // 
@@ -1357,7 +1357,7 @@ namespace Priratec.Windows.Forms
             this.txtDisCnt.Enter2Tab = true;
             this.txtDisCnt.FormatNullText = true;
             this.txtDisCnt.Name = "txtDisCnt";
-            this.txtDisCnt.TextDataType = Priratec.Global.EDataType.Decimal;
+            this.txtDisCnt.TextDataType = EDataType.Decimal;
             // 
             // chkDisCnt
             // 
@@ -1378,11 +1378,11 @@ namespace Priratec.Windows.Forms
             // 
             this.ctxt4butGroup.BackColor = System.Drawing.SystemColors.Window;
             this.ctxt4butGroup.BilNo = null;
-            this.ctxt4butGroup.BlankSearchType = Priratec.Global.EBlankSearchType.All;
+            this.ctxt4butGroup.BlankSearchType = EBlankSearchType.All;
             this.ctxt4butGroup.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.ctxt4butGroup.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.ctxt4butGroup.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.ctxt4butGroup.ConditionType = Priratec.Global.EConditionType.Normal;
+            this.ctxt4butGroup.ConditionType = EConditionType.Normal;
             this.ctxt4butGroup.CustomLocalDataJoin = null;
             this.ctxt4butGroup.CustomQueryWinItem = null;
             resources.ApplyResources(this.ctxt4butGroup, "ctxt4butGroup");
@@ -1461,11 +1461,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtIndxN.BackColor = System.Drawing.SystemColors.Window;
             this.txtIndxN.BilNo = null;
-            this.txtIndxN.BlankSearchType = Priratec.Global.EBlankSearchType.All;
+            this.txtIndxN.BlankSearchType = EBlankSearchType.All;
             this.txtIndxN.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtIndxN.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtIndxN.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtIndxN.ConditionType = Priratec.Global.EConditionType.Normal;
+            this.txtIndxN.ConditionType = EConditionType.Normal;
             this.txtIndxN.CustomLocalDataJoin = null;
             this.txtIndxN.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtIndxN, "txtIndxN");
@@ -1494,11 +1494,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtCustB.BackColor = System.Drawing.SystemColors.Window;
             this.txtCustB.BilNo = null;
-            this.txtCustB.BlankSearchType = Priratec.Global.EBlankSearchType.All;
+            this.txtCustB.BlankSearchType = EBlankSearchType.All;
             this.txtCustB.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtCustB.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtCustB.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtCustB.ConditionType = Priratec.Global.EConditionType.Normal;
+            this.txtCustB.ConditionType = EConditionType.Normal;
             this.txtCustB.CustomLocalDataJoin = null;
             this.txtCustB.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtCustB, "txtCustB");
@@ -1512,11 +1512,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtIndex1E.BackColor = System.Drawing.SystemColors.Window;
             this.txtIndex1E.BilNo = null;
-            this.txtIndex1E.BlankSearchType = Priratec.Global.EBlankSearchType.All;
+            this.txtIndex1E.BlankSearchType = EBlankSearchType.All;
             this.txtIndex1E.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtIndex1E.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtIndex1E.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtIndex1E.ConditionType = Priratec.Global.EConditionType.Normal;
+            this.txtIndex1E.ConditionType = EConditionType.Normal;
             this.txtIndex1E.CustomLocalDataJoin = null;
             this.txtIndex1E.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtIndex1E, "txtIndex1E");
@@ -1529,11 +1529,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtIndex1B.BackColor = System.Drawing.SystemColors.Window;
             this.txtIndex1B.BilNo = null;
-            this.txtIndex1B.BlankSearchType = Priratec.Global.EBlankSearchType.All;
+            this.txtIndex1B.BlankSearchType = EBlankSearchType.All;
             this.txtIndex1B.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtIndex1B.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtIndex1B.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtIndex1B.ConditionType = Priratec.Global.EConditionType.Normal;
+            this.txtIndex1B.ConditionType = EConditionType.Normal;
             this.txtIndex1B.CustomLocalDataJoin = null;
             this.txtIndex1B.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtIndex1B, "txtIndex1B");
@@ -1562,11 +1562,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtCustE.BackColor = System.Drawing.SystemColors.Window;
             this.txtCustE.BilNo = null;
-            this.txtCustE.BlankSearchType = Priratec.Global.EBlankSearchType.All;
+            this.txtCustE.BlankSearchType = EBlankSearchType.All;
             this.txtCustE.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtCustE.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtCustE.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtCustE.ConditionType = Priratec.Global.EConditionType.Normal;
+            this.txtCustE.ConditionType = EConditionType.Normal;
             this.txtCustE.CustomLocalDataJoin = null;
             this.txtCustE.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtCustE, "txtCustE");
@@ -1586,11 +1586,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtCustN.BackColor = System.Drawing.SystemColors.Window;
             this.txtCustN.BilNo = null;
-            this.txtCustN.BlankSearchType = Priratec.Global.EBlankSearchType.All;
+            this.txtCustN.BlankSearchType = EBlankSearchType.All;
             this.txtCustN.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtCustN.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtCustN.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtCustN.ConditionType = Priratec.Global.EConditionType.Normal;
+            this.txtCustN.ConditionType = EConditionType.Normal;
             this.txtCustN.CustomLocalDataJoin = null;
             this.txtCustN.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtCustN, "txtCustN");
@@ -1613,11 +1613,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtAreaE.BackColor = System.Drawing.SystemColors.Window;
             this.txtAreaE.BilNo = null;
-            this.txtAreaE.BlankSearchType = Priratec.Global.EBlankSearchType.All;
+            this.txtAreaE.BlankSearchType = EBlankSearchType.All;
             this.txtAreaE.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtAreaE.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtAreaE.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtAreaE.ConditionType = Priratec.Global.EConditionType.Normal;
+            this.txtAreaE.ConditionType = EConditionType.Normal;
             this.txtAreaE.CustomLocalDataJoin = null;
             this.txtAreaE.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtAreaE, "txtAreaE");
@@ -1651,11 +1651,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtAreaB.BackColor = System.Drawing.SystemColors.Window;
             this.txtAreaB.BilNo = null;
-            this.txtAreaB.BlankSearchType = Priratec.Global.EBlankSearchType.All;
+            this.txtAreaB.BlankSearchType = EBlankSearchType.All;
             this.txtAreaB.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtAreaB.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtAreaB.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtAreaB.ConditionType = Priratec.Global.EConditionType.Normal;
+            this.txtAreaB.ConditionType = EConditionType.Normal;
             this.txtAreaB.CustomLocalDataJoin = null;
             this.txtAreaB.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtAreaB, "txtAreaB");
@@ -1676,11 +1676,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtIndxE.BackColor = System.Drawing.SystemColors.Window;
             this.txtIndxE.BilNo = null;
-            this.txtIndxE.BlankSearchType = Priratec.Global.EBlankSearchType.All;
+            this.txtIndxE.BlankSearchType = EBlankSearchType.All;
             this.txtIndxE.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtIndxE.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtIndxE.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtIndxE.ConditionType = Priratec.Global.EConditionType.Normal;
+            this.txtIndxE.ConditionType = EConditionType.Normal;
             this.txtIndxE.CustomLocalDataJoin = null;
             this.txtIndxE.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtIndxE, "txtIndxE");
@@ -1716,11 +1716,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtPrdNoB.BackColor = System.Drawing.SystemColors.Window;
             this.txtPrdNoB.BilNo = null;
-            this.txtPrdNoB.BlankSearchType = Priratec.Global.EBlankSearchType.All;
+            this.txtPrdNoB.BlankSearchType = EBlankSearchType.All;
             this.txtPrdNoB.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtPrdNoB.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtPrdNoB.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtPrdNoB.ConditionType = Priratec.Global.EConditionType.Normal;
+            this.txtPrdNoB.ConditionType = EConditionType.Normal;
             this.txtPrdNoB.CustomLocalDataJoin = null;
             this.txtPrdNoB.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtPrdNoB, "txtPrdNoB");
@@ -1734,11 +1734,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtIndxB.BackColor = System.Drawing.SystemColors.Window;
             this.txtIndxB.BilNo = null;
-            this.txtIndxB.BlankSearchType = Priratec.Global.EBlankSearchType.All;
+            this.txtIndxB.BlankSearchType = EBlankSearchType.All;
             this.txtIndxB.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtIndxB.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtIndxB.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtIndxB.ConditionType = Priratec.Global.EConditionType.Normal;
+            this.txtIndxB.ConditionType = EConditionType.Normal;
             this.txtIndxB.CustomLocalDataJoin = null;
             this.txtIndxB.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtIndxB, "txtIndxB");
@@ -1759,11 +1759,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtPrdNoE.BackColor = System.Drawing.SystemColors.Window;
             this.txtPrdNoE.BilNo = null;
-            this.txtPrdNoE.BlankSearchType = Priratec.Global.EBlankSearchType.All;
+            this.txtPrdNoE.BlankSearchType = EBlankSearchType.All;
             this.txtPrdNoE.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtPrdNoE.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtPrdNoE.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtPrdNoE.ConditionType = Priratec.Global.EConditionType.Normal;
+            this.txtPrdNoE.ConditionType = EConditionType.Normal;
             this.txtPrdNoE.CustomLocalDataJoin = null;
             this.txtPrdNoE.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtPrdNoE, "txtPrdNoE");
@@ -1776,11 +1776,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtBilType.BackColor = System.Drawing.SystemColors.Window;
             this.txtBilType.BilNo = null;
-            this.txtBilType.BlankSearchType = Priratec.Global.EBlankSearchType.All;
+            this.txtBilType.BlankSearchType = EBlankSearchType.All;
             this.txtBilType.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtBilType.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtBilType.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtBilType.ConditionType = Priratec.Global.EConditionType.Normal;
+            this.txtBilType.ConditionType = EConditionType.Normal;
             this.txtBilType.CustomLocalDataJoin = null;
             this.txtBilType.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtBilType, "txtBilType");
@@ -1794,11 +1794,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtPrdNoN.BackColor = System.Drawing.SystemColors.Window;
             this.txtPrdNoN.BilNo = null;
-            this.txtPrdNoN.BlankSearchType = Priratec.Global.EBlankSearchType.All;
+            this.txtPrdNoN.BlankSearchType = EBlankSearchType.All;
             this.txtPrdNoN.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtPrdNoN.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtPrdNoN.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtPrdNoN.ConditionType = Priratec.Global.EConditionType.Normal;
+            this.txtPrdNoN.ConditionType = EConditionType.Normal;
             this.txtPrdNoN.CustomLocalDataJoin = null;
             this.txtPrdNoN.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtPrdNoN, "txtPrdNoN");
@@ -1892,11 +1892,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtAreaN.BackColor = System.Drawing.SystemColors.Window;
             this.txtAreaN.BilNo = null;
-            this.txtAreaN.BlankSearchType = Priratec.Global.EBlankSearchType.All;
+            this.txtAreaN.BlankSearchType = EBlankSearchType.All;
             this.txtAreaN.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtAreaN.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtAreaN.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtAreaN.ConditionType = Priratec.Global.EConditionType.Normal;
+            this.txtAreaN.ConditionType = EConditionType.Normal;
             this.txtAreaN.CustomLocalDataJoin = null;
             this.txtAreaN.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtAreaN, "txtAreaN");
@@ -1924,11 +1924,11 @@ namespace Priratec.Windows.Forms
             // 
             this.cTextBox4Button6.BackColor = System.Drawing.SystemColors.Window;
             this.cTextBox4Button6.BilNo = null;
-            this.cTextBox4Button6.BlankSearchType = Priratec.Global.EBlankSearchType.All;
+            this.cTextBox4Button6.BlankSearchType = EBlankSearchType.All;
             this.cTextBox4Button6.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.cTextBox4Button6.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.cTextBox4Button6.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.cTextBox4Button6.ConditionType = Priratec.Global.EConditionType.Normal;
+            this.cTextBox4Button6.ConditionType = EConditionType.Normal;
             this.cTextBox4Button6.CustomLocalDataJoin = null;
             this.cTextBox4Button6.CustomQueryWinItem = null;
             resources.ApplyResources(this.cTextBox4Button6, "cTextBox4Button6");
@@ -1940,11 +1940,11 @@ namespace Priratec.Windows.Forms
             // 
             this.cTextBox4Button5.BackColor = System.Drawing.SystemColors.Window;
             this.cTextBox4Button5.BilNo = null;
-            this.cTextBox4Button5.BlankSearchType = Priratec.Global.EBlankSearchType.All;
+            this.cTextBox4Button5.BlankSearchType = EBlankSearchType.All;
             this.cTextBox4Button5.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.cTextBox4Button5.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.cTextBox4Button5.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.cTextBox4Button5.ConditionType = Priratec.Global.EConditionType.Normal;
+            this.cTextBox4Button5.ConditionType = EConditionType.Normal;
             this.cTextBox4Button5.CustomLocalDataJoin = null;
             this.cTextBox4Button5.CustomQueryWinItem = null;
             resources.ApplyResources(this.cTextBox4Button5, "cTextBox4Button5");
@@ -1956,11 +1956,11 @@ namespace Priratec.Windows.Forms
             // 
             this.cTextBox4Button4.BackColor = System.Drawing.SystemColors.Window;
             this.cTextBox4Button4.BilNo = null;
-            this.cTextBox4Button4.BlankSearchType = Priratec.Global.EBlankSearchType.All;
+            this.cTextBox4Button4.BlankSearchType = EBlankSearchType.All;
             this.cTextBox4Button4.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.cTextBox4Button4.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.cTextBox4Button4.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.cTextBox4Button4.ConditionType = Priratec.Global.EConditionType.Normal;
+            this.cTextBox4Button4.ConditionType = EConditionType.Normal;
             this.cTextBox4Button4.CustomLocalDataJoin = null;
             this.cTextBox4Button4.CustomQueryWinItem = null;
             resources.ApplyResources(this.cTextBox4Button4, "cTextBox4Button4");
@@ -1988,7 +1988,7 @@ namespace Priratec.Windows.Forms
             // btnOk
             // 
             this.btnOk.AdjustImageLocation = new System.Drawing.Point(0, 0);
-            this.btnOk.BtnStyle = Priratec.Common.CommonVar.XPStyle.Focused2;
+            this.btnOk.BtnStyle = XPStyle.Focused2;
             resources.ApplyResources(this.btnOk, "btnOk");
             this.btnOk.Name = "btnOk";
             this.btnOk.UseVisualStyleBackColor = true;

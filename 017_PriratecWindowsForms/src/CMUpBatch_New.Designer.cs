@@ -66,11 +66,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtmrk.BackColor = System.Drawing.SystemColors.Window;
             this.txtmrk.BilNo = null;
-            this.txtmrk.BlankSearchType = Priratec.Global.EBlankSearchType.CanBlank;
+            this.txtmrk.BlankSearchType = EBlankSearchType.CanBlank;
             this.txtmrk.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtmrk.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtmrk.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtmrk.ConditionType = Priratec.Global.EConditionType.Equal;
+            this.txtmrk.ConditionType = EConditionType.Equal;
             this.txtmrk.CustomLocalDataJoin = null;
             this.txtmrk.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtmrk, "txtmrk");
@@ -105,7 +105,7 @@ namespace Priratec.Windows.Forms
             // btnOk
             // 
             this.btnOk.AdjustImageLocation = new System.Drawing.Point(0, 0);
-            this.btnOk.BtnStyle = Priratec.Common.CommonVar.XPStyle.Default;
+            this.btnOk.BtnStyle = XPStyle.Default;
             resources.ApplyResources(this.btnOk, "btnOk");
             this.btnOk.Name = "btnOk";
             this.btnOk.UseVisualStyleBackColor = true;
@@ -145,11 +145,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txt_salway.BackColor = System.Drawing.SystemColors.Window;
             this.txt_salway.BilNo = null;
-            this.txt_salway.BlankSearchType = Priratec.Global.EBlankSearchType.CanBlank;
+            this.txt_salway.BlankSearchType = EBlankSearchType.CanBlank;
             this.txt_salway.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txt_salway.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txt_salway.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txt_salway.ConditionType = Priratec.Global.EConditionType.Equal;
+            this.txt_salway.ConditionType = EConditionType.Equal;
             this.txt_salway.CustomLocalDataJoin = null;
             this.txt_salway.CustomQueryWinItem = null;
             resources.ApplyResources(this.txt_salway, "txt_salway");

@@ -125,11 +125,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtPrdNoE.BackColor = System.Drawing.SystemColors.Window;
             this.txtPrdNoE.BilNo = null;
-            this.txtPrdNoE.BlankSearchType = ((Priratec.Global.EBlankSearchType)(0));
+            this.txtPrdNoE.BlankSearchType = ((EBlankSearchType)(0));
             this.txtPrdNoE.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtPrdNoE.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtPrdNoE.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtPrdNoE.ConditionType = ((Priratec.Global.EConditionType)(0));
+            this.txtPrdNoE.ConditionType = ((EConditionType)(0));
             this.txtPrdNoE.CustomLocalDataJoin = null;
             this.txtPrdNoE.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtPrdNoE, "txtPrdNoE");
@@ -151,11 +151,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtPrdNoB.BackColor = System.Drawing.SystemColors.Window;
             this.txtPrdNoB.BilNo = null;
-            this.txtPrdNoB.BlankSearchType = ((Priratec.Global.EBlankSearchType)(0));
+            this.txtPrdNoB.BlankSearchType = ((EBlankSearchType)(0));
             this.txtPrdNoB.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtPrdNoB.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtPrdNoB.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtPrdNoB.ConditionType = ((Priratec.Global.EConditionType)(0));
+            this.txtPrdNoB.ConditionType = ((EConditionType)(0));
             this.txtPrdNoB.CustomLocalDataJoin = null;
             this.txtPrdNoB.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtPrdNoB, "txtPrdNoB");
@@ -183,12 +183,12 @@ namespace Priratec.Windows.Forms
             resources.ApplyResources(this.txtCusNos, "txtCusNos");
             this.txtCusNos.BackColor = System.Drawing.SystemColors.Window;
             this.txtCusNos.BilNo = null;
-            this.txtCusNos.BlankSearchType = ((Priratec.Global.EBlankSearchType)(0));
+            this.txtCusNos.BlankSearchType = ((EBlankSearchType)(0));
             this.txtCusNos.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtCusNos.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtCusNos.ButtonForeColor = System.Drawing.SystemColors.ControlText;
             this.tableLayoutPanel1.SetColumnSpan(this.txtCusNos, 3);
-            this.txtCusNos.ConditionType = ((Priratec.Global.EConditionType)(0));
+            this.txtCusNos.ConditionType = ((EConditionType)(0));
             this.txtCusNos.CustomLocalDataJoin = null;
             this.txtCusNos.CustomQueryWinItem = null;
             this.txtCusNos.Name = "txtCusNos";
@@ -230,11 +230,11 @@ namespace Priratec.Windows.Forms
             // 
             this.ctxt4butGroup.BackColor = System.Drawing.SystemColors.Window;
             this.ctxt4butGroup.BilNo = null;
-            this.ctxt4butGroup.BlankSearchType = ((Priratec.Global.EBlankSearchType)(0));
+            this.ctxt4butGroup.BlankSearchType = ((EBlankSearchType)(0));
             this.ctxt4butGroup.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.ctxt4butGroup.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.ctxt4butGroup.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.ctxt4butGroup.ConditionType = ((Priratec.Global.EConditionType)(0));
+            this.ctxt4butGroup.ConditionType = ((EConditionType)(0));
             this.ctxt4butGroup.CustomLocalDataJoin = null;
             this.ctxt4butGroup.CustomQueryWinItem = null;
             resources.ApplyResources(this.ctxt4butGroup, "ctxt4butGroup");

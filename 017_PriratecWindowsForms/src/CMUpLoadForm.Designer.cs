@@ -396,7 +396,7 @@ namespace Priratec.Windows.Forms
             // 
             this.btnOK.AdjustImageLocation = new System.Drawing.Point(0, 0);
             resources.ApplyResources(this.btnOK, "btnOK");
-            this.btnOK.BtnStyle = Priratec.Common.CommonVar.XPStyle.Overcast;
+            this.btnOK.BtnStyle = XPStyle.Overcast;
             this.btnOK.Name = "btnOK";
             this.btnOK.UseVisualStyleBackColor = true;
             this.btnOK.Click += new System.EventHandler(this.btnOK_Click);

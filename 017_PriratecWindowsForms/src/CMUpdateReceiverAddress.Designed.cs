@@ -183,11 +183,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtProv.BackColor = System.Drawing.SystemColors.Window;
             this.txtProv.BilNo = null;
-            this.txtProv.BlankSearchType = Priratec.Global.EBlankSearchType.NotSearch;
+            this.txtProv.BlankSearchType = EBlankSearchType.NotSearch;
             this.txtProv.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtProv.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtProv.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtProv.ConditionType = Priratec.Global.EConditionType.Filter;
+            this.txtProv.ConditionType = EConditionType.Filter;
             this.txtProv.CustomLocalDataJoin = null;
             this.txtProv.CustomQueryWinItem = null;
             this.txtProv.DataMember = null;
@@ -227,11 +227,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtCity.BackColor = System.Drawing.SystemColors.Window;
             this.txtCity.BilNo = null;
-            this.txtCity.BlankSearchType = Priratec.Global.EBlankSearchType.NotSearch;
+            this.txtCity.BlankSearchType = EBlankSearchType.NotSearch;
             this.txtCity.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtCity.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtCity.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtCity.ConditionType = Priratec.Global.EConditionType.Filter;
+            this.txtCity.ConditionType = EConditionType.Filter;
             this.txtCity.CustomLocalDataJoin = null;
             this.txtCity.CustomQueryWinItem = null;
             this.txtCity.DataMember = null;
@@ -271,11 +271,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtCoun.BackColor = System.Drawing.SystemColors.Window;
             this.txtCoun.BilNo = null;
-            this.txtCoun.BlankSearchType = Priratec.Global.EBlankSearchType.NotSearch;
+            this.txtCoun.BlankSearchType = EBlankSearchType.NotSearch;
             this.txtCoun.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtCoun.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtCoun.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtCoun.ConditionType = Priratec.Global.EConditionType.Filter;
+            this.txtCoun.ConditionType = EConditionType.Filter;
             this.txtCoun.CustomLocalDataJoin = null;
             this.txtCoun.CustomQueryWinItem = null;
             this.txtCoun.DataMember = null;
@@ -390,11 +390,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtCot.BackColor = System.Drawing.SystemColors.Window;
             this.txtCot.BilNo = null;
-            this.txtCot.BlankSearchType = Priratec.Global.EBlankSearchType.NotSearch;
+            this.txtCot.BlankSearchType = EBlankSearchType.NotSearch;
             this.txtCot.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtCot.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtCot.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtCot.ConditionType = Priratec.Global.EConditionType.Filter;
+            this.txtCot.ConditionType = EConditionType.Filter;
             this.txtCot.CustomLocalDataJoin = null;
             this.txtCot.CustomQueryWinItem = null;
             this.txtCot.DataMember = null;

@@ -175,7 +175,7 @@ namespace Priratec.Windows.Forms
             return Find(new object[] { keyValue });
         }
 
-		public DataRow Find(object[] keyValue)
+		public DataRow Find(params object[] keyValue)
 		{
             bool hasValue = false;
             for (int i = 0; i < keyValue.Length; i++)

@@ -651,11 +651,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtNewPage.BackColor = System.Drawing.SystemColors.Window;
             this.txtNewPage.BilNo = null;
-            this.txtNewPage.BlankSearchType = Priratec.Global.EBlankSearchType.NoSearch;
+            this.txtNewPage.BlankSearchType = EBlankSearchType.NoSearch;
             this.txtNewPage.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtNewPage.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtNewPage.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtNewPage.ConditionType = Priratec.Global.EConditionType.Normal;
+            this.txtNewPage.ConditionType = EConditionType.Normal;
             this.txtNewPage.CustomLocalDataJoin = null;
             this.txtNewPage.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtNewPage, "txtNewPage");

@@ -1,7 +1,11 @@
 // Stand-in for the ActiveReports 3 document (DataDynamics.ActiveReports.Document): the text a run
 // report printed, page by page, and the printer it goes to.
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
 using System.Runtime.CompilerServices;
+using System.Text;
 
 [assembly: InternalsVisibleTo("DataDynamics.ActiveReports")]
 [assembly: InternalsVisibleTo("DataDynamics.ActiveReports.Export.Pdf")]
@@ -22,6 +26,8 @@ namespace DataDynamics.ActiveReports.Document
     public class Printer
     {
         public string PrinterName { get; set; } = "";
+
+        public PrinterSettings PrinterSettings { get; } = new PrinterSettings();
     }
 
     public class Document
@@ -35,5 +41,45 @@ namespace DataDynamics.ActiveReports.Document
 
         // Each page is the list of printed lines (one line per printed section, cells tab-separated).
         internal List<List<string>> PageLines { get; } = new List<List<string>>();
+
+        // Reads a document written as the exports write it: UTF-8 lines, pages ended by a form feed.
+        public void Load(Stream stream)
+        {
+            this.PageLines.Clear();
+            string text = new StreamReader(stream, Encoding.UTF8).ReadToEnd();
+            foreach (string page in text.Split('\f'))
+            {
+                if (page.Length == 0)
+                    continue;
+                this.PageLines.Add(new List<string>(page.TrimEnd('\r', '\n').Split(new[] { "\r\n", "\n" }, System.StringSplitOptions.None)));
+            }
+        }
+
+        // Prints the pages' text on the document's printer (nothing when no printer is installed).
+        public void Print(bool showPrintDialog, bool showPrintProgressDialog, bool usePrintingThread)
+        {
+            if (this.printer.PrinterName.Length > 0)
+                this.printer.PrinterSettings.PrinterName = this.printer.PrinterName;
+            if (!this.printer.PrinterSettings.IsValid || this.PageLines.Count == 0)
+                return;
+            using (PrintDocument doc = new PrintDocument())
+            using (Font font = new Font(FontFamily.GenericMonospace, 9f))
+            {
+                doc.PrinterSettings = this.printer.PrinterSettings;
+                int page = 0;
+                doc.PrintPage += delegate (object sender, PrintPageEventArgs e)
+                {
+                    float y = e.MarginBounds.Top;
+                    foreach (string line in this.PageLines[page])
+                    {
+                        e.Graphics.DrawString(line, font, Brushes.Black, e.MarginBounds.Left, y);
+                        y += font.GetHeight(e.Graphics);
+                    }
+                    page++;
+                    e.HasMorePages = page < this.PageLines.Count;
+                };
+                doc.Print();
+            }
+        }
     }
 }

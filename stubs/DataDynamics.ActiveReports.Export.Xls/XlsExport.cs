@@ -6,6 +6,10 @@ namespace DataDynamics.ActiveReports.Export.Xls
 {
     public class XlsExport
     {
+        // Layout options of the real export; the text export does not use them.
+        public bool UseCellMerging { get; set; }
+        public int Tweak { get; set; }
+
         public void Export(DataDynamics.ActiveReports.Document.Document document, string filePath)
         {
             StringBuilder text = new StringBuilder();

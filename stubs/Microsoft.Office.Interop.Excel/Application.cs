@@ -167,7 +167,7 @@ namespace Microsoft.Office.Interop.Excel
             this.Write((string) Filename);
         }
 
-        public void Close(object SaveChanges, object Filename, object RouteWorkbook)
+        public void Close(object SaveChanges = null, object Filename = null, object RouteWorkbook = null)
         {
             if (SaveChanges is bool && (bool) SaveChanges)
             {

@@ -250,6 +250,12 @@ namespace Microsoft.Office.Interop.Excel
             }
         }
 
+        // The value of the range's top-left cell (RangeValueDataType is not used).
+        public object get_Value(object RangeValueDataType)
+        {
+            return this.Value2;
+        }
+
         public object Text
         {
             get

@@ -55,6 +55,8 @@ namespace Priratec.Windows.Forms
         public event EventHandler BeforeRefresh;
         public event EventHandler AfterRefresh;
         public event EventHandler AfterCreateTableStyle;
+        /// <summary>Raised before the columns are built, so the owner can add its custom fields to DisplayFields.</summary>
+        public event EventHandler LoadCustomFields;
         public event EventHandler AfterSort;
         public event EventHandler AfterCreateHeaderContextMenu;
         public event EventHandler ShowAdvancedDlg;
@@ -270,6 +272,8 @@ namespace Priratec.Windows.Forms
             }
             if (table == null)
                 return;
+            if (LoadCustomFields != null)
+                LoadCustomFields(this, EventArgs.Empty);
 
             ArrayList hidden = new ArrayList(SplitFields(_hideFields));
             string[] fields = SplitFields(_displayFields);
@@ -297,9 +301,11 @@ namespace Priratec.Windows.Forms
                 DataGridColumnStyle col;
                 if (column.DataType == typeof(byte[]))
                     col = new CGridImageColumn();
+                else if (column.DataType == typeof(bool))
+                    col = new CGridBoolColumn();
                 else
                 {
-                    CGridTextBoxColumn text = new CGridTextBoxColumn();
+                    CGridTextBoxColumn text = column.DataType == typeof(DateTime) ? new CGridDateTimeColumn() : new CGridTextBoxColumn();
                     if (column.DataType == typeof(decimal) || column.DataType == typeof(double))
                         text.TextDataType = EDataType.DTDecimal;
                     else if (column.DataType == typeof(int))
@@ -490,6 +496,18 @@ namespace Priratec.Windows.Forms
             }
         }
         #endregion
+
+        /// <summary>The grid's horizontal scroll bar (the statistics bar under the grid follows it).</summary>
+        public ScrollBar GetHorScrollBar()
+        {
+            return HorizScrollBar;
+        }
+
+        /// <summary>Makes every cell of the grid read-only.</summary>
+        public void DisableAll()
+        {
+            ReadOnly = true;
+        }
     }
 
     /// <summary>Read-only CDataGrid of the query windows: binds with a row filter, returns the chosen rows.</summary>

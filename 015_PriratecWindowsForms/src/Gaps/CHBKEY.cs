@@ -18,6 +18,33 @@ namespace Priratec.Windows.Forms
         [Category("OnlineERP")]
         public int RowsPerPage { get; set; }
 
+        /// <summary>Starts a new bill, as the Add command does (the screen's CmdAdd handler).</summary>
+        public void AddNew()
+        {
+            if (CmdAdd != null) CmdAdd(this, EventArgs.Empty);
+        }
+
+        /// <summary>Hides the assistant panels (CAssistantForm) of this key on its window.</summary>
+        public void CloseAllAssistantForm()
+        {
+            Control root = FindForm();
+            if (root == null)
+                root = Parent ?? this;
+            CloseAssistants(root.Controls);
+        }
+
+        private void CloseAssistants(Control.ControlCollection controls)
+        {
+            foreach (Control control in controls)
+            {
+                CAssistantForm assistant = control as CAssistantForm;
+                if (assistant != null && assistant.ParentKey == this)
+                    assistant.Visible = false;
+                else if (control.HasChildren)
+                    CloseAssistants(control.Controls);
+            }
+        }
+
         protected override void OnCmdButton(object sender, CCmdButtonEventArgs e)
         {
             switch (e.EventType)

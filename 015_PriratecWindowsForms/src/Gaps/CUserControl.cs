@@ -82,6 +82,37 @@ namespace Priratec.Windows.Forms
             }
         }
 
+        /// <summary>Rights of the screen's program (set by the main window with the program).</summary>
+        [Browsable(false)]
+        public Priratec.Common.CommonVar.Rights.AdvanceRights FormRights { get; set; }
+
+        /// <summary>Property data (PSWD_PROP) helper of the screen's program.</summary>
+        [Browsable(false)]
+        public CPropertyDataHelper PropertyDataHelper { get; set; }
+
+        /// <summary>True while a bill template is being copied into the screen (CMBillCopy).</summary>
+        [Browsable(false)]
+        public bool m_IsFromBilCopy;
+
+        /// <summary>True when the screen closes a bill by itself once it is done.</summary>
+        [Browsable(false)]
+        public bool m_IsAutoEnd;
+
+        /// <summary>Lets the screen drop data from a bill before it is saved as a template.</summary>
+        public virtual void BeforeCopy(System.Data.DataSet copyData)
+        {
+        }
+
+        /// <summary>Runs after a template has been copied into the key's data.</summary>
+        public virtual void Copy(CHBKEY key)
+        {
+        }
+
+        /// <summary>Runs after the colour/size matrix changed the quantities of the bill lines.</summary>
+        public virtual void MatrixQtyChanged()
+        {
+        }
+
         /// <summary>Runs when the screen's tab is closed by the main window.</summary>
         public virtual void CloseOnBrower()
         {
@@ -114,6 +145,21 @@ namespace Priratec.Windows.Forms
             MinimizeBox = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
+            panMain = new CPanel();
+            panMain.Name = "panMain";
+            panMain.Dock = DockStyle.Fill;
+            panButton = new CPanel();
+            panButton.Name = "panButton";
+            panButton.Dock = DockStyle.Bottom;
+            panButton.Height = 37;
+            Controls.Add(panMain);
+            Controls.Add(panButton);
         }
+
+        /// <summary>Body of the dialog (fills the window).</summary>
+        protected CPanel panMain;
+
+        /// <summary>Button row at the bottom of the dialog.</summary>
+        protected CPanel panButton;
     }
 }
