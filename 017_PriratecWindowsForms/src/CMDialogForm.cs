@@ -1,46 +1,50 @@
-using System.Windows.Forms;
+using System;
+using System.ComponentModel;
 using Priratec.Windows.Forms.Helpers;
 using static Priratec.Common.CommonVar.Rights;
 
 namespace Priratec.Windows.Forms
 {
     /// <summary>
-    /// Dialog window of the screens: a CMForm (currency helpers, user-defined fields, F8/Esc keys)
-    /// shown as a fixed dialog, with a body panel (panMain) and a button row (panButton) that the
-    /// dialogs fill in their designer code.
+    /// 对话框的基底: 与 CMForm 相同, 载入时套用栏位设计与画面格式(DefineSetup、FormSetup)。
     /// </summary>
-    public class CMDialogForm : CMForm
+    public class CMDialogForm : CDialogForm
     {
-        protected CPanel panMain;
-        protected CPanel panButton;
+        private AdvanceRights _formRights = new AdvanceRights();
+        private string _pgm = string.Empty;
+        private string _viewPgm = string.Empty;
+        protected DefineSetup DefineSetup = new DefineSetup();
+        private CPropertyDataHelper _propertyDataHelper = null;
+        private bool _initializeFieldDesign = true;
+        private DataAssistant m_DataAssistant = new DataAssistant();
+        private ErrorAssistant m_ErrorAssistant = new ErrorAssistant();
 
-        public CMDialogForm()
+        public CPropertyDataHelper PropertyDataHelper { get { return _propertyDataHelper; } set { _propertyDataHelper = value; } }
+        public string ViewPGM { get { return _viewPgm; } set { _viewPgm = value; } }
+        public string PGM { get { return _pgm; } set { _pgm = value; } }
+        [Browsable(false), Description("权限"), Category("OnlineERP")]
+        public AdvanceRights FormRights { get { return _formRights; } set { _formRights = value; } }
+        public bool InitializeFieldDesign { get { return _initializeFieldDesign; } set { _initializeFieldDesign = value; } }
+
+        public DataAssistant DataAssistant
         {
-            InitializePanels();
+            get { return m_DataAssistant; }
         }
 
-        public CMDialogForm(string pgm, AdvanceRights formRights, CPropertyDataHelper propertyHelper)
-            : base(pgm, formRights, propertyHelper)
+        public ErrorAssistant ErrorAssistant
         {
-            InitializePanels();
+            get { return m_ErrorAssistant; }
         }
 
-        private void InitializePanels()
+        protected override void OnLoad(EventArgs e)
         {
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
-            panMain = new CPanel();
-            panMain.Name = "panMain";
-            panMain.Dock = DockStyle.Fill;
-            panButton = new CPanel();
-            panButton.Name = "panButton";
-            panButton.Dock = DockStyle.Bottom;
-            panButton.Height = 37;
-            Controls.Add(panMain);
-            Controls.Add(panButton);
+            if (!this.DesignMode)
+            {
+                this.DefineSetup.Initialize(this);
+                new FormSetup(this).Initialize();
+                m_DataAssistant.Owner = this;
+            }
+            base.OnLoad(e);
         }
     }
 }

@@ -4,6 +4,7 @@ namespace Priratec.Windows.Forms
     using Priratec.Common.CommonHelper;
     using Priratec.Common.CommonVar;
     using Priratec.Global;
+    using Priratec.Common.CommonHelper;
     using Priratec.RemotingManagement.Data;
     using System;
     using System.Collections;

@@ -2,7 +2,7 @@ namespace Priratec.Windows.Forms
 {
     // Enums named by the controls library; members are those the library uses.
     public enum EDataType { DTText, DTInt16, DTInt32, DTInt64, DTUInt16, DTUInt32, DTUInt64, DTDecimal, Date, Decimal, FLOAT, Int, Integer, Money, NumQty, Numeric, REPOSITORY_EDIT_COMBINE, REPOSITORY_EDIT_FLOAT, REPOSITORY_EDIT_INTEGER, String, Text, ftString, 实数 }
-    public enum EBlankSearchType { All, AND, OR, ALL, BST_ALL, CanBlank, Default, NoBlank, NoSearch, None, Normal, NotSearch, QueryWin, NoAction, NoneData, ShowSearchWinForm, Whatever, 以查询窗体设置为准, 全部, 廣域查詢 }
+    public enum EBlankSearchType { All, AND, OR, ALL, BST_ALL, CanBlank, Default, NoBlank, NoSearch, None, Normal, NotSearch, QueryWin, NoAction, NoneData, ShowSearchWinForm, Whatever, 以查询窗体设置为准, 全部, 廣域查詢, Query, Start }
     public enum ECmdButtonEventType { Add, Del, Save, Find, Print, Close, Help, Properties, Custom, Custom2, Copy, Audit, Invalid, Push, Assist, Export, Import, Delete = Del, 删除 = Del, Exit = Close, 关闭 = Close, Enter = Save, 存档 = Save, Cancel = Invalid, 作废 = Invalid, 打印 = Print, Clear = Custom, Undo }
     public enum ENaviButtonEventType { First, Prev, Next, Last, Specify, Previous = Prev }
     public enum ENaviButtonType { Record, Page, Free }
@@ -21,8 +21,8 @@ namespace Priratec.Windows.Forms
     public enum EOperatorType { None, And, Or }
     public enum EDateRangeType { Empty, Day, Week, Month, Year }
     public enum EDetailMsgBoxButton { Exit, YesNo }
-    public enum EColumnStyleType { Text, Combo, Image }
-    public enum EColumnState { Show, Hide_ShowColumn, Always, Available, Editable, Hidden, Hide, Normal, ReadOnly }
+    public enum EColumnStyleType { Text, Combo, Image, 系統布林, 日期時間選取器, 日期時間文字方塊, 文字方塊With按鈕, 警示燈, 複選盒 = Combo }
+    public enum EColumnState { Show, Hide_ShowColumn, Always, Available, Editable, Hidden = Hide_ShowColumn, Hide = Hide_ShowColumn, Normal, ReadOnly, 未啟用, 離開, 啟用 = Show, 隱藏 = Hide_ShowColumn }
     public enum EColumnHeaderType { None, Unite, Spilt }
     public enum EGridCellMove { None, Right, ByRow, OnlyRow }
 }
