@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Windows.Forms;
 using Priratec.Common.CommonVar;
 using Priratec.RemotingManagement.Data;
 
@@ -63,12 +64,6 @@ namespace Priratec.Windows.Forms
         protected override PriratecDataSet SaveChanges(PriratecDataSet changes)
         {
             return CHBDataManager.Save(ObjectUri, changes);
-        }
-
-        /// <summary>Starts a new bill, as the Add command does (the screen's CmdAdd handler).</summary>
-        public void AddNew()
-        {
-            if (CmdAdd != null) CmdAdd(this, EventArgs.Empty);
         }
 
         /// <summary>Hides the assistant panels (CAssistantForm) of this key on its window.</summary>

@@ -157,21 +157,6 @@ namespace Priratec.Windows.Forms
             MinimizeBox = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
-            panMain = new CPanel();
-            panMain.Name = "panMain";
-            panMain.Dock = DockStyle.Fill;
-            panButton = new CPanel();
-            panButton.Name = "panButton";
-            panButton.Dock = DockStyle.Bottom;
-            panButton.Height = 37;
-            Controls.Add(panMain);
-            Controls.Add(panButton);
         }
-
-        /// <summary>Body of the dialog (fills the window).</summary>
-        protected CPanel panMain;
-
-        /// <summary>Button row at the bottom of the dialog.</summary>
-        protected CPanel panButton;
     }
 }
