@@ -14,10 +14,9 @@ using System.Windows.Forms;
 
 using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
-using Priratec.Common.CommonHelper;
 using Priratec.Windows.Forms.Interface;
-using Priratec.Windows.Forms.Key;
 using Priratec.Windows.Forms;
+using Priratec.Common.CommonHelper;
 
 namespace Priratec.Windows.Forms
 {

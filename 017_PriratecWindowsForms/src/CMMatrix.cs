@@ -20,14 +20,9 @@ using System.Windows.Forms;
 
 using Priratec.Common.Utility;
 using Priratec.Common.CommonVar;
-using Priratec.Business;
-using Priratec.Web.Data;
 using Priratec.Common;
-using Priratec.Framework.Data;
 using Priratec.RemotingManagement.Data;
 using Priratec.Global;
-using Priratec.Global.ReportHelper;
-using Priratec.Web.Utility;
 
 namespace Priratec.Windows.Forms
 {
@@ -158,7 +153,7 @@ namespace Priratec.Windows.Forms
             {
                 // Shows assembly details, then falls through to the base handling, so the key is
                 // not consumed here.
-                Priratec.Common.Utility.CMessageBox.Show(CommonHelper.GetAssemblyInfo(this));
+                CMessageBox.Show(CommonHelper.GetAssemblyInfo(this));
             }
 
             return base.ProcessCmdKey(ref msg, keyData);

@@ -8,12 +8,11 @@ using System.Threading;
 using System.Windows.Forms;
 using Priratec.Common.CommonVar;
 using Priratec.Global;
-using Priratec.Global.CompHelper;
+using static Priratec.Global.CompHelper;
 using Priratec.RemotingManagement.Data;
 using System.Collections;
 using System.IO;
-using GrapeCity.ActiveReports.Export.Word.Page;
-using GrapeCity.ActiveReports.Rendering.IO;
+using Priratec.Common.CommonHelper;
 
 namespace Priratec.Windows.Forms
 {
