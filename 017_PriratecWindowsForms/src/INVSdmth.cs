@@ -2945,7 +2945,7 @@ namespace Priratec.Windows.Forms {
 
         private void txtAdrItm_Leave(object sender, EventArgs e) {
             if (this.txtAdrItm.Text != this.txtAdrItm.OldText) {
-                bool flag = this.DataAssistant.LocalDataAssistant("TB_ADDR").IsExists(sender, this.txtAdrItm.Text, string.Format("[{0}]{1}", this.txtAdrItm.Text, ResourceHelper.ResourceManager["COMMON.HINT.NO_TB_ADDR"]));
+                bool flag = this.DataAssistant.LocalDataAssistant("TB_ADDR").IsExists(sender, new object[] { this.txtAdrItm.Text }, string.Format("[{0}]{1}", this.txtAdrItm.Text, ResourceHelper.ResourceManager["COMMON.HINT.NO_TB_ADDR"]));
                 if (flag) {
                     if (!string.IsNullOrEmpty(this.txtAdrItm.Text)) {
                         DataRow dr = this.DataAssistant.LocalDataAssistant("TB_ADDR").Find(this.txtAdrItm.Text);
@@ -3064,7 +3064,7 @@ namespace Priratec.Windows.Forms {
         }
         private void txtCot_Leave(object sender, EventArgs e) {
             if (this.txtCot.Text != this.txtCot.OldText) {
-                bool flag = this.DataAssistant.LocalDataAssistant("ADR_COT").IsExists(sender, this.txtCot.Text, string.Format("[{0}]{1}", this.txtCot.Text, ResourceHelper.ResourceManager["COMMON.HINT.NO_COT"]));
+                bool flag = this.DataAssistant.LocalDataAssistant("ADR_COT").IsExists(sender, new object[] { this.txtCot.Text }, string.Format("[{0}]{1}", this.txtCot.Text, ResourceHelper.ResourceManager["COMMON.HINT.NO_COT"]));
                 if (flag && !string.IsNullOrEmpty(this.txtCot.Text)) {
                     this.txtProv.QueryWinID = "ADR_PROV";
                     this.txtProv.RowFilter = " COT_ID='" + EscapeQuote(this.txtCot.Text) + "'";
@@ -3076,7 +3076,7 @@ namespace Priratec.Windows.Forms {
 
         private void txtProv_Leave(object sender, EventArgs e) {
             if (this.txtProv.Text != this.txtProv.OldText) {
-                bool flag = this.DataAssistant.LocalDataAssistant("ADR_PROV").IsExists(sender, this.txtProv.Text, string.Format("[{0}]{1}", this.txtProv.Text, ResourceHelper.ResourceManager["COMMON.HINT.NO_PROV"]));
+                bool flag = this.DataAssistant.LocalDataAssistant("ADR_PROV").IsExists(sender, new object[] { this.txtProv.Text }, string.Format("[{0}]{1}", this.txtProv.Text, ResourceHelper.ResourceManager["COMMON.HINT.NO_PROV"]));
                 if (flag) {
                     if (!string.IsNullOrEmpty(this.txtProv.Text)) {
                         DataRow dr = this.DataAssistant.LocalDataAssistant("ADR_PROV").Find(this.txtProv.Text);
@@ -3097,7 +3097,7 @@ namespace Priratec.Windows.Forms {
 
         private void txtCity_Leave(object sender, EventArgs e) {
             if (this.txtCity.Text != this.txtCity.OldText) {
-                bool flag = this.DataAssistant.LocalDataAssistant("ADR_CITY").IsExists(sender, this.txtCity.Text, string.Format("[{0}]{1}", this.txtCity.Text, ResourceHelper.ResourceManager["COMMON.HINT.NO_CITY"]));
+                bool flag = this.DataAssistant.LocalDataAssistant("ADR_CITY").IsExists(sender, new object[] { this.txtCity.Text }, string.Format("[{0}]{1}", this.txtCity.Text, ResourceHelper.ResourceManager["COMMON.HINT.NO_CITY"]));
                 if (flag) {
                     if (!string.IsNullOrEmpty(this.txtCity.Text)) {
                         DataRow dr = this.DataAssistant.LocalDataAssistant("ADR_CITY").Find(this.txtCity.Text);
@@ -3122,7 +3122,7 @@ namespace Priratec.Windows.Forms {
 
         private void txtCoun_Leave(object sender, EventArgs e) {
             if (this.txtCoun.Text != this.txtCoun.OldText) {
-                bool flag = this.DataAssistant.LocalDataAssistant("ADR_COUN").IsExists(sender, this.txtCoun.Text, string.Format("[{0}]{1}", this.txtCoun.Text, ResourceHelper.ResourceManager["COMMON.HINT.NO_COUN"]));
+                bool flag = this.DataAssistant.LocalDataAssistant("ADR_COUN").IsExists(sender, new object[] { this.txtCoun.Text }, string.Format("[{0}]{1}", this.txtCoun.Text, ResourceHelper.ResourceManager["COMMON.HINT.NO_COUN"]));
                 if (flag) {
                     if (!string.IsNullOrEmpty(this.txtCoun.Text)) {
                         DataRow dr = this.DataAssistant.LocalDataAssistant("ADR_COUN").Find(this.txtCoun.Text);
@@ -3138,7 +3138,7 @@ namespace Priratec.Windows.Forms {
         }
 
         private void txtProv_Enter(object sender, EventArgs e) {
-            bool flag = this.DataAssistant.LocalDataAssistant("ADR_PROV").IsExists(sender, this.txtProv.Text, string.Format("[{0}]{1}", this.txtProv.Text, ResourceHelper.ResourceManager["COMMON.HINT.NO_PROV"]));
+            bool flag = this.DataAssistant.LocalDataAssistant("ADR_PROV").IsExists(sender, new object[] { this.txtProv.Text }, string.Format("[{0}]{1}", this.txtProv.Text, ResourceHelper.ResourceManager["COMMON.HINT.NO_PROV"]));
             if (flag && !string.IsNullOrEmpty(this.txtCot.Text)) {
                 this.txtProv.QueryWinID = "ADR_PROV";
                 this.txtProv.RowFilter = " COT_ID='" + EscapeQuote(this.txtCot.Text) + "'";
@@ -3147,7 +3147,7 @@ namespace Priratec.Windows.Forms {
         }
 
         private void txtCity_Enter(object sender, EventArgs e) {
-            bool flag = this.DataAssistant.LocalDataAssistant("ADR_CITY").IsExists(sender, this.txtCity.Text, string.Format("[{0}]{1}", this.txtCity.Text, ResourceHelper.ResourceManager["COMMON.HINT.NO_CITY"]));
+            bool flag = this.DataAssistant.LocalDataAssistant("ADR_CITY").IsExists(sender, new object[] { this.txtCity.Text }, string.Format("[{0}]{1}", this.txtCity.Text, ResourceHelper.ResourceManager["COMMON.HINT.NO_CITY"]));
             if (flag) {
                 if (!string.IsNullOrEmpty(this.txtProv.Text)) {
                     this.txtCity.QueryWinID = "ADR_CITY";
@@ -3166,7 +3166,7 @@ namespace Priratec.Windows.Forms {
         }
 
         private void txtCoun_Enter(object sender, EventArgs e) {
-            bool flag = this.DataAssistant.LocalDataAssistant("ADR_COUN").IsExists(sender, this.txtCoun.Text, string.Format("[{0}]{1}", this.txtCoun.Text, ResourceHelper.ResourceManager["COMMON.HINT.NO_COUN"]));
+            bool flag = this.DataAssistant.LocalDataAssistant("ADR_COUN").IsExists(sender, new object[] { this.txtCoun.Text }, string.Format("[{0}]{1}", this.txtCoun.Text, ResourceHelper.ResourceManager["COMMON.HINT.NO_COUN"]));
             if (flag) {
                 if (!string.IsNullOrEmpty(this.txtCity.Text)) {
                     this.txtCoun.QueryWinID = "ADR_COUN";

@@ -287,7 +287,7 @@ namespace Priratec.Windows.Forms
             // btnEnter
             // 
             this.btnEnter.AdjustImageLocation = new System.Drawing.Point(0, 0);
-            this.btnEnter.BtnStyle = ((UIXPStyle.XPStyle)(resources.GetObject("btnEnter.BtnStyle")));
+            this.btnEnter.BtnStyle = ((XPStyle)(resources.GetObject("btnEnter.BtnStyle")));
             resources.ApplyResources(this.btnEnter, "btnEnter");
             this.btnEnter.Name = "btnEnter";
             this.btnEnter.Click += new System.EventHandler(this.btnEnter_Click);

@@ -292,7 +292,7 @@ namespace Priratec.Windows.Forms
                     int start = 0, len = 0;
                     PMarkHelper.EMarkType eType;
                     DataRow[] PrdMarkRows;
-                    DataTable PrdMarkDt = new DataAssistant().LocalDataAssistant("PMARK");
+                    LocalDataAssistant PrdMarkDt = new DataAssistant().LocalDataAssistant("PMARK");
 
                     PrdMarkRows = PrdMarkDt.Select("", "ITM");
                     for (int i = 0; i < PrdMarkRows.Length; i++)

@@ -183,7 +183,7 @@ namespace Priratec.Windows.Forms
 			{
 				return result;
 			}
-			bool cHECK_DEP = SystemInfo.CHECK_DEP;
+			bool cHECK_DEP = Priratec.Global.CompHelper.Information.SystemInfo.CHECK_DEP;
 			if (cHECK_DEP)
 			{
 				flag = true;
@@ -275,7 +275,7 @@ namespace Priratec.Windows.Forms
 			{
 				return result;
 			}
-			bool cHECK_DEP = SystemInfo.CHECK_DEP;
+			bool cHECK_DEP = Priratec.Global.CompHelper.Information.SystemInfo.CHECK_DEP;
 			if (cHECK_DEP)
 			{
 				flag = true;
@@ -456,7 +456,7 @@ namespace Priratec.Windows.Forms
 		public static decimal GetCstUp(string rWh, string rPrd_No, string rPrd_Mark, string rUnit, string rBat_No, DateTime Bil_DD, string sIdNO, bool IsIFRS)
 		{
 			decimal result = 0.0m;
-			bool flag = CompanyInfo.OTH2.Equals("T");
+			bool flag = Priratec.Global.CompHelper.Information.CompanyInfo.OTH2.Equals("T");
 			if (flag)
 			{
 				result = MrpComm.CalcStdUP(rWh, rPrd_No, rPrd_Mark, rUnit, Bil_DD, sIdNO);
@@ -532,7 +532,7 @@ namespace Priratec.Windows.Forms
 			CST_SMAK = 0m;
 			CST_SOUT = 0m;
 			decimal num = 0m;
-			bool flag = CompanyInfo.OTH2.Equals("T");
+			bool flag = Priratec.Global.CompHelper.Information.CompanyInfo.OTH2.Equals("T");
 			if (flag)
 			{
 				num = MrpComm.CalcStdUPForLGF(rWH, rPRD_NO, rPRD_MARK, rUNIT, BIL_DD, sIdNO, out CST_STD_ML, out CST_SMAN, out CST_SPRD, out CST_SMAK, out CST_SOUT);
@@ -552,7 +552,7 @@ namespace Priratec.Windows.Forms
 			CST_SMAK = 0m;
 			CST_SOUT = 0m;
 			decimal num = 0m;
-			bool flag = CompanyInfo.OTH2.Equals("T");
+			bool flag = Priratec.Global.CompHelper.Information.CompanyInfo.OTH2.Equals("T");
 			if (flag)
 			{
 				num = MrpComm.CalcStdUPForLGF_MD(rWH, rPRD_NO, rPRD_MARK, rUNIT, BIL_DD, sIdNO, out CST_STD_ML, out CST_SMAN, out CST_SPRD, out CST_SMAK, out CST_SOUT);

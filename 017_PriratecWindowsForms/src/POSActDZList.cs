@@ -214,7 +214,7 @@ namespace Priratec.Windows.Forms
         private void btnOK_Click(object sender, EventArgs e)
         {
             listSelectItem = new List<int>();
-            DataView dvAct = this.BindingContext[cDataGrid1.DataSource, cDataGrid1.DataMember].List as DataView;
+            DataView dvAct = ((CurrencyManager)this.BindingContext[cDataGrid1.DataSource, cDataGrid1.DataMember]).List as DataView;
             if (dvAct != null)
             {
                 for (int i = 0; i < dvAct.Count; i++)

@@ -388,7 +388,7 @@ namespace Priratec.Windows.Forms
             }
             string sqlAvNo = str2.Replace("'", "''");
             string cmmSql = " SELECT NAME_RULE FROM " + str3 + " WHERE AV_NO='" + sqlAvNo + "'; SELECT A.*,B.NAME AS PRD_NAME,C.NAME AS IDX_NAME,D.NAME AS MRK_NAME FROM " + str4 + " A LEFT JOIN PRDT B ON A.PRD_NO=B.PRD_NO LEFT JOIN INDX C ON A.IDX_NO=C.IDX_NO LEFT JOIN MARK D ON A.MRK=D.MARK_NO WHERE  AV_NO='" + sqlAvNo + "'" + str7;
-            PriratecDataSet set = CQueryDataManager.DoSQLString(CommonVar.XmlConfig.AppSettings[this._dtPromoZP.DataSet.ExtendedProperties.ContainsKey("GetPromoByRemoting") ? "QueryObjectUri" : "QueryObjectUri_OfflineMode"], string.Empty, string.Empty, cmmSql, string.Empty);
+            PriratecDataSet set = CQueryDataManager.DoSQLString(Priratec.Common.CommonVar.XmlConfig.AppSettings[this._dtPromoZP.DataSet.ExtendedProperties.ContainsKey("GetPromoByRemoting") ? "QueryObjectUri" : "QueryObjectUri_OfflineMode"], string.Empty, string.Empty, cmmSql, string.Empty);
             try
             {
                 if (set.Tables[0].Rows.Count <= 0)

@@ -346,7 +346,7 @@ namespace Priratec.Windows.Forms
 						this.chbkey1.fSelectFields = "PGM\nITM\nNAME";
 						this.chbkey1.fTable = "MF_RPT WITH(NOLOCK)";
 						this.chbkey1.HelpVisible = true;
-						this.chbkey1.LicModule = Priratec.Common.Utility.ESystemID.None;
+						this.chbkey1.LicModule = 0;
 						this.chbkey1.LoadQuiet = false;
 						this.chbkey1.Name = "chbkey1";
 						this.chbkey1.ObjectUri = "Report.rem";

@@ -25,7 +25,7 @@ namespace Priratec.Windows.Forms
                 _ds = Priratec.RemotingManagement.Data.CDataSetDataManager.GetDataSet("Auditing.rem", null);
                 System.Windows.Forms.CurrencyManager cm = (System.Windows.Forms.CurrencyManager)this.BindingContext[_ds, "MF_DTLC"];
 
-                string DtshNo = CommonHelper.GetSqNo("FL", System.DateTime.Today);
+                string DtshNo = CommonHelper.GetSqNo("FL", System.DateTime.Today, "", "");
                 System.Data.DataRow dr = _ds.Tables["MF_DTLC"].NewRow();
                 dr["DTSH_NO"] = DtshNo;
                 dr["VER_NO"] = "1.0";

@@ -84,7 +84,7 @@ namespace Priratec.Windows.Forms
             this.cDataGrid1.Size = new System.Drawing.Size(637, 350);
             this.cDataGrid1.StyleFields = "IS_PK=B\nIS_FROMDSY=B\nADDTOHT=B\nIDX_NO=Q_INDX1\nPAY_DX=C\nJF_STA_DD=D\nJF_END_DD=D";
             this.cDataGrid1.TabIndex = 2;
-            this.cDataGrid1.EnableRow += new Priratec.Business.Data.GridEnableEventHandler(this.cDataGrid1_EnableRow);
+            this.cDataGrid1.EnableRow += new GridEnableEventHandler(this.cDataGrid1_EnableRow);
             this.cDataGrid1.AfterRefresh += new System.EventHandler(this.cDataGrid1_AfterRefresh);
             // 
             // SchtAddFY

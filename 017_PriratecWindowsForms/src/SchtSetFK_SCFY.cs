@@ -59,9 +59,9 @@ namespace Priratec.Windows.Forms
         private void SchtSetFK_SCFY_Load(object sender, EventArgs e)
         {
             this.txt_rp_dd.Value = DateTime.Today;
-            this.txt_scfy.Text = String.Format("{0:" + DecimalDigitsInfo.System.POI_AMT_FORMAT + "}", this.Amtn_scfy);
-            this.txt_bqys.Text = String.Format("{0:" + DecimalDigitsInfo.System.POI_AMT_FORMAT + "}", this.Amtn_bqys);
-            this.txt_qqys.Text = String.Format("{0:" + DecimalDigitsInfo.System.POI_AMT_FORMAT + "}", this.Amtn_qqys);
+            this.txt_scfy.Text = String.Format("{0:" + Priratec.Global.CompHelper.Information.DecimalDigitsInfo.System.POI_AMT_FORMAT + "}", this.Amtn_scfy);
+            this.txt_bqys.Text = String.Format("{0:" + Priratec.Global.CompHelper.Information.DecimalDigitsInfo.System.POI_AMT_FORMAT + "}", this.Amtn_bqys);
+            this.txt_qqys.Text = String.Format("{0:" + Priratec.Global.CompHelper.Information.DecimalDigitsInfo.System.POI_AMT_FORMAT + "}", this.Amtn_qqys);
             this.btn_ok.Focus();
 
         }

@@ -99,7 +99,7 @@ namespace Priratec.Windows.Forms
 			this.cPanel2.Size = new System.Drawing.Size(397, 40);
 			this.cPanel2.TabIndex = 1;
 			this.cButtonXP1.AdjustImageLocation = new System.Drawing.Point(0, 0);
-			this.cButtonXP1.BtnStyle = Priratec.Design.Windows.XPStyle.Flat;
+			this.cButtonXP1.BtnStyle = Priratec.Windows.Forms.XPStyle.Flat;
 			this.cButtonXP1.Location = new System.Drawing.Point(156, 4);
 			this.cButtonXP1.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
 			this.cButtonXP1.Name = "cButtonXP1";

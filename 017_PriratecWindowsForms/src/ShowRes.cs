@@ -89,7 +89,7 @@ namespace Priratec.Windows.Forms
 			this.cDataGrid1.TabIndex = 0;
 			this.cDataGrid1.AfterRefresh += new System.EventHandler(this.cDataGrid1_AfterRefresh);
 			this.cButtonXP1.AdjustImageLocation = new System.Drawing.Point(0, 0);
-			this.cButtonXP1.BtnStyle = Priratec.Design.Windows.XPStyle.Flat;
+			this.cButtonXP1.BtnStyle = Priratec.Windows.Forms.XPStyle.Flat;
 			this.cButtonXP1.Location = new System.Drawing.Point(245, 5);
 			this.cButtonXP1.Name = "cButtonXP1";
 			this.cButtonXP1.Size = new System.Drawing.Size(85, 24);

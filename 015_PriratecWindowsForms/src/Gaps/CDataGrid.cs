@@ -39,6 +39,11 @@ namespace Priratec.Windows.Forms
         private bool _allowNew = true;
         private bool _allowDelete = true;
         private bool _allowEdit = true;
+        private bool _increment;
+        private string _incrementField = "ITM";
+        private bool _pkIsValid = true;
+        private string _tableID;
+        private DataTable _incrementTable;
         private int _popupMenuItems = 15;
         private EGridCellMove _cellMove = EGridCellMove.None;
         private DataGridTableStyle _tableStyle;
@@ -64,6 +69,7 @@ namespace Priratec.Windows.Forms
         public event GridDoubleClickEventHandler DBGridRowDoubleClick;
         public event GridDoubleClickEventHandler DBGridRowHeaderDoubleClick;
         public event GridDoubleClickEventHandler DBGridCellDoubleClick;
+        public event GridDoubleClickEventHandler DBGridColumnHeaderDoubleClick;
         public event DisplayFieldChangedEventHandler DisplayFieldChanged;
 
         public CDataGrid()
@@ -104,6 +110,12 @@ namespace Priratec.Windows.Forms
         [Category("OnlineERP"), DefaultValue(15)] public int PopupMenuItems { get { return _popupMenuItems; } set { _popupMenuItems = value <= 0 ? 15 : value; } }
         [Category("OnlineERP")] public EGridCellMove CellMove { get { return _cellMove; } set { _cellMove = value; } }
 
+        /// <summary>New rows get IncrementField = largest value + 1.</summary>
+        [Category("OnlineERP"), DefaultValue(false)] public bool Increment { get { return _increment; } set { _increment = value; } }
+        [Category("OnlineERP"), DefaultValue("ITM")] public string IncrementField { get { return _incrementField; } set { _incrementField = value ?? string.Empty; } }
+        /// <summary>Whether the table's primary key is kept as a valid (checked) column set.</summary>
+        [Category("OnlineERP"), DefaultValue(true)] public bool PKIsValid { get { return _pkIsValid; } set { _pkIsValid = value; } }
+
         [Browsable(false)]
         public DataGridTableStyle DBGridTableStyle { get { return _tableStyle; } set { _tableStyle = value; } }
 
@@ -125,8 +137,11 @@ namespace Priratec.Windows.Forms
         [Browsable(false)]
         public string TableID
         {
+            set { _tableID = value; }
             get
             {
+                if (!string.IsNullOrEmpty(_tableID))
+                    return _tableID;
                 string member = DataMember ?? string.Empty;
                 string[] parts = member.Split('.');
                 DataSet ds = DataSource as DataSet;
@@ -254,9 +269,41 @@ namespace Priratec.Windows.Forms
                 view.AllowEdit = _allowEdit;
                 view.Sort = GetSortExpression(_sortFields, view.Table);
                 PrepareView(view);
+                ResetIncrementValue();
             }
             if (AfterRefresh != null)
                 AfterRefresh(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Follows the bound table again for Increment: each new row gets IncrementField set to the
+        /// largest value in the table plus one.
+        /// </summary>
+        public void ResetIncrementValue()
+        {
+            if (_incrementTable != null)
+                _incrementTable.TableNewRow -= IncrementTable_TableNewRow;
+            DataView view = GetDataView();
+            _incrementTable = view == null ? null : view.Table;
+            if (_incrementTable != null)
+                _incrementTable.TableNewRow += IncrementTable_TableNewRow;
+        }
+
+        private void IncrementTable_TableNewRow(object sender, DataTableNewRowEventArgs e)
+        {
+            DataTable table = e.Row.Table;
+            if (!_increment || string.IsNullOrEmpty(_incrementField) || !table.Columns.Contains(_incrementField))
+                return;
+            int max = 0;
+            foreach (DataRow row in table.Rows)
+            {
+                if (row.RowState == DataRowState.Deleted)
+                    continue;
+                int value;
+                if (int.TryParse(Convert.ToString(row[_incrementField]), out value) && value > max)
+                    max = value;
+            }
+            e.Row[_incrementField] = max + 1;
         }
 
         /// <summary>Last changes to the bound view before AfterRefresh.</summary>
@@ -456,6 +503,11 @@ namespace Priratec.Windows.Forms
             if (e.Button == MouseButtons.Right && hit.Type == HitTestType.ColumnHeader && _hasContentMenu)
             {
                 _headerCtxMenu.Show(this, e.Location);
+                return;
+            }
+            if (e.Clicks == 2 && hit.Type == HitTestType.ColumnHeader && DBGridColumnHeaderDoubleClick != null)
+            {
+                DBGridColumnHeaderDoubleClick(this, new GridDoubleClickEventArgs(hit));
                 return;
             }
             if (e.Clicks == 2 && (hit.Type == HitTestType.Cell || hit.Type == HitTestType.RowHeader))

@@ -18,12 +18,36 @@ namespace Priratec.Windows.Forms
         public bool OutOfPSWD { get; set; }
         public event ColumnEventHandler EnterCell;
         public event ColumnEventHandler ExitCell;
+        /// <summary>Raised for every cell painted; the handler may change the cell's brushes.</summary>
+        public event FormatTextEventHandler FormatText;
+
+        protected override void Paint(System.Drawing.Graphics g, System.Drawing.Rectangle bounds, CurrencyManager source, int rowNum, System.Drawing.Brush backBrush, System.Drawing.Brush foreBrush, bool alignToRight)
+        {
+            if (FormatText != null && source.Current is System.Data.DataRowView)
+            {
+                object value = GetColumnValueAtRow(source, rowNum);
+                FormatTextArgs args = new FormatTextArgs(((System.Data.DataRowView)source.Current).DataView[rowNum], value, "", backBrush, foreBrush, rowNum);
+                FormatText(this, args);
+                backBrush = args.BackBrush;
+                foreBrush = args.ForeBrush;
+            }
+            base.Paint(g, bounds, source, rowNum, backBrush, foreBrush, alignToRight);
+        }
     }
 
     /// <summary>Date column of CDataGrid: a text column whose Format is a date pattern.</summary>
     public class CGridDateTimeColumn : CGridTextBoxColumn
     {
         public CGridDateTimeColumn()
+        {
+            Format = "yyyy-MM-dd";
+        }
+    }
+
+    /// <summary>Date column of CDataGrid typed in as text (a text column with a date Format).</summary>
+    public class CGridDateTimeTextBoxColumn : CGridTextBoxColumn
+    {
+        public CGridDateTimeTextBoxColumn()
         {
             Format = "yyyy-MM-dd";
         }
