@@ -392,6 +392,8 @@ namespace Priratec.Common.CommonVar
 			/// 部門 部門群組 使用者，傳回<b><u>18</u></b>
 			/// </summary>
 			Dept_DeptSet_Usr = 18,
+			Forbid = None,
+			BLANK = None,
 		}
 
 		/// <summary>
@@ -412,7 +414,11 @@ namespace Priratec.Common.CommonVar
 			/// 無
 			/// </summary>
 			None,
-			ReadOnly
+			ReadOnly,
+			Forbid = None,
+			Hidden = None,
+			Hide = None,
+			NoAccess = None
 		}
 		/// <summary>
 		/// 取得權限WHERE語法

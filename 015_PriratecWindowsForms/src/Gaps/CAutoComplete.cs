@@ -31,6 +31,10 @@ namespace Priratec.Windows.Forms
 
         public event EventHandler AutoCompleteClick;
 
+        /// <summary>Declared for screens that adjust the drop-down after it is filled; this list-view
+        /// drop-down has no grid to hand over, so it is not raised.</summary>
+        public event CAutoCompleteEventHandler AfterDataBind;
+
         public CAutoComplete(CTextBox4Button host, int firstColumnWidth, CPropertyDataHelper propertyDataHelper)
             : this(host, null, null, null, propertyDataHelper)
         {
@@ -228,5 +232,21 @@ namespace Priratec.Windows.Forms
             }
             _dropDown.Dispose();
         }
+    }
+
+    public delegate void CAutoCompleteEventHandler(CAutoCompleteEventArgs e);
+
+    /// <summary>Source rows and drop-down grid of an auto-complete list.</summary>
+    public class CAutoCompleteEventArgs : EventArgs
+    {
+        public CAutoCompleteEventArgs(DataTable dataSource, DataGridView dataGridView)
+        {
+            DataSource = dataSource;
+            DataGridView = dataGridView;
+        }
+
+        public DataTable DataSource { get; private set; }
+
+        public DataGridView DataGridView { get; private set; }
     }
 }

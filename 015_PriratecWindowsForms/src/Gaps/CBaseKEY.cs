@@ -197,9 +197,16 @@ namespace Priratec.Windows.Forms
         [Browsable(false)]
         public CPropertyDataHelper PropertyDataHelper { get; set; }
 
-        /// <summary>True when EditDataSet holds unsaved changes.</summary>
+        private bool _saveRefused;
+
+        /// <summary>True when EditDataSet holds unsaved changes; a CmdBeforeSave handler sets it false
+        /// to stop the save under way.</summary>
         [Browsable(false)]
-        public bool CanSave { get { return VerifyDataSetChange != null ? VerifyDataSetChange(_editDataSet) : _editDataSet.HasChanges(); } }
+        public bool CanSave
+        {
+            get { return !_saveRefused && (VerifyDataSetChange != null ? VerifyDataSetChange(_editDataSet) : _editDataSet.HasChanges()); }
+            set { _saveRefused = !value; }
+        }
 
         [Browsable(false)]
         public CBindingManager BingingManager
@@ -232,6 +239,11 @@ namespace Priratec.Windows.Forms
             CKeyEventArgs args = new CKeyEventArgs(_editDataSet);
             if (CmdBeforeSave != null)
                 CmdBeforeSave(this, args);
+            if (_saveRefused)
+            {
+                _saveRefused = false;
+                return false;
+            }
             Priratec.Common.CommonVar.PriratecDataSet editData = _editDataSet as Priratec.Common.CommonVar.PriratecDataSet;
             if (editData != null && !string.IsNullOrEmpty(ObjectUri))
             {

@@ -1,8 +1,10 @@
 using System;
 using System.ComponentModel;
+using System.Data;
 using System.Windows.Forms;
 using Priratec.Windows.Forms.Helpers;
 using Priratec.Windows.Forms.Interface;
+using static Priratec.Common.CommonVar.Rights;
 
 namespace Priratec.Windows.Forms
 {
@@ -82,6 +84,57 @@ namespace Priratec.Windows.Forms
             }
         }
 
+        private AdvanceRights _formRights = new AdvanceRights();
+        private DataSet _initDataSet;
+        private readonly DataAssistant _dataAssistant = new DataAssistant();
+        private readonly ErrorAssistant _errorAssistant = new ErrorAssistant();
+        protected DefineSetup DefineSetup = new DefineSetup();
+
+        /// <summary>Bill id of the screen (e.g. SO), used by the format setup.</summary>
+        [Browsable(false)] public string BilID { get; set; }
+
+        /// <summary>Program whose user-defined fields (MF_DEF/TF_DEF) the screen shows.</summary>
+        [Browsable(false)] public string DefinePGM { get; set; }
+
+        /// <summary>ITM of the body row being edited.</summary>
+        [Browsable(false)] public int CurrentItem { get; set; }
+
+        /// <summary>Apply the field design and user-defined fields on load.</summary>
+        [Browsable(false), DefaultValue(true)] public bool InitializeFieldDesign { get; set; } = true;
+
+        [Browsable(false)] public CPropertyDataHelper PropertyDataHelper { get; set; }
+
+        [Browsable(false)]
+        public AdvanceRights FormRights
+        {
+            get { return _formRights; }
+            set { _formRights = value; }
+        }
+
+        /// <summary>The key's initial data (PSWD_PROP, MF_DEF, ...), or the one set for a screen without key.</summary>
+        [Browsable(false)]
+        public DataSet InitDataSet
+        {
+            get
+            {
+                IKey key = KeyControl;
+                return key != null && key.InitDataSet != null ? key.InitDataSet : _initDataSet;
+            }
+            set { _initDataSet = value; }
+        }
+
+        [Browsable(false)]
+        public DataAssistant DataAssistant
+        {
+            get { return _dataAssistant; }
+        }
+
+        [Browsable(false)]
+        public ErrorAssistant ErrorAssistant
+        {
+            get { return _errorAssistant; }
+        }
+
         /// <summary>Runs when the screen's tab is closed by the main window.</summary>
         public virtual void CloseOnBrower()
         {
@@ -98,34 +151,15 @@ namespace Priratec.Windows.Forms
             {
                 _initialized = true;
                 if (!DesignMode)
+                {
                     OnInitialize(e);
+                    _dataAssistant.Owner = this;
+                    _dataAssistant.CommandKey = KeyControl as CBaseKEY;
+                    DefineSetup.Initialize(this);
+                    new FormSetup(this).Initialize();
+                }
             }
             base.OnLoad(e);
-        }
-    }
-
-    /// <summary>Dialog window of the application: CForm (F8 submit / Esc close) shown as a fixed dialog.</summary>
-    public class CDialogForm : CForm
-    {
-        /// <summary>Button strip at the bottom and the work area above it; subclasses fill both.</summary>
-        protected CPanel panButton;
-        protected CPanel panMain;
-
-        public CDialogForm()
-        {
-            panMain = new CPanel();
-            panMain.Name = "panMain";
-            panMain.Dock = DockStyle.Fill;
-            panButton = new CPanel();
-            panButton.Name = "panButton";
-            panButton.Dock = DockStyle.Bottom;
-            Controls.Add(panMain);
-            Controls.Add(panButton);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
         }
     }
 }
