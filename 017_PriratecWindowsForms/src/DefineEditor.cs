@@ -9,6 +9,7 @@ using System.Xml;
 using Microsoft.VisualBasic;
 using Priratec.RemotingManagement.Data;
 using Priratec.Windows.Forms.Helpers;
+using Priratec.PLM.Design.CommonVar;
 
 namespace Priratec.Windows.Forms
 {

@@ -695,7 +695,7 @@ namespace Priratec.Windows.Forms
                                     fieldInfo.FieldFlag = defineInfo.HeadTableName == tableName ? "1" : "2";
                                 }
                                 
-                                fieldInfo.FieldTableType = (defineInfo.HeadTableName == tableName ? PLM.Design.CommonVar.EFieldTableType.Header : PLM.Design.CommonVar.EFieldTableType.Body);
+                                fieldInfo.FieldTableType = (defineInfo.HeadTableName == tableName ? EFieldTableType.Head : EFieldTableType.Body);
                                 fieldInfo.FieldName = fieldName;
                                 fieldInfo.TableName = tableName;
                                 fieldInfo.FieldOriginalText = ResourceHelper.ResourceManager[systemField.ResourceId];

@@ -2,6 +2,7 @@ using Microsoft.VisualBasic;
 using Priratec.Common.CommonVar;
 using Priratec.Design;
 using Priratec.Global;
+using Priratec.PLM.Design.CommonVar;
 using Priratec.RemotingManagement.Data;
 using System;
 using System.Collections.Generic;
