@@ -19,6 +19,17 @@ namespace Priratec.Windows.Forms
         private DataAssistant m_DataAssistant = new DataAssistant();
         private ErrorAssistant m_ErrorAssistant = new ErrorAssistant();
 
+        public CMDialogForm()
+        {
+        }
+
+        public CMDialogForm(string pgm, AdvanceRights formRights, CPropertyDataHelper propertyHelper)
+        {
+            _pgm = pgm;
+            _formRights = formRights;
+            _propertyDataHelper = propertyHelper;
+        }
+
         public CPropertyDataHelper PropertyDataHelper { get { return _propertyDataHelper; } set { _propertyDataHelper = value; } }
         public string ViewPGM { get { return _viewPgm; } set { _viewPgm = value; } }
         public string PGM { get { return _pgm; } set { _pgm = value; } }

@@ -208,7 +208,7 @@ namespace Priratec.Windows.Forms
                 ctxt4Bt.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.ShowSearchWinForm;
                 ctxt4Bt.ButtonBackColor = System.Drawing.Color.IndianRed;
                 ctxt4Bt.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-                ctxt4Bt.ConditionType = Global.EConditionType.LIKE_R;
+                ctxt4Bt.ConditionType = EConditionType.LIKE_R;
                 ctxt4Bt.CustomQueryWinItem = null;
                 ctxt4Bt.Location = new System.Drawing.Point(52, 1);
                 ctxt4Bt.Margin = new Padding(3, 1, 3, 0);

@@ -14,6 +14,7 @@ namespace Priratec.Windows.Forms {
     using System.Drawing;
     using System.Text;
     using System.Windows.Forms;
+    using Priratec.PLM.Design.CommonVar;
 
     using Priratec.Common.CommonVar;
     using Priratec.Design;

@@ -350,7 +350,7 @@ namespace Priratec.Windows.Forms
             // 
             // cdbkey1
             // 
-            this.cdbkey1.AutoSave = Priratec.Windows.Forms.EAutoSaveType.None;
+            this.cdbkey1.AutoSave = false;
             this.cdbkey1.BackColor = System.Drawing.Color.FromArgb(241, 241, 241);
             this.cdbkey1.CloseVisible = true;
             this.cdbkey1.DataMember = "PRD_NOUSE_DD";
@@ -365,7 +365,7 @@ namespace Priratec.Windows.Forms
             this.cdbkey1.Pgm = "YWLX_DD";
             this.cdbkey1.PrintVisible = false;
             this.cdbkey1.PropertyVisible = false;
-            this.cdbkey1.RowsPerPage = ((long)(20));
+            this.cdbkey1.RowsPerPage = 20;
             this.cdbkey1.ShowPagingBar = false;
             this.cdbkey1.SQLOrderBy = "";
             this.cdbkey1.SQLWhere = "";

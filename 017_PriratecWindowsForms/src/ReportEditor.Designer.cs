@@ -353,7 +353,7 @@ namespace Priratec.Windows.Forms
 						this.chbkey1.Pgm = "REPORT_EDITOR";
 						this.chbkey1.PrintVisible = false;
 						this.chbkey1.PropertyVisible = false;
-						this.chbkey1.RowsPerPage = ((long)(200));
+						this.chbkey1.RowsPerPage = 200;
 						this.chbkey1.UpdateButtonState += new System.EventHandler(this.chbkey1_UpdateButtonState);
 						this.chbkey1.CmdRefresh += new System.EventHandler(this.chbkey1_CmdRefresh);
 						this.chbkey1.CmdAdd += new System.EventHandler(this.chbkey1_CmdAdd);

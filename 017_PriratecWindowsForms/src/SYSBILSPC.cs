@@ -507,7 +507,7 @@ namespace Priratec.Windows.Forms
             // 
             // cdbkey1
             // 
-            this.cdbkey1.AutoSave = EAutoSaveType.None;
+            this.cdbkey1.AutoSave = false;
             this.cdbkey1.BackColor = System.Drawing.Color.FromArgb(241, 241, 241);
             this.cdbkey1.DataMember = "BIL_SPC";
             this.cdbkey1.DiableKeyItm = false;
@@ -522,7 +522,7 @@ namespace Priratec.Windows.Forms
             this.cdbkey1.Pgm = "SYSBIL_SPC";
             this.cdbkey1.PrintVisible = false;
             this.cdbkey1.PropertyVisible = false;
-            this.cdbkey1.RowsPerPage = 20L;
+            this.cdbkey1.RowsPerPage = 20;
             this.cdbkey1.ShowPagingBar = false;
             this.cdbkey1.SQLOrderBy = "";
             this.cdbkey1.SQLWhere = "";

@@ -196,7 +196,7 @@ namespace Priratec.Windows.Forms
             this.cdbkey1.pPropertyStringList = null;
             this.cdbkey1.PrintVisible = false;
             this.cdbkey1.PropertyVisible = false;
-            this.cdbkey1.RowsPerPage = ((long)(20));
+            this.cdbkey1.RowsPerPage = 20;
             this.cdbkey1.ShowPagingBar = false;
             this.cdbkey1.Size = new System.Drawing.Size(552, 40);
             this.cdbkey1.SQLOrderBy = "";

@@ -34,6 +34,17 @@ namespace DataDynamics.ActiveReports.Document
     {
         private readonly Printer printer = new Printer();
 
+        public Document()
+        {
+        }
+
+        public Document(string name)
+        {
+            this.Name = name;
+        }
+
+        public string Name { get; set; }
+
         public Printer Printer
         {
             get { return this.printer; }

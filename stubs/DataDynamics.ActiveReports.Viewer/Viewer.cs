@@ -13,6 +13,15 @@ namespace DataDynamics.ActiveReports.Viewer
             this.Controls.Add(this.text);
         }
 
+        // Page layout, table of contents and tool bar settings of the viewer.
+        public ReportViewerSettings ReportViewer { get; } = new ReportViewerSettings();
+
+        public TableOfContentsSettings TableOfContents { get; } = new TableOfContentsSettings();
+
+        public int TabTitleLength { get; set; }
+
+        public ToolStrip Toolbar { get; } = new ToolStrip();
+
         public DataDynamics.ActiveReports.Document.Document Document
         {
             get { return this.document; }
@@ -31,5 +40,30 @@ namespace DataDynamics.ActiveReports.Viewer
                 this.text.Lines = lines.ToArray();
             }
         }
+    }
+
+    public enum ViewType
+    {
+        Normal,
+        Multipage,
+        Continuous
+    }
+
+    public class ReportViewerSettings
+    {
+        public int CurrentPage { get; set; }
+
+        public int MultiplePageCols { get; set; }
+
+        public int MultiplePageRows { get; set; }
+
+        public ViewType ViewType { get; set; }
+    }
+
+    public class TableOfContentsSettings
+    {
+        public string Text { get; set; }
+
+        public int Width { get; set; }
     }
 }

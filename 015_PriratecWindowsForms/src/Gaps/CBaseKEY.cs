@@ -181,6 +181,18 @@ namespace Priratec.Windows.Forms
         [Browsable(false)]
         public CCmdButton CmdButton { get { return cmdButton; } }
 
+        /// <summary>Browse when the data holds no changes, Add when its rows are new, Edit otherwise.</summary>
+        [Browsable(false)]
+        public EDataSetState State
+        {
+            get
+            {
+                if (_editDataSet == null || !_editDataSet.HasChanges())
+                    return EDataSetState.Browse;
+                return _editDataSet.HasChanges(DataRowState.Modified | DataRowState.Deleted) ? EDataSetState.Edit : EDataSetState.Add;
+            }
+        }
+
         [Browsable(false)]
         public DataSet EditDataSet { get { return _editDataSet; } set { _editDataSet = value ?? new DataSet(); _bindingManager = null; } }
 

@@ -36,7 +36,7 @@ namespace Priratec.Windows.Forms
     }
 
     /// <summary>Date column of CDataGrid: a text column whose Format is a date pattern.</summary>
-    public class CGridDateTimeColumn : CGridTextBoxColumn
+    public class CGridDateTimeColumn : CGridDateTimeTextBoxColumn
     {
         public CGridDateTimeColumn()
         {
@@ -44,12 +44,22 @@ namespace Priratec.Windows.Forms
         }
     }
 
-    /// <summary>Date column of CDataGrid typed in as text (a text column with a date Format).</summary>
+    /// <summary>
+    /// Date column of CDataGrid typed in as text (a text column with a date Format); its date
+    /// picker settings (e.g. ShowCheckBox) are kept on Editor.
+    /// </summary>
     public class CGridDateTimeTextBoxColumn : CGridTextBoxColumn
     {
+        private readonly CDateTimePicker _picker = new CDateTimePicker();
+
         public CGridDateTimeTextBoxColumn()
         {
             Format = "yyyy-MM-dd";
+        }
+
+        public new CDateTimePicker Editor
+        {
+            get { return _picker; }
         }
     }
 }

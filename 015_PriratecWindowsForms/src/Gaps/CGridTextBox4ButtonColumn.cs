@@ -11,6 +11,30 @@ namespace Priratec.Windows.Forms
     {
         private readonly CTextBox4Button _editor = new CTextBox4Button();
 
+        /// <summary>The editor's DataLoad and ButtonClick, raised with the column as sender.</summary>
+        public event System.EventHandler DataLoad;
+        public event System.EventHandler ButtonClick;
+
+        public CGridTextBox4ButtonColumn()
+        {
+            _editor.DataLoad += delegate (object sender, System.EventArgs e)
+            {
+                if (DataLoad != null)
+                    DataLoad(this, e);
+            };
+            _editor.ButtonClick += delegate (object sender, System.EventArgs e)
+            {
+                if (ButtonClick != null)
+                    ButtonClick(this, e);
+            };
+        }
+
+        /// <summary>The rows the editor's query window returned.</summary>
+        public System.Data.DataSet QueryWinDS
+        {
+            get { return _editor.QueryWinDS; }
+        }
+
         public new CTextBox4Button Editor
         {
             get { return _editor; }

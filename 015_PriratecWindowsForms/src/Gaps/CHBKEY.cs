@@ -54,6 +54,13 @@ namespace Priratec.Windows.Forms
             OnDataLoaded(data);
         }
 
+        /// <summary>Loads the bill with the key values pkFieldRows ("COL=value;COL2=value").</summary>
+        public void KeyLoad(string pkFieldRows, bool quiet)
+        {
+            fPKFieldRows = pkFieldRows ?? string.Empty;
+            LoadBill();
+        }
+
         /// <summary>Hands data chosen by a custom window to the screen.</summary>
         public void ReturnCustomData(DataSet data)
         {

@@ -17,7 +17,8 @@ namespace Priratec.Windows.Forms
     public enum EInvalidType { Uninvalid, Invalid, Valid = Uninvalid }
     public enum ECustomColumnDataType { Text, QTY_Decimal, UP_Decimal, ATM_Decimal, TAX_Decimal, Percent, WarnSign }
     public enum EGraphState { Normal }
-    public enum EConditionType { Equal, Like, StartWith, EndWith, Range, None, LEVEL, Default = Equal, Contain = Like, AND_CONDITIONS, Both, Condition1, Filter, NONE, Normal, Fixed, AndOperation, LIKE_R, 匹配开头字串, 無條件, LikeAfter, CompareKey }
+    public enum EConditionType { Equal, Like, StartWith, EndWith, Range, None, LEVEL, Default = Equal, Contain = Like, AND_CONDITIONS, Both, Condition1, Filter, NONE, Normal, Fixed, AndOperation, LIKE_R, 匹配开头字串, 無條件, LikeAfter, CompareKey, SQLCondition }
+    public enum EDataSetState { Browse, Add, Edit }
     public enum EOperatorType { None, And, Or }
     public enum EDateRangeType { Empty, Day, Week, Month, Year }
     public enum EDetailMsgBoxButton { Exit, YesNo }
