@@ -164,7 +164,7 @@ namespace Priratec.Windows.Forms
                 if (dr_dst["QTY"] != null)
                     dr_dst["QTY"] = dr_src["QTY"];
 
-                this.BindingContext[this.curCDG.DataSource, this.curCDG.DataMember].Refresh();
+                ((CurrencyManager)this.BindingContext[this.curCDG.DataSource, this.curCDG.DataMember]).Refresh();
             }
             this.DialogResult=DialogResult.OK;
         }

@@ -418,7 +418,7 @@ namespace Priratec.Windows.Forms
             {
                 _positionNumber = value;
                 if (value == -1) return;
-                if (((DataView)this.BindingContext[cDataGrid1.DataSource, cDataGrid1.DataMember].List).Table.Rows.Count > _positionNumber)
+                if (((DataView)((CurrencyManager)this.BindingContext[cDataGrid1.DataSource, cDataGrid1.DataMember]).List).Table.Rows.Count > _positionNumber)
                 {
                     this.BindingContext[cDataGrid1.DataSource, cDataGrid1.DataMember].Position = _positionNumber;
                 }
@@ -1045,7 +1045,7 @@ namespace Priratec.Windows.Forms
                    }
                 }
                 if (string.IsNullOrEmpty(sortStr)) sortStr = ConditionOrderBy;
-                ((DataView)this.BindingContext[cDataGrid1.DataSource, cDataGrid1.DataMember].List).Sort = sortStr;
+                ((DataView)((CurrencyManager)this.BindingContext[cDataGrid1.DataSource, cDataGrid1.DataMember]).List).Sort = sortStr;
             }
             cDataGrid1.AllowNew(false);
             cDataGrid1.AllowDelete(false);
@@ -1060,7 +1060,7 @@ namespace Priratec.Windows.Forms
             DataTable rowTable = new DataTable();
             if (MutiSelect)
             {
-                DataView dv = this.BindingContext[gridBody.DataSource, gridBody.DataMember].List as DataView;
+                DataView dv = ((CurrencyManager)this.BindingContext[gridBody.DataSource, gridBody.DataMember]).List as DataView;
                 string bindingbyte = string.Empty;
                 if (dv != null)
                 {
@@ -1488,7 +1488,7 @@ namespace Priratec.Windows.Forms
                 }
                 if (MutiSelect)
                 {
-                    DataView dv = this.BindingContext[cDataGrid1.DataSource, cDataGrid1.DataMember].List as DataView;
+                    DataView dv = ((CurrencyManager)this.BindingContext[cDataGrid1.DataSource, cDataGrid1.DataMember]).List as DataView;
                     if (dv != null)
                     {
                         for (int i = 0; i < dv.Count; i++)

@@ -96,7 +96,7 @@ namespace Priratec.Windows.Forms
             // btnOK
             // 
             this.btnOK.AdjustImageLocation = new System.Drawing.Point(0, 0);
-            this.btnOK.BtnStyle = Priratec.Common.CommonVar.XPStyle.Overcast;
+            this.btnOK.BtnStyle = XPStyle.Overcast;
             resources.ApplyResources(this.btnOK, "btnOK");
             this.btnOK.Name = "btnOK";
             this.btnOK.UseVisualStyleBackColor = true;
@@ -150,7 +150,7 @@ namespace Priratec.Windows.Forms
             // 
             this.btnPathSelect.AdjustImageLocation = new System.Drawing.Point(0, 0);
             resources.ApplyResources(this.btnPathSelect, "btnPathSelect");
-            this.btnPathSelect.BtnStyle = Priratec.Common.CommonVar.XPStyle.OfficeXP;
+            this.btnPathSelect.BtnStyle = XPStyle.OfficeXP;
             this.btnPathSelect.Name = "btnPathSelect";
             this.btnPathSelect.UseVisualStyleBackColor = true;
             this.btnPathSelect.Click += new System.EventHandler(this.btnPathSelect_Click);

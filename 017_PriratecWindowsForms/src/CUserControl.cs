@@ -90,6 +90,12 @@ namespace Priratec.Windows.Forms
         private readonly ErrorAssistant _errorAssistant = new ErrorAssistant();
         protected DefineSetup DefineSetup = new DefineSetup();
 
+        /// <summary>Data set the designer code initialises for the user-share settings.</summary>
+        protected DataSet _dsShUsr = new DataSet();
+
+        /// <summary>True once the screen has been scaled for high DPI (set by hosts that scale it themselves).</summary>
+        [Browsable(false)] public bool IsScaled { get; set; }
+
         /// <summary>Bill id of the screen (e.g. SO), used by the format setup.</summary>
         [Browsable(false)] public string BilID { get; set; }
 

@@ -842,7 +842,7 @@ namespace Priratec.Windows.Forms
         {
             string sSearch = txtSearch.Text.ToUpper();
 
-            DataView dv = (this.BindingContext[chbkey1.EditDataSet, cDataGrid1.DataMember].List as DataView);
+            DataView dv = (((CurrencyManager)this.BindingContext[chbkey1.EditDataSet, cDataGrid1.DataMember]).List as DataView);
             int iFirstIndex = -1;
             for (int i = 0; i < dv.Count; i++)
             {

@@ -515,7 +515,7 @@ namespace Priratec.Windows.Forms
             // btnOK
             // 
             this.btnOK.AdjustImageLocation = new System.Drawing.Point(0, 0);
-            this.btnOK.BtnStyle = Priratec.Design.XPStyle.XPThemeBlue;
+            this.btnOK.BtnStyle = XPStyle.XPThemeBlue;
             this.btnOK.Location = new System.Drawing.Point(617, 6);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(85, 24);

@@ -874,7 +874,7 @@ namespace Priratec.Windows.Forms
 
 		private void treeViewButton_TreeViewButton(object sender, CTreeViewButtonEventArgs e)
 		{
-			if (_propertyDataHelper != null && e.EventType == ETreeViewButtonEventTypes.After_TreeView_Toggle_Height)
+			if (_propertyDataHelper != null && e.EventType == ETreeViewButtonEventType.After_TreeView_Toggle_Height)
 			{
 				CTreeViewButton treeViewButton = (CTreeViewButton)sender;
 

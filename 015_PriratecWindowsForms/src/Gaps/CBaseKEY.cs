@@ -66,7 +66,7 @@ namespace Priratec.Windows.Forms
 
         /// <summary>Rows per page when loading (0 = all).</summary>
         [Category("OnlineERP"), DefaultValue(0)]
-        public int RowsPerPage { get; set; }
+        public long RowsPerPage { get; set; }
 
         /// <summary>Load without asking or announcing.</summary>
         [Category("OnlineERP"), DefaultValue(false)]

@@ -59,6 +59,11 @@ namespace Priratec.Windows.Forms
         public event EventHandler AfterCreateHeaderContextMenu;
         public event EventHandler ShowAdvancedDlg;
         public event GridEnableEventHandler EnableRow;
+        /// <summary>Raised when the user presses Delete on selected rows; a handler that sets IsHandled
+        /// deletes them itself (DeleteRows), otherwise the grid deletes them.</summary>
+        public event GridRowDeleteEventHandler DBGridCustomRowDelete;
+        /// <summary>Raised at the start of RefreshDBGrid so that screens can add their own fields.</summary>
+        public event EventHandler LoadCustomFields;
         public event GridDoubleClickEventHandler DBGridRowDoubleClick;
         public event GridDoubleClickEventHandler DBGridRowHeaderDoubleClick;
         public event GridDoubleClickEventHandler DBGridCellDoubleClick;
@@ -157,6 +162,35 @@ namespace Priratec.Windows.Forms
             return cm == null ? null : cm.List as DataView;
         }
 
+        /// <summary>Deletes the selected rows (or the current row when none is selected) of the bound view.</summary>
+        public void DeleteRows()
+        {
+            CurrencyManager cm = DataSource == null ? null : BindingContext[DataSource, DataMember] as CurrencyManager;
+            if (cm == null || cm.Count == 0) return;
+            System.Collections.Generic.List<DataRowView> rows = new System.Collections.Generic.List<DataRowView>();
+            for (int i = 0; i < cm.Count; i++)
+                if (IsSelected(i) && cm.List[i] is DataRowView) rows.Add((DataRowView)cm.List[i]);
+            if (rows.Count == 0 && cm.Position >= 0 && cm.Current is DataRowView) rows.Add((DataRowView)cm.Current);
+            foreach (DataRowView row in rows) row.Delete();
+        }
+
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData == Keys.Delete && DBGridCustomRowDelete != null && !ReadOnly)
+            {
+                GridRowDeleteEventArgs e = new GridRowDeleteEventArgs();
+                DBGridCustomRowDelete(this, e);
+                if (e.IsHandled) return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        /// <summary>The grid's horizontal scroll bar.</summary>
+        public ScrollBar GetHorScrollBar()
+        {
+            return HorizScrollBar;
+        }
+
         public void AllowNew(bool allow)
         {
             _allowNew = allow;
@@ -240,6 +274,8 @@ namespace Priratec.Windows.Forms
         /// <summary>Binds the grid to the DataSet and builds the column styles.</summary>
         public void RefreshDBGrid(DataSet dataSet)
         {
+            if (LoadCustomFields != null)
+                LoadCustomFields(this, EventArgs.Empty);
             if (BeforeRefresh != null)
                 BeforeRefresh(this, EventArgs.Empty);
             SetDataBinding(dataSet, DataMember);

@@ -16,6 +16,13 @@ namespace Priratec.Windows.Forms
             get { return _editor; }
         }
 
+        /// <summary>The editor's lookup-button click.</summary>
+        public event System.EventHandler ButtonClick
+        {
+            add { _editor.ButtonClick += value; }
+            remove { _editor.ButtonClick -= value; }
+        }
+
         public string QueryWinID
         {
             get { return _editor.QueryWinID; }

@@ -119,7 +119,7 @@ namespace Priratec.Windows.Forms
         {
             OnBeforeLoad();
             int pageCount = 0, rowCount = 0;
-            PriratecDataSet data = CDBDataManager.Load(ObjectUri, parameters ?? _parameter, 1, RowsPerPage > 0 ? RowsPerPage : -1, ref pageCount, ref rowCount);
+            PriratecDataSet data = CDBDataManager.Load(ObjectUri, parameters ?? _parameter, 1, RowsPerPage > 0 ? (int)RowsPerPage : -1, ref pageCount, ref rowCount);
             PageCount = pageCount;
             RowCount = rowCount;
             OnDataLoaded(data);

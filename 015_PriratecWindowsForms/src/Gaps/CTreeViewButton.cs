@@ -19,7 +19,8 @@ namespace Priratec.Windows.Forms
         Expand,
         Refresh,
         Save,
-        TreeViewButtonSaveOption = Save
+        TreeViewButtonSaveOption = Save,
+        After_TreeView_Toggle_Height = Expand
     }
 
     public class CTreeViewButtonEventArgs : EventArgs

@@ -8,7 +8,7 @@ namespace Priratec.Windows.Forms
     public enum ENaviButtonType { Record, Page }
     public enum EMoveButtonEventType { MoveTop, MovePrevious, MoveNext, MoveBottom }
     public enum EVisualStyle { Plain, IDE }
-    public enum XPStyle { Primary, OliveGreen, Material, Style1, Style2, Flat, Orange, Silver, System, Default = Primary, Green = OliveGreen }
+    public enum XPStyle { Primary, OliveGreen, Material, Style1, Style2, Flat, Orange, Silver, System, Default = Primary, Green = OliveGreen, Blue = Primary, XPThemeBlue = Primary, Overcast = Material, OfficeXP = Flat }
     public enum BtnShape { Rectangle, Ellipse, TaiwanSymbol }
     public enum ESysModule { ACC, FIX, INV, MNG, MON, MRP, POS, TAX, WAG }
     public enum EAuditPictureType { Approved, Posted, Invalid, Custom }
