@@ -8,6 +8,7 @@ using Priratec.Common.CommonVar;
 using Priratec.Design;
 using Priratec.Global;
 using Priratec.RemotingManagement.Data;
+using ConnectionState = Priratec.Global.ConnectionState;
 
 namespace Priratec.Windows.Forms
 {
@@ -653,7 +654,7 @@ namespace Priratec.Windows.Forms
         {
             if (string.IsNullOrEmpty(_cust))
                 return true;
-            DataAssistant cust = new DataAssistant().LocalDataAssistant("CUST");
+            LocalDataAssistant cust = new DataAssistant().LocalDataAssistant("CUST");
             DataRow cusRow = cust.Find(new object[] { _cust });
             if (cusRow != null)
             {
