@@ -210,6 +210,7 @@ namespace Priratec.Windows.Forms
         }
 
         private System.ComponentModel.IContainer components;
+        private DataSet _dsShUsr = new DataSet();
         private CPanel pnlTop;
         private CComboBox cbTable;
         private CLabel cLabel1;

@@ -619,7 +619,7 @@ namespace Priratec.Windows.Forms
             }
             set
             {
-                txtEndDD.Value = value.ToShortDateString();
+                txtEndDD.Value = value.Date;
             }
         }
 

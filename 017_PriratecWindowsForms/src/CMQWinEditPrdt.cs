@@ -74,7 +74,7 @@ namespace Priratec.Windows.Forms
             InitializeComponent();
 
             this.ViewPGM = pgm + "_CMQWINEDITPRDT";
-            this.Width = ScareDpiHelp.ChangToScaleByRato(660);
+            this.Width = ScareDpiHelp.ChangToScaleByRato(660, 0.3F);
             Priratec.Common.CommonVar.ColumnWidthInfo.DeptWidthInfo deptColumnWidthInfo = CompHelper.Information.ColumnWidthInfo.DEPT;
             Name_length = deptColumnWidthInfo.NAME;
         }
@@ -740,7 +740,7 @@ namespace Priratec.Windows.Forms
 
             //加要扣除的庫存
             string subSQL = "";
-            CompInfo compInfo = CompHelper.Information.CompanyInfo;
+            CompanyInfo compInfo = CompHelper.Information.CompanyInfo;
             if (!String.IsNullOrEmpty(compInfo.KCQTYQL_BIL))
             {
                 List<string> quantitySubList = new List<string>(compInfo.KCQTYQL_BIL.Split(';'));

@@ -311,8 +311,8 @@ namespace Priratec.Windows.Forms
 
 		private void CMQWinEditPrdtDsc_OnDataGridAfterRefresh(object sender, CDataGrid dataGrid)
 		{
-			this.ViewHelper.SetupDataGrid("CMQWINEDITPRDTDSC", dataGrid);
-			this.PMarkHelper.SetPMarkColumnStyleForGrid(dataGrid);
+			ViewHelper.SetupDataGrid("CMQWINEDITPRDTDSC", dataGrid);
+			PMarkHelper.SetPMarkColumnStyleForGrid(dataGrid);
 		}
 
 		public override void DataGrid_AfterRefresh(object sender, EventArgs e)
@@ -381,12 +381,12 @@ namespace Priratec.Windows.Forms
 
 		private void CMQWinEditPrdtDsc_OnDataGridLoadCustomFields(object sender, CDataGrid dataGrid)
 		{
-			this.PMarkHelper.CreateFieldsForGrid(dataGrid);
+			PMarkHelper.CreateFieldsForGrid(dataGrid);
 		}
 
 		private void CMQWinEditPrdtDsc_OnBeforeBindData(PriratecDataSet ds)
 		{
-			this.PMarkHelper.CreatePMark(ds.Tables[0]);
+			PMarkHelper.CreatePMark(ds.Tables[0]);
 
 			foreach (DictionaryEntry _D in HT)
 			{

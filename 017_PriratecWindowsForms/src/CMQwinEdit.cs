@@ -4,6 +4,7 @@ namespace Priratec.Windows.Forms
     using static Priratec.Common.CommonVar.Rights;
     using Priratec.Design;
     using Priratec.Design.Controls;
+    using Priratec.Design.Windows;
     using Priratec.Global;
     using Priratec.RemotingManagement.Data;
     using Priratec.Windows.Forms.Helpers;

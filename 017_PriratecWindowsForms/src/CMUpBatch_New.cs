@@ -118,7 +118,7 @@ namespace Priratec.Windows.Forms
                 return false;
             }
             //检查是否存在
-            if (!base.DataAssistant.LocalDataAssistant("MARK").IsExists(txtmrk, txtmrk.Text.Trim(), "品牌不存在!"))
+            if (!base.DataAssistant.LocalDataAssistant("MARK").IsExists(txtmrk, new object[] { txtmrk.Text.Trim() }, "品牌不存在!"))
             {
                 // A brand that is not found is cleared so the user must enter it again.
                 this.txtmrk.Text = "";
@@ -135,7 +135,7 @@ namespace Priratec.Windows.Forms
 
 
             //检查是否存在
-            if (!base.DataAssistant.LocalDataAssistant("MARKET_CHL").IsExists(this.txt_salway, this.txt_salway.Text, "营销通路不存在！"))
+            if (!base.DataAssistant.LocalDataAssistant("MARKET_CHL").IsExists(this.txt_salway, new object[] { this.txt_salway.Text }, "营销通路不存在！"))
             {
                 this.txt_salway.Text = "";
                 return false;

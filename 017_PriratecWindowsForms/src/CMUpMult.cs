@@ -637,7 +637,7 @@ namespace Priratec.Windows.Forms
                 chkUp.Enabled = false;
                 chkDisCnt.Enabled = false;
                 chkBilType.Enabled = false;
-                CommonHelper.SetupRights(txtQty, this.FormRights.Amount);
+                CommonHelper.SetupRights(new object[] { txtQty }, this.FormRights.Amount);
             }
             else
             {
@@ -653,10 +653,10 @@ namespace Priratec.Windows.Forms
                     lstCurId.SelectedIndex = -1;
                 }
 
-                CommonHelper.SetupRights(txtQty, this.FormRights.QTY);
+                CommonHelper.SetupRights(new object[] { txtQty }, this.FormRights.QTY);
             }
             
-            CommonHelper.SetupRights(txtUp, this.FormRights.UnitPrice);
+            CommonHelper.SetupRights(new object[] { txtUp }, this.FormRights.UnitPrice);
             txtDateB.Value = DateTime.Now.Year + "-" + DateTime.Now.Month + "-01";
             txtDateE.Value = Convert.ToDateTime(DateTime.Now.Year + "-" + DateTime.Now.Month + "-01").AddMonths(1).AddDays(-1).ToString("yyyy-MM-dd");
 

@@ -56,7 +56,7 @@ namespace DataDynamics.ActiveReports.Document
         }
 
         // Prints the pages' text on the document's printer (nothing when no printer is installed).
-        public void Print(bool showPrintDialog, bool showPrintProgressDialog, bool usePrintingThread)
+        public void Print(bool showPrintDialog, bool showPrintProgressDialog, bool usePrintingThread = false)
         {
             if (this.printer.PrinterName.Length > 0)
                 this.printer.PrinterSettings.PrinterName = this.printer.PrinterName;

@@ -14,7 +14,7 @@ namespace Priratec.Windows.Forms
     public enum EAuditPictureType { Approved, Posted, Invalid, Custom }
     public enum EAuditType { Audit, UnAudit }
     public enum EChagenType { Unchanged, Changed, NotSaved = Unchanged }
-    public enum EInvalidType { Uninvalid, Invalid, Valid = Uninvalid }
+    public enum EInvalidType { Uninvalid, Invalid, Valid = Uninvalid, SO }
     public enum ECustomColumnDataType { Text, QTY_Decimal, UP_Decimal, ATM_Decimal, TAX_Decimal, Percent, WarnSign }
     public enum EGraphState { Normal }
     public enum EConditionType { Equal, Like, StartWith, EndWith, Range, AND_CONDITIONS, Both, Condition1, Default, Filter, NONE, None, Normal, Fixed, AndOperation, LIKE_R, 匹配开头字串, 無條件 }
