@@ -394,6 +394,8 @@ namespace Priratec.Common.CommonVar
 			Dept_DeptSet_Usr = 18,
 			// Other spellings the screens use for the same ranges.
 			NoSee = None, Deny = None, 自己单据 = Usr,
+			Forbid = None,
+			BLANK = None,
 		}
 
 		/// <summary>
@@ -417,7 +419,8 @@ namespace Priratec.Common.CommonVar
 			ReadOnly,
 			// Other spellings the screens use for the same rights.
 			ReadWrite = Write, widely = Write, Query = ReadOnly, Readonly = ReadOnly,
-			Hide = None, Hidden = None, NoSee = None, NoAccess = None, 不可读写 = None
+			Hide = None, Hidden = None, NoSee = None, NoAccess = None, 不可读写 = None,
+			Forbid = None
 		}
 		/// <summary>
 		/// 取得權限WHERE語法

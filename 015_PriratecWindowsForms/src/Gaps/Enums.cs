@@ -17,7 +17,7 @@ namespace Priratec.Windows.Forms
     public enum EInvalidType { Uninvalid, Invalid, Valid = Uninvalid, SO }
     public enum ECustomColumnDataType { Text, QTY_Decimal, UP_Decimal, ATM_Decimal, TAX_Decimal, Percent, WarnSign }
     public enum EGraphState { Normal }
-    public enum EConditionType { Equal, Like, StartWith, EndWith, Range, AND_CONDITIONS, Both, Condition1, Default, Filter, NONE, None, Normal, Fixed, AndOperation, LIKE_R, 匹配开头字串, 無條件 }
+    public enum EConditionType { Equal, Like, StartWith, EndWith, Range, AND_CONDITIONS, Both, Condition1, Default, Filter, NONE, None, Normal, Fixed, AndOperation, LIKE_R, 匹配开头字串, 無條件, LEVEL, Contain = Like }
     public enum EOperatorType { None, And, Or }
     public enum EDateRangeType { Empty, Day, Week, Month, Year }
     public enum EDetailMsgBoxButton { Exit, YesNo }
