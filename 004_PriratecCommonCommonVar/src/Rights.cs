@@ -392,6 +392,8 @@ namespace Priratec.Common.CommonVar
 			/// 部門 部門群組 使用者，傳回<b><u>18</u></b>
 			/// </summary>
 			Dept_DeptSet_Usr = 18,
+			// Other spellings the screens use for the same ranges.
+			NoSee = None, Deny = None, 自己单据 = Usr,
 			Forbid = None,
 			BLANK = None,
 		}
@@ -415,10 +417,10 @@ namespace Priratec.Common.CommonVar
 			/// </summary>
 			None,
 			ReadOnly,
-			Forbid = None,
-			Hidden = None,
-			Hide = None,
-			NoAccess = None
+			// Other spellings the screens use for the same rights.
+			ReadWrite = Write, widely = Write, Query = ReadOnly, Readonly = ReadOnly,
+			Hide = None, Hidden = None, NoSee = None, NoAccess = None, 不可读写 = None,
+			Forbid = None
 		}
 		/// <summary>
 		/// 取得權限WHERE語法

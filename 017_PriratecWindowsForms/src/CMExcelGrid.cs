@@ -11,7 +11,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using Priratec.Windows.Forms.DataGridViewProvider;
 namespace Priratec.Windows.Forms
 {
     public class CMExcelGrid : Priratec.Windows.Forms.CUserControl
@@ -211,6 +210,7 @@ namespace Priratec.Windows.Forms
         }
 
         private System.ComponentModel.IContainer components;
+        private DataSet _dsShUsr = new DataSet();
         private CPanel pnlTop;
         private CComboBox cbTable;
         private CLabel cLabel1;

@@ -4,13 +4,9 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Priratec.PriratecMessageBox;
 using Priratec.Common.CommonVar;
-using Priratec.Business;
-using Priratec.Business.Data;
 using System.Linq;
 using Priratec.RemotingManagement.Data;
-using Priratec.PriratecMessageBox.Util;
 namespace Priratec.Windows.Forms
 {
     public class CMKCPMark : CForm
@@ -213,7 +209,7 @@ namespace Priratec.Windows.Forms
             DataTable dt = new DataTable();
             string selectedIndex = "";
             bool isSelected = false;
-            DataView dv = this.BindingContext[gridBody.DataSource, gridBody.DataMember].List as DataView;
+            DataView dv = ((CurrencyManager)this.BindingContext[gridBody.DataSource, gridBody.DataMember]).List as DataView;
             if (dv != null)
             {
                 for (int i = 0; i < dv.Count; i++)

@@ -10,10 +10,7 @@ using Priratec.Common.Utility;
 using Priratec.Common.CommonVar;
 using Priratec.Global;
 using Priratec.Windows.Forms.Helpers;
-using Priratec.Windows.Forms.Params;
-using Priratec.Windows.Forms.Assistant;
 
-using Priratec.UserControls;
 using Priratec.Windows.Forms.Interface;
 
 
@@ -77,7 +74,7 @@ namespace Priratec.Windows.Forms
             InitializeComponent();
 
             this.ViewPGM = pgm + "_CMQWINEDITPRDT";
-            this.Width = ScareDpiHelp.ChangToScaleByRato(660);
+            this.Width = ScareDpiHelp.ChangToScaleByRato(660, 0.3F);
             Priratec.Common.CommonVar.ColumnWidthInfo.DeptWidthInfo deptColumnWidthInfo = CompHelper.Information.ColumnWidthInfo.DEPT;
             Name_length = deptColumnWidthInfo.NAME;
         }
@@ -743,7 +740,7 @@ namespace Priratec.Windows.Forms
 
             //加要扣除的庫存
             string subSQL = "";
-            CompInfo compInfo = CompHelper.Information.CompanyInfo;
+            CompanyInfo compInfo = CompHelper.Information.CompanyInfo;
             if (!String.IsNullOrEmpty(compInfo.KCQTYQL_BIL))
             {
                 List<string> quantitySubList = new List<string>(compInfo.KCQTYQL_BIL.Split(';'));

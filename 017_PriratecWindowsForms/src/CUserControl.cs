@@ -141,6 +141,29 @@ namespace Priratec.Windows.Forms
             get { return _errorAssistant; }
         }
 
+        /// <summary>True while a bill template is being copied into the screen (CMBillCopy).</summary>
+        [Browsable(false)]
+        public bool m_IsFromBilCopy;
+
+        /// <summary>True when the screen closes a bill by itself once it is done.</summary>
+        [Browsable(false)]
+        public bool m_IsAutoEnd;
+
+        /// <summary>Lets the screen drop data from a bill before it is saved as a template.</summary>
+        public virtual void BeforeCopy(System.Data.DataSet copyData)
+        {
+        }
+
+        /// <summary>Runs after a template has been copied into the key's data.</summary>
+        public virtual void Copy(CHBKEY key)
+        {
+        }
+
+        /// <summary>Runs after the colour/size matrix changed the quantities of the bill lines.</summary>
+        public virtual void MatrixQtyChanged()
+        {
+        }
+
         /// <summary>Runs when the screen's tab is closed by the main window.</summary>
         public virtual void CloseOnBrower()
         {

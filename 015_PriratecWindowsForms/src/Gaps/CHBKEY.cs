@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Windows.Forms;
 using Priratec.Common.CommonVar;
 using Priratec.RemotingManagement.Data;
 
@@ -63,6 +64,27 @@ namespace Priratec.Windows.Forms
         protected override PriratecDataSet SaveChanges(PriratecDataSet changes)
         {
             return CHBDataManager.Save(ObjectUri, changes);
+        }
+
+        /// <summary>Hides the assistant panels (CAssistantForm) of this key on its window.</summary>
+        public void CloseAllAssistantForm()
+        {
+            Control root = FindForm();
+            if (root == null)
+                root = Parent ?? this;
+            CloseAssistants(root.Controls);
+        }
+
+        private void CloseAssistants(Control.ControlCollection controls)
+        {
+            foreach (Control control in controls)
+            {
+                CAssistantForm assistant = control as CAssistantForm;
+                if (assistant != null && assistant.ParentKey == this)
+                    assistant.Visible = false;
+                else if (control.HasChildren)
+                    CloseAssistants(control.Controls);
+            }
         }
 
         protected override void OnCmdButton(object sender, CCmdButtonEventArgs e)
