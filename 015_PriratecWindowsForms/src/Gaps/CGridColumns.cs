@@ -18,6 +18,19 @@ namespace Priratec.Windows.Forms
         public bool OutOfPSWD { get; set; }
         public event ColumnEventHandler EnterCell;
         public event ColumnEventHandler ExitCell;
+        public event GridEnableEventHandler EnableCell;
+
+        protected override void Edit(CurrencyManager source, int rowNum, System.Drawing.Rectangle bounds, bool readOnly, string displayText, bool cellIsVisible)
+        {
+            if (EnableCell != null)
+            {
+                GridEnableEventArgs e = new GridEnableEventArgs(source.List[rowNum] as System.Data.DataRowView, rowNum, MappingName, true, true);
+                EnableCell(this, e);
+                if (!e.EnableCellValue || !e.EnableRowValue)
+                    readOnly = true;
+            }
+            base.Edit(source, rowNum, bounds, readOnly, displayText, cellIsVisible);
+        }
     }
 
     /// <summary>Date column of CDataGrid: a text column whose Format is a date pattern.</summary>
