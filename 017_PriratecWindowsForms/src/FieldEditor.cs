@@ -695,7 +695,7 @@ namespace Priratec.Windows.Forms
                                     fieldInfo.FieldFlag = defineInfo.HeadTableName == tableName ? "1" : "2";
                                 }
                                 
-                                fieldInfo.FieldTableType = (defineInfo.HeadTableName == tableName ? PLM.Design.CommonVar.EFieldTableType.Header : PLM.Design.CommonVar.EFieldTableType.Body);
+                                fieldInfo.FieldTableType = (defineInfo.HeadTableName == tableName ? EFieldTableType.Head : EFieldTableType.Body);
                                 fieldInfo.FieldName = fieldName;
                                 fieldInfo.TableName = tableName;
                                 fieldInfo.FieldOriginalText = ResourceHelper.ResourceManager[systemField.ResourceId];
@@ -842,7 +842,7 @@ namespace Priratec.Windows.Forms
         {
             string sSearch = txtSearch.Text.ToUpper();
 
-            DataView dv = (this.BindingContext[chbkey1.EditDataSet, cDataGrid1.DataMember].List as DataView);
+            DataView dv = (((CurrencyManager)this.BindingContext[chbkey1.EditDataSet, cDataGrid1.DataMember]).List as DataView);
             int iFirstIndex = -1;
             for (int i = 0; i < dv.Count; i++)
             {

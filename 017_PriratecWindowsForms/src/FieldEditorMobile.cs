@@ -2,6 +2,7 @@ using Microsoft.VisualBasic;
 using Priratec.Common.CommonVar;
 using Priratec.Design;
 using Priratec.Global;
+using Priratec.PLM.Design.CommonVar;
 using Priratec.RemotingManagement.Data;
 using System;
 using System.Collections.Generic;
@@ -514,7 +515,7 @@ namespace Priratec.Windows.Forms
             // btnOK
             // 
             this.btnOK.AdjustImageLocation = new System.Drawing.Point(0, 0);
-            this.btnOK.BtnStyle = Priratec.Design.XPStyle.XPThemeBlue;
+            this.btnOK.BtnStyle = XPStyle.XPThemeBlue;
             this.btnOK.Location = new System.Drawing.Point(617, 6);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(85, 24);

@@ -8,7 +8,7 @@ namespace Priratec.Windows.Forms
     public enum ENaviButtonType { Record, Page, Free }
     public enum EMoveButtonEventType { MoveTop, MovePrevious, MoveNext, MoveBottom }
     public enum EVisualStyle { Plain, IDE }
-    public enum XPStyle { Primary, OliveGreen, Material, Style1, Style2, Accept, Action, Alternate, BLUE, Black, Blue, Browse, CSS_BLUE, Color, Custom, Default, DefaultButton, Emphasized, ExSmall, Flat, Glaze, Green, Highlight, Imitate, Key, New, OK, Office2007, Ok, Orange, Silver, System, Vista, Envelop, Focused2, Glass, Modify, Normal, OfficeXP, Overcast, Submit, ToolButton, XpSp2 }
+    public enum XPStyle { Primary, OliveGreen, Material, Style1, Style2, Accept, Action, Alternate, BLUE, Black, Blue, Browse, CSS_BLUE, Color, Custom, Default, DefaultButton, Emphasized, ExSmall, Flat, Glaze, Green, Highlight, Imitate, Key, New, OK, Office2007, Ok, Orange, Silver, System, Vista, Envelop, Focused2, Glass, Modify, Normal, OfficeXP, Overcast, Submit, ToolButton, XpSp2, XPThemeBlue = Primary }
     public enum BtnShape { Rectangle, Ellipse, TaiwanSymbol }
     public enum ESysModule { ACC, FIX, INV, MNG, MON, MRP, POS, TAX, WAG }
     public enum EAuditPictureType { Approved, Posted, Invalid, Custom }
