@@ -794,7 +794,7 @@ namespace Priratec.Windows.Forms
         /// </summary>
         void dcprdno_FormatText(object sender, FormatTextArgs e)
         {
-            DataRow row = new DataAssistant().LocalDataAssistant("PRDT").IsExists(e, new object[] { e.ValueMember });
+            DataRow row = _cusercontrol.DataAssistant.LocalDataAssistant("PRDT").IsExists(e, new object[] { e.ValueMember });
              if (row != null)
              {
                  e.DisplayMember = row["NAME"];
@@ -806,7 +806,7 @@ namespace Priratec.Windows.Forms
         /// </summary>
         void dcdep_FormatText(object sender, FormatTextArgs e)
         {
-            DataRow row = new DataAssistant().LocalDataAssistant("DEPT").IsExists(e, new object[] { e.ValueMember });
+            DataRow row = _cusercontrol.DataAssistant.LocalDataAssistant("DEPT").IsExists(e, new object[] { e.ValueMember });
              if (row != null)
              {
                  e.DisplayMember = row["NAME"];
@@ -818,7 +818,7 @@ namespace Priratec.Windows.Forms
         /// </summary>
         void dcsal_FormatText(object sender, FormatTextArgs e)
         {
-            DataRow row = new DataAssistant().LocalDataAssistant("SALM").IsExists(e, new object[] { e.ValueMember });
+            DataRow row = _cusercontrol.DataAssistant.LocalDataAssistant("SALM").IsExists(e, new object[] { e.ValueMember });
              if (row != null)
              {
                  e.DisplayMember = row["NAME"];
@@ -830,7 +830,7 @@ namespace Priratec.Windows.Forms
         /// </summary>
         void dcusr_FormatText(object sender, FormatTextArgs e)
         {
-             DataRow row = new DataAssistant().LocalDataAssistant("SALM").IsExists(e, new object[] { e.ValueMember });
+             DataRow row = _cusercontrol.DataAssistant.LocalDataAssistant("SALM").IsExists(e, new object[] { e.ValueMember });
              if (row != null)
              {
                  e.DisplayMember = row["NAME"];

@@ -60,12 +60,13 @@ namespace Priratec.Windows.Forms
         public event EventHandler BeforeRefresh;
         public event EventHandler AfterRefresh;
         public event EventHandler AfterCreateTableStyle;
-        /// <summary>Raised before the columns are built, so the owner can add its custom fields to DisplayFields.</summary>
-        public event EventHandler LoadCustomFields;
         public event EventHandler AfterSort;
         public event EventHandler AfterCreateHeaderContextMenu;
         public event EventHandler ShowAdvancedDlg;
         public event GridEnableEventHandler EnableRow;
+        /// <summary>Raised when the user presses Delete on selected rows; a handler that sets IsHandled
+        /// deletes them itself (DeleteRows), otherwise the grid deletes them.</summary>
+        public event GridRowDeleteEventHandler DBGridCustomRowDelete;
         public event GridDoubleClickEventHandler DBGridRowDoubleClick;
         public event GridDoubleClickEventHandler DBGridRowHeaderDoubleClick;
         public event GridDoubleClickEventHandler DBGridCellDoubleClick;
@@ -172,6 +173,35 @@ namespace Priratec.Windows.Forms
         {
             CurrencyManager cm = GetCurrencyManager();
             return cm == null ? null : cm.List as DataView;
+        }
+
+        /// <summary>Deletes the selected rows (or the current row when none is selected) of the bound view.</summary>
+        public void DeleteRows()
+        {
+            CurrencyManager cm = DataSource == null ? null : BindingContext[DataSource, DataMember] as CurrencyManager;
+            if (cm == null || cm.Count == 0) return;
+            System.Collections.Generic.List<DataRowView> rows = new System.Collections.Generic.List<DataRowView>();
+            for (int i = 0; i < cm.Count; i++)
+                if (IsSelected(i) && cm.List[i] is DataRowView) rows.Add((DataRowView)cm.List[i]);
+            if (rows.Count == 0 && cm.Position >= 0 && cm.Current is DataRowView) rows.Add((DataRowView)cm.Current);
+            foreach (DataRowView row in rows) row.Delete();
+        }
+
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData == Keys.Delete && DBGridCustomRowDelete != null && !ReadOnly)
+            {
+                GridRowDeleteEventArgs e = new GridRowDeleteEventArgs();
+                DBGridCustomRowDelete(this, e);
+                if (e.IsHandled) return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        /// <summary>The grid's horizontal scroll bar.</summary>
+        public ScrollBar GetHorScrollBar()
+        {
+            return HorizScrollBar;
         }
 
         public void AllowNew(bool allow)
@@ -323,8 +353,6 @@ namespace Priratec.Windows.Forms
             }
             if (table == null)
                 return;
-            if (LoadCustomFields != null)
-                LoadCustomFields(this, EventArgs.Empty);
 
             ArrayList hidden = new ArrayList(SplitFields(_hideFields));
             string[] fields = SplitFields(_displayFields);
@@ -570,12 +598,6 @@ namespace Priratec.Windows.Forms
             }
         }
         #endregion
-
-        /// <summary>The grid's horizontal scroll bar (the statistics bar under the grid follows it).</summary>
-        public ScrollBar GetHorScrollBar()
-        {
-            return HorizScrollBar;
-        }
 
         /// <summary>Makes every cell of the grid read-only.</summary>
         public void DisableAll()
