@@ -41,9 +41,6 @@ namespace Priratec.Windows.Forms
         [Browsable(false)] public bool OfflineMode { get; set; }
         [Browsable(false)] public string RefreshLocalDataID { get; set; }
 
-        /// <summary>The user data set the screens' designers initialise (BeginInit/EndInit).</summary>
-        protected System.Data.DataSet _dsShUsr = new System.Data.DataSet();
-
         [Browsable(false)]
         public string InputParameters
         {

@@ -11,9 +11,8 @@ namespace Priratec.Windows.Forms
     {
         private readonly CTextBox4Button _editor = new CTextBox4Button();
 
-        /// <summary>The editor's DataLoad and ButtonClick, raised with the column as sender.</summary>
+        /// <summary>The editor's DataLoad, raised with the column as sender.</summary>
         public event System.EventHandler DataLoad;
-        public event System.EventHandler ButtonClick;
 
         public CGridTextBox4ButtonColumn()
         {
@@ -21,11 +20,6 @@ namespace Priratec.Windows.Forms
             {
                 if (DataLoad != null)
                     DataLoad(this, e);
-            };
-            _editor.ButtonClick += delegate (object sender, System.EventArgs e)
-            {
-                if (ButtonClick != null)
-                    ButtonClick(this, e);
             };
         }
 
