@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using Priratec.Windows.Forms.Helpers;
-using Priratec.Common.CompOperation;
 using Priratec.Common.CommonVar;
 using Priratec.Global;
-using Priratec.Drp;
-using Priratec.Web.Utilities;
 namespace Priratec.Windows.Forms
 {
     public partial class CMUpr4Batch : CMForm

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using Priratec.Common.CommonVar;
-using Priratec.Common.CommonVar.Rights;
+using static Priratec.Common.CommonVar.Rights;
 using Priratec.Common.Utility;
 using Priratec.Global;
 using Priratec.RemotingManagement.Data;

@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Utility;
 using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
-using Priratec.Business;
 using Priratec.Windows.Forms.Helpers;
 using System.Data;
-using Priratec.Common.CommonHelper;
 
 namespace Priratec.Windows.Forms
 {

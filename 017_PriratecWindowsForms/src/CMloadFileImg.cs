@@ -15,7 +15,6 @@ using System.Windows.Forms;
 using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
 using Priratec.RemotingManagement.Data;
-using Priratec.Library;
 
 namespace Priratec.Windows.Forms
 {

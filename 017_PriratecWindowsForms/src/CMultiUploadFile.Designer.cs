@@ -9,17 +9,10 @@ using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
 using Priratec.RemotingManagement.Data;
 using Priratec.Global;
-using PriratecGlobalResource = Priratec.Global.ResourceHelper.ResourceManager;
-using Priratec.Common.CommonVar.ColumnWidthInfo;
-using PriratecResource = Priratec.Common.CommonVar.ResourceCenter.ResourceManager;
-using Priratec.Windows.Forms.Toolbar;
+using static Priratec.Common.CommonVar.ColumnWidthInfo;
 
 using Priratec.Design;
-using Priratec.Design.Collections;
 using Priratec.Design.Controls;
-using Priratec.Design.Interface;
-using Priratec.Design.Windows;
-using Priratec.Design.Windows.DesComponent;
 
 namespace Priratec.Windows.Forms
 {

@@ -14,16 +14,9 @@ using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
 using Priratec.RemotingManagement.Data;
 using Priratec.Global;
-using PriratecGlobalResource = Priratec.Global.ResourceHelper.ResourceManager;
-using Priratec.Common.CommonVar.ColumnWidthInfo;
-using PriratecResource = Priratec.Common.CommonVar.ResourceCenter.ResourceManager;
-using Priratec.Windows.Forms.Toolbar;
+using static Priratec.Common.CommonVar.ColumnWidthInfo;
 
-using Priratec.Design.Collections;
 using Priratec.Design.Controls;
-using Priratec.Design.Interface;
-using Priratec.Design.Windows;
-using Priratec.Design.Windows.DesComponent;
 using Microsoft.VisualBasic;
 using System.Net;
 using Priratec.Design;
@@ -254,21 +247,21 @@ namespace Priratec.Windows.Forms
         {
             if (_isCancel == "T")
             {
-                CMessageBox.Show(PriratecResource["COMMON.HINT.CANCELUNDEL"]);
+                CMessageBox.Show(ResourceCenter.ResourceManager["COMMON.HINT.CANCELUNDEL"]);
                 return;
             }
             if (_hasCheck)
             {
-                CMessageBox.Show(PriratecResource["COMMON.HINT.NODEL"]);
+                CMessageBox.Show(ResourceCenter.ResourceManager["COMMON.HINT.NODEL"]);
                 return;
             }
             if (!string.IsNullOrEmpty(SrcBilNo))
             {
-                CMessageBox.Show(PriratecResource["COMMON.HINT.SRCBILNODEL"]);
+                CMessageBox.Show(ResourceCenter.ResourceManager["COMMON.HINT.SRCBILNODEL"]);
                 return;
             }
 
-            if (CMessageBox.Show(PriratecResource["ACC.ACCN.ISDEL"], "", MessageBoxButtons.YesNo) == DialogResult.Yes)
+            if (CMessageBox.Show(ResourceCenter.ResourceManager["ACC.ACCN.ISDEL"], "", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
                 Dictionary<string, object> dictPara = new Dictionary<string, object>();
                 PriratecDataSet upDs = new PriratecDataSet();
@@ -295,7 +288,7 @@ namespace Priratec.Windows.Forms
                 }
                 if (upDs == null || upDs.Tables.Count > 0 || upDs.Tables[0].Rows.Count <= 0)
                 {
-                    CMessageBox.Show(PriratecResource["COMMON.HINT.DELETE_SUCESS"]);
+                    CMessageBox.Show(ResourceCenter.ResourceManager["COMMON.HINT.DELETE_SUCESS"]);
                 }
                 this.ReloadDataGrid();
             }
@@ -454,7 +447,7 @@ namespace Priratec.Windows.Forms
                             cProcessBar1.Value = 0;
                             Application.DoEvents();
 
-                            CMessageBox.Show(PriratecResource["SYS.HINT.ALERTUPSUCCESS"]);
+                            CMessageBox.Show(ResourceCenter.ResourceManager["SYS.HINT.ALERTUPSUCCESS"]);
                         }
                     }
                 }
@@ -471,7 +464,7 @@ namespace Priratec.Windows.Forms
             }
             else
             {
-                CMessageBox.Show(PriratecResource["INV.SYSBIDDOC.UPLOADFIRT"]);
+                CMessageBox.Show(ResourceCenter.ResourceManager["INV.SYSBIDDOC.UPLOADFIRT"]);
             }
         }
         private byte[] GetPointer(string fileId)
@@ -669,9 +662,9 @@ namespace Priratec.Windows.Forms
             {
                 drs[i]["ITMF"] = i + 1;
                 drs[i]["SELECT"] = "F";
-                drs[i]["DEL"] = PriratecResource["SYS.SYSAUDITOTH1USRMNG.DEL"];
-                drs[i]["READ"] = PriratecResource["COMMON.BUTTON.CHECK"];
-                drs[i]["DOWNLOAD"] = PriratecResource["COMMON.FILE.DOWNLOAD"];
+                drs[i]["DEL"] = ResourceCenter.ResourceManager["SYS.SYSAUDITOTH1USRMNG.DEL"];
+                drs[i]["READ"] = ResourceCenter.ResourceManager["COMMON.BUTTON.CHECK"];
+                drs[i]["DOWNLOAD"] = ResourceCenter.ResourceManager["COMMON.FILE.DOWNLOAD"];
             }
             _fileCount = drs.Length;
             cDataGrid1.AllowSorting = false;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Priratec.Common.CommonVar;
-using Priratec.Design.WindowsV1;
 
 namespace Priratec.Windows.Forms {
     public class CNOTICEINFO : CAssistantForm {

@@ -7,11 +7,9 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 
 using Priratec.Common.CommonVar;
-using Priratec.Common.CommonVar.Rights;
-using Priratec.Common.CommonLib;
+using static Priratec.Common.CommonVar.Rights;
 using Priratec.Design;
 using Priratec.RemotingManagement.Data;
-using Priratec.Design.Windows;
 using Priratec.Design.Controls;
 using Priratec.Global;
 using Priratec.Windows.Forms.Helpers;

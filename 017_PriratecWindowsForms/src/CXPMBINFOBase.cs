@@ -17,13 +17,9 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Priratec.Common.CommonVar;
-using Priratec.Framework.Crypto;
 using Priratec.RemotingManagement.Data;
 using Priratec.Windows.Forms;
 using Priratec.Global;
-using Priratec.Framework.Utility;
-using Priratec.ConfigManagement;
-using Priratec.Windows.Forms.Assistant;
 using Priratec.Common.Utility;
 
 namespace Priratec.Windows.Forms

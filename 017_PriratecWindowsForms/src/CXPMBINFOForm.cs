@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Priratec;
 using Priratec.Common.Utility;
 using Priratec.Windows.Forms;
-using CommonUtils;
 namespace Priratec.Windows.Forms
 {
     /// <summary>

@@ -7,7 +7,6 @@ using System.Web.Services.Protocols;
 using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
 using Priratec.Global;
-using Priratec.Line2008;
 using System.ComponentModel;
 using Priratec.Windows.Forms.Helpers;
 

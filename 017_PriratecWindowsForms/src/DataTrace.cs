@@ -6,7 +6,6 @@
  * is kept between calls.
  */
 using System.Collections.Generic;
-using Priratec.Shared;
 using Priratec.Common.Utility;
 using System.Data;
 using Priratec.Common.CommonVar;

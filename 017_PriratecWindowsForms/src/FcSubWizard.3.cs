@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using CommonVar;
 using System.Data.SqlClient;
 using FlashChart;
 using System.Data.Odbc;

@@ -12,7 +12,6 @@ using System.Drawing;
 using FlashChart;
 using AxShockwaveFlashObjects;
 using System.Drawing.Design;
-using CommonVar;
 using Priratec.Windows.Forms.Properties;
 namespace Priratec.Windows.Forms
 {
@@ -40,7 +39,6 @@ namespace Priratec.Windows.Forms
         private DataTable _selectYDt;
         private DataTable _selectZDt;
 
-        private System.ComponentModel.IContainer components;
         private CPanel cPbottom;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
         private CButtonXP btnFinish;

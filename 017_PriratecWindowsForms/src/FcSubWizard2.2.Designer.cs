@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Priratec.Business;
 using Priratec.Common.Utility;
-using Priratec.Data;
 
 namespace Priratec.Windows.Forms
 {

@@ -4,14 +4,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using Priratec.Common.CommonVar;
-using Priratec.Web.Data;
-using Priratec.Business;
 using Priratec.Windows.Forms;
 using Priratec.Windows.Forms.Collections;
 using FlashChart;
 using System.Web.Services;
 using Priratec.Common;
-using Priratec.MacroMeter;
 
 namespace Priratec.Windows.Forms
 { 

@@ -4,7 +4,6 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 
-using Priratec.Web.Security;
 using Priratec.Common.Utility;
 using Priratec.Common.CommonVar;
 namespace Priratec.Windows.Forms

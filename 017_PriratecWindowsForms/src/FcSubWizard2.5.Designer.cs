@@ -3,16 +3,9 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Resources;
 using System.ComponentModel;
-using Priratec.Web;
-using Priratec.Web.Data;
-using Priratec.Web.Interface;
-using Priratec.Business;
-using Priratec.Business.Data;
 using Priratec.Common.Utility;
 using Priratec.Common.CommonVar;
-using Priratec.Framework.ComponentModel;
 using Priratec.Design;
-using Priratec.Report;
 using Priratec.Windows.Forms;
 
 namespace Priratec.Windows.Forms

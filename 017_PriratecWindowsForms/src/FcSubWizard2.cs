@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using FlashChart;
 using Priratec.Common.CommonVar;
-using Priratec.Web.Utility;
 using System.Data.SqlClient;
 using Priratec.Windows.Forms.Collections;
 namespace Priratec.Windows.Forms

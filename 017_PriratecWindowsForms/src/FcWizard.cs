@@ -6,7 +6,6 @@ using Priratec.Common.CommonVar;
 using System.Text;
 using System.Collections;
 using Priratec.Global;
-using Priratec.Web.Util;
 using Priratec.Windows.Forms;
 using Priratec.Windows.Forms.Collections;
 using Priratec.Windows.Forms.Helpers;

@@ -17,10 +17,9 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Priratec.Common.CommonVar;
-using Priratec.Common.CommonVar.Rights;
+using static Priratec.Common.CommonVar.Rights;
 using Priratec.Design;
 using Priratec.Design.Controls;
-using Priratec.Design.Windows;
 using Priratec.Global;
 using Priratec.PLM.Design.CommonVar;
 

@@ -2,17 +2,14 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using Priratec.Common.CommonVar;
-using Priratec.Common.CommonVar.Rights;
+using static Priratec.Common.CommonVar.Rights;
 using Priratec.Design;
-using Priratec.Design.Windows;
 using Priratec.Global;
-using Priratec.Global.CompHelper;
-using Priratec.Global.ConnectCommandHelper;
+using static Priratec.Global.CompHelper;
 using Priratec.Interface;
 using Priratec.Windows.Forms.Helpers;
 using Priratec.Windows.Forms.Interface;
 using System;
-using CompInfo = Priratec.Global.CompHelper.Information;
 
 namespace Priratec.Windows.Forms
 {
@@ -76,7 +73,7 @@ namespace Priratec.Windows.Forms
 					}
 
 					//查詢窗口有blank體驗,一般單別沒有這個配件,預設為不動作.
-					DataRow dr = chbkey.InitDataSet.Tables["PSWD_PROP"].Rows.Find(new object[] { CompInfo.CompanyInfo.COMPNO, LoginUserHelper.USERID, "", "AUTOCOMPLETE_TYPE" });
+					DataRow dr = chbkey.InitDataSet.Tables["PSWD_PROP"].Rows.Find(new object[] { CompHelper.Information.CompanyInfo.COMPNO, LoginUserHelper.USERID, "", "AUTOCOMPLETE_TYPE" });
 					if (dr != null)
 					{
 						if (dr["FLD_VALUE"].ToString() == "3")
@@ -528,7 +525,7 @@ namespace Priratec.Windows.Forms
 
 			float rate =  aveCharWidth * scale;
 			float remRate = rate * 2;
-			ColumnWidthInfo columnWidthInfo = CompInfo.ColumnWidthInfo;
+			ColumnWidthInfo columnWidthInfo = CompHelper.Information.ColumnWidthInfo;
 
 			object printcnt = Priratec.Global.CompHelper.Information.DRP_Prop["BILN_SEL_MODE"];
 			if (!string.IsNullOrEmpty(printcnt.ToString()))
@@ -644,9 +641,9 @@ namespace Priratec.Windows.Forms
 
 					int acColumnWidth = 0;
 
-					if (CompInfo.DRP_Prop.ContainsKey("AC_COLUMN_WIDTH") && !string.IsNullOrEmpty(CompInfo.DRP_Prop["AC_COLUMN_WIDTH"].ToString()))
+					if (CompHelper.Information.DRP_Prop.ContainsKey("AC_COLUMN_WIDTH") && !string.IsNullOrEmpty(CompHelper.Information.DRP_Prop["AC_COLUMN_WIDTH"].ToString()))
 					{
-						int.TryParse(CompInfo.DRP_Prop["AC_COLUMN_WIDTH"].ToString(), out acColumnWidth);
+						int.TryParse(CompHelper.Information.DRP_Prop["AC_COLUMN_WIDTH"].ToString(), out acColumnWidth);
 					}
 
 					EBlankSearchType eBlankSearchType = EBlankSearchType.None;
@@ -689,7 +686,7 @@ namespace Priratec.Windows.Forms
 
 					if (_queryItem != null)
 					{
-						string _acCustcolumn = ";" + CompInfo.DRP_Prop["AC_CUST_COLUMN"].ToString() + ";";
+						string _acCustcolumn = ";" + CompHelper.Information.DRP_Prop["AC_CUST_COLUMN"].ToString() + ";";
 
 						string _AutoCompleteFields = ","+_queryItem.AutoCompleteFields+",";
 
@@ -757,7 +754,7 @@ namespace Priratec.Windows.Forms
 
 					//如果是Unicode環境,主檔有nchar欄位,則自動編輯成nchar.
 
-					if (CompInfo.SYS_Unicode)
+					if (CompHelper.Information.SYS_Unicode)
 					{
 						List<string> _tlist = new List<string>() { "PRDT", "CUST", "SALM" };
 
@@ -904,15 +901,15 @@ namespace Priratec.Windows.Forms
 
 			if (e.DataSource.TableName == "PRDT") //品號
 			{
-				displayColumn = CompInfo.DRP_Prop["AC_PRDT_COLUMN"].ToString();
+				displayColumn = CompHelper.Information.DRP_Prop["AC_PRDT_COLUMN"].ToString();
 
 				if (!string.IsNullOrEmpty(displayColumn))
 				{
 					int acColumnWidth = 0;
 
-					if (CompInfo.DRP_Prop.ContainsKey("AC_COLUMN_WIDTH") && !string.IsNullOrEmpty(CompInfo.DRP_Prop["AC_COLUMN_WIDTH"].ToString()))
+					if (CompHelper.Information.DRP_Prop.ContainsKey("AC_COLUMN_WIDTH") && !string.IsNullOrEmpty(CompHelper.Information.DRP_Prop["AC_COLUMN_WIDTH"].ToString()))
 					{
-						int.TryParse(CompInfo.DRP_Prop["AC_COLUMN_WIDTH"].ToString(), out acColumnWidth);
+						int.TryParse(CompHelper.Information.DRP_Prop["AC_COLUMN_WIDTH"].ToString(), out acColumnWidth);
 					}
 
 					foreach (string column in displayColumn.Split(';'))
@@ -947,7 +944,7 @@ namespace Priratec.Windows.Forms
 							{
 								DataGridViewTextBoxColumn newColumn = new DataGridViewTextBoxColumn();
 								newColumn.Name = "IDX_NAME";
-								newColumn.Width = CompInfo.ColumnWidthInfo.INDX.NAME;
+								newColumn.Width = CompHelper.Information.ColumnWidthInfo.INDX.NAME;
 								newColumn.DataPropertyName = "IDX_NAME";
 								newColumn.Resizable = DataGridViewTriState.False;
 								e.DataGridView.Columns.Add(newColumn);
@@ -977,7 +974,7 @@ namespace Priratec.Windows.Forms
 							{
 								DataGridViewTextBoxColumn newColumn = new DataGridViewTextBoxColumn();
 								newColumn.Name = "MRK_NAME";
-								newColumn.Width = CompInfo.ColumnWidthInfo.COMMON.Normal;
+								newColumn.Width = CompHelper.Information.ColumnWidthInfo.COMMON.Normal;
 								newColumn.DataPropertyName = "MRK_NAME";
 								newColumn.Resizable = DataGridViewTriState.False;
 								e.DataGridView.Columns.Add(newColumn);
@@ -1007,7 +1004,7 @@ namespace Priratec.Windows.Forms
 							{
 								DataGridViewTextBoxColumn newColumn = new DataGridViewTextBoxColumn();
 								newColumn.Name = "SNM";
-								newColumn.Width = CompInfo.ColumnWidthInfo.COMMON.Normal;
+								newColumn.Width = CompHelper.Information.ColumnWidthInfo.COMMON.Normal;
 								newColumn.DataPropertyName = "SNM";
 								newColumn.Resizable = DataGridViewTriState.False;
 								e.DataGridView.Columns.Add(newColumn);
@@ -1020,7 +1017,7 @@ namespace Priratec.Windows.Forms
 							{
 								DataGridViewTextBoxColumn newColumn = new DataGridViewTextBoxColumn();
 								newColumn.Name = "NAME_ENG";
-								newColumn.Width = acColumnWidth > 0 ? acColumnWidth : CompInfo.ColumnWidthInfo.COMMON.Normal;
+								newColumn.Width = acColumnWidth > 0 ? acColumnWidth : CompHelper.Information.ColumnWidthInfo.COMMON.Normal;
 								newColumn.DataPropertyName = "NAME_ENG";
 								newColumn.Resizable = DataGridViewTriState.False;
 								e.DataGridView.Columns.Add(newColumn);
@@ -1179,9 +1176,9 @@ namespace Priratec.Windows.Forms
 				{
 					int acColumnWidth = 0;
 
-					if (CompInfo.DRP_Prop.ContainsKey("AC_COLUMN_WIDTH") && !string.IsNullOrEmpty(CompInfo.DRP_Prop["AC_COLUMN_WIDTH"].ToString()))
+					if (CompHelper.Information.DRP_Prop.ContainsKey("AC_COLUMN_WIDTH") && !string.IsNullOrEmpty(CompHelper.Information.DRP_Prop["AC_COLUMN_WIDTH"].ToString()))
 					{
-						int.TryParse(CompInfo.DRP_Prop["AC_COLUMN_WIDTH"].ToString(), out acColumnWidth);
+						int.TryParse(CompHelper.Information.DRP_Prop["AC_COLUMN_WIDTH"].ToString(), out acColumnWidth);
 					}
 
 					EBlankSearchType eBlankSearchType = EBlankSearchType.None;
@@ -1256,7 +1253,7 @@ namespace Priratec.Windows.Forms
 					{
 						rowView["PRD_NAME"] =  nameEditor._prdName;
  
-						if (CompInfo.SYS_Unicode && rowView.Row.Table.Columns.Contains("NCHAR_PRD_NAME"))
+						if (CompHelper.Information.SYS_Unicode && rowView.Row.Table.Columns.Contains("NCHAR_PRD_NAME"))
 						{
 							rowView["NCHAR_PRD_NAME"] = nameEditor._prdName;
 						}
@@ -1288,7 +1285,7 @@ namespace Priratec.Windows.Forms
 
 		private bool GetQWCaseSensitive()
 		{
-			return CompInfo.SPC_Comp["OL_QW_CASE_SENSITIVE"].ToString() != "T";
+			return CompHelper.Information.SPC_Comp["OL_QW_CASE_SENSITIVE"].ToString() != "T";
 		}
 
 		private int GetQWinRowsPerPage()

@@ -14,7 +14,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Priratec.Windows.Forms;
 using Priratec.Common.CommonVar;
-using Priratec.Global.CompHelper;
+using static Priratec.Global.CompHelper;
 using Priratec.Global;
 
 namespace Priratec.Windows.Forms

@@ -11,8 +11,6 @@ using Priratec.Common.CommonVar;
 using Priratec.Design;
 using Priratec.RemotingManagement.Data;
 using CommonVar = Priratec.Common.CommonVar;
-using CommonHelper = Priratec.Design.Tool.CommonHelper;
-using DesDataAssistant = Priratec.Design.DataAssistant;
 
 namespace Priratec.Windows.Forms
 {

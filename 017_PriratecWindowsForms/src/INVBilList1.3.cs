@@ -9,7 +9,6 @@ using Priratec.Common.Utility;
 using Excel=Microsoft.Office.Interop.Excel;
 using Priratec.Common;
 using System;
-using ManageMemoryTools;
 
 namespace Priratec.Windows.Forms
 {

@@ -2,14 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using Priratec.Business;
 using Priratec.Common.CommonVar;
-using Priratec.Framework.Utility;
 using Priratec.Common.Utility;
-using Priratec.Utility;
 using Priratec.Global;
 using Priratec.Interface;
-using Priratec.Interface.PLM;
 using Priratec.Design;
 using Priratec.RemotingManagement.Data;
 

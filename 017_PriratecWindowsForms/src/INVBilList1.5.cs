@@ -4,11 +4,8 @@ using System.ComponentModel;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using Priratec.Common.CommonHelper;
 using Priratec.Common.CommonVar;
 using Priratec.Design;
-using Priratec.Framework.Control;
-using Priratec.Framework.Data;
 using Priratec.Global;
 
 namespace Priratec.Windows.Forms

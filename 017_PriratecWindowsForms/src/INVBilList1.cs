@@ -5,17 +5,12 @@ using System.Data;
 using Priratec.Common;
 using System.Drawing;
 using System.Windows.Forms;
-using Priratec.Basic;
-using ActiveReport;
 using Priratec.Design;
 using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
-using Priratec.Common.CommonVar.Rights;
-using Priratec.Office;
-using Priratec.Office.Excel;
+using static Priratec.Common.CommonVar.Rights;
 using Priratec.Windows.Forms.Helpers;
 using System.Data.SqlClient;
-using Priratec.Common.DataType;
 
 namespace Priratec.Windows.Forms
 {

@@ -8,7 +8,6 @@ using Priratec.Design;
 using Priratec.Global;
 using Priratec.Windows.Forms;
 using System.Data.SqlClient;
-using Utility;
 using System.Resources;
 using Priratec;
 using System.Collections.Generic;

@@ -2,12 +2,9 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Priratec.Business;
-using Priratec.Common.CommonLib;
 using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
 using Priratec.Global;
-using UserControls;
 #endregion
 namespace Priratec.Windows.Forms
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Priratec.Design;
 using Priratec.Design.Controls;
-using Priratec.Design.Windows;
 
 namespace Priratec.Windows.Forms
 {

@@ -1,10 +1,9 @@
 using System;
 using System.Windows.Forms;
 using Priratec.Common.CommonVar;
-using Priratec.Common.CommonVar.Rights;
+using static Priratec.Common.CommonVar.Rights;
 using Priratec.Windows.Forms.Helpers;
 using Priratec.Global;
-using Priratec.Windows.Forms.Tools;
 
 namespace Priratec.Windows.Forms
 {

@@ -1,0 +1,150 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using FlashChart;
+
+namespace Priratec.Windows.Forms
+{
+    // Handlers the designer wires and the helpers the other pieces call: chart-type choice, toolbar,
+    // property grid, colour pickers and the Flash previews.
+    public partial class FcSubWizard : System.Windows.Forms.Form
+    {
+        /// <summary>Toolbar button → the page of chart types or settings it opens.</summary>
+        private Dictionary<ToolStripButton, TabPage> ToolPages()
+        {
+            return new Dictionary<ToolStripButton, TabPage> {
+                { btnSingle, tabPage1 }, { btnMutil, tabPage2 }, { btnOther, tabPage7 },
+                { btnGauge, tabPage8 }, { btnRGD, tabPage9 }, { btnGridView, tabPage12 }, { btnPivotGrid, tabPage10 } };
+        }
+
+        /// <summary>Marks the chosen toolbar button (the others are released).</summary>
+        private void setImgKey(ToolStripButton btn)
+        {
+            foreach (ToolStripItem item in toolStrip.Items)
+            {
+                ToolStripButton b = item as ToolStripButton;
+                if (b != null) b.Checked = b == btn;
+            }
+        }
+
+        private void toolStripButton_Click(object sender, EventArgs e)
+        {
+            ToolStripButton btn = sender as ToolStripButton;
+            setImgKey(btn);
+            TabPage page;
+            if (btn != null && ToolPages().TryGetValue(btn, out page))
+                tabFKnd.SelectedTab = page;
+        }
+
+        /// <summary>When a chart is modified: select its type in the lists and open its page.</summary>
+        private void InitListView()
+        {
+            if (_addorModify != "M") return;
+            cType = Convert.ToString(dr["CHART_TYPE"]);
+            ListView[] lists = { listView1, listView2, listView3 };
+            for (int i = 0; i < lists.Length; i++)
+            {
+                ListViewItem item = lists[i].Items[cType];
+                if (item == null) continue;
+                tabFKnd.SelectedIndex = i;
+                item.Selected = true;
+                LoadGraph(Convert.ToString(dr["DATA_SCHEMA"]));
+            }
+        }
+
+        private void listView_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            ListView lv = sender as ListView;
+            if (lv == null || lv.SelectedItems.Count == 0) return;
+            foreach (ListView other in new[] { listView1, listView2, listView3 })
+                if (other != lv) other.SelectedItems.Clear();
+            string type = lv.SelectedItems[0].Name;
+            if (type == cType && Fg != null) return;
+            cType = type;
+            LoadGraph(_addorModify == "M" && Convert.ToString(dr["CHART_TYPE"]) == type ? Convert.ToString(dr["DATA_SCHEMA"]) : "");
+        }
+
+        /// <summary>Creates the chart of the chosen type (from its stored form when it has one) over the source data.</summary>
+        private void LoadGraph(string schema)
+        {
+            Fg = FcCharts.LoadChart(schema, FcCharts.GetType(cType)) as FcGraph;
+            if (Fg == null) return;
+            if (dsSrc != null && dsSrc.Tables.Count > 0) Fg.DataSource = dsSrc.Tables[0];
+            Fg.ColumnsInfo = ColumnsInfo;
+            Fg.DecimalPrecision = DecimalPrecision;
+            RefreshFlash();
+        }
+
+        private void listView_MouseMove(object sender, MouseEventArgs e)
+        {
+            ListView lv = sender as ListView;
+            ListViewItem item = lv == null ? null : lv.GetItemAt(e.X, e.Y);
+            if (item == null)
+                tooltip.Hide(this);
+            else if (tooltip.GetToolTip(lv) != item.Text)
+                tooltip.SetToolTip(lv, item.Text);
+        }
+
+        /// <summary>Step 2: the chart's data and titles in the property grid.</summary>
+        private void RefreshPropertyGrid()
+        {
+            cPropertyGrid1.SelectedObject = Fg;
+            RefreshFlash();
+        }
+
+        /// <summary>Step 3: the appearance pages bound to the chart.</summary>
+        private void ChartPropSetting()
+        {
+            if (Fg == null) return;
+            new FBindingManager(Fg, fcWizardStep3).LookupDataBind();
+            RefreshFlash();
+        }
+
+        private void cPropertyGrid1_PropertyValueChanged(object s, PropertyValueChangedEventArgs e)
+        {
+            RefreshFlash();
+        }
+
+        /// <summary>A colour label: picks its colour, which the binding writes into the chart.</summary>
+        private void BgColor_Click(object sender, EventArgs e)
+        {
+            Control lbl = sender as Control;
+            colorDialog1.Color = lbl.BackColor;
+            if (colorDialog1.ShowDialog(this) != DialogResult.OK) return;
+            lbl.BackColor = colorDialog1.Color;
+            foreach (Binding b in lbl.DataBindings) b.WriteValue();
+            RefreshFlash();
+        }
+
+        /// <summary>Palette button N: picks the colour of the N-th set or series.</summary>
+        private void btnC1_Click(object sender, EventArgs e)
+        {
+            Control btn = sender as Control;
+            colorDialog1.Color = btn.BackColor;
+            if (Fg == null || colorDialog1.ShowDialog(this) != DialogResult.OK) return;
+            btn.BackColor = colorDialog1.Color;
+            List<string> colors = new List<string>();
+            foreach (Control c in btn.Parent.Controls)
+                colors.Add(string.Format("{0:X2}{1:X2}{2:X2}", c.BackColor.R, c.BackColor.G, c.BackColor.B));
+            Fg.Colors = string.Join(",", colors.ToArray());
+            RefreshFlash();
+        }
+
+        /// <summary>Shows the XML typed in the XML page as a chart of the chosen type.</summary>
+        private void btnTest_Click(object sender, EventArgs e)
+        {
+            axShockwaveFlash6.Movie = FcCharts.GetChartXML(cType, txtXml.Text, axShockwaveFlash6.Width, axShockwaveFlash6.Height);
+        }
+
+        /// <summary>Redraws the previews from the chart.</summary>
+        private void RefreshFlash()
+        {
+            if (Fg == null) return;
+            string xml = Fg.GetXml();
+            txtXml.Text = xml;
+            foreach (AxShockwaveFlashObjects.AxShockwaveFlash f in new[] { axShockwaveFlash1, axShockwaveFlash2, axShockwaveFlash3, axShockwaveFlash4, axShockwaveFlash5 })
+                f.Movie = FcCharts.GetChartXML(cType, xml, f.Width, f.Height);
+        }
+    }
+}
