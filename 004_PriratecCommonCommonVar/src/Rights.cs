@@ -412,7 +412,8 @@ namespace Priratec.Common.CommonVar
 			/// 無
 			/// </summary>
 			None,
-			ReadOnly
+			ReadOnly,
+			ReadWrite
 		}
 		/// <summary>
 		/// 取得權限WHERE語法

@@ -11,7 +11,8 @@ namespace Priratec.Windows.Forms {
 	[System.ComponentModel.TypeConverter(typeof(Priratec.Windows.Forms.CEnumConverter))]
 	public enum ProcessBarStyle	{
 		IntervalStyle,
-		SquareStyle
+		SquareStyle,
+		Block
 	};
 
     [System.ComponentModel.ToolboxItem(true)]

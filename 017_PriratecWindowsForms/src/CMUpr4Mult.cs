@@ -166,13 +166,13 @@ namespace Priratec.Windows.Forms
                         Dictionary<string, object> p = new Dictionary<string, object>();
                         PriratecDataSet dsArea = CReportDataManager.Load("Report.rem", strSQL, p);
 
-                        DataRow[] drArea = dsArea.Tables[0].Select();
-                        for (int i = 0; i < drArea.Length; i++)
+                        DataRow[] drSubArea = dsArea.Tables[0].Select();
+                        for (int i = 0; i < drSubArea.Length; i++)
                         {
                             if (i == 0)
-                                wstrFilter = "'" + drArea[i]["AREA_NO"].ToString() + "'";
+                                wstrFilter = "'" + drSubArea[i]["AREA_NO"].ToString() + "'";
                             else
-                                wstrFilter = wstrFilter + ",'" + drArea[i]["AREA_NO"].ToString() + "'";
+                                wstrFilter = wstrFilter + ",'" + drSubArea[i]["AREA_NO"].ToString() + "'";
                         }
                         wstrFilter = string.Format("AREA_NO IN ({0})", wstrFilter);
                     }

@@ -353,7 +353,7 @@ namespace Priratec.Windows.Forms
             this.btnLower = new CButtonXP();
             this.btnUpper = new CButtonXP();
             this.palMain.SuspendLayout();
-            this.cImage.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)this.cImage).BeginInit();
             this.cPanel1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -478,7 +478,7 @@ namespace Priratec.Windows.Forms
             this.Size = new System.Drawing.Size(683, 436);
             this.CloseForm += new System.ComponentModel.CancelEventHandler(this.CMloadFileImg_CloseForm);
             this.palMain.ResumeLayout(false);
-            this.cImage.EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.cImage).EndInit();
             this.cPanel1.ResumeLayout(false);
             this.ResumeLayout(false);
 

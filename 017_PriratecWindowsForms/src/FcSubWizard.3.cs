@@ -46,7 +46,7 @@ namespace Priratec.Windows.Forms
                     {
                         try
                         {
-                            Design.CLabel ctrl = c as CLabel;
+                            CLabel ctrl = c as CLabel;
                             if (!String.IsNullOrEmpty(ctrl.DataMember) && !isRepeater)
                             {
                                 c.DataBindings.Clear();
@@ -65,7 +65,7 @@ namespace Priratec.Windows.Forms
                     {
                         try
                         {
-                            Design.CTextBox ctrl = c as CTextBox;
+                            CTextBox ctrl = c as CTextBox;
                             if (!String.IsNullOrEmpty(ctrl.DataMember) && !isRepeater)
                             {
                                 c.DataBindings.Clear();
@@ -84,7 +84,7 @@ namespace Priratec.Windows.Forms
                     {
                         try
                         {
-                            Design.CCheckBox ctrl = c as CCheckBox;
+                            CCheckBox ctrl = c as CCheckBox;
                             if (!String.IsNullOrEmpty(ctrl.DataMember) && !isRepeater)
                             {
                                 c.DataBindings.Clear();

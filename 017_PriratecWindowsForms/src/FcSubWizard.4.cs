@@ -21,11 +21,7 @@ namespace Priratec.Windows.Forms
         /// <summary>Marks the chosen toolbar button (the others are released).</summary>
         private void setImgKey(ToolStripButton btn)
         {
-            foreach (ToolStripItem item in toolStrip.Items)
-            {
-                ToolStripButton b = item as ToolStripButton;
-                if (b != null) b.Checked = b == btn;
-            }
+            FcWizardUi.Check(toolStrip, btn);
         }
 
         private void toolStripButton_Click(object sender, EventArgs e)
@@ -78,12 +74,7 @@ namespace Priratec.Windows.Forms
 
         private void listView_MouseMove(object sender, MouseEventArgs e)
         {
-            ListView lv = sender as ListView;
-            ListViewItem item = lv == null ? null : lv.GetItemAt(e.X, e.Y);
-            if (item == null)
-                tooltip.Hide(this);
-            else if (tooltip.GetToolTip(lv) != item.Text)
-                tooltip.SetToolTip(lv, item.Text);
+            FcWizardUi.ShowItemTip(tooltip, this, sender, e);
         }
 
         /// <summary>Step 2: the chart's data and titles in the property grid.</summary>
@@ -109,25 +100,17 @@ namespace Priratec.Windows.Forms
         /// <summary>A colour label: picks its colour, which the binding writes into the chart.</summary>
         private void BgColor_Click(object sender, EventArgs e)
         {
-            Control lbl = sender as Control;
-            colorDialog1.Color = lbl.BackColor;
-            if (colorDialog1.ShowDialog(this) != DialogResult.OK) return;
-            lbl.BackColor = colorDialog1.Color;
-            foreach (Binding b in lbl.DataBindings) b.WriteValue();
-            RefreshFlash();
+            if (FcWizardUi.PickColor(colorDialog1, this, sender as Control))
+                RefreshFlash();
         }
 
         /// <summary>Palette button N: picks the colour of the N-th set or series.</summary>
         private void btnC1_Click(object sender, EventArgs e)
         {
-            Control btn = sender as Control;
-            colorDialog1.Color = btn.BackColor;
-            if (Fg == null || colorDialog1.ShowDialog(this) != DialogResult.OK) return;
-            btn.BackColor = colorDialog1.Color;
-            List<string> colors = new List<string>();
-            foreach (Control c in btn.Parent.Controls)
-                colors.Add(string.Format("{0:X2}{1:X2}{2:X2}", c.BackColor.R, c.BackColor.G, c.BackColor.B));
-            Fg.Colors = string.Join(",", colors.ToArray());
+            if (Fg == null) return;
+            string palette = FcWizardUi.PickPalette(colorDialog1, this, sender as Control);
+            if (palette == null) return;
+            Fg.Colors = palette;
             RefreshFlash();
         }
 

@@ -103,7 +103,7 @@ namespace Priratec.Windows.Forms
             dsSrc = _dsSrc;
             dsFC = _dsFC;
             ColumnsInfo = _columnsInfo;
-            wcTableName = _wcTableName;
+            this._wcTableName = _wcTableName;
             DecimalPrecision = decimalPrecision;
             NoCReportKey = _noCReportKey;
             InitializeComponent();

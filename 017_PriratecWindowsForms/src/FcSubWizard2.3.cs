@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using FlashChart;
+using TfChartDx = Priratec.Windows.Forms.FcSubWizard.TfChartDx;
 
 namespace Priratec.Windows.Forms
 {

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 
 using Priratec.Common.Utility;
 using Priratec.Common.CommonVar;
+using TfChartDx = Priratec.Windows.Forms.FcSubWizard.TfChartDx;
 namespace Priratec.Windows.Forms
 {
     public partial class FcSubWizard2 : Form

@@ -36,7 +36,7 @@ namespace Priratec.Windows.Forms
             cLabel129.UseCompatibleTextRendering = true;
             resources.ApplyResources(txtDoughnutWidth, "txtDoughnutWidth");
             txtDoughnutWidth.Name = "txtDoughnutWidth";
-            txtDoughnutWidth.TextDataType = Priratec.Common.CommonVar.EDataType.Numeric;
+            txtDoughnutWidth.TextDataType = EDataType.Numeric;
             txtDoughnutWidth.Leave += new System.EventHandler(txtGridViewHeight_Leave);
             txtDoughnutWidth.MouseEnter += new System.EventHandler(txtGridViewHeight_MouseEnter);
             resources.ApplyResources(cLabel130, "cLabel130");
@@ -51,7 +51,7 @@ namespace Priratec.Windows.Forms
             chkDoughnutEptExcel.UseVisualStyleBackColor = true;
             resources.ApplyResources(txtDoughnutHeight, "txtDoughnutHeight");
             txtDoughnutHeight.Name = "txtDoughnutHeight";
-            txtDoughnutHeight.TextDataType = Priratec.Common.CommonVar.EDataType.Numeric;
+            txtDoughnutHeight.TextDataType = EDataType.Numeric;
             txtDoughnutHeight.Leave += new System.EventHandler(txtGridViewHeight_Leave);
             txtDoughnutHeight.MouseEnter += new System.EventHandler(txtGridViewHeight_MouseEnter);
             resources.ApplyResources(chkDoughnutAllRow, "chkDoughnutAllRow");
@@ -145,7 +145,7 @@ namespace Priratec.Windows.Forms
             cLabel135.UseCompatibleTextRendering = true;
             resources.ApplyResources(txtPie3DWidth, "txtPie3DWidth");
             txtPie3DWidth.Name = "txtPie3DWidth";
-            txtPie3DWidth.TextDataType = Priratec.Common.CommonVar.EDataType.Numeric;
+            txtPie3DWidth.TextDataType = EDataType.Numeric;
             txtPie3DWidth.Leave += new System.EventHandler(txtGridViewHeight_Leave);
             txtPie3DWidth.MouseEnter += new System.EventHandler(txtGridViewHeight_MouseEnter);
             resources.ApplyResources(cLabel136, "cLabel136");
@@ -160,7 +160,7 @@ namespace Priratec.Windows.Forms
             chkPie3DEptExcel.UseVisualStyleBackColor = true;
             resources.ApplyResources(txtPie3DHeight, "txtPie3DHeight");
             txtPie3DHeight.Name = "txtPie3DHeight";
-            txtPie3DHeight.TextDataType = Priratec.Common.CommonVar.EDataType.Numeric;
+            txtPie3DHeight.TextDataType = EDataType.Numeric;
             txtPie3DHeight.Leave += new System.EventHandler(txtGridViewHeight_Leave);
             txtPie3DHeight.MouseEnter += new System.EventHandler(txtGridViewHeight_MouseEnter);
             resources.ApplyResources(chkPie3DAllRow, "chkPie3DAllRow");
@@ -254,7 +254,7 @@ namespace Priratec.Windows.Forms
             cLabel141.UseCompatibleTextRendering = true;
             resources.ApplyResources(txtDoughnut3DWidth, "txtDoughnut3DWidth");
             txtDoughnut3DWidth.Name = "txtDoughnut3DWidth";
-            txtDoughnut3DWidth.TextDataType = Priratec.Common.CommonVar.EDataType.Numeric;
+            txtDoughnut3DWidth.TextDataType = EDataType.Numeric;
             txtDoughnut3DWidth.Leave += new System.EventHandler(txtGridViewHeight_Leave);
             txtDoughnut3DWidth.MouseEnter += new System.EventHandler(txtGridViewHeight_MouseEnter);
             resources.ApplyResources(cLabel142, "cLabel142");
@@ -269,7 +269,7 @@ namespace Priratec.Windows.Forms
             chkDoughnut3DEptExcel.UseVisualStyleBackColor = true;
             resources.ApplyResources(txtDoughnut3DHeight, "txtDoughnut3DHeight");
             txtDoughnut3DHeight.Name = "txtDoughnut3DHeight";
-            txtDoughnut3DHeight.TextDataType = Priratec.Common.CommonVar.EDataType.Numeric;
+            txtDoughnut3DHeight.TextDataType = EDataType.Numeric;
             txtDoughnut3DHeight.Leave += new System.EventHandler(txtGridViewHeight_Leave);
             txtDoughnut3DHeight.MouseEnter += new System.EventHandler(txtGridViewHeight_MouseEnter);
             resources.ApplyResources(chkDoughnut3DAllRow, "chkDoughnut3DAllRow");
@@ -363,7 +363,7 @@ namespace Priratec.Windows.Forms
             cLabel147.UseCompatibleTextRendering = true;
             resources.ApplyResources(txtFunnelWidth, "txtFunnelWidth");
             txtFunnelWidth.Name = "txtFunnelWidth";
-            txtFunnelWidth.TextDataType = Priratec.Common.CommonVar.EDataType.Numeric;
+            txtFunnelWidth.TextDataType = EDataType.Numeric;
             txtFunnelWidth.Leave += new System.EventHandler(txtGridViewHeight_Leave);
             txtFunnelWidth.MouseEnter += new System.EventHandler(txtGridViewHeight_MouseEnter);
             resources.ApplyResources(cLabel148, "cLabel148");
@@ -378,7 +378,7 @@ namespace Priratec.Windows.Forms
             chkFunnelEptExcel.UseVisualStyleBackColor = true;
             resources.ApplyResources(txtFunnelHeight, "txtFunnelHeight");
             txtFunnelHeight.Name = "txtFunnelHeight";
-            txtFunnelHeight.TextDataType = Priratec.Common.CommonVar.EDataType.Numeric;
+            txtFunnelHeight.TextDataType = EDataType.Numeric;
             txtFunnelHeight.Leave += new System.EventHandler(txtGridViewHeight_Leave);
             txtFunnelHeight.MouseEnter += new System.EventHandler(txtGridViewHeight_MouseEnter);
             resources.ApplyResources(chkFunnelAllRow, "chkFunnelAllRow");
@@ -472,7 +472,7 @@ namespace Priratec.Windows.Forms
             cLabel153.UseCompatibleTextRendering = true;
             resources.ApplyResources(txtFunnel3DWidth, "txtFunnel3DWidth");
             txtFunnel3DWidth.Name = "txtFunnel3DWidth";
-            txtFunnel3DWidth.TextDataType = Priratec.Common.CommonVar.EDataType.Numeric;
+            txtFunnel3DWidth.TextDataType = EDataType.Numeric;
             txtFunnel3DWidth.Leave += new System.EventHandler(txtGridViewHeight_Leave);
             txtFunnel3DWidth.MouseEnter += new System.EventHandler(txtGridViewHeight_MouseEnter);
             resources.ApplyResources(cLabel154, "cLabel154");
@@ -487,7 +487,7 @@ namespace Priratec.Windows.Forms
             chkFunnel3DEptExcel.UseVisualStyleBackColor = true;
             resources.ApplyResources(txtFunnel3DHeight, "txtFunnel3DHeight");
             txtFunnel3DHeight.Name = "txtFunnel3DHeight";
-            txtFunnel3DHeight.TextDataType = Priratec.Common.CommonVar.EDataType.Numeric;
+            txtFunnel3DHeight.TextDataType = EDataType.Numeric;
             txtFunnel3DHeight.Leave += new System.EventHandler(txtGridViewHeight_Leave);
             txtFunnel3DHeight.MouseEnter += new System.EventHandler(txtGridViewHeight_MouseEnter);
             resources.ApplyResources(chkFunnel3DAllRow, "chkFunnel3DAllRow");
@@ -600,7 +600,7 @@ namespace Priratec.Windows.Forms
             cLabel47.UseCompatibleTextRendering = true;
             resources.ApplyResources(txtRGDGRedSV, "txtRGDGRedSV");
             txtRGDGRedSV.Name = "txtRGDGRedSV";
-            txtRGDGRedSV.TextDataType = Priratec.Common.CommonVar.EDataType.Decimal;
+            txtRGDGRedSV.TextDataType = EDataType.Decimal;
             txtRGDGRedSV.MouseEnter += new System.EventHandler(txtGaugeRedSV_MouseEnter);
             resources.ApplyResources(cLabel48, "cLabel48");
             cLabel48.Name = "cLabel48";
@@ -619,23 +619,23 @@ namespace Priratec.Windows.Forms
             cLabel52.UseCompatibleTextRendering = true;
             resources.ApplyResources(txtRGDGRedEV, "txtRGDGRedEV");
             txtRGDGRedEV.Name = "txtRGDGRedEV";
-            txtRGDGRedEV.TextDataType = Priratec.Common.CommonVar.EDataType.Decimal;
+            txtRGDGRedEV.TextDataType = EDataType.Decimal;
             txtRGDGRedEV.MouseEnter += new System.EventHandler(txtGaugeRedSV_MouseEnter);
             resources.ApplyResources(txtRGDGYellowSV, "txtRGDGYellowSV");
             txtRGDGYellowSV.Name = "txtRGDGYellowSV";
-            txtRGDGYellowSV.TextDataType = Priratec.Common.CommonVar.EDataType.Decimal;
+            txtRGDGYellowSV.TextDataType = EDataType.Decimal;
             txtRGDGYellowSV.MouseEnter += new System.EventHandler(txtGaugeRedSV_MouseEnter);
             resources.ApplyResources(txtRGDGYellowEV, "txtRGDGYellowEV");
             txtRGDGYellowEV.Name = "txtRGDGYellowEV";
-            txtRGDGYellowEV.TextDataType = Priratec.Common.CommonVar.EDataType.Decimal;
+            txtRGDGYellowEV.TextDataType = EDataType.Decimal;
             txtRGDGYellowEV.MouseEnter += new System.EventHandler(txtGaugeRedSV_MouseEnter);
             resources.ApplyResources(txtRGDGGreenSV, "txtRGDGGreenSV");
             txtRGDGGreenSV.Name = "txtRGDGGreenSV";
-            txtRGDGGreenSV.TextDataType = Priratec.Common.CommonVar.EDataType.Decimal;
+            txtRGDGGreenSV.TextDataType = EDataType.Decimal;
             txtRGDGGreenSV.MouseEnter += new System.EventHandler(txtGaugeRedSV_MouseEnter);
             resources.ApplyResources(txtRGDGGreenEV, "txtRGDGGreenEV");
             txtRGDGGreenEV.Name = "txtRGDGGreenEV";
-            txtRGDGGreenEV.TextDataType = Priratec.Common.CommonVar.EDataType.Decimal;
+            txtRGDGGreenEV.TextDataType = EDataType.Decimal;
             txtRGDGGreenEV.MouseEnter += new System.EventHandler(txtGaugeRedSV_MouseEnter);
             resources.ApplyResources(cLabel42, "cLabel42");
             cLabel42.Name = "cLabel42";
@@ -678,7 +678,7 @@ namespace Priratec.Windows.Forms
             cLabel31.UseCompatibleTextRendering = true;
             resources.ApplyResources(txtRGDGPerCount, "txtRGDGPerCount");
             txtRGDGPerCount.Name = "txtRGDGPerCount";
-            txtRGDGPerCount.TextDataType = Priratec.Common.CommonVar.EDataType.Decimal;
+            txtRGDGPerCount.TextDataType = EDataType.Decimal;
             txtRGDGPerCount.Leave += new System.EventHandler(txtGridViewHeight_Leave);
             txtRGDGPerCount.MouseEnter += new System.EventHandler(txtGridViewHeight_MouseEnter);
             cGroupBox16.Controls.Add(tableLayoutPanel15);

@@ -198,7 +198,7 @@ namespace Priratec.Windows.Forms
         private WebHeaderCollection GetHead()
         {
             WebHeaderCollection pHeader = new WebHeaderCollection();
-            pHeader[HttpRequestHeader.Authorization] = "Basic " + GetTokenKey(Priratec.Common.CommonVar.CompHelper.Information.SPC_Comp["HYFAKE_APPKEY"].ToString());
+            pHeader[HttpRequestHeader.Authorization] = "Basic " + GetTokenKey(Priratec.Global.CompHelper.Information.SPC_Comp["HYFAKE_APPKEY"].ToString());
             pHeader["API_LANG_ID"] = this.GetLangId();
             return pHeader;
         }

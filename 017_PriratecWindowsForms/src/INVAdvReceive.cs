@@ -612,7 +612,7 @@ namespace Priratec.Windows.Forms
 
         private void cDataGrid1_BeforeRefresh(object sender, System.EventArgs e)
         {
-            Windows.Forms.Helpers.CDataGridSetupHelper.SetBillDecimalDigits(cDataGrid1);
+            CDataGridSetupHelper.SetBillDecimalDigits(cDataGrid1);
         }
 
         /// <summary>

@@ -87,7 +87,7 @@ namespace Priratec.Windows.Forms
                 }
                 else
                 {
-                    _contentData = GetData(_bil_ID, _aryBilNo, _cusNo,salm,true);
+                    _contentData = GetData(_bil_ID, _aryBilNo, _cusNo,salm,true, null);
                 }
             }
             else

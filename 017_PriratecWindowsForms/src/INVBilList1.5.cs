@@ -73,7 +73,7 @@ namespace Priratec.Windows.Forms
             }
             if (e.Value.ToString().Length > 0)
             {
-                PriratecDataSet ds = DataAssistant.LocalDataAssistant("CUST");
+                LocalDataAssistant ds = DataAssistant.LocalDataAssistant("CUST");
                 DataRow dr = ds.Find(e.Value.ToString());
                 if (dr != null && dr.Table.Columns.Contains("NAME"))
                 {
@@ -87,7 +87,7 @@ namespace Priratec.Windows.Forms
             if (string.Compare(this.txtCusNo.Text, txtCusNo.OldText) != 0)
             {
                 if (string.IsNullOrEmpty(this.txtCusNo.Text)) return;
-                PriratecDataSet ds = DataAssistant.LocalDataAssistant("CUST");
+                LocalDataAssistant ds = DataAssistant.LocalDataAssistant("CUST");
                 DataRow dr = ds.Find(this.txtCusNo.Text);
                 if (dr != null)
                 {
@@ -114,7 +114,7 @@ namespace Priratec.Windows.Forms
             }
             if (e.Value.ToString().Length > 0)
             {
-                PriratecDataSet ds = DataAssistant.LocalDataAssistant("MY_WH");
+                LocalDataAssistant ds = DataAssistant.LocalDataAssistant("MY_WH");
                 DataRow dr = ds.Find(e.Value.ToString());
                 if (dr != null && dr.Table.Columns.Contains("NAME"))
                 {
@@ -128,7 +128,7 @@ namespace Priratec.Windows.Forms
             if (string.Compare(this.txtWh.Text, txtWh.OldText) != 0)
             {
                 if (string.IsNullOrEmpty(this.txtWh.Text)) return;
-                PriratecDataSet ds = DataAssistant.LocalDataAssistant("MY_WH");
+                LocalDataAssistant ds = DataAssistant.LocalDataAssistant("MY_WH");
                 DataRow dr = ds.Find(this.txtWh.Text);
                 if (dr != null)
                 {
@@ -146,7 +146,7 @@ namespace Priratec.Windows.Forms
             this.txtCW.ReadOnly = true;
             if (!string.IsNullOrEmpty(this.txtWh.Text))
             {
-                PriratecDataSet ds = this.DataAssistant.LocalDataAssistant("MY_WH");
+                LocalDataAssistant ds = this.DataAssistant.LocalDataAssistant("MY_WH");
                 DataRow dr = ds.Find(this.txtWh.Text);
                 if (dr != null && dr["CW_FLAG"].ToString() == "T")
                 {
@@ -168,7 +168,7 @@ namespace Priratec.Windows.Forms
                 if (!string.IsNullOrEmpty(this.txtCW.Text))
                 {
                     DataAssistant dataAssistant = new DataAssistant();
-                    PriratecDataSet ds = dataAssistant.LocalDataAssistant("CW_WH");
+                    LocalDataAssistant ds = dataAssistant.LocalDataAssistant("CW_WH");
                     DataRow dr = ds.Find(this.txtCW.Text);
                     if (dr == null || dr["WH"].ToString() != this.txtWh.Text)
                     {
@@ -184,7 +184,7 @@ namespace Priratec.Windows.Forms
         {
             if (!string.IsNullOrEmpty(e.Value.ToString()))
             {
-                PriratecDataSet ds = this.DataAssistant.LocalDataAssistant("DEPT");
+                LocalDataAssistant ds = this.DataAssistant.LocalDataAssistant("DEPT");
                 DataRow dr = ds.Find(e.Value.ToString());
                 if (dr != null && dr.Table.Columns.Contains("NAME"))
                 {
@@ -228,7 +228,7 @@ namespace Priratec.Windows.Forms
             if (!string.IsNullOrEmpty(this.txtSalNo.Text))
             {
                 bool isExist = false;
-                PriratecDataSet ds = this.DataAssistant.LocalDataAssistant("SALM");
+                LocalDataAssistant ds = this.DataAssistant.LocalDataAssistant("SALM");
                 DataRow dr = ds.Find(this.txtSalNo.Text);
                 if (dr != null)
                 {
@@ -248,7 +248,7 @@ namespace Priratec.Windows.Forms
         private bool IsPrdtABC(string prdtNo)
         {
             bool flag = false;
-            PriratecDataSet prdtds = DataAssistant.LocalDataAssistant("PRDT");
+            LocalDataAssistant prdtds = DataAssistant.LocalDataAssistant("PRDT");
             DataRow dr = prdtds.Find(prdtNo);
             if (dr != null)
             {
@@ -448,7 +448,7 @@ namespace Priratec.Windows.Forms
         {
             if (e.Value.ToString().Length > 0)
             {
-                PriratecDataSet ds = this.DataAssistant.LocalDataAssistant("MARK");
+                LocalDataAssistant ds = this.DataAssistant.LocalDataAssistant("MARK");
                 DataRow dr = ds.Find(e.Value.ToString());
                 if (dr != null && dr.Table.Columns.Contains("NAME"))
                 {
@@ -461,7 +461,7 @@ namespace Priratec.Windows.Forms
         {
             if (e.Value.ToString().Length > 0)
             {
-                PriratecDataSet ds = this.DataAssistant.LocalDataAssistant("MARK");
+                LocalDataAssistant ds = this.DataAssistant.LocalDataAssistant("MARK");
                 DataRow dr = ds.Find(e.Value.ToString());
                 if (dr != null && dr.Table.Columns.Contains("NAME"))
                 {
@@ -473,7 +473,7 @@ namespace Priratec.Windows.Forms
         //selected field
         private void cDataGrid1_Enter(object sender, EventArgs e)
         {
-            DataView cmDt = (DataView)this.BindingContext[this.cDataGrid1.DataSource, this._dataMember].List;
+            DataView cmDt = (DataView)((CurrencyManager)this.BindingContext[this.cDataGrid1.DataSource, this._dataMember]).List;
             for (int i = 0; i < cmDt.Count; i++)
             {
                 if (this.cDataGrid1.IsSelected(i))
@@ -485,7 +485,7 @@ namespace Priratec.Windows.Forms
 
         private void cDataGrid1_Leave(object sender, EventArgs e)
         {
-            DataView cmDt = (DataView)this.BindingContext[this.cDataGrid1.DataSource, this._dataMember].List;
+            DataView cmDt = (DataView)((CurrencyManager)this.BindingContext[this.cDataGrid1.DataSource, this._dataMember]).List;
             for (int i = 0; i < cmDt.Count; i++)
             {
                 if (this.cDataGrid1.IsSelected(i))
@@ -497,7 +497,7 @@ namespace Priratec.Windows.Forms
 
         private void cDataGrid1_Click(object sender, EventArgs e)
         {
-            DataView cmDt = (DataView)this.BindingContext[this.cDataGrid1.DataSource, this._dataMember].List;
+            DataView cmDt = (DataView)((CurrencyManager)this.BindingContext[this.cDataGrid1.DataSource, this._dataMember]).List;
             for (int i = 0; i < cmDt.Count; i++)
             {
                 if (this.cDataGrid1.IsSelected(i))
@@ -588,7 +588,7 @@ namespace Priratec.Windows.Forms
                     this.txtCWOut.Text = string.Empty;
                     return;
                 }
-                PriratecDataSet ds = this.DataAssistant.LocalDataAssistant("MY_WH");
+                LocalDataAssistant ds = this.DataAssistant.LocalDataAssistant("MY_WH");
                 DataRow dr = ds.Find(this.txtWnOut.Text);
                 if (dr == null)
                 {
@@ -611,7 +611,7 @@ namespace Priratec.Windows.Forms
                     this.txtCWIn.Text = string.Empty;
                     return;
                 }
-                PriratecDataSet ds = this.DataAssistant.LocalDataAssistant("MY_WH");
+                LocalDataAssistant ds = this.DataAssistant.LocalDataAssistant("MY_WH");
                 DataRow dr = ds.Find(this.txtWhIn.Text);
                 if (dr == null)
                 {
@@ -635,7 +635,7 @@ namespace Priratec.Windows.Forms
             this.txtCWOut.ReadOnly = true;
             if (!string.IsNullOrEmpty(this.txtWnOut.Text))
             {
-                PriratecDataSet ds = this.DataAssistant.LocalDataAssistant("MY_WH");
+                LocalDataAssistant ds = this.DataAssistant.LocalDataAssistant("MY_WH");
                 DataRow dr = ds.Find(this.txtWnOut.Text);
                 if (dr != null && dr["CW_FLAG"].ToString() == "T")
                 {
@@ -657,7 +657,7 @@ namespace Priratec.Windows.Forms
                 if (!string.IsNullOrEmpty(this.txtCWOut.Text))
                 {
                     DataAssistant dataAssistant = new DataAssistant();
-                    PriratecDataSet ds = dataAssistant.LocalDataAssistant("CW_WH");
+                    LocalDataAssistant ds = dataAssistant.LocalDataAssistant("CW_WH");
                     DataRow dr = ds.Find(this.txtCWOut.Text);
                     if (dr == null || dr["WH"].ToString() != this.txtWnOut.Text)
                     {
@@ -674,7 +674,7 @@ namespace Priratec.Windows.Forms
             this.txtCWIn.ReadOnly = true;
             if (!string.IsNullOrEmpty(this.txtWhIn.Text))
             {
-                PriratecDataSet ds = this.DataAssistant.LocalDataAssistant("MY_WH");
+                LocalDataAssistant ds = this.DataAssistant.LocalDataAssistant("MY_WH");
                 DataRow dr = ds.Find(this.txtWhIn.Text);
                 if (dr != null && dr["CW_FLAG"].ToString() == "T")
                 {
@@ -691,7 +691,7 @@ namespace Priratec.Windows.Forms
                 if (!string.IsNullOrEmpty(this.txtCWIn.Text))
                 {
                     DataAssistant dataAssistant = new DataAssistant();
-                    PriratecDataSet ds = dataAssistant.LocalDataAssistant("CW_WH");
+                    LocalDataAssistant ds = dataAssistant.LocalDataAssistant("CW_WH");
                     DataRow dr = ds.Find(this.txtCWIn.Text);
                     if (dr == null || dr["WH"].ToString() != this.txtWhIn.Text)
                     {

@@ -221,11 +221,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtCusNo.BackColor = System.Drawing.SystemColors.Window;
             this.txtCusNo.BilNo = null;
-            this.txtCusNo.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txtCusNo.BlankSearchType = EBlankSearchType.None;
             this.txtCusNo.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtCusNo.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtCusNo.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtCusNo.ConditionType = Priratec.Global.EConditionType.Like;
+            this.txtCusNo.ConditionType = EConditionType.Like;
             this.txtCusNo.CustomLocalDataJoin = null;
             this.txtCusNo.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtCusNo, "txtCusNo");
@@ -250,11 +250,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtWh.BackColor = System.Drawing.SystemColors.Window;
             this.txtWh.BilNo = null;
-            this.txtWh.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txtWh.BlankSearchType = EBlankSearchType.None;
             this.txtWh.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtWh.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtWh.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtWh.ConditionType = Priratec.Global.EConditionType.Like;
+            this.txtWh.ConditionType = EConditionType.Like;
             this.txtWh.CustomLocalDataJoin = null;
             this.txtWh.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtWh, "txtWh");
@@ -279,11 +279,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtWnOut.BackColor = System.Drawing.SystemColors.Window;
             this.txtWnOut.BilNo = null;
-            this.txtWnOut.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txtWnOut.BlankSearchType = EBlankSearchType.None;
             this.txtWnOut.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtWnOut.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtWnOut.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtWnOut.ConditionType = Priratec.Global.EConditionType.Like;
+            this.txtWnOut.ConditionType = EConditionType.Like;
             this.txtWnOut.CustomLocalDataJoin = null;
             this.txtWnOut.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtWnOut, "txtWnOut");
@@ -352,11 +352,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtCusNo2.BackColor = System.Drawing.SystemColors.Window;
             this.txtCusNo2.BilNo = null;
-            this.txtCusNo2.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txtCusNo2.BlankSearchType = EBlankSearchType.None;
             this.txtCusNo2.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtCusNo2.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtCusNo2.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtCusNo2.ConditionType = Priratec.Global.EConditionType.Like;
+            this.txtCusNo2.ConditionType = EConditionType.Like;
             this.txtCusNo2.CustomLocalDataJoin = null;
             this.txtCusNo2.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtCusNo2, "txtCusNo2");
@@ -381,11 +381,11 @@ namespace Priratec.Windows.Forms
             // 
             this.cTxtBoxZDWH.BackColor = System.Drawing.SystemColors.Window;
             this.cTxtBoxZDWH.BilNo = null;
-            this.cTxtBoxZDWH.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.cTxtBoxZDWH.BlankSearchType = EBlankSearchType.None;
             this.cTxtBoxZDWH.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.cTxtBoxZDWH.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.cTxtBoxZDWH.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.cTxtBoxZDWH.ConditionType = Priratec.Global.EConditionType.Like;
+            this.cTxtBoxZDWH.ConditionType = EConditionType.Like;
             this.cTxtBoxZDWH.CustomLocalDataJoin = null;
             this.cTxtBoxZDWH.CustomQueryWinItem = null;
             resources.ApplyResources(this.cTxtBoxZDWH, "cTxtBoxZDWH");
@@ -416,11 +416,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtWhIn.BackColor = System.Drawing.SystemColors.Window;
             this.txtWhIn.BilNo = null;
-            this.txtWhIn.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txtWhIn.BlankSearchType = EBlankSearchType.None;
             this.txtWhIn.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtWhIn.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtWhIn.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtWhIn.ConditionType = Priratec.Global.EConditionType.Like;
+            this.txtWhIn.ConditionType = EConditionType.Like;
             this.txtWhIn.CustomLocalDataJoin = null;
             this.txtWhIn.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtWhIn, "txtWhIn");
@@ -444,11 +444,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtCWOut.BackColor = System.Drawing.SystemColors.Window;
             this.txtCWOut.BilNo = null;
-            this.txtCWOut.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txtCWOut.BlankSearchType = EBlankSearchType.None;
             this.txtCWOut.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtCWOut.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtCWOut.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtCWOut.ConditionType = Priratec.Global.EConditionType.Like;
+            this.txtCWOut.ConditionType = EConditionType.Like;
             this.txtCWOut.CustomLocalDataJoin = null;
             this.txtCWOut.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtCWOut, "txtCWOut");
@@ -473,11 +473,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtCWIn.BackColor = System.Drawing.SystemColors.Window;
             this.txtCWIn.BilNo = null;
-            this.txtCWIn.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txtCWIn.BlankSearchType = EBlankSearchType.None;
             this.txtCWIn.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtCWIn.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtCWIn.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtCWIn.ConditionType = Priratec.Global.EConditionType.Like;
+            this.txtCWIn.ConditionType = EConditionType.Like;
             this.txtCWIn.CustomLocalDataJoin = null;
             this.txtCWIn.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtCWIn, "txtCWIn");
@@ -502,11 +502,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtSalNo.BackColor = System.Drawing.SystemColors.Window;
             this.txtSalNo.BilNo = null;
-            this.txtSalNo.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txtSalNo.BlankSearchType = EBlankSearchType.None;
             this.txtSalNo.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtSalNo.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtSalNo.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtSalNo.ConditionType = Priratec.Global.EConditionType.Like;
+            this.txtSalNo.ConditionType = EConditionType.Like;
             this.txtSalNo.CustomLocalDataJoin = null;
             this.txtSalNo.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtSalNo, "txtSalNo");
@@ -523,11 +523,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtDep.BackColor = System.Drawing.SystemColors.Window;
             this.txtDep.BilNo = null;
-            this.txtDep.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txtDep.BlankSearchType = EBlankSearchType.None;
             this.txtDep.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtDep.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtDep.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtDep.ConditionType = Priratec.Global.EConditionType.Like;
+            this.txtDep.ConditionType = EConditionType.Like;
             this.txtDep.CustomLocalDataJoin = null;
             this.txtDep.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtDep, "txtDep");
@@ -560,11 +560,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtCW.BackColor = System.Drawing.SystemColors.Window;
             this.txtCW.BilNo = null;
-            this.txtCW.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txtCW.BlankSearchType = EBlankSearchType.None;
             this.txtCW.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtCW.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtCW.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtCW.ConditionType = Priratec.Global.EConditionType.Like;
+            this.txtCW.ConditionType = EConditionType.Like;
             this.txtCW.CustomLocalDataJoin = null;
             this.txtCW.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtCW, "txtCW");
@@ -597,7 +597,7 @@ namespace Priratec.Windows.Forms
             // 
             this.btnOk.AdjustImageLocation = new System.Drawing.Point(0, 0);
             resources.ApplyResources(this.btnOk, "btnOk");
-            this.btnOk.BtnStyle = Priratec.Common.Utility.XPStyle.OfficeXP;
+            this.btnOk.BtnStyle = XPStyle.OfficeXP;
             this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOk.Name = "btnOk";
             this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
@@ -717,11 +717,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtPrdNoE.BackColor = System.Drawing.SystemColors.Window;
             this.txtPrdNoE.BilNo = null;
-            this.txtPrdNoE.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txtPrdNoE.BlankSearchType = EBlankSearchType.None;
             this.txtPrdNoE.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtPrdNoE.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtPrdNoE.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtPrdNoE.ConditionType = Priratec.Global.EConditionType.Like;
+            this.txtPrdNoE.ConditionType = EConditionType.Like;
             this.txtPrdNoE.CustomLocalDataJoin = null;
             this.txtPrdNoE.CustomQueryWinItem = null;
             this.txtPrdNoE.DataMember = null;
@@ -759,11 +759,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtCusNoE.BackColor = System.Drawing.SystemColors.Window;
             this.txtCusNoE.BilNo = null;
-            this.txtCusNoE.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txtCusNoE.BlankSearchType = EBlankSearchType.None;
             this.txtCusNoE.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtCusNoE.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtCusNoE.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtCusNoE.ConditionType = Priratec.Global.EConditionType.Like;
+            this.txtCusNoE.ConditionType = EConditionType.Like;
             this.txtCusNoE.CustomLocalDataJoin = null;
             this.txtCusNoE.CustomQueryWinItem = null;
             this.txtCusNoE.DataMember = null;
@@ -787,11 +787,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtCusNoB.BackColor = System.Drawing.SystemColors.Window;
             this.txtCusNoB.BilNo = null;
-            this.txtCusNoB.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txtCusNoB.BlankSearchType = EBlankSearchType.None;
             this.txtCusNoB.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtCusNoB.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtCusNoB.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtCusNoB.ConditionType = Priratec.Global.EConditionType.Like;
+            this.txtCusNoB.ConditionType = EConditionType.Like;
             this.txtCusNoB.CustomLocalDataJoin = null;
             this.txtCusNoB.CustomQueryWinItem = null;
             this.txtCusNoB.DataMember = null;
@@ -868,11 +868,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtBilNoB.BackColor = System.Drawing.SystemColors.Window;
             this.txtBilNoB.BilNo = null;
-            this.txtBilNoB.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txtBilNoB.BlankSearchType = EBlankSearchType.None;
             this.txtBilNoB.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtBilNoB.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtBilNoB.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtBilNoB.ConditionType = Priratec.Global.EConditionType.Like;
+            this.txtBilNoB.ConditionType = EConditionType.Like;
             this.txtBilNoB.CustomLocalDataJoin = null;
             this.txtBilNoB.CustomQueryWinItem = null;
             this.txtBilNoB.DataMember = null;
@@ -896,11 +896,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtBilNoE.BackColor = System.Drawing.SystemColors.Window;
             this.txtBilNoE.BilNo = null;
-            this.txtBilNoE.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txtBilNoE.BlankSearchType = EBlankSearchType.None;
             this.txtBilNoE.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtBilNoE.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtBilNoE.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtBilNoE.ConditionType = Priratec.Global.EConditionType.Like;
+            this.txtBilNoE.ConditionType = EConditionType.Like;
             this.txtBilNoE.CustomLocalDataJoin = null;
             this.txtBilNoE.CustomQueryWinItem = null;
             this.txtBilNoE.DataMember = null;
@@ -915,11 +915,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtPrdNoB.BackColor = System.Drawing.SystemColors.Window;
             this.txtPrdNoB.BilNo = null;
-            this.txtPrdNoB.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txtPrdNoB.BlankSearchType = EBlankSearchType.None;
             this.txtPrdNoB.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtPrdNoB.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtPrdNoB.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtPrdNoB.ConditionType = Priratec.Global.EConditionType.Like;
+            this.txtPrdNoB.ConditionType = EConditionType.Like;
             this.txtPrdNoB.CustomLocalDataJoin = null;
             this.txtPrdNoB.CustomQueryWinItem = null;
             this.txtPrdNoB.DataMember = null;
@@ -942,11 +942,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtPrdMarkE.BackColor = System.Drawing.SystemColors.Window;
             this.txtPrdMarkE.BilNo = null;
-            this.txtPrdMarkE.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txtPrdMarkE.BlankSearchType = EBlankSearchType.None;
             this.txtPrdMarkE.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtPrdMarkE.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtPrdMarkE.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtPrdMarkE.ConditionType = Priratec.Global.EConditionType.Like;
+            this.txtPrdMarkE.ConditionType = EConditionType.Like;
             this.txtPrdMarkE.CustomLocalDataJoin = null;
             this.txtPrdMarkE.CustomQueryWinItem = null;
             this.txtPrdMarkE.DataMember = null;
@@ -969,11 +969,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtPrdMarkB.BackColor = System.Drawing.SystemColors.Window;
             this.txtPrdMarkB.BilNo = null;
-            this.txtPrdMarkB.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txtPrdMarkB.BlankSearchType = EBlankSearchType.None;
             this.txtPrdMarkB.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtPrdMarkB.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtPrdMarkB.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtPrdMarkB.ConditionType = Priratec.Global.EConditionType.Like;
+            this.txtPrdMarkB.ConditionType = EConditionType.Like;
             this.txtPrdMarkB.CustomLocalDataJoin = null;
             this.txtPrdMarkB.CustomQueryWinItem = null;
             this.txtPrdMarkB.DataMember = null;
@@ -1015,11 +1015,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtPoSoNoB.BackColor = System.Drawing.SystemColors.Window;
             this.txtPoSoNoB.BilNo = null;
-            this.txtPoSoNoB.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txtPoSoNoB.BlankSearchType = EBlankSearchType.None;
             this.txtPoSoNoB.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtPoSoNoB.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtPoSoNoB.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtPoSoNoB.ConditionType = Priratec.Global.EConditionType.Like;
+            this.txtPoSoNoB.ConditionType = EConditionType.Like;
             this.txtPoSoNoB.CustomLocalDataJoin = null;
             this.txtPoSoNoB.CustomQueryWinItem = null;
             this.txtPoSoNoB.DataMember = null;
@@ -1043,11 +1043,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtPoSoNoE.BackColor = System.Drawing.SystemColors.Window;
             this.txtPoSoNoE.BilNo = null;
-            this.txtPoSoNoE.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txtPoSoNoE.BlankSearchType = EBlankSearchType.None;
             this.txtPoSoNoE.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtPoSoNoE.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtPoSoNoE.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtPoSoNoE.ConditionType = Priratec.Global.EConditionType.Like;
+            this.txtPoSoNoE.ConditionType = EConditionType.Like;
             this.txtPoSoNoE.CustomLocalDataJoin = null;
             this.txtPoSoNoE.CustomQueryWinItem = null;
             this.txtPoSoNoE.DataMember = null;
@@ -1071,12 +1071,12 @@ namespace Priratec.Windows.Forms
             resources.ApplyResources(this.txtWhQuery, "txtWhQuery");
             this.txtWhQuery.BackColor = System.Drawing.SystemColors.Window;
             this.txtWhQuery.BilNo = null;
-            this.txtWhQuery.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txtWhQuery.BlankSearchType = EBlankSearchType.None;
             this.txtWhQuery.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtWhQuery.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtWhQuery.ButtonForeColor = System.Drawing.SystemColors.ControlText;
             this.tableLayoutPanel2.SetColumnSpan(this.txtWhQuery, 3);
-            this.txtWhQuery.ConditionType = Priratec.Global.EConditionType.Like;
+            this.txtWhQuery.ConditionType = EConditionType.Like;
             this.txtWhQuery.CustomLocalDataJoin = null;
             this.txtWhQuery.CustomQueryWinItem = null;
             this.txtWhQuery.Name = "txtWhQuery";
@@ -1097,12 +1097,12 @@ namespace Priratec.Windows.Forms
             resources.ApplyResources(this.txtBillType, "txtBillType");
             this.txtBillType.BackColor = System.Drawing.SystemColors.Window;
             this.txtBillType.BilNo = null;
-            this.txtBillType.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txtBillType.BlankSearchType = EBlankSearchType.None;
             this.txtBillType.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtBillType.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtBillType.ButtonForeColor = System.Drawing.SystemColors.ControlText;
             this.tableLayoutPanel2.SetColumnSpan(this.txtBillType, 3);
-            this.txtBillType.ConditionType = Priratec.Global.EConditionType.Like;
+            this.txtBillType.ConditionType = EConditionType.Like;
             this.txtBillType.CustomLocalDataJoin = null;
             this.txtBillType.CustomQueryWinItem = null;
             this.txtBillType.Name = "txtBillType";
@@ -1114,11 +1114,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtSupPrdB.BackColor = System.Drawing.SystemColors.Window;
             this.txtSupPrdB.BilNo = null;
-            this.txtSupPrdB.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txtSupPrdB.BlankSearchType = EBlankSearchType.None;
             this.txtSupPrdB.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtSupPrdB.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtSupPrdB.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtSupPrdB.ConditionType = Priratec.Global.EConditionType.Like;
+            this.txtSupPrdB.ConditionType = EConditionType.Like;
             this.txtSupPrdB.CustomLocalDataJoin = null;
             this.txtSupPrdB.CustomQueryWinItem = null;
             this.txtSupPrdB.DataMember = null;
@@ -1141,11 +1141,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtSupPrdE.BackColor = System.Drawing.SystemColors.Window;
             this.txtSupPrdE.BilNo = null;
-            this.txtSupPrdE.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txtSupPrdE.BlankSearchType = EBlankSearchType.None;
             this.txtSupPrdE.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtSupPrdE.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtSupPrdE.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtSupPrdE.ConditionType = Priratec.Global.EConditionType.Like;
+            this.txtSupPrdE.ConditionType = EConditionType.Like;
             this.txtSupPrdE.CustomLocalDataJoin = null;
             this.txtSupPrdE.CustomQueryWinItem = null;
             this.txtSupPrdE.DataMember = null;
@@ -1168,11 +1168,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtSendWhB.BackColor = System.Drawing.SystemColors.Window;
             this.txtSendWhB.BilNo = null;
-            this.txtSendWhB.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txtSendWhB.BlankSearchType = EBlankSearchType.None;
             this.txtSendWhB.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtSendWhB.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtSendWhB.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtSendWhB.ConditionType = Priratec.Global.EConditionType.Like;
+            this.txtSendWhB.ConditionType = EConditionType.Like;
             this.txtSendWhB.CustomLocalDataJoin = null;
             this.txtSendWhB.CustomQueryWinItem = null;
             this.txtSendWhB.DataMember = null;
@@ -1195,11 +1195,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtSendWhE.BackColor = System.Drawing.SystemColors.Window;
             this.txtSendWhE.BilNo = null;
-            this.txtSendWhE.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txtSendWhE.BlankSearchType = EBlankSearchType.None;
             this.txtSendWhE.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtSendWhE.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtSendWhE.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtSendWhE.ConditionType = Priratec.Global.EConditionType.Like;
+            this.txtSendWhE.ConditionType = EConditionType.Like;
             this.txtSendWhE.CustomLocalDataJoin = null;
             this.txtSendWhE.CustomQueryWinItem = null;
             this.txtSendWhE.DataMember = null;
@@ -1239,11 +1239,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtCasnNoB.BackColor = System.Drawing.SystemColors.Window;
             this.txtCasnNoB.BilNo = null;
-            this.txtCasnNoB.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txtCasnNoB.BlankSearchType = EBlankSearchType.None;
             this.txtCasnNoB.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtCasnNoB.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtCasnNoB.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtCasnNoB.ConditionType = Priratec.Global.EConditionType.Like;
+            this.txtCasnNoB.ConditionType = EConditionType.Like;
             this.txtCasnNoB.CustomLocalDataJoin = null;
             this.txtCasnNoB.CustomQueryWinItem = null;
             this.txtCasnNoB.DataMember = null;
@@ -1258,11 +1258,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtIndxB.BackColor = System.Drawing.SystemColors.Window;
             this.txtIndxB.BilNo = null;
-            this.txtIndxB.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txtIndxB.BlankSearchType = EBlankSearchType.None;
             this.txtIndxB.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtIndxB.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtIndxB.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtIndxB.ConditionType = Priratec.Global.EConditionType.Like;
+            this.txtIndxB.ConditionType = EConditionType.Like;
             this.txtIndxB.CustomLocalDataJoin = null;
             this.txtIndxB.CustomQueryWinItem = null;
             this.txtIndxB.DataMember = null;
@@ -1278,11 +1278,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtCasnNoE.BackColor = System.Drawing.SystemColors.Window;
             this.txtCasnNoE.BilNo = null;
-            this.txtCasnNoE.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txtCasnNoE.BlankSearchType = EBlankSearchType.None;
             this.txtCasnNoE.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtCasnNoE.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtCasnNoE.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtCasnNoE.ConditionType = Priratec.Global.EConditionType.Like;
+            this.txtCasnNoE.ConditionType = EConditionType.Like;
             this.txtCasnNoE.CustomLocalDataJoin = null;
             this.txtCasnNoE.CustomQueryWinItem = null;
             this.txtCasnNoE.DataMember = null;
@@ -1297,11 +1297,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtIndxE.BackColor = System.Drawing.SystemColors.Window;
             this.txtIndxE.BilNo = null;
-            this.txtIndxE.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txtIndxE.BlankSearchType = EBlankSearchType.None;
             this.txtIndxE.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtIndxE.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtIndxE.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtIndxE.ConditionType = Priratec.Global.EConditionType.Like;
+            this.txtIndxE.ConditionType = EConditionType.Like;
             this.txtIndxE.CustomLocalDataJoin = null;
             this.txtIndxE.CustomQueryWinItem = null;
             this.txtIndxE.DataMember = null;
@@ -1349,11 +1349,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtMark1.BackColor = System.Drawing.SystemColors.Window;
             this.txtMark1.BilNo = null;
-            this.txtMark1.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txtMark1.BlankSearchType = EBlankSearchType.None;
             this.txtMark1.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtMark1.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtMark1.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtMark1.ConditionType = Priratec.Global.EConditionType.Like;
+            this.txtMark1.ConditionType = EConditionType.Like;
             this.txtMark1.CustomLocalDataJoin = null;
             this.txtMark1.CustomQueryWinItem = null;
             this.txtMark1.DataMember = null;
@@ -1369,11 +1369,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtMark2.BackColor = System.Drawing.SystemColors.Window;
             this.txtMark2.BilNo = null;
-            this.txtMark2.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txtMark2.BlankSearchType = EBlankSearchType.None;
             this.txtMark2.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtMark2.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtMark2.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtMark2.ConditionType = Priratec.Global.EConditionType.Like;
+            this.txtMark2.ConditionType = EConditionType.Like;
             this.txtMark2.CustomLocalDataJoin = null;
             this.txtMark2.CustomQueryWinItem = null;
             this.txtMark2.DataMember = null;
@@ -1483,11 +1483,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txt_group_dep.BackColor = System.Drawing.SystemColors.Window;
             this.txt_group_dep.BilNo = null;
-            this.txt_group_dep.BlankSearchType = Priratec.Global.EBlankSearchType.None;
+            this.txt_group_dep.BlankSearchType = EBlankSearchType.None;
             this.txt_group_dep.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txt_group_dep.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txt_group_dep.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txt_group_dep.ConditionType = Priratec.Global.EConditionType.Like;
+            this.txt_group_dep.ConditionType = EConditionType.Like;
             this.txt_group_dep.CustomLocalDataJoin = null;
             this.txt_group_dep.CustomQueryWinItem = null;
             this.tableLayoutPanel2.SetColumnSpan(this.txt_group_dep, 3);

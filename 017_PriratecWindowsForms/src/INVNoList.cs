@@ -12,7 +12,7 @@ namespace Priratec.Windows.Forms
 	{
         private System.Data.DataSet _sourceDs;
         private string _bil_no;
-        public Priratec.Common.Utility.CUserControl Parent;
+        public CUserControl Parent;
 
 		private System.ComponentModel.IContainer components;
         private CPanel cPanel1;

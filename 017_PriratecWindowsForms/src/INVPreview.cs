@@ -432,7 +432,7 @@ namespace Priratec.Windows.Forms
 
 		private void gridDJ_BeforeRefresh(object sender, System.EventArgs e)
 		{
-			Priratec.Windows.Forms.Helpers.CDataGridSetupHelper.SetBillDecimalDigits(this.gridDJ);
+			CDataGridSetupHelper.SetBillDecimalDigits(this.gridDJ);
 		}
 	}
 }

@@ -347,7 +347,7 @@ namespace Priratec.Windows.Forms
             this.txtCxQty.Name = "txtCxQty";
             this.txtCxQty.Size = new System.Drawing.Size(120, 22);
             this.txtCxQty.TabIndex = 38;
-            this.txtCxQty.TextDataType = Priratec.Design.EDataType.NumberEx;
+            this.txtCxQty.TextDataType = EDataType.NumberEx;
             // 
             // INVQtyCx
             // 

@@ -61,6 +61,7 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         public bool DisplayAlerts { get; set; } = true;
+        public bool AlertBeforeOverwriting { get; set; } = true;
         public bool UserControl { get; set; }
         public bool Visible { get; set; }
 

@@ -55,6 +55,8 @@ namespace Priratec.Windows.Forms
         public event EventHandler BeforeRefresh;
         public event EventHandler AfterRefresh;
         public event EventHandler AfterCreateTableStyle;
+        /// <summary>Raised before the columns are built, so the owner can add its custom fields to DisplayFields.</summary>
+        public event EventHandler LoadCustomFields;
         public event EventHandler AfterSort;
         public event EventHandler AfterCreateHeaderContextMenu;
         public event EventHandler ShowAdvancedDlg;
@@ -270,6 +272,8 @@ namespace Priratec.Windows.Forms
             }
             if (table == null)
                 return;
+            if (LoadCustomFields != null)
+                LoadCustomFields(this, EventArgs.Empty);
 
             ArrayList hidden = new ArrayList(SplitFields(_hideFields));
             string[] fields = SplitFields(_displayFields);
