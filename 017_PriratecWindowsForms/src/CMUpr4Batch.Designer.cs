@@ -412,11 +412,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtCustB.BackColor = System.Drawing.SystemColors.Window;
             this.txtCustB.BilNo = null;
-            this.txtCustB.BlankSearchType = Priratec.Global.EBlankSearchType.Whatever;
+            this.txtCustB.BlankSearchType = EBlankSearchType.Whatever;
             this.txtCustB.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtCustB.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtCustB.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtCustB.ConditionType = Priratec.Global.EConditionType.AndOperation;
+            this.txtCustB.ConditionType = EConditionType.AndOperation;
             this.txtCustB.CustomLocalDataJoin = null;
             this.txtCustB.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtCustB, "txtCustB");
@@ -430,11 +430,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtIndex1E.BackColor = System.Drawing.SystemColors.Window;
             this.txtIndex1E.BilNo = null;
-            this.txtIndex1E.BlankSearchType = Priratec.Global.EBlankSearchType.Whatever;
+            this.txtIndex1E.BlankSearchType = EBlankSearchType.Whatever;
             this.txtIndex1E.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtIndex1E.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtIndex1E.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtIndex1E.ConditionType = Priratec.Global.EConditionType.AndOperation;
+            this.txtIndex1E.ConditionType = EConditionType.AndOperation;
             this.txtIndex1E.CustomLocalDataJoin = null;
             this.txtIndex1E.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtIndex1E, "txtIndex1E");
@@ -447,11 +447,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtIndex1B.BackColor = System.Drawing.SystemColors.Window;
             this.txtIndex1B.BilNo = null;
-            this.txtIndex1B.BlankSearchType = Priratec.Global.EBlankSearchType.Whatever;
+            this.txtIndex1B.BlankSearchType = EBlankSearchType.Whatever;
             this.txtIndex1B.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtIndex1B.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtIndex1B.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtIndex1B.ConditionType = Priratec.Global.EConditionType.AndOperation;
+            this.txtIndex1B.ConditionType = EConditionType.AndOperation;
             this.txtIndex1B.CustomLocalDataJoin = null;
             this.txtIndex1B.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtIndex1B, "txtIndex1B");
@@ -480,11 +480,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtCustE.BackColor = System.Drawing.SystemColors.Window;
             this.txtCustE.BilNo = null;
-            this.txtCustE.BlankSearchType = Priratec.Global.EBlankSearchType.Whatever;
+            this.txtCustE.BlankSearchType = EBlankSearchType.Whatever;
             this.txtCustE.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtCustE.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtCustE.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtCustE.ConditionType = Priratec.Global.EConditionType.AndOperation;
+            this.txtCustE.ConditionType = EConditionType.AndOperation;
             this.txtCustE.CustomLocalDataJoin = null;
             this.txtCustE.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtCustE, "txtCustE");
@@ -504,11 +504,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtCustN.BackColor = System.Drawing.SystemColors.Window;
             this.txtCustN.BilNo = null;
-            this.txtCustN.BlankSearchType = Priratec.Global.EBlankSearchType.Whatever;
+            this.txtCustN.BlankSearchType = EBlankSearchType.Whatever;
             this.txtCustN.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtCustN.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtCustN.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtCustN.ConditionType = Priratec.Global.EConditionType.AndOperation;
+            this.txtCustN.ConditionType = EConditionType.AndOperation;
             this.txtCustN.CustomLocalDataJoin = null;
             this.txtCustN.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtCustN, "txtCustN");
@@ -531,11 +531,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtAreaE.BackColor = System.Drawing.SystemColors.Window;
             this.txtAreaE.BilNo = null;
-            this.txtAreaE.BlankSearchType = Priratec.Global.EBlankSearchType.Whatever;
+            this.txtAreaE.BlankSearchType = EBlankSearchType.Whatever;
             this.txtAreaE.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtAreaE.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtAreaE.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtAreaE.ConditionType = Priratec.Global.EConditionType.AndOperation;
+            this.txtAreaE.ConditionType = EConditionType.AndOperation;
             this.txtAreaE.CustomLocalDataJoin = null;
             this.txtAreaE.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtAreaE, "txtAreaE");
@@ -569,11 +569,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtAreaB.BackColor = System.Drawing.SystemColors.Window;
             this.txtAreaB.BilNo = null;
-            this.txtAreaB.BlankSearchType = Priratec.Global.EBlankSearchType.Whatever;
+            this.txtAreaB.BlankSearchType = EBlankSearchType.Whatever;
             this.txtAreaB.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtAreaB.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtAreaB.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtAreaB.ConditionType = Priratec.Global.EConditionType.AndOperation;
+            this.txtAreaB.ConditionType = EConditionType.AndOperation;
             this.txtAreaB.CustomLocalDataJoin = null;
             this.txtAreaB.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtAreaB, "txtAreaB");
@@ -594,11 +594,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtIndxE.BackColor = System.Drawing.SystemColors.Window;
             this.txtIndxE.BilNo = null;
-            this.txtIndxE.BlankSearchType = Priratec.Global.EBlankSearchType.Whatever;
+            this.txtIndxE.BlankSearchType = EBlankSearchType.Whatever;
             this.txtIndxE.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtIndxE.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtIndxE.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtIndxE.ConditionType = Priratec.Global.EConditionType.AndOperation;
+            this.txtIndxE.ConditionType = EConditionType.AndOperation;
             this.txtIndxE.CustomLocalDataJoin = null;
             this.txtIndxE.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtIndxE, "txtIndxE");
@@ -634,11 +634,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtPrdNoB.BackColor = System.Drawing.SystemColors.Window;
             this.txtPrdNoB.BilNo = null;
-            this.txtPrdNoB.BlankSearchType = Priratec.Global.EBlankSearchType.Whatever;
+            this.txtPrdNoB.BlankSearchType = EBlankSearchType.Whatever;
             this.txtPrdNoB.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtPrdNoB.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtPrdNoB.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtPrdNoB.ConditionType = Priratec.Global.EConditionType.AndOperation;
+            this.txtPrdNoB.ConditionType = EConditionType.AndOperation;
             this.txtPrdNoB.CustomLocalDataJoin = null;
             this.txtPrdNoB.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtPrdNoB, "txtPrdNoB");
@@ -652,11 +652,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtIndxB.BackColor = System.Drawing.SystemColors.Window;
             this.txtIndxB.BilNo = null;
-            this.txtIndxB.BlankSearchType = Priratec.Global.EBlankSearchType.Whatever;
+            this.txtIndxB.BlankSearchType = EBlankSearchType.Whatever;
             this.txtIndxB.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtIndxB.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtIndxB.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtIndxB.ConditionType = Priratec.Global.EConditionType.AndOperation;
+            this.txtIndxB.ConditionType = EConditionType.AndOperation;
             this.txtIndxB.CustomLocalDataJoin = null;
             this.txtIndxB.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtIndxB, "txtIndxB");
@@ -677,11 +677,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtPrdNoE.BackColor = System.Drawing.SystemColors.Window;
             this.txtPrdNoE.BilNo = null;
-            this.txtPrdNoE.BlankSearchType = Priratec.Global.EBlankSearchType.Whatever;
+            this.txtPrdNoE.BlankSearchType = EBlankSearchType.Whatever;
             this.txtPrdNoE.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtPrdNoE.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtPrdNoE.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtPrdNoE.ConditionType = Priratec.Global.EConditionType.AndOperation;
+            this.txtPrdNoE.ConditionType = EConditionType.AndOperation;
             this.txtPrdNoE.CustomLocalDataJoin = null;
             this.txtPrdNoE.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtPrdNoE, "txtPrdNoE");
@@ -694,11 +694,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtBilType.BackColor = System.Drawing.SystemColors.Window;
             this.txtBilType.BilNo = null;
-            this.txtBilType.BlankSearchType = Priratec.Global.EBlankSearchType.Whatever;
+            this.txtBilType.BlankSearchType = EBlankSearchType.Whatever;
             this.txtBilType.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtBilType.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtBilType.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtBilType.ConditionType = Priratec.Global.EConditionType.AndOperation;
+            this.txtBilType.ConditionType = EConditionType.AndOperation;
             this.txtBilType.CustomLocalDataJoin = null;
             this.txtBilType.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtBilType, "txtBilType");
@@ -712,11 +712,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtPrdNoN.BackColor = System.Drawing.SystemColors.Window;
             this.txtPrdNoN.BilNo = null;
-            this.txtPrdNoN.BlankSearchType = Priratec.Global.EBlankSearchType.Whatever;
+            this.txtPrdNoN.BlankSearchType = EBlankSearchType.Whatever;
             this.txtPrdNoN.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtPrdNoN.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtPrdNoN.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtPrdNoN.ConditionType = Priratec.Global.EConditionType.AndOperation;
+            this.txtPrdNoN.ConditionType = EConditionType.AndOperation;
             this.txtPrdNoN.CustomLocalDataJoin = null;
             this.txtPrdNoN.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtPrdNoN, "txtPrdNoN");
@@ -793,11 +793,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtIndxN.BackColor = System.Drawing.SystemColors.Window;
             this.txtIndxN.BilNo = null;
-            this.txtIndxN.BlankSearchType = Priratec.Global.EBlankSearchType.Whatever;
+            this.txtIndxN.BlankSearchType = EBlankSearchType.Whatever;
             this.txtIndxN.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtIndxN.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtIndxN.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtIndxN.ConditionType = Priratec.Global.EConditionType.AndOperation;
+            this.txtIndxN.ConditionType = EConditionType.AndOperation;
             this.txtIndxN.CustomLocalDataJoin = null;
             this.txtIndxN.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtIndxN, "txtIndxN");
@@ -811,11 +811,11 @@ namespace Priratec.Windows.Forms
             // 
             this.txtAreaN.BackColor = System.Drawing.SystemColors.Window;
             this.txtAreaN.BilNo = null;
-            this.txtAreaN.BlankSearchType = Priratec.Global.EBlankSearchType.Whatever;
+            this.txtAreaN.BlankSearchType = EBlankSearchType.Whatever;
             this.txtAreaN.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtAreaN.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtAreaN.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtAreaN.ConditionType = Priratec.Global.EConditionType.AndOperation;
+            this.txtAreaN.ConditionType = EConditionType.AndOperation;
             this.txtAreaN.CustomLocalDataJoin = null;
             this.txtAreaN.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtAreaN, "txtAreaN");
@@ -860,11 +860,11 @@ namespace Priratec.Windows.Forms
             // 
             this.cTextBox4Button6.BackColor = System.Drawing.SystemColors.Window;
             this.cTextBox4Button6.BilNo = null;
-            this.cTextBox4Button6.BlankSearchType = Priratec.Global.EBlankSearchType.Whatever;
+            this.cTextBox4Button6.BlankSearchType = EBlankSearchType.Whatever;
             this.cTextBox4Button6.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.cTextBox4Button6.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.cTextBox4Button6.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.cTextBox4Button6.ConditionType = Priratec.Global.EConditionType.AndOperation;
+            this.cTextBox4Button6.ConditionType = EConditionType.AndOperation;
             this.cTextBox4Button6.CustomLocalDataJoin = null;
             this.cTextBox4Button6.CustomQueryWinItem = null;
             resources.ApplyResources(this.cTextBox4Button6, "cTextBox4Button6");
@@ -876,11 +876,11 @@ namespace Priratec.Windows.Forms
             // 
             this.cTextBox4Button5.BackColor = System.Drawing.SystemColors.Window;
             this.cTextBox4Button5.BilNo = null;
-            this.cTextBox4Button5.BlankSearchType = Priratec.Global.EBlankSearchType.Whatever;
+            this.cTextBox4Button5.BlankSearchType = EBlankSearchType.Whatever;
             this.cTextBox4Button5.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.cTextBox4Button5.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.cTextBox4Button5.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.cTextBox4Button5.ConditionType = Priratec.Global.EConditionType.AndOperation;
+            this.cTextBox4Button5.ConditionType = EConditionType.AndOperation;
             this.cTextBox4Button5.CustomLocalDataJoin = null;
             this.cTextBox4Button5.CustomQueryWinItem = null;
             resources.ApplyResources(this.cTextBox4Button5, "cTextBox4Button5");
@@ -892,11 +892,11 @@ namespace Priratec.Windows.Forms
             // 
             this.cTextBox4Button4.BackColor = System.Drawing.SystemColors.Window;
             this.cTextBox4Button4.BilNo = null;
-            this.cTextBox4Button4.BlankSearchType = Priratec.Global.EBlankSearchType.Whatever;
+            this.cTextBox4Button4.BlankSearchType = EBlankSearchType.Whatever;
             this.cTextBox4Button4.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.cTextBox4Button4.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.cTextBox4Button4.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.cTextBox4Button4.ConditionType = Priratec.Global.EConditionType.AndOperation;
+            this.cTextBox4Button4.ConditionType = EConditionType.AndOperation;
             this.cTextBox4Button4.CustomLocalDataJoin = null;
             this.cTextBox4Button4.CustomQueryWinItem = null;
             resources.ApplyResources(this.cTextBox4Button4, "cTextBox4Button4");

@@ -17,6 +17,7 @@ using Priratec.Global;
 using static Priratec.Common.CommonVar.ColumnWidthInfo;
 
 using Priratec.Design.Controls;
+using Priratec.Design.Windows;
 using Microsoft.VisualBasic;
 using System.Net;
 using Priratec.Design;

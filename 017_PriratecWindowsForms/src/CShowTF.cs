@@ -10,6 +10,7 @@ using Priratec.Common.CommonVar;
 using static Priratec.Common.CommonVar.Rights;
 using Priratec.Design;
 using Priratec.RemotingManagement.Data;
+using Priratec.Design.Windows;
 using Priratec.Design.Controls;
 using Priratec.Global;
 using Priratec.Windows.Forms.Helpers;

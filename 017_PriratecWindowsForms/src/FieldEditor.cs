@@ -20,6 +20,7 @@ using Priratec.Common.CommonVar;
 using static Priratec.Common.CommonVar.Rights;
 using Priratec.Design;
 using Priratec.Design.Controls;
+using Priratec.Design.Windows;
 using Priratec.Global;
 using Priratec.PLM.Design.CommonVar;
 

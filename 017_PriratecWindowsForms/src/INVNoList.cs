@@ -151,7 +151,7 @@ namespace Priratec.Windows.Forms
             // xpbnCancel
             // 
             this.xpbnCancel.AdjustImageLocation = new System.Drawing.Point(0, 0);
-            this.xpbnCancel.BtnStyle = Priratec.Common.Utility.XPStyle.Orange;
+            this.xpbnCancel.BtnStyle = XPStyle.Orange;
             resources.ApplyResources(this.xpbnCancel, "xpbnCancel");
             this.xpbnCancel.Name = "xpbnCancel";
             this.xpbnCancel.Click += new System.EventHandler(this.xpbnCancel_Click);

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Priratec.Design;
 using Priratec.Design.Controls;
+using Priratec.Design.Windows;
 
 namespace Priratec.Windows.Forms
 {

@@ -1,14 +1,14 @@
 namespace Priratec.Windows.Forms
 {
     // Enums named by the controls library; members are those the library uses.
-    public enum EDataType { DTText, DTInt16, DTInt32, DTInt64, DTUInt16, DTUInt32, DTUInt64, DTDecimal, Decimal, Integer, Object, String, NumberEx, Double, Float, Int, Real, 新增欄位1, Numeric }
-    public enum EBlankSearchType { All, AND, OR, Query, Start, None, Default, NoSearch }
+    public enum EDataType { DTText, DTInt16, DTInt32, DTInt64, DTUInt16, DTUInt32, DTUInt64, DTDecimal, Decimal, Integer, Object, String, NumberEx, Double, Float, Int, Real, 新增欄位1, Numeric, FormatString }
+    public enum EBlankSearchType { All, AND, OR, Query, Start, None, Default, NoSearch, Whatever }
     public enum ECmdButtonEventType { Add, Del, Save, Find, Print, Close, Help, Properties, Custom, Custom2, Copy, Audit, Invalid, Push, Assist, Export, Import }
     public enum ENaviButtonEventType { First, Prev, Next, Last, Specify }
     public enum ENaviButtonType { Record, Page }
     public enum EMoveButtonEventType { MoveTop, MovePrevious, MoveNext, MoveBottom }
     public enum EVisualStyle { Plain, IDE }
-    public enum XPStyle { Primary, OliveGreen, Material, Style1, Style2, Blue, Custom, Default, Save, Silver, Style4, VS2010, XP, OfficeXP }
+    public enum XPStyle { Primary, OliveGreen, Material, Style1, Style2, Blue, Custom, Default, Save, Silver, Style4, VS2010, XP, OfficeXP, DEFAULT, Orange, Search, Sure, XPThemeBlue }
     public enum BtnShape { Rectangle, Ellipse, TaiwanSymbol }
     public enum ESysModule { ACC, FIX, INV, MNG, MON, MRP, POS, TAX, WAG }
     public enum EAuditPictureType { Approved, Posted, Invalid, Custom }
@@ -17,7 +17,7 @@ namespace Priratec.Windows.Forms
     public enum EInvalidType { Uninvalid, Invalid }
     public enum ECustomColumnDataType { Text, QTY_Decimal, UP_Decimal, ATM_Decimal, TAX_Decimal, Percent, WarnSign }
     public enum EGraphState { Normal }
-    public enum EConditionType { Equal, Like, StartWith, EndWith, Range, None, Default, SQLCondition }
+    public enum EConditionType { Equal, Like, StartWith, EndWith, Range, None, Default, SQLCondition, AndOperation }
     public enum EOperatorType { None, And, Or }
     public enum EDateRangeType { Empty, Day, Week, Month, Year }
     public enum EDetailMsgBoxButton { Exit, YesNo }
