@@ -1,14 +1,9 @@
 namespace Priratec.Windows.Forms
 {
     /// <summary>
-    /// Currency-code box of a document header (CUR_ID). DefineSetup recognises it by type when it
-    /// collects the header fields of a form and takes the bound field from DataMember.
+    /// 币别栏位: 绑定 DataMember 的开窗文字框, 栏位设计以它找出画面上的币别栏位。
     /// </summary>
-    public class CMCurID : CTextBox
+    public class CMCurID : CTextBox4Button
     {
-        public CMCurID()
-        {
-            CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
-        }
     }
 }

@@ -18,6 +18,8 @@ namespace Priratec.Windows.Forms
 	/// </summary>
 	public sealed class FormSetup
 	{
+		private static CompInfo CompInfo { get { return CompHelper.Information; } }
+
 		private Control _parent;
 		private IKey _keyCtrl;
 		private bool _isUserControl;
