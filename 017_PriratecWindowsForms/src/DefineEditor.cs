@@ -9,6 +9,7 @@ using System.Xml;
 using Microsoft.VisualBasic;
 using Priratec.RemotingManagement.Data;
 using Priratec.Windows.Forms.Helpers;
+using Priratec.PLM.Design.CommonVar;
 
 namespace Priratec.Windows.Forms
 {
@@ -1143,14 +1144,14 @@ namespace Priratec.Windows.Forms
 
         private void txtNameSpace_FormatString(object sender, ConvertEventArgs e)
         {
-            DataAssistant.LocalDataAssistant("DEF_NS").FormatString("NAME", e);
+            new DataAssistant().LocalDataAssistant("DEF_NS").FormatString("NAME", e);
         }
 
         private void txtNameSpace_Leave(object sender, EventArgs e)
         {
             if (txtNameSpace.Text != txtNameSpace.OldText)
             {
-                DataAssistant.LocalDataAssistant("DEF_NS").IsExists(sender, new object[] { txtNameSpace.Text }, string.Format("[{0}]{1}", txtNameSpace.Text, Priratec.Global.ResourceHelper.ResourceManager["CWK.KBQA.NOT_EXIST"]));
+                new DataAssistant().LocalDataAssistant("DEF_NS").IsExists(sender, new object[] { txtNameSpace.Text }, string.Format("[{0}]{1}", txtNameSpace.Text, Priratec.Global.ResourceHelper.ResourceManager["CWK.KBQA.NOT_EXIST"]));
             }
         }
 
@@ -2495,7 +2496,7 @@ namespace Priratec.Windows.Forms
             this.chbkey1.Pgm = "DEF_FLD";
             this.chbkey1.PrintVisible = false;
             this.chbkey1.PropertyVisible = false;
-            this.chbkey1.RowsPerPage = 200L;
+            this.chbkey1.RowsPerPage = 200;
             this.chbkey1.CmdRefresh += new System.EventHandler(this.chbkey1_CmdRefresh);
             this.chbkey1.CmdAdd += new System.EventHandler(this.chbkey1_CmdAdd);
             this.chbkey1.CmdBeforeSave += new CKeyEventHandler(this.chbkey1_CmdBeforeSave);

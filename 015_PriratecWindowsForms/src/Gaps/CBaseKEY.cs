@@ -199,7 +199,13 @@ namespace Priratec.Windows.Forms
 
         /// <summary>True when EditDataSet holds unsaved changes.</summary>
         [Browsable(false)]
-        public bool CanSave { get { return VerifyDataSetChange != null ? VerifyDataSetChange(_editDataSet) : _editDataSet.HasChanges(); } }
+        /// <summary>Set to false by a CmdBeforeSave handler, it stops that save.</summary>
+        public bool CanSave
+        {
+            get { return VerifyDataSetChange != null ? VerifyDataSetChange(_editDataSet) : _editDataSet.HasChanges(); }
+            set { _saveStopped = !value; }
+        }
+        private bool _saveStopped;
 
         [Browsable(false)]
         public CBindingManager BingingManager
@@ -230,8 +236,14 @@ namespace Priratec.Windows.Forms
             if (!CanSave)
                 return false;
             CKeyEventArgs args = new CKeyEventArgs(_editDataSet);
+            _saveStopped = false;
             if (CmdBeforeSave != null)
                 CmdBeforeSave(this, args);
+            if (_saveStopped)
+            {
+                _saveStopped = false;
+                return false;
+            }
             Priratec.Common.CommonVar.PriratecDataSet editData = _editDataSet as Priratec.Common.CommonVar.PriratecDataSet;
             if (editData != null && !string.IsNullOrEmpty(ObjectUri))
             {

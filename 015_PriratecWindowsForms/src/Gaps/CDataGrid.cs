@@ -61,6 +61,8 @@ namespace Priratec.Windows.Forms
         public event EventHandler AfterCreateHeaderContextMenu;
         public event EventHandler ShowAdvancedDlg;
         public event GridEnableEventHandler EnableRow;
+        /// <summary>Raised when the user deletes the selected rows (Del); a handler that leaves IsHandled true deletes them itself.</summary>
+        public event GridRowDeleteEventHandler DBGridCustomRowDelete;
         public event GridDoubleClickEventHandler DBGridRowDoubleClick;
         public event GridDoubleClickEventHandler DBGridRowHeaderDoubleClick;
         public event GridDoubleClickEventHandler DBGridCellDoubleClick;
@@ -237,6 +239,41 @@ namespace Priratec.Windows.Forms
             return string.Join(",", (string[])parts.ToArray(typeof(string)));
         }
         #endregion
+
+        /// <summary>Deletes the selected rows, else the current one.</summary>
+        public void DeleteRows()
+        {
+            DataView view = GetDataView();
+            if (view == null)
+                return;
+            ArrayList rows = new ArrayList();
+            for (int i = 0; i < view.Count; i++)
+                if (IsSelected(i))
+                    rows.Add(view[i].Row);
+            if (rows.Count == 0 && CurrentRowIndex >= 0 && CurrentRowIndex < view.Count)
+                rows.Add(view[CurrentRowIndex].Row);
+            foreach (DataRow row in rows)
+                row.Delete();
+        }
+
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData == Keys.Delete && DBGridCustomRowDelete != null && _allowDelete && !ReadOnly)
+            {
+                DataView view = GetDataView();
+                bool anySelected = false;
+                for (int i = 0; view != null && i < view.Count && !anySelected; i++)
+                    anySelected = IsSelected(i);
+                if (anySelected)
+                {
+                    GridRowDeleteEventArgs e = new GridRowDeleteEventArgs();
+                    DBGridCustomRowDelete(this, e);
+                    if (e.IsHandled)
+                        return true;
+                }
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
 
         #region refresh
         /// <summary>Binds the grid to the DataSet and builds the column styles.</summary>

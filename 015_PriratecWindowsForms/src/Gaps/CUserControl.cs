@@ -17,6 +17,14 @@ namespace Priratec.Windows.Forms
         private string _inputParameters = string.Empty;
         private bool _initialized;
         private IKey _keyControl;
+        private readonly ErrorAssistant _errorAssistant = new ErrorAssistant();
+
+        /// <summary>Data set the screen's designer initialises with the others (shared user data).</summary>
+        protected System.Data.DataSet _dsShUsr = new System.Data.DataSet();
+
+        /// <summary>Marks fields and grid cells in error on the screen.</summary>
+        [Browsable(false)]
+        public ErrorAssistant ErrorAssistant { get { return _errorAssistant; } }
 
         /// <summary>Raised when the main window passes new input parameters.</summary>
         public event EventHandler InputParametersChanged;

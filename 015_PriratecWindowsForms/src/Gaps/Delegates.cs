@@ -8,6 +8,7 @@ namespace Priratec.Windows.Forms
     public delegate void ColumnEventHandler(object sender, CColumnEventArgs e);
     public delegate void ReportEventHandler(CReportKEY sender, ReportEventArgs e);
     public delegate void GridEnableEventHandler(object sender, GridEnableEventArgs e);
+    public delegate void GridRowDeleteEventHandler(object sender, GridRowDeleteEventArgs e);
     public delegate void ControlDataBindEventHandler(object sender, CControlDataBindEventArgs e);
     public delegate void CKeyEventHandler(object sender, CKeyEventArgs e);
     public delegate void FormatTextEventHandler(object sender, FormatTextArgs e);
