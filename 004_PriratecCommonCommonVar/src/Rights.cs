@@ -392,6 +392,7 @@ namespace Priratec.Common.CommonVar
 			/// 部門 部門群組 使用者，傳回<b><u>18</u></b>
 			/// </summary>
 			Dept_DeptSet_Usr = 18,
+			Forbid = 19,
 		}
 
 		/// <summary>
@@ -413,7 +414,8 @@ namespace Priratec.Common.CommonVar
 			/// </summary>
 			None,
 			ReadOnly,
-			ReadWrite
+			ReadWrite,
+			Forbid
 		}
 		/// <summary>
 		/// 取得權限WHERE語法

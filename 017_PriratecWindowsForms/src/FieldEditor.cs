@@ -695,7 +695,7 @@ namespace Priratec.Windows.Forms
                                     fieldInfo.FieldFlag = defineInfo.HeadTableName == tableName ? "1" : "2";
                                 }
                                 
-                                fieldInfo.FieldTableType = (defineInfo.HeadTableName == tableName ? PLM.Design.CommonVar.EFieldTableType.Header : PLM.Design.CommonVar.EFieldTableType.Body);
+                                fieldInfo.FieldTableType = (defineInfo.HeadTableName == tableName ? EFieldTableType.Head : EFieldTableType.Body);
                                 fieldInfo.FieldName = fieldName;
                                 fieldInfo.TableName = tableName;
                                 fieldInfo.FieldOriginalText = ResourceHelper.ResourceManager[systemField.ResourceId];
@@ -842,7 +842,7 @@ namespace Priratec.Windows.Forms
         {
             string sSearch = txtSearch.Text.ToUpper();
 
-            DataView dv = (this.BindingContext[chbkey1.EditDataSet, cDataGrid1.DataMember].List as DataView);
+            DataView dv = (((CurrencyManager)this.BindingContext[chbkey1.EditDataSet, cDataGrid1.DataMember]).List as DataView);
             int iFirstIndex = -1;
             for (int i = 0; i < dv.Count; i++)
             {
@@ -1032,7 +1032,7 @@ namespace Priratec.Windows.Forms
             if (txtNameSpace.Text != txtNameSpace.OldText)
             {
                 string _NotFindText = Priratec.Common.CommonVar.ResourceCenter.ResourceManager.GetResource("OS.ALERT.NO_NOT_EXIST");
-                this.DataAssistant.LocalDataAssistant("DEF_NS").IsExists(sender, new string[] { txtNameSpace.Text }, String.Format("[{0}]{1}", txtNameSpace.Text, _NotFindText));
+                new DataAssistant().LocalDataAssistant("DEF_NS").IsExists(sender, new string[] { txtNameSpace.Text }, String.Format("[{0}]{1}", txtNameSpace.Text, _NotFindText));
             }
         }
 
@@ -1041,7 +1041,7 @@ namespace Priratec.Windows.Forms
         /// </summary>
         private void txtNameSpace_FormatString(object sender, ConvertEventArgs e)
         {
-            this.DataAssistant.LocalDataAssistant("DEF_NS").FormatString("NAME", e);
+            new DataAssistant().LocalDataAssistant("DEF_NS").FormatString("NAME", e);
         }
 
         /// <summary>

@@ -3,6 +3,7 @@ using Priratec.Common.CommonVar;
 using Priratec.Design;
 using Priratec.Global;
 using Priratec.RemotingManagement.Data;
+using Priratec.PLM.Design.CommonVar;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -514,7 +515,7 @@ namespace Priratec.Windows.Forms
             // btnOK
             // 
             this.btnOK.AdjustImageLocation = new System.Drawing.Point(0, 0);
-            this.btnOK.BtnStyle = Priratec.Design.XPStyle.XPThemeBlue;
+            this.btnOK.BtnStyle = XPStyle.XPThemeBlue;
             this.btnOK.Location = new System.Drawing.Point(617, 6);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(85, 24);
