@@ -34,6 +34,22 @@ namespace DataDynamics.ActiveReports
         public event EventHandler ReportEnd;
 
         public object DataSource { get; set; }
+
+        private readonly FieldCollection fields = new FieldCollection();
+
+        /// <summary>The fields of the record being printed.</summary>
+        public FieldCollection Fields
+        {
+            get { return this.fields; }
+        }
+
+        /// <summary>The component licence key; the stand-in keeps it and checks nothing.</summary>
+        public string LicenseKey { get; private set; }
+
+        public void SetLicense(string licenseKey)
+        {
+            this.LicenseKey = licenseKey;
+        }
         public string DataMember { get; set; } = "";
 
         public SectionCollection Sections
@@ -81,6 +97,7 @@ namespace DataDynamics.ActiveReports
             DataRow previous = null;
             string groupValue = null;
             int index = 0;
+            bool breakAfter = false;
             while (true)
             {
                 FetchEventArgs fetch = new FetchEventArgs { EOF = table != null && index >= rows.Count };
@@ -104,8 +121,10 @@ namespace DataDynamics.ActiveReports
                     this.Print(groupFooter, previous, table, page);
                     used += Height(groupFooter);
                 }
+                this.fields.SetRow(row);
                 float need = Height(detail) + (newGroup ? Height(groupHeader) : 0f);
-                if (used > 0f && need > 0f && used + need > room + 0.0001f)
+                bool breakBefore = detail != null && (detail.NewPage == NewPage.Before || detail.NewPage == NewPage.BeforeAfter);
+                if (used > 0f && ((need > 0f && used + need > room + 0.0001f) || breakBefore || breakAfter))
                 {
                     this.Print(pageFooter, previous, table, page);
                     page = this.OpenPage(pageHeader, row);
@@ -119,6 +138,7 @@ namespace DataDynamics.ActiveReports
                 }
                 this.Print(detail, row, table, page);
                 used += Height(detail);
+                breakAfter = detail != null && (detail.NewPage == NewPage.After || detail.NewPage == NewPage.BeforeAfter);
                 previous = row;
             }
             if (page == null)

@@ -57,6 +57,55 @@ namespace DataDynamics.ActiveReports
         }
     }
 
+    /// <summary>A chart placed in a section; it draws from its own DataSource and prints no text.</summary>
+    public class ChartControl : ARControl
+    {
+        public object DataSource { get; set; }
+    }
+
+    /// <summary>A field of the report's current record.</summary>
+    public class Field
+    {
+        public string Name { get; set; } = "";
+        public object Value { get; set; }
+    }
+
+    /// <summary>The fields of the report's current record, by name.</summary>
+    public class FieldCollection
+    {
+        private readonly Dictionary<string, Field> fields = new Dictionary<string, Field>(StringComparer.OrdinalIgnoreCase);
+
+        public Field this[string name]
+        {
+            get
+            {
+                Field f;
+                if (!this.fields.TryGetValue(name, out f))
+                {
+                    f = new Field { Name = name };
+                    this.fields[name] = f;
+                }
+                return f;
+            }
+        }
+
+        internal void SetRow(System.Data.DataRow row)
+        {
+            foreach (Field f in this.fields.Values)
+            {
+                f.Value = null;
+            }
+            if (row == null)
+            {
+                return;
+            }
+            foreach (System.Data.DataColumn c in row.Table.Columns)
+            {
+                this[c.ColumnName].Value = row[c];
+            }
+        }
+    }
+
     public class Label : ARControl
     {
         public string Text { get; set; } = "";
@@ -145,8 +194,19 @@ namespace DataDynamics.ActiveReports
     {
     }
 
+    /// <summary>Page break around a detail section.</summary>
+    public enum NewPage
+    {
+        None,
+        Before,
+        After,
+        BeforeAfter
+    }
+
     public class Detail : Section
     {
+        public NewPage NewPage { get; set; } = NewPage.None;
+
     }
 
     public class SectionCollection : IEnumerable
