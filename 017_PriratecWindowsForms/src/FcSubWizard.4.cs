@@ -64,11 +64,7 @@ namespace Priratec.Windows.Forms
         /// <summary>Creates the chart of the chosen type (from its stored form when it has one) over the source data.</summary>
         private void LoadGraph(string schema)
         {
-            Fg = FcCharts.LoadChart(schema, FcCharts.GetType(cType)) as FcGraph;
-            if (Fg == null) return;
-            if (dsSrc != null && dsSrc.Tables.Count > 0) Fg.DataSource = dsSrc.Tables[0];
-            Fg.ColumnsInfo = ColumnsInfo;
-            Fg.DecimalPrecision = DecimalPrecision;
+            Fg = FcWizardUi.NewGraph(cType, schema, dsSrc, ColumnsInfo, DecimalPrecision);
             RefreshFlash();
         }
 
@@ -107,11 +103,8 @@ namespace Priratec.Windows.Forms
         /// <summary>Palette button N: picks the colour of the N-th set or series.</summary>
         private void btnC1_Click(object sender, EventArgs e)
         {
-            if (Fg == null) return;
-            string palette = FcWizardUi.PickPalette(colorDialog1, this, sender as Control);
-            if (palette == null) return;
-            Fg.Colors = palette;
-            RefreshFlash();
+            if (FcWizardUi.PickPalette(colorDialog1, this, sender as Control, Fg))
+                RefreshFlash();
         }
 
         /// <summary>Shows the XML typed in the XML page as a chart of the chosen type.</summary>
@@ -123,11 +116,7 @@ namespace Priratec.Windows.Forms
         /// <summary>Redraws the previews from the chart.</summary>
         private void RefreshFlash()
         {
-            if (Fg == null) return;
-            string xml = Fg.GetXml();
-            txtXml.Text = xml;
-            foreach (AxShockwaveFlashObjects.AxShockwaveFlash f in new[] { axShockwaveFlash1, axShockwaveFlash2, axShockwaveFlash3, axShockwaveFlash4, axShockwaveFlash5 })
-                f.Movie = FcCharts.GetChartXML(cType, xml, f.Width, f.Height);
+            FcWizardUi.Preview(Fg, cType, txtXml, axShockwaveFlash1, axShockwaveFlash2, axShockwaveFlash3, axShockwaveFlash4, axShockwaveFlash5);
         }
     }
 }

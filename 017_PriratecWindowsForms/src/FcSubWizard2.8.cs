@@ -67,10 +67,7 @@ namespace Priratec.Windows.Forms
             Fg = null;
             if (FcCharts.GetType(cType) == null) return;   // a web element: its settings are made in step 3
             bool same = _addorModify == "M" && Convert.ToString(dr["CHART_TYPE"]) == type;
-            Fg = FcCharts.LoadChart(same ? Convert.ToString(dr["DATA_SCHEMA"]) : "", FcCharts.GetType(cType)) as FcGraph;
-            if (dsSrc != null && dsSrc.Tables.Count > 0) Fg.DataSource = dsSrc.Tables[0];
-            Fg.ColumnsInfo = ColumnsInfo;
-            Fg.DecimalPrecision = DecimalPrecision;
+            Fg = FcWizardUi.NewGraph(cType, same ? Convert.ToString(dr["DATA_SCHEMA"]) : "", dsSrc, ColumnsInfo, DecimalPrecision);
             RefreshFlash();
         }
 
@@ -92,11 +89,8 @@ namespace Priratec.Windows.Forms
 
         private void btnC1_Click(object sender, EventArgs e)
         {
-            if (Fg == null) return;
-            string palette = FcWizardUi.PickPalette(colorDialog1, this, sender as Control);
-            if (palette == null) return;
-            Fg.Colors = palette;
-            RefreshFlash();
+            if (FcWizardUi.PickPalette(colorDialog1, this, sender as Control, Fg))
+                RefreshFlash();
         }
 
         private void btnTest_Click(object sender, EventArgs e)
@@ -106,11 +100,7 @@ namespace Priratec.Windows.Forms
 
         private void RefreshFlash()
         {
-            if (Fg == null) return;
-            string xml = Fg.GetXml();
-            txtXml.Text = xml;
-            foreach (AxShockwaveFlashObjects.AxShockwaveFlash f in new[] { axShockwaveFlash1, axShockwaveFlash2, axShockwaveFlash3, axShockwaveFlash4, axShockwaveFlash5 })
-                f.Movie = FcCharts.GetChartXML(cType, xml, f.Width, f.Height);
+            FcWizardUi.Preview(Fg, cType, txtXml, axShockwaveFlash1, axShockwaveFlash2, axShockwaveFlash3, axShockwaveFlash4, axShockwaveFlash5);
         }
 
         #region step 2: the chart's SQL

@@ -56,16 +56,38 @@ namespace Priratec.Windows.Forms
             return true;
         }
 
-        /// <summary>The palette (RRGGBB, comma separated) of the buttons beside a palette button after picking its colour; null when cancelled.</summary>
-        public static string PickPalette(ColorDialog dlg, IWin32Window owner, Control btn)
+        /// <summary>Picks the colour of a palette button; the chart's palette becomes the colours of the buttons beside it. True when one was picked.</summary>
+        public static bool PickPalette(ColorDialog dlg, IWin32Window owner, Control btn, FlashChart.FcGraph fg)
         {
             dlg.Color = btn.BackColor;
-            if (dlg.ShowDialog(owner) != DialogResult.OK) return null;
+            if (fg == null || dlg.ShowDialog(owner) != DialogResult.OK) return false;
             btn.BackColor = dlg.Color;
             System.Collections.Generic.List<string> colors = new System.Collections.Generic.List<string>();
             foreach (Control c in btn.Parent.Controls)
                 colors.Add(string.Format("{0:X2}{1:X2}{2:X2}", c.BackColor.R, c.BackColor.G, c.BackColor.B));
-            return string.Join(",", colors.ToArray());
+            fg.Colors = string.Join(",", colors.ToArray());
+            return true;
+        }
+
+        /// <summary>The chart of a chart type (from its stored form when given) over the first table of the source.</summary>
+        public static FlashChart.FcGraph NewGraph(string type, string schema, System.Data.DataSet src, Priratec.Windows.Forms.Collections.CColumnStyleInfoCollection columnsInfo, string decimalPrecision)
+        {
+            FlashChart.FcGraph fg = FlashChart.FcCharts.LoadChart(schema, FlashChart.FcCharts.GetType(type)) as FlashChart.FcGraph;
+            if (fg == null) return null;
+            if (src != null && src.Tables.Count > 0) fg.DataSource = src.Tables[0];
+            fg.ColumnsInfo = columnsInfo;
+            fg.DecimalPrecision = decimalPrecision;
+            return fg;
+        }
+
+        /// <summary>Shows the chart's data XML in the XML box and draws it in the Flash previews.</summary>
+        public static void Preview(FlashChart.FcGraph fg, string type, TextBox xmlBox, params AxShockwaveFlashObjects.AxShockwaveFlash[] movies)
+        {
+            if (fg == null) return;
+            string xml = fg.GetXml();
+            xmlBox.Text = xml;
+            foreach (AxShockwaveFlashObjects.AxShockwaveFlash f in movies)
+                f.Movie = FlashChart.FcCharts.GetChartXML(type, xml, f.Width, f.Height);
         }
     }
 }
