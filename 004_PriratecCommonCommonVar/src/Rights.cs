@@ -392,7 +392,8 @@ namespace Priratec.Common.CommonVar
 			/// 部門 部門群組 使用者，傳回<b><u>18</u></b>
 			/// </summary>
 			Dept_DeptSet_Usr = 18,
-			Forbid = 19,
+			Forbid = None,
+			BLANK = None,
 		}
 
 		/// <summary>
@@ -415,7 +416,10 @@ namespace Priratec.Common.CommonVar
 			None,
 			ReadOnly,
 			ReadWrite,
-			Forbid
+			Forbid = None,
+			Hidden = None,
+			Hide = None,
+			NoAccess = None
 		}
 		/// <summary>
 		/// 取得權限WHERE語法

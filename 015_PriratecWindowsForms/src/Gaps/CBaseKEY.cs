@@ -197,15 +197,16 @@ namespace Priratec.Windows.Forms
         [Browsable(false)]
         public CPropertyDataHelper PropertyDataHelper { get; set; }
 
-        /// <summary>True when EditDataSet holds unsaved changes.</summary>
+        private bool _saveRefused;
+
+        /// <summary>True when EditDataSet holds unsaved changes; a CmdBeforeSave handler sets it false
+        /// to stop the save under way.</summary>
         [Browsable(false)]
-        /// <summary>Set to false by a CmdBeforeSave handler, it stops that save.</summary>
         public bool CanSave
         {
-            get { return VerifyDataSetChange != null ? VerifyDataSetChange(_editDataSet) : _editDataSet.HasChanges(); }
-            set { _saveStopped = !value; }
+            get { return !_saveRefused && (VerifyDataSetChange != null ? VerifyDataSetChange(_editDataSet) : _editDataSet.HasChanges()); }
+            set { _saveRefused = !value; }
         }
-        private bool _saveStopped;
 
         [Browsable(false)]
         public CBindingManager BingingManager
@@ -236,12 +237,11 @@ namespace Priratec.Windows.Forms
             if (!CanSave)
                 return false;
             CKeyEventArgs args = new CKeyEventArgs(_editDataSet);
-            _saveStopped = false;
             if (CmdBeforeSave != null)
                 CmdBeforeSave(this, args);
-            if (_saveStopped)
+            if (_saveRefused)
             {
-                _saveStopped = false;
+                _saveRefused = false;
                 return false;
             }
             Priratec.Common.CommonVar.PriratecDataSet editData = _editDataSet as Priratec.Common.CommonVar.PriratecDataSet;
