@@ -20,10 +20,6 @@ namespace Priratec.Windows.Forms
         private bool _initialized;
         private IKey _keyControl;
 
-        /// <summary>Data set the screen's designer initialises with the others (shared user data).</summary>
-        protected System.Data.DataSet _dsShUsr = new System.Data.DataSet();
-
-
         /// <summary>Raised when the main window passes new input parameters.</summary>
         public event EventHandler InputParametersChanged;
 
@@ -93,6 +89,12 @@ namespace Priratec.Windows.Forms
         private readonly DataAssistant _dataAssistant = new DataAssistant();
         private readonly ErrorAssistant _errorAssistant = new ErrorAssistant();
         protected DefineSetup DefineSetup = new DefineSetup();
+
+        /// <summary>Data set the designer code initialises for the user-share settings.</summary>
+        protected DataSet _dsShUsr = new DataSet();
+
+        /// <summary>True once the screen has been scaled for high DPI (set by hosts that scale it themselves).</summary>
+        [Browsable(false)] public bool IsScaled { get; set; }
 
         /// <summary>Bill id of the screen (e.g. SO), used by the format setup.</summary>
         [Browsable(false)] public string BilID { get; set; }
