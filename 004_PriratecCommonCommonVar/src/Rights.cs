@@ -417,8 +417,9 @@ namespace Priratec.Common.CommonVar
 			/// </summary>
 			None,
 			ReadOnly,
+			ReadWrite,
 			// Other spellings the screens use for the same rights.
-			ReadWrite = Write, widely = Write, Query = ReadOnly, Readonly = ReadOnly,
+			widely = Write, Query = ReadOnly, Readonly = ReadOnly,
 			Hide = None, Hidden = None, NoSee = None, NoAccess = None, 不可读写 = None,
 			Forbid = None
 		}

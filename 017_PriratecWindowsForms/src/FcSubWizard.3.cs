@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using CommonVar;
 using System.Data.SqlClient;
 using FlashChart;
 using System.Data.Odbc;
@@ -47,7 +46,7 @@ namespace Priratec.Windows.Forms
                     {
                         try
                         {
-                            Design.CLabel ctrl = c as CLabel;
+                            CLabel ctrl = c as CLabel;
                             if (!String.IsNullOrEmpty(ctrl.DataMember) && !isRepeater)
                             {
                                 c.DataBindings.Clear();
@@ -66,7 +65,7 @@ namespace Priratec.Windows.Forms
                     {
                         try
                         {
-                            Design.CTextBox ctrl = c as CTextBox;
+                            CTextBox ctrl = c as CTextBox;
                             if (!String.IsNullOrEmpty(ctrl.DataMember) && !isRepeater)
                             {
                                 c.DataBindings.Clear();
@@ -85,7 +84,7 @@ namespace Priratec.Windows.Forms
                     {
                         try
                         {
-                            Design.CCheckBox ctrl = c as CCheckBox;
+                            CCheckBox ctrl = c as CCheckBox;
                             if (!String.IsNullOrEmpty(ctrl.DataMember) && !isRepeater)
                             {
                                 c.DataBindings.Clear();

@@ -1032,7 +1032,7 @@ namespace Priratec.Windows.Forms
             if (txtNameSpace.Text != txtNameSpace.OldText)
             {
                 string _NotFindText = Priratec.Common.CommonVar.ResourceCenter.ResourceManager.GetResource("OS.ALERT.NO_NOT_EXIST");
-                this.DataAssistant.LocalDataAssistant("DEF_NS").IsExists(sender, new string[] { txtNameSpace.Text }, String.Format("[{0}]{1}", txtNameSpace.Text, _NotFindText));
+                new DataAssistant().LocalDataAssistant("DEF_NS").IsExists(sender, new string[] { txtNameSpace.Text }, String.Format("[{0}]{1}", txtNameSpace.Text, _NotFindText));
             }
         }
 
@@ -1041,7 +1041,7 @@ namespace Priratec.Windows.Forms
         /// </summary>
         private void txtNameSpace_FormatString(object sender, ConvertEventArgs e)
         {
-            this.DataAssistant.LocalDataAssistant("DEF_NS").FormatString("NAME", e);
+            new DataAssistant().LocalDataAssistant("DEF_NS").FormatString("NAME", e);
         }
 
         /// <summary>

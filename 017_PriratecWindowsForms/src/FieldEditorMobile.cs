@@ -4,6 +4,7 @@ using Priratec.Design;
 using Priratec.Global;
 using Priratec.PLM.Design.CommonVar;
 using Priratec.RemotingManagement.Data;
+using Priratec.PLM.Design.CommonVar;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

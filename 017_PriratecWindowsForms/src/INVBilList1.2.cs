@@ -11,8 +11,6 @@ using Priratec.Common.CommonVar;
 using Priratec.Design;
 using Priratec.RemotingManagement.Data;
 using CommonVar = Priratec.Common.CommonVar;
-using CommonHelper = Priratec.Design.Tool.CommonHelper;
-using DesDataAssistant = Priratec.Design.DataAssistant;
 
 namespace Priratec.Windows.Forms
 {
@@ -89,7 +87,7 @@ namespace Priratec.Windows.Forms
                 }
                 else
                 {
-                    _contentData = GetData(_bil_ID, _aryBilNo, _cusNo,salm,true);
+                    _contentData = GetData(_bil_ID, _aryBilNo, _cusNo,salm,true, null);
                 }
             }
             else

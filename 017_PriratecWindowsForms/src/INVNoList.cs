@@ -2,12 +2,9 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Priratec.Business;
-using Priratec.Common.CommonLib;
 using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
 using Priratec.Global;
-using UserControls;
 #endregion
 namespace Priratec.Windows.Forms
 {
@@ -15,7 +12,7 @@ namespace Priratec.Windows.Forms
 	{
         private System.Data.DataSet _sourceDs;
         private string _bil_no;
-        public Priratec.Common.Utility.CUserControl Parent;
+        public CUserControl Parent;
 
 		private System.ComponentModel.IContainer components;
         private CPanel cPanel1;
@@ -154,7 +151,7 @@ namespace Priratec.Windows.Forms
             // xpbnCancel
             // 
             this.xpbnCancel.AdjustImageLocation = new System.Drawing.Point(0, 0);
-            this.xpbnCancel.BtnStyle = Priratec.Common.Utility.XPStyle.Orange;
+            this.xpbnCancel.BtnStyle = XPStyle.Orange;
             resources.ApplyResources(this.xpbnCancel, "xpbnCancel");
             this.xpbnCancel.Name = "xpbnCancel";
             this.xpbnCancel.Click += new System.EventHandler(this.xpbnCancel_Click);

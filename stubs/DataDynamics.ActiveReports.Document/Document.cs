@@ -56,12 +56,12 @@ namespace DataDynamics.ActiveReports.Document
         }
 
         // Prints the pages' text on the document's printer (nothing when no printer is installed).
-        public void Print(bool showPrintDialog, bool showPrintProgressDialog, bool usePrintingThread = false)
+        public bool Print(bool showPrintDialog, bool showPrintProgressDialog, bool usePrintingThread = false)
         {
             if (this.printer.PrinterName.Length > 0)
                 this.printer.PrinterSettings.PrinterName = this.printer.PrinterName;
             if (!this.printer.PrinterSettings.IsValid || this.PageLines.Count == 0)
-                return;
+                return false;
             using (PrintDocument doc = new PrintDocument())
             using (Font font = new Font(FontFamily.GenericMonospace, 9f))
             {
@@ -72,7 +72,7 @@ namespace DataDynamics.ActiveReports.Document
                     float y = e.MarginBounds.Top;
                     foreach (string line in this.PageLines[page])
                     {
-                        e.Graphics.DrawString(line, font, Brushes.Black, e.MarginBounds.Left, y);
+                        e.Graphics.DrawString(line.Replace('\t', ' '), font, Brushes.Black, e.MarginBounds.Left, y);
                         y += font.GetHeight(e.Graphics);
                     }
                     page++;
@@ -80,6 +80,7 @@ namespace DataDynamics.ActiveReports.Document
                 };
                 doc.Print();
             }
+            return true;
         }
     }
 }
