@@ -8,7 +8,7 @@ using System.Data;
 using System.Drawing;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using Priratec.Common.CommonVar.Rights;
+using static Priratec.Common.CommonVar.Rights;
 using Priratec.RemotingManagement.Data;
 using Priratec.Global;
 using System.ComponentModel;
@@ -287,7 +287,7 @@ namespace Priratec.Windows.Forms
             // btnEnter
             // 
             this.btnEnter.AdjustImageLocation = new System.Drawing.Point(0, 0);
-            this.btnEnter.BtnStyle = ((UIXPStyle.XPStyle)(resources.GetObject("btnEnter.BtnStyle")));
+            this.btnEnter.BtnStyle = ((XPStyle)(resources.GetObject("btnEnter.BtnStyle")));
             resources.ApplyResources(this.btnEnter, "btnEnter");
             this.btnEnter.Name = "btnEnter";
             this.btnEnter.Click += new System.EventHandler(this.btnEnter_Click);
@@ -341,7 +341,7 @@ namespace Priratec.Windows.Forms
             this.txtSplitCount.FormatNullText = true;
             resources.ApplyResources(this.txtSplitCount, "txtSplitCount");
             this.txtSplitCount.Name = "txtSplitCount";
-            this.txtSplitCount.TextDataType = Priratec.Common.Utility.EDataType.DT_SHORT;
+            this.txtSplitCount.TextDataType = Priratec.Windows.Forms.EDataType.DT_SHORT;
             this.txtSplitCount.Leave += new System.EventHandler(this.txtSplitCount_Leave);
             // 
             // cLabel2

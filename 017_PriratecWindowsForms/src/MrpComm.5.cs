@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using IPriratecWeb = Priratec.Web.Data;
 using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
 using Priratec.RemotingManagement.Data;
 using Priratec.Global;
-using Priratec.Web.Utility;
 using Priratec.Design;
 namespace Priratec.Windows.Forms
 {

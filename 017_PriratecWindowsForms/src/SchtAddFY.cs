@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using Priratec.Business.Data;
 using Priratec.Common.Utility;
 using Priratec.Common.CommonVar;
 using Priratec.Common;
@@ -91,7 +90,7 @@ namespace Priratec.Windows.Forms
         #endregion 
 
         #region cDataGrid事件
-        private void cDataGrid1_EnableRow(object sender, Priratec.Business.Data.GridEnableEventArgs e)
+        private void cDataGrid1_EnableRow(object sender, GridEnableEventArgs e)
         {
             if (e.ColumnName == "ITM")
             {

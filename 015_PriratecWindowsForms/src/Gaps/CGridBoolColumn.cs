@@ -19,6 +19,21 @@ namespace Priratec.Windows.Forms
         public bool OutOfPSWD { get; set; }
         public event ColumnEventHandler EnterCell;
         public event ColumnEventHandler ExitCell;
+        /// <summary>Raised for every cell painted; the handler may change the cell's brushes.</summary>
+        public event FormatTextEventHandler FormatText;
+
+        protected override void Paint(Graphics g, Rectangle bounds, CurrencyManager source, int rowNum, Brush backBrush, Brush foreBrush, bool alignToRight)
+        {
+            if (FormatText != null && source.Current is DataRowView)
+            {
+                object value = GetColumnValueAtRow(source, rowNum);
+                FormatTextArgs args = new FormatTextArgs(((DataRowView)source.Current).DataView[rowNum], value, "", backBrush, foreBrush, rowNum);
+                FormatText(this, args);
+                backBrush = args.BackBrush;
+                foreBrush = args.ForeBrush;
+            }
+            base.Paint(g, bounds, source, rowNum, backBrush, foreBrush, alignToRight);
+        }
 
         protected override void Edit(CurrencyManager source, int rowNum, Rectangle bounds, bool readOnly, string displayText, bool cellIsVisible)
         {

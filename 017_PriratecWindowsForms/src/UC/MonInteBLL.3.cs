@@ -4,14 +4,10 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using Priratec.Business;
 using Priratec.Common.CommonVar;
-using Priratec.Global.CompHelper;
-using Priratec.Library.Useful;
+using static Priratec.Global.CompHelper;
 using Priratec.RemotingManagement.Data;
 using Priratec.Windows.Forms;
-using Priratec.Windows.Forms.Daemon;
-using Priratec.Database;
 using CMessageBox = Priratec.Windows.Forms.CMessageBox;
 
 namespace Priratec.Windows.Forms.UC
@@ -776,16 +772,6 @@ namespace Priratec.Windows.Forms.UC
                 @"' AND DEP = '" + EscapeSql(dep) + "' AND PARAM_NO = 'stop_id' AND isnull(PARAM_VALUE,'F')= 'F'";
             int count = CommonHelper.GetInt(sql, true);
             return (count == 0);
-        }
-
-        /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        /// <param name="value"></param>
-        /// <returns></returns>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
     }
