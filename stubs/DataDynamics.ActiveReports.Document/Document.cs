@@ -28,6 +28,48 @@ namespace DataDynamics.ActiveReports.Document
         public string PrinterName { get; set; } = "";
 
         public PrinterSettings PrinterSettings { get; } = new PrinterSettings();
+
+        private PaperSize paperSize = new PaperSize("A4", 827, 1169);
+
+        // The paper the document prints on; a custom kind keeps the size it is given.
+        public PaperKind PaperKind
+        {
+            get { return this.paperSize.Kind; }
+            set
+            {
+                if (value == PaperKind.Custom)
+                {
+                    this.paperSize = new PaperSize("ARCustomForm", this.paperSize.Width, this.paperSize.Height);
+                    return;
+                }
+                foreach (PaperSize size in this.PrinterSettings.PaperSizes)
+                {
+                    if (size.Kind == value)
+                    {
+                        this.paperSize = size;
+                        return;
+                    }
+                }
+                this.paperSize = new PaperSize(value.ToString(), this.paperSize.Width, this.paperSize.Height) { RawKind = (int)value };
+            }
+        }
+
+        public PaperSize PaperSize
+        {
+            get { return this.paperSize; }
+            set { this.paperSize = value; }
+        }
+
+        // Paper width and height in inches (PaperSize holds hundredths of an inch).
+        public float PaperWidth
+        {
+            get { return this.paperSize.Width / 100f; }
+        }
+
+        public float PaperHeight
+        {
+            get { return this.paperSize.Height / 100f; }
+        }
     }
 
     public class Document

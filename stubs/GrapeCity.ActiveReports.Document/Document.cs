@@ -39,6 +39,13 @@ namespace GrapeCity.ActiveReports.Document
 
     public class PageDocument
     {
+        private readonly GrapeCity.ActiveReports.Document.Section.Printer printer = new GrapeCity.ActiveReports.Document.Section.Printer();
+
+        public GrapeCity.ActiveReports.Document.Section.Printer Printer
+        {
+            get { return this.printer; }
+        }
+
         public event GrapeCity.ActiveReports.LocateDataSourceEventHandler LocateDataSource;
     }
 }

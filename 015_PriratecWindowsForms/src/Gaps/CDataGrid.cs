@@ -60,6 +60,8 @@ namespace Priratec.Windows.Forms
         public event EventHandler BeforeRefresh;
         public event EventHandler AfterRefresh;
         public event EventHandler AfterCreateTableStyle;
+        /// <summary>Raised before the columns are built, so the owner can add its custom fields to DisplayFields.</summary>
+        public event EventHandler LoadCustomFields;
         public event EventHandler AfterSort;
         public event EventHandler AfterCreateHeaderContextMenu;
         public event EventHandler ShowAdvancedDlg;
@@ -353,6 +355,8 @@ namespace Priratec.Windows.Forms
             }
             if (table == null)
                 return;
+            if (LoadCustomFields != null)
+                LoadCustomFields(this, EventArgs.Empty);
 
             ArrayList hidden = new ArrayList(SplitFields(_hideFields));
             string[] fields = SplitFields(_displayFields);
@@ -598,6 +602,12 @@ namespace Priratec.Windows.Forms
             }
         }
         #endregion
+
+        /// <summary>The grid's AfterRefresh handlers, so that another grid can run them as its own (a no-op when none).</summary>
+        public EventHandler GetAfterRefreshHandler()
+        {
+            return AfterRefresh ?? delegate { };
+        }
 
         /// <summary>Makes every cell of the grid read-only.</summary>
         public void DisableAll()

@@ -4,7 +4,7 @@
  */
 using System;
 
-namespace Priratec.Windows.Forms
+namespace Priratec.Common.Utility
 {
     public class PriratecException : Exception
     {
