@@ -27,7 +27,6 @@ namespace Priratec.Windows.Forms
 
         #region 註冊所有畫面中使用到的Control，以供多語系轉換
         private System.ComponentModel.IContainer components;
-        private DataSet _dsShUsr = new DataSet();
         private CButtonXP btnExport;
         private CButtonXP btnPrint;
         private CButtonXP btnView;

@@ -210,7 +210,6 @@ namespace Priratec.Windows.Forms
         }
 
         private System.ComponentModel.IContainer components;
-        private DataSet _dsShUsr = new DataSet();
         private CPanel pnlTop;
         private CComboBox cbTable;
         private CLabel cLabel1;

@@ -94,7 +94,6 @@ namespace Priratec.Windows.Forms
         protected DefineSetup DefineSetup = new DefineSetup();
 
         /// <summary>Data set the designer code initialises for the user-share settings.</summary>
-        protected DataSet _dsShUsr = new DataSet();
 
         /// <summary>True once the screen has been scaled for high DPI (set by hosts that scale it themselves).</summary>
         [Browsable(false)] public bool IsScaled { get; set; }

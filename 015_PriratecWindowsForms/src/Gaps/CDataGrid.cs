@@ -67,6 +67,8 @@ namespace Priratec.Windows.Forms
         /// <summary>Raised when the user presses Delete on selected rows; a handler that sets IsHandled
         /// deletes them itself (DeleteRows), otherwise the grid deletes them.</summary>
         public event GridRowDeleteEventHandler DBGridCustomRowDelete;
+        /// <summary>Raised at the start of RefreshDBGrid so that screens can add their own fields.</summary>
+        public event EventHandler LoadCustomFields;
         public event GridDoubleClickEventHandler DBGridRowDoubleClick;
         public event GridDoubleClickEventHandler DBGridRowHeaderDoubleClick;
         public event GridDoubleClickEventHandler DBGridCellDoubleClick;
@@ -287,6 +289,8 @@ namespace Priratec.Windows.Forms
         /// <summary>Binds the grid to the DataSet and builds the column styles.</summary>
         public void RefreshDBGrid(DataSet dataSet)
         {
+            if (LoadCustomFields != null)
+                LoadCustomFields(this, EventArgs.Empty);
             if (BeforeRefresh != null)
                 BeforeRefresh(this, EventArgs.Empty);
             SetDataBinding(dataSet, DataMember);
