@@ -1,0 +1,122 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Text;
+using System.Windows.Forms;
+using Priratec.Windows.Forms;
+using Xunit;
+
+namespace ScreensA.Tests
+{
+    public class ScreensATests
+    {
+        private static T Field<T>(object owner, string name)
+        {
+            for (Type t = owner.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null)
+                    return (T)f.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        private static void Call(object owner, string method)
+        {
+            owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(owner, new object[] { owner, EventArgs.Empty });
+        }
+
+        // J08: the user key gets the login text shifted by index+36, the last character of an odd text shifted back.
+        [Fact]
+        public void UKeyText_IsShiftedByIndex()
+        {
+            var form = (CMAuditingSubUKey)FormatterServices.GetUninitializedObject(typeof(CMAuditingSubUKey));
+            Assert.Equal("egB", form.UKeyEncryptStrUKey("ABC"));
+            Assert.Equal("eg", form.UKeyEncryptStrUKey("AB"));
+        }
+
+        // J03: averages go to the average slot and leave the sums alone.
+        [Fact]
+        public void StatisBar_AverageHasItsOwnSlot()
+        {
+            DataTable table = new DataTable("T");
+            table.Columns.Add("QTY", typeof(decimal));
+            table.Rows.Add(1m);
+            table.Rows.Add(2m);
+            table.Rows.Add(3m);
+            DataSet ds = new DataSet();
+            ds.Tables.Add(table);
+            using (Form host = new Form())
+            {
+                CDataGrid grid = new CDataGrid();
+                grid.DataMember = "T";
+                host.Controls.Add(grid);
+                CDataGridStatisBar bar = new CDataGridStatisBar();
+                host.Controls.Add(bar);
+                bar.AverageFields = "QTY";
+                bar.DataGrid = grid;
+                host.Show();
+                grid.RefreshDBGrid(ds);
+                Application.DoEvents();
+                Assert.Equal("2.000", Field<Dictionary<string, string>>(bar, "_averageInfo")["QTY"]);
+                Assert.False(Field<Dictionary<string, string>>(bar, "_summaryInfo").ContainsKey("QTY"));
+            }
+        }
+
+        // J21: sheet columns are mapped to target fields by their header caption, one row per sheet line.
+        [Fact]
+        public void Def0ExcelImport_ReadsRowsByHeaderCaption()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "screensa_" + Guid.NewGuid().ToString("N") + ".xlsx");
+            Aspose.Cells.Workbook book = new Aspose.Cells.Workbook();
+            Aspose.Cells.Cells cells = book.Worksheets[0].Cells;
+            cells[0, 0].PutValue("备注");
+            cells[0, 1].PutValue("货品代号");
+            for (int i = 1; i <= 5; i++)
+            {
+                cells[i, 0].PutValue("r" + i);
+                cells[i, 1].PutValue("P" + i);
+            }
+            book.Save(file, new Aspose.Cells.XlsSaveOptions(Aspose.Cells.SaveFormat.Xlsx));
+            try
+            {
+                using (CMDef0ExcelImport form = new CMDef0ExcelImport())
+                {
+                    form.TargetDtFields = new Dictionary<string, string> { { "货品代号", "PRD_NO" } };
+                    Field<Control>(form, "btnFile").Text = file;
+                    Call(form, "btnSave_Click");
+                    Assert.Single(form.MyDts);
+                    DataTable result = form.MyDts[0];
+                    Assert.Equal(5, result.Rows.Count);
+                    Assert.Equal("P1", result.Rows[0]["PRD_NO"].ToString());
+                    Assert.Equal("P5", result.Rows[4]["PRD_NO"].ToString());
+                    Assert.False(result.Columns.Contains("备注"));
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        // J15: a template saved as "data|***|schema" comes back with its tables, types and rows.
+        [Fact]
+        public void BillTemplate_XmlRoundTrip()
+        {
+            DataSet ds = new DataSet("BIL");
+            DataTable mf = ds.Tables.Add("MF_POS");
+            mf.Columns.Add("OS_NO", typeof(string));
+            mf.Columns.Add("AMT", typeof(decimal));
+            mf.Rows.Add("SO001", 12.5m);
+            string content = Encoding.Default.GetString(Encoding.Default.GetBytes(ds.GetXml() + "|***|" + ds.GetXmlSchema()));
+            DataSet back = CBilCopyBase.ConvertXMLToDataSet(content);
+            Assert.Equal(typeof(decimal), back.Tables["MF_POS"].Columns["AMT"].DataType);
+            Assert.Equal("SO001", back.Tables["MF_POS"].Rows[0]["OS_NO"]);
+            Assert.Equal(12.5m, back.Tables["MF_POS"].Rows[0]["AMT"]);
+        }
+    }
+}
