@@ -60,8 +60,6 @@ namespace Priratec.Windows.Forms
         public event EventHandler BeforeRefresh;
         public event EventHandler AfterRefresh;
         public event EventHandler AfterCreateTableStyle;
-        /// <summary>Raised before the columns are built, so the owner can add its custom fields to DisplayFields.</summary>
-        public event EventHandler LoadCustomFields;
         public event EventHandler AfterSort;
         public event EventHandler AfterCreateHeaderContextMenu;
         public event EventHandler ShowAdvancedDlg;
@@ -69,6 +67,8 @@ namespace Priratec.Windows.Forms
         /// <summary>Raised when the user presses Delete on selected rows; a handler that sets IsHandled
         /// deletes them itself (DeleteRows), otherwise the grid deletes them.</summary>
         public event GridRowDeleteEventHandler DBGridCustomRowDelete;
+        /// <summary>Raised at the start of RefreshDBGrid so that screens can add their own fields.</summary>
+        public event EventHandler LoadCustomFields;
         public event GridDoubleClickEventHandler DBGridRowDoubleClick;
         public event GridDoubleClickEventHandler DBGridRowHeaderDoubleClick;
         public event GridDoubleClickEventHandler DBGridCellDoubleClick;
@@ -289,6 +289,8 @@ namespace Priratec.Windows.Forms
         /// <summary>Binds the grid to the DataSet and builds the column styles.</summary>
         public void RefreshDBGrid(DataSet dataSet)
         {
+            if (LoadCustomFields != null)
+                LoadCustomFields(this, EventArgs.Empty);
             if (BeforeRefresh != null)
                 BeforeRefresh(this, EventArgs.Empty);
             SetDataBinding(dataSet, DataMember);
@@ -355,8 +357,6 @@ namespace Priratec.Windows.Forms
             }
             if (table == null)
                 return;
-            if (LoadCustomFields != null)
-                LoadCustomFields(this, EventArgs.Empty);
 
             ArrayList hidden = new ArrayList(SplitFields(_hideFields));
             string[] fields = SplitFields(_displayFields);
