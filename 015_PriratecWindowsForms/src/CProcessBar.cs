@@ -13,7 +13,8 @@ namespace Priratec.Windows.Forms {
 		IntervalStyle,
 		SquareStyle,
 		Continuous,
-		System
+		System,
+		Block
 	};
 
     [System.ComponentModel.ToolboxItem(true)]

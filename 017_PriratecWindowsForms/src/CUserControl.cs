@@ -41,6 +41,9 @@ namespace Priratec.Windows.Forms
         [Browsable(false)] public bool OfflineMode { get; set; }
         [Browsable(false)] public string RefreshLocalDataID { get; set; }
 
+        /// <summary>The user data set the screens' designers initialise (BeginInit/EndInit).</summary>
+        protected System.Data.DataSet _dsShUsr = new System.Data.DataSet();
+
         [Browsable(false)]
         public string InputParameters
         {
@@ -89,9 +92,6 @@ namespace Priratec.Windows.Forms
         private readonly DataAssistant _dataAssistant = new DataAssistant();
         private readonly ErrorAssistant _errorAssistant = new ErrorAssistant();
         protected DefineSetup DefineSetup = new DefineSetup();
-
-        /// <summary>Data set the designer code initialises for the user-share settings.</summary>
-        protected DataSet _dsShUsr = new DataSet();
 
         /// <summary>True once the screen has been scaled for high DPI (set by hosts that scale it themselves).</summary>
         [Browsable(false)] public bool IsScaled { get; set; }

@@ -4,9 +4,9 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 
-using Priratec.Web.Security;
 using Priratec.Common.Utility;
 using Priratec.Common.CommonVar;
+using TfChartDx = Priratec.Windows.Forms.FcSubWizard.TfChartDx;
 namespace Priratec.Windows.Forms
 {
     public partial class FcSubWizard2 : Form

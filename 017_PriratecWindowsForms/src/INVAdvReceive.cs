@@ -14,7 +14,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Priratec.Windows.Forms;
 using Priratec.Common.CommonVar;
-using Priratec.Global.CompHelper;
+using static Priratec.Global.CompHelper;
 using Priratec.Global;
 
 namespace Priratec.Windows.Forms
@@ -612,7 +612,7 @@ namespace Priratec.Windows.Forms
 
         private void cDataGrid1_BeforeRefresh(object sender, System.EventArgs e)
         {
-            Windows.Forms.Helpers.CDataGridSetupHelper.SetBillDecimalDigits(cDataGrid1);
+            CDataGridSetupHelper.SetBillDecimalDigits(cDataGrid1);
         }
 
         /// <summary>

@@ -28,6 +28,48 @@ namespace DataDynamics.ActiveReports.Document
         public string PrinterName { get; set; } = "";
 
         public PrinterSettings PrinterSettings { get; } = new PrinterSettings();
+
+        private PaperSize paperSize = new PaperSize("A4", 827, 1169);
+
+        // The paper the document prints on; a custom kind keeps the size it is given.
+        public PaperKind PaperKind
+        {
+            get { return this.paperSize.Kind; }
+            set
+            {
+                if (value == PaperKind.Custom)
+                {
+                    this.paperSize = new PaperSize("ARCustomForm", this.paperSize.Width, this.paperSize.Height);
+                    return;
+                }
+                foreach (PaperSize size in this.PrinterSettings.PaperSizes)
+                {
+                    if (size.Kind == value)
+                    {
+                        this.paperSize = size;
+                        return;
+                    }
+                }
+                this.paperSize = new PaperSize(value.ToString(), this.paperSize.Width, this.paperSize.Height) { RawKind = (int)value };
+            }
+        }
+
+        public PaperSize PaperSize
+        {
+            get { return this.paperSize; }
+            set { this.paperSize = value; }
+        }
+
+        // Paper width and height in inches (PaperSize holds hundredths of an inch).
+        public float PaperWidth
+        {
+            get { return this.paperSize.Width / 100f; }
+        }
+
+        public float PaperHeight
+        {
+            get { return this.paperSize.Height / 100f; }
+        }
     }
 
     public class Document
@@ -67,12 +109,12 @@ namespace DataDynamics.ActiveReports.Document
         }
 
         // Prints the pages' text on the document's printer (nothing when no printer is installed).
-        public void Print(bool showPrintDialog, bool showPrintProgressDialog, bool usePrintingThread = false)
+        public bool Print(bool showPrintDialog, bool showPrintProgressDialog, bool usePrintingThread = false)
         {
             if (this.printer.PrinterName.Length > 0)
                 this.printer.PrinterSettings.PrinterName = this.printer.PrinterName;
             if (!this.printer.PrinterSettings.IsValid || this.PageLines.Count == 0)
-                return;
+                return false;
             using (PrintDocument doc = new PrintDocument())
             using (Font font = new Font(FontFamily.GenericMonospace, 9f))
             {
@@ -83,7 +125,7 @@ namespace DataDynamics.ActiveReports.Document
                     float y = e.MarginBounds.Top;
                     foreach (string line in this.PageLines[page])
                     {
-                        e.Graphics.DrawString(line, font, Brushes.Black, e.MarginBounds.Left, y);
+                        e.Graphics.DrawString(line.Replace('\t', ' '), font, Brushes.Black, e.MarginBounds.Left, y);
                         y += font.GetHeight(e.Graphics);
                     }
                     page++;
@@ -91,6 +133,7 @@ namespace DataDynamics.ActiveReports.Document
                 };
                 doc.Print();
             }
+            return true;
         }
     }
 }

@@ -603,6 +603,12 @@ namespace Priratec.Windows.Forms
         }
         #endregion
 
+        /// <summary>The grid's AfterRefresh handlers, so that another grid can run them as its own (a no-op when none).</summary>
+        public EventHandler GetAfterRefreshHandler()
+        {
+            return AfterRefresh ?? delegate { };
+        }
+
         /// <summary>Makes every cell of the grid read-only.</summary>
         public void DisableAll()
         {

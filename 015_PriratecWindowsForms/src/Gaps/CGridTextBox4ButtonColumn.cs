@@ -11,8 +11,9 @@ namespace Priratec.Windows.Forms
     {
         private readonly CTextBox4Button _editor = new CTextBox4Button();
 
-        /// <summary>The editor's DataLoad, raised with the column as sender.</summary>
+        /// <summary>The editor's DataLoad and ButtonClick, raised with the column as sender.</summary>
         public event System.EventHandler DataLoad;
+        public event System.EventHandler ButtonClick;
 
         public CGridTextBox4ButtonColumn()
         {
@@ -20,6 +21,11 @@ namespace Priratec.Windows.Forms
             {
                 if (DataLoad != null)
                     DataLoad(this, e);
+            };
+            _editor.ButtonClick += delegate (object sender, System.EventArgs e)
+            {
+                if (ButtonClick != null)
+                    ButtonClick(this, e);
             };
         }
 
@@ -32,13 +38,6 @@ namespace Priratec.Windows.Forms
         public new CTextBox4Button Editor
         {
             get { return _editor; }
-        }
-
-        /// <summary>The editor's lookup-button click.</summary>
-        public event System.EventHandler ButtonClick
-        {
-            add { _editor.ButtonClick += value; }
-            remove { _editor.ButtonClick -= value; }
         }
 
         public string QueryWinID
