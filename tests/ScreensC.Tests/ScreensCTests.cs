@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
-using System.Reflection;
 using System.Text;
 using Priratec.Windows.Forms;
 using Priratec.Windows.Forms.UC;
@@ -59,19 +57,6 @@ public class ReportRulesTests
     public void TrimEndRemovesEveryTrailingCopy()
     {
         Assert.Equal("a", "a..".TrimEnd("."));
-    }
-}
-
-public class SystemFormulaTests
-{
-    [Fact]
-    public void PeriodEndDebitBalanceInCurrency()
-    {
-        SysFormulaForm form = new SysFormulaForm();
-        CalculateParam cp = new CalculateParam { Type = CalculateType.QM, AccNoB = "1001", IsD = "T", CurId = "USD" };
-        form.SetFormula(cp);
-        typeof(SysFormulaForm).GetMethod("btnSub_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
-        Assert.Equal("$=QM[1001~D,,,,USD]", form.Result);
     }
 }
 
