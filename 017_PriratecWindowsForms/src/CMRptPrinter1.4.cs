@@ -187,7 +187,7 @@ namespace Priratec.Windows.Forms
                     {
                         continue;
                     }
-                    PrintHeaderInfo hinfo = _printDocInfo.PrintHeaders[i];
+                    CPrintDocument.PrintParamater hinfo = _printDocInfo.PrintHeaders[i];
 
                     DataDynamics.ActiveReports.Label lblText = new DataDynamics.ActiveReports.Label();
                     lblText.Font = btnContentFont.Font;
@@ -832,7 +832,7 @@ namespace Priratec.Windows.Forms
                 float maxWidth = 0f;
                 for (int index = 0; index < this._printDocInfo.PrintTails.Length; index++)
                 {
-                    PrintTailInfo tinfo = this._printDocInfo.PrintTails[index];
+                    CPrintDocument.PrintParamater tinfo = this._printDocInfo.PrintTails[index];
 
                     DataDynamics.ActiveReports.Label lblText = new DataDynamics.ActiveReports.Label();
                     lblText.Name = "FOOTER_" + index.ToString();

@@ -52,6 +52,10 @@ namespace DataDynamics.ActiveReports
         }
         public string DataMember { get; set; } = "";
 
+        // Printable width of the report body, in inches; a sub-report sets MasterReport to false.
+        public float PrintWidth { get; set; } = 6.5f;
+        public bool MasterReport { get; set; } = true;
+
         public SectionCollection Sections
         {
             get { return this.sections; }

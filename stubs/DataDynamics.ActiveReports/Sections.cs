@@ -18,6 +18,26 @@ namespace DataDynamics.ActiveReports
         public float Width { get; set; }
         public float Height { get; set; }
 
+        // Layout and look the screens set; the text stand-in prints the text only.
+        public Border Border { get; } = new Border();
+        public System.Drawing.Font Font { get; set; }
+        public TextAlignment Alignment { get; set; }
+        public VerticalTextAlignment VerticalAlignment { get; set; }
+        public bool MultiLine { get; set; }
+        public bool CanGrow { get; set; } = true;
+
+        public System.Drawing.SizeF Size
+        {
+            get { return new System.Drawing.SizeF(this.Width, this.Height); }
+            set { this.Width = value.Width; this.Height = value.Height; }
+        }
+
+        public System.Drawing.PointF Location
+        {
+            get { return new System.Drawing.PointF(this.Left, this.Top); }
+            set { this.Left = value.X; this.Top = value.Y; }
+        }
+
         internal virtual void Bind(object value)
         {
         }
@@ -28,8 +48,40 @@ namespace DataDynamics.ActiveReports
         }
     }
 
+    public enum BorderLineStyle { None, Solid, Dash, Dot, DashDot, DashDotDot, Double, ThickSolid, ThickDash, ThickDot, ThickDashDot, ThickDashDotDot, ThickDouble }
+    public enum TextAlignment { Left, Center, Right, Justify }
+    public enum VerticalTextAlignment { Top, Middle, Bottom }
+    public enum SummaryType { None, SubTotal, GrandTotal, PageTotal, PageCount }
+    public enum SummaryRunning { None, Group, All }
+    public enum LineStyle { Transparent, Solid, Dash, Dot, DashDot, DashDotDot }
+
+    public class Border
+    {
+        public BorderLineStyle TopStyle { get; set; }
+        public BorderLineStyle BottomStyle { get; set; }
+        public BorderLineStyle LeftStyle { get; set; }
+        public BorderLineStyle RightStyle { get; set; }
+        public System.Drawing.Color TopColor { get; set; } = System.Drawing.Color.Black;
+        public System.Drawing.Color BottomColor { get; set; } = System.Drawing.Color.Black;
+        public System.Drawing.Color LeftColor { get; set; } = System.Drawing.Color.Black;
+        public System.Drawing.Color RightColor { get; set; } = System.Drawing.Color.Black;
+    }
+
+    /// <summary>A drawn line; it prints no text.</summary>
+    public class Line : ARControl
+    {
+        public LineStyle LineStyle { get; set; } = LineStyle.Solid;
+        public float LineWeight { get; set; } = 1f;
+        public float X1 { get; set; }
+        public float Y1 { get; set; }
+        public float X2 { get; set; }
+        public float Y2 { get; set; }
+    }
+
     public class TextBox : ARControl
     {
+        public SummaryType SummaryType { get; set; }
+        public SummaryRunning SummaryRunning { get; set; }
         public string Text { get; set; } = "";
         public object Value { get; set; }
         public string OutputFormat { get; set; } = "";
@@ -188,6 +240,7 @@ namespace DataDynamics.ActiveReports
     public class GroupHeader : Section
     {
         public string DataField { get; set; } = "";
+        public NewPage NewPage { get; set; } = NewPage.None;
     }
 
     public class GroupFooter : Section
@@ -206,7 +259,9 @@ namespace DataDynamics.ActiveReports
     public class Detail : Section
     {
         public NewPage NewPage { get; set; } = NewPage.None;
-
+        public bool CanGrow { get; set; } = true;
+        public bool KeepTogether { get; set; }
+        public System.Drawing.Color BackColor { get; set; } = System.Drawing.Color.Transparent;
     }
 
     public class SectionCollection : IEnumerable
@@ -255,6 +310,7 @@ namespace DataDynamics.ActiveReports
         public float PaperHeight { get; set; } = 11f;
         public float PaperWidth { get; set; } = 8.5f;
         public System.Drawing.Printing.PaperKind PaperKind { get; set; } = System.Drawing.Printing.PaperKind.Letter;
+        public bool DefaultPaperSize { get; set; } = true;
 
         public Margins Margins
         {
