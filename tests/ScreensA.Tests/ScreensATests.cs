@@ -17,7 +17,7 @@ namespace ScreensA.Tests
         {
             for (Type t = owner.GetType(); t != null; t = t.BaseType)
             {
-                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                System.Reflection.FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
                 if (f != null)
                     return (T)f.GetValue(owner);
             }
@@ -117,6 +117,17 @@ namespace ScreensA.Tests
             Assert.Equal(typeof(decimal), back.Tables["MF_POS"].Columns["AMT"].DataType);
             Assert.Equal("SO001", back.Tables["MF_POS"].Rows[0]["OS_NO"]);
             Assert.Equal(12.5m, back.Tables["MF_POS"].Rows[0]["AMT"]);
+        }
+            // J25: no currency means the local currency, whose rate is 1.
+        [Fact]
+        public void CurrencyEdit_NoCurrency_RateIsOne()
+        {
+            using (CMCurrencyEdit form = new CMCurrencyEdit())
+            {
+                form.EXC_RTO_O = 7.5m;
+                form.CUR_ID = "";
+                Assert.Equal(1m, form.GetExcRtoVal());
+            }
         }
     }
 }
