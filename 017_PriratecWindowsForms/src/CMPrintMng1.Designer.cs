@@ -227,7 +227,7 @@ namespace Priratec.Windows.Forms
             this.txtCusNoKd.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtCusNoKd.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtCusNoKd.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtCusNoKd.ConditionType = Priratec.Web.Data.CQryCondition.EConditionType.None;
+            this.txtCusNoKd.ConditionType = EConditionType.None;
             this.txtCusNoKd.CustomLocalDataJoin = null;
             this.txtCusNoKd.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtCusNoKd, "txtCusNoKd");
@@ -365,7 +365,7 @@ namespace Priratec.Windows.Forms
             this.txtMod.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtMod.ButtonBackColor = System.Drawing.Color.IndianRed;
             this.txtMod.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtMod.ConditionType = Priratec.Web.Data.CQryCondition.EConditionType.None;
+            this.txtMod.ConditionType = EConditionType.None;
             this.txtMod.CustomLocalDataJoin = null;
             this.txtMod.CustomQueryWinItem = null;
             resources.ApplyResources(this.txtMod, "txtMod");

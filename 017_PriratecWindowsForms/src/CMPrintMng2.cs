@@ -13,6 +13,7 @@ using Priratec.RemotingManagement.Data;
 using System.Collections;
 using System.IO;
 using Priratec.Common.CommonHelper;
+using GrapeCity.ActiveReports.Rendering.IO;
 
 namespace Priratec.Windows.Forms
 {
@@ -1594,7 +1595,7 @@ namespace Priratec.Windows.Forms
                                     directory.Create();
                                     if (this.cbWord.Checked)
                                     {
-                                        Settings setting = new Settings();
+                                        GrapeCity.ActiveReports.Export.Word.Page.Settings setting = new GrapeCity.ActiveReports.Export.Word.Page.Settings();
                                         GrapeCity.ActiveReports.Export.Word.Page.WordRenderingExtension ext = new GrapeCity.ActiveReports.Export.Word.Page.WordRenderingExtension();
                                         FileStreamProvider fileProvider = new FileStreamProvider(directory, Path.GetFileNameWithoutExtension(GetValidatePath(dr["BIL_NO"].ToString())));
                                         pageDoc.Render(ext, fileProvider, setting);

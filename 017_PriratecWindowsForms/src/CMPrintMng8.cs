@@ -603,7 +603,7 @@ namespace Priratec.Windows.Forms
                     {
                         if (dsCGrid.Tables["YHY"].Rows[i]["SEL"].ToString() == "T")
                         {
-                            if (!_offlineMode && CommonHelper.CommonHelper.HasPrint(bilInfo.Bil_ID_Value, bilNoField, dsCGrid.Tables["YHY"].Rows[i]["TITLE"].ToString(), table, ptnSwField))
+                            if (!_offlineMode && CommonHelper.HasPrint(bilInfo.Bil_ID_Value, bilNoField, dsCGrid.Tables["YHY"].Rows[i]["TITLE"].ToString(), table, ptnSwField))
                             {
                                 if (hasPrinted.Length > 0)
                                 {
@@ -632,7 +632,7 @@ namespace Priratec.Windows.Forms
                 {
                     if (dsCGrid.Tables["YHY"].Rows[i]["SEL"].ToString() == "T")
                     {
-                        if (!_offlineMode && CommonHelper.CommonHelper.HasPrint(bilInfo.Bil_ID_Value, bilNoField, GetRealBilNo(dsCGrid.Tables["YHY"].Rows[i]["TITLE"].ToString()), table, ptnSwField))
+                        if (!_offlineMode && CommonHelper.HasPrint(bilInfo.Bil_ID_Value, bilNoField, GetRealBilNo(dsCGrid.Tables["YHY"].Rows[i]["TITLE"].ToString()), table, ptnSwField))
                         {
                             if (hasPrinted.Length > 0)
                             {
@@ -676,18 +676,18 @@ namespace Priratec.Windows.Forms
                 Hashtable reportHashtable1 = new Hashtable();
                 if (sPgm == "DRPIM" && this.txtMod.Text == "05")
                 {
-                    reportHashtable = CommonHelper.CommonHelper.GetPrintDoc(_dtTemp, sPgm, "01", "0", _args);
-                    reportHashtable1 = CommonHelper.CommonHelper.GetPrintDoc(_dtTemp, sPgm, "02", "0", _args);
+                    reportHashtable = CommonHelper.GetPrintDoc(_dtTemp, sPgm, "01", "0", _args);
+                    reportHashtable1 = CommonHelper.GetPrintDoc(_dtTemp, sPgm, "02", "0", _args);
                 }
                 else
                 {
                     if (Type_id.Equals("1") || string.IsNullOrEmpty(Type_id))
                     {
-                        reportHashtable = CommonHelper.CommonHelper.GetPrintDoc(_dtTemp, sPgm, this.txtMod.Text, _langId, _args);
+                        reportHashtable = CommonHelper.GetPrintDoc(_dtTemp, sPgm, this.txtMod.Text, _langId, _args);
                     }
                     else
                     {
-                        reportHashtable = CommonHelper.CommonHelper.GetPagRepPrint(_dtTemp, sPgm, this.txtMod.Text, _langId, _args, Type_id);
+                        reportHashtable = CommonHelper.GetPagRepPrint(_dtTemp, sPgm, this.txtMod.Text, _langId, _args, Type_id);
                     }
                 }
                 if (reportHashtable.Contains("ERROR") || reportHashtable1.Contains("ERROR"))
@@ -2034,11 +2034,11 @@ namespace Priratec.Windows.Forms
                     Hashtable reportHashtable = new Hashtable();
                     if (Type_id.Equals("1")||string.IsNullOrEmpty(Type_id))
                     {
-                        reportHashtable = CommonHelper.CommonHelper.GetPrintDoc(_dtTemp, sPgm, this.txtMod.Text, _langId, _args);
+                        reportHashtable = CommonHelper.GetPrintDoc(_dtTemp, sPgm, this.txtMod.Text, _langId, _args);
                     }
                     else
                     {
-                        reportHashtable = CommonHelper.CommonHelper.GetPagRepPrint(_dtTemp, sPgm, this.txtMod.Text, _langId, _args, Type_id);
+                        reportHashtable = CommonHelper.GetPagRepPrint(_dtTemp, sPgm, this.txtMod.Text, _langId, _args, Type_id);
                     }
 
                     if (reportHashtable.Contains("ERROR"))

@@ -27,6 +27,15 @@ namespace DataDynamics.ActiveReports.Document
     {
         public string PrinterName { get; set; } = "";
 
+        // Raised when a print of the document has ended.
+        public event PrintEventHandler EndPrint;
+
+        internal void OnEndPrint(object sender, PrintEventArgs e)
+        {
+            if (this.EndPrint != null)
+                this.EndPrint(sender, e);
+        }
+
         public PrinterSettings PrinterSettings { get; } = new PrinterSettings();
 
         private PaperSize paperSize = new PaperSize("A4", 827, 1169);
@@ -131,6 +140,7 @@ namespace DataDynamics.ActiveReports.Document
                     page++;
                     e.HasMorePages = page < this.PageLines.Count;
                 };
+                doc.EndPrint += this.printer.OnEndPrint;
                 doc.Print();
             }
             return true;

@@ -61,6 +61,27 @@ namespace Priratec.Windows.Forms
             LoadBill();
         }
 
+        private CHBFindFormV20 _findFormV20;
+
+        /// <summary>The bill find window (V2.0) of this key, made on first use.</summary>
+        public CHBFindFormV20 FindFormV20
+        {
+            get
+            {
+                if (_findFormV20 == null)
+                    _findFormV20 = new CHBFindFormV20();
+                return _findFormV20;
+            }
+        }
+
+        /// <summary>Sets the find window up from the key: its property data, query window (fResourceID) and condition (fSQLWhere).</summary>
+        public void HBFindFormV20_ReInit(CHBFindFormV20 form)
+        {
+            form.PropertyDataHelper = PropertyDataHelper;
+            form.QueryWinID = fResourceID;
+            form.SQLWhere = fSQLWhere;
+        }
+
         /// <summary>Hands data chosen by a custom window to the screen.</summary>
         public void ReturnCustomData(DataSet data)
         {
