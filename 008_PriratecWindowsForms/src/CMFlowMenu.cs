@@ -19,7 +19,6 @@ using Priratec.Common.Utility;
 using Priratec.Common.CommonVar;
 using Priratec.RemotingManagement.Data;
 using Priratec.Global;
-using Priratec.Web.WebSvcHost;
 
 namespace Priratec.Windows.Forms
 {

@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using System.Xml;
 using Microsoft.Win32;
 
-using Priratec.Business;
 using Priratec.Global;
 using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
@@ -433,7 +432,7 @@ namespace Priratec.Windows.Forms
                 #region 文件保存用户信息，即离线模式下进行处理
                 if (ConnectionHelper.CurrentState == ConnectionState.Offline)
                 {
-                    PriratecDataSet sdsXML = StorageFile.LoadDataSetFromFile("InitData." + _userNo);
+                    DataSet sdsXML = StorageFile.LoadDataSetFromFile("InitData." + _userNo);
                     if (sdsXML != null)//有记录离线资讯
                     {
                         DataTable dtAuth = sdsXML.Tables["AUTH"];
@@ -974,7 +973,7 @@ namespace Priratec.Windows.Forms
             if (ConnectionHelper.CurrentState == ConnectionState.Offline)
             {
                 this.btnComp.Visible = false;
-                PriratecDataSet offLineComp = StorageFile.LoadDataSetFromFile("CompData");
+                DataSet offLineComp = StorageFile.LoadDataSetFromFile("CompData");
                 if (offLineComp != null && offLineComp.Tables.Contains("COMP") && offLineComp.Tables["COMP"].Rows.Count > 0)
                     this.lblCompNo.Text = offLineComp.Tables["COMP"].Rows[0]["COMPNO"].ToString();
             }

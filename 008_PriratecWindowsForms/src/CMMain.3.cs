@@ -11,15 +11,12 @@
 namespace Priratec.Windows.Forms {
 	#region "using"
 
-	using CommonVar;
 	using Common.CommonVar;
 	using Priratec;
 	using Priratec.Global;
 	using Priratec.RemotingManagement.Data;
 	using Priratec.Windows.Forms;
-	using Priratec.Windows.Forms.Assistant;
 	using Priratec.Windows.Forms.Collections;
-	using Priratec.Windows.Forms.Data;
 	using Priratec.Windows.Forms.Properties;
 	using System;
 	using System.Collections.Generic;
@@ -519,7 +516,7 @@ namespace Priratec.Windows.Forms {
 
 				//start:֧PDAKeyǵĹܣKey
 				if (item.PGM != null && item.PGM.StartsWith("POSA_")) {
-					if (Priratec.Global.ApplicationHelper.SupportOldPosVersion) {
+					if (ApplicationHelper.SupportOldPosVersion) {
 					}
 				}
 				//end֧PDAKeyǵĹܡ

@@ -21,7 +21,6 @@ using System.Windows.Forms;
 using System.Xml;
 using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
-using Priratec.Framework.Utility;
 using Priratec.Global;
 using Priratec.RemotingManagement.Data;
 using Priratec.Win32;

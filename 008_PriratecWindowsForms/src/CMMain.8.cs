@@ -9,23 +9,12 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Threading;
 using System.IO.Compression;
-using BarCodeManager;
-using OPOS.POSPrinter;
-using OPOS.MSR;
-using OPOS.SCAN;
-using OposScaleLib;
 
-using Priratec.Data;
-using Priratec.Business.Data;
 using Priratec.Common.Utility;
-using Priratec.Web.Utility;
 
 using System.Management;
 using Priratec.Common.CommonVar;
-using Priratec.Business;
 
-using Priratec.Windows.Forms.UserControlsLoader;
-using Priratec.Windows.Forms.UserControls;
 
 
 

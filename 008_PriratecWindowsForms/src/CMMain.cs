@@ -7,13 +7,7 @@
  * release on a tab's close box is forwarded to tlClose_Click. InitializeMain reads PrdType,
  * DefaultPGM and DefaultUser, so callers must set them before it runs.
  */
-using Priratec.App.MP.Business;
-using Priratec.Business;
 using Priratec.Common.CommonVar;
-using Priratec.rsa;
-using Priratec.Web.Data;
-using Priratec.Windows.Forms.Assistant;
-using Priratec.Windows.Forms.Assistant.Services;
 using Priratec.Windows.Forms.Collections;
 using System;
 using System.Collections.Generic;
@@ -34,9 +28,6 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Serialization;
 using Priratec.Global;
-using Priratec.Web.Data.Serialization;
-using Priratec.Web.Encoder.Filter;
-using Priratec.Web.Encoder;
 using System.Collections.Concurrent;
 
 #pragma warning disable CS0169

@@ -7,7 +7,6 @@
 using System;
 using System.Windows.Forms;
 using Priratec.Global;
-using Priratec.PriratecApp;
 
 namespace Priratec.Windows.Forms
 {
