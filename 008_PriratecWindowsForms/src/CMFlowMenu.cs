@@ -888,6 +888,9 @@ namespace Priratec.Windows.Forms
             // tplMain
             // 
             resources.ApplyResources(this.tplMain, "tplMain");
+            // The row styles stood in the form resources (LayoutSettings), which Mono cannot apply.
+            this.tplMain.RowStyles.Add(new RowStyle(SizeType.Absolute, 10F));
+            this.tplMain.RowStyles.Add(new RowStyle(SizeType.Absolute, 1024F));
             this.tplMain.Controls.Add(this.tableLayoutPanel1, 0, 1);
             this.tplMain.Name = "tplMain";
             // 

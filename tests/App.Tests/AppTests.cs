@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using Priratec.Windows.Forms;
+using Priratec.Windows.Forms.Collections;
+using Xunit;
+
+namespace App.Tests
+{
+    public class AppTests
+    {
+        private static object Call(object owner, string method, params object[] args)
+        {
+            return owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
+        }
+
+        private static XmlNode Xml(string xml)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(xml);
+            return doc.DocumentElement;
+        }
+
+        // J12: a menu file becomes the module's menu strip; hidden items and empty categories are left out.
+        [Fact]
+        public void MenuXmlBuildsTheMenuStrip()
+        {
+            using (CMMain main = new CMMain())
+            {
+                CMenuStripItemCollection items = new CMenuStripItemCollection();
+                Call(main, "LoopGetMenuItems", items, Xml(
+                    "<MENUITEM TITLE='M'><CATEGORY TITLE='销售'>" +
+                    "<MENUITEM TITLE='销售订单' PGM='SO01' HREF='CMWinForm.aspx?classid=DRPSO.dll%23Priratec.Windows.Forms.SO01&amp;pgm=SO01'/>" +
+                    "<MENUITEM TITLE='网页' PGM='W1' VIEW='F' HREF='W1.aspx'/></CATEGORY>" +
+                    "<CATEGORY TITLE='空'><MENUITEM TITLE='Web' PGM='W2' CLIENT='WEB' HREF='W2.aspx'/></CATEGORY></MENUITEM>"));
+
+                Assert.True(items.Contains("SO01"));
+                CMenuStripItem so01 = items["SO01"];
+                Assert.Equal("DRPSO", so01.AssemblyName);
+                Assert.Equal("Priratec.Windows.Forms.SO01", so01.ClassName);
+                Assert.Equal("&pgm=SO01", so01.Tag);
+                Assert.False(items["W1"].Visible);
+                Assert.False(items[1].Visible);
+
+                CMenuStripItem clicked = null;
+                CMenuStripManager manager = new CMenuStripManager();
+                manager.MenuClick += item => { clicked = item; return false; };
+                manager.MenuStripItems = items;
+                MenuStrip strip = new MenuStrip();
+                manager.BuildMenuStrip(strip, System.Drawing.Color.White);
+
+                ToolStripMenuItem top = Assert.IsType<ToolStripMenuItem>(Assert.Single(strip.Items));
+                Assert.Equal("销售", top.Text);
+                Assert.Equal("销售订单", Assert.Single(top.DropDownItems).Text);
+                top.DropDownItems[0].PerformClick();
+                Assert.Same(so01, clicked);
+            }
+        }
+
+        // J14: the menu search indexes programs by the initials of their pinyin.
+        [Fact]
+        public void ChineseCapGivesPinyinInitials()
+        {
+            using (CMMain main = new CMMain())
+            {
+                Assert.Equal("XSDD", Call(main, "ChineseCap", "销售订单"));
+            }
+        }
+
+        // J21: a flow XML becomes buttons on the module panel; menu buttons carry their items, lines are painted.
+        [Fact]
+        public void FlowXmlBuildsButtonsMenusAndLines()
+        {
+            FMPanel panel = new FMPanel();
+            FlowMenuControl flow = new FlowMenuControl(panel);
+            List<Delegate> events = new List<Delegate> { new EventHandler((s, e) => { }), new EventHandler((s, e) => { }) };
+
+            Button link = (Button)flow.CreateFMControlWin(Xml("<DesFlowLink Text='订单' LinkPGM='SO01' Left='10' Top='20' Width='80' Height='40'/>"), events);
+            Button noLink = (Button)flow.CreateFMControlWin(Xml("<DesFlowLink Text='空'/>"), events);
+            Button menu = (Button)flow.CreateFMControlWin(Xml("<DesFlowMenu Text='查询'><DesFlowMenuItem Text='客户' LinkPGM='CUS_QRY^7'/></DesFlowMenu>"), events);
+            Control line = flow.CreateFMControlWin(Xml("<DesFlowLineShape ShapeDirect='0' Left='0' Top='0' Width='50' Height='10'/>"), events);
+
+            Assert.Equal("SO01", link.Tag);
+            Assert.Equal(new System.Drawing.Point(10, 20), link.Location);
+            Assert.False(noLink.Enabled);
+            Assert.Equal("CUS_QRY^7", Assert.Single(menu.ContextMenuStrip.Items).Tag);
+            Assert.Null(line);
+            Assert.Single(panel.oListLineInfo);
+            Assert.Equal(3, panel.Controls.Count);
+        }
+
+        // The main window is copy A of the doubled class: the members Program calls exist.
+        [Fact]
+        public void MainWindowIsTheCopyProgramUses()
+        {
+            Assert.NotNull(typeof(CMMain).GetMethod("LogoutSystem", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic));
+            Assert.NotNull(typeof(CMMain).GetProperty("SetParentMode", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic));
+            Assert.NotNull(typeof(CMLogin).GetProperty("ReportTypeMenuString", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic));
+        }
+    }
+}
