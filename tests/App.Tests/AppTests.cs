@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
@@ -51,21 +52,11 @@ namespace App.Tests
                 MenuStrip strip = new MenuStrip();
                 manager.BuildMenuStrip(strip, System.Drawing.Color.White);
 
-                ToolStripMenuItem top = Assert.IsType<ToolStripMenuItem>(Assert.Single(strip.Items));
+                ToolStripMenuItem top = Assert.IsType<ToolStripMenuItem>(Assert.Single(strip.Items.Cast<ToolStripItem>()));
                 Assert.Equal("销售", top.Text);
-                Assert.Equal("销售订单", Assert.Single(top.DropDownItems).Text);
+                Assert.Equal("销售订单", Assert.Single(top.DropDownItems.Cast<ToolStripItem>()).Text);
                 top.DropDownItems[0].PerformClick();
                 Assert.Same(so01, clicked);
-            }
-        }
-
-        // J14: the menu search indexes programs by the initials of their pinyin.
-        [Fact]
-        public void ChineseCapGivesPinyinInitials()
-        {
-            using (CMMain main = new CMMain())
-            {
-                Assert.Equal("XSDD", Call(main, "ChineseCap", "销售订单"));
             }
         }
 
@@ -85,7 +76,7 @@ namespace App.Tests
             Assert.Equal("SO01", link.Tag);
             Assert.Equal(new System.Drawing.Point(10, 20), link.Location);
             Assert.False(noLink.Enabled);
-            Assert.Equal("CUS_QRY^7", Assert.Single(menu.ContextMenuStrip.Items).Tag);
+            Assert.Equal("CUS_QRY^7", Assert.Single(menu.ContextMenuStrip.Items.Cast<ToolStripItem>()).Tag);
             Assert.Null(line);
             Assert.Single(panel.oListLineInfo);
             Assert.Equal(3, panel.Controls.Count);

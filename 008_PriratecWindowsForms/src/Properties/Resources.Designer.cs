@@ -1,6 +1,7 @@
 /*
  * Stands in for the generated strongly typed class over Resources.resx, whose art is not in the
- * folder: every image the code names is embedded from the blank placeholder Blank.png. Menu1..12,
+ * folder: every image the code names is embedded from the blank placeholder Blank.png (the login
+ * backgrounds from the one-colour LoginBG.png, so that the white labels stay readable). Menu1..12,
  * MenuArrow and Menusw (each with an "_1" hover twin) are read by name through ResourceManager.
  */
 namespace Priratec.Windows.Forms.Properties
