@@ -392,6 +392,10 @@ namespace Priratec.Common.CommonVar
 			/// 部門 部門群組 使用者，傳回<b><u>18</u></b>
 			/// </summary>
 			Dept_DeptSet_Usr = 18,
+			// Other spellings the screens use for the same ranges.
+			NoSee = None, Deny = None, 自己单据 = Usr,
+			Forbid = None,
+			BLANK = None,
 		}
 
 		/// <summary>
@@ -412,7 +416,12 @@ namespace Priratec.Common.CommonVar
 			/// 無
 			/// </summary>
 			None,
-			ReadOnly
+			ReadOnly,
+			ReadWrite,
+			// Other spellings the screens use for the same rights.
+			widely = Write, Query = ReadOnly, Readonly = ReadOnly,
+			Hide = None, Hidden = None, NoSee = None, NoAccess = None, 不可读写 = None,
+			Forbid = None
 		}
 		/// <summary>
 		/// 取得權限WHERE語法

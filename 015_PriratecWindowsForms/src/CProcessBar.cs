@@ -11,7 +11,10 @@ namespace Priratec.Windows.Forms {
 	[System.ComponentModel.TypeConverter(typeof(Priratec.Windows.Forms.CEnumConverter))]
 	public enum ProcessBarStyle	{
 		IntervalStyle,
-		SquareStyle
+		SquareStyle,
+		Continuous,
+		System,
+		Block
 	};
 
     [System.ComponentModel.ToolboxItem(true)]

@@ -11,13 +11,11 @@
  */
 namespace Priratec.Windows.Forms
 {
-    using ActiveReports.Viewer3;
     using Microsoft.VisualBasic;
     using Microsoft.VisualBasic.CompilerServices;
     using Priratec;
     using Priratec.Common;
     using Priratec.Common.CommonVar;
-    using Priratec.Design.Windows;
     using Priratec.Global;
     using Priratec.Interface;
     using Priratec.RemotingManagement.Data;
@@ -161,7 +159,7 @@ namespace Priratec.Windows.Forms
         {
             if (!string.IsNullOrEmpty(Cus_no_textbox.Text) && Cus_no_textbox.Text != Cus_no_textbox.OldText)
             {
-                DataRow row = new Priratec.DataAssistant().LocalDataAssistant("CUST").Find(Cus_no_textbox.Text);
+                DataRow row = new DataAssistant().LocalDataAssistant("CUST").Find(Cus_no_textbox.Text);
                 // A number that the local CUST data does not know, or whose OBJ_ID is "2", is
                 // ignored here without any message; rows with OBJ_ID "2" belong to the other side
                 // of the Billtype split.
@@ -687,7 +685,7 @@ namespace Priratec.Windows.Forms
             {
                 if (!string.IsNullOrEmpty(ctbcus_no.Text))
                 {
-                    DataRow row = new Priratec.DataAssistant().LocalDataAssistant("CUST").Find(this.ctbcus_no.Text);
+                    DataRow row = new DataAssistant().LocalDataAssistant("CUST").Find(this.ctbcus_no.Text);
                     if (row != null)
                     {
                         // An empty STR_DD counts as already started; otherwise the start must be

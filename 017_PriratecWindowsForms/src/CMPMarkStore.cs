@@ -12,7 +12,6 @@ using Priratec.Design.Windows;
 using Priratec.RemotingManagement.Data;
 using Priratec;
 using Priratec.Global;
-using Priratec.Windows.Forms.Assistant;
 using Priratec.Windows.Forms;
 
 namespace Priratec.Windows.Forms
@@ -165,7 +164,7 @@ namespace Priratec.Windows.Forms
                 if (dr_dst["QTY"] != null)
                     dr_dst["QTY"] = dr_src["QTY"];
 
-                this.BindingContext[this.curCDG.DataSource, this.curCDG.DataMember].Refresh();
+                ((CurrencyManager)this.BindingContext[this.curCDG.DataSource, this.curCDG.DataMember]).Refresh();
             }
             this.DialogResult=DialogResult.OK;
         }

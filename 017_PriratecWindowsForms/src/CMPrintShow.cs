@@ -1,8 +1,10 @@
 namespace Priratec.Windows.Forms
 {
     using Microsoft.VisualBasic;
+    using Priratec.Common.CommonHelper;
     using Priratec.Common.CommonVar;
     using Priratec.Global;
+    using Priratec.Common.CommonHelper;
     using Priratec.RemotingManagement.Data;
     using System;
     using System.Collections;

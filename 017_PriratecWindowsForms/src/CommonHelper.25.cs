@@ -7,12 +7,8 @@ using System.Windows.Forms;
 using Priratec.Common.CommonVar;
 using Priratec.Design;
 using Priratec.Global;
-using Priratec.RemotingManagement.PriratecConfig;
-using Priratec.Utility;
-using Priratec.Utility.Data.Remoting;
 using Priratec.RemotingManagement.Data;
-using Priratec.Utility.Remoting;
-using Priratec.Windows.PluginManagement;
+using ConnectionState = Priratec.Global.ConnectionState;
 
 namespace Priratec.Windows.Forms
 {
@@ -658,7 +654,7 @@ namespace Priratec.Windows.Forms
         {
             if (string.IsNullOrEmpty(_cust))
                 return true;
-            DataAssistant cust = new DataAssistant().LocalDataAssistant("CUST");
+            LocalDataAssistant cust = new DataAssistant().LocalDataAssistant("CUST");
             DataRow cusRow = cust.Find(new object[] { _cust });
             if (cusRow != null)
             {

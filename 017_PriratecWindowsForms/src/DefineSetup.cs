@@ -7,7 +7,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Threading;
 using System.Reflection;
-using Priratec.PLM.Helpers;
 using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
 using Priratec.Windows.Forms.Helpers;
@@ -15,6 +14,7 @@ using Priratec.RemotingManagement.Data;
 using Priratec.Interface;
 using Priratec.Global;
 using Priratec.RemotingManagement;
+using ConnectionState = Priratec.Global.ConnectionState;
 namespace Priratec.Windows.Forms {
     /**/
     /// <summary>

@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using Microsoft.Office.Interop.Excel;
-using Priratec.Business;
 using Priratec.Common.CommonVar;
 using Priratec.RemotingManagement.Data;
-using Priratec.Web.Services;
 using DataTable = System.Data.DataTable;
 
 namespace Priratec.Windows.Forms
@@ -47,7 +44,7 @@ namespace Priratec.Windows.Forms
                 UFChangeModeID=UFChangeMode.QTY1;
             }
 
-            DataTable PrdtDT = new DataAssistant().LocalDataAssistant("PRDT");
+            LocalDataAssistant PrdtDT = new DataAssistant().LocalDataAssistant("PRDT");
             DataRow PrdtRow = PrdtDT.Find(prdt);
 
             if (PrdtRow != null)
@@ -295,7 +292,7 @@ namespace Priratec.Windows.Forms
                     int start = 0, len = 0;
                     PMarkHelper.EMarkType eType;
                     DataRow[] PrdMarkRows;
-                    DataTable PrdMarkDt = new DataAssistant().LocalDataAssistant("PMARK");
+                    LocalDataAssistant PrdMarkDt = new DataAssistant().LocalDataAssistant("PMARK");
 
                     PrdMarkRows = PrdMarkDt.Select("", "ITM");
                     for (int i = 0; i < PrdMarkRows.Length; i++)

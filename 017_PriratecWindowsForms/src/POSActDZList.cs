@@ -6,8 +6,8 @@ using System.Collections.Generic;
 
 using Priratec.Common.CommonVar;
 using Priratec.Common.Utility;
-using Priratec.Common.CommonVar.ColumnWidthInfo;
-using Priratec.Global.CompHelper;
+using static Priratec.Common.CommonVar.ColumnWidthInfo;
+using static Priratec.Global.CompHelper;
 
 namespace Priratec.Windows.Forms
 {
@@ -108,7 +108,7 @@ namespace Priratec.Windows.Forms
             // btnOK
             // 
             this.btnOK.AdjustImageLocation = new System.Drawing.Point(0, 0);
-            this.btnOK.BtnStyle = Priratec.Common.Utility.XPStyle.Highlight;
+            this.btnOK.BtnStyle = Priratec.Windows.Forms.XPStyle.Highlight;
             this.btnOK.Location = new System.Drawing.Point(208, 4);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(85, 24);
@@ -214,7 +214,7 @@ namespace Priratec.Windows.Forms
         private void btnOK_Click(object sender, EventArgs e)
         {
             listSelectItem = new List<int>();
-            DataView dvAct = this.BindingContext[cDataGrid1.DataSource, cDataGrid1.DataMember].List as DataView;
+            DataView dvAct = ((CurrencyManager)this.BindingContext[cDataGrid1.DataSource, cDataGrid1.DataMember]).List as DataView;
             if (dvAct != null)
             {
                 for (int i = 0; i < dvAct.Count; i++)

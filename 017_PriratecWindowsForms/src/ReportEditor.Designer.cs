@@ -212,11 +212,11 @@ namespace Priratec.Windows.Forms
 						// 
 						this.txtUsers.BackColor = System.Drawing.SystemColors.Window;
 						this.txtUsers.BilNo = null;
-						this.txtUsers.BlankSearchType = Priratec.Global.EBlankSearchType.NoBlank;
+						this.txtUsers.BlankSearchType = Priratec.Windows.Forms.EBlankSearchType.NoBlank;
 						this.txtUsers.BorderStyle = System.Windows.Forms.BorderStyle.None;
 						this.txtUsers.ButtonBackColor = System.Drawing.Color.IndianRed;
 						this.txtUsers.ButtonForeColor = System.Drawing.SystemColors.ControlText;
-						this.txtUsers.ConditionType = Priratec.Global.EConditionType.None;
+						this.txtUsers.ConditionType = Priratec.Windows.Forms.EConditionType.None;
 						this.txtUsers.CustomLocalDataJoin = null;
 						this.txtUsers.CustomQueryWinItem = null;
 						this.txtUsers.DataMember = "MF_RPT.CHK_USRS";
@@ -338,7 +338,7 @@ namespace Priratec.Windows.Forms
 						this.chbkey1.DataMember = "MF_RPT";
 						this.chbkey1.DeleteAlertText = null;
 						resources.ApplyResources(this.chbkey1, "chbkey1");
-						this.chbkey1.fBlankSearchType = Priratec.Global.EBlankSearchType.NoBlank;
+						this.chbkey1.fBlankSearchType = Priratec.Windows.Forms.EBlankSearchType.NoBlank;
 						this.chbkey1.fPageFields = "NAME|ITM,NAME";
 						this.chbkey1.fPKFieldRows = "";
 						this.chbkey1.fPKFields = "PGM\nITM";
@@ -346,14 +346,14 @@ namespace Priratec.Windows.Forms
 						this.chbkey1.fSelectFields = "PGM\nITM\nNAME";
 						this.chbkey1.fTable = "MF_RPT WITH(NOLOCK)";
 						this.chbkey1.HelpVisible = true;
-						this.chbkey1.LicModule = Priratec.Common.Utility.ESystemID.None;
+						this.chbkey1.LicModule = 0;
 						this.chbkey1.LoadQuiet = false;
 						this.chbkey1.Name = "chbkey1";
 						this.chbkey1.ObjectUri = "Report.rem";
 						this.chbkey1.Pgm = "REPORT_EDITOR";
 						this.chbkey1.PrintVisible = false;
 						this.chbkey1.PropertyVisible = false;
-						this.chbkey1.RowsPerPage = ((long)(200));
+						this.chbkey1.RowsPerPage = 200;
 						this.chbkey1.UpdateButtonState += new System.EventHandler(this.chbkey1_UpdateButtonState);
 						this.chbkey1.CmdRefresh += new System.EventHandler(this.chbkey1_CmdRefresh);
 						this.chbkey1.CmdAdd += new System.EventHandler(this.chbkey1_CmdAdd);

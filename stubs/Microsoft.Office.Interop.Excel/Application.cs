@@ -61,6 +61,7 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         public bool DisplayAlerts { get; set; } = true;
+        public bool AlertBeforeOverwriting { get; set; } = true;
         public bool UserControl { get; set; }
         public bool Visible { get; set; }
 
@@ -167,7 +168,7 @@ namespace Microsoft.Office.Interop.Excel
             this.Write((string) Filename);
         }
 
-        public void Close(object SaveChanges, object Filename, object RouteWorkbook)
+        public void Close(object SaveChanges = null, object Filename = null, object RouteWorkbook = null)
         {
             if (SaveChanges is bool && (bool) SaveChanges)
             {

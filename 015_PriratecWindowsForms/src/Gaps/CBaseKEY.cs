@@ -66,7 +66,7 @@ namespace Priratec.Windows.Forms
 
         /// <summary>Rows per page when loading (0 = all).</summary>
         [Category("OnlineERP"), DefaultValue(0)]
-        public int RowsPerPage { get; set; }
+        public long RowsPerPage { get; set; }
 
         /// <summary>Load without asking or announcing.</summary>
         [Category("OnlineERP"), DefaultValue(false)]
@@ -181,6 +181,18 @@ namespace Priratec.Windows.Forms
         [Browsable(false)]
         public CCmdButton CmdButton { get { return cmdButton; } }
 
+        /// <summary>Browse when the data holds no changes, Add when its rows are new, Edit otherwise.</summary>
+        [Browsable(false)]
+        public EDataSetState State
+        {
+            get
+            {
+                if (_editDataSet == null || !_editDataSet.HasChanges())
+                    return EDataSetState.Browse;
+                return _editDataSet.HasChanges(DataRowState.Modified | DataRowState.Deleted) ? EDataSetState.Edit : EDataSetState.Add;
+            }
+        }
+
         [Browsable(false)]
         public DataSet EditDataSet { get { return _editDataSet; } set { _editDataSet = value ?? new DataSet(); _bindingManager = null; } }
 
@@ -197,9 +209,16 @@ namespace Priratec.Windows.Forms
         [Browsable(false)]
         public CPropertyDataHelper PropertyDataHelper { get; set; }
 
-        /// <summary>True when EditDataSet holds unsaved changes.</summary>
+        private bool _saveRefused;
+
+        /// <summary>True when EditDataSet holds unsaved changes; a CmdBeforeSave handler sets it false
+        /// to stop the save under way.</summary>
         [Browsable(false)]
-        public bool CanSave { get { return VerifyDataSetChange != null ? VerifyDataSetChange(_editDataSet) : _editDataSet.HasChanges(); } }
+        public bool CanSave
+        {
+            get { return !_saveRefused && (VerifyDataSetChange != null ? VerifyDataSetChange(_editDataSet) : _editDataSet.HasChanges()); }
+            set { _saveRefused = !value; }
+        }
 
         [Browsable(false)]
         public CBindingManager BingingManager
@@ -232,6 +251,11 @@ namespace Priratec.Windows.Forms
             CKeyEventArgs args = new CKeyEventArgs(_editDataSet);
             if (CmdBeforeSave != null)
                 CmdBeforeSave(this, args);
+            if (_saveRefused)
+            {
+                _saveRefused = false;
+                return false;
+            }
             Priratec.Common.CommonVar.PriratecDataSet editData = _editDataSet as Priratec.Common.CommonVar.PriratecDataSet;
             if (editData != null && !string.IsNullOrEmpty(ObjectUri))
             {

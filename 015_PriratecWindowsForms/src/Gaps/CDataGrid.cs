@@ -39,6 +39,11 @@ namespace Priratec.Windows.Forms
         private bool _allowNew = true;
         private bool _allowDelete = true;
         private bool _allowEdit = true;
+        private bool _increment;
+        private string _incrementField = "ITM";
+        private bool _pkIsValid = true;
+        private string _tableID;
+        private DataTable _incrementTable;
         private int _popupMenuItems = 15;
         private EGridCellMove _cellMove = EGridCellMove.None;
         private DataGridTableStyle _tableStyle;
@@ -59,9 +64,15 @@ namespace Priratec.Windows.Forms
         public event EventHandler AfterCreateHeaderContextMenu;
         public event EventHandler ShowAdvancedDlg;
         public event GridEnableEventHandler EnableRow;
+        /// <summary>Raised when the user presses Delete on selected rows; a handler that sets IsHandled
+        /// deletes them itself (DeleteRows), otherwise the grid deletes them.</summary>
+        public event GridRowDeleteEventHandler DBGridCustomRowDelete;
+        /// <summary>Raised at the start of RefreshDBGrid so that screens can add their own fields.</summary>
+        public event EventHandler LoadCustomFields;
         public event GridDoubleClickEventHandler DBGridRowDoubleClick;
         public event GridDoubleClickEventHandler DBGridRowHeaderDoubleClick;
         public event GridDoubleClickEventHandler DBGridCellDoubleClick;
+        public event GridDoubleClickEventHandler DBGridColumnHeaderDoubleClick;
         public event DisplayFieldChangedEventHandler DisplayFieldChanged;
 
         public CDataGrid()
@@ -102,6 +113,12 @@ namespace Priratec.Windows.Forms
         [Category("OnlineERP"), DefaultValue(15)] public int PopupMenuItems { get { return _popupMenuItems; } set { _popupMenuItems = value <= 0 ? 15 : value; } }
         [Category("OnlineERP")] public EGridCellMove CellMove { get { return _cellMove; } set { _cellMove = value; } }
 
+        /// <summary>New rows get IncrementField = largest value + 1.</summary>
+        [Category("OnlineERP"), DefaultValue(false)] public bool Increment { get { return _increment; } set { _increment = value; } }
+        [Category("OnlineERP"), DefaultValue("ITM")] public string IncrementField { get { return _incrementField; } set { _incrementField = value ?? string.Empty; } }
+        /// <summary>Whether the table's primary key is kept as a valid (checked) column set.</summary>
+        [Category("OnlineERP"), DefaultValue(true)] public bool PKIsValid { get { return _pkIsValid; } set { _pkIsValid = value; } }
+
         [Browsable(false)]
         public DataGridTableStyle DBGridTableStyle { get { return _tableStyle; } set { _tableStyle = value; } }
 
@@ -123,8 +140,11 @@ namespace Priratec.Windows.Forms
         [Browsable(false)]
         public string TableID
         {
+            set { _tableID = value; }
             get
             {
+                if (!string.IsNullOrEmpty(_tableID))
+                    return _tableID;
                 string member = DataMember ?? string.Empty;
                 string[] parts = member.Split('.');
                 DataSet ds = DataSource as DataSet;
@@ -155,6 +175,35 @@ namespace Priratec.Windows.Forms
         {
             CurrencyManager cm = GetCurrencyManager();
             return cm == null ? null : cm.List as DataView;
+        }
+
+        /// <summary>Deletes the selected rows (or the current row when none is selected) of the bound view.</summary>
+        public void DeleteRows()
+        {
+            CurrencyManager cm = DataSource == null ? null : BindingContext[DataSource, DataMember] as CurrencyManager;
+            if (cm == null || cm.Count == 0) return;
+            System.Collections.Generic.List<DataRowView> rows = new System.Collections.Generic.List<DataRowView>();
+            for (int i = 0; i < cm.Count; i++)
+                if (IsSelected(i) && cm.List[i] is DataRowView) rows.Add((DataRowView)cm.List[i]);
+            if (rows.Count == 0 && cm.Position >= 0 && cm.Current is DataRowView) rows.Add((DataRowView)cm.Current);
+            foreach (DataRowView row in rows) row.Delete();
+        }
+
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData == Keys.Delete && DBGridCustomRowDelete != null && !ReadOnly)
+            {
+                GridRowDeleteEventArgs e = new GridRowDeleteEventArgs();
+                DBGridCustomRowDelete(this, e);
+                if (e.IsHandled) return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        /// <summary>The grid's horizontal scroll bar.</summary>
+        public ScrollBar GetHorScrollBar()
+        {
+            return HorizScrollBar;
         }
 
         public void AllowNew(bool allow)
@@ -240,6 +289,8 @@ namespace Priratec.Windows.Forms
         /// <summary>Binds the grid to the DataSet and builds the column styles.</summary>
         public void RefreshDBGrid(DataSet dataSet)
         {
+            if (LoadCustomFields != null)
+                LoadCustomFields(this, EventArgs.Empty);
             if (BeforeRefresh != null)
                 BeforeRefresh(this, EventArgs.Empty);
             SetDataBinding(dataSet, DataMember);
@@ -252,9 +303,41 @@ namespace Priratec.Windows.Forms
                 view.AllowEdit = _allowEdit;
                 view.Sort = GetSortExpression(_sortFields, view.Table);
                 PrepareView(view);
+                ResetIncrementValue();
             }
             if (AfterRefresh != null)
                 AfterRefresh(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Follows the bound table again for Increment: each new row gets IncrementField set to the
+        /// largest value in the table plus one.
+        /// </summary>
+        public void ResetIncrementValue()
+        {
+            if (_incrementTable != null)
+                _incrementTable.TableNewRow -= IncrementTable_TableNewRow;
+            DataView view = GetDataView();
+            _incrementTable = view == null ? null : view.Table;
+            if (_incrementTable != null)
+                _incrementTable.TableNewRow += IncrementTable_TableNewRow;
+        }
+
+        private void IncrementTable_TableNewRow(object sender, DataTableNewRowEventArgs e)
+        {
+            DataTable table = e.Row.Table;
+            if (!_increment || string.IsNullOrEmpty(_incrementField) || !table.Columns.Contains(_incrementField))
+                return;
+            int max = 0;
+            foreach (DataRow row in table.Rows)
+            {
+                if (row.RowState == DataRowState.Deleted)
+                    continue;
+                int value;
+                if (int.TryParse(Convert.ToString(row[_incrementField]), out value) && value > max)
+                    max = value;
+            }
+            e.Row[_incrementField] = max + 1;
         }
 
         /// <summary>Last changes to the bound view before AfterRefresh.</summary>
@@ -301,9 +384,11 @@ namespace Priratec.Windows.Forms
                 DataGridColumnStyle col;
                 if (column.DataType == typeof(byte[]))
                     col = new CGridImageColumn();
+                else if (column.DataType == typeof(bool))
+                    col = new CGridBoolColumn();
                 else
                 {
-                    CGridTextBoxColumn text = new CGridTextBoxColumn();
+                    CGridTextBoxColumn text = column.DataType == typeof(DateTime) ? new CGridDateTimeColumn() : new CGridTextBoxColumn();
                     if (column.DataType == typeof(decimal) || column.DataType == typeof(double))
                         text.TextDataType = EDataType.DTDecimal;
                     else if (column.DataType == typeof(int))
@@ -452,6 +537,11 @@ namespace Priratec.Windows.Forms
                 _headerCtxMenu.Show(this, e.Location);
                 return;
             }
+            if (e.Clicks == 2 && hit.Type == HitTestType.ColumnHeader && DBGridColumnHeaderDoubleClick != null)
+            {
+                DBGridColumnHeaderDoubleClick(this, new GridDoubleClickEventArgs(hit));
+                return;
+            }
             if (e.Clicks == 2 && (hit.Type == HitTestType.Cell || hit.Type == HitTestType.RowHeader))
             {
                 GridDoubleClickEventArgs args = new GridDoubleClickEventArgs(hit);
@@ -512,6 +602,18 @@ namespace Priratec.Windows.Forms
             }
         }
         #endregion
+
+        /// <summary>The grid's AfterRefresh handlers, so that another grid can run them as its own (a no-op when none).</summary>
+        public EventHandler GetAfterRefreshHandler()
+        {
+            return AfterRefresh ?? delegate { };
+        }
+
+        /// <summary>Makes every cell of the grid read-only.</summary>
+        public void DisableAll()
+        {
+            ReadOnly = true;
+        }
     }
 
     /// <summary>Read-only CDataGrid of the query windows: binds with a row filter, returns the chosen rows.</summary>

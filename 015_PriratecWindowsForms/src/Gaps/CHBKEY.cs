@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Windows.Forms;
 using Priratec.Common.CommonVar;
 using Priratec.RemotingManagement.Data;
 
@@ -53,6 +54,13 @@ namespace Priratec.Windows.Forms
             OnDataLoaded(data);
         }
 
+        /// <summary>Loads the bill with the key values pkFieldRows ("COL=value;COL2=value").</summary>
+        public void KeyLoad(string pkFieldRows, bool quiet)
+        {
+            fPKFieldRows = pkFieldRows ?? string.Empty;
+            LoadBill();
+        }
+
         /// <summary>Hands data chosen by a custom window to the screen.</summary>
         public void ReturnCustomData(DataSet data)
         {
@@ -63,6 +71,27 @@ namespace Priratec.Windows.Forms
         protected override PriratecDataSet SaveChanges(PriratecDataSet changes)
         {
             return CHBDataManager.Save(ObjectUri, changes);
+        }
+
+        /// <summary>Hides the assistant panels (CAssistantForm) of this key on its window.</summary>
+        public void CloseAllAssistantForm()
+        {
+            Control root = FindForm();
+            if (root == null)
+                root = Parent ?? this;
+            CloseAssistants(root.Controls);
+        }
+
+        private void CloseAssistants(Control.ControlCollection controls)
+        {
+            foreach (Control control in controls)
+            {
+                CAssistantForm assistant = control as CAssistantForm;
+                if (assistant != null && assistant.ParentKey == this)
+                    assistant.Visible = false;
+                else if (control.HasChildren)
+                    CloseAssistants(control.Controls);
+            }
         }
 
         protected override void OnCmdButton(object sender, CCmdButtonEventArgs e)
@@ -119,7 +148,7 @@ namespace Priratec.Windows.Forms
         {
             OnBeforeLoad();
             int pageCount = 0, rowCount = 0;
-            PriratecDataSet data = CDBDataManager.Load(ObjectUri, parameters ?? _parameter, 1, RowsPerPage > 0 ? RowsPerPage : -1, ref pageCount, ref rowCount);
+            PriratecDataSet data = CDBDataManager.Load(ObjectUri, parameters ?? _parameter, 1, RowsPerPage > 0 ? (int)RowsPerPage : -1, ref pageCount, ref rowCount);
             PageCount = pageCount;
             RowCount = rowCount;
             OnDataLoaded(data);
