@@ -18,6 +18,7 @@ using Priratec.Windows.Forms.OnlineSvc;
 using UserControlsLoader;
 using System.Text;
 using System.Threading;
+using Priratec.Windows.Forms.Design;
 using ConnectionState = Priratec.Global.ConnectionState;
 
 namespace Priratec.Windows.Forms
