@@ -86,7 +86,9 @@ namespace Priratec.Windows.Forms
                     LoginIDProcessTimer.Dispose();
                 }
 
-                LoginIDProcessTimer = new Timer(LoginIDProcessTimer_Tick, null, 0, Timeout.Infinite);
+                // Started once the field holds it: the first tick reads the field at once.
+                LoginIDProcessTimer = new Timer(LoginIDProcessTimer_Tick, null, Timeout.Infinite, Timeout.Infinite);
+                LoginIDProcessTimer.Change(0, Timeout.Infinite);
             }
         }
 

@@ -30,6 +30,16 @@ INSERT INTO GLOBAL_SET VALUES ('SKIP_LOGIN_VALIDATE', 'T');
 INSERT INTO GLOBAL_SET VALUES ('CASEID', '');
 INSERT INTO GLOBAL_SET VALUES ('AMTXTS_BI', '');
 
+-- Company properties (ITEM/VALUE) the client reads after login: dictionary date, seeded local data.
+CREATE TABLE DRP_PROP (ITEM TEXT PRIMARY KEY, VALUE TEXT);
+
+-- Local-data update stamps the client asks for after login (CLocalDataManager): the server's
+-- view of the newest stamp per local-data table, and the special-password stamps. No served
+-- local-data table carries a stamp, so they stay empty.
+CREATE TABLE VW_MAX_UP_DD (TABLENAME TEXT, TS BLOB);
+CREATE TABLE FX_SPC_PSWD (USR TEXT, CTRL_ID TEXT, SPC_ID TEXT);
+CREATE TABLE DEP_SPC_PSWD (DEP TEXT, CTRL_ID TEXT, SPC_ID TEXT);
+
 CREATE TABLE SYSFLOWMENU (USR TEXT, LANG_ID TEXT, ROLE_ID TEXT, PGM TEXT, MENU_XML TEXT);
 
 CREATE TABLE SALM (SAL_NO TEXT PRIMARY KEY, NAME TEXT, USR TEXT, DEP TEXT);
