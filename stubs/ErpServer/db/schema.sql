@@ -30,8 +30,9 @@ INSERT INTO GLOBAL_SET VALUES ('SKIP_LOGIN_VALIDATE', 'T');
 INSERT INTO GLOBAL_SET VALUES ('CASEID', '');
 INSERT INTO GLOBAL_SET VALUES ('AMTXTS_BI', '');
 
--- Company properties (ITEM/VALUE) the client reads after login: dictionary date, seeded local data.
+-- Company properties (ITEM/VALUE) the client reads after login and as a screen opens (InitData.rem).
 CREATE TABLE DRP_PROP (ITEM TEXT PRIMARY KEY, VALUE TEXT);
+INSERT INTO DRP_PROP VALUES ('BILN_SEL_MODE', '');
 
 -- Local-data update stamps the client asks for after login (CLocalDataManager): the server's
 -- view of the newest stamp per local-data table, and the special-password stamps. No served

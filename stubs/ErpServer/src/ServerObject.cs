@@ -101,7 +101,7 @@ namespace ErpServer
 
         public PriratecDataSet GetData(string compDep, string loginId, string userId, string pgm, int licModule)
         {
-            return new PriratecDataSet();
+            return Is("InitData.rem") ? users.InitData(compDep, loginId) : new PriratecDataSet();
         }
 
         // ---- scalars -----------------------------------------------------------------------

@@ -180,6 +180,27 @@ namespace ErpServer
             };
         }
 
+        /// <summary>InitData.rem, asked as a screen opens: the company row, the company properties
+        /// and the session user's rights (row 0) with the DEPRO numbers (row 1).</summary>
+        public PriratecDataSet InitData(string compDep, string loginId)
+        {
+            PriratecDataSet ds = new PriratecDataSet();
+            DataTable comp = db.Query("SELECT * FROM COMP WHERE COMPNO=@comp", "@comp", CompOf(compDep));
+            comp.TableName = "COMP";
+            ds.Tables.Add(comp);
+            DataTable prop = db.Query("SELECT ITEM, VALUE FROM DRP_PROP");
+            prop.TableName = "DRP_PROP";
+            ds.Tables.Add(prop);
+            DataRow session = Session(loginId);
+            DataRow user = session == null ? null : FindUser(session["COMPNO"].ToString(), session["USR"].ToString());
+            DataTable rights = new DataTable("RIGHTS");
+            rights.Columns.Add("RIGHTS", typeof(string));
+            rights.Rows.Add(user == null ? "NNNNNNNNNNNNN" : user["RIGHTS"].ToString());
+            rights.Rows.Add("");
+            ds.Tables.Add(rights);
+            return ds;
+        }
+
         private DataRow Session(string loginId)
         {
             DataTable t = db.Query("SELECT * FROM LOGIN_SESSION WHERE LOGINID=@id", "@id", loginId ?? "");
