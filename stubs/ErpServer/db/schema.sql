@@ -66,3 +66,11 @@ INSERT INTO INV_NO_PARAM VALUES ('C01', '0000', '1', 'stop_id', 'F');
 INSERT INTO INV_NO_PARAM VALUES ('C01', '0000', '1', 'TaxCode', '91000000000000000X');
 INSERT INTO INV_NO_PARAM VALUES ('C01', '0000', '1', 'cropName', 'Demo Trading');
 INSERT INTO INV_NO_PARAM VALUES ('C01', '0000', '1', 'invoicer', 'ADMIN');
+
+-- Local-data stamps (the server's view VW_MAX_UP_DD, here a table): the newest change stamp (TS) per
+-- table the client keeps locally; none kept here.
+CREATE TABLE VW_MAX_UP_DD (TABLENAME TEXT, TS BLOB);
+-- Special passwords per user and control (CTRL_ID UP_DD: reload local data); none set.
+CREATE TABLE FX_SPC_PSWD (USR TEXT, CTRL_ID TEXT, SPC_ID TEXT);
+-- Company settings (ITEM = VALUE) the client reads at start (DICT_DATE, SEED_LOCALDATAID, CHK_DOWNLOAD_MEM, ...); none set.
+CREATE TABLE DRP_PROP (ITEM TEXT PRIMARY KEY, VALUE TEXT);
