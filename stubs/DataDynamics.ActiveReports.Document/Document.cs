@@ -29,6 +29,15 @@ namespace DataDynamics.ActiveReports.Document
 
         public PrinterSettings PrinterSettings { get; } = new PrinterSettings();
 
+        /// <summary>Raised when a print of the document has ended.</summary>
+        public event PrintEventHandler EndPrint;
+
+        internal void OnEndPrint(PrintEventArgs e)
+        {
+            if (this.EndPrint != null)
+                this.EndPrint(this, e);
+        }
+
         private PaperSize paperSize = new PaperSize("A4", 827, 1169);
 
         // The paper the document prints on; a custom kind keeps the size it is given.
@@ -131,6 +140,7 @@ namespace DataDynamics.ActiveReports.Document
                     page++;
                     e.HasMorePages = page < this.PageLines.Count;
                 };
+                doc.EndPrint += delegate (object sender, PrintEventArgs e) { this.printer.OnEndPrint(e); };
                 doc.Print();
             }
             return true;

@@ -5,6 +5,7 @@ namespace GrapeCity.ActiveReports.Design
     {
         Section,
         Page,
-        Rdl
+        Rdl,
+        Code
     }
 }

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
 [assembly: InternalsVisibleTo("GrapeCity.ActiveReports")]
+[assembly: InternalsVisibleTo("GrapeCity.ActiveReports.Viewer.Win")]
 
 namespace GrapeCity.ActiveReports.Document.Section
 {
@@ -19,6 +20,38 @@ namespace GrapeCity.ActiveReports.Document.Section
     public class Printer
     {
         public string PrinterName { get; set; } = "";
+
+        public System.Drawing.Printing.PrinterSettings PrinterSettings { get; } = new System.Drawing.Printing.PrinterSettings();
+
+        private System.Drawing.Printing.PaperSize paperSize = new System.Drawing.Printing.PaperSize("A4", 827, 1169);
+
+        // The paper the document prints on (PaperSize in hundredths of an inch, width and height in inches).
+        public System.Drawing.Printing.PaperKind PaperKind
+        {
+            get { return this.paperSize.Kind; }
+            set
+            {
+                foreach (System.Drawing.Printing.PaperSize size in this.PrinterSettings.PaperSizes)
+                {
+                    if (size.Kind == value)
+                    {
+                        this.paperSize = size;
+                        return;
+                    }
+                }
+                this.paperSize = new System.Drawing.Printing.PaperSize(value.ToString(), this.paperSize.Width, this.paperSize.Height) { RawKind = (int)value };
+            }
+        }
+
+        public float PaperWidth
+        {
+            get { return this.paperSize.Width / 100f; }
+        }
+
+        public float PaperHeight
+        {
+            get { return this.paperSize.Height / 100f; }
+        }
     }
 }
 
@@ -47,6 +80,15 @@ namespace GrapeCity.ActiveReports.Document
         }
 
         public event GrapeCity.ActiveReports.LocateDataSourceEventHandler LocateDataSource;
+
+        // Asks the handlers for a data set's data (as a page-report run does); null when none answers.
+        internal object OnLocateDataSource(string dataSetName)
+        {
+            GrapeCity.ActiveReports.LocateDataSourceEventArgs args = new GrapeCity.ActiveReports.LocateDataSourceEventArgs(dataSetName);
+            if (this.LocateDataSource != null)
+                this.LocateDataSource(this, args);
+            return args.Data;
+        }
     }
 }
 

@@ -22,6 +22,8 @@ namespace GrapeCity.ActiveReports.PageReportModel
         {
             get { return this.query; }
         }
+
+        public List<Field> Fields { get; } = new List<Field>();
     }
 
     public class CodeClass
@@ -34,6 +36,8 @@ namespace GrapeCity.ActiveReports.PageReportModel
     {
         public List<DataSet> DataSets { get; } = new List<DataSet>();
         public List<CodeClass> Classes { get; } = new List<CodeClass>();
+
+        public Body Body { get; internal set; }
     }
 }
 
@@ -53,8 +57,14 @@ namespace GrapeCity.ActiveReports
                 DataSet dataSet = new DataSet { Name = node.GetAttribute("Name") };
                 XmlNode text = node.SelectSingleNode("*[local-name()='Query']/*[local-name()='CommandText']");
                 dataSet.Query.CommandText = text != null ? text.InnerText : "";
+                foreach (XmlElement field in node.SelectNodes("*[local-name()='Fields']/*[local-name()='Field']"))
+                {
+                    XmlNode dataField = field.SelectSingleNode("*[local-name()='DataField']");
+                    dataSet.Fields.Add(new Field { Name = field.GetAttribute("Name"), DataField = dataField != null ? dataField.InnerText : "" });
+                }
                 this.report.DataSets.Add(dataSet);
             }
+            this.report.Body = new Body(this.rdl.SelectSingleNode("/*/*[local-name()='Body']") as XmlElement);
             foreach (XmlElement node in this.rdl.SelectNodes("//*[local-name()='Classes']/*[local-name()='Class']"))
             {
                 XmlNode name = node.SelectSingleNode("*[local-name()='ClassName']");
@@ -71,6 +81,14 @@ namespace GrapeCity.ActiveReports
         public GrapeCity.ActiveReports.Document.PageDocument Document
         {
             get { return this.document; }
+        }
+
+        // Runs the report: asks the document's LocateDataSource handlers for each data set's data. There
+        // is no RDL renderer in the stand-ins, so the document gets no pages.
+        public void Run()
+        {
+            foreach (DataSet dataSet in this.report.DataSets)
+                this.document.OnLocateDataSource(dataSet.Name);
         }
 
         public string ToRdlString()

@@ -28,8 +28,41 @@ namespace GrapeCity.ActiveReports.SectionReportModel
         }
     }
 
+    public enum BorderLineStyle { None, Solid, Dash, Dot, DashDot, DashDotDot, Double, ThickSolid, ThickDash, ThickDot, ThickDashDot, ThickDashDotDot, ThickDouble }
+    public enum TextAlignment { Left, Center, Right, Justify }
+    public enum VerticalTextAlignment { Top, Middle, Bottom }
+
+    public class Border
+    {
+        public BorderLineStyle TopStyle { get; set; }
+        public BorderLineStyle BottomStyle { get; set; }
+        public BorderLineStyle LeftStyle { get; set; }
+        public BorderLineStyle RightStyle { get; set; }
+    }
+
     public class TextBox : ARControl
     {
+        // Position and size (inches) over Left/Top/Width/Height; font, growth, border and alignment as set.
+        public System.Drawing.PointF Location
+        {
+            get { return new System.Drawing.PointF(this.Left, this.Top); }
+            set { this.Left = value.X; this.Top = value.Y; }
+        }
+
+        public System.Drawing.SizeF Size
+        {
+            get { return new System.Drawing.SizeF(this.Width, this.Height); }
+            set { this.Width = value.Width; this.Height = value.Height; }
+        }
+
+        public System.Drawing.Font Font { get; set; }
+        public bool CanGrow { get; set; } = true;
+        public bool CanShrink { get; set; }
+        public bool MultiLine { get; set; } = true;
+        public Border Border { get; } = new Border();
+        public TextAlignment Alignment { get; set; }
+        public VerticalTextAlignment VerticalAlignment { get; set; }
+
         public string Text { get; set; } = "";
         public object Value { get; set; }
         public string OutputFormat { get; set; } = "";
