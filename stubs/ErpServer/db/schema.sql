@@ -74,3 +74,8 @@ CREATE TABLE VW_MAX_UP_DD (TABLENAME TEXT, TS BLOB);
 CREATE TABLE FX_SPC_PSWD (USR TEXT, CTRL_ID TEXT, SPC_ID TEXT);
 -- Company settings (ITEM = VALUE) the client reads at start (DICT_DATE, SEED_LOCALDATAID, CHK_DOWNLOAD_MEM, ...); none set.
 CREATE TABLE DRP_PROP (ITEM TEXT PRIMARY KEY, VALUE TEXT);
+-- Window field design (Define.rem GET_FIELDDATA): per program code and field, its order, captions
+-- (REM_GB / REM_BIG5 / REM_ENG), hidden (STOP_ID) and read-only (CHK_READONLY); FLD_FLAG 1 = header field.
+CREATE TABLE TF_FLD (PGM TEXT, FLD_NAME TEXT, FLD_FLAG TEXT, FLD_INDEX TEXT, REM_GB TEXT, REM_BIG5 TEXT, REM_ENG TEXT, STOP_ID TEXT, CHK_READONLY TEXT);
+INSERT INTO TF_FLD VALUES ('CMFORMTEST', 'txtName', '1', '', '客户名称', '客戶名稱', 'Customer name', 'F', 'T');
+INSERT INTO TF_FLD VALUES ('CMFORMTEST', 'txtMemo', '1', '', '', '', '', 'T', 'F');

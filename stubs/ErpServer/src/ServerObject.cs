@@ -38,6 +38,8 @@ namespace ErpServer
         {
             if (Is("SComp.rem"))
                 return users.CompanyDataSet(parameters);
+            if (Is("Define.rem") && parameters.ContainsKey("GET_FIELDDATA"))
+                return FieldDesign(parameters["PGM"]);
             return Load(compDep, loginId, parameters);
         }
 
@@ -248,6 +250,16 @@ namespace ErpServer
         {
             string sql = SqlOf(parameters);
             return sql == null ? null : db.Scalar(Database.Translate(sql));
+        }
+
+        /// <summary>GET_FIELDDATA: the field design (TF_FLD rows) of a window's program code.</summary>
+        private PriratecDataSet FieldDesign(object pgm)
+        {
+            PriratecDataSet ds = new PriratecDataSet();
+            DataTable t = db.Query("SELECT * FROM TF_FLD WHERE PGM=@pgm", "@pgm", pgm);
+            t.TableName = "TF_FLD";
+            ds.Tables.Add(t);
+            return ds;
         }
 
         private PriratecDataSet Run(string sql, string tableName = null)
