@@ -78,13 +78,6 @@ INSERT INTO INV_NO_PARAM VALUES ('C01', '0000', '1', 'TaxCode', '910000000000000
 INSERT INTO INV_NO_PARAM VALUES ('C01', '0000', '1', 'cropName', 'Demo Trading');
 INSERT INTO INV_NO_PARAM VALUES ('C01', '0000', '1', 'invoicer', 'ADMIN');
 
--- Local-data stamps (the server's view VW_MAX_UP_DD, here a table): the newest change stamp (TS) per
--- table the client keeps locally; none kept here.
-CREATE TABLE VW_MAX_UP_DD (TABLENAME TEXT, TS BLOB);
--- Special passwords per user and control (CTRL_ID UP_DD: reload local data); none set.
-CREATE TABLE FX_SPC_PSWD (USR TEXT, CTRL_ID TEXT, SPC_ID TEXT);
--- Company settings (ITEM = VALUE) the client reads at start (DICT_DATE, SEED_LOCALDATAID, CHK_DOWNLOAD_MEM, ...); none set.
-CREATE TABLE DRP_PROP (ITEM TEXT PRIMARY KEY, VALUE TEXT);
 -- Window field design (Define.rem GET_FIELDDATA): per program code and field, its order, captions
 -- (REM_GB / REM_BIG5 / REM_ENG), hidden (STOP_ID) and read-only (CHK_READONLY); FLD_FLAG 1 = header field.
 CREATE TABLE TF_FLD (PGM TEXT, FLD_NAME TEXT, FLD_FLAG TEXT, FLD_INDEX TEXT, REM_GB TEXT, REM_BIG5 TEXT, REM_ENG TEXT, STOP_ID TEXT, CHK_READONLY TEXT);
