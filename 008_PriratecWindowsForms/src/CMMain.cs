@@ -429,7 +429,6 @@ namespace Priratec.Windows.Forms
                         Point point22 = new Point(btnRect.X + btnRect.Width - 3, btnRect.Y + 3);
                         e.Graphics.DrawLine(linePen, point21, point22);
                     }
-                    e.Graphics.Dispose();
                 }
             }
             catch { }
