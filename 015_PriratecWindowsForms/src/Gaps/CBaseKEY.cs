@@ -57,6 +57,19 @@ namespace Priratec.Windows.Forms
             Dock = DockStyle.Top;
         }
 
+        /// <summary>Loads the screen's start-up data (company, DRP_PROP, rights) as CReportKEY does.</summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            if (!DesignMode)
+            {
+                CInitDataInfo initDataInfo = CInitDataHelper.LoadInitData(_pgm, LicModule);
+                _initDataSet = initDataInfo.InitDataSource;
+                FormRights = initDataInfo.FormRights;
+                PropertyDataHelper = new CPropertyDataHelper(initDataInfo);
+            }
+            base.OnLoad(e);
+        }
+
         /// <summary>Server object (remoting URI) that loads and saves the data.</summary>
         [Category("OnlineERP"), DefaultValue("")]
         public string ObjectUri { get; set; }
