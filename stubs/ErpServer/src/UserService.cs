@@ -180,7 +180,7 @@ namespace ErpServer
             };
         }
 
-        /// <summary>InitData.rem, asked as a screen opens: the company row, the company properties
+        /// <summary>InitData.rem, asked as a screen opens: the company row, the company properties (DRP_PROP, SPC_COMP)
         /// and the session user's rights (row 0) with the DEPRO numbers (row 1).</summary>
         public PriratecDataSet InitData(string compDep, string loginId)
         {
@@ -191,6 +191,9 @@ namespace ErpServer
             DataTable prop = db.Query("SELECT ITEM, VALUE FROM DRP_PROP");
             prop.TableName = "DRP_PROP";
             ds.Tables.Add(prop);
+            DataTable spc = db.Query("SELECT CTRL_ID, SPC_ID FROM SPC_COMP");
+            spc.TableName = "SPC_COMP";
+            ds.Tables.Add(spc);
             DataRow session = Session(loginId);
             DataRow user = session == null ? null : FindUser(session["COMPNO"].ToString(), session["USR"].ToString());
             DataTable rights = new DataTable("RIGHTS");
