@@ -36,6 +36,9 @@ INSERT INTO DRP_PROP VALUES ('BILN_SEL_MODE', '');
 -- Company special settings the screens read (CompInfo.SPC_Comp): the find windows' case rule.
 CREATE TABLE SPC_COMP (CTRL_ID TEXT PRIMARY KEY, SPC_ID TEXT);
 INSERT INTO SPC_COMP VALUES ('OL_QW_CASE_SENSITIVE', 'F');
+-- Print modules (formats) per program, listed by DrpPrt.rem ModList.
+CREATE TABLE PRT_MOD (PGM TEXT, MOD_ID TEXT, REM_CN TEXT, REM_TW TEXT, REM_ENG TEXT);
+INSERT INTO PRT_MOD VALUES ('CUSTDZ', 'STD', '标准格式', '標準格式', 'Standard');
 
 -- Local-data update stamps the client asks for after login (CLocalDataManager): the server's
 -- view of the newest stamp per local-data table, and the special-password stamps. No served

@@ -38,6 +38,13 @@ namespace ErpServer
         {
             if (Is("SComp.rem"))
                 return users.CompanyDataSet(parameters);
+            if (Is("DrpPrt.rem") && "ModList".Equals(parameters["DataSetType"]))
+            {
+                // The print modules (formats) of the program the print screens list.
+                PriratecDataSet mods = new PriratecDataSet();
+                mods.Tables.Add(db.Query("SELECT * FROM PRT_MOD WHERE PGM=@pgm", "@pgm", Convert.ToString(parameters["PGM"])));
+                return mods;
+            }
             return Load(compDep, loginId, parameters);
         }
 
