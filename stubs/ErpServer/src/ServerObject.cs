@@ -40,6 +40,13 @@ namespace ErpServer
                 return users.CompanyDataSet(parameters);
             if (Is("Define.rem") && parameters.ContainsKey("GET_FIELDDATA"))
                 return FieldDesign(parameters["PGM"]);
+            if (Is("DrpPrt.rem") && parameters.ContainsKey("DataSetType") && "ModList".Equals(parameters["DataSetType"]))
+            {
+                // The print modules (formats) of the program the print screens list.
+                PriratecDataSet mods = new PriratecDataSet();
+                mods.Tables.Add(db.Query("SELECT * FROM PRT_MOD WHERE PGM=@pgm", "@pgm", Convert.ToString(parameters["PGM"])));
+                return mods;
+            }
             return Load(compDep, loginId, parameters);
         }
 
