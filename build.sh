@@ -8,7 +8,7 @@ pkgs=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: *//
 runner="$pkgs/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 mkdir -p out
 dlls=$(ls tests/*/bin/Debug/*.Tests.dll)
-xvfb-run -a mono "$runner" $dlls -noshadow -parallel none -xml out/tests.xml
+timeout -k 10 1800 xvfb-run -a mono "$runner" $dlls -noshadow -parallel none -xml out/tests.xml
 rc=$?
 python3 - out/tests.xml <<'PY'
 import sys, xml.etree.ElementTree as ET
