@@ -39,17 +39,7 @@ namespace Priratec.Windows.Forms
             lvPrdt.Columns.Add(ResourceHelper.ResourceManager["SYS.PRDT.SPC"], 120);
             lvPrdt.DoubleClick += btnOK_Click;
             panMain.Controls.Add(lvPrdt);
-            btnOK.Text = ResourceHelper.ResourceManager["COMMON.BUTTON.OK"];
-            btnOK.Location = new Point(346, 6);
-            btnOK.Click += btnOK_Click;
-            btnCancel.Text = ResourceHelper.ResourceManager["COMMON.BUTTON.CANCEL"];
-            btnCancel.Location = new Point(426, 6);
-            btnCancel.DialogResult = DialogResult.Cancel;
-            panButton.Height = 36;
-            panButton.Controls.Add(btnOK);
-            panButton.Controls.Add(btnCancel);
-            AcceptButton = btnOK;
-            CancelButton = btnCancel;
+            AddOkCancelButtons(btnOK, btnCancel, btnOK_Click);
         }
 
         protected override void OnLoad(EventArgs e)

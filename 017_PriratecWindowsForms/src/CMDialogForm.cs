@@ -57,5 +57,21 @@ namespace Priratec.Windows.Forms
             }
             base.OnLoad(e);
         }
+
+        /// <summary>Puts the OK and Cancel buttons at the right of the button bar (Enter and Esc).</summary>
+        protected void AddOkCancelButtons(System.Windows.Forms.Button btnOK, System.Windows.Forms.Button btnCancel, EventHandler okClick)
+        {
+            btnOK.Text = Priratec.Global.ResourceHelper.ResourceManager["COMMON.BUTTON.OK"];
+            btnOK.Location = new System.Drawing.Point(ClientSize.Width - 174, 6);
+            btnOK.Click += okClick;
+            btnCancel.Text = Priratec.Global.ResourceHelper.ResourceManager["COMMON.BUTTON.CANCEL"];
+            btnCancel.Location = new System.Drawing.Point(ClientSize.Width - 94, 6);
+            btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            panButton.Height = 36;
+            panButton.Controls.Add(btnOK);
+            panButton.Controls.Add(btnCancel);
+            AcceptButton = btnOK;
+            CancelButton = btnCancel;
+        }
     }
 }

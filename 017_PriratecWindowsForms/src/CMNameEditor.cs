@@ -30,17 +30,7 @@ namespace Priratec.Windows.Forms
             txtName.Location = new Point(12, 16);
             txtName.Width = 330;
             panMain.Controls.Add(txtName);
-            btnOK.Text = ResourceHelper.ResourceManager["COMMON.BUTTON.OK"];
-            btnOK.Location = new Point(186, 6);
-            btnOK.Click += btnOK_Click;
-            btnCancel.Text = ResourceHelper.ResourceManager["COMMON.BUTTON.CANCEL"];
-            btnCancel.Location = new Point(266, 6);
-            btnCancel.DialogResult = DialogResult.Cancel;
-            panButton.Height = 36;
-            panButton.Controls.Add(btnOK);
-            panButton.Controls.Add(btnCancel);
-            AcceptButton = btnOK;
-            CancelButton = btnCancel;
+            AddOkCancelButtons(btnOK, btnCancel, btnOK_Click);
         }
 
         private void btnOK_Click(object sender, EventArgs e)
