@@ -6,16 +6,23 @@ export MONO_IOMAP=all
 dotnet build ERP.sln -nologo -v q -clp:ErrorsOnly || exit 1
 pkgs=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: *//')
 runner="$pkgs/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
-mkdir -p out
-dlls=$(ls tests/*/bin/Debug/*.Tests.dll)
-timeout -k 10 1800 xvfb-run -a mono "$runner" $dlls -noshadow -parallel none -xml out/tests.xml
-rc=$?
-python3 - out/tests.xml <<'PY'
-import sys, xml.etree.ElementTree as ET
-r = ET.parse(sys.argv[1]).getroot()
-p = sum(int(a.get("passed", 0)) for a in r.iter("assembly"))
-f = sum(int(a.get("failed", 0)) + int(a.get("errors", 0)) for a in r.iter("assembly"))
-s = sum(int(a.get("skipped", 0)) for a in r.iter("assembly"))
+rm -rf out; mkdir -p out
+# One process a test assembly, without app domains: Mono can hang unloading a test domain.
+rc=0
+for dll in tests/*/bin/Debug/*.Tests.dll; do
+  name=$(basename "$dll" .dll)
+  timeout -k 10 300 xvfb-run -a mono "$runner" "$dll" -noshadow -noappdomain -parallel none -xml "out/$name.xml" || { echo "$name: exit $?"; rc=1; }
+done
+python3 - $(ls tests) <<'PY'
+import sys, os, xml.etree.ElementTree as ET
+p = f = s = 0
+for t in sys.argv[1:]:
+    x = os.path.join("out", t + ".xml")
+    if not os.path.exists(x):
+        print(t + ": no results"); f += 1; continue
+    for a in ET.parse(x).getroot().iter("assembly"):
+        p += int(a.get("passed", 0)); s += int(a.get("skipped", 0))
+        f += int(a.get("failed", 0)) + int(a.get("errors", 0))
 print(f"{p} passed, {f} failed, {s} skipped")
 PY
 exit $rc

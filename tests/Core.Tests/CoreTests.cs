@@ -28,7 +28,7 @@ namespace Core.Tests
             probe.Stop();
             folder = Path.Combine(Path.GetTempPath(), "erp-core-tests-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(folder);
-            server = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ErpServer.exe") + "\" " + port + " --db \"" + folder + "erp.db\"")
+            server = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Path.GetDirectoryName(typeof(StartUpFixture).Assembly.Location), "ErpServer.exe") + "\" " + port + " --db \"" + folder + "erp.db\"")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true

@@ -27,7 +27,7 @@ namespace Server.Tests
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
 
-            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            string bin = Path.GetDirectoryName(typeof(ServerFixture).Assembly.Location);
             string dir = Path.Combine(Path.GetTempPath(), "erp-server-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             server = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(bin, "ErpServer.exe") + "\" " + port + " --db \"" + Path.Combine(dir, "erp.db") + "\"")
