@@ -7,12 +7,15 @@ dotnet build ERP.sln -nologo -v q -clp:ErrorsOnly || exit 1
 pkgs=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: *//')
 runner="$pkgs/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 rm -rf out; mkdir -p out
-# One process a test assembly, without app domains: Mono can hang unloading a test domain.
-rc=0
+# One Mono process a test assembly, without app domains (Mono can hang unloading a test domain), on one X display.
+export runner
+xvfb-run -a bash -c 'rc=0
 for dll in tests/*/bin/Debug/*.Tests.dll; do
   name=$(basename "$dll" .dll)
-  timeout -k 10 300 xvfb-run -a mono "$runner" "$dll" -noshadow -noappdomain -parallel none -xml "out/$name.xml" || { echo "$name: exit $?"; rc=1; }
+  timeout -k 10 300 mono "$runner" "$dll" -noshadow -noappdomain -parallel none -xml "out/$name.xml" || { echo "$name: exit $?"; rc=1; }
 done
+exit $rc'
+rc=$?
 python3 - $(ls tests) <<'PY'
 import sys, os, xml.etree.ElementTree as ET
 p = f = s = 0

@@ -214,6 +214,11 @@ namespace Priratec.Net
             }
             base.Dispose(disposing);
         }
+        // The download thread refreshes the dialog: paint it on the window's own thread (Mono paints on the caller's).
+        public override void Refresh()
+        {
+            if (InvokeRequired) BeginInvoke(new MethodInvoker(base.Refresh)); else base.Refresh();
+        }
         #region function
         protected override void OnLoad(EventArgs e)
         {
