@@ -57,6 +57,25 @@ namespace ErpServer
             }
         }
 
+        /// <summary>Every result set of the SQL, one table each (at least one).</summary>
+        public DataTable[] QueryAll(string sql)
+        {
+            lock (gate)
+            using (SqliteConnection conn = new SqliteConnection(ConnectionString))
+            using (SqliteCommand cmd = Command(conn, sql, new object[0]))
+            using (SqliteDataAdapter adapter = new SqliteDataAdapter(cmd))
+            {
+                DataSet set = new DataSet();
+                adapter.Fill(set);
+                if (set.Tables.Count == 0)
+                    set.Tables.Add("Table");
+                DataTable[] tables = new DataTable[set.Tables.Count];
+                set.Tables.CopyTo(tables, 0);
+                set.Tables.Clear();
+                return tables;
+            }
+        }
+
         public int Execute(string sql, params object[] nameValues)
         {
             lock (gate)

@@ -47,6 +47,9 @@ namespace ErpServer
                 mods.Tables.Add(db.Query("SELECT * FROM PRT_MOD WHERE PGM=@pgm", "@pgm", Convert.ToString(parameters["PGM"])));
                 return mods;
             }
+            PriratecDataSet mrp = new MrpService(db).GetDataSet(name, parameters);
+            if (mrp != null)
+                return mrp;
             return Load(compDep, loginId, parameters);
         }
 
@@ -100,7 +103,10 @@ namespace ErpServer
             string sql = (sqlStr ?? "").TrimStart();
             if (!sql.StartsWith("SELECT", StringComparison.OrdinalIgnoreCase) && !sql.StartsWith("WITH", StringComparison.OrdinalIgnoreCase))
                 sql = "SELECT * FROM " + tableName + (sql.Length == 0 ? "" : " WHERE " + sql);
-            return Run(sql + (string.IsNullOrEmpty(sqlOrderby) ? "" : " ORDER BY " + sqlOrderby), tableName);
+            // The order is the bare field list or, from the local-data loader, "order by <fields>".
+            if (!string.IsNullOrEmpty(sqlOrderby) && !System.Text.RegularExpressions.Regex.IsMatch(sqlOrderby, @"^\s*ORDER\s+BY\b", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+                sqlOrderby = "ORDER BY " + sqlOrderby;
+            return Run(sql + (string.IsNullOrEmpty(sqlOrderby) ? "" : " " + sqlOrderby), tableName);
         }
 
         public PriratecDataSet DoSQLPaging(string compDep, string loginId, string pgm, string table, string sqlStr, string sqlOrderby, long rowsPerPage, long currentPage, ref int totalPageCount, ref int totalRowCount)
@@ -271,11 +277,14 @@ namespace ErpServer
 
         private PriratecDataSet Run(string sql, string tableName = null)
         {
+            // Statements separated by ';' give one table each.
             PriratecDataSet ds = new PriratecDataSet();
-            DataTable t = db.Query(Database.Translate(sql));
-            if (!string.IsNullOrEmpty(tableName))
-                t.TableName = tableName;
-            ds.Tables.Add(t);
+            foreach (DataTable t in db.QueryAll(Database.Translate(sql)))
+            {
+                if (ds.Tables.Count == 0 && !string.IsNullOrEmpty(tableName))
+                    t.TableName = tableName;
+                ds.Tables.Add(t);
+            }
             return ds;
         }
 

@@ -1,0 +1,128 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Priratec.Global;
+using Priratec.Windows.Forms;
+using Xunit;
+
+/// <summary>Starts the ERP server stand-in on a free port and the client's configuration against it.</summary>
+public class ServerFixture : IDisposable
+{
+    private readonly Process server;
+
+    public ServerFixture()
+    {
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        string folder = Path.Combine(Path.GetTempPath(), "erp-c-tests-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+        Directory.CreateDirectory(folder);
+        server = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ErpServer.exe") + "\" " + port + " --db \"" + folder + "erp.db\"") { UseShellExecute = false, RedirectStandardOutput = true });
+        string site = "http://127.0.0.1:" + port + "/ERP/";
+        using (WebClient client = new WebClient())
+        {
+            for (int i = 0; i < 100; i++)
+            {
+                try { client.DownloadString(site + "Login.aspx"); break; }
+                catch (WebException) { Thread.Sleep(200); }
+            }
+            foreach (string name in new[] { "RmProvider.xml", "app.xml", "ResourceData.xml", "CustomResourceData.xml", "QueryWin.xml", "QueryWinField.xml", "QueryWinSearch.xml", "LocalData.xml", "DefineInfo.xml", "MobileDefineInfo.xml" })
+                File.WriteAllText(folder + name, client.DownloadString(site + "UserControls/" + name));
+        }
+        ApplicationHelper.InitializeConfiguration("ERP", site, folder, "ZH-CN");
+        ApplicationHelper.InitializeLoginUser("C01", "########", "", "", "", "ADMIN", "ADMIN", "Administrator", "admin", "0", "1", "0000", "", false, "");
+        Priratec.Windows.Forms.Helpers.CInitDataHelper.LoadInitData("", 0);
+    }
+
+    public void Dispose()
+    {
+        try { server.Kill(); } catch { }
+    }
+}
+
+public class ScreensCJobsTests : IClassFixture<ServerFixture>
+{
+    private static object Field(object o, string name)
+    {
+        return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+    }
+
+    private static void Click(object o, string handler)
+    {
+        o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { o, EventArgs.Empty });
+    }
+
+    [Fact]
+    public void MrpPlansComponentsOfTheSeededBomLessStock()
+    {
+        List<decimal> need = new List<decimal>();
+        foreach (DataRow row in MrpComm.GetDataBybomNo("P100->").Tables[0].Rows)
+        {
+            TVirtual rec;
+            Assert.True(MrpComm.ChangeVirPrd("", row, 10m, 1m, 10m, 1m, out rec, 1, false, false));
+            need.Add(rec.QTY_RSV);
+        }
+        // 2 per piece (base 0 read as 1) and 2 per 4 pieces, for 10 pieces.
+        Assert.Equal(new[] { 20m, 5m }, need);
+        decimal stock = MrpComm.GetQtyForPrdt1("P001", "0000", "", ";QTY_ON_WAY;QTY_ON_RSV;", DateTime.Today, "", 1);
+        Assert.Equal(7m, stock);
+        Assert.Equal(15m, MrpComm.OrderQty(need[0] - stock, 5m));
+        Assert.Equal(0m, MrpComm.GetQtyForPrdt1("P003", "0000", "", "", DateTime.Today, "", 1));
+    }
+
+    [Fact]
+    public void PromotionGiftsAreReadBackPerPromotion()
+    {
+        DataSet ds = new DataSet();
+        ds.ExtendedProperties["GetPromoByRemoting"] = "T";
+        DataTable dt = ds.Tables.Add("PROMO_ZP");
+        foreach (string c in new[] { "AV_ID", "AV_NO", "ITM", "ITM1", "PRD_NO", "IDX_NO", "MRK", "QTY_MAX", "FIX_ZS" })
+            dt.Columns.Add(c, c == "QTY_MAX" ? typeof(decimal) : typeof(string));
+        dt.Rows.Add("A2", "DZ001", "1", "1", "P001", "", "", 2m, "T");
+        dt.Rows.Add("A2", "DZ001", "2", "1", "P002", "", "", 3m, "T");
+        dt.Rows.Add("A3", "JT001", "1", "1", "", "STA", "", 1m, "F");
+        using (POSPromoZP form = new POSPromoZP(dt))
+        {
+            form.Show();
+            Assert.Contains("DZ001", ((Control)Field(form, "lblPromoMsg")).Text);
+            Assert.Equal("5", ((Control)Field(form, "lblFixQty")).Text.Substring(0, 1));
+            Assert.StartsWith("Blue Pen", ((Control)Field(form, "lblFixContent")).Text);
+            Click(form, "btnPrevIndx_Click");
+            Assert.Contains("DZ001", ((Control)Field(form, "lblPromoMsg")).Text);
+            Click(form, "btnNextIndx_Click");
+            Assert.Contains("Tiered", ((Control)Field(form, "lblPromoMsg")).Text);
+            Assert.Equal("Stationery", ((Control)Field(form, "lblChoseContent")).Text);
+            Click(form, "btnCancel_Click");
+            Assert.Equal(DialogResult.Ignore, form.DialogResult);
+        }
+    }
+
+    [Fact]
+    public void FormulaFormBuildsTheBalanceExpression()
+    {
+        using (SysFormulaForm form = new SysFormulaForm())
+        {
+            form.SetFormula(new List<CalculateParam>());
+            ((RadioButton)Field(form, "rbQm")).Checked = true;
+            CTextBox4Button acc = (CTextBox4Button)Field(form, "txtAccNoB");
+            Assert.Throws<Exception>(() => form.SetFormula());
+            acc.Text = "1122";
+            Click(form, "txtAccNoB_Leave");
+            Assert.Equal("CUST_ALL", ((CTextBox4Button)Field(form, "txtObjNoB")).QueryWinID);
+            acc.Text = "1001";
+            ((CheckBox)Field(form, "chkD")).Checked = true;
+            ((Control)Field(form, "txtCurID")).Text = "USD";
+            Click(form, "btnSub_Click");
+            Assert.Equal("$=QM[1001~D,,,,USD]", form.Result);
+            Assert.Equal("USD", form.Cal_Param.CurId);
+        }
+    }
+}
