@@ -125,4 +125,31 @@ public class ScreensCJobsTests : IClassFixture<ServerFixture>
             Assert.Equal("USD", form.Cal_Param.CurId);
         }
     }
+
+    [Fact]
+    public void ReportEditorSavesAChangedTypeField()
+    {
+        DataTable report = new DataTable();
+        report.Columns.Add("CUS_NO");
+        report.Columns.Add("AMTN", typeof(decimal));
+        if (ReportManager.FlagColumns == null)
+            ReportManager.FlagColumns = new List<CFlagColumn>();
+        ReportManager manager = new ReportManager(new CReportKEY { Pgm = "RPT_SA", ReportViewer = new CDataGrid() }, null, null);
+        Dictionary<string, string> heads = new Dictionary<string, string> { { "CUS_NO", "Customer" }, { "AMTN", "Amount" } };
+        using (ReportEditor editor = new ReportEditor(manager) { PGM = "RPT_SA", ITM = 1, ReportDataTable = report, HeadTextResource = heads })
+        {
+            editor.Show();
+            CHBKEY key = (CHBKEY)Field(editor, "chbkey1");
+            typeof(CBaseKEY).GetMethod("OnKeyInit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(key, new object[] { new CKeyEventArgs(key.EditDataSet) });
+            key.LoadBill();
+            Assert.Equal("按客户", ((Control)Field(editor, "txtName")).Text);
+            Click(editor, "chbkey1_CmdFind");
+            Assert.False(key.Save());
+            key.EditDataSet.Tables["TF_RPT"].Rows.Find(new object[] { "RPT_SA", 1, "AMTN" })["CHK_SUM"] = "T";
+            Assert.True(key.Save());
+        }
+        Dictionary<string, object> pk = new Dictionary<string, object> { { "PGM", "RPT_SA" }, { "ITM", 1 } };
+        DataTable saved = Priratec.RemotingManagement.Data.CHBDataManager.Load("Report.rem", pk, false).Tables["TF_RPT"];
+        Assert.Equal("T", saved.Rows.Find(new object[] { "RPT_SA", 1, "AMTN" })["CHK_SUM"]);
+    }
 }

@@ -240,7 +240,11 @@ namespace Priratec.Windows.Forms
             {
                 if (_bindingManager == null && Parent != null)
                 {
-                    _bindingManager = new CBindingManager(_editDataSet, Parent, _dataMember);
+                    // The bound controls are anywhere on the key's window (form or screen), not only beside it.
+                    Control window = Parent;
+                    while (window != null && !(window is Form) && !(window is UserControl))
+                        window = window.Parent;
+                    _bindingManager = new CBindingManager(_editDataSet, window ?? Parent, _dataMember);
                     _bindingManager.BeforeDataBind += delegate(object s, CKeyEventArgs e) { if (BeforeDataBind != null) BeforeDataBind(this, e); };
                     _bindingManager.AfterDataBind += delegate(object s, CKeyEventArgs e) { if (AfterDataBind != null) AfterDataBind(this, e); };
                 }

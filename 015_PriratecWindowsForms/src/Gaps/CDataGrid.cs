@@ -17,6 +17,9 @@ namespace Priratec.Windows.Forms
     /// DataGrid bound to one table of a DataSet ("TABLE" or "TABLE.RELATION" in DataMember). The
     /// shown columns come from DisplayFields ("\n" list; all columns when empty) less HideFields,
     /// each as a CGridTextBoxColumn (CGridImageColumn for byte[]), described in ColumnStylesInfo.
+    /// The other columns not in HideFields get a style of width 0 that a screen may widen.
+    /// StyleFields ("COL=B\nCOL2=Q_QWIN") picks the kind: B check box (T/F for text columns),
+    /// C combo box, D date, Q_&lt;query window&gt; text box with a query button.
     /// </summary>
     public class CDataGrid : DataGrid
     {
@@ -359,14 +362,16 @@ namespace Priratec.Windows.Forms
                 return;
 
             ArrayList hidden = new ArrayList(SplitFields(_hideFields));
-            string[] fields = SplitFields(_displayFields);
-            if (fields.Length == 0)
-            {
-                ArrayList all = new ArrayList();
-                foreach (DataColumn c in table.Columns)
+            string[] shown = SplitFields(_displayFields);
+            ArrayList all = new ArrayList(shown);
+            foreach (DataColumn c in table.Columns)
+                if (!all.Contains(c.ColumnName))
                     all.Add(c.ColumnName);
-                fields = (string[])all.ToArray(typeof(string));
-            }
+            string[] fields = (string[])all.ToArray(typeof(string));
+            System.Collections.Generic.Dictionary<string, string> kinds = new System.Collections.Generic.Dictionary<string, string>();
+            foreach (string pair in (_styleFields ?? string.Empty).Split('\n'))
+                if (pair.IndexOf('=') > 0)
+                    kinds[pair.Substring(0, pair.IndexOf('=')).Trim()] = pair.Substring(pair.IndexOf('=') + 1).Trim();
 
             DataGridTableStyle style = new DataGridTableStyle();
             style.MappingName = table.TableName;
@@ -382,13 +387,32 @@ namespace Priratec.Windows.Forms
                 if (column == null || hidden.Contains(field))
                     continue;
                 DataGridColumnStyle col;
+                string kind = kinds.ContainsKey(field) ? kinds[field] : string.Empty;
                 if (column.DataType == typeof(byte[]))
                     col = new CGridImageColumn();
                 else if (column.DataType == typeof(bool))
                     col = new CGridBoolColumn();
+                else if (kind == "B")
+                {
+                    CGridBoolColumn check = new CGridBoolColumn { TrueValue = "T", FalseValue = "F", AllowNull = false };
+                    check.EnableCell += delegate(object s, GridEnableEventArgs e)
+                    {
+                        if (EnableRow != null)
+                            EnableRow(this, e);
+                    };
+                    col = check;
+                }
+                else if (kind == "C")
+                    col = new CGridComboColumn();
                 else
                 {
-                    CGridTextBoxColumn text = column.DataType == typeof(DateTime) ? new CGridDateTimeColumn() : new CGridTextBoxColumn();
+                    CGridTextBoxColumn text = column.DataType == typeof(DateTime) || kind == "D" ? new CGridDateTimeColumn() : new CGridTextBoxColumn();
+                    if (kind.StartsWith("Q"))
+                    {
+                        CGridTextBox4ButtonColumn query = new CGridTextBox4ButtonColumn();
+                        query.Editor.QueryWinID = kind.StartsWith("Q_") ? kind.Substring(2) : string.Empty;
+                        text = query;
+                    }
                     if (column.DataType == typeof(decimal) || column.DataType == typeof(double))
                         text.TextDataType = EDataType.DTDecimal;
                     else if (column.DataType == typeof(int))
@@ -404,7 +428,7 @@ namespace Priratec.Windows.Forms
                 }
                 col.MappingName = column.ColumnName;
                 col.HeaderText = GetResourceText(column.ColumnName);
-                col.Width = GetInitialWidth(col.HeaderText, table, column);
+                col.Width = Array.IndexOf(shown, field) >= 0 || shown.Length == 0 ? GetInitialWidth(col.HeaderText, table, column) : 0;
                 col.NullText = string.Empty;
                 style.GridColumnStyles.Add(col);
 
@@ -415,7 +439,7 @@ namespace Priratec.Windows.Forms
                 info.MaxLength = column.MaxLength;
                 info.IsPrimaryKey = Array.IndexOf(table.PrimaryKey, column) >= 0;
                 info.StyleType = col is CGridImageColumn ? EColumnStyleType.Image : EColumnStyleType.Text;
-                info.ColumnState = EColumnState.Show;
+                info.ColumnState = col.Width > 0 ? EColumnState.Show : EColumnState.Hide;
                 _columnStylesInfo.Add(info);
             }
             TableStyles.Clear();

@@ -124,3 +124,12 @@ INSERT INTO ACCN VALUES ('1001', 'Cash', '');
 INSERT INTO ACCN VALUES ('1122', 'Receivables', '2');
 -- The company's batch-split setting (CompanyInfo.CHK_SPLIT) that the MRP cost split reads.
 ALTER TABLE COMP ADD COLUMN CHK_SPLIT TEXT DEFAULT 'F';
+-- Report types (Report.rem): type 1 of the sales report RPT_SA with its customer field shown.
+CREATE TABLE IF NOT EXISTS MF_RPT (PGM TEXT, ITM INTEGER, NAME_GB TEXT, NAME_BIG5 TEXT, NAME_ENG TEXT, CHK_MENU TEXT, CHK_USRS TEXT, USR TEXT, PRIMARY KEY (PGM, ITM));
+INSERT INTO MF_RPT VALUES ('RPT_SA', 1, '按客户', '按客戶', 'By customer', 'F', '', 'ADMIN');
+CREATE TABLE IF NOT EXISTS TF_RPT (PGM TEXT, ITM INTEGER, FLD_NAME TEXT, FLD_INDEX INTEGER, REM_GB TEXT, REM_BIG5 TEXT, REM_ENG TEXT, FLD_PARA TEXT,
+  CHK_DISP TEXT, CHK_COND TEXT, COND_TYPE TEXT, CHK_STATS TEXT, CHK_SUM TEXT, SUM_TYPE TEXT, PRIMARY KEY (PGM, ITM, FLD_NAME));
+INSERT INTO TF_RPT VALUES ('RPT_SA', 1, 'CUS_NO', 1, '客户', '客戶', 'Customer', '', 'T', 'T', '1', 'T', 'F', '');
+INSERT INTO TF_RPT VALUES ('RPT_SA', 1, 'AMTN', 2, '金额', '金額', 'Amount', '', 'T', 'F', '', 'F', 'F', '');
+-- Window field design off for dialog windows (CMForm reads DRP_PROP ENABLE_WIN_DEFINE as it loads).
+INSERT OR IGNORE INTO DRP_PROP VALUES ('ENABLE_WIN_DEFINE', 'F');

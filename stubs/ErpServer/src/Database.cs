@@ -76,6 +76,57 @@ namespace ErpServer
             }
         }
 
+        /// <summary>Writes a changed table's added, modified and deleted rows to the table of the same
+        /// name (its primary key finds the rows; columns the table lacks are left out).</summary>
+        public void Apply(DataTable changes)
+        {
+            DataTable info = Query("PRAGMA table_info(" + changes.TableName + ")");
+            System.Collections.Generic.List<string> cols = new System.Collections.Generic.List<string>();
+            foreach (DataRow c in info.Rows)
+                if (changes.Columns.Contains(c["name"].ToString()))
+                    cols.Add(c["name"].ToString());
+            System.Collections.Generic.List<DataColumn> keyCols = new System.Collections.Generic.List<DataColumn>(changes.PrimaryKey);
+            if (keyCols.Count == 0)
+                foreach (DataRow c in info.Select("pk > 0", "pk"))
+                    keyCols.Add(changes.Columns[c["name"].ToString()]);
+            DataColumn[] key = keyCols.ToArray();
+            foreach (DataRow row in changes.Rows)
+            {
+                System.Collections.Generic.List<object> args = new System.Collections.Generic.List<object>();
+                string where = "";
+                if (row.RowState == DataRowState.Modified || row.RowState == DataRowState.Deleted)
+                    for (int i = 0; i < key.Length; i++)
+                    {
+                        where += (i == 0 ? " WHERE " : " AND ") + key[i].ColumnName + "=@k" + i;
+                        args.Add("@k" + i);
+                        args.Add(row[key[i], DataRowVersion.Original]);
+                    }
+                if (row.RowState == DataRowState.Deleted)
+                {
+                    Execute("DELETE FROM " + changes.TableName + where, args.ToArray());
+                    continue;
+                }
+                if (row.RowState != DataRowState.Added && row.RowState != DataRowState.Modified)
+                    continue;
+                string[] names = new string[cols.Count];
+                for (int i = 0; i < cols.Count; i++)
+                {
+                    names[i] = "@c" + i;
+                    args.Add("@c" + i);
+                    args.Add(row[cols[i]]);
+                }
+                if (row.RowState == DataRowState.Added)
+                    Execute("INSERT INTO " + changes.TableName + " (" + string.Join(",", cols) + ") VALUES (" + string.Join(",", names) + ")", args.ToArray());
+                else
+                {
+                    string set = "";
+                    for (int i = 0; i < cols.Count; i++)
+                        set += (i == 0 ? "" : ",") + cols[i] + "=" + names[i];
+                    Execute("UPDATE " + changes.TableName + " SET " + set + where, args.ToArray());
+                }
+            }
+        }
+
         public int Execute(string sql, params object[] nameValues)
         {
             lock (gate)

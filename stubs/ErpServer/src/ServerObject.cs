@@ -77,6 +77,8 @@ namespace ErpServer
 
         public PriratecDataSet Load(string compDep, string loginId, Dictionary<string, object> parameters, bool onlyFillSchema)
         {
+            if (Is("Report.rem"))
+                return new ReportService(db).Load(parameters, onlyFillSchema);
             return Load(compDep, loginId, parameters);
         }
 
@@ -88,6 +90,8 @@ namespace ErpServer
 
         public PriratecDataSet Save(string compDep, string loginId, PriratecDataSet changeData)
         {
+            if (Is("Report.rem"))
+                return new ReportService(db).Save(changeData);
             return changeData;
         }
 
