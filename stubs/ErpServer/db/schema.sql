@@ -133,3 +133,5 @@ INSERT INTO TF_RPT VALUES ('RPT_SA', 1, 'CUS_NO', 1, '客户', '客戶', 'Custom
 INSERT INTO TF_RPT VALUES ('RPT_SA', 1, 'AMTN', 2, '金额', '金額', 'Amount', '', 'T', 'F', '', 'F', 'F', '');
 -- Window field design off for dialog windows (CMForm reads DRP_PROP ENABLE_WIN_DEFINE as it loads).
 INSERT OR IGNORE INTO DRP_PROP VALUES ('ENABLE_WIN_DEFINE', 'F');
+-- Window layouts (local data MF_LAYOUT) that a screen applies as it opens; none is a default.
+CREATE TABLE IF NOT EXISTS MF_LAYOUT (LAYOUT_ID TEXT PRIMARY KEY, DEF_ID TEXT);
