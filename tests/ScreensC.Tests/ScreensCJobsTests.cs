@@ -25,7 +25,7 @@ public class ServerFixture : IDisposable
         probe.Stop();
         string folder = Path.Combine(Path.GetTempPath(), "erp-c-tests-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
         Directory.CreateDirectory(folder);
-        server = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ErpServer.exe") + "\" " + port + " --db \"" + folder + "erp.db\"") { UseShellExecute = false, RedirectStandardOutput = true });
+        server = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Path.GetDirectoryName(typeof(ServerFixture).Assembly.Location), "ErpServer.exe") + "\" " + port + " --db \"" + folder + "erp.db\"") { UseShellExecute = false, RedirectStandardOutput = true });
         string site = "http://127.0.0.1:" + port + "/ERP/";
         using (WebClient client = new WebClient())
         {
