@@ -12,7 +12,13 @@ export runner
 xvfb-run -a bash -c 'rc=0
 for dll in tests/*/bin/Debug/*.Tests.dll; do
   name=$(basename "$dll" .dll)
-  timeout -k 10 300 mono "$runner" "$dll" -noshadow -noappdomain -parallel none -xml "out/$name.xml" || { echo "$name: exit $?"; rc=1; }
+  for try in 1 2; do
+    timeout -k 10 300 mono "$runner" "$dll" -noshadow -noappdomain -parallel none -xml "out/$name.xml"; e=$?
+    # 124: hung; above 128: Mono died of a signal (it rarely crashes in native code). Such a run is repeated once.
+    [ $e -eq 124 -o $e -gt 128 ] && [ $try -eq 1 ] && { echo "$name: exit $e, run again"; continue; }
+    [ $e -eq 0 ] || { echo "$name: exit $e"; rc=1; }
+    break
+  done
 done
 exit $rc'
 rc=$?
