@@ -182,6 +182,14 @@ namespace Priratec.Windows.Forms
                 if (!DesignMode)
                 {
                     OnInitialize(e);
+                    // A screen without a key loads its start-up data (company, DRP_PROP, rights) itself, as the keys do.
+                    if (KeyControl == null)
+                    {
+                        CInitDataInfo initDataInfo = CInitDataHelper.LoadInitData(PGM, (int)PGM_Module);
+                        _initDataSet = initDataInfo.InitDataSource;
+                        _formRights = initDataInfo.FormRights;
+                        PropertyDataHelper = new CPropertyDataHelper(initDataInfo);
+                    }
                     _dataAssistant.Owner = this;
                     _dataAssistant.CommandKey = KeyControl as CBaseKEY;
                     DefineSetup.Initialize(this);
