@@ -100,7 +100,11 @@ namespace ErpServer
             string sql = (sqlStr ?? "").TrimStart();
             if (!sql.StartsWith("SELECT", StringComparison.OrdinalIgnoreCase) && !sql.StartsWith("WITH", StringComparison.OrdinalIgnoreCase))
                 sql = "SELECT * FROM " + tableName + (sql.Length == 0 ? "" : " WHERE " + sql);
-            return Run(sql + (string.IsNullOrEmpty(sqlOrderby) ? "" : " ORDER BY " + sqlOrderby), tableName);
+            // The order comes as the column list, or as a whole ORDER BY clause (as LocalDataHelper writes it).
+            string order = (sqlOrderby ?? "").Trim();
+            if (order.StartsWith("ORDER BY", StringComparison.OrdinalIgnoreCase))
+                order = order.Substring(8).Trim();
+            return Run(sql + (order.Length == 0 ? "" : " ORDER BY " + order), tableName);
         }
 
         public PriratecDataSet DoSQLPaging(string compDep, string loginId, string pgm, string table, string sqlStr, string sqlOrderby, long rowsPerPage, long currentPage, ref int totalPageCount, ref int totalRowCount)

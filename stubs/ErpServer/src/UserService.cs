@@ -116,7 +116,13 @@ namespace ErpServer
                                "@comp", Arg(p, "COMPNO"), "@dep", Arg(p, "DEP"), "@id", loginId);
                     r["ERROR_MSG"] = "";
                 }
+                // The user's department in the new company and its parent, as the login answers them.
+                object up = user == null ? null : db.Scalar("SELECT UP FROM DEPT WHERE DEP=@dep", "@dep", user["DEP"].ToString());
+                r["DEP"] = user == null ? "" : user["DEP"].ToString();
+                r["DEP_UP"] = up == null || up == DBNull.Value ? "" : up.ToString();
                 r["CHK_SMALL_FONT"] = db.Setting("CHK_SMALL_FONT", "F");
+                r["AUTO_HIDE_PP"] = db.Setting("AUTO_HIDE_PP", "F");
+                r["STEPSHOW"] = db.Setting("STEP_SHOW", "F");
             }
             else if (p.ContainsKey("GET_CASEID"))
                 r["CASEID"] = db.Setting("CASEID", "");
