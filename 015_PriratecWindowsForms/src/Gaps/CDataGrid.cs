@@ -384,8 +384,10 @@ namespace Priratec.Windows.Forms
                 DataGridColumnStyle col;
                 if (column.DataType == typeof(byte[]))
                     col = new CGridImageColumn();
-                else if (column.DataType == typeof(bool))
-                    col = new CGridBoolColumn();
+                else if (column.DataType == typeof(bool) || ("\n" + _styleFields + "\n").Contains("\n" + field + "=B\n"))
+                    col = new CGridBoolColumn();    // StyleFields "FIELD=B": a check box column
+                else if (("\n" + _styleFields + "\n").Contains("\n" + field + "=C\n"))
+                    col = new CGridComboColumn();   // StyleFields "FIELD=C": a drop-down column
                 else
                 {
                     CGridTextBoxColumn text = column.DataType == typeof(DateTime) ? new CGridDateTimeColumn() : new CGridTextBoxColumn();
@@ -414,7 +416,7 @@ namespace Priratec.Windows.Forms
                 info.DataType = GetDataType(column.DataType);
                 info.MaxLength = column.MaxLength;
                 info.IsPrimaryKey = Array.IndexOf(table.PrimaryKey, column) >= 0;
-                info.StyleType = col is CGridImageColumn ? EColumnStyleType.Image : EColumnStyleType.Text;
+                info.StyleType = col is CGridImageColumn ? EColumnStyleType.Image : col is CGridComboColumn ? EColumnStyleType.Combo : EColumnStyleType.Text;
                 info.ColumnState = EColumnState.Show;
                 _columnStylesInfo.Add(info);
             }

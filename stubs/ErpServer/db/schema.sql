@@ -89,3 +89,11 @@ INSERT INTO INV_NO_PARAM VALUES ('C01', '0000', '1', 'invoicer', 'ADMIN');
 CREATE TABLE TF_FLD (PGM TEXT, FLD_NAME TEXT, FLD_FLAG TEXT, FLD_INDEX TEXT, REM_GB TEXT, REM_BIG5 TEXT, REM_ENG TEXT, STOP_ID TEXT, CHK_READONLY TEXT);
 INSERT INTO TF_FLD VALUES ('CMFORMTEST', 'txtName', '1', '', '客户名称', '客戶名稱', 'Customer name', 'F', 'T');
 INSERT INTO TF_FLD VALUES ('CMFORMTEST', 'txtMemo', '1', '', '', '', '', 'T', 'F');
+
+-- issue 11 (017 screens, part A)
+-- Per-user program settings (UserProperty.rem): the bill Excel import keeps its sheet-to-table
+-- column mapping as FLD_NAME BIL_EXCEL_TEMPLATE<grid>, "sheet=table|A=field\nB=field\n;".
+CREATE TABLE PSWD_PROP (COMPNO TEXT, USR TEXT, PGM TEXT, FLD_NAME TEXT, FLD_VALUE TEXT);
+INSERT INTO PSWD_PROP VALUES ('C01', 'ADMIN', 'SO', 'BIL_EXCEL_TEMPLATETF_POS', 'Sheet1=TF_POS|A=PRD_NO' || char(10) || 'B=QTY' || char(10) || ';');
+-- Company option: user-defined window fields are off (the dialogs' DefineSetup reads it).
+INSERT OR REPLACE INTO DRP_PROP VALUES ('ENABLE_WIN_DEFINE', 'F');

@@ -85,12 +85,34 @@ namespace ErpServer
 
         public PriratecDataSet Save(string compDep, string loginId, PriratecDataSet changeData)
         {
+            if (Is("UserProperty.rem") && changeData != null && changeData.Tables.Contains("PSWD_PROP"))
+            {
+                // The user's settings of a program: one row per company, user, program and field.
+                foreach (DataRow row in changeData.Tables["PSWD_PROP"].Rows)
+                {
+                    if (row.RowState == DataRowState.Deleted)
+                        continue;
+                    object[] key = { "@c", row["COMPNO"], "@u", row["USR"], "@p", row["PGM"], "@f", row["FLD_NAME"] };
+                    db.Execute("DELETE FROM PSWD_PROP WHERE COMPNO=@c AND USR=@u AND PGM=@p AND FLD_NAME=@f", key);
+                    db.Execute("INSERT INTO PSWD_PROP (COMPNO, USR, PGM, FLD_NAME, FLD_VALUE) VALUES (@c, @u, @p, @f, @v)",
+                        "@c", row["COMPNO"], "@u", row["USR"], "@p", row["PGM"], "@f", row["FLD_NAME"], "@v", Convert.ToString(row["FLD_VALUE"]));
+                }
+            }
             return changeData;
         }
 
         public PriratecDataSet Load(string compDep, string loginId, string pgm)
         {
-            return new PriratecDataSet();
+            PriratecDataSet ds = new PriratecDataSet();
+            if (Is("UserProperty.rem"))
+            {
+                // The user settings of the program, keyed as the screens look them up (Rows.Find).
+                DataTable prop = db.Query("SELECT COMPNO, USR, PGM, FLD_NAME, FLD_VALUE FROM PSWD_PROP WHERE PGM=@p", "@p", pgm ?? "");
+                prop.TableName = "PSWD_PROP";
+                prop.PrimaryKey = new[] { prop.Columns["COMPNO"], prop.Columns["USR"], prop.Columns["PGM"], prop.Columns["FLD_NAME"] };
+                ds.Tables.Add(prop);
+            }
+            return ds;
         }
 
         public PriratecDataSet DoSQLString(string compDep, string loginId, string pgm, string table, string sqlStr, string sqlOrderby)

@@ -1,0 +1,122 @@
+using System;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Priratec.Windows.Forms;
+using Xunit;
+
+namespace ScreensA.Tests
+{
+    /// <summary>Starts the ERP server stand-in on a free port with its seed rows, and the client logged in as ADMIN of C01.</summary>
+    public class ServerFixture : IDisposable
+    {
+        private readonly Process server;
+
+        public ServerFixture()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            string folder = Path.Combine(Path.GetTempPath(), "erp-screensa-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(folder);
+            server = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ErpServer.exe") + "\" " + port + " --db \"" + folder + "erp.db\"")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            });
+            string site = "http://127.0.0.1:" + port + "/ERP/";
+            using (WebClient client = new WebClient())
+            {
+                for (int i = 0; i < 100; i++)
+                {
+                    try { client.DownloadString(site + "Login.aspx"); break; }
+                    catch (WebException) { Thread.Sleep(200); }
+                }
+                foreach (string name in new[] { "RmProvider.xml", "app.xml", "ResourceData.xml", "CustomResourceData.xml", "QueryWin.xml", "QueryWinField.xml", "QueryWinSearch.xml", "LocalData.xml", "DefineInfo.xml", "MobileDefineInfo.xml" })
+                    File.WriteAllText(folder + name, client.DownloadString(site + "UserControls/" + name));
+            }
+            ApplicationHelper.InitializeConfiguration("ERP", site, folder, "ZH-CN");
+            ApplicationHelper.InitializeLoginUser("C01", "########", "", "", "", "ADMIN", "ADMIN", "Administrator", "admin", "0", "1", "0000", "", false, "");
+            // The start-up data (company, options, rights) as a bill screen's key control loads it.
+            Priratec.Windows.Forms.Helpers.CInitDataHelper.LoadInitData("SO", 0);
+        }
+
+        public void Dispose()
+        {
+            try { server.Kill(); } catch { }
+        }
+    }
+
+    public class ServerScreensTests : IClassFixture<ServerFixture>
+    {
+        private static object Get(object owner, string name)
+        {
+            return owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        private static void Call(object owner, string method)
+        {
+            owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, new object[] { owner, EventArgs.Empty });
+        }
+
+        // J18: the user's saved mapping (A=PRD_NO, B=QTY) reads the sheet's lines under its header row into the bill body;
+        // a quantity that is no number goes to the error list, and Submit hands the good lines on.
+        [Fact]
+        public void BilExcelImport_ReadsMappedLines_AndListsBadOnes()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "screensa_" + Guid.NewGuid().ToString("N") + ".xlsx");
+            Aspose.Cells.Workbook book = new Aspose.Cells.Workbook();
+            Aspose.Cells.Cells cells = book.Worksheets[0].Cells;
+            string[,] lines = { { "PRD_NO", "QTY" }, { "P001", "2" }, { "P002", "abc" }, { "P003", "5" } };
+            for (int i = 0; i < 4; i++)
+            {
+                cells[i, 0].PutValue(lines[i, 0]);
+                cells[i, 1].PutValue(lines[i, 1]);
+            }
+            book.Save(file, new Aspose.Cells.XlsSaveOptions(Aspose.Cells.SaveFormat.Xlsx));
+            DataSet bill = new Priratec.Common.CommonVar.PriratecDataSet();
+            DataTable body = bill.Tables.Add("TF_POS");
+            body.Columns.Add("PRD_NO", typeof(string));
+            body.Columns.Add("QTY", typeof(decimal));
+            try
+            {
+                using (CBaseKEY key = new CBaseKEY())
+                using (CDataGrid grid = new CDataGrid())
+                {
+                    key.EditDataSet = bill;
+                    grid.Name = "TF_POS";
+                    grid.DataMember = "TF_POS";
+                    grid.DisplayFields = "PRD_NO\nQTY";
+                    using (CMBilExcelImport form = new CMBilExcelImport(key, grid, "SO"))
+                    {
+                        DataTable handedOn = null;
+                        form.ValidateImport += (s, e) => handedOn = e.ImportDataTable.Copy();
+                        form.Show();
+                        Application.DoEvents();
+                        ((Control)Get(form, "txtExcelPath")).Text = file;
+                        Call(form, "btnImportData_Click");
+                        Application.DoEvents();
+                        DataTable errors = ((DataSet)Get(form, "dsError")).Tables["TF_POS"];
+                        Assert.Single(errors.Rows);
+                        Assert.Equal("abc", errors.Rows[0]["QTY"]);
+                        Call(form, "btnSubmit_Click");
+                        Assert.Equal(DialogResult.OK, form.DialogResult);
+                        Assert.Equal(2, handedOn.Rows.Count);
+                        Assert.Equal("P003", handedOn.Rows[1]["PRD_NO"]);
+                        Assert.Equal(5m, handedOn.Rows[1]["QTY"]);
+                    }
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+    }
+}
