@@ -438,7 +438,7 @@ namespace Priratec.Windows.Forms
                 info.DataType = GetDataType(column.DataType);
                 info.MaxLength = column.MaxLength;
                 info.IsPrimaryKey = Array.IndexOf(table.PrimaryKey, column) >= 0;
-                info.StyleType = col is CGridImageColumn ? EColumnStyleType.Image : EColumnStyleType.Text;
+                info.StyleType = col is CGridImageColumn ? EColumnStyleType.Image : col is CGridComboColumn ? EColumnStyleType.Combo : EColumnStyleType.Text;
                 info.ColumnState = col.Width > 0 ? EColumnState.Show : EColumnState.Hide;
                 _columnStylesInfo.Add(info);
             }

@@ -135,3 +135,10 @@ INSERT INTO TF_RPT VALUES ('RPT_SA', 1, 'AMTN', 2, '金额', '金額', 'Amount',
 INSERT OR IGNORE INTO DRP_PROP VALUES ('ENABLE_WIN_DEFINE', 'F');
 -- Window layouts (local data MF_LAYOUT) that a screen applies as it opens; none is a default.
 CREATE TABLE IF NOT EXISTS MF_LAYOUT (LAYOUT_ID TEXT PRIMARY KEY, DEF_ID TEXT);
+-- issue 11 (017 screens, part A)
+-- Per-user program settings (UserProperty.rem): the bill Excel import keeps its sheet-to-table
+-- column mapping as FLD_NAME BIL_EXCEL_TEMPLATE<grid>, "sheet=table|A=field\nB=field\n;".
+CREATE TABLE PSWD_PROP (COMPNO TEXT, USR TEXT, PGM TEXT, FLD_NAME TEXT, FLD_VALUE TEXT);
+INSERT INTO PSWD_PROP VALUES ('C01', 'ADMIN', 'SO', 'BIL_EXCEL_TEMPLATETF_POS', 'Sheet1=TF_POS|A=PRD_NO' || char(10) || 'B=QTY' || char(10) || ';');
+-- Company option: user-defined window fields are off (the dialogs' DefineSetup reads it).
+INSERT OR REPLACE INTO DRP_PROP VALUES ('ENABLE_WIN_DEFINE', 'F');
