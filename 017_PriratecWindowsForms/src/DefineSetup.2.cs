@@ -579,7 +579,7 @@ namespace Priratec.Windows.Forms
                 {
                     fldFlag = "2";
                 }
-                else if (_parent is CDetailBaseForm)
+                else if (_parent is CDetailBaseForm || _keyCtrl is CDBKEY)   // a one-table grid screen: its header fields are grid columns
                 {
                     fldFlag = "1";
                 }

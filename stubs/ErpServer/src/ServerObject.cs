@@ -20,12 +20,14 @@ namespace ErpServer
         private readonly string name;
         private readonly Database db;
         private readonly UserService users;
+        private readonly DefineService defines;
 
         public ServerObject(string name, Database db)
         {
             this.name = name.ToUpperInvariant();
             this.db = db;
             users = new UserService(db);
+            defines = new DefineService(db);
         }
 
         public override object InitializeLifetimeService() { return null; }
@@ -40,6 +42,8 @@ namespace ErpServer
                 return users.CompanyDataSet(parameters);
             if (Is("Define.rem") && parameters.ContainsKey("GET_FIELDDATA"))
                 return FieldDesign(parameters["PGM"]);
+            if (Is("Define.rem") && defines.GetDataSet(parameters) != null)
+                return defines.GetDataSet(parameters);
             if (Is("DrpPrt.rem") && parameters.ContainsKey("DataSetType") && "ModList".Equals(parameters["DataSetType"]))
             {
                 // The print modules (formats) of the program the print screens list.
@@ -59,6 +63,8 @@ namespace ErpServer
         public PriratecDataSet Load(string compDep, string loginId, Dictionary<string, object> parameters)
         {
             string sql = SqlOf(parameters);
+            if (sql == null && Is("RptGRP.rem"))
+                return Run("SELECT * FROM RPT_GRP", "RPT_GRP");   // the report groups' one table
             return sql != null ? Run(sql) : new PriratecDataSet();
         }
 
@@ -74,6 +80,8 @@ namespace ErpServer
 
         public PriratecDataSet Load(string compDep, string loginId, Dictionary<string, object> parameters, bool onlyFillSchema)
         {
+            if (Is("Define.rem"))
+                return defines.Load(parameters, onlyFillSchema);
             return Load(compDep, loginId, parameters);
         }
 
@@ -85,6 +93,8 @@ namespace ErpServer
 
         public PriratecDataSet Save(string compDep, string loginId, PriratecDataSet changeData)
         {
+            if (Is("Define.rem"))
+                return defines.Save(changeData);
             return changeData;
         }
 

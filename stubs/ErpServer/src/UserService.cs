@@ -201,6 +201,16 @@ namespace ErpServer
             rights.Rows.Add(user == null ? "NNNNNNNNNNNNN" : user["RIGHTS"].ToString());
             rights.Rows.Add("");
             ds.Tables.Add(rights);
+            // The user's screen settings (PSWD_PROP, keyed as the key controls look them up), special
+            // passwords and whether the user is the company's boss (COMP_BOSS).
+            DataTable pswdProp = db.Query("SELECT * FROM PSWD_PROP");
+            pswdProp.TableName = "PSWD_PROP";
+            pswdProp.PrimaryKey = new[] { pswdProp.Columns["COMPNO"], pswdProp.Columns["USR"], pswdProp.Columns["PGM"], pswdProp.Columns["FLD_NAME"] };
+            ds.Tables.Add(pswdProp);
+            DataTable spcPswd = db.Query("SELECT * FROM FX_SPC_PSWD WHERE USR=@usr", "@usr", user == null ? "" : user["USR"].ToString());
+            spcPswd.TableName = "FX_SPC_PSWD";
+            ds.Tables.Add(spcPswd);
+            ds.ExtendedProperties["COMP_BOSS"] = user == null ? "F" : user["IS_BOSS"].ToString();
             return ds;
         }
 

@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using Priratec.Common.CommonVar;
+using Priratec.RemotingManagement.Data;
+using Priratec.Windows.Forms;
+using Xunit;
+
+namespace ScreensB.Tests
+{
+    /// <summary>The ERP server stand-in on a free port, with the client set up against it.</summary>
+    public class ServerFixture : IDisposable
+    {
+        private readonly Process server;
+
+        public ServerFixture()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            string folder = Path.Combine(Path.GetTempPath(), "erp-screensb-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(folder);
+            server = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ErpServer.exe") + "\" " + port + " --db \"" + folder + "erp.db\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            string site = "http://127.0.0.1:" + port + "/ERP/";
+            using (WebClient client = new WebClient())
+            {
+                for (int i = 0; i < 100; i++)
+                {
+                    try { client.DownloadString(site + "Login.aspx"); break; }
+                    catch (WebException) { Thread.Sleep(200); }
+                }
+                foreach (string name in new[] { "RmProvider.xml", "app.xml", "ResourceData.xml", "CustomResourceData.xml", "QueryWin.xml", "QueryWinField.xml", "QueryWinSearch.xml", "LocalData.xml", "DefineInfo.xml", "MobileDefineInfo.xml" })
+                    File.WriteAllText(folder + name, client.DownloadString(site + "UserControls/" + name));
+            }
+            ApplicationHelper.InitializeConfiguration("ERP", site, folder, "ZH-CN");
+            ApplicationHelper.InitializeLoginUser("C01", "########", "", "", "", "ADMIN", "ADMIN", "Administrator", "admin", "0", "1", "0000", "", false, "");
+        }
+
+        public void Dispose()
+        {
+            try { server.Kill(); } catch { }
+        }
+    }
+
+    // Job 14: a field saved through the field editor's key (Define.rem) shows in the report-group grid.
+    public class DefineTests : IClassFixture<ServerFixture>
+    {
+        [Fact]
+        public void SavedFieldsAreAddedToTheScreensGrid()
+        {
+            PriratecDataSet ds = CHBDataManager.Load("Define.rem", new Dictionary<string, object>(), true);
+            string defNo = Guid.NewGuid().ToString();
+            DataRow mf = ds.Tables["MF_DEF"].NewRow();
+            mf["DEF_NO"] = defNo; mf["PGM"] = "RPTGRP"; mf["COL_COUNT"] = "3";
+            ds.Tables["MF_DEF"].Rows.Add(mf);
+            foreach (string fld in new[] { "ZZ_TXT", "ZZ_MEMO" })
+            {
+                DataRow tf = ds.Tables["TF_DEF"].NewRow();
+                tf["DEF_NO"] = defNo; tf["NS_NO"] = "ZZ"; tf["FLD_FLAG"] = "1"; tf["FLD_NAME"] = fld; tf["FLD_TYPE"] = "A";
+                tf["FLD_LEN"] = 20; tf["REM_GB"] = fld; tf["TABLE_NAME"] = "RPT_GRP_Z";
+                tf["CTRL_XML"] = "<DefineControl FieldName=\"" + fld + "\" TableName=\"RPT_GRP\" Type=\"TextBox\" ></DefineControl>";
+                ds.Tables["TF_DEF"].Rows.Add(tf);
+            }
+            CHBDataManager.Save("Define.rem", (PriratecDataSet)ds.GetChanges());
+
+            using (SYSRptGRP screen = new SYSRptGRP())
+            {
+                new DefineSetup().Initialize(screen);
+                CDataGrid grid = (CDataGrid)typeof(SYSRptGRP).GetField("cdbGrid1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(screen);
+                Assert.Contains("\nZZ_TXT", grid.DisplayFields);
+                Assert.Contains("\nZZ_MEMO", grid.DisplayFields);
+            }
+        }
+    }
+}
