@@ -20,12 +20,14 @@ namespace ErpServer
         private readonly string name;
         private readonly Database db;
         private readonly UserService users;
+        private readonly DefineService defines;
 
         public ServerObject(string name, Database db)
         {
             this.name = name.ToUpperInvariant();
             this.db = db;
             users = new UserService(db);
+            defines = new DefineService(db);
         }
 
         public override object InitializeLifetimeService() { return null; }
@@ -40,6 +42,8 @@ namespace ErpServer
                 return users.CompanyDataSet(parameters);
             if (Is("Define.rem") && parameters.ContainsKey("GET_FIELDDATA"))
                 return FieldDesign(parameters["PGM"]);
+            if (Is("Define.rem") && defines.GetDataSet(parameters) != null)
+                return defines.GetDataSet(parameters);
             if (Is("DrpPrt.rem") && parameters.ContainsKey("DataSetType") && "ModList".Equals(parameters["DataSetType"]))
             {
                 // The print modules (formats) of the program the print screens list.
@@ -62,6 +66,8 @@ namespace ErpServer
         public PriratecDataSet Load(string compDep, string loginId, Dictionary<string, object> parameters)
         {
             string sql = SqlOf(parameters);
+            if (sql == null && Is("RptGRP.rem"))
+                return Run("SELECT * FROM RPT_GRP", "RPT_GRP");   // the report groups' one table
             return sql != null ? Run(sql) : new PriratecDataSet();
         }
 
@@ -79,6 +85,8 @@ namespace ErpServer
         {
             if (Is("Report.rem"))
                 return new ReportService(db).Load(parameters, onlyFillSchema);
+            if (Is("Define.rem"))
+                return defines.Load(parameters, onlyFillSchema);
             return Load(compDep, loginId, parameters);
         }
 
@@ -105,6 +113,8 @@ namespace ErpServer
                         "@c", row["COMPNO"], "@u", row["USR"], "@p", row["PGM"], "@f", row["FLD_NAME"], "@v", Convert.ToString(row["FLD_VALUE"]));
                 }
             }
+            if (Is("Define.rem"))
+                return defines.Save(changeData);
             return changeData;
         }
 
