@@ -215,6 +215,7 @@ namespace ErpServer
             ds.Tables.Add(pswdProp);
             DataTable spcPswd = db.Query("SELECT * FROM FX_SPC_PSWD WHERE USR=@usr", "@usr", user == null ? "" : user["USR"].ToString());
             spcPswd.TableName = "FX_SPC_PSWD";
+            spcPswd.PrimaryKey = new[] { spcPswd.Columns["USR"], spcPswd.Columns["CTRL_ID"] };
             ds.Tables.Add(spcPswd);
             ds.ExtendedProperties["COMP_BOSS"] = user == null ? "F" : user["IS_BOSS"].ToString();
             return ds;
