@@ -68,6 +68,20 @@ namespace Priratec.Windows.Forms
                 PropertyDataHelper = new CPropertyDataHelper(initDataInfo);
             }
             base.OnLoad(e);
+            // As CReportKEY does, the key starts after its screen's own Load handlers.
+            Control screen = Parent;
+            while (!DesignMode && screen != null && !(screen is UserControl) && !(screen is Form))
+                screen = screen.Parent;
+            if (!DesignMode && screen is UserControl)
+                ((UserControl)screen).Load += delegate { StartWithScreen(); };
+            else if (!DesignMode && screen is Form)
+                ((Form)screen).Load += delegate { StartWithScreen(); };
+        }
+
+        /// <summary>Raises KeyInit when the screen has loaded; the keys then load their data unless LoadQuiet.</summary>
+        protected virtual void StartWithScreen()
+        {
+            OnKeyInit(new CKeyEventArgs(EditDataSet));
         }
 
         /// <summary>Server object (remoting URI) that loads and saves the data.</summary>

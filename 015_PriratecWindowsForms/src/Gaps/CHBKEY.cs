@@ -54,6 +54,13 @@ namespace Priratec.Windows.Forms
             OnDataLoaded(data);
         }
 
+        protected override void StartWithScreen()
+        {
+            base.StartWithScreen();
+            if (!LoadQuiet)
+                LoadBill();
+        }
+
         /// <summary>Loads the bill with the key values pkFieldRows ("COL=value;COL2=value").</summary>
         public void KeyLoad(string pkFieldRows, bool quiet)
         {
@@ -173,6 +180,13 @@ namespace Priratec.Windows.Forms
             PageCount = pageCount;
             RowCount = rowCount;
             OnDataLoaded(data);
+        }
+
+        protected override void StartWithScreen()
+        {
+            QuickInit();
+            if (!LoadQuiet)
+                LoadData();
         }
 
         /// <summary>Prepares the key without loading: settings read, init events raised.</summary>
