@@ -48,11 +48,11 @@ namespace Priratec.Windows.Forms
             cDataGrid1_Leave(cDataGrid1, EventArgs.Empty);
             BindingContext[cDataGrid1.DataSource, _dataMember].EndCurrentEdit();
             DataTable tbl = _cntDs.Tables[_dataMember];
+            if (tbl.Select("ISNULL(SEL,'F') = 'T'").Length == 0)
+                return;
             foreach (DataRow dr in tbl.Select("ISNULL(SEL,'F') <> 'T'"))
                 dr.Delete();
             tbl.AcceptChanges();
-            if (tbl.Rows.Count == 0)
-                return;
             DialogResult = DialogResult.OK;
             Close();
         }

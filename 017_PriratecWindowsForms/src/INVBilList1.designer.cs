@@ -188,6 +188,8 @@ namespace Priratec.Windows.Forms
             // tableLayoutPanel1
             // 
             resources.ApplyResources(this.tableLayoutPanel1, "tableLayoutPanel1");
+            // The column count stood in the form resources (LayoutSettings), which Mono cannot apply.
+            this.tableLayoutPanel1.ColumnCount = 15;
             this.tableLayoutPanel1.Controls.Add(this.txtCusNo, 1, 0);
             this.tableLayoutPanel1.Controls.Add(this.lblWh, 2, 0);
             this.tableLayoutPanel1.Controls.Add(this.txtWh, 3, 0);
@@ -613,6 +615,8 @@ namespace Priratec.Windows.Forms
             // tableLayoutPanel2
             // 
             resources.ApplyResources(this.tableLayoutPanel2, "tableLayoutPanel2");
+            // The row count stood in the form resources (LayoutSettings), which Mono cannot apply; cPanel7 spans rows 10-11.
+            this.tableLayoutPanel2.RowCount = 12;
             this.tableLayoutPanel2.Controls.Add(this.cLabel20, 0, 7);
             this.tableLayoutPanel2.Controls.Add(this.cLabel14, 0, 5);
             this.tableLayoutPanel2.Controls.Add(this.cLabel11, 0, 3);
