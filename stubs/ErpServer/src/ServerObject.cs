@@ -51,6 +51,8 @@ namespace ErpServer
                 mods.Tables.Add(db.Query("SELECT * FROM PRT_MOD WHERE PGM=@pgm", "@pgm", Convert.ToString(parameters["PGM"])));
                 return mods;
             }
+            if (Is("MultiUploadFile.rem") && new FileService(db).GetDataSet(parameters) != null)
+                return new FileService(db).GetDataSet(parameters);
             PriratecDataSet mrp = new MrpService(db).GetDataSet(name, parameters);
             if (mrp != null)
                 return mrp;
@@ -59,6 +61,8 @@ namespace ErpServer
 
         public PriratecDataSet UpdateDataSet(string compDep, string loginId, PriratecDataSet changeData, Dictionary<string, object> parameters)
         {
+            if (Is("MultiUploadFile.rem"))
+                return new FileService(db).Save(changeData);
             return changeData;
         }
 
@@ -173,6 +177,8 @@ namespace ErpServer
         {
             if (Is("User.rem") || Is("SComp.rem") || Is("UPDATEMENU.rem"))
                 return users.GetString(name, compDep, loginId, parameters);
+            if (Is("MultiUploadFile.rem") && parameters.ContainsKey("CHECKCANUPLOADPUBLIC"))
+                return new FileService(db).GetString(parameters);
             return Convert.ToString(ScalarOf(parameters));
         }
 
@@ -227,6 +233,8 @@ namespace ErpServer
 
         public int GetInteger(string compDep, string loginId, Dictionary<string, object> parameters)
         {
+            if (Is("MultiUploadFile.rem") && parameters.ContainsKey("GETFILELENGTH"))
+                return new FileService(db).GetInteger(parameters).Value;
             object v = ScalarOf(parameters);
             return v == null || v == DBNull.Value ? 0 : Convert.ToInt32(v);
         }
