@@ -49,8 +49,13 @@ namespace ScreensB.Tests
         }
     }
 
+    /// <summary>One stand-in for every test class that talks to the server (the client keeps its first address).</summary>
+    [CollectionDefinition("server")]
+    public class ServerCollection : ICollectionFixture<ServerFixture> { }
+
     // Job 14: a field saved through the field editor's key (Define.rem) shows in the report-group grid.
-    public class DefineTests : IClassFixture<ServerFixture>
+    [Collection("server")]
+    public class DefineTests
     {
         [Fact]
         public void SavedFieldsAreAddedToTheScreensGrid()

@@ -9,7 +9,8 @@ using Xunit;
 namespace ScreensB.Tests
 {
     // Job 20: the source-document picker lists the open lines of the customer asked for and returns the ticked ones.
-    public class PickerTests : IClassFixture<ServerFixture>
+    [Collection("server")]
+    public class PickerTests
     {
         private static System.Reflection.FieldInfo Field(string name)
         {

@@ -10,7 +10,8 @@ using Xunit;
 namespace ScreensB.Tests
 {
     // Job 6: the attachment uploader stores a file in 51,200-byte chunks and lists it; a cancelled document's file is not deleted.
-    public class UploadTests : IClassFixture<ServerFixture>
+    [Collection("server")]
+    public class UploadTests
     {
         private static object Field(CMultiUploadFile form, string name)
         {
