@@ -248,6 +248,8 @@ namespace Priratec.Windows.Forms
             // tableLayoutPanel4
             // 
             resources.ApplyResources(this.tableLayoutPanel4, "tableLayoutPanel4");
+            // The column count stood in the form resources (LayoutSettings), which Mono cannot apply.
+            this.tableLayoutPanel4.ColumnCount = 6;
             this.tableLayoutPanel4.Controls.Add(this.lstCharts, 1, 1);
             this.tableLayoutPanel4.Controls.Add(this.cLabel9, 1, 0);
             this.tableLayoutPanel4.Controls.Add(this.btnDesign, 3, 2);

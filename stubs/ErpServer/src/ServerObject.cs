@@ -51,6 +51,8 @@ namespace ErpServer
                 mods.Tables.Add(db.Query("SELECT * FROM PRT_MOD WHERE PGM=@pgm", "@pgm", Convert.ToString(parameters["PGM"])));
                 return mods;
             }
+            if (Is("RptChart.rem") && parameters.ContainsKey("FC_NO"))
+                return new ChartService(db).GetDataSet(parameters);
             if (Is("MultiUploadFile.rem") && new FileService(db).GetDataSet(parameters) != null)
                 return new FileService(db).GetDataSet(parameters);
             PriratecDataSet mrp = new MrpService(db).GetDataSet(name, parameters);
@@ -63,6 +65,8 @@ namespace ErpServer
         {
             if (Is("MultiUploadFile.rem"))
                 return new FileService(db).Save(changeData);
+            if (Is("RptChart.rem"))
+                return new ChartService(db).Save(changeData);
             return changeData;
         }
 
