@@ -53,8 +53,9 @@ namespace ErpServer
             }
             if (Is("RptChart.rem") && parameters.ContainsKey("FC_NO"))
                 return new ChartService(db).GetDataSet(parameters);
-            if (Is("MultiUploadFile.rem") && new FileService(db).GetDataSet(parameters) != null)
-                return new FileService(db).GetDataSet(parameters);
+            PriratecDataSet file = Is("MultiUploadFile.rem") ? new FileService(db).GetDataSet(parameters) : null;
+            if (file != null)
+                return file;
             PriratecDataSet mrp = new MrpService(db).GetDataSet(name, parameters);
             if (mrp != null)
                 return mrp;
