@@ -51,6 +51,11 @@ namespace ErpServer
                 mods.Tables.Add(db.Query("SELECT * FROM PRT_MOD WHERE PGM=@pgm", "@pgm", Convert.ToString(parameters["PGM"])));
                 return mods;
             }
+            if (Is("RptChart.rem") && parameters.ContainsKey("FC_NO"))
+                return new ChartService(db).GetDataSet(parameters);
+            PriratecDataSet file = Is("MultiUploadFile.rem") ? new FileService(db).GetDataSet(parameters) : null;
+            if (file != null)
+                return file;
             PriratecDataSet mrp = new MrpService(db).GetDataSet(name, parameters);
             if (mrp != null)
                 return mrp;
@@ -59,6 +64,10 @@ namespace ErpServer
 
         public PriratecDataSet UpdateDataSet(string compDep, string loginId, PriratecDataSet changeData, Dictionary<string, object> parameters)
         {
+            if (Is("MultiUploadFile.rem"))
+                return new FileService(db).Save(changeData);
+            if (Is("RptChart.rem"))
+                return new ChartService(db).Save(changeData);
             return changeData;
         }
 
@@ -173,6 +182,8 @@ namespace ErpServer
         {
             if (Is("User.rem") || Is("SComp.rem") || Is("UPDATEMENU.rem"))
                 return users.GetString(name, compDep, loginId, parameters);
+            if (Is("MultiUploadFile.rem") && parameters.ContainsKey("CHECKCANUPLOADPUBLIC"))
+                return new FileService(db).GetString(parameters);
             return Convert.ToString(ScalarOf(parameters));
         }
 
@@ -227,6 +238,8 @@ namespace ErpServer
 
         public int GetInteger(string compDep, string loginId, Dictionary<string, object> parameters)
         {
+            if (Is("MultiUploadFile.rem") && parameters.ContainsKey("GETFILELENGTH"))
+                return new FileService(db).GetInteger(parameters).Value;
             object v = ScalarOf(parameters);
             return v == null || v == DBNull.Value ? 0 : Convert.ToInt32(v);
         }
