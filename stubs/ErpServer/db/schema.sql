@@ -33,6 +33,7 @@ INSERT INTO GLOBAL_SET VALUES ('AMTXTS_BI', '');
 -- Company properties (ITEM/VALUE) the client reads after login and as a screen opens (InitData.rem).
 CREATE TABLE DRP_PROP (ITEM TEXT PRIMARY KEY, VALUE TEXT);
 INSERT INTO DRP_PROP VALUES ('BILN_SEL_MODE', '');
+INSERT INTO DRP_PROP VALUES ('POS_INDUSTRY_MODE', '');
 -- Company special settings the screens read (CompInfo.SPC_Comp): the find windows' case rule.
 CREATE TABLE SPC_COMP (CTRL_ID TEXT PRIMARY KEY, SPC_ID TEXT);
 INSERT INTO SPC_COMP VALUES ('OL_QW_CASE_SENSITIVE', 'F');
