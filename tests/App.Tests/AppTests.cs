@@ -60,6 +60,37 @@ namespace App.Tests
             }
         }
 
+        // J14: pinyin initials typed in the search box find the program. The code takes initials
+        // through the ANSI code page, GBK (936) on a Chinese system, so the test sets that default.
+        [Fact]
+        public void SearchBoxFindsProgramByPinyinInitials()
+        {
+            System.Reflection.FieldInfo ansi = typeof(System.Text.Encoding).GetField("defaultEncoding", BindingFlags.Static | BindingFlags.NonPublic);
+            object saved = ansi.GetValue(null);
+            ansi.SetValue(null, System.Text.Encoding.GetEncoding(936));
+            try
+            {
+                using (CMMain main = new CMMain())
+                {
+                    Call(main, "LoopGetMenuItems", new CMenuStripItemCollection(), Xml(
+                        "<MENUITEM TITLE='M'><CATEGORY TITLE='C'>" +
+                        "<MENUITEM TITLE='客户对账单' PGM='CUSTDZ' HREF='CMWinForm.aspx?classid=UserControls.dll%23Priratec.Windows.Forms.CMCustDZList&amp;pgm=CUSTDZ'/>" +
+                        "<MENUITEM TITLE='固定资产变动' PGM='FIXCHLIST' HREF='CMWinForm.aspx?classid=UserControls.dll%23Priratec.Windows.Forms.FIXCHList&amp;pgm=FIXCHLIST'/></CATEGORY></MENUITEM>"));
+                    ToolStripComboBox box = (ToolStripComboBox)typeof(CMMain).GetField("tlSelectForm", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
+                    box.DropDownStyle = ComboBoxStyle.DropDown;
+                    box.Text = "kh";
+                    Call(main, "tlSelectForm_KeyUp", box, new KeyEventArgs(Keys.H));
+                    System.Data.DataView found = ((System.Data.DataTable)typeof(CMMain).GetField("_dtMenu", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main)).DefaultView;
+                    Assert.Equal("CUSTDZ", Assert.Single(found.Cast<System.Data.DataRowView>())["PGM"]);
+                    Assert.Equal("KHDZD", found[0]["PY"]);
+                }
+            }
+            finally
+            {
+                ansi.SetValue(null, saved);
+            }
+        }
+
         // J21: a flow XML becomes buttons on the module panel; menu buttons carry their items, lines are painted.
         [Fact]
         public void FlowXmlBuildsButtonsMenusAndLines()
