@@ -452,7 +452,8 @@ namespace Priratec.Windows.Forms
                         }
                     }
                     Trace.WriteLine("Online.Program.Main.Process.Args=" + args.ToString());
-                    Process.Start(localPath + exeFile, argString);
+                    // The entry exe's own path (localPath + exeFile on Windows): Mono takes the "\\" that localPath ends in as part of the file name.
+                    Process.Start(ass.Location, argString);
                 }
 
                 if (_mutex != null)
