@@ -1276,6 +1276,8 @@ namespace Priratec.Windows.Forms {
             // tableLayoutPanel2
             // 
             resources.ApplyResources(this.tableLayoutPanel2, "tableLayoutPanel2");
+            // The column count stood in the form resources (LayoutSettings), which Mono cannot apply; flowLayoutPanel3 spans columns 2-8.
+            this.tableLayoutPanel2.ColumnCount = 9;
             this.tableLayoutPanel2.Controls.Add(this.flowLayoutPanel3, 2, 5);
             this.tableLayoutPanel2.Controls.Add(this.cLabel33, 0, 1);
             this.tableLayoutPanel2.Controls.Add(this.cLabel31, 3, 1);
