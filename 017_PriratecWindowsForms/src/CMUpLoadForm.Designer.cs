@@ -341,6 +341,9 @@ namespace Priratec.Windows.Forms
             // tableLayoutPanel1
             // 
             resources.ApplyResources(this.tableLayoutPanel1, "tableLayoutPanel1");
+            // The column and row counts stood in the form resources (LayoutSettings), which Mono cannot apply; cProcessBar1 (column 4, span 6) wraps to row 9.
+            this.tableLayoutPanel1.ColumnCount = 6;
+            this.tableLayoutPanel1.RowCount = 10;
             this.tableLayoutPanel1.Controls.Add(this.cLabel1, 0, 0);
             this.tableLayoutPanel1.Controls.Add(this.cLabel2, 0, 1);
             this.tableLayoutPanel1.Controls.Add(this.cLabel5, 0, 3);

@@ -119,6 +119,8 @@ namespace Priratec.Windows.Forms
             // tableLayoutPanel6
             // 
             resources.ApplyResources(this.tableLayoutPanel6, "tableLayoutPanel6");
+            // The column count stood in the form resources (LayoutSettings), which Mono cannot apply; txtPRD_NO spans columns 1-2.
+            this.tableLayoutPanel6.ColumnCount = 3;
             this.tableLayoutPanel6.Controls.Add(this.txtPRD_NO, 1, 0);
             this.tableLayoutPanel6.Controls.Add(this.cLabel2, 0, 0);
             this.tableLayoutPanel6.Controls.Add(this.cLabel1, 0, 2);
