@@ -206,7 +206,7 @@ namespace Priratec.Net
 			}
 			base.Dispose( disposing );
 		}
-		// The download thread refreshes the dialog: paint it on the window's own thread (Mono paints on the caller's).
+		// The download thread refreshes and closes the dialog: both run on the window's own thread (Mono paints on the caller's).
 		public override void Refresh()
 		{
 		    if (InvokeRequired) BeginInvoke(new MethodInvoker(base.Refresh)); else base.Refresh();
@@ -257,7 +257,7 @@ namespace Priratec.Net
 			}
 			finally
 			{
-				this.Close();
+				if(this.IsHandleCreated) this.BeginInvoke(new MethodInvoker(this.Close));
 				this._thread.Abort();
 			}			
 			Thread.Sleep(500);

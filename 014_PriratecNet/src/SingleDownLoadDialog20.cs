@@ -214,7 +214,7 @@ namespace Priratec.Net
             }
             base.Dispose(disposing);
         }
-        // The download thread refreshes the dialog: paint it on the window's own thread (Mono paints on the caller's).
+        // The download thread refreshes and closes the dialog: both run on the window's own thread (Mono paints on the caller's).
         public override void Refresh()
         {
             if (InvokeRequired) BeginInvoke(new MethodInvoker(base.Refresh)); else base.Refresh();
@@ -265,7 +265,7 @@ namespace Priratec.Net
             }
             finally
             {
-                Close();
+                if (IsHandleCreated) BeginInvoke(new MethodInvoker(Close));
                 _thread.Abort();
             }
             Thread.Sleep(500);
