@@ -1043,6 +1043,9 @@ namespace Priratec.Windows.Forms {
             // tableLayoutPanel2
             // 
             resources.ApplyResources(this.tableLayoutPanel2, "tableLayoutPanel2");
+            // The counts stood in the form resources (LayoutSettings), which Mono cannot apply; cPanel7 spans rows 6-7.
+            this.tableLayoutPanel2.ColumnCount = 9;
+            this.tableLayoutPanel2.RowCount = 8;
             this.tableLayoutPanel2.Controls.Add(this.cLabel7, 2, 0);
             this.tableLayoutPanel2.Controls.Add(this.lblDate, 0, 0);
             this.tableLayoutPanel2.Controls.Add(this.txtBillDDB, 1, 0);
