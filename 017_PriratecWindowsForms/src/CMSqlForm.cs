@@ -34,13 +34,14 @@ namespace Priratec.Windows.Forms
 
             FlowLayoutPanel pnlButtons = new FlowLayoutPanel();
             pnlButtons.FlowDirection = FlowDirection.RightToLeft;
-            pnlButtons.Dock = DockStyle.Bottom;
-            pnlButtons.Height = 34;
+            pnlButtons.Dock = DockStyle.Fill;
             pnlButtons.Controls.Add(btnCancel);
             pnlButtons.Controls.Add(btnOk);
 
-            Controls.Add(txtSql);
-            Controls.Add(pnlButtons);
+            // CDialogForm's own work area and button strip.
+            panMain.Controls.Add(txtSql);
+            panButton.Height = 34;
+            panButton.Controls.Add(pnlButtons);
             AcceptButton = null;
             CancelButton = btnCancel;
             FormBorderStyle = FormBorderStyle.Sizable;
