@@ -83,7 +83,7 @@ namespace ErpServer
                 else if (IsLicenceCheck(file))
                     // Licence and registration checks stay in force: this stand-in never authorises.
                     Send(ctx, 200, "text/plain", "Not authorized: no licence server.");
-                else if (file == "login.aspx")
+                else if (file == "login.aspx" || rest.Length == 0) // the site's default page
                     Send(ctx, 200, ctx.Request.QueryString["CheckDictDate"] == "T" ? "text/plain" : "text/html",
                          ctx.Request.QueryString["CheckDictDate"] == "T" ? "True" : "<html><body>ERP</body></html>");
                 else if (file == "clearcache.ashx")
