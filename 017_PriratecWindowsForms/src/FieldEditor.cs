@@ -1160,6 +1160,9 @@ namespace Priratec.Windows.Forms
             // tableLayoutPanel1
             // 
             resources.ApplyResources(this.tableLayoutPanel1, "tableLayoutPanel1");
+            // The counts stood in the form resources (LayoutSettings), which Mono cannot apply; flowLayoutPanel1 spans both rows.
+            this.tableLayoutPanel1.ColumnCount = 9;
+            this.tableLayoutPanel1.RowCount = 2;
             this.tableLayoutPanel1.Controls.Add(this.lblPGM, 0, 0);
             this.tableLayoutPanel1.Controls.Add(this.txtPGM, 1, 0);
             this.tableLayoutPanel1.Controls.Add(this.cLabel1, 3, 0);
