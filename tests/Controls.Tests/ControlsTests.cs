@@ -168,6 +168,29 @@ namespace Controls.Tests
                 Assert.Equal("x1;ab3", form.ReturnValue);
             }
         }
+
+        [Fact]
+        public void DetailMessageBoxButtonsCarryTheLanguageTexts()
+        {
+            System.Globalization.CultureInfo old = System.Threading.Thread.CurrentThread.CurrentUICulture;
+            try
+            {
+                foreach (string[] lang in new[] { new[] { "zh-CN", "详细信息" }, new[] { "en-US", "Detail" } })
+                {
+                    System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(lang[0]);
+                    using (CDetailMsgBox box = new CDetailMsgBox("m", "c"))
+                    {
+                        box.Show();
+                        Application.DoEvents();
+                        Assert.Equal(lang[1], Field<Control>(box, "btnDetail").Text);
+                    }
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentUICulture = old;
+            }
+        }
     }
 
     internal static class FormCollectionExtensions
