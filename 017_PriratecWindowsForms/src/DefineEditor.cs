@@ -1581,6 +1581,9 @@ namespace Priratec.Windows.Forms
             // tableLayoutPanel4
             // 
             resources.ApplyResources(this.tableLayoutPanel4, "tableLayoutPanel4");
+            // The counts stood in the form resources (LayoutSettings), which Mono cannot apply.
+            this.tableLayoutPanel4.ColumnCount = 12;
+            this.tableLayoutPanel4.RowCount = 1;
             this.tableLayoutPanel4.Controls.Add(this.lblPGM, 1, 0);
             this.tableLayoutPanel4.Controls.Add(this.txtColCount1, 11, 0);
             this.tableLayoutPanel4.Controls.Add(this.txtPGM, 2, 0);
@@ -1919,6 +1922,9 @@ namespace Priratec.Windows.Forms
             // tableLayoutPanel2
             // 
             resources.ApplyResources(this.tableLayoutPanel2, "tableLayoutPanel2");
+            // The counts stood in the form resources (LayoutSettings), which Mono cannot apply.
+            this.tableLayoutPanel2.ColumnCount = 2;
+            this.tableLayoutPanel2.RowCount = 1;
             this.tableLayoutPanel2.Controls.Add(this.cLabel5, 0, 0);
             this.tableLayoutPanel2.Controls.Add(this.tableLayoutPanel3, 1, 0);
             this.tableLayoutPanel2.Name = "tableLayoutPanel2";
@@ -1933,6 +1939,9 @@ namespace Priratec.Windows.Forms
             // tableLayoutPanel3
             // 
             resources.ApplyResources(this.tableLayoutPanel3, "tableLayoutPanel3");
+            // The counts stood in the form resources (LayoutSettings), which Mono cannot apply.
+            this.tableLayoutPanel3.ColumnCount = 4;
+            this.tableLayoutPanel3.RowCount = 2;
             this.tableLayoutPanel3.Controls.Add(this.rbCtrlType7, 2, 1);
             this.tableLayoutPanel3.Controls.Add(this.rbCtrlType1, 0, 0);
             this.tableLayoutPanel3.Controls.Add(this.rbCtrlType6, 1, 1);
@@ -2015,6 +2024,9 @@ namespace Priratec.Windows.Forms
             // tableLayoutPanel1
             // 
             resources.ApplyResources(this.tableLayoutPanel1, "tableLayoutPanel1");
+            // The counts stood in the form resources (LayoutSettings), which Mono cannot apply; flowLayoutPanel1/2 span all columns.
+            this.tableLayoutPanel1.ColumnCount = 4;
+            this.tableLayoutPanel1.RowCount = 12;
             this.tableLayoutPanel1.Controls.Add(this.flowLayoutPanel3, 1, 6);
             this.tableLayoutPanel1.Controls.Add(this.cLabel18, 0, 4);
             this.tableLayoutPanel1.Controls.Add(this.cLabel4, 0, 6);

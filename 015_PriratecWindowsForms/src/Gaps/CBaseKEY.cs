@@ -154,6 +154,8 @@ namespace Priratec.Windows.Forms
                 Parent.BindingContext[_editDataSet, _dataMember].AddNew();
             if (CmdAdd != null)
                 CmdAdd(this, EventArgs.Empty);
+            if (_dataMember.Length > 0 && _editDataSet.Tables.Contains(_dataMember) && Parent != null)
+                Parent.BindingContext[_editDataSet, _dataMember].EndCurrentEdit();
             OnUpdateButtonState();
         }
 

@@ -301,8 +301,9 @@ namespace Priratec.Windows.Forms
             DataView view = GetDataView();
             if (view != null)
             {
-                view.AllowNew = _allowNew && !ReadOnly;
-                view.AllowDelete = _allowDelete && !ReadOnly;
+                // A read-only grid only keeps its own editing closed; the screen still adds and deletes rows through the view.
+                view.AllowNew = _allowNew;
+                view.AllowDelete = _allowDelete;
                 view.AllowEdit = _allowEdit;
                 view.Sort = GetSortExpression(_sortFields, view.Table);
                 PrepareView(view);

@@ -45,12 +45,17 @@ namespace Priratec.Windows.Forms
             return parameters;
         }
 
-        /// <summary>Loads the bill named by fPKFieldRows (schema only when it is empty) and binds it.</summary>
+        /// <summary>Loads the bill named by fPKFieldRows (a new bill when it is empty), sets its column defaults (CmdRefresh) and binds it.</summary>
         public void LoadBill()
         {
             OnBeforeLoad();
             Dictionary<string, object> parameters = GetKeyParameters();
             PriratecDataSet data = CHBDataManager.Load(ObjectUri, parameters, parameters.Count == 0);
+            EditDataSet = data;
+            Refresh(EventArgs.Empty);
+            // No bill named: a new one starts, so its screen has a header row to bind and fill.
+            if (parameters.Count == 0)
+                AddNew();
             OnDataLoaded(data);
         }
 
