@@ -7,6 +7,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using Priratec.Common.CommonVar;
 using Priratec.RemotingManagement.Data;
 using Priratec.Windows.Forms;
@@ -81,6 +82,33 @@ namespace ScreensB.Tests
                 CDataGrid grid = (CDataGrid)typeof(SYSRptGRP).GetField("cdbGrid1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(screen);
                 Assert.Contains("\nZZ_TXT", grid.DisplayFields);
                 Assert.Contains("\nZZ_MEMO", grid.DisplayFields);
+            }
+        }
+    }
+    // Job 14: the field editor opens on a new definition of its program (no "list position" error), takes a field and saves it.
+    [Collection("server")]
+    public class DefineEditorTests
+    {
+        [Fact]
+        public void NewDefinitionTakesAFieldAndSaves()
+        {
+            using (CMForm host = new CMForm(false))
+            using (DefineEditor screen = new DefineEditor { BilPgm = "ZZPGM", HeadTableName = "RPT_GRP", BodyTableName = "", Dock = DockStyle.Fill })
+            {
+                host.Controls.Add(screen);
+                host.Show();
+                Application.DoEvents();
+                CHBKEY key = (CHBKEY)typeof(DefineEditor).GetField("chbkey1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(screen);
+                typeof(DefineEditor).GetMethod("btnAdd_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(screen, new object[] { screen, EventArgs.Empty });
+                DataRow tf = key.EditDataSet.Tables["TF_DEF"].Rows[0];
+                tf["FLD_NAME"] = "ZZ_NEW";
+                tf["NS_NO"] = "ZZ";
+                Assert.True(key.Save());
+
+                string defNo = key.EditDataSet.Tables["MF_DEF"].Rows[0]["DEF_NO"].ToString();
+                PriratecDataSet saved = CHBDataManager.Load("Define.rem", new Dictionary<string, object> { { "DEF_NO", defNo } }, false);
+                Assert.Equal("ZZPGM", saved.Tables["MF_DEF"].Rows[0]["PGM"]);
+                Assert.Equal("ZZ_NEW", saved.Tables["TF_DEF"].Rows[0]["FLD_NAME"]);
             }
         }
     }
