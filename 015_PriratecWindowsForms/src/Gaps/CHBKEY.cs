@@ -176,10 +176,16 @@ namespace Priratec.Windows.Forms
         {
             OnBeforeLoad();
             int pageCount = 0, rowCount = 0;
-            PriratecDataSet data = CDBDataManager.Load(ObjectUri, parameters ?? _parameter, 1, RowsPerPage > 0 ? (int)RowsPerPage : -1, ref pageCount, ref rowCount);
+            // The key's condition and order go with the parameters (SQLWhere, SQLOrderBy).
+            Dictionary<string, object> args = new Dictionary<string, object>(parameters ?? _parameter);
+            if (!string.IsNullOrEmpty(SQLWhere)) args["SQLWhere"] = SQLWhere;
+            if (!string.IsNullOrEmpty(SQLOrderBy)) args["SQLOrderBy"] = SQLOrderBy;
+            PriratecDataSet data = CDBDataManager.Load(ObjectUri, args, 1, RowsPerPage > 0 ? (int)RowsPerPage : -1, ref pageCount, ref rowCount);
             PageCount = pageCount;
             RowCount = rowCount;
             OnDataLoaded(data);
+            // CmdRefresh follows each load: the screen sets its new rows' defaults on the loaded tables.
+            Refresh(EventArgs.Empty);
         }
 
         protected override void StartWithScreen()

@@ -184,3 +184,12 @@ CREATE TABLE TF_FCHART_DX (FC_NO TEXT, TFC_ITM INTEGER, ITM INTEGER, PROP_NAME T
 -- Product master kept as local data (PRDT): the loss-rate kind and BOM the planning run reads per product.
 ALTER TABLE PRDT ADD COLUMN RTO_ID TEXT;
 ALTER TABLE PRDT ADD COLUMN BOM_ID TEXT;
+-- SYSBILSPC: bill sub-categories (SysBilSpc.rem, local data BIL_SPC), one set per bill type BIL_ID/SPC_ID.
+CREATE TABLE IF NOT EXISTS BIL_SPC (BIL_ID TEXT, SPC_ID TEXT, SPC_NO TEXT, NAME TEXT, PRIMARY KEY (BIL_ID, SPC_ID, SPC_NO));
+INSERT INTO BIL_SPC VALUES ('PC', 'IB', '01', '国内采购');
+INSERT INTO BIL_SPC VALUES ('SA', 'OB', '01', '内销');
+INSERT INTO BIL_SPC VALUES ('SA', 'OB', '02', '外销');
+INSERT INTO BIL_SPC VALUES ('MO', 'IB', 'MF', '完工入库');
+INSERT INTO BIL_SPC VALUES ('MO', 'IB', 'SP', '样品领用');
+INSERT INTO BIL_SPC VALUES ('MO', 'IB', 'ZF', '自制件');
+INSERT INTO BIL_SPC VALUES ('FP', 'SA', '0001', '增值税专用发票');

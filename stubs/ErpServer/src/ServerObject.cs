@@ -77,6 +77,8 @@ namespace ErpServer
             string sql = SqlOf(parameters);
             if (sql == null && Is("RptGRP.rem"))
                 return Run("SELECT * FROM RPT_GRP", "RPT_GRP");   // the report groups' one table
+            if (sql == null && Is("SysBilSpc.rem"))
+                return new BilSpcService(db).Load(parameters);
             return sql != null ? Run(sql) : new PriratecDataSet();
         }
 
@@ -124,6 +126,8 @@ namespace ErpServer
             }
             if (Is("Define.rem"))
                 return defines.Save(changeData);
+            if (Is("SysBilSpc.rem"))
+                return new BilSpcService(db).Save(changeData);
             return changeData;
         }
 
