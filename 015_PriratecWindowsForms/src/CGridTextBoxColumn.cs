@@ -482,7 +482,8 @@ namespace Priratec.Windows.Forms
 
             //取新增/修改数据权限
             DataView view = ((DataView)source.List);
-            if (view[rowNum].Row.RowState == System.Data.DataRowState.Detached)
+            // Mono's grid edits its add-new row (rowNum == view.Count) before the row is in the view.
+            if (rowNum >= view.Count || view[rowNum].Row.RowState == System.Data.DataRowState.Detached)
             {
                 showPermission = view.AllowNew;
             }

@@ -48,7 +48,7 @@ public class ServerFixture : IDisposable
     }
 }
 
-public class ScreensCJobsTests : IClassFixture<ServerFixture>
+public partial class ScreensCJobsTests : IClassFixture<ServerFixture>
 {
     private static object Field(object o, string name)
     {

@@ -236,7 +236,7 @@ namespace Priratec.Windows.Forms
         [Browsable(false)]
         public CPropertyDataHelper PropertyDataHelper { get; set; }
 
-        private bool _saveRefused;
+        protected bool _saveRefused;
 
         /// <summary>True when EditDataSet holds unsaved changes; a CmdBeforeSave handler sets it false
         /// to stop the save under way.</summary>

@@ -213,6 +213,12 @@ namespace Priratec.Windows.Forms
                 return;
             if (CmdBeforeDel != null)
                 CmdBeforeDel(this, EventArgs.Empty);
+            // A CmdBeforeDel handler that clears CanSave refuses the deletion.
+            if (_saveRefused)
+            {
+                _saveRefused = false;
+                return;
+            }
             bm.RemoveAt(bm.Position);
             if (CmdAfterDel != null)
                 CmdAfterDel(this, EventArgs.Empty);
