@@ -963,6 +963,9 @@ namespace Priratec.Windows.Forms
             // tableLayoutPanel2
             // 
             resources.ApplyResources(this.tableLayoutPanel2, "tableLayoutPanel2");
+            // The counts stood in the form resources (LayoutSettings), which Mono cannot apply; panel1 spans columns 1-4.
+            this.tableLayoutPanel2.ColumnCount = 5;
+            this.tableLayoutPanel2.RowCount = 5;
             this.tableLayoutPanel2.Controls.Add(this.cLabel6, 0, 2);
             this.tableLayoutPanel2.Controls.Add(this.cLabel7, 0, 1);
             this.tableLayoutPanel2.Controls.Add(this.txtDzB, 1, 1);
