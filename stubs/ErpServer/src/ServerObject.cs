@@ -40,6 +40,10 @@ namespace ErpServer
         {
             if (Is("SComp.rem"))
                 return users.CompanyDataSet(parameters);
+            if (Is("FieldMng.rem") && parameters.ContainsKey("GET_DATA_MOBILE"))
+                return new FieldService(db).Mobile(parameters);
+            if (Is("Define.rem") && (parameters.ContainsKey("GET_DATA_MOBILE") || parameters.ContainsKey("GET_DATA_MOBILE_ONLY")))
+                return new FieldService(db).MobileDefine(parameters);
             if (Is("Define.rem") && parameters.ContainsKey("GET_FIELDDATA"))
                 return FieldDesign(parameters["PGM"]);
             if (Is("Define.rem") && defines.GetDataSet(parameters) != null)
@@ -68,6 +72,8 @@ namespace ErpServer
                 return new FileService(db).Save(changeData);
             if (Is("RptChart.rem"))
                 return new ChartService(db).Save(changeData);
+            if (Is("FieldMng.rem") && parameters.ContainsKey("UPDATE_DATA_MOBILE"))
+                return new FieldService(db).SaveMobile(changeData);
             return changeData;
         }
 
@@ -96,6 +102,8 @@ namespace ErpServer
                 return new ReportService(db).Load(parameters, onlyFillSchema);
             if (Is("Define.rem"))
                 return defines.Load(parameters, onlyFillSchema);
+            if (Is("FieldMng.rem"))
+                return new FieldService(db).Load(parameters, onlyFillSchema);
             return Load(compDep, loginId, parameters);
         }
 
@@ -124,6 +132,8 @@ namespace ErpServer
             }
             if (Is("Define.rem"))
                 return defines.Save(changeData);
+            if (Is("FieldMng.rem"))
+                return new FieldService(db).Save(changeData);
             return changeData;
         }
 
@@ -170,6 +180,8 @@ namespace ErpServer
         {
             if (Is("User.rem"))
                 return users.GetBoolean(compDep, loginId, parameters);
+            if (Is("FieldMng.rem") && parameters.ContainsKey("CHK_NS_NO"))
+                return new FieldService(db).Exists(parameters);
             return false;
         }
 
@@ -189,6 +201,8 @@ namespace ErpServer
 
         public string UpdateString(string compDep, string loginId, string value, Dictionary<string, object> parameters)
         {
+            if (Is("FieldMng.rem") && parameters.ContainsKey("DELETE_DATA_MOBILE"))
+                return new FieldService(db).DeleteMobile(parameters);
             return value;
         }
 
