@@ -94,6 +94,30 @@ namespace Priratec.Windows.Forms
             form.SQLWhere = fSQLWhere;
         }
 
+        /// <summary>Find (F3): lists the bills (fSelectFields of fTable, fSQLWhere) in the find window and loads the one chosen.</summary>
+        public void Find()
+        {
+            CHBFindFormV20 form = FindFormV20;
+            HBFindFormV20_ReInit(form);
+            form.Table = fTable;
+            form.SQLString = "SELECT " + fSelectFields.Replace('\n', ',') + " FROM " + fTable;
+            form.PageFields = fPageFields;
+            form.DataLoad -= FindForm_DataLoad;
+            form.DataLoad += FindForm_DataLoad;
+            form.ShowDialog();
+        }
+
+        private void FindForm_DataLoad(object sender, EventArgs e)
+        {
+            DataSet chosen = ((CHBFindFormV20)sender).QueryWinDS;
+            if (chosen == null || chosen.Tables.Count == 0 || chosen.Tables[0].Rows.Count == 0)
+                return;
+            List<string> pairs = new List<string>();
+            foreach (string field in fPKFields.Split('\n'))
+                pairs.Add(field.Trim() + "=" + chosen.Tables[0].Rows[0][field.Trim()]);
+            KeyLoad(string.Join(";", pairs.ToArray()), false);
+        }
+
         /// <summary>Hands data chosen by a custom window to the screen.</summary>
         public void ReturnCustomData(DataSet data)
         {
@@ -135,6 +159,8 @@ namespace Priratec.Windows.Forms
                     CmdCustom(this, EventArgs.Empty);
                 return;
             }
+            if (e.EventType == ECmdButtonEventType.Find)
+                Find();
             base.OnCmdButton(sender, e);
         }
     }

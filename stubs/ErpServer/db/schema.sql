@@ -184,3 +184,8 @@ CREATE TABLE TF_FCHART_DX (FC_NO TEXT, TFC_ITM INTEGER, ITM INTEGER, PROP_NAME T
 -- Product master kept as local data (PRDT): the loss-rate kind and BOM the planning run reads per product.
 ALTER TABLE PRDT ADD COLUMN RTO_ID TEXT;
 ALTER TABLE PRDT ADD COLUMN BOM_ID TEXT;
+-- DefineEditor namespaces: the namespaces a user-defined field may take (query window and local data DEF_NS), and the companies using them.
+CREATE TABLE IF NOT EXISTS DEF_NS (NS_NO TEXT PRIMARY KEY, NAME TEXT, INC_SYS TEXT);
+CREATE TABLE IF NOT EXISTS DEF_NS_COMP (NS_NO TEXT, COMPNO TEXT, PRIMARY KEY (NS_NO, COMPNO));
+INSERT OR IGNORE INTO DEF_NS VALUES ('ZZ', '自定义', 'T');
+INSERT OR IGNORE INTO DEF_NS_COMP VALUES ('ZZ', 'C01');

@@ -32,7 +32,7 @@ namespace ErpServer
 
         /// <summary>
         /// The client's SQL is SQL Server's dialect; only what the seeded start path uses is
-        /// carried over: table hints, ISNULL, GETDATE() and N'' literals.
+        /// carried over: table hints, ISNULL, GETDATE(), N'' literals and CONVERT(varchar(n), x).
         /// </summary>
         public static string Translate(string sql)
         {
@@ -41,6 +41,7 @@ namespace ErpServer
             sql = Regex.Replace(sql, @"\bISNULL\s*\(", "IFNULL(", RegexOptions.IgnoreCase);
             sql = Regex.Replace(sql, @"\bGETDATE\s*\(\s*\)", "datetime('now','localtime')", RegexOptions.IgnoreCase);
             sql = Regex.Replace(sql, @"(?<![\w'])N'", "'");
+            sql = Regex.Replace(sql, @"\bCONVERT\s*\(\s*N?VARCHAR\s*\(\s*\d+\s*\)\s*,\s*([^()]+?)\s*\)", "CAST($1 AS TEXT)", RegexOptions.IgnoreCase);
             return sql;
         }
 
