@@ -45,6 +45,12 @@ namespace ErpServer
             return sql;
         }
 
+        /// <summary>A call parameter as text ("" when it is missing or null).</summary>
+        internal static string Arg(System.Collections.Generic.Dictionary<string, object> p, string key)
+        {
+            return p != null && p.ContainsKey(key) && p[key] != null ? p[key].ToString() : "";
+        }
+
         public DataTable Query(string sql, params object[] nameValues)
         {
             lock (gate)

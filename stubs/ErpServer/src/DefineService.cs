@@ -20,11 +20,6 @@ namespace ErpServer
             this.db = db;
         }
 
-        private static string Arg(Dictionary<string, object> p, string key)
-        {
-            return p != null && p.ContainsKey(key) && p[key] != null ? p[key].ToString() : "";
-        }
-
         /// <summary>GET_QUERY_WIN, GET_FACE_FLD and GET_DEFINEDATA; null for anything else.</summary>
         public PriratecDataSet GetDataSet(Dictionary<string, object> p)
         {
@@ -32,10 +27,10 @@ namespace ErpServer
             if (p.ContainsKey("GET_QUERY_WIN"))
                 ds.Tables.Add(Named(db.Query("SELECT VALUE, NAME FROM DEF_QUERY_WIN"), "QUERY_WIN"));
             else if (p.ContainsKey("GET_FACE_FLD"))
-                ds.Tables.Add(Named(db.Query("SELECT * FROM DEF_FACE_FLD WHERE BIL_ID=@bil", "@bil", Arg(p, "BIL_ID")), "FACE_FLD"));
+                ds.Tables.Add(Named(db.Query("SELECT * FROM DEF_FACE_FLD WHERE BIL_ID=@bil", "@bil", Database.Arg(p, "BIL_ID")), "FACE_FLD"));
             else if (p.ContainsKey("GET_DEFINEDATA"))
             {
-                string pgm = Arg(p, "PGM");
+                string pgm = Database.Arg(p, "PGM");
                 ds.Tables.Add(Named(db.Query("SELECT * FROM MF_DEF WHERE PGM=@pgm", "@pgm", pgm), "MF_DEF"));
                 ds.Tables.Add(Named(db.Query("SELECT T.* FROM TF_DEF T JOIN MF_DEF M ON M.DEF_NO=T.DEF_NO WHERE M.PGM=@pgm", "@pgm", pgm), "TF_DEF"));
                 DataTable tables = db.Query("SELECT * FROM DEF_PGM WHERE PGM=@pgm", "@pgm", pgm);
@@ -51,7 +46,7 @@ namespace ErpServer
         /// <summary>The definition DEF_NO with its fields (only their columns when there is no key).</summary>
         public PriratecDataSet Load(Dictionary<string, object> p, bool onlyFillSchema)
         {
-            string defNo = onlyFillSchema ? null : Arg(p, "DEF_NO");
+            string defNo = onlyFillSchema ? null : Database.Arg(p, "DEF_NO");
             PriratecDataSet ds = new PriratecDataSet();
             ds.Tables.Add(Named(db.Query("SELECT * FROM MF_DEF WHERE DEF_NO=@no", "@no", defNo), "MF_DEF"));
             ds.Tables.Add(Named(db.Query("SELECT * FROM TF_DEF WHERE DEF_NO=@no", "@no", defNo), "TF_DEF"));

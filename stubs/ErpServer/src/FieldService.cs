@@ -17,15 +17,10 @@ namespace ErpServer
             this.db = db;
         }
 
-        private static string Arg(Dictionary<string, object> p, string key)
-        {
-            return p != null && p.ContainsKey(key) && p[key] != null ? p[key].ToString() : "";
-        }
-
         /// <summary>The record FLD_NO with its fields (only their columns when there is no key).</summary>
         public PriratecDataSet Load(Dictionary<string, object> p, bool onlyFillSchema)
         {
-            string no = onlyFillSchema ? null : Arg(p, "FLD_NO");
+            string no = onlyFillSchema ? null : Database.Arg(p, "FLD_NO");
             PriratecDataSet ds = new PriratecDataSet();
             DataTable head = db.Query("SELECT * FROM MF_FLD WHERE FLD_NO=@no", "@no", no);
             head.TableName = "MF_FLD";
@@ -50,14 +45,14 @@ namespace ErpServer
         public bool Exists(Dictionary<string, object> p)
         {
             return db.Scalar("SELECT COUNT(*) FROM MF_FLD WHERE PGM=@pgm AND NS_NO=@ns AND FLD_NO<>@no",
-                "@pgm", Arg(p, "PGM"), "@ns", Arg(p, "NS_NO"), "@no", Arg(p, "FLD_NO")).ToString() != "0";
+                "@pgm", Database.Arg(p, "PGM"), "@ns", Database.Arg(p, "NS_NO"), "@no", Database.Arg(p, "FLD_NO")).ToString() != "0";
         }
 
         /// <summary>GET_DATA_MOBILE: the mobile field list of a program.</summary>
         public PriratecDataSet Mobile(Dictionary<string, object> p)
         {
             PriratecDataSet ds = new PriratecDataSet();
-            ds.Tables.Add(Indexed(db.Query("SELECT * FROM TF_FLD_M WHERE PGM=@pgm", "@pgm", Arg(p, "PGM")), "TF_FLD_M"));
+            ds.Tables.Add(Indexed(db.Query("SELECT * FROM TF_FLD_M WHERE PGM=@pgm", "@pgm", Database.Arg(p, "PGM")), "TF_FLD_M"));
             return ds;
         }
 
@@ -65,10 +60,10 @@ namespace ErpServer
         public PriratecDataSet MobileDefine(Dictionary<string, object> p)
         {
             PriratecDataSet ds = new PriratecDataSet();
-            ds.Tables.Add(Indexed(db.Query("SELECT * FROM TF_DEF_M WHERE PGM=@pgm", "@pgm", Arg(p, "PGM")), "TF_DEF_M"));
+            ds.Tables.Add(Indexed(db.Query("SELECT * FROM TF_DEF_M WHERE PGM=@pgm", "@pgm", Database.Arg(p, "PGM")), "TF_DEF_M"));
             if (p.ContainsKey("GET_DATA_MOBILE"))
             {
-                DataTable def = db.Query("SELECT T.* FROM TF_DEF T JOIN MF_DEF M ON M.DEF_NO=T.DEF_NO WHERE M.PGM=@pgm", "@pgm", Arg(p, "PGM"));
+                DataTable def = db.Query("SELECT T.* FROM TF_DEF T JOIN MF_DEF M ON M.DEF_NO=T.DEF_NO WHERE M.PGM=@pgm", "@pgm", Database.Arg(p, "PGM"));
                 def.TableName = "TF_DEF";
                 ds.Tables.Add(def);
             }
@@ -78,7 +73,7 @@ namespace ErpServer
         /// <summary>DELETE_DATA_MOBILE: drops the stored mobile field list of the program.</summary>
         public string DeleteMobile(Dictionary<string, object> p)
         {
-            return db.Execute("DELETE FROM TF_FLD_M WHERE PGM=@pgm", "@pgm", Arg(p, "PGM")).ToString();
+            return db.Execute("DELETE FROM TF_FLD_M WHERE PGM=@pgm", "@pgm", Database.Arg(p, "PGM")).ToString();
         }
 
         /// <summary>UPDATE_DATA_MOBILE: writes the changed TF_FLD_M and TF_DEF_M rows.</summary>

@@ -20,11 +20,6 @@ namespace ErpServer
             this.db = db;
         }
 
-        private static string Arg(Dictionary<string, object> p, string key)
-        {
-            return p != null && p.ContainsKey(key) && p[key] != null ? p[key].ToString() : "";
-        }
-
         private static string CompOf(string compDep)
         {
             int i = (compDep ?? "").IndexOf('/');
@@ -40,7 +35,7 @@ namespace ErpServer
             DataTable t;
             if (p.ContainsKey("GET_USER_COMP"))
                 t = db.Query("SELECT C.COMPNO, @all AS DEP, C.NAME FROM COMP C JOIN PSWD U ON U.COMPNO=C.COMPNO WHERE U.USR=@usr AND U.PSWD=@pswd AND U.LOCKED<>'T' ORDER BY C.COMPNO",
-                             "@all", AllDeps, "@usr", Arg(p, "USERID"), "@pswd", Arg(p, "PSWD"));
+                             "@all", AllDeps, "@usr", Database.Arg(p, "USERID"), "@pswd", Database.Arg(p, "PSWD"));
             else
             {
                 string mode = db.Setting("LoginCompMode", "1");
@@ -65,8 +60,8 @@ namespace ErpServer
         /// <summary>LOGIN: true for the right password; a locked user is refused with SYS.HINT.USER_LOCK.</summary>
         private bool CheckLogin(Dictionary<string, object> p)
         {
-            DataRow user = FindUser(Arg(p, "COMPNO"), Arg(p, "USERID"));
-            if (user == null || user["PSWD"].ToString() != Arg(p, "PSWD"))
+            DataRow user = FindUser(Database.Arg(p, "COMPNO"), Database.Arg(p, "USERID"));
+            if (user == null || user["PSWD"].ToString() != Database.Arg(p, "PSWD"))
                 return false;
             if (user["LOCKED"].ToString() == "T")
                 throw new Exception("RCID=SYS.HINT.USER_LOCK");
@@ -81,7 +76,7 @@ namespace ErpServer
                 return db.Execute("DELETE FROM LOGIN_SESSION WHERE LOGINID=@id", "@id", loginId ?? "") > 0;
             if (p.ContainsKey("ISCOMPBOSS"))
             {
-                DataRow user = FindUser(CompOf(compDep), Arg(p, "USERID"));
+                DataRow user = FindUser(CompOf(compDep), Database.Arg(p, "USERID"));
                 return user != null && user["IS_BOSS"].ToString() == "T";
             }
             // No MAC binding is kept; the web-site caches have nothing to rebuild.
@@ -93,11 +88,11 @@ namespace ErpServer
         /// <summary>GET_LOGIN_PARAMS: [role id, or -1 when the user is not of the asked role; must change password; user id].</summary>
         public ArrayList LoginParams(Dictionary<string, object> p)
         {
-            DataRow user = FindUser(Arg(p, "COMPNO"), Arg(p, "USERID"));
+            DataRow user = FindUser(Database.Arg(p, "COMPNO"), Database.Arg(p, "USERID"));
             if (user == null)
-                return new ArrayList { -1, false, Arg(p, "USERID") };
+                return new ArrayList { -1, false, Database.Arg(p, "USERID") };
             string role = user["ROLE_ID"].ToString();
-            int result = p.ContainsKey("ROLE_ID") && Arg(p, "ROLE_ID") != role ? -1 : Convert.ToInt32(role);
+            int result = p.ContainsKey("ROLE_ID") && Database.Arg(p, "ROLE_ID") != role ? -1 : Convert.ToInt32(role);
             return new ArrayList { result, user["CHG_PSWD"].ToString() == "T", user["USR"].ToString() };
         }
 
@@ -107,13 +102,13 @@ namespace ErpServer
             if (p.ContainsKey("CHANGE_COMP"))
             {
                 DataRow session = Session(loginId);
-                DataRow user = session == null ? null : FindUser(Arg(p, "COMPNO"), session["USR"].ToString());
+                DataRow user = session == null ? null : FindUser(Database.Arg(p, "COMPNO"), session["USR"].ToString());
                 if (user == null)
                     r["ERROR_MSG"] = "SYS.MAIN.CHANGE_COMP";
                 else
                 {
                     db.Execute("UPDATE LOGIN_SESSION SET COMPNO=@comp, DEP=@dep WHERE LOGINID=@id",
-                               "@comp", Arg(p, "COMPNO"), "@dep", Arg(p, "DEP"), "@id", loginId);
+                               "@comp", Database.Arg(p, "COMPNO"), "@dep", Database.Arg(p, "DEP"), "@id", loginId);
                     r["ERROR_MSG"] = "";
                 }
                 // The user's department in the new company and its parent, as the login answers them.
@@ -128,7 +123,7 @@ namespace ErpServer
                 r["CASEID"] = db.Setting("CASEID", "");
             else if (p.ContainsKey("GET_SPCDROPINFO"))
             {
-                foreach (string field in Arg(p, "FIELDS").Split(new[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries))
+                foreach (string field in Database.Arg(p, "FIELDS").Split(new[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries))
                     r[field] = db.Setting(field, "F");
             }
             else if (p.ContainsKey("LOGIN") && CheckLogin(p))
@@ -148,16 +143,16 @@ namespace ErpServer
         /// <summary>The user data a login opens: a new LOGIN_SESSION row and what CMLogin reads.</summary>
         private Dictionary<string, object> UserData(Dictionary<string, object> p)
         {
-            string compNo = Arg(p, "COMPNO");
-            DataRow user = FindUser(compNo, Arg(p, "USERID"));
+            string compNo = Database.Arg(p, "COMPNO");
+            DataRow user = FindUser(compNo, Database.Arg(p, "USERID"));
             DataRow comp = db.Query("SELECT * FROM COMP WHERE COMPNO=@comp", "@comp", compNo).Rows[0];
-            string depGroup = p.ContainsKey("DEP") ? Arg(p, "DEP") : AllDeps;
+            string depGroup = p.ContainsKey("DEP") ? Database.Arg(p, "DEP") : AllDeps;
             string dep = user["DEP"].ToString();
             object up = db.Scalar("SELECT UP FROM DEPT WHERE DEP=@dep", "@dep", dep);
             string loginId = Guid.NewGuid().ToString("N").ToUpperInvariant();
             db.Execute("INSERT INTO LOGIN_SESSION (LOGINID, COMPNO, DEP, USR, MACHINENAME, IP, LOGIN_DD) VALUES (@id, @comp, @dep, @usr, @machine, @ip, datetime('now'))",
                        "@id", loginId, "@comp", compNo, "@dep", depGroup, "@usr", user["USR"].ToString(),
-                       "@machine", Arg(p, "MACHINENAME"), "@ip", Arg(p, "IP"));
+                       "@machine", Database.Arg(p, "MACHINENAME"), "@ip", Database.Arg(p, "IP"));
 
             DataTable compList = db.Query("SELECT C.COMPNO, @all AS DEP, C.NAME FROM COMP C JOIN PSWD U ON U.COMPNO=C.COMPNO WHERE U.USR=@usr ORDER BY C.COMPNO",
                                           "@all", AllDeps, "@usr", user["USR"].ToString());
@@ -233,19 +228,19 @@ namespace ErpServer
         {
             if (objectName == "USER.REM" && p.ContainsKey("RENRAFEN_PSWD"))
             {
-                DataRow user = FindUser(Arg(p, "COMPNO"), Arg(p, "USER_ID"));
-                if (user == null || user["PSWD"].ToString() != Arg(p, "PSWD_OLD"))
+                DataRow user = FindUser(Database.Arg(p, "COMPNO"), Database.Arg(p, "USER_ID"));
+                if (user == null || user["PSWD"].ToString() != Database.Arg(p, "PSWD_OLD"))
                     return "RCID=SYS.HINT.PWDERROR";
                 db.Execute("UPDATE PSWD SET PSWD=@new, CHG_PSWD='F' WHERE COMPNO=@comp AND USR=@usr",
-                           "@new", Arg(p, "PSWD_NEW"), "@comp", Arg(p, "COMPNO"), "@usr", Arg(p, "USER_ID"));
+                           "@new", Database.Arg(p, "PSWD_NEW"), "@comp", Database.Arg(p, "COMPNO"), "@usr", Database.Arg(p, "USER_ID"));
                 return "";
             }
             if (objectName == "SCOMP.REM")
             {
-                if (p.ContainsKey("GET_CUR_MODE") && Arg(p, "ITEM") == "INDUSTRY_MODE")
+                if (p.ContainsKey("GET_CUR_MODE") && Database.Arg(p, "ITEM") == "INDUSTRY_MODE")
                     return Convert.ToString(db.Scalar("SELECT INDUSTRY_MODE FROM COMP WHERE COMPNO=@comp", "@comp", CompOf(compDep)) ?? "NORMAL");
                 if (p.ContainsKey("GET_COMP_NAME"))
-                    return Convert.ToString(db.Scalar("SELECT NAME FROM COMP WHERE COMPNO=@comp", "@comp", Arg(p, "GET_COMP_NAME")));
+                    return Convert.ToString(db.Scalar("SELECT NAME FROM COMP WHERE COMPNO=@comp", "@comp", Database.Arg(p, "GET_COMP_NAME")));
                 if (p.ContainsKey("GET_CHKPRD_BARCODE"))
                     return db.Setting("CHKPRD_BARCODE", "F");
             }
@@ -254,8 +249,8 @@ namespace ErpServer
                 // A layout saved on the server for this user, language, role and program; none is seeded,
                 // so the client falls back to the site's MENU and FLOW files.
                 object xml = db.Scalar("SELECT MENU_XML FROM SYSFLOWMENU WHERE USR=@usr AND LANG_ID=@lang AND ROLE_ID=@role AND PGM=@pgm",
-                                       "@usr", Arg(p, "USR"), "@lang", Arg(p, "LANG_ID"), "@role", Arg(p, "ROLE_ID"),
-                                       "@pgm", p.ContainsKey("SYSFLOWMENU_FLOW") ? Arg(p, "PGM") : "");
+                                       "@usr", Database.Arg(p, "USR"), "@lang", Database.Arg(p, "LANG_ID"), "@role", Database.Arg(p, "ROLE_ID"),
+                                       "@pgm", p.ContainsKey("SYSFLOWMENU_FLOW") ? Database.Arg(p, "PGM") : "");
                 return Convert.ToString(xml);
             }
             return "";
