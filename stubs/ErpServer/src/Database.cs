@@ -45,6 +45,19 @@ namespace ErpServer
             return sql;
         }
 
+        /// <summary>The rows with intColumn as a whole number (so they sort by it) and the given key.</summary>
+        internal static DataTable WithIntColumn(DataTable source, string name, string intColumn, params string[] key)
+        {
+            DataTable t = source.Clone();
+            t.TableName = name;
+            t.Columns[intColumn].DataType = typeof(int);
+            foreach (DataRow r in source.Rows)
+                t.ImportRow(r);
+            t.AcceptChanges();
+            t.PrimaryKey = Array.ConvertAll(key, k => t.Columns[k]);
+            return t;
+        }
+
         /// <summary>A call parameter as text ("" when it is missing or null).</summary>
         internal static string Arg(System.Collections.Generic.Dictionary<string, object> p, string key)
         {

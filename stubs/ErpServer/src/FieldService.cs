@@ -24,7 +24,7 @@ namespace ErpServer
             PriratecDataSet ds = new PriratecDataSet();
             DataTable head = db.Query("SELECT * FROM MF_FLD WHERE FLD_NO=@no", "@no", no);
             head.TableName = "MF_FLD";
-            DataTable body = Indexed(db.Query("SELECT * FROM TF_FLD WHERE FLD_NO=@no", "@no", no), "TF_FLD");
+            DataTable body = Database.WithIntColumn(db.Query("SELECT * FROM TF_FLD WHERE FLD_NO=@no", "@no", no), "TF_FLD", "FLD_INDEX");
             ds.Tables.Add(head);
             ds.Tables.Add(body);
             ds.Relations.Add("MF_FLDTF_FLD", head.Columns["FLD_NO"], body.Columns["FLD_NO"], false);
@@ -52,7 +52,7 @@ namespace ErpServer
         public PriratecDataSet Mobile(Dictionary<string, object> p)
         {
             PriratecDataSet ds = new PriratecDataSet();
-            ds.Tables.Add(Indexed(db.Query("SELECT * FROM TF_FLD_M WHERE PGM=@pgm", "@pgm", Database.Arg(p, "PGM")), "TF_FLD_M"));
+            ds.Tables.Add(Database.WithIntColumn(db.Query("SELECT * FROM TF_FLD_M WHERE PGM=@pgm", "@pgm", Database.Arg(p, "PGM")), "TF_FLD_M", "FLD_INDEX"));
             return ds;
         }
 
@@ -60,7 +60,7 @@ namespace ErpServer
         public PriratecDataSet MobileDefine(Dictionary<string, object> p)
         {
             PriratecDataSet ds = new PriratecDataSet();
-            ds.Tables.Add(Indexed(db.Query("SELECT * FROM TF_DEF_M WHERE PGM=@pgm", "@pgm", Database.Arg(p, "PGM")), "TF_DEF_M"));
+            ds.Tables.Add(Database.WithIntColumn(db.Query("SELECT * FROM TF_DEF_M WHERE PGM=@pgm", "@pgm", Database.Arg(p, "PGM")), "TF_DEF_M", "FLD_INDEX"));
             if (p.ContainsKey("GET_DATA_MOBILE"))
             {
                 DataTable def = db.Query("SELECT T.* FROM TF_DEF T JOIN MF_DEF M ON M.DEF_NO=T.DEF_NO WHERE M.PGM=@pgm", "@pgm", Database.Arg(p, "PGM"));
@@ -93,18 +93,6 @@ namespace ErpServer
             t.PrimaryKey = null;
             t.PrimaryKey = Array.ConvertAll(key, k => t.Columns[k]);
             db.Apply(t);
-        }
-
-        /// <summary>The rows with FLD_INDEX as a whole number, so the lists sort by it.</summary>
-        private static DataTable Indexed(DataTable source, string name)
-        {
-            DataTable t = source.Clone();
-            t.TableName = name;
-            t.Columns["FLD_INDEX"].DataType = typeof(int);
-            foreach (DataRow r in source.Rows)
-                t.ImportRow(r);
-            t.AcceptChanges();
-            return t;
         }
     }
 }

@@ -23,8 +23,8 @@ namespace ErpServer
             int itm = p.ContainsKey("ITM") ? Convert.ToInt32(p["ITM"]) : 0;
             string where = onlyFillSchema ? " WHERE 1=0" : " WHERE PGM=@pgm AND ITM=@itm";
             PriratecDataSet ds = new PriratecDataSet();
-            DataTable head = Typed(db.Query("SELECT * FROM MF_RPT" + where, "@pgm", pgm, "@itm", itm), "MF_RPT", "PGM", "ITM");
-            DataTable body = Typed(db.Query("SELECT * FROM TF_RPT" + where + " ORDER BY FLD_INDEX", "@pgm", pgm, "@itm", itm), "TF_RPT", "PGM", "ITM", "FLD_NAME");
+            DataTable head = Database.WithIntColumn(db.Query("SELECT * FROM MF_RPT" + where, "@pgm", pgm, "@itm", itm), "MF_RPT", "ITM", "PGM", "ITM");
+            DataTable body = Database.WithIntColumn(db.Query("SELECT * FROM TF_RPT" + where + " ORDER BY FLD_INDEX", "@pgm", pgm, "@itm", itm), "TF_RPT", "ITM", "PGM", "ITM", "FLD_NAME");
             ds.Tables.Add(head);
             ds.Tables.Add(body);
             ds.Relations.Add("MF_RPTTF_RPT", new[] { head.Columns["PGM"], head.Columns["ITM"] }, new[] { body.Columns["PGM"], body.Columns["ITM"] });
@@ -39,19 +39,6 @@ namespace ErpServer
                     db.Apply(changes.Tables[table]);
             changes.AcceptChanges();
             return changes;
-        }
-
-        /// <summary>The rows with ITM as a whole number and the given key.</summary>
-        private static DataTable Typed(DataTable source, string name, params string[] key)
-        {
-            DataTable t = source.Clone();
-            t.TableName = name;
-            t.Columns["ITM"].DataType = typeof(int);
-            foreach (DataRow r in source.Rows)
-                t.ImportRow(r);
-            t.AcceptChanges();
-            t.PrimaryKey = Array.ConvertAll(key, k => t.Columns[k]);
-            return t;
         }
     }
 }
