@@ -193,6 +193,8 @@ namespace Priratec.Windows.Forms
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
+            // Opened from the menu, the document comes as the menu item's program parameters (PARA=).
+            if (String.IsNullOrEmpty(this.InputParameters)) this.InputParameters = this.Para;
 
             // BeginInvoke defers GoEdit until OnLoad has returned, so the modal editor opens after
             // the panel finishes loading. The change handler is attached only here, so a panel
@@ -285,7 +287,7 @@ namespace Priratec.Windows.Forms
             // Path.GetFileName drops any folder part of the server's name. The check then requires
             // the resolved file to sit directly in baseDir and throws with the name otherwise.
             _filePath = Path.GetFullPath(baseDir + Path.GetFileName(_fileName));
-            if (!String.Equals(Path.GetDirectoryName(_filePath) + "\\", Path.GetFullPath(baseDir), StringComparison.OrdinalIgnoreCase))
+            if (!String.Equals(Path.GetDirectoryName(_filePath) + Path.DirectorySeparatorChar, Path.GetFullPath(baseDir), StringComparison.OrdinalIgnoreCase))
             {
                 throw new InvalidOperationException(_fileName);
             }

@@ -1,6 +1,6 @@
 // Stands in for the ERP server's web site: one HttpListener on 127.0.0.1:PORT serving, under
-// /ERP/, the site files, Login.aspx, ClearCache.ashx, the licence checks (always refused) and the
-// .NET Remoting objects at /ERP/REMOTING/<name>.
+// /ERP/, the site files, Login.aspx, ClearCache.ashx, the shared-document download (KMLogin.aspx?onlineedit=T),
+// the licence checks (always refused) and the .NET Remoting objects at /ERP/REMOTING/<name>.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -86,6 +86,16 @@ namespace ErpServer
                 else if (file == "login.aspx" || rest.Length == 0) // the site's default page
                     Send(ctx, 200, ctx.Request.QueryString["CheckDictDate"] == "T" ? "text/plain" : "text/html",
                          ctx.Request.QueryString["CheckDictDate"] == "T" ? "True" : "<html><body>ERP</body></html>");
+                else if (file == "kmlogin.aspx" && ctx.Request.QueryString["onlineedit"] == "T")
+                {
+                    // A shared document's content for OfficeEditContainer (OfficeEdit.rem keeps it).
+                    byte[] content = new OfficeEditService(Db).Content(ctx.Request.QueryString["from"], ctx.Request.QueryString["fileid"],
+                                                                        Convert.ToInt64(ctx.Request.QueryString["startPos"] ?? "0"));
+                    if (content == null)
+                        Send(ctx, 404, "text/plain", "Not found");
+                    else
+                        Send(ctx, 200, "application/octet-stream", content);
+                }
                 else if (file == "clearcache.ashx")
                     Send(ctx, 200, "text/plain", ClearCache(ctx.Request.QueryString["is2020"]));
                 else if (lower == "usercontrols/packages.xml")

@@ -57,6 +57,8 @@ namespace ErpServer
             }
             if (Is("RptChart.rem") && parameters.ContainsKey("FC_NO"))
                 return new ChartService(db).GetDataSet(parameters);
+            if (Is("OfficeEdit.rem") && parameters.ContainsKey("GET_DATA"))
+                return new OfficeEditService(db).GetDataSet(parameters);
             PriratecDataSet file = Is("MultiUploadFile.rem") ? new FileService(db).GetDataSet(parameters) : null;
             if (file != null)
                 return file;
@@ -74,6 +76,8 @@ namespace ErpServer
                 return new ChartService(db).Save(changeData);
             if (Is("FieldMng.rem") && parameters.ContainsKey("UPDATE_DATA_MOBILE"))
                 return new FieldService(db).SaveMobile(changeData);
+            if (Is("OfficeEdit.rem") && parameters.ContainsKey("ENTER_UPLOAD"))
+                new OfficeEditService(db).Upload(parameters);
             return changeData;
         }
 
@@ -186,11 +190,15 @@ namespace ErpServer
                 return users.GetBoolean(compDep, loginId, parameters);
             if (Is("FieldMng.rem") && parameters.ContainsKey("CHK_NS_NO"))
                 return new FieldService(db).Exists(parameters);
+            if (Is("OfficeEdit.rem") && parameters.ContainsKey("GET_LOCK"))
+                return new OfficeEditService(db).LockedByOther(loginId, parameters);
             return false;
         }
 
         public bool UpdateBoolean(string compDep, string loginId, bool value, Dictionary<string, object> parameters)
         {
+            if (Is("OfficeEdit.rem"))
+                return new OfficeEditService(db).Update(loginId, parameters);
             return value;
         }
 
@@ -200,6 +208,8 @@ namespace ErpServer
                 return users.GetString(name, compDep, loginId, parameters);
             if (Is("MultiUploadFile.rem") && parameters.ContainsKey("CHECKCANUPLOADPUBLIC"))
                 return new FileService(db).GetString(parameters);
+            if (Is("OfficeEdit.rem") && parameters.ContainsKey("GET_MODIFY_DD"))
+                return new OfficeEditService(db).ModifyDd(parameters);
             return Convert.ToString(ScalarOf(parameters));
         }
 

@@ -235,6 +235,9 @@ namespace ErpServer
                            "@new", Database.Arg(p, "PSWD_NEW"), "@comp", Database.Arg(p, "COMPNO"), "@usr", Database.Arg(p, "USER_ID"));
                 return "";
             }
+            if (objectName == "USER.REM" && p.ContainsKey("GET_SPC_PSWD"))  // the session user's special setting CTRLID (FX_SPC_PSWD)
+                return Convert.ToString(db.Scalar("SELECT F.SPC_ID FROM FX_SPC_PSWD F JOIN LOGIN_SESSION S ON S.USR=F.USR WHERE S.LOGINID=@id AND F.CTRL_ID=@ctrl",
+                                                  "@id", loginId ?? "", "@ctrl", Database.Arg(p, "CTRLID")));
             if (objectName == "SCOMP.REM")
             {
                 if (p.ContainsKey("GET_CUR_MODE") && Database.Arg(p, "ITEM") == "INDUSTRY_MODE")
