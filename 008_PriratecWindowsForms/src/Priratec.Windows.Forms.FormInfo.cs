@@ -24,6 +24,13 @@ namespace Priratec.Windows.Forms
                 _control.Dispose();
         }
 
+        // The window list's text box shows this: Mono fills an editable combo box's text from
+        // ToString rather than from its DisplayMember (Title).
+        public override string ToString()
+        {
+            return _title;
+        }
+
 
 
     }
