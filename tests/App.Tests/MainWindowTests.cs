@@ -14,11 +14,16 @@ using Xunit;
 
 namespace App.Tests
 {
-    /// <summary>The server stand-in on a free port, with the client configured and a user logged in against it.</summary>
+    /// <summary>
+    /// The server stand-in on a free port, with the client configured and a user logged in against it.
+    /// One for the whole test run: the client keeps its remoting proxies by object name, so a second
+    /// stand-in on another port would not be reached.
+    /// </summary>
     public class SessionFixture : IDisposable
     {
         private readonly Process server;
         public readonly string Site;
+        public readonly string Folder;
 
         public SessionFixture()
         {
@@ -26,7 +31,7 @@ namespace App.Tests
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            string folder = Path.Combine(Path.GetTempPath(), "erp-main-tests-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            string folder = Folder = Path.Combine(Path.GetTempPath(), "erp-main-tests-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(folder);
             server = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Path.GetDirectoryName(typeof(SessionFixture).Assembly.Location), "ErpServer.exe") + "\" " + port + " --db \"" + folder + "erp.db\"") { UseShellExecute = false, RedirectStandardOutput = true });
             Site = "http://127.0.0.1:" + port + "/ERP/";
@@ -51,7 +56,13 @@ namespace App.Tests
         }
     }
 
-    public class MainWindowTests : IClassFixture<SessionFixture>
+    [CollectionDefinition("Stand-in")]
+    public class StandInCollection : ICollectionFixture<SessionFixture>
+    {
+    }
+
+    [Collection("Stand-in")]
+    public class MainWindowTests
     {
         private readonly SessionFixture session;
 
