@@ -117,6 +117,17 @@ namespace DataDynamics.ActiveReports.Document
             }
         }
 
+        // Writes the document as Load reads it (and as the exports write it).
+        public void Save(Stream stream)
+        {
+            StreamWriter writer = new StreamWriter(stream, new UTF8Encoding(false));
+            foreach (List<string> page in this.PageLines)
+            {
+                writer.Write(string.Join("\n", page.ToArray()) + "\n\f");
+            }
+            writer.Flush();
+        }
+
         // Prints the pages' text on the document's printer (nothing when no printer is installed).
         public bool Print(bool showPrintDialog, bool showPrintProgressDialog, bool usePrintingThread = false)
         {

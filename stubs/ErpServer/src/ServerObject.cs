@@ -275,6 +275,8 @@ namespace ErpServer
 
         public Hashtable GetAcReport(string compDep, string loginId, string pgm, string langId, string modId, Dictionary<string, object> args)
         {
+            if (Is("DrpPrt.rem") && args != null && args.ContainsKey("CUST_DZ"))
+                return new CustStatementService(db).GetAcReport(args);
             return new Hashtable();
         }
 
