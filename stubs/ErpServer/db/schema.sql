@@ -221,3 +221,17 @@ CREATE TABLE OFFICE_FILE (FILE_TYPE TEXT, FILE_ID TEXT, FILE_NAME TEXT, FILE_SIZ
 INSERT INTO OFFICE_FILE (FILE_TYPE, FILE_ID, FILE_NAME, CONTENT, MODIFY_DD) VALUES ('KM', '1', '销售合同.rtf',
   CAST('{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}\f0\fs24 Sales contract\par Price: 100\par}' AS BLOB), '2024-01-05 09:30:00');
 UPDATE OFFICE_FILE SET FILE_SIZE=length(CONTENT);
+
+-- issue 18: customer statements (CMCustDZList, DrpPrt.rem GetAcReport CUST_DZ): a third customer and the
+-- receivable lines the statements are computed from: per bill its dates (bill BIL_DD, collection PAY_DD,
+-- statement CHK_DD, invoice INV_DD; DATE_TYPE 1-4 picks one), the amount billed (AMTN_AR) and received (AMTN_RCV).
+INSERT INTO CUST VALUES ('CU003', 'Adventure Works', 'Adventure', '1', 'S', '', '1', 'F', '', NULL);
+CREATE TABLE CUST_AR (CUS_NO TEXT, BIL_NO TEXT, BIL_DD TEXT, PAY_DD TEXT, CHK_DD TEXT, INV_DD TEXT, REM TEXT,
+                      AMTN_AR NUMERIC, AMTN_RCV NUMERIC);
+INSERT INTO CUST_AR VALUES ('CU001', 'SA2610001', '2026-10-20', '2026-11-20', '2026-11-05', '2026-10-25', '销货', 500, 0);
+INSERT INTO CUST_AR VALUES ('CU001', 'SA2611001', '2026-11-03', '2026-12-03', '2026-11-25', '2026-11-05', '销货', 1200, 0);
+INSERT INTO CUST_AR VALUES ('CU001', 'RC2611001', '2026-11-15', '2026-11-15', '2026-11-15', '2026-11-15', '收款', 0, 500);
+INSERT INTO CUST_AR VALUES ('CU001', 'SA2612001', '2026-12-02', '2027-01-02', '2026-12-25', '2026-12-05', '销货', 300, 0);
+INSERT INTO CUST_AR VALUES ('CU002', 'SA2611002', '2026-11-10', '2026-12-10', '2026-11-30', '2026-11-12', '销货', 800, 0);
+INSERT INTO CUST_AR VALUES ('CU002', 'RC2611002', '2026-11-28', '2026-11-28', '2026-11-28', '2026-11-28', '收款', 0, 300);
+INSERT INTO CUST_AR VALUES ('CU003', 'SA2611003', '2026-11-12', '2026-12-12', '2026-11-30', '2026-11-14', '销货', 650, 0);
