@@ -1082,6 +1082,9 @@ namespace Priratec.Windows.Forms
             // tableLayoutPanel1
             // 
             resources.ApplyResources(this.tableLayoutPanel1, "tableLayoutPanel1");
+            // As tableLayoutPanel2: the counts stood in LayoutSettings; btnCustomDesign takes column 4.
+            this.tableLayoutPanel1.ColumnCount = 5;
+            this.tableLayoutPanel1.RowCount = 4;
             this.tableLayoutPanel1.Controls.Add(this.btnCustomDesign, 4, 0);
             this.tableLayoutPanel1.Controls.Add(this.cLabel3, 0, 2);
             this.tableLayoutPanel1.Controls.Add(this.cLabel4, 0, 3);

@@ -21,6 +21,7 @@ namespace Priratec.Windows.Forms
         private string _hintText = string.Empty;
         private Func<CButtonXP, Color?> _backColorProvider;
         private Color _normalBackColor = Color.Empty;
+        private bool _drawingFace;
 
         [Category("OnlineERP"), Description("提示信息")]
         public event HintEventHandler ShowHint;
@@ -66,6 +67,21 @@ namespace Priratec.Windows.Forms
                 BackColor = _normalBackColor;
                 _normalBackColor = Color.Empty;
             }
+        }
+
+        /// <summary>The caption (empty while Mono draws the face: the button draws its caption itself).</summary>
+        public override string Text { get { return _drawingFace ? string.Empty : base.Text; } set { base.Text = value; } }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            // Mono draws a button's caption only when a whole line fits its text box; a Chinese caption in
+            // the program font (AppTheme.Font, set at login) is taller than a 23-pixel button's, so the
+            // caption is drawn here on one line.
+            _drawingFace = true;
+            try { base.OnPaint(e); }
+            finally { _drawingFace = false; }
+            TextFormatFlags flags = TextFormatFlags.SingleLine | TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter;
+            TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText, flags);
         }
 
         protected override void OnMouseEnter(EventArgs e)

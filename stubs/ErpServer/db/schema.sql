@@ -214,3 +214,30 @@ CREATE TABLE IF NOT EXISTS DEF_NS (NS_NO TEXT PRIMARY KEY, NAME TEXT, INC_SYS TE
 CREATE TABLE IF NOT EXISTS DEF_NS_COMP (NS_NO TEXT, COMPNO TEXT, PRIMARY KEY (NS_NO, COMPNO));
 INSERT OR IGNORE INTO DEF_NS VALUES ('ZZ', '自定义', 'T');
 INSERT OR IGNORE INTO DEF_NS_COMP VALUES ('ZZ', 'C01');
+-- issue 21: Fixed-asset changes (FIXCHList): asset cards (MF_FX) with their kinds (FX_KND), the change
+-- records per asset (TF_FX; TRS_STS 1 acquired, 2 improved, 3 depreciated), the program's print module and
+-- its layout (PRT_LAYOUT, served by DrpPrt.rem with IS_REPORT), as RPX-style XML over FIXCHList's report table.
+CREATE TABLE FX_KND (KND_NO TEXT PRIMARY KEY, NAME TEXT);
+INSERT INTO FX_KND VALUES ('01', '办公设备');
+INSERT INTO FX_KND VALUES ('02', '运输设备');
+CREATE TABLE MF_FX (FX_NO TEXT PRIMARY KEY, NAME TEXT, FX_KND TEXT, FX_GET_MTH TEXT, GET_DD TEXT, DEP TEXT, HOLD_MAN TEXT,
+  UNIT TEXT, ADR TEXT, USE_YEARS NUMERIC, FX_SPC TEXT, MARK TEXT, ACC_NO_FX TEXT, AMTN_REST NUMERIC, REM TEXT);
+INSERT INTO MF_FX VALUES ('FX001', '打印机', '01', '01', '2024-01-05', '0000', 'S01', '台', '总部', 5, 'A4', '', '1601', 100, '');
+INSERT INTO MF_FX VALUES ('FX002', '货车', '02', '05', '2024-02-01', '0200', 'S01', '辆', '仓库', 8, '5T', '', '1601', 5000, '');
+CREATE TABLE TF_FX (FX_NO TEXT, ITM INTEGER, TRS_DD TEXT, TRS_STS TEXT, VOH_NO TEXT, AMTN_NEW NUMERIC, AMTN_SHARE NUMERIC);
+INSERT INTO TF_FX VALUES ('FX001', 1, '2024-01-05 10:00:00', '1', 'V2401001', 3000, 0);
+INSERT INTO TF_FX VALUES ('FX002', 1, '2024-02-10 10:00:00', '2', 'V2402005', 120000, 0);
+INSERT INTO TF_FX VALUES ('FX001', 2, '2024-03-31 10:00:00', '3', 'V2403009', 3000, 50);
+INSERT INTO PRT_MOD VALUES ('FIXCHLIST', 'STD', '标准格式', '標準格式', 'Standard');
+CREATE TABLE PRT_LAYOUT (PGM TEXT, MOD_ID TEXT, LAYOUT TEXT, PRIMARY KEY (PGM, MOD_ID));
+INSERT INTO PRT_LAYOUT VALUES ('FIXCHLIST', 'STD', '<ActiveReportsLayout Version="3.1"><Sections>
+<Section Type="PageHeader" Name="PageHeader" Height="720"><Control Type="AR.Label" Name="lblComp" Tag="COMP_NAME" Text="" />
+<Control Type="AR.Label" Name="lblTitle" Text="固定资产变动" /><Control Type="AR.Label" Name="lblHead" Text="资产编号 名称 日期 变动 凭证 原值 本期折旧 累计折旧 净值" /></Section>
+<Section Type="Detail" Name="Detail" Height="288"><Control Type="AR.Field" Name="txtFX_NO" DataField="FX_NO" />
+<Control Type="AR.Field" Name="txtFX_NAME" DataField="FX_NAME" /><Control Type="AR.Field" Name="txtTRS_DD" DataField="TRS_DD" />
+<Control Type="AR.Field" Name="txtTRS_STS" DataField="TRS_STS" /><Control Type="AR.Field" Name="txtVOH_NO" DataField="VOH_NO" />
+<Control Type="AR.Field" Name="txtAMTN" DataField="AMTN" /><Control Type="AR.Field" Name="txtAMTN_SHARE_CUR" DataField="AMTN_SHARE_CUR" />
+<Control Type="AR.Field" Name="txtAMTN_SHARE" DataField="AMTN_SHARE" /><Control Type="AR.Field" Name="txtAMTN_NET" DataField="AMTN_NET" /></Section>
+</Sections></ActiveReportsLayout>');
+-- The report component's licence string the print screens hand to the report engine (empty: the stand-in checks none).
+INSERT INTO DRP_PROP VALUES ('DataDynamicsARLic', '');

@@ -32,13 +32,14 @@ namespace ErpServer
 
         /// <summary>
         /// The client's SQL is SQL Server's dialect; only what the seeded start path uses is
-        /// carried over: table hints, ISNULL, GETDATE(), N'' literals and CONVERT(varchar(n), x).
+        /// carried over: table hints, ISNULL, the dbo. owner, GETDATE(), N'' literals and CONVERT(varchar(n), x).
         /// </summary>
         public static string Translate(string sql)
         {
             sql = Regex.Replace(sql, @"\bWITH\s*\(\s*NOLOCK\s*\)", "", RegexOptions.IgnoreCase);
             sql = Regex.Replace(sql, @"\(\s*NOLOCK\s*\)", "", RegexOptions.IgnoreCase);
             sql = Regex.Replace(sql, @"\bISNULL\s*\(", "IFNULL(", RegexOptions.IgnoreCase);
+            sql = Regex.Replace(sql, @"\bdbo\.", "", RegexOptions.IgnoreCase);
             sql = Regex.Replace(sql, @"\bGETDATE\s*\(\s*\)", "datetime('now','localtime')", RegexOptions.IgnoreCase);
             sql = Regex.Replace(sql, @"(?<![\w'])N'", "'");
             sql = Regex.Replace(sql, @"\bCONVERT\s*\(\s*N?VARCHAR\s*\(\s*\d+\s*\)\s*,\s*([^()]+?)\s*\)", "CAST($1 AS TEXT)", RegexOptions.IgnoreCase);

@@ -55,6 +55,8 @@ namespace ErpServer
                 mods.Tables.Add(db.Query("SELECT * FROM PRT_MOD WHERE PGM=@pgm", "@pgm", Convert.ToString(parameters["PGM"])));
                 return mods;
             }
+            if (Is("FIXBA.rem") && parameters.ContainsKey("SQLStr"))
+                return Run(Convert.ToString(parameters["SQLStr"]));   // the asset card and its change records
             if (Is("RptChart.rem") && parameters.ContainsKey("FC_NO"))
                 return new ChartService(db).GetDataSet(parameters);
             PriratecDataSet file = Is("MultiUploadFile.rem") ? new FileService(db).GetDataSet(parameters) : null;
@@ -200,6 +202,8 @@ namespace ErpServer
                 return users.GetString(name, compDep, loginId, parameters);
             if (Is("MultiUploadFile.rem") && parameters.ContainsKey("CHECKCANUPLOADPUBLIC"))
                 return new FileService(db).GetString(parameters);
+            if (Is("DrpPrt.rem") && Database.Arg(parameters, "IS_REPORT") == "T")   // the print module's layout
+                return Convert.ToString(db.Scalar("SELECT LAYOUT FROM PRT_LAYOUT WHERE PGM=@p AND MOD_ID=@m", "@p", Database.Arg(parameters, "PGM"), "@m", Database.Arg(parameters, "MOD_ID")));
             return Convert.ToString(ScalarOf(parameters));
         }
 
