@@ -1085,6 +1085,9 @@ namespace Priratec.Windows.Forms
             // As tableLayoutPanel2: the counts stood in LayoutSettings; btnCustomDesign takes column 4.
             this.tableLayoutPanel1.ColumnCount = 5;
             this.tableLayoutPanel1.RowCount = 4;
+            // Mono sizes an auto column by its own (unspanned) controls only: columns 1-3, which the lists span, get a width.
+            for (int i = 0; i < 5; i++)
+                this.tableLayoutPanel1.ColumnStyles.Add(i == 0 || i == 4 ? new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.AutoSize) : new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 80F));
             this.tableLayoutPanel1.Controls.Add(this.btnCustomDesign, 4, 0);
             this.tableLayoutPanel1.Controls.Add(this.cLabel3, 0, 2);
             this.tableLayoutPanel1.Controls.Add(this.cLabel4, 0, 3);
