@@ -32,7 +32,7 @@ namespace ErpServer
 
         /// <summary>
         /// The client's SQL is SQL Server's dialect; only what the seeded start path uses is
-        /// carried over: table hints, ISNULL, GETDATE(), N'' literals and CONVERT(varchar(n), x).
+        /// carried over: table hints, ISNULL, the dbo. owner, GETDATE(), N'' literals and CONVERT(varchar(n), x).
         /// </summary>
         public static string Translate(string sql)
         {

@@ -55,6 +55,8 @@ namespace ErpServer
                 mods.Tables.Add(db.Query("SELECT * FROM PRT_MOD WHERE PGM=@pgm", "@pgm", Convert.ToString(parameters["PGM"])));
                 return mods;
             }
+            if (Is("FIXBA.rem") && parameters.ContainsKey("SQLStr"))
+                return Run(Convert.ToString(parameters["SQLStr"]));   // the asset card and its change records
             if (Is("RptChart.rem") && parameters.ContainsKey("FC_NO"))
                 return new ChartService(db).GetDataSet(parameters);
             if (Is("OfficeEdit.rem") && parameters.ContainsKey("GET_DATA"))
@@ -210,6 +212,8 @@ namespace ErpServer
                 return new FileService(db).GetString(parameters);
             if (Is("OfficeEdit.rem") && parameters.ContainsKey("GET_MODIFY_DD"))
                 return new OfficeEditService(db).ModifyDd(parameters);
+            if (Is("DrpPrt.rem") && Database.Arg(parameters, "IS_REPORT") == "T")   // the print module's layout
+                return Convert.ToString(db.Scalar("SELECT LAYOUT FROM PRT_LAYOUT WHERE PGM=@p AND MOD_ID=@m", "@p", Database.Arg(parameters, "PGM"), "@m", Database.Arg(parameters, "MOD_ID")));
             return Convert.ToString(ScalarOf(parameters));
         }
 
