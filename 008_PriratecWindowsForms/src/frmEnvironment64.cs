@@ -74,7 +74,8 @@ namespace Priratec.Windows.Forms
             }
             IDataObject clipObj = System.Windows.Forms.Clipboard.GetDataObject();
             string clipData="";
-            if (clipObj.GetDataPresent(System.Windows.Forms.DataFormats.Text))
+            // Windows always hands back a data object; Mono gives null while nothing is on the clipboard.
+            if (clipObj != null && clipObj.GetDataPresent(System.Windows.Forms.DataFormats.Text))
             {
                 clipData = (string)clipObj.GetData(System.Windows.Forms.DataFormats.Text);
 

@@ -53,7 +53,7 @@ namespace Priratec.Windows.Forms
             XmlNodeList xNodeList = xDoc.SelectNodes("/configuration/appSettings/add");
             foreach (XmlNode xNode in xNodeList)
             {
-                if (xNode.Attributes["key"].Value == "SystemAddress" && !xNode.Attributes["value"].Value.EndsWith("/"))
+                if (xNode.Attributes["key"].Value == "SystemAddress" && xNode.Attributes["value"].Value != "" && !xNode.Attributes["value"].Value.EndsWith("/"))
                 {
                     _appSettingsCol.Add(xNode.Attributes["key"].Value, xNode.Attributes["value"].Value + "/");        
                 }
