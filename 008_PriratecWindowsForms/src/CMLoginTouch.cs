@@ -273,6 +273,8 @@ namespace Priratec.Windows.Forms
                 }
 
                 string _macAddress = " ";
+                try
+                {
                 ManagementClass mc = new ManagementClass("Win32_NetworkAdapterConfiguration");
                 ManagementObjectCollection moc = mc.GetInstances();
                 foreach (ManagementObject mo in moc)
@@ -282,6 +284,11 @@ namespace Priratec.Windows.Forms
                         _macAddress = mo["MacAddress"].ToString().Replace(':', '-');
                         mo.Dispose();
                     }
+                }
+                }
+                catch (NotImplementedException)
+                {
+                    // Mono has no WMI: the address stays unknown, as CMLogin leaves it.
                 }
 
                 if (!string.IsNullOrEmpty(_macAddress))
@@ -677,6 +684,8 @@ namespace Priratec.Windows.Forms
             // tableLayoutPanel2
             // 
             resources.ApplyResources(this.tableLayoutPanel2, "tableLayoutPanel2");
+            this.tableLayoutPanel2.ColumnCount = 6;
+            this.tableLayoutPanel2.RowCount = 3;
             this.tableLayoutPanel2.Controls.Add(this.btnOSK, 4, 2);
             this.tableLayoutPanel2.Controls.Add(this.btnNum1, 0, 0);
             this.tableLayoutPanel2.Controls.Add(this.btnNum2, 1, 0);
@@ -841,6 +850,9 @@ namespace Priratec.Windows.Forms
             // tableLayoutPanel1
             // 
             resources.ApplyResources(this.tableLayoutPanel1, "tableLayoutPanel1");
+            // The counts stood in the form resources (LayoutSettings), which Mono cannot apply; lblCompNo and flowLayoutPanel1 span columns 1-4.
+            this.tableLayoutPanel1.ColumnCount = 5;
+            this.tableLayoutPanel1.RowCount = 4;
             this.tableLayoutPanel1.Controls.Add(this.lblCompNo, 1, 0);
             this.tableLayoutPanel1.Controls.Add(this.lblComp, 0, 0);
             this.tableLayoutPanel1.Controls.Add(this.lblUser, 0, 1);

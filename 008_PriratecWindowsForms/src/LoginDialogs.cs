@@ -71,6 +71,8 @@ namespace Priratec.Windows.Forms
             Button btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
             btnOK.SetBounds(152, 84, 75, 26);
             btnCancel.SetBounds(233, 84, 75, 26);
+            // Without the department box the dialog shrinks; the buttons keep to its bottom edge.
+            btnOK.Anchor = btnCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             btnOK.Click += (s, e) =>
             {
                 if (cbComp.SelectedValue != null)
