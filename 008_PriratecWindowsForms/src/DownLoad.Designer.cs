@@ -233,9 +233,8 @@ namespace Priratec.Windows.Forms
                 if (webResponse.ContentLength > 0)
                 {
                     fileLength = webResponse.ContentLength;
-                    //progress bar
-                    this.pBar.Value = 0;
-                    this.pBar.Maximum = (int)fileLength;
+                    //progress bar (Mono paints a control only on its own thread: the worker hands the values over)
+                    this.Invoke(new MethodInvoker(() => { this.pBar.Value = 0; this.pBar.Maximum = (int)fileLength; }));
 
                     //writing the file
                     System.IO.FileStream fileWriter = new System.IO.FileStream(localFile, System.IO.FileMode.Create, System.IO.FileAccess.Write);
@@ -249,7 +248,7 @@ namespace Priratec.Windows.Forms
                         fileWriter.Write(buffer, 0, byteRead);
                         ContentLength += byteRead;
 
-                        this.pBar.Value = (int)ContentLength;                            
+                        this.Invoke(new MethodInvoker(() => this.pBar.Value = (int)ContentLength));
 
                         if (_isCancel)
                         {
@@ -257,7 +256,7 @@ namespace Priratec.Windows.Forms
                             break;
                         }
                     }
-                    this.pBar.Value = this.pBar.Maximum;
+                    this.Invoke(new MethodInvoker(() => this.pBar.Value = this.pBar.Maximum));
                     ResponseStream.Close();
                     fileWriter.Close();
 
