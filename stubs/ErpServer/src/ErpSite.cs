@@ -1,5 +1,5 @@
 // Stands in for the ERP server's web site: one HttpListener on 127.0.0.1:PORT serving, under
-// /ERP/, the site files, Login.aspx, ClearCache.ashx, the licence checks (always refused) and the
+// /ERP/, the site files, Login.aspx (its CheckDictDate answer is GLOBAL_SET CHECK_DICT_DATE, else True), ClearCache.ashx, the licence checks (always refused) and the
 // .NET Remoting objects at /ERP/REMOTING/<name>.
 using System;
 using System.Collections.Generic;
@@ -85,7 +85,7 @@ namespace ErpServer
                     Send(ctx, 200, "text/plain", "Not authorized: no licence server.");
                 else if (file == "login.aspx" || rest.Length == 0) // the site's default page
                     Send(ctx, 200, ctx.Request.QueryString["CheckDictDate"] == "T" ? "text/plain" : "text/html",
-                         ctx.Request.QueryString["CheckDictDate"] == "T" ? "True" : "<html><body>ERP</body></html>");
+                         ctx.Request.QueryString["CheckDictDate"] == "T" ? Db.Setting("CHECK_DICT_DATE", "True") : "<html><body>ERP</body></html>");
                 else if (file == "clearcache.ashx")
                     Send(ctx, 200, "text/plain", ClearCache(ctx.Request.QueryString["is2020"]));
                 else if (lower == "usercontrols/packages.xml")

@@ -182,9 +182,11 @@ namespace ErpServer
         }
 
         /// <summary>InitData.rem, asked as a screen opens: the company row, the company properties (DRP_PROP, SPC_COMP)
-        /// and the session user's rights (row 0) with the DEPRO numbers (row 1).</summary>
+        /// and the session user's rights (row 0) with the DEPRO numbers (row 1); an expired session times out.</summary>
         public PriratecDataSet InitData(string compDep, string loginId)
         {
+            if (Expired(loginId))
+                throw new Exception("RCID=COMMON.HINT.AUTHTIMEOUT");
             PriratecDataSet ds = new PriratecDataSet();
             DataTable comp = db.Query("SELECT * FROM COMP WHERE COMPNO=@comp", "@comp", CompOf(compDep));
             comp.TableName = "COMP";
@@ -214,6 +216,14 @@ namespace ErpServer
             ds.Tables.Add(spcPswd);
             ds.ExtendedProperties["COMP_BOSS"] = user == null ? "F" : user["IS_BOSS"].ToString();
             return ds;
+        }
+
+        /// <summary>A session older than GLOBAL_SET SESSION_TIMEOUT minutes (none set: sessions never expire).</summary>
+        private bool Expired(string loginId)
+        {
+            string minutes = db.Setting("SESSION_TIMEOUT", "");
+            return minutes != "" && db.Scalar("SELECT 1 FROM LOGIN_SESSION WHERE LOGINID=@id AND LOGIN_DD <= datetime('now', '-' || @min || ' minutes')",
+                                              "@id", loginId, "@min", minutes) != null;
         }
 
         private DataRow Session(string loginId)
