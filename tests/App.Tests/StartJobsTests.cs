@@ -1,0 +1,147 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Priratec.Windows.Forms;
+using Xunit;
+
+namespace App.Tests
+{
+    // The start and login jobs of the main program against the server stand-in, started in this process.
+    public class StartJobsTests : IDisposable
+    {
+        private readonly System.Diagnostics.Process server;
+        private readonly string site;
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "erp-start-tests-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+
+        public StartJobsTests()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Directory.CreateDirectory(folder);
+            server = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", "\"" + Path.Combine(Path.GetDirectoryName(typeof(StartJobsTests).Assembly.Location), "ErpServer.exe") + "\" " + port + " --db \"" + folder + "erp.db\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            site = "http://127.0.0.1:" + port + "/ERP/";
+            using (WebClient client = new WebClient())
+                for (int i = 0; i < 100; i++)
+                {
+                    try { client.DownloadString(site + "Login.aspx"); break; }
+                    catch (WebException) { Thread.Sleep(200); }
+                }
+        }
+
+        public void Dispose()
+        {
+            try { server.Kill(); } catch { }
+        }
+
+        private static object Call(object owner, string method, params object[] args)
+        {
+            return owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Public).Invoke(owner, args);
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        // Closes the modal message boxes a job shows, as the user's OK would.
+        private static System.Windows.Forms.Timer Dismisser(Form keep)
+        {
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 300 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f != keep && f.Modal) { f.Close(); break; }
+            };
+            t.Start();
+            return t;
+        }
+
+        private void Configure()
+        {
+            using (WebClient client = new WebClient())
+                foreach (string name in new[] { "RmProvider.xml", "app.xml", "ResourceData.xml", "CustomResourceData.xml", "QueryWin.xml", "QueryWinField.xml", "QueryWinSearch.xml", "LocalData.xml", "DefineInfo.xml", "MobileDefineInfo.xml" })
+                    File.WriteAllText(folder + name, client.DownloadString(site + "UserControls/" + name));
+            ConfigHelper.AppSettings["SystemAddress"] = site;
+            ApplicationHelper.HasSetuped = false; // another test's stand-in may have been set up first
+            ApplicationHelper.InitializeConfiguration("ERP", site, folder, "ZH-CN");
+        }
+
+        // J5: the site dialog opens (under Mono the clipboard hands back no data object) and accepts
+        // the stand-in's address by its Version.xml.
+        [Fact]
+        public void SiteDialogOpensAndChecksTheAddress()
+        {
+            using (CMEnvironment env = new CMEnvironment())
+            {
+                env.Show();
+                Application.DoEvents();
+                Assert.True((bool)Call(env, "CheckSystemAddress", site.TrimEnd('/')));
+                Assert.Equal(site, Field<string>(env, "_address"));
+            }
+        }
+
+        // J8: the touch login lays out its keypad and logs ADMIN/admin in; a wrong password is refused.
+        [Fact]
+        public void TouchLoginLogsInAndRefusesAWrongPassword()
+        {
+            Configure();
+            using (CMLoginTouch touch = new CMLoginTouch { CompNo = "C01" })
+            {
+                touch.Show();
+                Application.DoEvents();
+                TextBox user = Field<TextBox>(touch, "txtUserNo");
+                TextBox pswd = Field<TextBox>(touch, "txtPswd");
+                user.Text = "ADMIN";
+                pswd.Text = "123";
+                using (Dismisser(touch))
+                    Call(touch, "btnOK_Click", touch, EventArgs.Empty);
+                Assert.Equal("", pswd.Text);
+                Assert.NotEqual(DialogResult.OK, touch.DialogResult);
+
+                pswd.Text = "admin";
+                Call(touch, "btnOK_Click", touch, EventArgs.Empty);
+                Assert.Equal(DialogResult.OK, touch.DialogResult);
+                Assert.Equal("ADMIN", touch.UserId);
+            }
+        }
+
+        // J4: an unhandled UI-thread exception shows the error dialog and is written to error.log.
+        [Fact]
+        public void UnhandledExceptionIsLoggedToErrorLog()
+        {
+            Configure();
+            string log = Path.GetFullPath(Application.StartupPath + "\\error.log");
+            File.Delete(log);
+            MethodInfo handler = typeof(CMMain).Assembly.GetType("Priratec.Windows.Forms.Program").GetMethod("Application_ThreadException", BindingFlags.Static | BindingFlags.NonPublic);
+            using (Form owner = new Form())
+            using (Dismisser(owner))
+            {
+                owner.Show();
+                handler.Invoke(null, new object[] { owner, new ThreadExceptionEventArgs(new InvalidOperationException("J4 unhandled")) });
+            }
+            Assert.Contains("J4 unhandled", File.ReadAllText(log));
+        }
+
+        // J6: the download dialog fetches a file the stand-in serves, whole, and closes with OK.
+        [Fact]
+        public void DownloadDialogFetchesTheFile()
+        {
+            string remote = site + "UserControls/QueryWin.xml";
+            string local = folder + "dl" + Path.DirectorySeparatorChar + "QueryWin.xml";
+            using (Form dl = (Form)Activator.CreateInstance(typeof(CMMain).Assembly.GetType("Priratec.Windows.Forms.DownLoad")))
+            {
+                dl.GetType().GetProperty("RemotingFile").SetValue(dl, remote);
+                dl.GetType().GetProperty("LocalFile").SetValue(dl, local);
+                Assert.Equal(DialogResult.OK, dl.ShowDialog());
+            }
+            using (WebClient client = new WebClient())
+                Assert.Equal(client.DownloadData(remote), File.ReadAllBytes(local));
+        }
+    }
+}
