@@ -653,7 +653,7 @@ namespace Priratec.Windows.Forms
                         panMain.Resize -= new EventHandler(panMain_Resize);
                         panMain.Resize += new EventHandler(panMain_Resize);
                         IntPtr hWnd = control.Handle;
-                        SetParent(hWnd, this.panMain.Handle);
+                        User32.SetParent(hWnd, this.panMain.Handle);
                         User32.MoveWindow(control.Handle, 0, 0,
                            panMain.ClientRectangle.Width, panMain.ClientRectangle.Height - _formTitleHeight, true);
                     }

@@ -1,5 +1,8 @@
 // Stand-in for the maker's Priratec.Win32 library (not in the first commit): the user32.dll and
 // gdi32.dll functions its callers in 008, 015 and 016 (CInteraction) use, as plain DllImports.
+// Off Windows (Mono on X11 has no user32) the calls on windows of this process act on their
+// controls: a structure message goes to the window's WndProc, SetParent/MoveWindow place the
+// control, a style without a caption takes the form's border off.
 using System;
 using System.Runtime.InteropServices;
 using System.Text;
@@ -71,11 +74,50 @@ namespace Priratec.Win32
         [DllImport("user32.dll")]
         public static extern int GetWindowLong(IntPtr hWnd, int nIndex);
 
-        [DllImport("user32.dll")]
-        public static extern int SetWindowLong(IntPtr hWnd, int nIndex, int dwNewLong);
+        [DllImport("user32.dll", EntryPoint = "SetWindowLong")]
+        private static extern int NativeSetWindowLong(IntPtr hWnd, int nIndex, int dwNewLong);
 
-        [DllImport("user32.dll")]
-        public static extern bool MoveWindow(IntPtr hWnd, int x, int y, int nWidth, int nHeight, bool bRepaint);
+        public static int SetWindowLong(IntPtr hWnd, int nIndex, int dwNewLong)
+        {
+            if (IsWindows)
+                return NativeSetWindowLong(hWnd, nIndex, dwNewLong);
+            // GWL_STYLE (-16) without WS_CAPTION (0x00C00000): a window with no title bar or frame.
+            System.Windows.Forms.Form form = System.Windows.Forms.Control.FromHandle(hWnd) as System.Windows.Forms.Form;
+            if (form != null && nIndex == -16 && (dwNewLong & 0x00C00000) == 0)
+                form.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            return 0;
+        }
+
+        [DllImport("user32.dll", EntryPoint = "MoveWindow")]
+        private static extern bool NativeMoveWindow(IntPtr hWnd, int x, int y, int nWidth, int nHeight, bool bRepaint);
+
+        public static bool MoveWindow(IntPtr hWnd, int x, int y, int nWidth, int nHeight, bool bRepaint)
+        {
+            if (IsWindows)
+                return NativeMoveWindow(hWnd, x, y, nWidth, nHeight, bRepaint);
+            System.Windows.Forms.Control control = System.Windows.Forms.Control.FromHandle(hWnd);
+            if (control == null)
+                return false;
+            control.SetBounds(x, y, nWidth, nHeight);
+            return true;
+        }
+
+        [DllImport("user32.dll", EntryPoint = "SetParent")]
+        private static extern IntPtr NativeSetParent(IntPtr hWndChild, IntPtr hWndNewParent);
+
+        /// <summary>Makes hWndChild a child window of hWndNewParent; returns the previous parent.</summary>
+        public static IntPtr SetParent(IntPtr hWndChild, IntPtr hWndNewParent)
+        {
+            if (IsWindows)
+                return NativeSetParent(hWndChild, hWndNewParent);
+            System.Windows.Forms.Control child = System.Windows.Forms.Control.FromHandle(hWndChild);
+            System.Windows.Forms.Control parent = System.Windows.Forms.Control.FromHandle(hWndNewParent);
+            if (child == null || parent == null)
+                return IntPtr.Zero;
+            IntPtr previous = child.Parent == null ? IntPtr.Zero : child.Parent.Handle;
+            parent.Controls.Add(child);
+            return previous;
+        }
 
         [DllImport("user32.dll", CharSet = CharSet.Auto)]
         public static extern int SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
@@ -99,7 +141,7 @@ namespace Priratec.Win32
             try
             {
                 Marshal.StructureToPtr(lParam, p, false);
-                int result = SendMessage(hWnd, msg, new IntPtr(wParam), p);
+                int result = IsWindows ? SendMessage(hWnd, msg, new IntPtr(wParam), p) : Deliver(hWnd, msg, new IntPtr(wParam), p);
                 lParam = (T)Marshal.PtrToStructure(p, typeof(T));
                 Marshal.DestroyStructure(p, typeof(T));
                 return result;
@@ -108,6 +150,26 @@ namespace Priratec.Win32
             {
                 Marshal.FreeHGlobal(p);
             }
+        }
+
+        /// <summary>
+        /// Off Windows: hands the message to the WndProc of the window of this process that has the
+        /// handle, on that window's thread, and waits for it as SendMessage does; 0 for no such window.
+        /// </summary>
+        private static int Deliver(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam)
+        {
+            System.Windows.Forms.Control target = System.Windows.Forms.Control.FromHandle(hWnd);
+            if (target == null)
+                return 0;
+            if (target.InvokeRequired)
+            {
+                // As a sent message, it runs in the window thread's own context (its UI culture), not the sender's.
+                using (System.Threading.ExecutionContext.SuppressFlow())
+                    return (int)target.Invoke(new Func<IntPtr, int, IntPtr, IntPtr, int>(Deliver), hWnd, msg, wParam, lParam);
+            }
+            object[] args = { System.Windows.Forms.Message.Create(hWnd, msg, wParam, lParam) };
+            typeof(System.Windows.Forms.Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(target, args);
+            return ((System.Windows.Forms.Message)args[0]).Result.ToInt32();
         }
     }
 
