@@ -246,6 +246,8 @@ namespace ErpServer
 
         public object GetObject(string compDep, string loginId, Dictionary<string, object> parameters)
         {
+            if (Is("User.rem") && parameters.ContainsKey("ReInitB2CCompInfo"))
+                return users.ReInitB2C(compDep);
             return null;
         }
 

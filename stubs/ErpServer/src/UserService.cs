@@ -82,7 +82,24 @@ namespace ErpServer
             // No MAC binding is kept; the web-site caches have nothing to rebuild.
             if (p.ContainsKey("CHECKMACADDRESS") || p.ContainsKey("ReInitAllWebSiteCache"))
                 return true;
+            // The company information is read again from COMP: true when the session's company is there.
+            if (p.ContainsKey("ReInitCompInfo"))
+                return db.Scalar("SELECT COMPNO FROM COMP WHERE COMPNO=@comp", "@comp", CompOf(compDep)) != null;
             return false;
+        }
+
+        /// <summary>ReInitB2CCompInfo: re-initialises the company's B2C shops (WX_B2CSET, INIT_DD) and
+        /// answers one line a shop, its name and "[0]" (cleared) or "[1]" (failed); none: an empty list.</summary>
+        public List<string> ReInitB2C(string compDep)
+        {
+            List<string> lines = new List<string>();
+            foreach (DataRow shop in db.Query("SELECT B2C_NO, NAME FROM WX_B2CSET WHERE COMPNO=@comp ORDER BY B2C_NO", "@comp", CompOf(compDep)).Rows)
+            {
+                int done = db.Execute("UPDATE WX_B2CSET SET INIT_DD=datetime('now') WHERE COMPNO=@comp AND B2C_NO=@no",
+                                      "@comp", CompOf(compDep), "@no", shop["B2C_NO"].ToString());
+                lines.Add(shop["NAME"] + ": " + (done > 0 ? "[0]" : "[1]"));
+            }
+            return lines;
         }
 
         /// <summary>GET_LOGIN_PARAMS: [role id, or -1 when the user is not of the asked role; must change password; user id].</summary>
