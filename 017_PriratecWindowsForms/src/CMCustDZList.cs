@@ -433,6 +433,9 @@ namespace Priratec.Windows.Forms
             // tableLayoutPanel2
             // 
             resources.ApplyResources(tableLayoutPanel2, "tableLayoutPanel2");
+            // The counts stood in the form resources (LayoutSettings), which Mono cannot apply.
+            tableLayoutPanel2.ColumnCount = 5;
+            tableLayoutPanel2.RowCount = 5;
             tableLayoutPanel2.Controls.Add(cLabel5, 0, 0);
             tableLayoutPanel2.Controls.Add(cLabel6, 0, 2);
             tableLayoutPanel2.Controls.Add(cLabel7, 0, 1);
@@ -570,6 +573,8 @@ namespace Priratec.Windows.Forms
             // tableLayoutPanel1
             // 
             resources.ApplyResources(tableLayoutPanel1, "tableLayoutPanel1");
+            tableLayoutPanel1.ColumnCount = 5;
+            tableLayoutPanel1.RowCount = 4;
             tableLayoutPanel1.Controls.Add(btnCustomDesign, 4, 0);
             tableLayoutPanel1.Controls.Add(cLabel3, 0, 2);
             tableLayoutPanel1.Controls.Add(cLabel4, 0, 3);
