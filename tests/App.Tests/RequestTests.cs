@@ -20,6 +20,7 @@ namespace App.Tests
 
     // Requests that reach the main window from outside a menu click: a screen's OutputPGM (J15),
     // the embedded start's HTTP postmessage (J3) and message 1801 with the jump file (J2).
+    [Collection("site")]
     public class RequestTests
     {
         private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
@@ -120,6 +121,33 @@ namespace App.Tests
                     mainField.SetValue(null, null);
                 }
             }
+        }
+
+        // J16: B2C reset has the stand-in re-initialise the company's shops and shows one line a shop.
+        [Fact]
+        public void B2cResetShowsEachShopCleared()
+        {
+            Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("zh-CN");
+            ApplicationHelper.InitializeLoginUser("C01", "########", "", "", "", "NOSESSION", "ADMIN", "Administrator", "admin", "0", "1", "0000", "", false, "");
+            List<string> shown = new List<string>();
+            using (CMMain main = new CMMain())
+            using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                closer.Tick += delegate
+                {
+                    foreach (Form open in new List<Form>(System.Linq.Enumerable.Cast<Form>(Application.OpenForms)))
+                    {
+                        if (open.Modal)
+                        {
+                            shown.Add((string)open.GetType().GetField("msgbox_text", Any).GetValue(open));
+                            open.Close();
+                        }
+                    }
+                };
+                closer.Start();
+                Call(main, "tsB2cReset_Click", null, EventArgs.Empty);
+            }
+            Assert.Equal("微商城: 缓存已清除\nDemo shop: 缓存已清除", Assert.Single(shown));
         }
 
         // J2: message 1801 opens the program a second start wrote into the jump file beside the exe.
