@@ -263,3 +263,8 @@ INSERT INTO PRT_LAYOUT VALUES ('FIXCHLIST', 'STD', '<ActiveReportsLayout Version
 </Sections></ActiveReportsLayout>');
 -- The report component's licence string the print screens hand to the report engine (empty: the stand-in checks none).
 INSERT INTO DRP_PROP VALUES ('DataDynamicsARLic', '');
+
+-- issue 22 (toolbar B2C reset, User.rem ReInitB2CCompInfo): a company's B2C shops and when each was last re-initialised.
+CREATE TABLE WX_B2CSET (COMPNO TEXT, B2C_NO TEXT, NAME TEXT, INIT_DD TEXT, PRIMARY KEY (COMPNO, B2C_NO));
+INSERT INTO WX_B2CSET VALUES ('C01', 'WX01', '微商城', NULL);
+INSERT INTO WX_B2CSET VALUES ('C01', 'WX02', 'Demo shop', NULL);
