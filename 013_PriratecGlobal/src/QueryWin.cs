@@ -118,8 +118,8 @@ namespace Priratec.Global
                 {
                     try
                     {
-                        //加载Provider
-                        Assembly asm = Assembly.LoadFrom(path + "\\..\\" + providerNode.Attributes["AssemblyName"].Value);
+                        //加载Provider: the assembly beside the file (Mono opens no "file\..\" path)
+                        Assembly asm = Assembly.LoadFrom(path.Substring(0, path.LastIndexOfAny(new char[] { '\\', '/' }) + 1) + providerNode.Attributes["AssemblyName"].Value);
                         Type tp = asm.GetType(providerNode.Attributes["TypeName"].Value);
                         if (tp.BaseType == typeof(QueryWinProvider))
                         {

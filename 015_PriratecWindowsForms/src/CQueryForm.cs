@@ -1667,6 +1667,7 @@ namespace Priratec.Windows.Forms
             this.Closed+=new System.EventHandler(this.CQueryForm_Closed);
             this.Deactivate += new System.EventHandler(this.CQueryForm_Deactivate);
             this.Load += new System.EventHandler(this.CQueryForm_Load);
+            this.Shown += new System.EventHandler(this.CQueryForm_Shown);
             ((System.ComponentModel.ISupportInitialize)(this.mEditDataSet)).EndInit();
             this.panBottom.ResumeLayout(false);
             this.panBottomButton.ResumeLayout(false);
@@ -2349,6 +2350,16 @@ namespace Priratec.Windows.Forms
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// The first fill runs on Activated; Mono raises Activated only under a window manager, so
+        /// where none came before the form is shown, the form starts it itself.
+        /// </summary>
+        private void CQueryForm_Shown(object sender, EventArgs e)
+        {
+            if (!bInitial)
+                this.CQueryForm_Activated(this, EventArgs.Empty);
         }
 
         void grdData_ShowAdvancedDlg(object sender, EventArgs e)

@@ -235,3 +235,7 @@ INSERT INTO CUST_AR VALUES ('CU001', 'SA2612001', '2026-12-02', '2027-01-02', '2
 INSERT INTO CUST_AR VALUES ('CU002', 'SA2611002', '2026-11-10', '2026-12-10', '2026-11-30', '2026-11-12', '销货', 800, 0);
 INSERT INTO CUST_AR VALUES ('CU002', 'RC2611002', '2026-11-28', '2026-11-28', '2026-11-28', '2026-11-28', '收款', 0, 300);
 INSERT INTO CUST_AR VALUES ('CU003', 'SA2611003', '2026-11-12', '2026-12-12', '2026-11-30', '2026-11-14', '销货', 650, 0);
+
+-- issue 22: the query window (CQueryForm) reads the company's date-range rule for query windows as it
+-- first fills: 2 would cap the date range at OL_QWDATE_NUM days, 1 leaves it free.
+INSERT INTO SPC_COMP VALUES ('OL_QWDATE_CTRL', '1');

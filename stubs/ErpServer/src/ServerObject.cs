@@ -161,10 +161,12 @@ namespace ErpServer
 
         public PriratecDataSet DoSQLString(string compDep, string loginId, string pgm, string table, string sqlStr, string sqlOrderby)
         {
-            // sqlStr is either a whole statement or the WHERE clause of table ("connection:TABLE").
+            // sqlStr is either a whole statement (a query window's is led by a /*OnlineTable=...*/ comment)
+            // or the WHERE clause of table ("connection:TABLE").
             string tableName = string.IsNullOrEmpty(table) ? "" : table.Substring(table.LastIndexOf(':') + 1);
             string sql = (sqlStr ?? "").TrimStart();
-            if (!sql.StartsWith("SELECT", StringComparison.OrdinalIgnoreCase) && !sql.StartsWith("WITH", StringComparison.OrdinalIgnoreCase))
+            string head = System.Text.RegularExpressions.Regex.Replace(sql, @"^(/\*.*?\*/\s*)+", "", System.Text.RegularExpressions.RegexOptions.Singleline);
+            if (!head.StartsWith("SELECT", StringComparison.OrdinalIgnoreCase) && !head.StartsWith("WITH", StringComparison.OrdinalIgnoreCase))
                 sql = "SELECT * FROM " + tableName + (sql.Length == 0 ? "" : " WHERE " + sql);
             // The order is the bare field list or, from the local-data loader, "order by <fields>".
             if (!string.IsNullOrEmpty(sqlOrderby) && !System.Text.RegularExpressions.Regex.IsMatch(sqlOrderby, @"^\s*ORDER\s+BY\b", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
