@@ -142,6 +142,19 @@ namespace App.Tests
             }
         }
 
+        // J22: the customer query window (CUST_ALL) lists the stand-in's customers once it is shown.
+        [Fact]
+        public void QueryWindowListsTheStandInsRows()
+        {
+            Priratec.Windows.Forms.Helpers.CInitDataHelper.LoadInitData("", 0);
+            using (CQueryForm form = new CQueryForm { QueryWinID = "CUST_ALL" })
+            {
+                form.Show();
+                Application.DoEvents();
+                Assert.Equal(4, ((QueryGrid)typeof(CQueryForm).GetField("mEditGrid", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Count);
+            }
+        }
+
         // J22: the query window's provider opens the editor program in a tab, or with IsDialog="T"
         // in a modal 480x320 dialog.
         [Fact]
