@@ -268,3 +268,7 @@ INSERT INTO DRP_PROP VALUES ('DataDynamicsARLic', '');
 CREATE TABLE WX_B2CSET (COMPNO TEXT, B2C_NO TEXT, NAME TEXT, INIT_DD TEXT, PRIMARY KEY (COMPNO, B2C_NO));
 INSERT INTO WX_B2CSET VALUES ('C01', 'WX01', '微商城', NULL);
 INSERT INTO WX_B2CSET VALUES ('C01', 'WX02', 'Demo shop', NULL);
+
+-- issue 22: the query window (CQueryForm) reads the company's date-range rule for query windows as it
+-- first fills: 2 would cap the date range at OL_QWDATE_NUM days, 1 leaves it free.
+INSERT INTO SPC_COMP VALUES ('OL_QWDATE_CTRL', '1');
