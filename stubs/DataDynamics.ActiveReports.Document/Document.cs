@@ -117,13 +117,17 @@ namespace DataDynamics.ActiveReports.Document
             }
         }
 
-        // Writes the document as Load reads it (and as the exports write it).
+        // Writes the document as Load reads it: UTF-8 lines, each page ended by a form feed (the exports write this too).
         public void Save(Stream stream)
         {
-            StreamWriter writer = new StreamWriter(stream, new UTF8Encoding(false));
+            StreamWriter writer = new StreamWriter(stream, Encoding.UTF8);
             foreach (List<string> page in this.PageLines)
             {
-                writer.Write(string.Join("\n", page.ToArray()) + "\n\f");
+                foreach (string line in page)
+                {
+                    writer.WriteLine(line);
+                }
+                writer.Write('\f');
             }
             writer.Flush();
         }

@@ -1,6 +1,5 @@
 // Stand-in for the ActiveReports 3 Pdf export: writes the run document's printed text to the file.
 using System.IO;
-using System.Text;
 
 namespace DataDynamics.ActiveReports.Export.Pdf
 {
@@ -8,16 +7,10 @@ namespace DataDynamics.ActiveReports.Export.Pdf
     {
         public void Export(DataDynamics.ActiveReports.Document.Document document, string filePath)
         {
-            StringBuilder text = new StringBuilder();
-            foreach (var page in document.PageLines)
+            using (FileStream file = File.Create(filePath))
             {
-                foreach (string line in page)
-                {
-                    text.AppendLine(line);
-                }
-                text.Append('\f');
+                document.Save(file);
             }
-            File.WriteAllText(filePath, text.ToString(), Encoding.UTF8);
         }
     }
 }

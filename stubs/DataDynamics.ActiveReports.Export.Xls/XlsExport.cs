@@ -1,6 +1,5 @@
 // Stand-in for the ActiveReports 3 Xls export: writes the run document's printed text to the file.
 using System.IO;
-using System.Text;
 
 namespace DataDynamics.ActiveReports.Export.Xls
 {
@@ -12,16 +11,10 @@ namespace DataDynamics.ActiveReports.Export.Xls
 
         public void Export(DataDynamics.ActiveReports.Document.Document document, string filePath)
         {
-            StringBuilder text = new StringBuilder();
-            foreach (var page in document.PageLines)
+            using (FileStream file = File.Create(filePath))
             {
-                foreach (string line in page)
-                {
-                    text.AppendLine(line);
-                }
-                text.Append('\f');
+                document.Save(file);
             }
-            File.WriteAllText(filePath, text.ToString(), Encoding.UTF8);
         }
     }
 }
