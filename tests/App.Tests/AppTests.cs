@@ -7,16 +7,28 @@ using System.Xml;
 using Priratec.Windows.Forms;
 using Priratec.Windows.Forms.Collections;
 using Xunit;
+using static App.Tests.Reflect;
 
 namespace App.Tests
 {
-    public class AppTests
+    /// <summary>Calls a member of the program's classes that the tests reach by name.</summary>
+    internal static class Reflect
     {
-        private static object Call(object owner, string method, params object[] args)
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+
+        internal static object Call(object owner, string method, params object[] args)
         {
-            return owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
+            return owner.GetType().GetMethod(method, Any).Invoke(owner, args);
         }
 
+        internal static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, Any).GetValue(owner);
+        }
+    }
+
+    public class AppTests
+    {
         private static XmlNode Xml(string xml)
         {
             XmlDocument doc = new XmlDocument();

@@ -11,6 +11,7 @@ using Priratec.Global;
 using Priratec.Windows.Forms;
 using Priratec.Windows.Forms.Collections;
 using Xunit;
+using static App.Tests.Reflect;
 
 namespace App.Tests
 {
@@ -69,16 +70,6 @@ namespace App.Tests
         public MainWindowTests(SessionFixture session)
         {
             this.session = session;
-        }
-
-        private static object Call(object owner, string method, params object[] args)
-        {
-            return typeof(CMMain).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
-        }
-
-        private static T Field<T>(CMMain main, string name)
-        {
-            return (T)typeof(CMMain).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
         }
 
         /// <summary>The main window with the given menu bound and its home tab set, as InitializeMain leaves it.</summary>

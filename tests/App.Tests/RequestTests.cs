@@ -10,6 +10,7 @@ using System.Xml;
 using Priratec.Windows.Forms;
 using Priratec.Windows.Forms.Collections;
 using Xunit;
+using static App.Tests.Reflect;
 
 namespace App.Tests
 {
@@ -24,16 +25,6 @@ namespace App.Tests
     public class RequestTests
     {
         private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
-
-        private static object Call(object owner, string method, params object[] args)
-        {
-            return owner.GetType().GetMethod(method, Any).Invoke(owner, args);
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)typeof(CMMain).GetField(name, Any).GetValue(owner);
-        }
 
         /// <summary>A main window with menu programs A1 and A2 (screens of this assembly) and its home entry.</summary>
         private static CMMain MainWithMenu()

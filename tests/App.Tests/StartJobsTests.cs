@@ -7,6 +7,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Priratec.Windows.Forms;
 using Xunit;
+using static App.Tests.Reflect;
 
 namespace App.Tests
 {
@@ -37,16 +38,6 @@ namespace App.Tests
         public void Dispose()
         {
             try { server.Kill(); } catch { }
-        }
-
-        private static object Call(object owner, string method, params object[] args)
-        {
-            return owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Public).Invoke(owner, args);
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
 
         // Closes the modal message boxes a job shows, as the user's OK would.
