@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -11,33 +10,17 @@ using static App.Tests.Reflect;
 
 namespace App.Tests
 {
-    // The start and login jobs of the main program against the server stand-in, started in this process.
-    public class StartJobsTests : IDisposable
+    // The start and login jobs of the main program against the run's server stand-in.
+    [Collection("Stand-in")]
+    public class StartJobsTests
     {
-        private readonly System.Diagnostics.Process server;
         private readonly string site;
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "erp-start-tests-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+        private readonly string folder;
 
-        public StartJobsTests()
+        public StartJobsTests(SessionFixture session)
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            Directory.CreateDirectory(folder);
-            server = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", "\"" + Path.Combine(Path.GetDirectoryName(typeof(StartJobsTests).Assembly.Location), "ErpServer.exe") + "\" " + port + " --db \"" + folder + "erp.db\"") { UseShellExecute = false, RedirectStandardOutput = true });
-            site = "http://127.0.0.1:" + port + "/ERP/";
-            using (WebClient client = new WebClient())
-                for (int i = 0; i < 100; i++)
-                {
-                    try { client.DownloadString(site + "Login.aspx"); break; }
-                    catch (WebException) { Thread.Sleep(200); }
-                }
-        }
-
-        public void Dispose()
-        {
-            try { server.Kill(); } catch { }
+            site = session.Site;
+            folder = session.Folder;
         }
 
         // Closes the modal message boxes a job shows, as the user's OK would.
@@ -55,11 +38,8 @@ namespace App.Tests
 
         private void Configure()
         {
-            using (WebClient client = new WebClient())
-                foreach (string name in new[] { "RmProvider.xml", "app.xml", "ResourceData.xml", "CustomResourceData.xml", "QueryWin.xml", "QueryWinField.xml", "QueryWinSearch.xml", "LocalData.xml", "DefineInfo.xml", "MobileDefineInfo.xml" })
-                    File.WriteAllText(folder + name, client.DownloadString(site + "UserControls/" + name));
             ConfigHelper.AppSettings["SystemAddress"] = site;
-            ApplicationHelper.HasSetuped = false; // another test's stand-in may have been set up first
+            ApplicationHelper.HasSetuped = false; // another test may have set the client up otherwise
             ApplicationHelper.InitializeConfiguration("ERP", site, folder, "ZH-CN");
         }
 
