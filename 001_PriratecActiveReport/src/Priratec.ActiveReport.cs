@@ -276,7 +276,7 @@ namespace Priratec.ActiveReport
                 }
                 for (int j = 0; j < dataSource.Tables[ 0 ].Rows.Count; j++)
                 {
-                    if ((j < ((this.m_InvNum * this.m_InvQty) - 1)) || (j >= ((this.m_InvNum * this.m_InvQty) - 1)))
+                    if ((j < ((this.m_InvNum - 1) * this.m_InvQty)) || (j >= (this.m_InvNum * this.m_InvQty)))
                     {
                         dataSource.Tables[ 0 ].Rows[ j ].Delete();
                     }
@@ -385,7 +385,7 @@ namespace Priratec.ActiveReport
                     }
                 }
                 object obj2 = null;
-                if (!string.IsNullOrEmpty(this.m_GroupField))
+                if (!string.IsNullOrEmpty(this.m_GroupField) && (dataSource.Tables[base.DataMember].Rows.Count > 0))
                 {
                     obj2 = dataSource.Tables[base.DataMember].Rows[dataSource.Tables[base.DataMember].Rows.Count - 1][this.m_GroupField];
                 }
