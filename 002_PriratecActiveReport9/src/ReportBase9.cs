@@ -1215,7 +1215,7 @@ namespace Priratec.ActiveReport9
 		}
 		public string GetUpAmtn(decimal pAmtn, string unit)
 		{
-			return Cap(pAmtn.ToString(), true);
+			return Cap(pAmtn.ToString(), true).Replace("圆", unit);
 		}
 		#endregion
 
@@ -1650,6 +1650,9 @@ namespace Priratec.ActiveReport9
 			RectangleF r = new RectangleF(0f, 0f, width, height);
 			g.DrawString(text, font, brush, r, format);
 			g.Dispose();
+			font.Dispose();
+			brush.Dispose();
+			format.Dispose();
 			return bitmap;
 		}
 		#endregion
@@ -2067,7 +2070,7 @@ namespace Priratec.ActiveReport9
 			}
 			if (m_InvNum != 0 && m_InvQty != 0)
 			{				
-				if ((decimal)m_InvNum != Math.Ceiling((decimal)(ds.Tables[0].Rows.Count / m_InvQty)))
+				if ((decimal)m_InvNum != Math.Ceiling((decimal)ds.Tables[0].Rows.Count / m_InvQty))
 				{
 					for (int i = 0; i < this.Sections.Count; i++)
 					{
@@ -2095,7 +2098,7 @@ namespace Priratec.ActiveReport9
 
 				for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
 				{
-					if (i < m_InvNum * m_InvQty - 1 || i >= m_InvNum * m_InvQty - 1)
+					if (i < (m_InvNum - 1) * m_InvQty || i >= m_InvNum * m_InvQty)
 					{
 						ds.Tables[0].Rows[i].Delete();
 					}
@@ -2232,7 +2235,7 @@ namespace Priratec.ActiveReport9
 					}
 				}
 				object groupFieldValue=null;
-				if (!string.IsNullOrEmpty(m_GroupField))
+				if (!string.IsNullOrEmpty(m_GroupField) && ds.Tables[this.DataMember].Rows.Count > 0)
 				{
 					groupFieldValue = ds.Tables[this.DataMember].Rows[ds.Tables[this.DataMember].Rows.Count - 1][m_GroupField];
 				}
@@ -2327,7 +2330,7 @@ namespace Priratec.ActiveReport9
 					GrapeCity.ActiveReports.PageReport _pageReport = Report as GrapeCity.ActiveReports.PageReport;
 					if (_pageReport.Report.Classes.Count > 0)
 					{
-						for (int i = 0; i < _pageReport.Report.Classes.Count; i++)
+						for (int i = _pageReport.Report.Classes.Count - 1; i >= 0; i--)
 						{
 							_pageReport.Report.Classes.RemoveAt(i);
 						}
