@@ -69,7 +69,7 @@ namespace Priratec.Common.CommonVar
             get { return this.m_sqlWhere; }
             set
             {
-                int first = value.ToUpper().IndexOf("WHERE");
+                int first = value.Trim().ToUpper().IndexOf("WHERE");
                 if (first >= 0 && first < 8)
                     this.m_sqlWhere = value.Trim().Substring(first + 6);
                 else
@@ -118,7 +118,7 @@ namespace Priratec.Common.CommonVar
                 StringBuilder sbTemp = new StringBuilder();
                 for (int i = 0; i < sRemainder.Length; i++)
                 {
-                    char c = sRemainder[i];
+                    char c = (sRemainder[i] == '\r' || sRemainder[i] == '\n') ? ' ' : sRemainder[i];
                     if (c == '\r' || c == '\n')
                     {
                         sbTemp.Append(c);
@@ -278,16 +278,18 @@ namespace Priratec.Common.CommonVar
 
         public static DataSet LoadDataSetFromFile(string FileName)
         {
+            IsolatedStorageFile isf = null;
+            IsolatedStorageFileStream isfs = null;
             try
             {
-                IsolatedStorageFile isf = IsolatedStorageFile.GetStore(
+                isf = IsolatedStorageFile.GetStore(
                     IsolatedStorageScope.Domain | IsolatedStorageScope.Assembly | IsolatedStorageScope.User, null, null);
                 if (FileName.ToUpper().LastIndexOf(".XML") == -1)
                 {
                     FileName += ".XML";
                 }
                 FileName = StorageISF + "\\" + FileName;
-                IsolatedStorageFileStream isfs = new IsolatedStorageFileStream(FileName, FileMode.Open, isf);
+                isfs = new IsolatedStorageFileStream(FileName, FileMode.Open, isf);
 
                 XmlReaderSettings settings = new XmlReaderSettings();
                 settings.DtdProcessing = DtdProcessing.Prohibit;
@@ -304,6 +306,10 @@ namespace Priratec.Common.CommonVar
             }
             catch
             {
+                if (isfs != null)
+                    isfs.Close();
+                if (isf != null)
+                    isf.Close();
                 return null;
             }
 
@@ -350,15 +356,16 @@ namespace Priratec.Common.CommonVar
             }
             if (System.Text.Encoding.UTF8.GetBytes(str).Length <= count * 2)
             {
-                return str;
+                return str.Substring(Math.Min(Math.Max(start, 0), str.Length));
             }
             StringBuilder strBuilder = new StringBuilder();
+            int byteCount = 0;
             for (int i = start; i < str.Length; ++i)
             {
                 char ch = str[i];
                 strBuilder.Append(ch);
-                start += System.Text.Encoding.UTF8.GetBytes(new char[] { ch }).Length;
-                if (start >= count * 2)
+                byteCount += System.Text.Encoding.UTF8.GetBytes(new char[] { ch }).Length;
+                if (byteCount >= count * 2)
                 {
                     break;
                 }
@@ -457,6 +464,7 @@ namespace Priratec.Common.CommonVar
             : base(info, context)
         {
             this.CaseSensitive = true;
+            this.SetSysDecimalDigits();
             try
             {
                 this.SetSysDecimalDigits((string)info.GetValue("decimalDigits", typeof(string)));
