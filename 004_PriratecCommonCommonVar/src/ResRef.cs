@@ -5,6 +5,7 @@ namespace Priratec.Common.CommonVar
     using System.Reflection;
     using System.Resources;
     using System.Text;
+    using System.Text.RegularExpressions;
 
     public class ResRef
     {
@@ -54,7 +55,7 @@ namespace Priratec.Common.CommonVar
             {
                 key = key.Substring(5);
             }
-            if (key.LastIndexOf(";") == (key.Length - 1))
+            if ((key.Length > 0) && (key.LastIndexOf(";") == (key.Length - 1)))
             {
                 key = key.Substring(0, key.Length - 1);
             }
@@ -84,7 +85,7 @@ namespace Priratec.Common.CommonVar
                 int index = str3.IndexOf("TEXT=");
                 int startIndex = str3.IndexOf("PARAM=");
                 string str4 = string.Empty;
-                if ((index > 0) && (startIndex > 0))
+                if ((index > startIndex) && (startIndex > 0))
                 {
                     str4 = str2.Substring(startIndex + 6, index - (startIndex + 6));
                 }
@@ -111,7 +112,7 @@ namespace Priratec.Common.CommonVar
                     {
                         if (index > 0)
                         {
-                            builder.Append(str2.Substring(index));
+                            builder.Append(str2.Substring(index + 5));
                         }
                         else
                         {
@@ -123,7 +124,7 @@ namespace Priratec.Common.CommonVar
                         string str6 = str4.ToUpper();
                         if (((startIndex > 0) && !string.IsNullOrEmpty(str4)) && (str6.IndexOf("PARAM=") >= 0))
                         {
-                            str4 = str6.Replace("PARAM=", "^");
+                            str4 = Regex.Replace(str4, "PARAM=", "^", RegexOptions.IgnoreCase);
                             string[] strArray = str4.Split(new char[] { '^' });
                             for (int i = 0; i < (strArray.Length - 1); i++)
                             {

@@ -249,7 +249,7 @@ namespace Priratec.Common.CommonVar
                 int index = str3.IndexOf("TEXT=");
                 int startIndex = str3.IndexOf("PARAM=");
                 string str4 = string.Empty;
-                if ((index > 0) && (startIndex > 0))
+                if ((index > startIndex) && (startIndex > 0))
                 {
                     str4 = str2.Substring(startIndex + 6, index - (startIndex + 6));
                 }
@@ -277,7 +277,7 @@ namespace Priratec.Common.CommonVar
                     {
                         if (index > 0)
                         {
-                            sb.Append(str2.Substring(index));
+                            sb.Append(str2.Substring(index + 5));
                         }
                         else
                         {
