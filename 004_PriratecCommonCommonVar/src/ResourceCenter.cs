@@ -6,6 +6,7 @@ namespace Priratec.Common.CommonVar
     using System.IO;
     using System.Resources;
     using System.Text;
+    using System.Text.RegularExpressions;
     using System.Threading;
     using System.Xml;
 
@@ -43,6 +44,7 @@ namespace Priratec.Common.CommonVar
                         {
                             name = "en-US";
                         }
+                        path = string.Format("{0}/{1}.{2}.resources", resourceBasePath, node.Attributes["BaseName"].Value, name);
                     }
                     if (File.Exists(path))
                     {
@@ -290,7 +292,7 @@ namespace Priratec.Common.CommonVar
                         string str7 = str4.ToUpper();
                         if (((startIndex > 0) && !string.IsNullOrEmpty(str4)) && (str7.IndexOf("PARAM=") >= 0))
                         {
-                            str4 = str7.Replace("PARAM=", "^");
+                            str4 = Regex.Replace(str4, "PARAM=", "^", RegexOptions.IgnoreCase);
                             string[] strArray = str4.Split(new char[] { '^' });
                             for (num4 = 0; num4 < (strArray.Length - 1); num4++)
                             {
