@@ -83,12 +83,13 @@ namespace Priratec.Common.CommonVar
             try
             {
                 XmlDocument m_Doc = XmlDocumentHelper.Load(sFileName);
-                __Fields.Clear();
+                Hashtable fields = new Hashtable();
                 XmlNodeList nodes = m_Doc.SelectNodes("/configuration/appSettings/add");
                 foreach (XmlNode node in nodes)
                 {
-                    __Fields.Add(node.Attributes[0].Value, node.Attributes[1].Value);
+                    fields.Add(node.Attributes["key"].Value, node.Attributes["value"].Value);
                 }
+                __Fields = fields;
             }
             catch (Exception e)
             {
