@@ -15,7 +15,7 @@ namespace Priratec.Common.Utility
 		/// <summary>
 		/// 記錄快取存在時間的 HashTable
 		/// </summary>
-		private static Hashtable _htLifeTime = new Hashtable();
+		private static Hashtable _htLifeTime = Hashtable.Synchronized(new Hashtable());
 		public static XmlDocument XmlDoc = null; //快取的Xml的設定檔
 
 		/// <summary>
@@ -62,11 +62,12 @@ namespace Priratec.Common.Utility
                     for (int i = 0; i < XmlDoc.DocumentElement.ChildNodes.Count; i++)
                     {
                         XmlElement xe = XmlDoc.DocumentElement.ChildNodes[i] as XmlElement;
-                        if (cacheKey.ToUpper().StartsWith(xe.Name.ToUpper()))
+                        if (xe != null && cacheKey.ToUpper().StartsWith(xe.Name.ToUpper()))
                         {
                             if (xe.GetAttribute("USE_CACHE") == "T")
                             {
-                                int itemp = Convert.ToInt32(xe.GetAttribute("LIFE_TIME"));
+                                string life = xe.GetAttribute("LIFE_TIME");
+                                int itemp = life.Length == 0 ? iminutes : Convert.ToInt32(life);
                                 if (itemp > 0)
                                 {
                                     iminutes = itemp;
@@ -130,11 +131,12 @@ namespace Priratec.Common.Utility
                     for (int i = 0; i < XmlDoc.DocumentElement.ChildNodes.Count; i++)
                     {
                         XmlElement xe = XmlDoc.DocumentElement.ChildNodes[i] as XmlElement;
-                        if (cacheKey.ToUpper().StartsWith(xe.Name.ToUpper()))
+                        if (xe != null && cacheKey.ToUpper().StartsWith(xe.Name.ToUpper()))
                         {
                             if (xe.GetAttribute("USE_CACHE") == "T")
                             {
-                                int itemp = Convert.ToInt32(xe.GetAttribute("LIFE_TIME"));
+                                string life = xe.GetAttribute("LIFE_TIME");
+                                int itemp = life.Length == 0 ? iminutes : Convert.ToInt32(life);
                                 if (itemp > 0)
                                 {
                                     iminutes = itemp;
@@ -241,7 +243,7 @@ namespace Priratec.Common.Utility
 				}
 				catch(Exception ex)
 				{
-					_htLifeTime[xe.Name.ToUpper()]=1440; //未設定的快取時效為24小時
+					if (xe != null) _htLifeTime[xe.Name.ToUpper()]=1440; //未設定的快取時效為24小時
 				}
 
 			}	
@@ -271,7 +273,7 @@ namespace Priratec.Common.Utility
                 for (int i = 0; i < XmlDoc.DocumentElement.ChildNodes.Count; i++)
                 {
                     XmlElement xe = XmlDoc.DocumentElement.ChildNodes[i] as XmlElement;
-                    if (cacheKey.ToUpper().StartsWith(xe.Name.ToUpper()))
+                    if (xe != null && cacheKey.ToUpper().StartsWith(xe.Name.ToUpper()))
                     {
                         if (xe.GetAttribute("USE_CACHE") != "T")
                         {
