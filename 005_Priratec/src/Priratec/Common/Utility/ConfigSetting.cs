@@ -101,7 +101,7 @@ namespace Priratec.Common.Utility
 			if (string.IsNullOrEmpty(condition))
 			{
 				XmlNodeList nodeList = xmlElement.SelectNodes("//" + elementName);
-				if (nodeList != null)
+				if (nodeList != null && nodeList.Count > 0)
 				{
 					returnElement = (XmlElement)nodeList[0];
 				}
@@ -109,7 +109,7 @@ namespace Priratec.Common.Utility
 				{
 					XmlElement itemElement =_xmlDoc.CreateElement(elementName);
 					xmlElement.AppendChild(itemElement);
-					returnElement =xmlElement;
+					returnElement =itemElement;
 				}
 			}
 			else
@@ -175,7 +175,7 @@ namespace Priratec.Common.Utility
                 bool isLogon = iClass.Logon(windowUser, windowDomain, windowPwd);
                 if (isLogon)
                 {
-                    if (File.GetAttributes(_path) != FileAttributes.ReadOnly)
+                    if ((File.GetAttributes(_path) & FileAttributes.ReadOnly) == FileAttributes.ReadOnly)
                     {
                         File.SetAttributes(_path, FileAttributes.Archive);
                     }
