@@ -53,7 +53,11 @@ namespace Priratec.Common.Utility.WMI
                     searcher = new ManagementObjectSearcher(scope, query);
                 }
 
-                result = searcher.Get().Count > 0;
+                using (searcher)
+                using (ManagementObjectCollection collection = searcher.Get())
+                {
+                    result = collection.Count > 0;
+                }
 
 
             }
