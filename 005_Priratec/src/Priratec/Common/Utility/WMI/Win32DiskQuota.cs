@@ -32,7 +32,8 @@ namespace Priratec.Common.Utility.WMI
 
                     foreach (ManagementObject wmi_HD in searcher.Get())
                     {
-                        win32AccountUser = wmi_HD;
+                        if (win32AccountUser == null || true.Equals(wmi_HD["LocalAccount"]))
+                            win32AccountUser = wmi_HD;
 
                     }
 
