@@ -115,6 +115,11 @@ namespace Priratec.Windows.Forms
                         while (i <= addList.Count - 1)
                         {
                             XmlNode addNode = addList.Item(i);
+                            if (addNode.Name != "add" || addNode.Attributes["key"] == null)
+                            {
+                                i++;
+                                continue;
+                            }
                             var key = addNode.Attributes["key"].Value;
                             // The indexer returns null for an absent key, and also for a key
                             // stored with a null value, so both kinds of node are removed.
@@ -134,6 +139,10 @@ namespace Priratec.Windows.Forms
                             bool isExist = false;
                             foreach (XmlNode XNode in addList)
                             {
+                                if (XNode.Name != "add" || XNode.Attributes["key"] == null)
+                                {
+                                    continue;
+                                }
                                 string Attrvalue = XNode.Attributes["key"].Value;
                                 if (Key == Attrvalue)
                                 {
