@@ -121,6 +121,8 @@ namespace Priratec.Windows.Forms
                 m_CurPan.Controls.Clear();
                 m_CurPan.oListLineInfo.Clear();
                 m_CurPan.BgImg = null;
+                this.ReleaseImage(m_CurPan.Bg1Img);
+                this.ReleaseImage(m_CurPan.TitleBG);
                 m_CurPan.Bg1Img = null;
                 m_CurPan.TitleBG = null;
                 m_CurPan.Title = "";
@@ -133,9 +135,11 @@ namespace Priratec.Windows.Forms
             this.pnlContainer.BgImg = null;
             if (m_CurPan != null)
             {
-                m_CurPan.Bg1Img = null;
-                m_CurPan.TitleBG = null;
-                m_CurPan.Title = "";
+                this.ReleaseImage(this.pnlContainer.Bg1Img);
+                this.ReleaseImage(this.pnlContainer.TitleBG);
+                this.pnlContainer.Bg1Img = null;
+                this.pnlContainer.TitleBG = null;
+                this.pnlContainer.Title = "";
             }
             SetImage(pnlContainer);
             // pnlContainer is skipped because it belongs to the designer's control tree and is
@@ -201,6 +205,10 @@ namespace Priratec.Windows.Forms
             // designer's pnlContainer is reused instead of creating a new panel.
             if (m_panList.Count <= 0)
             {//第一次
+                if (m_CurPan != null && !m_CurPan.IsDisposed)
+                {
+                    m_CurPan.Visible = false;
+                }
                 pnlContainer.Controls.Clear();
                 pnlContainer.MyThemeType = ThemeType.Normal;
                 m_CurPan = this.pnlContainer;
@@ -353,7 +361,10 @@ namespace Priratec.Windows.Forms
                     // the rest, so for a 1000-pixel-wide bar TitleBG starts at x 270 with width
                     // 730.
                     g.DrawImage(m_CurPan.Bg1Img, 0, 0, 270, panel1.Height);
-                    g.DrawImage(m_CurPan.TitleBG, 270, 0, panel1.Width - 270, panel1.Height);
+                    if (m_CurPan.TitleBG != null)
+                    {
+                        g.DrawImage(m_CurPan.TitleBG, 270, 0, panel1.Width - 270, panel1.Height);
+                    }
                 }
             }
         }
@@ -397,6 +408,7 @@ namespace Priratec.Windows.Forms
                 {
                     sThemeImage = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\" + sThemeDir + "\\TitleBG.jpg";
                 }
+                this.ReleaseImage(m_CurPan.TitleBG);
                 if (File.Exists(sThemeImage))
                 {
                     m_CurPan.TitleBG = Image.FromFile(sThemeImage);
@@ -409,6 +421,7 @@ namespace Priratec.Windows.Forms
                 {
                     sThemeImage = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\" + sThemeDir + "\\BG1.jpg";
                 }
+                this.ReleaseImage(m_CurPan.Bg1Img);
                 if (File.Exists(sThemeImage))
                 {
                     m_CurPan.Bg1Img = Image.FromFile(sThemeImage);
@@ -565,6 +578,23 @@ namespace Priratec.Windows.Forms
             }
             return "";
         }
+
+        private void ReleaseImage(Image pImage)
+        {
+            if (pImage == null)
+            {
+                return;
+            }
+            if (panel1.BackgroundImage == pImage)
+            {
+                panel1.BackgroundImage = null;
+            }
+            if (panel2.BackgroundImage == pImage)
+            {
+                panel2.BackgroundImage = null;
+            }
+            pImage.Dispose();
+        }
             
         /// <summary>
         /// Handles the menu items of DesFlowMenu buttons; only leaf items with a Tag open anything,
@@ -661,8 +691,9 @@ namespace Priratec.Windows.Forms
         private void btnRefresh_Click(object sender, EventArgs e)
         {
             // Without a drawn panel there is nothing to redraw.
-            if (m_CurPan != null)
+            if (m_CurPan != null && !m_CurPan.IsDisposed)
             {
+                while (m_CurPan.Controls.Count > 0) m_CurPan.Controls[0].Dispose();
                 m_CurPan.Controls.Clear();
                 m_CurPan.oListLineInfo.Clear();
                 m_CurPan.Refresh();
