@@ -192,6 +192,10 @@ namespace Priratec.Windows.Forms
             {
                 // 刷新介面            
                 // 清除畫面
+                if (m_CurPan != null && !m_CurPan.IsDisposed)
+                {
+                    m_CurPan.Visible = false;
+                }
                 pnlContainer.Controls.Clear();
                 // First load: the designer panel becomes the panel for this program and is cached
                 // under its id, so no new FMPanel is created here.
@@ -231,6 +235,8 @@ namespace Priratec.Windows.Forms
                     }
                     
                     tplMain.RowStyles[1].Height = m_CurPan.Height;
+                    pnlMain.Width = m_CurPan.Width;
+                    pnlMain.Height = m_CurPan.Height;
                 }
                 else
                 {
@@ -336,7 +342,8 @@ namespace Priratec.Windows.Forms
                         // stretched over the rest. Example: with a 1000-pixel header, TitleBG is
                         // drawn at x 270 with width 730.
                         g.DrawImage(m_CurPan.Bg1Img, 0, 0, 270, panel1.Height);
-                        g.DrawImage(m_CurPan.TitleBG, 270, 0, panel1.Width - 270, panel1.Height);
+                        if (m_CurPan.TitleBG != null)
+                            g.DrawImage(m_CurPan.TitleBG, 270, 0, panel1.Width - 270, panel1.Height);
                         break;
                     default:
                         break;
@@ -393,6 +400,7 @@ namespace Priratec.Windows.Forms
                 }
                 // When ThemeImage is empty, tImagePath stays "", File.Exists returns false, and
                 // both header images become null.
+                if (m_CurPan.TitleBG != null) { m_CurPan.TitleBG.Dispose(); m_CurPan.TitleBG = null; }
                 if (System.IO.File.Exists(tImagePath) == true)
                 {
                     m_CurPan.TitleBG = Image.FromFile(tImagePath);
@@ -406,6 +414,7 @@ namespace Priratec.Windows.Forms
                 {
                     tImagePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\" + sThemeName + "\\BG1.jpg";
                 }
+                if (m_CurPan.Bg1Img != null) { m_CurPan.Bg1Img.Dispose(); m_CurPan.Bg1Img = null; }
                 if (System.IO.File.Exists(tImagePath) == true)
                 {
                     m_CurPan.Bg1Img = Image.FromFile(tImagePath);
@@ -687,13 +696,14 @@ namespace Priratec.Windows.Forms
             // Refresh empties the current panel's controls and line data, then redraws it from a
             // freshly requested layout document, picking up server-side changes without switching
             // programs.
-            if (m_CurPan != null)
+            if (m_CurPan != null && !m_CurPan.IsDisposed)
             {
+                while (m_CurPan.Controls.Count > 0) m_CurPan.Controls[0].Dispose();
                 m_CurPan.Controls.Clear();
                 m_CurPan.oListLineInfo.Clear();
                 m_CurPan.Refresh();
             }
-            if (m_CurPan == null)
+            if (m_CurPan == null || m_CurPan.IsDisposed)
                 return;
             DrawMenu();
             m_CurPan.Refresh();
