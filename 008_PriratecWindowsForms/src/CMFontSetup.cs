@@ -75,7 +75,7 @@ namespace Priratec.Windows.Forms
                 ConfigHelper.AppSettings["DefaultFont"] = "Large";
             }
 
-            if (rbCustom.Checked)
+            if (rbCustom.Checked && rbCustom.Tag != null)
             {
                 // The Tag holds the font text that btnCustom_Click stored.
                 ConfigHelper.AppSettings["DefaultFont"] = rbCustom.Tag.ToString();
@@ -124,7 +124,7 @@ namespace Priratec.Windows.Forms
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void btnCustom_Click(object sender, EventArgs e)
         {
-            FontDialog fd = new FontDialog();
+            using (FontDialog fd = new FontDialog())
             if (fd.ShowDialog(this) == DialogResult.OK)
             {
                 FontConverter fc = new FontConverter();
