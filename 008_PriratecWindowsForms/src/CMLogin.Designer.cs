@@ -252,14 +252,15 @@ namespace Priratec.Windows.Forms
                 string macAddress = " ";
                 try
                 {
-                    ManagementClass mc;
-                    mc = new ManagementClass("Win32_NetworkAdapterConfiguration");
-                    ManagementObjectCollection moc = mc.GetInstances();
-                    foreach (ManagementObject mo in moc)
+                    using (ManagementClass mc = new ManagementClass("Win32_NetworkAdapterConfiguration"))
+                    using (ManagementObjectCollection moc = mc.GetInstances())
                     {
-                        if ((bool)mo["IPEnabled"])
+                        foreach (ManagementObject mo in moc)
                         {
-                            macAddress = mo["MacAddress"].ToString().Replace(':', '-');
+                            if ((bool)mo["IPEnabled"])
+                            {
+                                macAddress = mo["MacAddress"].ToString().Replace(':', '-');
+                            }
                             mo.Dispose();
                         }
                     }
@@ -431,7 +432,7 @@ namespace Priratec.Windows.Forms
                         OnlineSvc.OnlineClock rmt = new OnlineSvc.OnlineClock();
                         rmt.Url = ConfigHelper.AppSettings["OnlineSvcAddress"] + @"\public\OnlineClock.asmx";
 
-                        string credential = string.Format("<ROOT><USR>{0}</USR> <PWD>{1}</PWD></ROOT>", this.txtUserNo.Text, this.txtPswd.Text);
+                        string credential = string.Format("<ROOT><USR>{0}</USR> <PWD>{1}</PWD></ROOT>", System.Security.SecurityElement.Escape(this.txtUserNo.Text), System.Security.SecurityElement.Escape(this.txtPswd.Text));
                         string rtn = rmt.GetLoginInfo(OSHelper.EncryptRSA(credential, OSHelper.RsaPublicKey));
 
                         XmlDocument rtnDoc = new XmlDocument();
@@ -450,7 +451,7 @@ namespace Priratec.Windows.Forms
                                 {
                                     compListFromReg.Rows.Add(new object[] { compNode.ChildNodes[0].InnerText, compNode.ChildNodes[1].InnerText });
                                 }
-                                if (compListFromReg.Rows.Count > 0)
+                                if (compListFromReg.Rows.Count > 1)
                                 {
                                     PriratecDataSet compDS = new PriratecDataSet();
                                     compDS.Tables.Add(compListFromReg);
@@ -466,7 +467,7 @@ namespace Priratec.Windows.Forms
                                         }
                                     }
                                 }
-                                else
+                                else if (compListFromReg.Rows.Count == 1)
                                 {
                                     this._compNo = compListFromReg.Rows[0]["COMPNO"].ToString();
                                 }
@@ -707,11 +708,18 @@ namespace Priratec.Windows.Forms
                                             if (rk.GetValue(":Range") != null && rk.GetValue(":Range").ToString() == connUrlHost)
                                             {
                                                 isHas = true;
+                                                rk.Close();
                                                 break;
                                             }
-                                            //这里取最后的索引号以确保Key不会重复
-                                            Int32.TryParse(keys[i].Replace("Range", ""), out raIdx);
+                                            rk.Close();
+                                            //这里取最大的索引号以确保Key不会重复
+                                            Int32 keyIdx;
+                                            if (Int32.TryParse(keys[i].Replace("Range", ""), out keyIdx) && keyIdx > raIdx)
+                                            {
+                                                raIdx = keyIdx;
+                                            }
                                         }
+                                        hKeyRa.Close();
                                     }
                                     if (!isHas)
                                     {
@@ -719,6 +727,7 @@ namespace Priratec.Windows.Forms
                                         RegistryKey hKeyRp = newReg.CreateSubKey(@"Software\Microsoft\Windows\CurrentVersion\Internet Settings\ZoneMap\Ranges\Range" + (raIdx + 1), RegistryKeyPermissionCheck.ReadWriteSubTree);
                                         hKeyRp.SetValue(@"*", "2", RegistryValueKind.DWord);
                                         hKeyRp.SetValue(":Range", connUrlHost, RegistryValueKind.String);
+                                        hKeyRp.Close();
                                     }
                                 }
                             }
@@ -812,7 +821,10 @@ namespace Priratec.Windows.Forms
             {
                 int x = rand.Next(image.Width);
                 int y = rand.Next(image.Height);
-                g.DrawRectangle(new Pen(Color.LightGray, 0), x, y, 1, 1);
+                using (Pen dotPen = new Pen(Color.LightGray, 0))
+                {
+                    g.DrawRectangle(dotPen, x, y, 1, 1);
+                }
             }
 
             //验证码
@@ -821,22 +833,31 @@ namespace Priratec.Windows.Forms
                 int cindex = rand.Next(7);
                 int findex = rand.Next(5);
 
-                Font f = new System.Drawing.Font(font[findex], 11, System.Drawing.FontStyle.Bold);
-                Brush b = new System.Drawing.SolidBrush(c[cindex]);
-
-                int ii = 2;
-                if ((i + 1) % 2 == 0)
+                using (Font f = new System.Drawing.Font(font[findex], 11, System.Drawing.FontStyle.Bold))
+                using (Brush b = new System.Drawing.SolidBrush(c[cindex]))
                 {
-                    ii = 2;
+                    int ii = 2;
+                    if ((i + 1) % 2 == 0)
+                    {
+                        ii = 2;
+                    }
+                    g.DrawString(checkCode.Substring(i, 1), f, b, 3 + (i * 12), ii);
                 }
-                g.DrawString(checkCode.Substring(i, 1), f, b, 3 + (i * 12), ii);
             }
-            g.DrawRectangle(new Pen(Color.Black, 0), 0, 0, image.Width - 1, image.Height - 1);
+            using (Pen borderPen = new Pen(Color.Black, 0))
+            {
+                g.DrawRectangle(borderPen, 0, 0, image.Width - 1, image.Height - 1);
+            }
 
             g.Dispose();
 
             this.picValidCode.Tag = checkCode;
+            Image oldImage = this.picValidCode.Image;
             this.picValidCode.Image = image;
+            if (oldImage != null)
+            {
+                oldImage.Dispose();
+            }
         }
 
         #endregion
@@ -923,7 +944,7 @@ namespace Priratec.Windows.Forms
                 this.txtPswd.Text = ConfigHelper.AppSettings["HR_USR_PWD"];
                 if (this.txtUserNo.Text != "")
                 {
-                    this.btnSubmit.PerformClick();
+                    this.btnSubmit_Click(this.btnSubmit, EventArgs.Empty);
                 }
             }
             else if (this._autoLogin && this._userId != "")
@@ -933,7 +954,7 @@ namespace Priratec.Windows.Forms
                 this.txtPswd.Text = this._password;
                 if (this._userId != "")
                 {
-                    this.btnSubmit.PerformClick();
+                    this.btnSubmit_Click(this.btnSubmit, EventArgs.Empty);
                 }
             }
 
@@ -989,6 +1010,7 @@ namespace Priratec.Windows.Forms
         #region LoadComp 取得帐套列表
         private DataSet LoadComp()
         {
+            this.ccmComp.SelectedIndexChanged -= ccmComp_SelectedIndexChanged;
             this.ccmComp.DataSource = null;
             Dictionary<string, object> condition = new Dictionary<string, object>();
             condition["GETCOMPLIST"] = null;
@@ -1271,9 +1293,9 @@ namespace Priratec.Windows.Forms
             if (this.ccmEnvironment.Items.Count > 0)
             {
                 string _adr = this.GetWebAddress();
-                if (_adr.Length > 0)
+                if (_adr != (string)null)
                 {
-                    if (_adr != (string)null)
+                    if (_adr.Length > 0)
                     {
                         this.ccmEnvironment.SelectedItem = _adr;
                         this.txtEnvironment.Text = _adr;
@@ -1300,7 +1322,11 @@ namespace Priratec.Windows.Forms
                     }
                     else
                     {
+                        this.ccmComp.SelectedIndexChanged -= ccmComp_SelectedIndexChanged;
+                        this.ccmComp.DataSource = null;
                         this.ccmComp.Items.Clear();
+                        this.ccmComp.SelectedIndexChanged += ccmComp_SelectedIndexChanged;
+                        this.ccmEnvironment.SelectedIndexChanged += ccmEnvironment_SelectedIndexChanged;
                     }
                 }
                 else
