@@ -298,14 +298,15 @@ namespace Priratec.Windows.Forms
                 #region 检查网卡
                 try
                 {
-                    System.Management.ManagementClass mc;
-                    mc = new System.Management.ManagementClass("Win32_NetworkAdapterConfiguration");
-                    System.Management.ManagementObjectCollection moc2 = mc.GetInstances();
-                    foreach (System.Management.ManagementObject mo in moc2)
+                    using (System.Management.ManagementClass mc = new System.Management.ManagementClass("Win32_NetworkAdapterConfiguration"))
+                    using (System.Management.ManagementObjectCollection moc2 = mc.GetInstances())
                     {
-                        if ((bool)mo["IPEnabled"])
+                        foreach (System.Management.ManagementObject mo in moc2)
                         {
-                            strMacAddress = mo["MacAddress"].ToString().Replace(':', '-');
+                            if ((bool)mo["IPEnabled"])
+                            {
+                                strMacAddress = mo["MacAddress"].ToString().Replace(':', '-');
+                            }
                             mo.Dispose();
                         }
                     }
@@ -484,7 +485,7 @@ namespace Priratec.Windows.Forms
                         OnlineClock os = new OnlineClock();
                         os.Url = ConfigHelper.AppSettings["OnlineSvcAddress"] + "\\public\\OnlineClock.asmx";
 
-                        string loginParam = string.Format("<ROOT><USR>{0}</USR> <PWD>{1}</PWD></ROOT>", _userNo, txtPswd.Text);
+                        string loginParam = string.Format("<ROOT><USR>{0}</USR> <PWD>{1}</PWD></ROOT>", System.Security.SecurityElement.Escape(_userNo), System.Security.SecurityElement.Escape(txtPswd.Text));
                         string result = os.GetLoginInfo(OSHelper.EncryptRSA(loginParam, OSHelper.RsaPublicKey));
                         xmldoc.LoadXml(OSHelper.DecryptRSA(result, OSHelper.RsaKey));
                     }
@@ -526,7 +527,7 @@ namespace Priratec.Windows.Forms
                                 }
 
                             }
-                            else
+                            else if (dtComp.Rows.Count == 1)
                             {
                                 _compNo = dtComp.Rows[0]["COMPNO"].ToString();
                             }
@@ -808,6 +809,7 @@ namespace Priratec.Windows.Forms
                                 if (rk != null)
                                 {
                                     string[] names = rk.GetSubKeyNames();
+                                    rk.Close();
                                     RegistryKey childrk = null;
                                    
                                     for (int i = 0; i < names.Length; i++)
@@ -816,9 +818,13 @@ namespace Priratec.Windows.Forms
                                         if (childrk.GetValue(":Range") != null && childrk.GetValue(":Range").ToString() == host)
                                         {
                                             isExit = true;
+                                            childrk.Close();
                                             break;
                                         }
-                                        int.TryParse(names[i].Replace("Range", ""), out Count);
+                                        childrk.Close();
+                                        int rangeNo;
+                                        if (int.TryParse(names[i].Replace("Range", ""), out rangeNo) && rangeNo > Count)
+                                            Count = rangeNo;
                                     }
                                 }
 
@@ -827,6 +833,7 @@ namespace Priratec.Windows.Forms
                                     RegistryKey rk1 = ierk.CreateSubKey(@"Software\Microsoft\Windows\CurrentVersion\Internet Settings\ZoneMap\Ranges\Range" + (Count + 1), RegistryKeyPermissionCheck.ReadWriteSubTree);
                                     rk1.SetValue("*", "2", RegistryValueKind.DWord);
                                     rk1.SetValue(":Range", host, RegistryValueKind.String);
+                                    rk1.Close();
                                 }
                             }
                         }
@@ -917,7 +924,8 @@ namespace Priratec.Windows.Forms
             {
                 int x = rand.Next(image.Width);//设定x坐标
                 int y = rand.Next(image.Height);//设定y坐标
-                g.DrawRectangle(new Pen(Color.LightGray, 0), x, y, 1, 1);//绘制验证码干扰点 
+                using (Pen p = new Pen(Color.LightGray, 0))
+                    g.DrawRectangle(p, x, y, 1, 1);//绘制验证码干扰点
             }
 
             for (int i = 0; i < checkCode.Length; i++)
@@ -933,11 +941,17 @@ namespace Priratec.Windows.Forms
                 else
                     _xHeight = 2;
                 g.DrawString(checkCode.Substring(i, 1), f, b, 3 + (i * 12), _xHeight);//绘制文本信息
+                f.Dispose();
+                b.Dispose();
             }
-            g.DrawRectangle(new Pen(Color.Black, 0), 0, 0, image.Width - 1, image.Height - 1);//绘制矩形边框
+            using (Pen border = new Pen(Color.Black, 0))
+                g.DrawRectangle(border, 0, 0, image.Width - 1, image.Height - 1);//绘制矩形边框
             g.Dispose();//消除图形对象占用的空间信息
             picValidCode.Tag = checkCode;//获取验证码字符串
+            Image oldImage = picValidCode.Image;
             picValidCode.Image = image;//显示图片
+            if (oldImage != null)
+                oldImage.Dispose();
         }
         #endregion
 
@@ -1007,7 +1021,7 @@ namespace Priratec.Windows.Forms
                 this.txtPswd.Text = ConfigHelper.AppSettings["HR_USR_PWD"];
                 if (this.txtUserNo.Text != "")
                 {
-                    this.btnSubmit.PerformClick();
+                    this.btnSubmit_Click(this.btnSubmit, EventArgs.Empty);
                 }
             }
             else if (_autoLogin && _userId != "")
@@ -1016,7 +1030,7 @@ namespace Priratec.Windows.Forms
                 this.txtPswd.Text = _password;
                 if (_userId != "")
                 {
-                    this.btnSubmit.PerformClick();
+                    this.btnSubmit_Click(this.btnSubmit, EventArgs.Empty);
                 }
             }
 
@@ -1064,6 +1078,7 @@ namespace Priratec.Windows.Forms
 
         private DataSet LoadComp()
         {
+            ccmComp.SelectedIndexChanged -= ccmComp_SelectedIndexChanged;
             ccmComp.DataSource = null;
             Dictionary<string, object> _param = new Dictionary<string, object>();
             _param["GETCOMPLIST"] = null;
@@ -1340,9 +1355,9 @@ namespace Priratec.Windows.Forms
             if (ccmEnvironment.Items.Count > 0)
             {
                 string name = GetWebAddress();
-                if (name.Length > 0)
+                if (name != null)
                 {
-                    if (name != null)
+                    if (name.Length > 0)
                     {
                         ccmEnvironment.SelectedItem = name;
                         txtEnvironment.Text = name;
@@ -1362,7 +1377,13 @@ namespace Priratec.Windows.Forms
                 {
                     ccmEnvironment.SelectedIndexChanged -= ccmEnvironment_SelectedIndexChanged;
                     if (CheckSystemAddress(ccmEnvironment.SelectedItem.ToString())) { SaveInfo(ccmEnvironment.SelectedItem.ToString()); Application.Exit(); }
-                    else ccmComp.Items.Clear();
+                    else
+                    {
+                        ccmComp.SelectedIndexChanged -= ccmComp_SelectedIndexChanged;
+                        ccmComp.DataSource = null;
+                        ccmComp.Items.Clear();
+                        ccmEnvironment.SelectedIndexChanged += ccmEnvironment_SelectedIndexChanged;
+                    }
                 }
                 else
                 {
@@ -1519,6 +1540,7 @@ namespace Priratec.Windows.Forms
                     else if (ctouch.LoginAction == ELoginAction.Exit)
                         btnExit_Click(sender, e);
                 }
+                ctouch.Dispose();
             }
         }
 
@@ -1718,7 +1740,7 @@ namespace Priratec.Windows.Forms
 
         private string CallSV_GetLoginInfo(string _userNo)
         {
-            string loginParam = string.Format("<ROOT><USR>{0}</USR> <PWD>{1}</PWD></ROOT>", txtUserNo.Text.TrimEnd(), txtPswd.Text);
+            string loginParam = string.Format("<ROOT><USR>{0}</USR> <PWD>{1}</PWD></ROOT>", System.Security.SecurityElement.Escape(txtUserNo.Text.TrimEnd()), System.Security.SecurityElement.Escape(txtPswd.Text));
             byte[] bytes = Encoding.UTF8.GetBytes(loginParam);
             loginParam = Convert.ToBase64String(bytes);
             OnlineClock os = new OnlineClock();
