@@ -246,6 +246,19 @@ namespace Priratec.Windows.Forms
 
                             ConfigHelper.AppSettings["DefaultLogin"] = "Touch";
 
+                            if (btnLang0.ForeColor == Color.Blue)
+                            {
+                                _language = "ZH-CN";
+                            }
+                            else if (btnLang1.ForeColor == Color.Blue)
+                            {
+                                _language = "ZH-TW";
+                            }
+                            else if (btnLang2.ForeColor == Color.Blue)
+                            {
+                                _language = "EN-US";
+                            }
+
                             if (CaseInsensitiveComparer.Default.Compare(_oldLangId, _language) != 0)
                             {
                                 m_hasChangeLang = true;
@@ -275,13 +288,15 @@ namespace Priratec.Windows.Forms
                 string _macAddress = " ";
                 try
                 {
-                ManagementClass mc = new ManagementClass("Win32_NetworkAdapterConfiguration");
-                ManagementObjectCollection moc = mc.GetInstances();
-                foreach (ManagementObject mo in moc)
+                using (ManagementClass mc = new ManagementClass("Win32_NetworkAdapterConfiguration"))
+                using (ManagementObjectCollection moc = mc.GetInstances())
                 {
-                    if ((bool)mo["IPEnabled"])
+                    foreach (ManagementObject mo in moc)
                     {
-                        _macAddress = mo["MacAddress"].ToString().Replace(':', '-');
+                        if ((bool)mo["IPEnabled"])
+                        {
+                            _macAddress = mo["MacAddress"].ToString().Replace(':', '-');
+                        }
                         mo.Dispose();
                     }
                 }
@@ -379,6 +394,7 @@ namespace Priratec.Windows.Forms
                                 if (UserRnageKey != null)
                                 {
                                     string[] RangeNames = UserRnageKey.GetSubKeyNames();
+                                    UserRnageKey.Close();
                                     RegistryKey tempKey = null;
                                     for (int i = 0; i < RangeNames.Length; i++)
                                     {
@@ -387,9 +403,15 @@ namespace Priratec.Windows.Forms
                                         if (tempKey.GetValue(":Range") != null && tempKey.GetValue(":Range").ToString() == UriHost)
                                         {
                                             isExist = true;
+                                            tempKey.Close();
                                             break;
                                         }
-                                        int.TryParse(RangeNames[i].Replace("Range", ""), out rangIndex);
+                                        tempKey.Close();
+                                        int curIndex;
+                                        if (int.TryParse(RangeNames[i].Replace("Range", ""), out curIndex) && curIndex > rangIndex)
+                                        {
+                                            rangIndex = curIndex;
+                                        }
                                     }
                                 }
 
@@ -398,6 +420,7 @@ namespace Priratec.Windows.Forms
                                     RegistryKey UserRnageHostKey = UserCuWeebKey.CreateSubKey(@"Software\Microsoft\Windows\CurrentVersion\Internet Settings\ZoneMap\Ranges\" + "Range" + (rangIndex + 1), RegistryKeyPermissionCheck.ReadWriteSubTree);
                                     UserRnageHostKey.SetValue("*", "2", RegistryValueKind.DWord);
                                     UserRnageHostKey.SetValue(":Range", UriHost, RegistryValueKind.String);
+                                    UserRnageHostKey.Close();
                                 }
                             }
                         }
@@ -557,6 +580,7 @@ namespace Priratec.Windows.Forms
                     }
 
                 }
+                cm.Dispose();
 
             }
         }
