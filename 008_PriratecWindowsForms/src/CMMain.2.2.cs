@@ -261,6 +261,12 @@ namespace Priratec.Windows.Forms
                 }
                 tscbSelectComp.SelectedIndexChanged += tscbSelectComp_SelectedIndexChanged;
             }
+            else if (_selectCompIndex >= 0)
+            {
+                tscbSelectComp.SelectedIndexChanged -= tscbSelectComp_SelectedIndexChanged;
+                tscbSelectComp.SelectedIndex = _selectCompIndex;
+                tscbSelectComp.SelectedIndexChanged += tscbSelectComp_SelectedIndexChanged;
+            }
         }
 
         /// <summary>
