@@ -270,6 +270,12 @@ namespace Priratec.Windows.Forms
                 }
                 this.tscbSelectComp.SelectedIndexChanged += new EventHandler(this.tscbSelectComp_SelectedIndexChanged);
             }
+            else if (this._selectCompIndex >= 0)
+            {
+                this.tscbSelectComp.SelectedIndexChanged -= new EventHandler(this.tscbSelectComp_SelectedIndexChanged);
+                this.tscbSelectComp.SelectedIndex = this._selectCompIndex;
+                this.tscbSelectComp.SelectedIndexChanged += new EventHandler(this.tscbSelectComp_SelectedIndexChanged);
+            }
         }
 
         /// <summary>
@@ -412,9 +418,10 @@ namespace Priratec.Windows.Forms
                                     request.Proxy = defaultWebProxy;
                                 }
                                 string str10 = string.Empty;
-                                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                                HttpWebResponse response = null;
                                 try
                                 {
+                                    response = (HttpWebResponse)request.GetResponse();
                                     using (Stream responseStream = response.GetResponseStream())
                                     {
                                         Encoding encoding = Encoding.GetEncoding("utf-8");
@@ -427,6 +434,9 @@ namespace Priratec.Windows.Forms
                                             while (!reader.EndOfStream);
                                         }
                                     }
+                                }
+                                catch (WebException)
+                                {
                                 }
                                 finally
                                 {
@@ -490,6 +500,7 @@ namespace Priratec.Windows.Forms
                                 ctrl2.MenuID = "&pgm=INVTI_SIGN";
                                 screen.Controls.Add(ctrl2);
                                 screen.ShowDialog();
+                                screen.Dispose();
                                 Global.LoginUserHelper.LOGINID = string.Empty;
                                 base.Close();
                                 return;
