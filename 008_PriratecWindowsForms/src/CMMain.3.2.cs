@@ -423,9 +423,9 @@ namespace Priratec.Windows.Forms
                             }
                         }
 
-                        // If no band matches, the first band's first item is used. This needs at
-                        // least one band with at least one item; otherwise the indexer throws.
-                        if (!success)
+                        // If no band matches, the first band's first item is used, provided that
+                        // band exists and has at least one item.
+                        if (!success && OutlookList.Count > 0 && OutlookList[0].Items.Count > 0)
                         {
                             curCategroy = OutlookList[0].PGM;
                             curModule = OutlookList[0].Items[0].Text;
@@ -902,15 +902,17 @@ namespace Priratec.Windows.Forms
             wwwAddress += "&winKey=" + Security.EncodingCompData(winKey, "ONLINE");
             // Starts the IEXPLORE.EXE executable with the URL and the two switches. Process.Start
             // throws if the executable cannot be started.
-            var process = new Process()
+            using (var process = new Process()
             {
                 StartInfo = 
                 {
                     FileName = "IEXPLORE.EXE",
                     Arguments = wwwAddress + " -noframemerging  -sessionmerging"
                 }
-            };
-            process.Start();
+            })
+            {
+                process.Start();
+            }
         }
 
         #region 慢速執行緒
