@@ -828,7 +828,7 @@ namespace Priratec.Windows.Forms {
 									this.OutlookItemTitle_Click(o.Items[0].lbltitle, null);
 								}
 							}
-							if (!isRetMenu)
+							if (!isRetMenu && this.OutlookList.Count > 0 && this.OutlookList[0].Items.Count > 0)
 							{
 								this.curCategroy = this.OutlookList[0].PGM;
 								curModule = this.OutlookList[0].Items[0].Text;
