@@ -676,7 +676,7 @@ namespace Priratec.Windows.Forms
                     // The HREF uses the WinForm.aspx classid form, so LoopGetMenuItems resolves it
                     // to assembly DRPRPT and class Priratec.Windows.Forms.RPTCusQry. Every report
                     // shares PGM CUS_QRY and differs only by its ID attribute.
-                    xeChild.SetAttribute("HREF", "CMWinForm.aspx?classid=DRPRPT.dll%23Priratec.Windows.Forms.RPTCusQry&amp;pgm=CUS_QRY&amp;Para=CUSTOM_ID" + dr["ID"].ToString());
+                    xeChild.SetAttribute("HREF", "CMWinForm.aspx?classid=DRPRPT.dll%23Priratec.Windows.Forms.RPTCusQry&pgm=CUS_QRY&Para=CUSTOM_ID" + dr["ID"].ToString());
                     xeChild.SetAttribute("ID", "CUS_QRY" + dr["ID"].ToString());
                     xeChild.SetAttribute("PGM", "CUS_QRY");
 
