@@ -481,10 +481,12 @@ namespace Priratec.Windows.Forms
             server = server + "&winKey=" + Priratec.Common.Utility.Security.EncodingCompData(data, "ONLINE");
             // The URL is opened in the browser executable named in the code, with window and
             // session options appended after it.
-            Process p = new Process();
-            p.StartInfo.FileName = "IEXPLORE.EXE";
-            p.StartInfo.Arguments = server + " -noframemerging  -sessionmerging";
-            p.Start();
+            using (Process p = new Process())
+            {
+                p.StartInfo.FileName = "IEXPLORE.EXE";
+                p.StartInfo.Arguments = server + " -noframemerging  -sessionmerging";
+                p.Start();
+            }
 
         }
 
