@@ -438,7 +438,7 @@ namespace Priratec.Windows.Forms
                                     idx = _tagPara.IndexOf("&");
                                     if (idx > -1)
                                     {
-                                        _tagPara = _tagPara.Substring(idx, _tagPara.Length - idx);
+                                        _tagPara = _tagPara.Substring(0, idx);
                                     }
                                 }
                             }
@@ -471,7 +471,7 @@ namespace Priratec.Windows.Forms
                         uc.LoginType = _loginType;
                         // MenuID is the whole tag when the tag carries no "PARA=" section,
                         // otherwise the PGM code.
-                        if (menuStripItem.Tag.ToUpper().IndexOf("PARA=") < 0)
+                        if (string.IsNullOrEmpty(menuStripItem.Tag) || menuStripItem.Tag.ToUpper().IndexOf("PARA=") < 0)
                         {
                             uc.MenuID = menuStripItem.Tag;
                         }
@@ -712,7 +712,7 @@ namespace Priratec.Windows.Forms
                             idx = _tagPara.IndexOf("&");
                             if (idx > -1)
                             {
-                                _tagPara = _tagPara.Substring(idx, _tagPara.Length - idx);
+                                _tagPara = _tagPara.Substring(0, idx);
                             }
                         }
                     }
@@ -727,7 +727,7 @@ namespace Priratec.Windows.Forms
                     uc.Dock = DockStyle.Fill;
                     uc.UserRoleId = _roleId;
                     uc.LoginType = _loginType;
-                    if (pTagPara.ToUpper().IndexOf("PARA=") < 0)
+                    if (string.IsNullOrEmpty(pTagPara) || pTagPara.ToUpper().IndexOf("PARA=") < 0)
                     {
                         uc.MenuID = pTagPara;
                     }
