@@ -685,10 +685,17 @@ namespace Priratec.Windows.Forms
                     // The '//' path searches the whole owner document, not just xeDef, and takes
                     // the first CATEGORY with that title. A report whose category is not found is
                     // left out.
-                    XmlNode xnDef = xeDef.SelectSingleNode("//CATEGORY[@TITLE='" + strMenu + "']");
+                    XmlNode xnDef = xeDef.SelectSingleNode("//CATEGORY[@TITLE=" + XPathLiteral(strMenu) + "]");
                     if (xnDef != null) { xnDef.AppendChild(xeChild); };
                 }
             }
+        }
+
+        private static string XPathLiteral(string value)
+        {
+            if (value.IndexOf('\'') < 0) return "'" + value + "'";
+            if (value.IndexOf('"') < 0) return "\"" + value + "\"";
+            return "concat('" + value.Replace("'", "',\"'\",'") + "')";
         }
 
         /// <summary>

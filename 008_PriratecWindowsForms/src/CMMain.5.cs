@@ -921,7 +921,7 @@ namespace Priratec.Windows.Forms
                     // Every query item shares the PGM CUS_QRY and is told apart by its ID
                     // attribute, which appends the query's ID; the same ID is also passed in the
                     // HREF after CUSTOM_ID.
-                    xeNew.SetAttribute("HREF", "CMWinForm.aspx?classid=DRPRPT.dll%23Priratec.Windows.Forms.RPTCusQry&amp;pgm=CUS_QRY&amp;Para=CUSTOM_ID" + _dr["ID"].ToString());
+                    xeNew.SetAttribute("HREF", "CMWinForm.aspx?classid=DRPRPT.dll%23Priratec.Windows.Forms.RPTCusQry&pgm=CUS_QRY&Para=CUSTOM_ID" + _dr["ID"].ToString());
                     xeNew.SetAttribute("ID", "CUS_QRY" + _dr["ID"].ToString());
                     xeNew.SetAttribute("PGM", "CUS_QRY");
                     string _menuName = string.IsNullOrEmpty(_dr["MENU_NAME"].ToString()) ? strTmp : _dr["MENU_NAME"].ToString();
@@ -929,13 +929,20 @@ namespace Priratec.Windows.Forms
                     // CATEGORY with that title, not only the part under xeDef. A query whose
                     // category is not found is dropped, and when titles repeat, all matching
                     // queries go to the first one.
-                    XmlNode xnCtg = xeDef.SelectSingleNode("//CATEGORY[@TITLE='" + _menuName + "']");
+                    XmlNode xnCtg = xeDef.SelectSingleNode("//CATEGORY[@TITLE=" + XPathLiteral(_menuName) + "]");
                     if (xnCtg != null)
                     {
                         xnCtg.AppendChild(xeNew);
                     }
                 }
             }
+        }
+
+        private static string XPathLiteral(string value)
+        {
+            if (value.IndexOf('\'') < 0) return "'" + value + "'";
+            if (value.IndexOf('"') < 0) return "\"" + value + "\"";
+            return "concat('" + value.Replace("'", "',\"'\",'") + "')";
         }
 
         /// <summary>
