@@ -308,6 +308,7 @@ namespace Priratec.Windows.Forms
                 // letters and digits are copied unchanged, keeping their case.
                 if (StrArray.Length == 2)
                 {
+                    HZ_Char_Cap = strWord;
                     int ChineseStr_Top = StrArray[0];
                     int ChineseStr_End = StrArray[1];
                     // The two bytes are combined as first*256+second, e.g. bytes 176 and 161 give
@@ -626,11 +627,14 @@ namespace Priratec.Windows.Forms
                 char oneChar = cAry[i];
                 if (i >= findIdx && i < findIdx + kwLen)
                 {
-                    e.Graphics.DrawString(oneChar.ToString(), e.Font, new SolidBrush(Color.Blue), sPos);
+                    e.Graphics.DrawString(oneChar.ToString(), e.Font, Brushes.Blue, sPos);
                 }
                 else
                 {
-                    e.Graphics.DrawString(oneChar.ToString(), e.Font, new SolidBrush(e.ForeColor), sPos);
+                    using (SolidBrush foreBrush = new SolidBrush(e.ForeColor))
+                    {
+                        e.Graphics.DrawString(oneChar.ToString(), e.Font, foreBrush, sPos);
+                    }
                 }
                 SizeF strSize = e.Graphics.MeasureString(oneChar.ToString(), e.Font);
                 // Each character is measured on its own, and 4 pixels are taken off each step to
@@ -666,6 +670,7 @@ namespace Priratec.Windows.Forms
         /// </summary>
         private void OpenMenu(String _pgm)
         {
+            bool ownsFlag = false;
             try
             {
                 // The flag stops a second call from opening another form while OpenForm is still
@@ -673,14 +678,16 @@ namespace Priratec.Windows.Forms
                 if (_isopenning == false)
                 {
                     _isopenning = true;
+                    ownsFlag = true;
                     OpenForm(_pgm, String.Empty);
                 }
             }
             finally
             {
                 // The finally block runs even if OpenForm throws, so the popup is always closed
-                // and the flag reset; the exception still propagates.
-                _isopenning = false;
+                // and the flag reset by the call that set it; the exception still propagates.
+                if (ownsFlag)
+                    _isopenning = false;
                 pnl_menu.Visible = false;
                 menu_list.Visible = false;
                 // Handles pending window messages so the hidden popup is repainted away right
