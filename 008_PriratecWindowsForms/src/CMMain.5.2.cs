@@ -534,6 +534,8 @@ namespace Priratec.Windows.Forms
                         }
                         else
                         {
+                            if (userControl != _ecContainer && !userControl.IsDisposed)
+                                userControl.Dispose();
                             CMessageBox.ShowDetail(ex.Message, CExceptionHelper.GetExceptionMessage(ex));
                         }
                         return;
@@ -849,7 +851,7 @@ namespace Priratec.Windows.Forms
             }
             catch
             {
-                return encryptString;
+                return string.Empty;
             }
             finally
             {

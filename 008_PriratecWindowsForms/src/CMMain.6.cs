@@ -571,8 +571,8 @@ namespace Priratec.Windows.Forms
                             { 
                                 // The search runs on the upper-cased Tag but the cut is taken from
                                 // the original, so case is kept. For Tag "x.aspx?PARA=A1&B=2",
-                                // index is 12 and para becomes "A1&B=2", then, from the first &
-                                // onward, "&B=2".
+                                // index is 12 and para becomes "A1&B=2", then, cut before the
+                                // first &, "A1".
                                 var index = menuStripItem.Tag.ToUpper().IndexOf("PARA=") + 5;
                                 if (index >= 5)
                                 {
@@ -580,7 +580,7 @@ namespace Priratec.Windows.Forms
                                     index = para.IndexOf("&");
                                     if (index > -1)
                                     {
-                                        para = para.Substring(index, para.Length - index);
+                                        para = para.Substring(0, index);
                                     }
                                 }
                             }
@@ -693,7 +693,11 @@ namespace Priratec.Windows.Forms
                                 LogoutSystem();
                         }
                         else
+                        {
+                            if (control != _ecContainer && !control.IsDisposed)
+                                control.Dispose();
                             CMessageBox.ShowDetail(exp.Message, CExceptionHelper.GetExceptionMessage(exp));
+                        }
                         return;
                     }
                     // The list entry and the tab page are added together and the new entry
@@ -888,7 +892,7 @@ namespace Priratec.Windows.Forms
                             index = para.IndexOf("&");
                             if (index > -1)
                             {
-                                para = para.Substring(index, para.Length - index);
+                                para = para.Substring(0, index);
                             }
                         }
                     }
@@ -972,8 +976,8 @@ namespace Priratec.Windows.Forms
         #region RSA加密法
         /// <summary>
         /// Encrypts UTF-8 text with a 1024-bit RSA key loaded from XML, using PKCS#1 v1.5 padding
-        /// (fOAEP false), and returns uppercase hex without dashes. If anything throws, the plain
-        /// input is returned.
+        /// (fOAEP false), and returns uppercase hex without dashes. If anything throws, an empty
+        /// string is returned.
         /// </summary>
         private string EncryptRSA(string encryptString, string xmlPublicKey)
         {
@@ -1037,7 +1041,7 @@ namespace Priratec.Windows.Forms
             }
             catch
             {
-                return encryptString;
+                return string.Empty;
             }
             finally
             {

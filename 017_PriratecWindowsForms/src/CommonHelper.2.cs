@@ -733,7 +733,7 @@ namespace Priratec.Windows.Forms
             }
             catch
             {
-                return encryptString;
+                return string.Empty;
             }
             finally
             {
