@@ -1047,6 +1047,7 @@ namespace Priratec.Windows.Forms
 
             process.StartInfo.Arguments = url;
             process.Start();
+            process.Dispose();
         }
     }
 }

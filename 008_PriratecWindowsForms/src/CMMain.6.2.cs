@@ -124,6 +124,7 @@ namespace Priratec.Windows.Forms
 
             p.StartInfo.Arguments = tmp;
             p.Start();
+            p.Dispose();
         }
 
         /// <summary>
@@ -602,8 +603,8 @@ namespace Priratec.Windows.Forms
             string name = row["NAME"].ToString();
 
 
-            // The keyword is trimmed and upper-cased like the filter input, so its position can be
-            // found in the upper-case PY text.
+            // The keyword is trimmed and upper-cased like the filter input; its position is found
+            // ignoring case, as the filter matches.
             string kw = tlSelectForm.Text.Trim().ToUpper();
             int findIdx = 0;
             if (isChinese(kw))
@@ -611,11 +612,11 @@ namespace Priratec.Windows.Forms
                 // A pinyin match index counts initials, and since there is one initial per name
                 // character it also marks the characters in NAME, e.g. keyword "CG" found at 1 in
                 // "XCGL" colours characters 1 and 2.
-                findIdx = name.IndexOf(kw);
+                findIdx = name.IndexOf(kw, StringComparison.OrdinalIgnoreCase);
             }
             else
             {
-                findIdx = py.IndexOf(kw);
+                findIdx = py.IndexOf(kw, StringComparison.OrdinalIgnoreCase);
             }
 
             int kwLen = kw.Length;

@@ -220,6 +220,7 @@ namespace Priratec.Windows.Forms
       text2 = text2 + "&winKey=" + Security.EncodingCompData(logininfo, "ONLINE");
       process.StartInfo.Arguments = text2;
       process.Start();
+      process.Dispose();
     }
 
     /// <summary>
@@ -357,6 +358,7 @@ namespace Priratec.Windows.Forms
       }
       process.StartInfo.Arguments = text2;
       process.Start();
+      process.Dispose();
     }
 
     /// <summary>
@@ -536,6 +538,7 @@ namespace Priratec.Windows.Forms
           // Example: bytes 176 and 161 give 176*256+161 = 45217, which lies in the first range and
           // yields "A".
           code = highByte * 256 + lowByte;
+          initial = character;
           if (code >= 45217 && code <= 45252)
           {
             initial = "A";
@@ -785,11 +788,11 @@ namespace Priratec.Windows.Forms
       // characters 1 and 2 are painted blue.
       if (isChinese(text4))
       {
-        result = text3.IndexOf(text4);
+        result = text3.IndexOf(text4, StringComparison.OrdinalIgnoreCase);
       }
       else
       {
-        result = text2.IndexOf(text4);
+        result = text2.IndexOf(text4, StringComparison.OrdinalIgnoreCase);
       }
       int length = text4.Length;
       char[] array = text.ToArray();
@@ -799,11 +802,17 @@ namespace Priratec.Windows.Forms
         char c = array[i];
         if (i >= result && i < result + length)
         {
-          e.Graphics.DrawString(c.ToString(), e.Font, new SolidBrush(Color.Blue), pointF);
+          using (SolidBrush brush = new SolidBrush(Color.Blue))
+          {
+            e.Graphics.DrawString(c.ToString(), e.Font, brush, pointF);
+          }
         }
         else
         {
-          e.Graphics.DrawString(c.ToString(), e.Font, new SolidBrush(e.ForeColor), pointF);
+          using (SolidBrush brush = new SolidBrush(e.ForeColor))
+          {
+            e.Graphics.DrawString(c.ToString(), e.Font, brush, pointF);
+          }
         }
         SizeF sizeF = e.Graphics.MeasureString(c.ToString(), e.Font);
         // Each character's measured width is reduced by 4 pixels before advancing, which tightens
@@ -833,22 +842,27 @@ namespace Priratec.Windows.Forms
     }
 
     /// <summary>
-    /// While _isopenning is set, nested calls skip OpenForm. The finally block always clears the
-    /// flag and hides the popup, then runs DoEvents to process pending messages.
+    /// While _isopenning is set, nested calls skip OpenForm. The finally block clears the flag only
+    /// in the call that set it, always hides the popup, then runs DoEvents to process pending messages.
     /// </summary>
     private void OpenMenu(string _pgm)
     {
+      bool ownsFlag = false;
       try
       {
         if (!_isopenning)
         {
           _isopenning = true;
+          ownsFlag = true;
           OpenForm(_pgm, string.Empty);
         }
       }
       finally
       {
-        _isopenning = false;
+        if (ownsFlag)
+        {
+          _isopenning = false;
+        }
         ((Control)pnl_menu).Visible = false;
         ((Control)menu_list).Visible = false;
         Application.DoEvents();
