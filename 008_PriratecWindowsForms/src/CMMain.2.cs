@@ -407,7 +407,7 @@ namespace Priratec.Windows.Forms
                                 // The version check runs only online and without auto-login. Its
                                 // address is SystemAddress plus Login.aspx with CompNo and Dep in
                                 // the query, and the timeout of 60000 ms is 60 seconds.
-                                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(ConfigHelper.AppSettings["SystemAddress"] + @"\Login.aspx?CheckDictDate=T&" + "CompNo=" + login2.CompNo + "&" + "Dep=" + login2.DepGroup);
+                                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(ConfigHelper.AppSettings["SystemAddress"] + @"\Login.aspx?CheckDictDate=T&" + "CompNo=" + System.Web.HttpUtility.UrlEncode(login2.CompNo) + "&" + "Dep=" + System.Web.HttpUtility.UrlEncode(login2.DepGroup));
                                 request.Timeout = 60000;
                                 // The default proxy is used only when it is a WebProxy instance,
                                 // and it is given the current Windows credentials.

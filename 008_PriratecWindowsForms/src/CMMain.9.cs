@@ -261,12 +261,12 @@ namespace Priratec.Windows.Forms
                 //當為selected時，改變item色彩及文字色彩
                 if (e.Index == tabPage.SelectedIndex)
                 {
-                    e.Graphics.FillRectangle(new SolidBrush(Color.LightGray), e.Bounds);
-                    tc = new SolidBrush(Color.Blue);
+                    e.Graphics.FillRectangle(Brushes.LightGray, e.Bounds);
+                    tc = Brushes.Blue;
                 }
                 else
                 {
-                    e.Graphics.FillRectangle(new SolidBrush(Color.White), e.Bounds);
+                    e.Graphics.FillRectangle(Brushes.White, e.Bounds);
                 }
                 //畫出字串
                 e.Graphics.DrawString(this.tabPage.TabPages[e.Index].Text, this.Font, tc,
@@ -283,7 +283,7 @@ namespace Priratec.Windows.Forms
                         e.Graphics.DrawRectangle(borderPen, rect);
                     }
                     //close按鈕色彩 selected為深紅色,nonselect為灰色
-                    Color closeBrushColor = e.State == DrawItemState.Selected ? Color.DarkRed : Color.DarkGray;
+                    Color closeBrushColor = (e.State & DrawItemState.Selected) == DrawItemState.Selected ? Color.DarkRed : Color.DarkGray;
                     using (Brush closebrush = new SolidBrush(closeBrushColor))
                     {
                         e.Graphics.FillRectangle(closebrush, rect);
@@ -510,7 +510,7 @@ namespace Priratec.Windows.Forms
                         {
                             if (ConnectionHelper.CurrentState != ConnectionState.Offline && !IsAutoLogin)
                             {
-                                HttpWebRequest httpRequest = (HttpWebRequest)HttpWebRequest.Create(ConfigHelper.AppSettings["SystemAddress"] + @"\Login.aspx?CheckDictDate=T&CompNo=" + ALogin.CompNo + "&Dep=" + ALogin.DepGroup);
+                                HttpWebRequest httpRequest = (HttpWebRequest)HttpWebRequest.Create(ConfigHelper.AppSettings["SystemAddress"] + @"\Login.aspx?CheckDictDate=T&CompNo=" + HttpUtility.UrlEncode(ALogin.CompNo) + "&Dep=" + HttpUtility.UrlEncode(ALogin.DepGroup));
                                 httpRequest.Timeout = 60000;
                                 System.Net.WebProxy webProxy = System.Net.WebRequest.DefaultWebProxy as System.Net.WebProxy;
                                 if (webProxy != null)
@@ -520,6 +520,8 @@ namespace Priratec.Windows.Forms
                                 }
 
                                 string retvalue = string.Empty;
+                                try
+                                {
                                 using (HttpWebResponse retWebResponse = (HttpWebResponse)httpRequest.GetResponse())
                                 {
                                     using (Stream responseStream = retWebResponse.GetResponseStream())
@@ -533,6 +535,11 @@ namespace Priratec.Windows.Forms
                                             } while (!reader.EndOfStream);
                                         }
                                     }
+                                }
+                                }
+                                catch (WebException)
+                                {
+                                    retvalue = string.Empty;
                                 }
                                 if (retvalue == "False")
                                 {
@@ -562,7 +569,8 @@ namespace Priratec.Windows.Forms
 
                             if (Program.IsHrCaseFullScreen)
                             {
-                                CMHRFullScreen sf = new CMHRFullScreen();
+                                using (CMHRFullScreen sf = new CMHRFullScreen())
+                                {
 
                                 Assembly DLLHRSIGN = Assembly.Load("DRPWINSPC");
                                 Type TYPEHRSIGN = DLLHRSIGN.GetType("Priratec.Windows.Forms.INVTISignHR");
@@ -579,6 +587,7 @@ namespace Priratec.Windows.Forms
                                 sf.Controls.Add(ucHRSIGN);
 
                                 sf.ShowDialog();
+                                }
                                 Priratec.Global.LoginUserHelper.LOGINID = "";
                                 Close();
                                 return;

@@ -410,9 +410,9 @@ namespace Priratec.Windows.Forms
                         btnRect.Height = CLOSE_SIZE;
                         e.Graphics.DrawRectangle(LinePen, btnRect);
                     }
-                    // The check is exact equality, so the theme color appears only when the state
-                    // is Selected with no other flag set. Any other state gets dark gray.
-                    Color BackColor = e.State == DrawItemState.Selected ? AppTheme.ButtonDefaultForeColor : Color.DarkGray;
+                    // The theme color appears whenever the state has the Selected flag. Any other
+                    // state gets dark gray.
+                    Color BackColor = (e.State & DrawItemState.Selected) == DrawItemState.Selected ? AppTheme.ButtonDefaultForeColor : Color.DarkGray;
                     using (Brush lpBrush = new SolidBrush(BackColor))
                     {
                         e.Graphics.FillRectangle(lpBrush, btnRect);
