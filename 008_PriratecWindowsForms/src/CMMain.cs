@@ -386,12 +386,12 @@ namespace Priratec.Windows.Forms
                 // white with the system text color.
                 if (e.Index == tabPage.SelectedIndex)
                 {
-                    e.Graphics.FillRectangle(new SolidBrush(Color.LightGray), e.Bounds);
-                    tabText = new SolidBrush(Color.Blue);
+                    e.Graphics.FillRectangle(Brushes.LightGray, e.Bounds);
+                    tabText = Brushes.Blue;
                 }
                 else
                 {
-                    e.Graphics.FillRectangle(new SolidBrush(Color.White), e.Bounds);
+                    e.Graphics.FillRectangle(Brushes.White, e.Bounds);
                 }
 
                 e.Graphics.DrawString(tabPage.TabPages[e.Index].Text, tabPage.Font, tabText, btnRect.X + 2, btnRect.Y + 4);
