@@ -167,13 +167,13 @@ namespace Priratec.Windows.Forms
 				bool isSuccess = this.DownLoadFile(_remotingFile,_localFile);
 				if (isSuccess)
 				{
-					this.DialogResult  = DialogResult.OK;
+					this.Invoke(new MethodInvoker(() => this.DialogResult = DialogResult.OK));
 				}
-				else this.DialogResult  = DialogResult.Cancel;				
+				else this.Invoke(new MethodInvoker(() => this.DialogResult = DialogResult.Cancel));
 			}
 			catch(System.Exception err)
 			{
-				this.DialogResult =  DialogResult.Cancel;
+				this.Invoke(new MethodInvoker(() => this.DialogResult = DialogResult.Cancel));
                 string languageString = "";
                 switch (System.Threading.Thread.CurrentThread.CurrentCulture.Name.ToUpper())
                 {
@@ -190,7 +190,8 @@ namespace Priratec.Windows.Forms
 			}
 			finally
 			{
-				this.Close();
+				if (this.DialogResult == DialogResult.None)
+					this.Invoke(new MethodInvoker(this.Close));
 				this._thread.Abort();
 			}
 			Thread.Sleep(500);
@@ -206,6 +207,8 @@ namespace Priratec.Windows.Forms
         public bool DownLoadFile(string remotingFile, string localFile)
         {
             bool success = false;
+            System.Net.WebResponse webResponse = null;
+            System.IO.FileStream fileWriter = null;
             try
             {
                 if (System.IO.File.Exists(localFile))
@@ -226,7 +229,7 @@ namespace Priratec.Windows.Forms
                 System.Net.WebRequest webRequest = System.Net.WebRequest.Create(remotingFile);
                 webRequest.Credentials = System.Net.CredentialCache.DefaultCredentials;
                 webRequest.Timeout = Int32.MaxValue;
-                System.Net.WebResponse webResponse = webRequest.GetResponse();
+                webResponse = webRequest.GetResponse();
                 System.IO.Stream ResponseStream = webResponse.GetResponseStream();
 
                 //file length
@@ -237,7 +240,7 @@ namespace Priratec.Windows.Forms
                     this.Invoke(new MethodInvoker(() => { this.pBar.Value = 0; this.pBar.Maximum = (int)fileLength; }));
 
                     //writing the file
-                    System.IO.FileStream fileWriter = new System.IO.FileStream(localFile, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+                    fileWriter = new System.IO.FileStream(localFile, System.IO.FileMode.Create, System.IO.FileAccess.Write);
 
                     //Buffer
                     Byte[] buffer = new byte[5 * 1024];
@@ -273,6 +276,14 @@ namespace Priratec.Windows.Forms
                 //delete the file
                 try
                 {
+                    if (fileWriter != null)
+                    {
+                        fileWriter.Close();
+                    }
+                    if (webResponse != null)
+                    {
+                        webResponse.Close();
+                    }
                     if (System.IO.File.Exists(localFile))
                     {
                         System.IO.File.Delete(localFile);

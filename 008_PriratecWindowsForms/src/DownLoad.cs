@@ -175,13 +175,13 @@ namespace Priratec.Windows.Forms
                 // A false result covers both a user cancel and a response without a positive
                 // content length; both close with Cancel.
                 if (this.DownLoadFile(this._remotingFile, this._localFile))
-                    this.DialogResult = DialogResult.OK;
+                    this.Invoke(new MethodInvoker(delegate { this.DialogResult = DialogResult.OK; }));
                 else
-                    this.DialogResult = DialogResult.Cancel;
+                    this.Invoke(new MethodInvoker(delegate { this.DialogResult = DialogResult.Cancel; }));
             }
             catch (Exception err)
             {
-                this.DialogResult = DialogResult.Cancel;
+                this.Invoke(new MethodInvoker(delegate { this.DialogResult = DialogResult.Cancel; }));
                 string msg = "";
                 // The culture name is uppercased, so "zh-TW" matches "ZH-TW". Any culture other
                 // than the three listed gets the Simplified Chinese text.
@@ -204,7 +204,8 @@ namespace Priratec.Windows.Forms
             finally
             {
                 // Runs on success, cancel and error alike, so the dialog always closes.
-                this.Close();
+                if (this.DialogResult == DialogResult.None)
+                    this.Invoke(new MethodInvoker(this.Close));
 
                 this._thread.Abort();
             }
@@ -220,6 +221,8 @@ namespace Priratec.Windows.Forms
         public bool DownLoadFile(string remotingFile, string localFile)
         {
             bool flag = false;
+            FileStream stream = null;
+            WebResponse response = null;
             
             try
             {
@@ -236,7 +239,7 @@ namespace Priratec.Windows.Forms
                 // authentication.
                 request.Credentials = CredentialCache.DefaultCredentials;
                 request.Timeout = int.MaxValue;
-                WebResponse response = request.GetResponse();
+                response = request.GetResponse();
 
                 Stream resStream = response.GetResponseStream();
 
@@ -252,12 +255,12 @@ namespace Priratec.Windows.Forms
                     float maxsize = totLong / 1024;
                     float repsize = 0;
 
-                    this.pBar.Value = 0;
+                    this.Invoke(new MethodInvoker(delegate { this.pBar.Value = 0; }));
                     // The bar counts bytes. For a 20480-byte response the maximum is 20480, and
                     // the loop reads up to four 5120-byte chunks.
-                    this.pBar.Maximum = (int)totLong;
+                    this.Invoke(new MethodInvoker(delegate { this.pBar.Maximum = (int)totLong; }));
 
-                    FileStream stream = new FileStream(localFile, FileMode.Create, FileAccess.Write);
+                    stream = new FileStream(localFile, FileMode.Create, FileAccess.Write);
 
                     byte[] buffer = new byte[5120];
 
@@ -268,7 +271,7 @@ namespace Priratec.Windows.Forms
 
                         count += byteSize;
 
-                        this.pBar.Value = (int)count;
+                        this.Invoke(new MethodInvoker(delegate { this.pBar.Value = (int)count; }));
 
                         if (5120 > byteSize)
                         {
@@ -289,7 +292,7 @@ namespace Priratec.Windows.Forms
                             break;
                         }
                     }
-                    this.pBar.Value = this.pBar.Maximum;
+                    this.Invoke(new MethodInvoker(delegate { this.pBar.Value = this.pBar.Maximum; }));
 
                     resStream.Close();
                     stream.Close();
@@ -307,6 +310,10 @@ namespace Priratec.Windows.Forms
                 // original exception instead.
                 try
                 {
+                    if (stream != null)
+                        stream.Close();
+                    if (response != null)
+                        response.Close();
                     if (File.Exists(localFile))
                         File.Delete(localFile);
                 }
