@@ -69,7 +69,7 @@ namespace Priratec.Windows.Forms
             lbltitle.TextAlign = ContentAlignment.MiddleLeft;
             lbltitle.ImageAlign = ContentAlignment.MiddleLeft;
 
-            lbltitle.CreateGraphics();
+            lbltitle.CreateGraphics().Dispose();
             // Seven leading spaces make the caption start to the right of the left-aligned image;
             // for example "Sales" (5 chars) becomes 12 chars, seven spaces and then the word.
             lbltitle.Text = text.PadLeft(text.Length + 7);
@@ -84,10 +84,10 @@ namespace Priratec.Windows.Forms
             this.BackColor = System.Drawing.Color.FromArgb(223,240,250);
         }
         /// <summary>
-        /// Sets only the caption, creating no title label and no item list, so Refresh and Items
-        /// need the three-argument constructor.
+        /// A band with the caption only: no program code and no image.
         /// </summary>
         public OutlookBand(string text)
+            : this(text, "", null)
         {
             this.text = text;
         }
