@@ -89,7 +89,7 @@ namespace Priratec.Windows.Forms
             lbltitle.Height = 40;
             lbltitle.TextAlign = ContentAlignment.MiddleLeft;
             lbltitle.ImageAlign = ContentAlignment.MiddleLeft;
-            lbltitle.CreateGraphics();
+            lbltitle.CreateGraphics().Dispose();
             lbltitle.Paint += new PaintEventHandler(lbltitle_Paint);
             this.Height = 40;
             this.Width = ScareDpiHelp.ChangToScaleByRato(159, 0.3f);
@@ -146,6 +146,7 @@ namespace Priratec.Windows.Forms
         }
 
         public OutlookBand(string text)
+            : this(text, "", null, null)
         {
             this.text = text;
         }
