@@ -53,7 +53,7 @@ namespace Priratec.Windows.Forms
                 {
                     string openForm = request.QueryString["OPENFORM"];
                     //取得視窗：
-                    if (!string.IsNullOrEmpty(openForm) && (int)_mainForm.Handle != 0)
+                    if (!string.IsNullOrEmpty(openForm) && _mainForm.IsHandleCreated)
                     {
                         openForm = "OPENFORM:" + openForm;
                         Trace.WriteLine("Program.HttpMainProcess.Data=" + openForm);
@@ -72,9 +72,16 @@ namespace Priratec.Windows.Forms
 
             response.ContentType = "text/plain;charset=UTF-8";
             byte[] outputBuffer = Encoding.UTF8.GetBytes(buffer.ToString());
-            using (Stream output = response.OutputStream)
+            try
             {
-                output.Write(outputBuffer, 0, outputBuffer.Length);
+                using (Stream output = response.OutputStream)
+                {
+                    output.Write(outputBuffer, 0, outputBuffer.Length);
+                }
+            }
+            catch (Exception error)
+            {
+                Trace.WriteLine("Program.HttpMainProcess.Error=" + error.Message);
             }
         }
 
@@ -162,7 +169,7 @@ namespace Priratec.Windows.Forms
                 bool isAutoLogin = argList.Contains("-A");
                 int priratecHandle = 0;
                 string pAutoOpenPgm = GetPgmByArgs(ref argList);
-                if (isOffLineLogin)
+                if (isOffLineLogin && argList.Count > 1)
                 {
                     defaultUser = argList[1];
                 }
@@ -204,9 +211,9 @@ namespace Priratec.Windows.Forms
                         { 
                             priratecHandle = Convert.ToInt32(argList[n + 1]); 
                         }
-                        catch
+                        catch (Exception error)
                         {
-                            Trace.WriteLine("ONLINE.Program.-Handle Error=" + argList[n + 1]);
+                            Trace.WriteLine("ONLINE.Program.-Handle Error=" + error.Message);
                         }                       
                     }
 
@@ -282,7 +289,7 @@ namespace Priratec.Windows.Forms
 
                                 HttpWebRequest loginHttpWebRequest = HttpWebRequest.Create(systemAddress + @"//Login.aspx") as HttpWebRequest;
                                 loginHttpWebRequest.Timeout = 500000;
-                                loginHttpWebRequest.GetResponse();
+                                loginHttpWebRequest.GetResponse().Close();
 
                                 AssemblyCensor.CheckDownload = n =>
                                 {
@@ -344,7 +351,7 @@ namespace Priratec.Windows.Forms
                                     }
                                     else if (CaseInsensitiveComparer.Default.Compare(language, "EN-US") == 0)
                                     {
-                                        errorMessage = "环境异常，请重新做环境设定";
+                                        errorMessage = "Environment error, please reset the environment settings.";
                                     }
                                 }
 
@@ -451,7 +458,7 @@ namespace Priratec.Windows.Forms
                             argString += arg + " ";
                         }
                     }
-                    Trace.WriteLine("Online.Program.Main.Process.Args=" + args.ToString());
+                    Trace.WriteLine("Online.Program.Main.Process.Args=" + argString);
                     // The entry exe's own path (localPath + exeFile on Windows): Mono takes the "\\" that localPath ends in as part of the file name.
                     Process.Start(ass.Location, argString);
                 }
@@ -591,6 +598,11 @@ namespace Priratec.Windows.Forms
             {
                 CMessageBox.Show(ResourceHelper.ResourceManager[error.Message.Replace("RCID=", "")]);
                 LoginUserHelper.LOGINID = string.Empty;
+                if (_mutex != null)
+                {
+                    _mutex.ReleaseMutex();
+                    _mutex = null;
+                }
                 System.Windows.Forms.Application.Restart();
                 return;
             }
