@@ -131,7 +131,7 @@ namespace Priratec.Windows.Forms
                 int verHigh2 = int.Parse(ver2[0]);
                 int verLow2 = int.Parse(ver2[1]);
 
-                if (verHigh1 >= verHigh2 && verLow1 >= verLow2)
+                if (verHigh1 > verHigh2 || (verHigh1 == verHigh2 && verLow1 >= verLow2))
                 {
                     result = true;
                 }
