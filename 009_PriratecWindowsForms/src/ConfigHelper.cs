@@ -101,6 +101,12 @@ namespace Priratec.Windows.Forms
                         {
                             XmlNode thatNode = appSettingsNodeList.Item(i);
 
+                            if (thatNode.NodeType != XmlNodeType.Element)
+                            {
+                                i++;
+                                continue;
+                            }
+
                             string nodeKey = thatNode.Attributes["key"].Value;
 
                             var setKey = _appSettingsCol[nodeKey];
@@ -123,6 +129,11 @@ namespace Priratec.Windows.Forms
 
                             foreach (XmlNode thisNode in appSettingsNodeList)
                             {
+                                if (thisNode.NodeType != XmlNodeType.Element)
+                                {
+                                    continue;
+                                }
+
                                 string nodeKey = thisNode.Attributes["key"].Value;
 
                                 if (thisKey == nodeKey)

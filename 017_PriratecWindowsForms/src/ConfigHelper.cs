@@ -94,6 +94,11 @@ namespace Priratec.Windows.Forms
                         for (int i = 0; i <= xNodeList.Count - 1; )
                         {
                             XmlNode __node = xNodeList.Item(i);
+                            if (__node.NodeType != XmlNodeType.Element)
+                            {
+                                i++;
+                                continue;
+                            }
                             string tmpKey = __node.Attributes["key"].Value;
                             if (_appSettingsCol[tmpKey] == null)
                             {
@@ -112,6 +117,10 @@ namespace Priratec.Windows.Forms
                             _isFind = false;
                             foreach (XmlNode __node in xNodeList)
                             {
+                                if (__node.NodeType != XmlNodeType.Element)
+                                {
+                                    continue;
+                                }
                                 string tmpKey = __node.Attributes["key"].Value;
                                 if (key == tmpKey)
                                 {
