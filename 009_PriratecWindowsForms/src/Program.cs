@@ -27,7 +27,14 @@ namespace Priratec.Windows.Forms
                 string protocol = "onlineerp://";
                 if (args[0].ToLower().StartsWith(protocol))
                 {
-                    siteUrl = System.Text.Encoding.Unicode.GetString(Convert.FromBase64String(args[0].Substring(protocol.Length).TrimEnd(new char[] { '/' })));
+                    try
+                    {
+                        siteUrl = System.Text.Encoding.Unicode.GetString(Convert.FromBase64String(args[0].Substring(protocol.Length).TrimEnd(new char[] { '/' })));
+                    }
+                    catch (FormatException)
+                    {
+                        siteUrl = "";
+                    }
                     if (siteUrl.ToLower().IndexOf(".aspx") >= 0)
                     {
                         siteUrl = siteUrl.Substring(0, siteUrl.LastIndexOf("/") + 1);
@@ -64,12 +71,15 @@ namespace Priratec.Windows.Forms
                 var key = Registry.ClassesRoot.CreateSubKey("OnlineERP");
                 key.SetValue("", "URL:OnlineERP Protocol");
                 key.SetValue("URL Protocol", "");
+                key.Close();
 
                 key = Registry.ClassesRoot.CreateSubKey("OnlineERP\\DefaultIcon");
                 key.SetValue("", Application.ExecutablePath);
+                key.Close();
 
                 key = Registry.ClassesRoot.CreateSubKey("OnlineERP\\Shell\\Open\\Command");
                 key.SetValue("", string.Format("\"{0}\" \"%1\"", Application.ExecutablePath));
+                key.Close();
             }
             catch (Exception)
             {
