@@ -31,7 +31,8 @@ namespace Priratec.RemotingManagement.RemotingSinkMng {
                 sinkStack.Push(this, null);
                 serverProcessing = this.nextSink.ProcessMessage(sinkStack, requestMsg, requestHeaders, requestStream, out responseMsg, out responseHeaders, out responseStream);
                 requestStream.Close();
-                responseStream = ZipHelper.ZipStream(responseStream);
+                if (responseStream != null)
+                    responseStream = ZipHelper.ZipStream(responseStream);
             }
             catch (Exception Exception) {
                 throw new Exception("Current error in CRMServerSink.ProcessMessage() \n{ " + Exception.Message + " }");
