@@ -71,7 +71,7 @@ namespace Priratec.Design.Controls
         protected override string RenderAttributes()
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append(string.Format("Value=\"{0}\" ", val));
+            builder.Append(string.Format("Value=\"{0}\" ", HttpUtility.HtmlAttributeEncode(val)));
             builder.Append(base.RenderAttributes());
             return builder.ToString();
         }
