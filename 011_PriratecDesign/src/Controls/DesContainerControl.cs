@@ -125,7 +125,7 @@ namespace Priratec.Design.Controls
                             {
                                 int fix = 1;
                                 ArrayList prev = (ArrayList)usedRects[rowIndex - fix++];
-                                while (rowIndex - fix > 0 && null != prev && prev.Count > 0)
+                                while (rowIndex - fix > 0 && null != prev && prev.Count == 0)
                                     prev = (ArrayList)usedRects[rowIndex - fix++];
 
                                 foreach (Rectangle prevRect in prev)
