@@ -155,7 +155,7 @@ namespace Priratec.Design.Controls
         /// </summary>
         [Browsable(true)]
         [Category("OnlineERP")]
-        [DefaultValue(true)]
+        [DefaultValue(false)]
         public bool Frozen
         {
             get { return m_frozen; }
