@@ -369,14 +369,16 @@ namespace Priratec.Design.Controls
                     {
                         using (SolidBrush brush = new SolidBrush(this.ArrowColor == Color.Empty ? this.ForeColor : this.ArrowColor))
                         {
-                            
-                            eventArgs.Graphics.DrawString("▼", this.m_font == null ? eventArgs.Font : this.m_font, 
-                                brush, new Rectangle(loc.X, loc.Y, this.Width - 6, this.Height),
-                                new StringFormat()
+                            using (StringFormat arrowSf = new StringFormat()
                                 {
                                     LineAlignment=StringAlignment.Center,
                                     Alignment=StringAlignment.Far
-                                });
+                                })
+                            {
+                                eventArgs.Graphics.DrawString("▼", this.m_font == null ? eventArgs.Font : this.m_font, 
+                                    brush, new Rectangle(loc.X, loc.Y, this.Width - 6, this.Height),
+                                    arrowSf);
+                            }
                         }
                     }
                     this.PaintVisible(eventArgs.Graphics);
