@@ -178,7 +178,7 @@ namespace Priratec.Design.Controls
             {
                 DesTabPage page = Pages[i];
                 int tabWidth = (int)eventArgs.Graphics.MeasureString(page.Text, eventArgs.Font).Width + 8;
-                if (tabRectangle.X < Width)
+                if (tabRectangle.X < screenPoint.X + Width)
                 {                    
                     tabRectangle.Width = tabWidth;
                     DrawTabHeader(tabRectangle, eventArgs.Graphics, (i == _displayIndex));
