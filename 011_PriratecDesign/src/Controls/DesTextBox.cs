@@ -146,7 +146,7 @@ namespace Priratec.Design.Controls
             string r = base.RenderAttributes();
             if (!String.IsNullOrEmpty(m_dataMember))
             {
-                r += " DataMember=\"" + m_dataMember + "\"";
+                r += " DataMember=\"" + System.Security.SecurityElement.Escape(m_dataMember) + "\"";
             }
             if (m_required)
             {
@@ -158,7 +158,7 @@ namespace Priratec.Design.Controls
             }
             if (!String.IsNullOrEmpty(m_expression))
             {
-                r += " Expression=\"" + m_expression + "\"";
+                r += " Expression=\"" + System.Security.SecurityElement.Escape(m_expression) + "\"";
             }
             return r;
         }
