@@ -187,8 +187,8 @@ namespace Priratec.Design.Controls
             {
                 r += " DataMember=\"" + m_dataMember + "\"";
             }
-            r += " DisplayFormat=\"" + m_displayFormat + "\"";
-            r += " DisplayField=\"" + m_displayFieldName + "\"";
+            r += " DisplayFormat=\"" + HttpUtility.HtmlAttributeEncode(m_displayFormat) + "\"";
+            r += " DisplayField=\"" + HttpUtility.HtmlAttributeEncode(m_displayFieldName) + "\"";
             r += " PKField=\"" + m_pkFieldName + "\"";
             r += " RelationField=\"" + m_relationFieldName + "\"";
             return r;
