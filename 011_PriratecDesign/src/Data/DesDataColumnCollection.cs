@@ -36,6 +36,7 @@ public class DesDataColumnCollection : CollectionBase
   public void Insert(int index, DesDataColumn value)
   {
     List.Insert(index, value);
+    value.Table = _table;
   }
 
 
