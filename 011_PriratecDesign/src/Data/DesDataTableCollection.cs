@@ -36,6 +36,7 @@ public class DesDataTableCollection : CollectionBase
   public void Insert(int index, DesDataTable value)
   {
     List.Insert(index, value);
+    value.DataSet = _desDataSet;
   }
 
 
