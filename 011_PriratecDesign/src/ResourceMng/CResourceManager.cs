@@ -81,6 +81,7 @@ namespace Priratec.Design.ResourceMng
                         _strValue = m_objCN.GetString(_strResKey);
                         break;
                 }
+                _strValue = _strValue ?? key;
 
                 
                 #endregion
