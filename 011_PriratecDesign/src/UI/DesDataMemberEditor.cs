@@ -38,18 +38,20 @@ namespace Priratec.Design.UI
                     if (context.Instance is DesControl && ((DesControl)context.Instance).Virtual)
                     {
                         DesControl control = context.Instance as DesControl;
-                        while (!(control is DesUserControl))
+                        while (control != null && !(control is DesUserControl))
                         {
                             control = control.Parent;
                         }
 
                         if (control is DesUserControl )
                         {
-                            DesDataMemberEditorDialog f = new DesDataMemberEditorDialog(context.Instance as DesControl, (control as DesUserControl).DataSource);
-                            f.DataMemberValue = propertyValue;
-                            if (editorService.ShowDialog(f) == DialogResult.OK)
+                            using (DesDataMemberEditorDialog f = new DesDataMemberEditorDialog(context.Instance as DesControl, (control as DesUserControl).DataSource))
                             {
-                                propertyValue = f.DataMemberValue;
+                                f.DataMemberValue = propertyValue;
+                                if (editorService.ShowDialog(f) == DialogResult.OK)
+                                {
+                                    propertyValue = f.DataMemberValue;
+                                }
                             }
                         }
                     }
