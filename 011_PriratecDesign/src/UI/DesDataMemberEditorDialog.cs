@@ -48,10 +48,9 @@ namespace Priratec.Design.UI
                     else
                     {
                         this.rbRelationName.Checked = true;
-                        string relationName = this.DataMemberValue.Substring(this.DataMemberValue.IndexOf(".") + 1, this.DataMemberValue.Length - this.DataMemberValue.IndexOf(".") - 1);
                         for (int i = 0; i < this.cbRelationName.Items.Count; i++)
                         {
-                            if ((this.cbRelationName.Items[i] as DesDataRelation).RelationName == relationName)
+                            if ((this.cbRelationName.Items[i] as DesDataRelation).ParentTable.TableName + "." + (this.cbRelationName.Items[i] as DesDataRelation).RelationName == this.DataMemberValue)
                             {
                                 this.cbRelationName.SelectedIndex = i;
                             }
@@ -90,7 +89,8 @@ namespace Priratec.Design.UI
                     else
                     {
                         this.cbTableName.SelectedItem = this.m_DataSource.Tables[tableAndcolumn[0]];
-                        this.lstColumns.SelectedItem = this.m_DataSource.Tables[tableAndcolumn[0]].Columns[tableAndcolumn[1]];
+                        if (tableAndcolumn.Length > 1)
+                            this.lstColumns.SelectedItem = this.m_DataSource.Tables[tableAndcolumn[0]].Columns[tableAndcolumn[1]];
                     }
                 }
             }
@@ -139,7 +139,7 @@ namespace Priratec.Design.UI
             }
             else
             {
-                if (this.lstColumns.SelectedItem == null)
+                if ((IsGetTableName ? this.cbTableName.SelectedItem : this.lstColumns.SelectedItem) == null)
                 {
                     this.DataMemberValue = "";
                 }
