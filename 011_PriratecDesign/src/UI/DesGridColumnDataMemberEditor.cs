@@ -44,7 +44,7 @@ namespace Priratec.Design.UI
                             string datamember = (control as DesDataGrid).DataMember;
                             if (datamember != null && datamember != "")
                             {
-                                while (!(control is DesUserControl))
+                                while (control != null && !(control is DesUserControl))
                                 {
                                     control = control.Parent;
                                 }
@@ -59,10 +59,9 @@ namespace Priratec.Design.UI
                                     }
                                     else
                                     {
-                                        string relationName = datamember.Substring(datamember.IndexOf(".") + 1, datamember.Length - datamember.IndexOf(".") - 1);
                                         for (int i = 0; i < dataset.Relations.Count; i++)
                                         {
-                                            if (dataset.Relations[i].RelationName == relationName)
+                                            if (dataset.Relations[i].ParentTable.TableName + "." + dataset.Relations[i].RelationName == datamember)
                                             {
                                                 dataTable = dataset.Relations[i].ChildTable;
 
@@ -73,11 +72,13 @@ namespace Priratec.Design.UI
 
                                     if (dataTable != null)
                                     {
-                                        DesGridColumnDataMemberEditorDialog f = new DesGridColumnDataMemberEditorDialog(dataTable);
-                                        f.ColumnNameValue = propertyValue;
-                                        if (editorService.ShowDialog(f) == DialogResult.OK)
+                                        using (DesGridColumnDataMemberEditorDialog f = new DesGridColumnDataMemberEditorDialog(dataTable))
                                         {
-                                            propertyValue = f.ColumnNameValue;
+                                            f.ColumnNameValue = propertyValue;
+                                            if (editorService.ShowDialog(f) == DialogResult.OK)
+                                            {
+                                                propertyValue = f.ColumnNameValue;
+                                            }
                                         }
                                     }
                                 }
