@@ -34,11 +34,13 @@ namespace Priratec.Design.UI
                     {
                         DesGridColumnEditorDialog1 _objEditorDialog = new DesGridColumnEditorDialog1((DesGridColumnCollection)_objRetValue, context.Instance as DesDataGrid);
                         _objService.ShowDialog(_objEditorDialog);
+                        _objEditorDialog.Dispose();
                     }
                     else
                     {
                         DesGridColumnEditorDialog _objEditorDialog = new DesGridColumnEditorDialog((DesGridColumnCollection)value);
                         _objService.ShowDialog(_objEditorDialog);
+                        _objEditorDialog.Dispose();
                     }
                 }
             }
