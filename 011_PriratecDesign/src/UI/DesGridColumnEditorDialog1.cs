@@ -339,6 +339,20 @@ namespace Priratec.Design.UI
             }
         }
 
+        /// <summary>
+        /// 当<see cref="Form.FormClosed"/>事件发生时激发此事件。
+        /// </summary>
+        /// <param name="e">事件参数。</param>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            foreach (DesGridColumn column in this.columns)
+            {
+                column.PropertyChanged -= new DesPropertyEventHandler(this.OnColumnPropertyChanged);
+            }
+
+            base.OnFormClosed(e);
+        }
+
         #endregion
 
         private void lstColumns_SelectedIndexChanged(object sender, EventArgs e)
@@ -448,6 +462,7 @@ namespace Priratec.Design.UI
                  DesGridColumn column = this.lstColumns.SelectedItem as DesGridColumn;
                  this.lstColumns.DataSource = null;
                  this.columns.Remove(column);
+                 column.PropertyChanged -= new DesPropertyEventHandler(this.OnColumnPropertyChanged);
                  this.lstColumns.DisplayMember = "HeaderText";
                  this.lstColumns.DataSource = this.columns;
                  this.lstColumns.SelectedIndex = this.columns.Count - 1;
