@@ -17,16 +17,18 @@ namespace Priratec.Design.UI
                 if (((service != null) && (context.Instance is DesTextBox4Button)) && (context.Instance as DesTextBox4Button).Virtual)
                 {
                     DesControl instance = context.Instance as DesControl;
-                    for (; !(instance is DesUserControl); instance = instance.Parent)
+                    for (; (instance != null) && !(instance is DesUserControl); instance = instance.Parent)
                     {
                     }
                     if (instance is DesUserControl)
                     {
-                        DesQueryWinIDEditorDialog dialog = new DesQueryWinIDEditorDialog((instance as DesUserControl).QueryWinData);
-                        dialog.QueryWinID = queryWinID;
-                        if (service.ShowDialog(dialog) == System.Windows.Forms.DialogResult.OK)
+                        using (DesQueryWinIDEditorDialog dialog = new DesQueryWinIDEditorDialog((instance as DesUserControl).QueryWinData))
                         {
-                            queryWinID = dialog.QueryWinID;
+                            dialog.QueryWinID = queryWinID;
+                            if (service.ShowDialog(dialog) == System.Windows.Forms.DialogResult.OK)
+                            {
+                                queryWinID = dialog.QueryWinID;
+                            }
                         }
                     }
                 }
