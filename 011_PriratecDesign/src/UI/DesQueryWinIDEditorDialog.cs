@@ -273,6 +273,14 @@ namespace Priratec.Design.UI
                             if ((((DataRowView)this.lstGroup.Items[i])["GROUP_ID"]).ToString() == rows[0]["GROUP_ID"].ToString())
                             {
                                 this.lstGroup.SelectedIndex = i;
+                                for (int j = 0; j < this.lstQueryWin.Items.Count; j++)
+                                {
+                                    if (((DataRowView)this.lstQueryWin.Items[j])["ID"].ToString() == rows[0]["ID"].ToString())
+                                    {
+                                        this.lstQueryWin.SelectedIndex = j;
+                                        break;
+                                    }
+                                }
                                 return;
                             }
                         }
