@@ -17,17 +17,19 @@ namespace Priratec.Design.UI
                 if (((service != null) && (context.Instance is DesTextBox4Button)) && (context.Instance as DesTextBox4Button).Virtual)
                 {
                     DesControl instance = context.Instance as DesControl;
-                    for (; !(instance is DesUserControl); instance = instance.Parent)
+                    for (; (instance != null) && !(instance is DesUserControl); instance = instance.Parent)
                     {
                     }
                     if (instance is DesUserControl)
                     {
-                        DesQueryWinStringEditorDialog dialog = new DesQueryWinStringEditorDialog();
-                        dialog.ParentUserControl = instance as DesUserControl;
-                        dialog.QueryWinString = queryWinString;
-                        if (service.ShowDialog(dialog) == System.Windows.Forms.DialogResult.OK)
+                        using (DesQueryWinStringEditorDialog dialog = new DesQueryWinStringEditorDialog())
                         {
-                            queryWinString = dialog.QueryWinString;
+                            dialog.ParentUserControl = instance as DesUserControl;
+                            dialog.QueryWinString = queryWinString;
+                            if (service.ShowDialog(dialog) == System.Windows.Forms.DialogResult.OK)
+                            {
+                                queryWinString = dialog.QueryWinString;
+                            }
                         }
                     }
                 }
