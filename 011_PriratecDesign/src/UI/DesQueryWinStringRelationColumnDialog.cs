@@ -66,10 +66,16 @@ namespace Priratec.Design.UI
         void _btnSubmit_Click(object sender, EventArgs e)
         {
             RelationColumns = string.Empty;
+            if (this.dataGridView1.IsCurrentRowDirty)
+            {
+                this.dataGridView1.EndEdit();
+                this.dataGridView1.BindingContext[this._dataSetInput, "COLUMNS_DATA"].EndCurrentEdit();
+            }
             bool success = true;
             System.Collections.Hashtable key = new System.Collections.Hashtable();
             foreach (DataRow dr in this._dataSetInput.Tables["COLUMNS_DATA"].Select())
             {
+                dr.ClearErrors();
                 if (string.IsNullOrEmpty(dr["TABLE_NAME_TRG"].ToString()))
                 {
                     dr.SetColumnError("TABLE_NAME_TRG", Priratec.Design.ResourceMng.CResourceManager.GetValue("DESQUERYWINSTRING.TABLENAMETARGETNULL"));
