@@ -252,6 +252,7 @@ namespace Priratec.Design.Windows
                     curTable = curRelation.ChildTable;
                     ShowCurTableInfo();
                 }
+                cmbParentTable.SelectedIndex = -1;
                 cmbParentTable.SelectedItem = curRelation.ParentTable;
 
                 cmbParentTable.Enabled = false;
@@ -399,7 +400,10 @@ namespace Priratec.Design.Windows
                 gridRealtion.Columns.Clear();//清空列
                 CreateDataGridViewColumn();//创建列
 
-                curRelation.ParentTable = cmbParentTable.SelectedItem as DesDataTable;
+                if (cmbParentTable.SelectedItem != null)
+                {
+                    curRelation.ParentTable = cmbParentTable.SelectedItem as DesDataTable;
+                }
                 dcplParentColumn.DataSource = curRelation.ParentTable.Columns;
                 dcplChildColumn.DataSource = curRelation.ChildTable.Columns;
 
