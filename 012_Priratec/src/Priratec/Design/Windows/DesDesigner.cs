@@ -851,6 +851,25 @@ namespace Priratec.Design.Windows
             this.desViewer.Invalidate();
         }
 
+        private void RemoveFromList(Priratec.Design.Controls.DesControl control)
+        {
+            this.controls.Remove(control);
+            if (control is Priratec.Design.Controls.DesContainerControl)
+            {
+                foreach (Priratec.Design.Controls.DesControl child in ((Priratec.Design.Controls.DesContainerControl) control).Controls)
+                {
+                    this.RemoveFromList(child);
+                }
+            }
+            else if (control is Priratec.Design.Controls.DesTabControl)
+            {
+                foreach (Priratec.Design.Controls.DesTabPage page in ((Priratec.Design.Controls.DesTabControl) control).Pages)
+                {
+                    this.RemoveFromList(page);
+                }
+            }
+        }
+
         private void OnDiagramKeyDown(object sender, KeyEventArgs e)
         {
             // Delete key removes the selected control. Names of three characters or fewer, and
@@ -858,7 +877,7 @@ namespace Priratec.Design.Windows
             if (e.KeyData == Keys.Delete)
             {
                 Priratec.Design.Controls.DesControl selectedControl = this.desViewer.SelectedControl;
-                if ((selectedControl.Name.Length > 3) && (selectedControl.Name.Substring(0, 4) != "Sys_"))
+                if ((selectedControl.Name.Length > 3) && (selectedControl.Name.Substring(0, 4) != "Sys_") && (selectedControl.Parent != null))
                 {
                     Priratec.Design.Controls.DesControl parent = selectedControl.Parent;
                     // A tab page is emptied first: each direct child leaves the flat list and the
@@ -868,7 +887,7 @@ namespace Priratec.Design.Windows
                     {
                         while (((Priratec.Design.Controls.DesTabPage) selectedControl).Controls.Count > 0)
                         {
-                            this.controls.Remove(((Priratec.Design.Controls.DesTabPage) selectedControl).Controls[0]);
+                            this.RemoveFromList(((Priratec.Design.Controls.DesTabPage) selectedControl).Controls[0]);
                             ((Priratec.Design.Controls.DesTabPage) selectedControl).Controls.Remove(((Priratec.Design.Controls.DesTabPage) selectedControl).Controls[0]);
                         }
                         ((Priratec.Design.Controls.DesTabControl) parent).Pages.Remove((Priratec.Design.Controls.DesTabPage) selectedControl);
@@ -881,7 +900,7 @@ namespace Priratec.Design.Windows
                     }
                     // Rebinds the combo box and moves selection to the parent, so neither keeps a
                     // reference to the removed control.
-                    this.controls.Remove(selectedControl);
+                    this.RemoveFromList(selectedControl);
                     this.cmbControlList.DataSource = null;
                     this.cmbControlList.DataSource = this.controls;
                     this.cmbControlList.SelectedItem = parent;
@@ -1025,7 +1044,7 @@ namespace Priratec.Design.Windows
                     // The separator and the "new edit tab" item appear only when the second page's
                     // name starts with "Sys_", which marks that page as the template
                     // OnNewEditTabClick clones.
-                    if ((tabControl.Pages.Count > 1) && (((Priratec.Design.Controls.DesTabPage) tabControl.Pages[1]).Name.Substring(0, 4) == "Sys_"))
+                    if ((tabControl.Pages.Count > 1) && (((Priratec.Design.Controls.DesTabPage) tabControl.Pages[1]).Name.StartsWith("Sys_", StringComparison.Ordinal)))
                     {
                         CMenuItem item = new CMenuItem("-");
                         item.Checked = false;
@@ -1413,7 +1432,10 @@ namespace Priratec.Design.Windows
         {
             if (this.lstDataTable.SelectedItem != null)
             {
-                new DesDataRelationEditor(this.lstDataTable.SelectedItem as Priratec.Design.Data.DesDataTable).ShowDialog();
+                using (DesDataRelationEditor editor = new DesDataRelationEditor(this.lstDataTable.SelectedItem as Priratec.Design.Data.DesDataTable))
+                {
+                    editor.ShowDialog();
+                }
             }
         }
 
