@@ -168,7 +168,7 @@ namespace Priratec.Design.Windows
             {
                 Point point;
                 Rectangle bound;
-                SolidBrush brush = new SolidBrush(System.Drawing.Color.IndianRed);
+                Brush brush = Brushes.IndianRed;
                 int x, y, i, j;
 
                 foreach (DesControl c in selectedControls)
@@ -273,7 +273,7 @@ namespace Priratec.Design.Windows
         #region override form event
         protected override void OnMouseDown(MouseEventArgs e)
         {
-            DesControl c = this.FindControl(desContainer, new Point(e.X, e.Y));
+            DesControl c = desContainer == null ? null : this.FindControl(desContainer, new Point(e.X, e.Y));
 
             // 是否顯示失效的控制項
             if (c != null && (c.Enabled || showDisable))
@@ -311,12 +311,12 @@ namespace Priratec.Design.Windows
                     // 切換頁標
                     if (c is DesTabControl && Form.ModifierKeys != Keys.Control)
                     {
-                        int nextWidth = c.Left;
+                        int nextWidth = c.GetScreen().X;
                         DesTabControl d = c as DesTabControl;
                         for (int i = 0; i < d.Pages.Count; ++i)
                         {
                             int width = TextRenderer.MeasureText(d.Pages[i].Text, Font).Width + 8;
-                            Rectangle rect = new Rectangle(nextWidth, c.Top, width, 21);
+                            Rectangle rect = new Rectangle(nextWidth, c.GetScreen().Y, width, 21);
                             if (rect.Contains(e.X, e.Y))
                             {
                                 if (d.DisplayIndex != i)
