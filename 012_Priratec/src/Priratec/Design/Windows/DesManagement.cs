@@ -265,7 +265,7 @@ namespace Priratec.Design.Windows
             {
                 desControl = new DesUserControl();
             }
-            else if (container is Panel)
+            else if (container is Panel && !(container is CPanel) && !(container is TableLayoutPanel) && !(container is FlowLayoutPanel))
             {
                 desControl = new DesFlowUserControl();
             }
