@@ -19,8 +19,7 @@ namespace Priratec.Global
 
         public bool Remove(ChildTable value)
         {
-            base.Remove(value);
-            return true;
+            return base.Remove(value);
         }
 
         public void Insert(int index, ChildTable value)
