@@ -52,7 +52,8 @@ namespace Priratec.Global
                 {
                     for (int j = 0; j < colIndexList.Count; j++)
                     {
-                        row[colIndexList[j]] = ConvertString(aimCol, row[colIndexList[j]].ToString());
+                        if (!row.IsNull(colIndexList[j]))
+                            row[colIndexList[j]] = ConvertString(aimCol, row[colIndexList[j]].ToString());
                     }
                 }
             }
