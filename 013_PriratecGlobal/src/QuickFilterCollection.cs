@@ -19,8 +19,7 @@ namespace Priratec.Global
 
         public bool Remove(QuickFilter value)
         {
-            base.Remove(value);
-            return true;
+            return base.Remove(value);
         }
 
         public void Insert(int index, QuickFilter value)
