@@ -70,6 +70,10 @@ namespace Priratec.Net
 				{
 					components.Dispose();
 				}
+				if(timer1 != null)
+				{
+					timer1.Dispose();
+				}
 			}
 			base.Dispose( disposing );
 		}
@@ -201,6 +205,7 @@ namespace Priratec.Net
 		{
 			// Runs on every close path, including the timeout; if neither button is checked, the
 			// previous value is kept.
+			timer1.Enabled = false;
 			if(radioButton1.Checked)
 				_loadType = ELoadType.SingleDownLoad;
 			else if(radioButton2.Checked)
