@@ -2,7 +2,7 @@
  * Downloads every name in the file list from a remote path into a local folder. A background loop
  * starts one MultiDownLoader per file and pauses itself once FilesPer files are in flight. Before
  * each download, the existing local copy is copied into a BackupFiles subfolder and then deleted.
- * On cancel or error, backups of files already recorded as finished are copied back, and
+ * On cancel or error, backups of files already started are copied back, and
  * BackupFiles is deleted at the end in every case. Downloader callbacks move names out of the
  * waiting list, bind each file to a free DownLoadMonitor through a synchronized hashtable keyed by
  * download ID, and advance the overall bar.
@@ -303,20 +303,21 @@ namespace Priratec.Net
 		/// </summary>
 		private void DownThread()
 		{
+			DialogResult result=DialogResult.Cancel;
 			try
 			{
 				if(DownLoadFile(_remotingPath,_localPath,_fileList))
 				{
-					DialogResult=DialogResult.OK;
+					result=DialogResult.OK;
 				}
 				else
 				{
-					DialogResult=DialogResult.Cancel;
+					result=DialogResult.Cancel;
 				}
 			}
 			catch(Exception ex)
 			{
-				DialogResult=DialogResult.Cancel;
+				result=DialogResult.Cancel;
 				string msg="";
 				// The message follows the thread culture rather than StaticHelper.Language, and
 				// any unlisted culture gets simplified Chinese.
@@ -336,7 +337,11 @@ namespace Priratec.Net
 			}
 			finally
 			{
-				Close();
+				Invoke((MethodInvoker)delegate
+				{
+					DialogResult=result;
+					Close();
+				});
 				_downLoadThread.Abort();
 			}
 			Thread.Sleep(500);
@@ -396,8 +401,7 @@ namespace Priratec.Net
 					{
 						throw new Exception("Invalid file name");
 					}
-					// A failed backup copy is ignored, so the original is still deleted and the
-					// download still starts.
+					// A failed backup copy stops the batch before the original is deleted.
 					try
 					{
 						if(System.IO.File.Exists(localPath+filename))
@@ -411,7 +415,9 @@ namespace Priratec.Net
 						}
 					}
 					catch
-					{}
+					{
+						throw;
+					}
 					try
 					{
 						if(System.IO.File.Exists(localPath+filename))
@@ -462,7 +468,10 @@ namespace Priratec.Net
 			{
 				// Runs after any restore, so backups are gone whether the batch succeeded, was
 				// cancelled or failed.
-				Directory.Delete(localPath+"BackupFiles",true);
+				if(Directory.Exists(localPath+"BackupFiles"))
+				{
+					Directory.Delete(localPath+"BackupFiles",true);
+				}
 			}
 			return isSuccess;
 		}
@@ -532,7 +541,7 @@ namespace Priratec.Net
 				{
 					case MultiDownLoader.EDownLoadAction.Preparing:
 						lstFiles.Items.Remove(args.FileName);
-						_curDownLoadCount++;
+						Interlocked.Increment(ref _curDownLoadCount);
 						// 分配进度条事件，为单个文件指定进度条
 						// 进度条可能已完成下载的Monitor，也可能是空闲的Monitor，
 						// 所以在无进度条时只有锁等待，直至出现空闲的Monitor
@@ -541,9 +550,13 @@ namespace Priratec.Net
 						// monitor.
 						while(true)
 						{
-							if((monitor=this.GetMonitor())!=null)
+							lock(_monitors)
 							{
-								break;
+								if((monitor=this.GetMonitor())!=null)
+								{
+									monitor.IsUsed=true;
+									break;
+								}
 							}
 							Thread.Sleep(1000);
 						}
@@ -585,7 +598,7 @@ namespace Priratec.Net
 						// hashtable change together.
 						lock(this)
 						{
-							_curDownLoadCount--;
+							Interlocked.Decrement(ref _curDownLoadCount);
 							pTotalFiles.Value+=1;
 							if(_monitorsHt.ContainsKey(args.DownLoadID+"_Monitor"))
 							{
@@ -594,7 +607,7 @@ namespace Priratec.Net
 								monitor3.Reset();
 								_monitorsHt.Remove(args.DownLoadID+"_Monitor");
 							}
-							// RestoreFile copies back only names recorded here.
+							// Records the names of finished files.
 							_sucFileList.Add(args.FileName);
 							// 通知主线程继续运行
 							if(_downLoadThread.ThreadState==ThreadState.Suspended)
@@ -633,12 +646,13 @@ namespace Priratec.Net
 			{
 				try
 				{
-					for (int i=0;i<_sucFileList.Count;i++)
+					for (int i=0;i<_fileList.Count && i<=_downLoadIndex;i++)
 					{
-						string filename=_sucFileList[i].ToString();
+						string filename=_fileList[i].ToString();
 						try
 						{
-							if(System.IO.File.Exists(localPath+"BackupFiles/"+filename))
+							if(System.IO.File.Exists(localPath+"BackupFiles/"+filename) &&
+								(i<_downLoadIndex || !System.IO.File.Exists(localPath+filename)))
 							{
 								System.IO.File.Copy(localPath+"BackupFiles/"+filename,localPath+filename,true);
 							}
