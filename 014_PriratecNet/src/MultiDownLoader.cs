@@ -177,8 +177,8 @@ namespace Priratec.Net
 		private MultiThreadHandler _handler;
 
 		/// <summary>
-		/// Single output stream shared by all segment workers; it is closed by whichever worker
-		/// sees every segment finished.
+		/// Single output stream shared by all segment workers; it is closed by the last worker
+		/// to end.
 		/// </summary>
 		private FileStream _fileStream;
 
@@ -198,6 +198,11 @@ namespace Priratec.Net
 		/// SingleDownLoader and reported to the handler as CurrentThreads.
 		/// </summary>
 		private int _curThreads;
+		/// <summary>
+		/// Count of workers that have ended, finished or not; the one that brings it to the
+		/// segment count closes the shared file.
+		/// </summary>
+		private int _endedWorkers;
 
 		/// <summary>
 		/// 动作行为枚举
@@ -463,6 +468,7 @@ namespace Priratec.Net
 				throw new Exception("Current error in MulitDownLoader.Start() { Running DownLoad Preparing " + exc.Message + " }");
 			}
 
+			WebResponse webResponse = null;
 			try
 			{
 				// The URL is a plain concatenation, so remotingPath must end with a separator when
@@ -480,7 +486,7 @@ namespace Priratec.Net
 					webRequest.Proxy=proxyObj;
 				}//end if
 				// This first response is used only for its ContentLength; no body is read from it.
-				WebResponse webResponse = webRequest.GetResponse();
+				webResponse = webRequest.GetResponse();
 				// An unknown or zero length skips the whole download: the caller then gets only
 				// the Preparing event, with no Prepared or Finished.
 				if(webResponse.ContentLength > 0)
@@ -511,6 +517,7 @@ namespace Priratec.Net
 						}
 					}
 					this._downLoadAry = new ArrayList();
+					this._endedWorkers = 0;
 
 					// Integer division; the remainder goes to the last segment. Example: 1000003
 					// bytes over 4 gives 250000 each, segments at 0, 250000 and 500000 end at the
@@ -597,6 +604,7 @@ namespace Priratec.Net
 			{
 				// Every failure, including those thrown by the handler, surfaces as a plain
 				// Exception carrying only the inner message.
+				if(webResponse!=null) webResponse.Close();
 				throw new Exception("Current error in MulitDownLoader.Start() { " + exc.Message + " }");
 			}
 		}//end of Start()
@@ -619,8 +627,8 @@ namespace Priratec.Net
 
 					HttpWebRequest webRequest;
 					WebProxy proxyObj;
-					WebResponse webResponse;
-					Stream stream;
+					WebResponse webResponse = null;
+					Stream stream = null;
 					long curPosition;
 					long endPosition;
 					byte[] dataBuff;
@@ -644,15 +652,15 @@ namespace Priratec.Net
 
 						// Asks the server for just this segment's bytes through an HTTP Range
 						// header.
-						webRequest.AddRange((int)downLoadObj.StartPosition,(int)downLoadObj.EndPosition);
+						webRequest.AddRange(downLoadObj.StartPosition,downLoadObj.EndPosition);
 						webResponse = webRequest.GetResponse();
 						stream = webResponse.GetResponseStream();
-						// Only a response with a positive length is copied; otherwise IsFinished
-						// stays false for this segment, so no worker raises Finished for this
-						// download.
-						if(webResponse.ContentLength>0)
+						// Only a ranged response (or a full one for the first segment) with a
+						// positive length is copied; otherwise IsFinished stays false for this
+						// segment, so no worker raises Finished for this download.
+						if(webResponse.ContentLength>0 && (((HttpWebResponse)webResponse).StatusCode==HttpStatusCode.PartialContent || downLoadObj.StartPosition==0))
 						{
-							this._curThreads ++;
+							Interlocked.Increment(ref this._curThreads);
 							curPosition = downLoadObj.StartPosition;
 							endPosition = downLoadObj.EndPosition;
 							// 5 << 10 is a 5120-byte read buffer.
@@ -689,18 +697,22 @@ namespace Priratec.Net
 							downLoadObj.IsRunning=false;
 							downLoadObj.IsFinished=true;
 							stream.Close();
-							this._curThreads --;
+							Interlocked.Decrement(ref this._curThreads);
 						}
 					}
 					catch(Exception exc)
 					{
-						// The error is rethrown on the pool thread, after finally has run.
+						// The error is rethrown, after finally has run, to the outer catch, which traces it.
 						throw new Exception("Current error in MultiDownLoader.SingleDownLoader() { DownLoading ThreadName: " + Thread.CurrentThread.Name + " " + exc.Message + " }");
 					}
 					finally
 					{
-						// Every worker, even a failed one, scans the shared segment list; only
-						// when all are marked finished does it close the file and report Finished.
+						if(stream!=null) stream.Close();
+						if(webResponse!=null) webResponse.Close();
+						// Every worker, even a failed one, counts itself as ended and scans the
+						// shared segment list; the last to end closes the file, and reports
+						// Finished only when all are marked finished.
+						bool isLastEnded=Interlocked.Increment(ref this._endedWorkers)==downLoadObj.Parent.Count;
 						bool isAllFinished=true;
 						for(int j=0;j<downLoadObj.Parent.Count;j++)
 						{
@@ -710,11 +722,11 @@ namespace Priratec.Net
 								break;
 							}
 						}
-						if(isAllFinished)
+						if(isLastEnded)
 						{
 							downLoadObj.FileStream.Close();
 							//回调显示所有数据下载完成
-							if(this._handler!=null )
+							if(isAllFinished && this._handler!=null )
 							{
 								// Finished carries the range of the segment whose worker made the
 								// check, and a CurrentThreads of zero.
@@ -727,7 +739,7 @@ namespace Priratec.Net
 			}
 			catch(Exception exc)
 			{
-				throw new Exception("Current error in MultiDownLoader.SingleDownLoader() { " + exc.Message + " }");
+				System.Diagnostics.Trace.WriteLine("Current error in MultiDownLoader.SingleDownLoader() { " + exc.Message + " }");
 			}
 		}//end of SingleDownLoader
 		#endregion
