@@ -300,6 +300,7 @@ namespace Priratec.Net
 					}
 					catch
 					{
+						throw;
 					}
 					tgBox.Text=Convert.ToString(i+1)+"/"+fileList.Count.ToString();
 					this.Refresh();
@@ -329,6 +330,9 @@ namespace Priratec.Net
 						System.IO.Stream istrm = myResp.GetResponseStream();	
 						long maxbyte = 100000000;
 						long tbyte=0;
+						System.IO.FileStream ostrm = null;
+						try
+						{
 						if(myResp.ContentLength >0)
 						{
 							maxbyte = myResp.ContentLength;
@@ -338,7 +342,7 @@ namespace Priratec.Net
 							this.Refresh();
 							this.pBar.Value=0;
 							this.pBar.Maximum=(int)maxbyte;
-							System.IO.FileStream ostrm = new System.IO.FileStream(localPath+filename,System.IO.FileMode.Create,System.IO.FileAccess.Write);
+							ostrm = new System.IO.FileStream(localPath+filename,System.IO.FileMode.Create,System.IO.FileAccess.Write);
 							byte[] b=new byte[5120];
 							int l=0;
 							while((l=istrm.Read(b,0,5120))>0)
@@ -350,7 +354,7 @@ namespace Priratec.Net
 								{
 									if(l>0)
 									{
-										xbyte+=l/1024;
+										xbyte+=l/1024f;
 									}
 									else
 									{
@@ -369,10 +373,31 @@ namespace Priratec.Net
 							istrm.Close();
 							ostrm.Close();
 						}
+						else
+						{
+							ostrm = new System.IO.FileStream(localPath+filename,System.IO.FileMode.Create,System.IO.FileAccess.Write);
+							byte[] b=new byte[5120];
+							int l=0;
+							while((l=istrm.Read(b,0,5120))>0)
+							{
+								ostrm.Write(b,0,l);
+							}
+						}
+						}
+						finally
+						{
+							if(ostrm!=null)
+							{
+								ostrm.Close();
+							}
+							istrm.Close();
+							myResp.Close();
+						}
 						this._sucFileList.Add(filename);
 					}
 					catch(System.Exception exp)
 					{
+						this._sucFileList.Add(filename);
 						try
 						{
 							//删除失败的文件

@@ -308,6 +308,7 @@ namespace Priratec.Net
                     }
                     catch
                     {
+                        throw;
                     }
                     tgBox.Text = Convert.ToString(i + 1) + "/" + fileList.Count.ToString();
                     Refresh();
@@ -337,6 +338,9 @@ namespace Priratec.Net
                         var istrm = myResp.GetResponseStream();
                         var maxbyte = (long)100000000;
                         long tbyte = 0;
+                        FileStream ostrm = null;
+                        try
+                        {
                         if (myResp.ContentLength > 0)
                         {
                             maxbyte = myResp.ContentLength;
@@ -347,7 +351,7 @@ namespace Priratec.Net
                             Refresh();
                             pBar.Value = 0;
                             pBar.Maximum = (int)maxbyte;
-                            var ostrm = new FileStream(localPath + filename, FileMode.Create, FileAccess.Write);
+                            ostrm = new FileStream(localPath + filename, FileMode.Create, FileAccess.Write);
                             var b = new byte[51200];
                             int l;
                             while ((l = istrm.Read(b, 0, 51200)) > 0)
@@ -357,7 +361,7 @@ namespace Priratec.Net
                                 pBar.Value = (int)tbyte;
                                 if (51200 != l)
                                 {
-                                    xbyte = l > 0 ? xbyte + l / 1024 : xmaxbyte;
+                                    xbyte = l > 0 ? xbyte + l / 1024f : xmaxbyte;
                                 }
                                 else
                                 {
@@ -372,10 +376,31 @@ namespace Priratec.Net
                             istrm.Close();
                             ostrm.Close();
                         }
+                        else
+                        {
+                            ostrm = new FileStream(localPath + filename, FileMode.Create, FileAccess.Write);
+                            var b = new byte[51200];
+                            int l;
+                            while ((l = istrm.Read(b, 0, 51200)) > 0)
+                            {
+                                ostrm.Write(b, 0, l);
+                            }
+                        }
+                        }
+                        finally
+                        {
+                            if (ostrm != null)
+                            {
+                                ostrm.Close();
+                            }
+                            istrm.Close();
+                            myResp.Close();
+                        }
                         _sucFileList.Add(filename);
                     }
                     catch (System.Exception)
                     {
+                        _sucFileList.Add(filename);
                         try
                         {
                             //删除失败的文件
