@@ -96,7 +96,7 @@ namespace ButtonStates
             if (ds != null)
             {
                 string dir = Path.GetDirectoryName(file);
-                if (!Directory.Exists(dir))
+                if (!string.IsNullOrEmpty(dir) && !Directory.Exists(dir))
                 {
                     Directory.CreateDirectory(dir);
                 }
