@@ -98,6 +98,12 @@ namespace Priratec.Windows.Forms
                     break;
             }
 
+            if (imageBitmap != null && imageBitmap != this.Image)
+            {
+                imageBitmap.Dispose();
+                imageBitmap = null;
+            }
+
             switch (_PictureType)
             { 
                 case EAuditPictureType.Approved:
