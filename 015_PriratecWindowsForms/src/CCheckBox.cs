@@ -159,6 +159,7 @@ namespace Priratec.Windows.Forms
             }
             catch
             {
+                throw;
             }
             finally
             {
