@@ -108,7 +108,6 @@ namespace Priratec.Windows.Forms
             if (dataSource != null
                 && dataSource.Tables.Count > 0
                 && dataSource.Tables.Contains(dataMember)
-                && dataSource.Tables[dataMember].Rows.Count > 0
                 && dataSource.Tables[dataMember].Columns.Contains(displayMember)
                 && dataSource.Tables[dataMember].Columns.Contains(valueMember))
             {
