@@ -516,6 +516,18 @@ namespace Priratec.Windows.Forms
 				{
 					components.Dispose();
 				}
+				if (_warringImageTimer != null)
+				{
+					_warringImageTimer.Dispose();
+				}
+				if (_warringTip != null)
+				{
+					_warringTip.Dispose();
+				}
+				if (_showTip != null)
+				{
+					_showTip.Dispose();
+				}
 			}
 			base.Dispose( disposing );
 		}
