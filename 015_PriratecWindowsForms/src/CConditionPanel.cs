@@ -754,9 +754,11 @@ namespace Priratec.Windows.Forms
 		{
 			if (this.cbxContainNull.SelectedIndex > 0)
 			{
+				this.tbxEnd.Text = this.tbxBegin.Text = "";
+				this.tb4bEnd.Text = this.tb4bBegin.Text = "";
+				this.dtxEnd.Text = this.dtxBegin.Text = "";
 				this.tbxEnd.ReadOnly = this.tbxBegin.ReadOnly = true;
 				this.tb4bEnd.ReadOnly = this.tb4bBegin.ReadOnly = true;
-				this.tbxEnd.Text = this.tbxBegin.Text = "";
 			}
 			else
 			{
@@ -844,8 +846,8 @@ namespace Priratec.Windows.Forms
 					break;
 
 				case EDateRangeType.Week:
-					this.dtxBegin.Value = DateTime.Now.AddDays(1 - Convert.ToInt32((DateTime.Now.DayOfWeek).ToString("d")));
-					this.dtxEnd.Value = DateTime.Now.AddDays(1 - Convert.ToInt32((DateTime.Now.DayOfWeek).ToString("d"))).AddDays(6);
+					this.dtxBegin.Value = DateTime.Now.AddDays(-(((int)DateTime.Now.DayOfWeek + 6) % 7));
+					this.dtxEnd.Value = DateTime.Now.AddDays(-(((int)DateTime.Now.DayOfWeek + 6) % 7)).AddDays(6);
 					break;
 
 				case EDateRangeType.Month:
@@ -1110,7 +1112,8 @@ namespace Priratec.Windows.Forms
 			{
 				this.m_ConditionInfo.OperatorType = EOperatorType.None;
 			}
-			this.lblOperator.Text = "";
+			if (this.lblOperator != null)
+				this.lblOperator.Text = "";
 		}
 
 		public void Reset()
