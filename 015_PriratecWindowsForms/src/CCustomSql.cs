@@ -69,7 +69,9 @@ namespace Priratec.Windows.Forms
                 HeaderText = c.HeaderText,
                 SqlColumnName = c.SqlColumnName,
                 FromSql = c.FromSql,
-                Public = c.Public
+                Public = c.Public,
+                Content = c.Content,
+                DataType = c.DataType
             }));
             return item;
         }
