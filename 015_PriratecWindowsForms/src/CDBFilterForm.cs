@@ -326,6 +326,10 @@ namespace Priratec.Windows.Forms
                 {
                     s1 = strReturn + " like N'%" + EscapeSql(s1) + "%'";
                 }
+                else
+                {
+                    s1 = "";
+                }
             }
             if (dtContain.Visible)
             {
