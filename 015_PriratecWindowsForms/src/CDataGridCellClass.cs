@@ -748,7 +748,7 @@ namespace Priratec.Windows.Forms
                                     return base.ProcessKeyEventArgs(ref m);
                                 }
 
-								if (this.Text.IndexOf("\r\n") >= 0 && this.SelectionStart + this.SelectionLength >= this.Text.IndexOf("\r\n"))
+								if (this.Text.IndexOf("\r\n") >= 0 && this.SelectionStart + this.SelectionLength > this.Text.IndexOf("\r\n"))
 								{
 									return base.ProcessKeyEventArgs(ref m);
 								}
