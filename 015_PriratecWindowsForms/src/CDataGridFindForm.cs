@@ -218,7 +218,7 @@ namespace Priratec.Windows.Forms
                 primaryKeyRow = 0;
             }
 
-            for (int i = primaryKeyRow; i >= 0; i--)
+            for (int i = Math.Min(primaryKeyRow, dv.Count - 1); i >= 0; i--)
             {
                 if (isFind == false)
                 {
@@ -309,10 +309,10 @@ namespace Priratec.Windows.Forms
                     result = indexStr.ToString().IndexOf(this.txtContain.Text) >= 0;
 
                 if (result && !string.IsNullOrEmpty(this.txtSTTValue.Text))
-                    result = string.Compare(indexStr, this.txtSTTValue.Text) > 0;
+                    result = CompareNumber(indexStr, this.txtSTTValue.Text) > 0;
 
                 if (result && !string.IsNullOrEmpty(this.txtENDValue.Text))
-                    result = string.Compare(indexStr, this.txtENDValue.Text) < 0;
+                    result = CompareNumber(indexStr, this.txtENDValue.Text) < 0;
             }
             else
             {
@@ -322,13 +322,29 @@ namespace Priratec.Windows.Forms
                     result = indexStr.ToString().IndexOf(this.dtContain.Text) >= 0;
 
                 if (result && !string.IsNullOrEmpty(this.dtSTTValue.Text))
-                    result = string.Compare(indexStr, this.dtSTTValue.Text) > 0;
+                    result = CompareDate(indexStr, this.dtSTTValue.Text) > 0;
 
                 if (result && !string.IsNullOrEmpty(this.dtENDValue.Text))
-                    result = string.Compare(indexStr, this.dtENDValue.Text) < 0;
+                    result = CompareDate(indexStr, this.dtENDValue.Text) < 0;
             }
 
             return result;
+        }
+
+        private int CompareNumber(string value, string bound)
+        {
+            decimal x, y;
+            if (this.txtSTTValue.TextDataType != EDataType.DTText && decimal.TryParse(value, out x) && decimal.TryParse(bound, out y))
+                return x.CompareTo(y);
+            return string.Compare(value, bound);
+        }
+
+        private static int CompareDate(string value, string bound)
+        {
+            DateTime x, y;
+            if (DateTime.TryParse(value, out x) && DateTime.TryParse(bound, out y))
+                return x.CompareTo(y);
+            return string.Compare(value, bound);
         }
 
         #endregion
