@@ -77,6 +77,7 @@ namespace Priratec.Windows.Forms
             }
             else
             {
+                this.dateRangeEnd.MouseUp -= new MouseEventHandler(ShowDateRangePanel);
                 return;
             }
 
@@ -397,7 +398,7 @@ namespace Priratec.Windows.Forms
                     break;
                 case "PrevWeek":
                     System.DateTime date = System.DateTime.Now;
-                    DateTime today = date.AddDays(1 - Convert.ToInt32(System.DateTime.Now.DayOfWeek.ToString("d")) - 7);   //上周周一
+                    DateTime today = date.AddDays(-((Convert.ToInt32(System.DateTime.Now.DayOfWeek.ToString("d")) + 6) % 7) - 7);   //上周周一
                     DateTime weekEndDate = today.AddDays(6);        //上周周日
 
                     this.dateRangeStart.Value = today;
@@ -405,7 +406,7 @@ namespace Priratec.Windows.Forms
                     break;
                 case "Week":
                     System.DateTime date1 = System.DateTime.Now;
-                    DateTime today1 = date1.AddDays(1 - Convert.ToInt32(System.DateTime.Now.DayOfWeek.ToString("d")));   //本周周一
+                    DateTime today1 = date1.AddDays(-((Convert.ToInt32(System.DateTime.Now.DayOfWeek.ToString("d")) + 6) % 7));   //本周周一
                     DateTime weekEndDate1 = today1.AddDays(6);        //本周周日
 
                     this.dateRangeStart.Value = today1;
