@@ -433,7 +433,7 @@ namespace Priratec.Windows.Forms
                     base.WndProc(ref m);
                     if (this._dropdownValue.ToString() == base.Value.ToString())
                     {
-                        this._value = this._dropdownValue;
+                        this.SyncValueFromPicker();
                     }
                     return;
 
@@ -566,7 +566,7 @@ namespace Priratec.Windows.Forms
                             catch
                             {
                             }
-                            this._value = base.Value;
+                            this._value = (this.CustomFormat == "yyyy-MM-dd") ? base.Value.Date : base.Value;
                             if (this.CustomFormat == "yyyy-MM-dd")
                             {
                                 base.Value = base.Value.Date;
