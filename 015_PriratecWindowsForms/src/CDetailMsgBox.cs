@@ -331,7 +331,8 @@ namespace Priratec.Windows.Forms
             btnExit.Text = Priratec.Windows.Forms.ResourceMng.CResourceManager.GetValue("CDETAILMSGBOX.EXIT");
             btnNo.Text = Priratec.Windows.Forms.ResourceMng.CResourceManager.GetValue("CDETAILMSGBOX.NO");
             btnYes.Text = Priratec.Windows.Forms.ResourceMng.CResourceManager.GetValue("CDETAILMSGBOX.YES");
-            btnDetail.PerformClick();
+            if (bShowDetail)
+                btnDetail.PerformClick();
         }
 
         /// <summary>
