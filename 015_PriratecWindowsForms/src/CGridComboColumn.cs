@@ -330,7 +330,7 @@ namespace Priratec.Windows.Forms
 			}
 			this.m_combo.Hide();
 			this.Invalidate();
-			this.DataGridTableStyle.DataGrid.Scroll  += new EventHandler(this.Dg_Scroll_Handler);
+			this.DataGridTableStyle.DataGrid.Scroll  -= new EventHandler(this.Dg_Scroll_Handler);
 			this.raiseExitCell(this.m_editorSource, this.m_editingRow);
 		}
 		#endregion
@@ -540,10 +540,11 @@ namespace Priratec.Windows.Forms
 				
 			Brush newback	= backBrush;
 			Brush newft		= foreBrush;
+			Brush selBrush	= null;
 			CDataGrid dg	= this.DataGridTableStyle.DataGrid as CDataGrid;
 			if( dg != null && dg.IsSelected(rowNum) )
 			{
-				newft		= new SolidBrush((backBrush == System.Drawing.Brushes.LightGray ? AppTheme.GridSelectionForeColorReadOnly : AppTheme.GridSelectionForeColor));
+				newft		= selBrush = new SolidBrush((backBrush == System.Drawing.Brushes.LightGray ? AppTheme.GridSelectionForeColorReadOnly : AppTheme.GridSelectionForeColor));
 			}
 			if(this.m_FormatText != null)
 			{
@@ -554,6 +555,8 @@ namespace Priratec.Windows.Forms
 			}
 
 			this.PaintText(g, bounds,  text, newback, newft, alignToRight, HorizontalAlignment.Left);
+			if(selBrush != null)
+				selBrush.Dispose();
 		}
 
 		/// <summary>
