@@ -210,7 +210,7 @@ namespace Priratec.Windows.Forms
 		{
 			object obj;
 			obj = this.GetColumnValueAtRow(source, rowNum);
-			if (obj != null)
+			if (obj != null && obj != DBNull.Value)
 			{
 				// Fill background
 				int column = (int) obj;
@@ -266,6 +266,7 @@ namespace Priratec.Windows.Forms
 
 				// restore clipping region
 				g.Clip = oldClip;
+				oldClip.Dispose();
 			}
 		}
 
