@@ -678,13 +678,13 @@ namespace Priratec.Windows.Forms
             }
 
             string text = this.format(this.GetColumnValueAtRow(source, rowNum));
-            Brush bkBrush = backBrush, forBrush = foreBrush;
+            Brush bkBrush = backBrush, forBrush = foreBrush, selBrush = null;
             CDataGrid grid = this.DataGridTableStyle.DataGrid as CDataGrid;
             if (grid != null && grid.IsSelected(rowNum))
             {
                 // The reference check against Brushes.LightGray picks the read-only selection
                 // colour for grey cells and the normal one otherwise.
-                forBrush = new SolidBrush(backBrush == Brushes.LightGray ? AppTheme.GridSelectionForeColorReadOnly : AppTheme.GridSelectionForeColor);
+                forBrush = selBrush = new SolidBrush(backBrush == Brushes.LightGray ? AppTheme.GridSelectionForeColorReadOnly : AppTheme.GridSelectionForeColor);
             }
             if (this._formatText != null)
             {
@@ -706,6 +706,10 @@ namespace Priratec.Windows.Forms
             // Alignment comes from the editor, so painted text matches the alignment seen while
             // editing.
             this.PaintText(g, bounds, text, bkBrush, forBrush, alignToRight, this._editor.TextAlign);
+            if (selBrush != null)
+            {
+                selBrush.Dispose();
+            }
         }
 
         /// <summary>
