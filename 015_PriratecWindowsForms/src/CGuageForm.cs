@@ -148,7 +148,7 @@ namespace Priratec.Windows.Forms
         public int Maximum//范围最大值
         {
             get { return _max; }
-            set { _max = value; }
+            set { _max = value; pBar.Maximum = value; }
         }
 
         [Category("OnlineERP"),
@@ -158,7 +158,7 @@ namespace Priratec.Windows.Forms
         public int Minimum//范围最小值
         {
             get { return this.min; }
-            set { this.min = value; }
+            set { this.min = value; pBar.Minimum = value; }
         }
 
         [Category("OnlineERP"),
@@ -168,7 +168,7 @@ namespace Priratec.Windows.Forms
         public int Step//每次进度条变化的大小
         {
             get { return this._step; }
-            set { this._step = value; }
+            set { this._step = value; pBar.Step = value; }
         }
 
         [Category("OnlineERP"),
@@ -202,7 +202,7 @@ namespace Priratec.Windows.Forms
 
             pBar.Step = _step;
 
-            pBar.Value = value;
+            pBar.Value = Math.Min(value, pBar.Maximum);
 
             gBox.Text = _Title;
         }
