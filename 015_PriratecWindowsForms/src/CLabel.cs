@@ -47,6 +47,7 @@ namespace Priratec.Windows.Forms
             set
             {
                 _borderColor = value;
+                Invalidate();
             }
         }        
         public CLabel()
