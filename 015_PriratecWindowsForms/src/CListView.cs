@@ -202,10 +202,10 @@ namespace Priratec.Windows.Forms
                             // gives "Orders.QTY".
                             string rid = ResourceID + "." + s[i];
                             string cap = s[i];
-                            // The field must exist in the table, since its column is indexed
-                            // directly. A Caption wins when it is non-empty and differs from the
-                            // field name, which DataColumn uses as its default caption.
-                            if (dv.Table.Columns[s[i]].Caption != null && dv.Table.Columns[s[i]].Caption.Length > 0 && !dv.Table.Columns[s[i]].Caption.Equals(s[i]))
+                            // A field missing from the table has no Caption. A Caption wins when
+                            // it is non-empty and differs from the field name, which DataColumn
+                            // uses as its default caption.
+                            if (dv.Table.Columns.Contains(s[i]) && dv.Table.Columns[s[i]].Caption != null && dv.Table.Columns[s[i]].Caption.Length > 0 && !dv.Table.Columns[s[i]].Caption.Equals(s[i]))
                             {
                                 cap = dv.Table.Columns[s[i]].Caption;
                             }
@@ -287,6 +287,7 @@ namespace Priratec.Windows.Forms
                             }
                         }
                     }
+                    grph.Dispose();
                     // Stretches the last column to fill the spare width inside the
                     // BeginUpdate/EndUpdate pair, so the list repaints once.
                     ChangeLastColumnWidth();
@@ -396,9 +397,14 @@ namespace Priratec.Windows.Forms
         {
             int resIndex = -1;
             StringBuilder pk = new StringBuilder();
-            // Key values are appended with no separator, so a key of 7 and A gives "7A".
+            // Key values are joined with a newline as in DataBind, so a key of 7 and A gives 7 and
+            // A on two lines.
             foreach (DataColumn dc in dr.Table.PrimaryKey)
             {
+                if (pk.Length > 0)
+                {
+                    pk.Append("\n");
+                }
                 pk.Append(dr[dc.ColumnName].ToString());
             }
             for (int i = 0; i < this.Items.Count; i++)
@@ -461,6 +467,10 @@ namespace Priratec.Windows.Forms
             StringBuilder pk = new StringBuilder();
             foreach (DataColumn dc in dr.Table.PrimaryKey)
             {
+                if (pk.Length > 0)
+                {
+                    pk.Append("\n");
+                }
                 pk.Append(dr[dc.ColumnName].ToString());
             }
             {
@@ -507,6 +517,10 @@ namespace Priratec.Windows.Forms
                 StringBuilder pk = new StringBuilder();
                 foreach (DataColumn dc in dr.Table.PrimaryKey)
                 {
+                    if (pk.Length > 0)
+                    {
+                        pk.Append("\n");
+                    }
                     pk.Append(dr[dc.ColumnName].ToString());
                 }
                 // Rebuilding the tag from the row's current values keeps the item findable after
@@ -523,7 +537,7 @@ namespace Priratec.Windows.Forms
             this.Items.RemoveAt(index);
         }
         /// <summary>
-        /// Removes the first item whose tag equals the row's unseparated key string; nothing
+        /// Removes the first item whose tag equals the row's key string; nothing
         /// happens when none matches.
         /// </summary>
         public void DeleteItem(DataRow dr)
@@ -531,6 +545,10 @@ namespace Priratec.Windows.Forms
             StringBuilder pk = new StringBuilder();
             foreach (DataColumn dc in dr.Table.PrimaryKey)
             {
+                if (pk.Length > 0)
+                {
+                    pk.Append("\n");
+                }
                 pk.Append(dr[dc.ColumnName].ToString());
             }
             {
