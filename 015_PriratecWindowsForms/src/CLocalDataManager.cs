@@ -37,6 +37,8 @@ namespace Priratec.Windows.Forms
         private static readonly object LoadLocalDataLockObject = new Object();
         private static readonly object _BackGroundLoadLockObject = new Object();
         private static readonly object _InsertRowsLockObject = new Object();
+        private static int _PendingInserts;
+        private static Exception _InsertRowsError;
         // 对象会随用户而变化，所以建议大家都保用单一对象名
         private static CLocalDataManager localDataMgr = new CLocalDataManager();
 
@@ -702,6 +704,12 @@ namespace Priratec.Windows.Forms
             _WaitingForm.Focus();
             if (BackGroundLoading == true)
             {
+                if (!UsingMsg)
+                {
+                    _WaitingForm.Close();
+                }
+                _WaitingForm.Dispose();
+                _WaitingForm = null;
                 return;
             }
             if (_UseThread == true)
@@ -1529,7 +1537,7 @@ namespace Priratec.Windows.Forms
                             }
                             sqlAnayzer.SqlWhere = sqlAnayzer.SqlWhere + "(" + queryItem.Condition + ")";
                         }
-                        if (haveStampField)
+                        if (haveStampField && localDataHelper != null)
                         {
                             string cont = localDataHelper.GetCurrentStamp(localDataItem.IsPublish ? "" : GetUserID(), tableName);
                             if (cont != null && oldTable != null)
@@ -1634,13 +1642,14 @@ namespace Priratec.Windows.Forms
                                     }
                                 }
                             } while (totalRecordCount > curPage * per);
+                            WaitForQueuedInserts();
                         }
                         //在线时通过时间戳判断
                         for (int k = 0; k < retDs.Tables.Count; k++)
                         {
                             retDs.Tables[k].TableName = GetTableName(retDs.Tables[k].TableName);
                         }
-                        if (haveStampField)
+                        if (haveStampField && localDataHelper != null)
                         {
                             #region 取出基础表的时间戳数据版本-存储
                             byte[] TS = null;
@@ -1804,6 +1813,7 @@ namespace Priratec.Windows.Forms
             param.Add("pa2", tableName);
             if (useThread)
             {
+                Interlocked.Increment(ref _PendingInserts);
                 ThreadPool.QueueUserWorkItem(InsertRowsQueued, param);
                 return;
             }
@@ -1828,9 +1838,33 @@ namespace Priratec.Windows.Forms
 
         private void InsertRowsQueued(object param)
         {
-            lock (_InsertRowsLockObject)
+            try
             {
-                this.InsertRowsFromParam(param);
+                lock (_InsertRowsLockObject)
+                {
+                    this.InsertRowsFromParam(param);
+                }
+            }
+            catch (Exception ex)
+            {
+                _InsertRowsError = ex;
+            }
+            finally
+            {
+                Interlocked.Decrement(ref _PendingInserts);
+            }
+        }
+
+        private static void WaitForQueuedInserts()
+        {
+            while (Thread.VolatileRead(ref _PendingInserts) > 0)
+            {
+                Thread.Sleep(10);
+            }
+            Exception error = Interlocked.Exchange(ref _InsertRowsError, null);
+            if (error != null)
+            {
+                throw new DataException(error.Message, error);
             }
         }
         #endregion
@@ -2253,7 +2287,7 @@ namespace Priratec.Windows.Forms
                 DataSet ds = localDataMgr.GetDataCache(localDataItem.DataSetName, useCacheDataSet);
                 if (ds.Tables.Contains(tableName))
                 {
-                    if (ds.Tables[tableName].PrimaryKey != null)
+                    if (ds.Tables[tableName].PrimaryKey.Length > 0)
                     {
                         if (localDataItem.IsSQLite && !seedLoaded)
                         {
@@ -2280,7 +2314,7 @@ namespace Priratec.Windows.Forms
                         {
                             if (filter.Length > 0)
                             {
-                                filter += "AND";
+                                filter += " AND ";
                             }
                             filter += string.Format("{0}='{1}'", seedFields[i], _pkValue[i]);
                         }
