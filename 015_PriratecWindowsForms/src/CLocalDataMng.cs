@@ -109,7 +109,7 @@ namespace Priratec.Windows.Forms
                 {
                     string filePath = CLocalDataManager.GetFilePath();
                     if (System.IO.Directory.Exists(filePath))
-                        System.IO.Directory.Delete(filePath);
+                        System.IO.Directory.Delete(filePath, true);
                     throw new DataException(CResourceManager.GetValue("CLOCALDATAMNG.SAVEFAIL"), ex);
                 }
             }
