@@ -160,7 +160,7 @@ namespace Priratec.Windows.Forms
 			CMenuItem item = new CMenuItem();
 			// The base copies the standard menu settings into the new item; Icon and ShortcutText
 			// are copied here because the base does not know them.
-			base.CloneMenu(item);
+			item.CloneMenu(this);
 			item.Icon=this.Icon;
 			item.ShortcutText=this.ShortcutText;
 			return item;
