@@ -160,6 +160,7 @@ namespace Priratec.Windows.Forms
                 move = true;
                 this.Cursor = Cursors.Hand;
                 original = this.Location;
+                current = original;
                 // translates the current coordinates of the mouse into client coordinates
                 Point point = lblTitle.PointToClient(Cursor.Position);
                 mouseOffsetX = point.X;//origin to the x-position of the current coordinates
@@ -387,7 +388,7 @@ namespace Priratec.Windows.Forms
         [Description("窗体标题")]
         [Category("OnlineERP")]
         [Browsable(true)]
-        [DefaultValue("Title")]
+        [DefaultValue("")]
         public string Title
         {
             get
