@@ -741,7 +741,7 @@ namespace Priratec.Windows.Forms
                 {
                     DataTable dtnew = p3Value.Contains("IsNull") ? this.selectTable : this.unSelectTable;
                     teCreateRow = dtnew.NewRow();
-                    teCreateRow["Index"] = this.selectTable.Rows.Count + 1;
+                    teCreateRow["Index"] = dtnew.Rows.Count + 1;
                     teCreateRow["Text"] = "IsNull";
                     teCreateRow["Value"] = "IsNull";
                     dtnew.Rows.Add(teCreateRow);
@@ -804,7 +804,7 @@ namespace Priratec.Windows.Forms
                     FSelectTitle.RowFilter = "";
                     if (this.txtCondition.Text != "")
                     {
-                        FReadyTitle.RowFilter = this.chkFuzzy.Checked ? "Text Like '%" + searchText + "%'" : "Text ='" + searchText + "'";
+                        FReadyTitle.RowFilter = this.chkFuzzy.Checked ? "Text Like '%" + EscapeLike(searchText) + "%'" : "Text ='" + searchText + "'";
                     }
                     else
                     {
@@ -816,7 +816,7 @@ namespace Priratec.Windows.Forms
                     FReadyTitle.RowFilter = "";
                     if (this.txtCondition.Text != "")
                     {
-                        FSelectTitle.RowFilter = this.chkFuzzy.Checked ? "Text Like '%" + searchText + "%'" : "Text ='" + searchText + "'";
+                        FSelectTitle.RowFilter = this.chkFuzzy.Checked ? "Text Like '%" + EscapeLike(searchText) + "%'" : "Text ='" + searchText + "'";
                     }
                     else
                     {
@@ -828,6 +828,22 @@ namespace Priratec.Windows.Forms
         private static string EscapeQuote(string value)
         {
             return value == null ? null : value.Replace("'", "''");
+        }
+        private static string EscapeLike(string value)
+        {
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
+            foreach (char c in value)
+            {
+                if (c == '%' || c == '*' || c == '[' || c == ']')
+                {
+                    sb.Append('[').Append(c).Append(']');
+                }
+                else
+                {
+                    sb.Append(c);
+                }
+            }
+            return sb.ToString();
         }
         private string GetDisplayText(DataRow row)
         {
@@ -1006,6 +1022,14 @@ namespace Priratec.Windows.Forms
                                 FRowFilter += " AND ";
                             }
                             FRowFilter += this.rowFilter;
+                        }
+                        if (!string.IsNullOrEmpty(this.quickFilter))
+                        {
+                            if (!String.IsNullOrEmpty(FRowFilter))
+                            {
+                                FRowFilter += " AND ";
+                            }
+                            FRowFilter += "(" + this.quickFilter + ")";
                         }
                         mSds = new SqlDataSource();
                         mSds.Table = FTable;
@@ -1188,7 +1212,7 @@ namespace Priratec.Windows.Forms
         {
             if (this.lstSelect.SelectedIndex > -1)
             {
-                DataRow teCreateRow = null, FDeleteRow = this.selectTable.Rows[this.lstSelect.SelectedIndex];
+                DataRow teCreateRow = null, FDeleteRow = (((this.BindingContext[this.lstSelect.DataSource] as CurrencyManager).List) as DataView)[this.lstSelect.SelectedIndex].Row;
                 teCreateRow = this.unSelectTable.NewRow();
                 teCreateRow["Index"] = FDeleteRow["Index"];
                 teCreateRow["Text"] = FDeleteRow["Text"];
@@ -1372,13 +1396,14 @@ namespace Priratec.Windows.Forms
         {
             if (this.lstSelect.SelectedIndex > -1)
             {
-                int index = this.lstSelect.SelectedIndex;
+                DataView dv = ((this.BindingContext[this.lstSelect.DataSource] as CurrencyManager).List) as DataView;
+                int index = this.selectTable.Rows.IndexOf(dv[this.lstSelect.SelectedIndex].Row);
                 DataRow row = this.selectTable.NewRow();
                 foreach (DataColumn dc in this.selectTable.Columns)
                 {
                     row[dc] = this.selectTable.Rows[index][dc];
                 }
-                this.lstSelect.SetSelected(index, false);
+                this.lstSelect.SetSelected(this.lstSelect.SelectedIndex, false);
                 this.selectTable.Rows[index].Delete();
                 this.selectTable.AcceptChanges();
                 if (sender == this.mnuTop)
@@ -1405,6 +1430,14 @@ namespace Priratec.Windows.Forms
                 for (int i = 0; i < this.lstSelect.Items.Count; i++)
                 {
                     this.lstSelect.SetSelected(i, false);
+                }
+                for (int i = 0; i < dv.Count; i++)
+                {
+                    if (dv[i].Row == row)
+                    {
+                        index = i;
+                        break;
+                    }
                 }
                 this.lstSelect.SetSelected(index, true);
             }
