@@ -96,6 +96,10 @@ namespace Priratec.Windows.Forms
             COptionGroup optionGroup = value as COptionGroup;
             if (destinationType == typeof(string))
             {
+                if (optionGroup == null)
+                {
+                    return string.Empty;
+                }
                 return optionGroup.Select + "," + optionGroup.UnSelect;
             }
 
