@@ -615,7 +615,7 @@ namespace Priratec.Windows.Forms
                     {
                         break;
                     }
-                    e.Graphics.DrawString(pr.Title + ":" + pr.Content, _tailFont, sb, new Rectangle(temLeft, top, tailFieldWidth, _contentFont.Height));
+                    e.Graphics.DrawString(pr.Title + ":" + pr.Content, _tailFont, sb, new Rectangle(left + temLeft, top, tailFieldWidth, _contentFont.Height));
                 }
                 top = top + (_contentFont.Height + 2);
             }
@@ -727,7 +727,8 @@ namespace Priratec.Windows.Forms
                 }
 
                 int divideTop = PrintHeader(printArgs, _pageNo, availPageHeight, ref leftMargin, ref topMargin);
-                while (_ptrIndex < this._ptrRows.Length && topMargin < availPageHeight)
+                int pageFirstIndex = _ptrIndex;
+                while (_ptrIndex < this._ptrRows.Length && (topMargin < availPageHeight || _ptrIndex == pageFirstIndex))
                 {
                     PrintRow(printArgs, ref leftMargin, ref topMargin, _ptrRows[_ptrIndex++]);
                 }
@@ -789,6 +790,7 @@ namespace Priratec.Windows.Forms
             this._totalPages = 0;
             initFont();
             _ptrIndex = 0;
+            _ptrRows = null;
             this._pageNo = _index;
 
             if (_dsSource != null && _dsSource.Tables.Count > 0 && _dsSource.Tables.Contains(_dataMember))
@@ -894,6 +896,10 @@ namespace Priratec.Windows.Forms
                 {
                     PrintField lastField = _printFields[_printFields.Length - 1];
                     lastField.PrintWidth(lastField.PrintWidth() + (w - summaryWidth));
+                    if (lastField.Underling != null && lastField.Underling.Length > 0)
+                    {
+                        PrintWidthForFiled(lastField, factor);
+                    }
                 }
             }
 
@@ -902,6 +908,7 @@ namespace Priratec.Windows.Forms
 
         private void PrintWidthForFiled(PrintField tfield, double factor)
         {
+            int subWidth = 0;
             foreach (PrintField pf in tfield.Underling)
             {
                 if (_autoSize)
@@ -916,6 +923,18 @@ namespace Priratec.Windows.Forms
                 if (pf.Underling != null && pf.Underling.Length > 0)
                 {
                     PrintWidthForFiled(pf, factor);
+                }
+
+                subWidth += pf.PrintWidth();
+            }
+
+            if (_autoSize && subWidth != tfield.PrintWidth())
+            {
+                PrintField lastSub = tfield.Underling[tfield.Underling.Length - 1];
+                lastSub.PrintWidth(lastSub.PrintWidth() + (tfield.PrintWidth() - subWidth));
+                if (lastSub.Underling != null && lastSub.Underling.Length > 0)
+                {
+                    PrintWidthForFiled(lastSub, factor);
                 }
             }
         }
