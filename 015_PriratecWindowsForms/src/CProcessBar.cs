@@ -32,6 +32,7 @@ namespace Priratec.Windows.Forms {
             this.BackColor = System.Drawing.SystemColors.Control;
         }
         protected override void OnPaint(PaintEventArgs e) {
+            paintGraphics = e.Graphics;
             switch (Style) {
                 case ProcessBarStyle.IntervalStyle:
                     DrawIntervalStyle();
@@ -42,17 +43,20 @@ namespace Priratec.Windows.Forms {
                 default:
                     break;
             }
+            paintGraphics = null;
         }
 
         private void DrawSquareStyle() {
+            Graphics g = null;
+            Brush bluebrush = null, back = null, fore = null;
             try {
                 //SquareStyle 中矩形的左上坐标
                 int x = 1;
-                Graphics g = this.CreateGraphics();
+                g = paintGraphics ?? this.CreateGraphics();
 
-                Brush bluebrush = new SolidBrush(Color.FromArgb(51, ProcessBarColor));
-                Brush back = new SolidBrush(this.BackColor);
-                Brush fore = new SolidBrush(this.ForeColor);
+                bluebrush = new SolidBrush(Color.FromArgb(51, ProcessBarColor));
+                back = new SolidBrush(this.BackColor);
+                fore = new SolidBrush(this.ForeColor);
 
                 //输出文字
                 if (!string.IsNullOrEmpty(text)) {
@@ -60,7 +64,7 @@ namespace Priratec.Windows.Forms {
                 }
 
                 //移动
-                if (currentValue > minimum && currentValue < maximum) {
+                if (currentValue > minimum && currentValue <= maximum) {
                     try {
                         int num = 0;
                         float fval = 0;
@@ -75,9 +79,10 @@ namespace Priratec.Windows.Forms {
                         fval = (maximum - minimum + 1) / (float)num;                        
 
                         fs = fval / 5;
-                        float i = 0;
+                        float i = minimum;
                         int j = 1;
                         while (i <= currentValue) {
+                            bluebrush.Dispose();
                             bluebrush = new SolidBrush(Color.FromArgb(51 * j, ProcessBarColor));
                             g.FillRectangle(bluebrush, x, 1, SingleRectangleWidth, this.Height - 4);
 
@@ -92,7 +97,7 @@ namespace Priratec.Windows.Forms {
                             x += (vInterval + SingleRectangleWidth);
                         }
                         //还原剩余
-                        g.FillRectangle(back, x, 1, this.Width - i, this.Height - 4);
+                        g.FillRectangle(back, x, 1, this.Width - x, this.Height - 4);
                     }
                     catch (Exception err) {
                         MessageBox.Show(err.Message);
@@ -107,24 +112,32 @@ namespace Priratec.Windows.Forms {
             catch {
 
             }
+            finally {
+                if (bluebrush != null) bluebrush.Dispose();
+                if (back != null) back.Dispose();
+                if (fore != null) fore.Dispose();
+                if (g != null && g != paintGraphics) g.Dispose();
+            }
         }
 
         private void DrawIntervalStyle() {
+            Graphics g = null;
+            Brush bluebrush = null, back = null, fore = null;
             try {
-                Graphics g = this.CreateGraphics();
-                Brush bluebrush = new SolidBrush(this.ProcessBarColor);
-                Brush back = new SolidBrush(this.BackColor);
-                Brush fore = new SolidBrush(this.ForeColor);
+                g = paintGraphics ?? this.CreateGraphics();
+                bluebrush = new SolidBrush(this.ProcessBarColor);
+                back = new SolidBrush(this.BackColor);
+                fore = new SolidBrush(this.ForeColor);
 
                 //移动
-                if (currentValue > minimum && currentValue < maximum) {
+                if (currentValue > minimum && currentValue <= maximum) {
                     try {
                         float borderSize = 0;
                         float height = 0;
                         float scale = 1F;
                         borderSize = this.Width - borderWide * 2;
                         height = this.Height - 4;
-                        scale = (float)(Convert.ToDouble(currentValue) / Convert.ToDouble(maximum - minimum));
+                        scale = (float)(Convert.ToDouble(currentValue - minimum) / Convert.ToDouble(maximum - minimum));
                         LinearGradientBrush lgbrush = new LinearGradientBrush(new Point((int)(borderSize * scale), (int)height), new Point((int)(borderSize * scale + 10), (int)height), ProcessBarColor, this.BackColor);
 
                         //左边部分
@@ -135,6 +148,7 @@ namespace Priratec.Windows.Forms {
 
                         //右边部分
                         g.FillRectangle(back, (float)(borderSize * scale) + 8 + borderWide, borderWide, (float)(borderSize * (1 - scale) - 9), height);
+                        lgbrush.Dispose();
                     }
                     catch {
                     }
@@ -144,6 +158,12 @@ namespace Priratec.Windows.Forms {
                 }
             }
             catch {
+            }
+            finally {
+                if (bluebrush != null) bluebrush.Dispose();
+                if (back != null) back.Dispose();
+                if (fore != null) fore.Dispose();
+                if (g != null && g != paintGraphics) g.Dispose();
             }
         }
 
@@ -156,6 +176,7 @@ namespace Priratec.Windows.Forms {
         private int minimum = 0;                //最小值
         private int maximum = 100;              //最大值
         private int currentValue = 0;           //当前值
+        private Graphics paintGraphics;         //OnPaint 提供的绘图对象
 
         private ProcessBarStyle style = ProcessBarStyle.IntervalStyle;
         [System.ComponentModel.Browsable(false)]
