@@ -136,7 +136,10 @@ namespace Priratec.Windows.Forms
 
             // Selecting the first match lets Enter pick the top row right after typing.
             if (dv.Count > 0)
+            {
+                this.BindingContext[cDataGrid1.DataSource, cDataGrid1.DataMember].Position = 0;
                 this.cDataGrid1.Select(0);
+            }
         }
 
         /// <summary>
