@@ -69,6 +69,7 @@ namespace Priratec.Windows.Forms
         public CQueryConditionFormNew(bool enableRange = true)
         {
             InitializeComponent();
+            this.rbSearch2.Enabled = enableRange;
         }
         
         #endregion
@@ -284,12 +285,13 @@ namespace Priratec.Windows.Forms
 
         private void btnColumnName_Click(object sender, EventArgs e)
         {
-            CQueryColumnSelectForm queryForm = new CQueryColumnSelectForm(this.fFieldTable.Copy());
-
-            DialogResult result = queryForm.ShowDialog();
-            if (result == DialogResult.OK)
+            using (CQueryColumnSelectForm queryForm = new CQueryColumnSelectForm(this.fFieldTable.Copy()))
             {
-                this.txtColumnName.Text = queryForm.ColumnName;
+                DialogResult result = queryForm.ShowDialog();
+                if (result == DialogResult.OK)
+                {
+                    this.txtColumnName.Text = queryForm.ColumnName;
+                }
             }
         }
 

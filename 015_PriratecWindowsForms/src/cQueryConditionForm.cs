@@ -335,11 +335,12 @@ namespace Priratec.Windows.Forms
         {
             // The picker gets a copy, so nothing it does to its table touches dtFields; only the
             // chosen ColumnName comes back.
-            CQueryColumnSelectForm frmForm = new CQueryColumnSelectForm(dtFields.Copy());
-
-            if (frmForm.ShowDialog() == DialogResult.OK)
+            using (CQueryColumnSelectForm frmForm = new CQueryColumnSelectForm(dtFields.Copy()))
             {
-                this.txtColumnName.Text = frmForm.ColumnName;
+                if (frmForm.ShowDialog() == DialogResult.OK)
+                {
+                    this.txtColumnName.Text = frmForm.ColumnName;
+                }
             }
         }
         #endregion
