@@ -102,6 +102,11 @@ namespace Priratec.Windows.Forms
             this.loadTreeView();
 
             this.NewSql();
+
+            this.txtReportSql.TextChanged += new EventHandler(this.input_Changed);
+            this.txtName.TextChanged += new EventHandler(this.input_Changed);
+            this.txtDataType.SelectedIndexChanged += new EventHandler(this.input_Changed);
+            this.chkPublic.CheckedChanged += new EventHandler(this.input_Changed);
         }
         #endregion
 
@@ -363,6 +368,11 @@ namespace Priratec.Windows.Forms
                 this.txtDataType.SelectedIndex = 0;
                 this.chkPublic.Checked = false;
             }
+            this.setTotalRecordCount(false);
+        }
+        private void input_Changed(object sender, EventArgs e)
+        {
+            this.setTotalRecordCount(true);
         }
         private void setTotalRecordCount(bool value)
         {
@@ -454,6 +464,7 @@ namespace Priratec.Windows.Forms
                         sqlLeft = "A";
                     }
                     SizeF sizeSqlLeft = g.MeasureString(sqlLeft, textBox.Font);
+                    g.Dispose();
 
                     int left = (int)sizeSqlLeft.Width % txtWidth;
                     int top = (int)Math.Floor(sizeSqlLeft.Height * Math.Ceiling(sizeSqlLeft.Width / txtWidth));
@@ -866,6 +877,7 @@ namespace Priratec.Windows.Forms
             /// </summary>
             public string GetSelectedText()
             {
+                if (this.lstFilter.SelectedValue == null) return string.Empty;
                 string value = this.lstFilter.SelectedValue.ToString();
                 if (this.parameterFormat.Length == 0)
                 {
