@@ -137,6 +137,7 @@ namespace Priratec.Windows.Forms
         private CConditionProgramCollection conditionProgramCollection;
         private CConditionProgram cCurrProgram;
         private ContextMenuStrip cmsGrid;
+        private ContextMenuStrip cmsTreeState;
         private CQueryConditionForm frmQueryCondition;
         private CQueryConditionMultiForm frmMultiCondition;
         private SortedList dicControl = new SortedList();
@@ -1755,7 +1756,8 @@ namespace Priratec.Windows.Forms
                         return true;
 
                     case Keys.F5:
-                        this.btnRefresh_Click(this, EventArgs.Empty);
+                        if (this.btnRefresh.Enabled)
+                            this.btnRefresh_Click(this, EventArgs.Empty);
                         return true;
                     case Keys.F6:
                         this.btnFuzzy_Click(this, EventArgs.Empty);
@@ -2048,8 +2050,8 @@ namespace Priratec.Windows.Forms
                     this.txtEndDate.Value = DateTime.Today;
                     break;
                 case "Week":
-                    this.txtStartDate.Value = DateTime.Now.AddDays(1 - Convert.ToInt32(DateTime.Now.DayOfWeek.ToString("d")));
-                    this.txtEndDate.Value = DateTime.Now.AddDays(1 - Convert.ToInt32(DateTime.Now.DayOfWeek.ToString("d"))).AddDays(6);
+                    this.txtStartDate.Value = DateTime.Now.AddDays(-((Convert.ToInt32(DateTime.Now.DayOfWeek.ToString("d")) + 6) % 7));
+                    this.txtEndDate.Value = DateTime.Now.AddDays(-((Convert.ToInt32(DateTime.Now.DayOfWeek.ToString("d")) + 6) % 7)).AddDays(6);
                     break;
                 default:
                     if (CompHelper.Information.SPC_Comp.ContainsKey("OL_QWDATE_RANGE") && CompHelper.Information.SPC_Comp["OL_QWDATE_RANGE"].ToString() == "PRE_MONTH")
@@ -2178,12 +2180,14 @@ namespace Priratec.Windows.Forms
 
                 tabPage = new TabPage();
                 tabPage.BackColor = Color.FromArgb(189, 222, 231);
-                resourceID = this.res.Trim() + "." + tabPages[i].ToString().Split('\n')[1].Trim();
+                string[] pageParts = tabPages[i].ToString().Split('\n');
+                string pageField = pageParts[pageParts.Length > 1 ? 1 : 0];
+                resourceID = this.res.Trim() + "." + pageField.Trim();
                 resourceText = Priratec.Global.ResourceHelper.ResourceManager[resourceID, false];
                 if (resourceText == null || resourceText.Trim().Length == 0 || resourceText.Equals(resourceID))
-                    resourceText = tabPages[i].ToString().Split('\n')[1];
+                    resourceText = pageField;
                 tabPage.Text = resourceText;
-                tabPage.Name = "pag" + tabPages[i].ToString().Split('\n')[1].Trim();
+                tabPage.Name = "pag" + pageField.Trim();
                 this.tabBody.TabPages.Add(tabPage);
                 if (i == 0)
                 {
@@ -2192,7 +2196,7 @@ namespace Priratec.Windows.Forms
                     tabPage.Controls.Add(datagrid);
                     datagrid.TabIndex = 0;
                     datagrid.ReadOnly = true;
-                    datagrid.Name = "grd" + tabPages[i].ToString().Split('\n')[1].Trim();
+                    datagrid.Name = "grd" + pageField.Trim();
 
                     string popupString;
                     if (cpdh != null)
@@ -2706,16 +2710,17 @@ namespace Priratec.Windows.Forms
                     //目前正在作業的營運中心
                     if (this.sql.IndexOf("@COMPNO") > 0)
                         this.sql = this.sql.Replace("@COMPNO", "'" + LoginUserHelper.COMPNO + "'");
+                    string sqlText = this.sql;
                     //年月日時分秒
-                    if (this.sql.IndexOf("@DATETIME") > 0)
-                        this.sql = this.sql.Replace("@DATETIME", "'" + DateTime.Now.ToString() + "'");
+                    if (sqlText.IndexOf("@DATETIME") > 0)
+                        sqlText = sqlText.Replace("@DATETIME", "'" + DateTime.Now.ToString() + "'");
                     //年月日
-                    if (this.sql.IndexOf("@DATE") > 0)
-                        this.sql = this.sql.Replace("@DATE", "'" + DateTime.Now.ToShortDateString() + "'");
+                    if (sqlText.IndexOf("@DATE") > 0)
+                        sqlText = sqlText.Replace("@DATE", "'" + DateTime.Now.ToShortDateString() + "'");
 
                     SqlDataSource source = new SqlDataSource();
                     source.Table = this.table;
-                    source.SQLString = this.sql;
+                    source.SQLString = sqlText;
                     source.SQLOrderby = this.orderby;
                     source.CONNECTION = this.sqlconn;
 
@@ -2918,7 +2923,10 @@ namespace Priratec.Windows.Forms
         {
             if (e.EventType == ETreeViewButtonEventType.Save)
             {
+                if (this.cmsTreeState != null)
+                    this.cmsTreeState.Dispose();
                 ContextMenuStrip menu = new ContextMenuStrip();
+                this.cmsTreeState = menu;
                 menu.Items.Add(CResourceManager.GetValue("CQUERYFORM.SAVESTATE"));
                 menu.Items.Add(CResourceManager.GetValue("CQUERYFORM.CLEARSTATE"));
                 menu.Items[0].Click += new EventHandler(this.SaveTreeState_Click);
@@ -2976,7 +2984,7 @@ namespace Priratec.Windows.Forms
             {
                 string pkvalue = cTreeView1.SelectedNode.Tag.ToString();
 
-                foreach (DataRow dr in mEditDataSet.Tables[sTableName].Select(string.Format("{0}='{1}'", cTreeView1.PKField, pkvalue)))
+                foreach (DataRow dr in mEditDataSet.Tables[sTableName].Select(string.Format("{0}='{1}'", cTreeView1.PKField, pkvalue.Replace("'", "''"))))
                 {
                     dtable.ImportRow(dr);
                 }
@@ -3221,7 +3229,7 @@ namespace Priratec.Windows.Forms
                     System.Text.StringBuilder strFields = new System.Text.StringBuilder();
                     strFields.AppendFormat("{0}\n", fieldname);
                     foreach (string sField in fields)
-                        if (!string.IsNullOrEmpty(sField) && sField != fieldname)
+                        if (!string.IsNullOrEmpty(sField) && string.Compare(sField, fieldname, true) != 0)
                             strFields.AppendFormat("{0}\n", sField);
                     cDataGrid.DisplayFields = strFields.ToString();
                     cDataGrid.RefreshDBGridColumnInfo();
@@ -3279,7 +3287,7 @@ namespace Priratec.Windows.Forms
 
             this.searchfilter = "";
             string dataToFind = this.txtFuzzy.Text;
-            if (this.sourceType == ESourceType.LocalData)
+            if (this.sourceType == ESourceType.LocalData || this.sourceType == ESourceType.SQLString)
                 dataToFind = dataToFind.Replace("*", "[*]");
             dataToFind = dataToFind.Replace("'", "''");
             if (!string.IsNullOrEmpty(dataToFind))
@@ -3584,7 +3592,7 @@ namespace Priratec.Windows.Forms
                     bool blUsed = false;
                     if (strWhere.Length != 0)
                     {
-                        if (strWhere.ToUpper().IndexOf(filterInfo.TableName.ToString() + ".") != -1)
+                        if (strWhere.ToUpper().IndexOf(filterInfo.TableName.ToString().ToUpper() + ".") != -1)
                         {
                             blUsed = true;
                         }
