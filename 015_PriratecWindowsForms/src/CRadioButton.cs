@@ -137,7 +137,8 @@ namespace Priratec.Windows.Forms
             }
             catch
             {
-                //すべて例外は破棄する ---- しかもどうせ表示できない
+                //例外は呼び出し元へ再スローする
+                throw;
             }
             finally
             {
