@@ -654,11 +654,6 @@ namespace Priratec.Windows.Forms
 				ReportEventArgs e = new ReportEventArgs(mDataSet, null, mReportParameter,
 					mSelectTypeValue, mSortColumns, ReportViewer.DisplayFields, stopSql, mSubTotalColumnOptionGroup);
 				handler( this, e );
-			    if (CompHelper.Information.SPC_Comp.ContainsKey("OL_SLAVE_CONN_NO") &&
-			        !string.IsNullOrEmpty(CompHelper.Information.SPC_Comp["OL_SLAVE_CONN_NO"].ToString()))
-			    {
-			        mUseSlaveConnection = true;
-			    }
 				this.SortColumns = e.SortColumns;
 				this.ReportViewer.DisplayFields = e.DisplayFields;
                 this.ReportViewer.SortFields = e.SortColumns;
@@ -666,6 +661,11 @@ namespace Priratec.Windows.Forms
 				ReportViewer.AfterSort -= new System.EventHandler(ReportViewer_AfterColumnSorted);
 				ReportViewer.AfterSort += new System.EventHandler(ReportViewer_AfterColumnSorted);
 			}
+		    if (CompHelper.Information.SPC_Comp.ContainsKey("OL_SLAVE_CONN_NO") &&
+		        !string.IsNullOrEmpty(CompHelper.Information.SPC_Comp["OL_SLAVE_CONN_NO"].ToString()))
+		    {
+		        mUseSlaveConnection = true;
+		    }
             mTimeTest.Add("KeyLoad End " + DateTime.Now.ToString("HH:mm:ss ffff"));
 		}
 
@@ -741,6 +741,7 @@ namespace Priratec.Windows.Forms
                     CColumnStyleInfoCollection exportColumns = mReportViewer.ColumnStylesInfo.GetDisplayList();
                     mFormSaveAs = new DataPreviewForm(this.EditDataSet, mReportViewer.DataMember, exportColumns);
                     mFormSaveAs.ShowDialog();
+                    mFormSaveAs.Dispose();
                     GC.Collect(GC.GetGeneration(exportColumns));
                 }
             }
@@ -1239,7 +1240,7 @@ namespace Priratec.Windows.Forms
 							}
 							else
 							{
-								value = (CompHelper.EnableUnicode ? "N" : "") + "'" + comboBox.SelectedText.Replace("'", "''") + "'";
+								value = (CompHelper.EnableUnicode ? "N" : "") + "'" + comboBox.Text.Replace("'", "''") + "'";
 							}
 						}
 						else if (controlType == typeof(CDateTimePicker))
@@ -1284,6 +1285,19 @@ namespace Priratec.Windows.Forms
 				return text.Trim();
 			}
 			return "NULL";
+		}
+
+		private static string ReplaceFieldName(string fields, string oldName, string newName)
+		{
+			string[] parts = fields.Split(new char[] { '\n' });
+			for (int i = 0; i < parts.Length; i++)
+			{
+				if (parts[i].TrimEnd('\r') == oldName)
+				{
+					parts[i] = newName + (parts[i].EndsWith("\r") ? "\r" : "");
+				}
+			}
+			return string.Join("\n", parts);
 		}
 
 		public void FillCustomColumns(CWaitingForm waitingForm, DataTable externalData = null)
@@ -1523,7 +1537,7 @@ namespace Priratec.Windows.Forms
 				}
 				if (column.OldColumnName.Length > 0 && ReportViewer.DisplayFields.IndexOf(column.OldColumnName) > -1)
 				{
-					ReportViewer.DisplayFields = ReportViewer.DisplayFields.Replace(column.OldColumnName, column.ColumnName);
+					ReportViewer.DisplayFields = ReplaceFieldName(ReportViewer.DisplayFields, column.OldColumnName, column.ColumnName);
 				}
 				if (!displayFields.Contains(column.ColumnName) || table.Rows.Count <= 0)
 				{
@@ -3121,7 +3135,7 @@ namespace Priratec.Windows.Forms
 		{
 			if (InitDataSet.ExtendedProperties.ContainsKey("CUSTOM_TYPE"))
 			    mReportTypeValues = GetReportTypeValues(); 
-			TypeSelectForm typeForm = new TypeSelectForm(this.mReportTypeValues, mSelectTypeValue);
+			using (TypeSelectForm typeForm = new TypeSelectForm(this.mReportTypeValues, mSelectTypeValue))
 			if (typeForm.ShowDialog() == DialogResult.OK && typeForm.SelectedValue != this.mSelectTypeValue)
 			{
 				mSelectTypeValue = typeForm.SelectedValue;
