@@ -433,7 +433,7 @@ namespace Priratec.Windows.Forms
                             {
                                 if (txtbox.MaxLength > 0)
                                 {
-                                    int iMaxLen = txtbox.MaxLength - (sPre.Length + sEnd.Length);
+                                    int iMaxLen = Math.Max(0, txtbox.MaxLength - (sPre.Length + sEnd.Length));
                                     txtbox.Text = sPre + s.Substring(0, iMaxLen > s.Length ? s.Length : iMaxLen) + sEnd;
                                 }
                                 else
@@ -571,8 +571,12 @@ namespace Priratec.Windows.Forms
                 {
                     if (i > _maxLength)
                     {
-                        byte[] bytes = System.Text.Encoding.Default.GetBytes(this.Text);
-                        base.Text = System.Text.Encoding.Default.GetString(bytes, 0, _maxLength);
+                        string sText = this.Text;
+                        while (sText.Length > 0 && System.Text.Encoding.Default.GetByteCount(sText) > _maxLength)
+                        {
+                            sText = sText.Substring(0, sText.Length - 1);
+                        }
+                        base.Text = sText;
                         this.SelectionStart = this.Text.Length;
                     }
                     else
