@@ -617,8 +617,8 @@ namespace Priratec.Windows.Forms
             set
             {
                 txtText.Enabled = value;
-                btnClick.Enabled = value;
-                if (value)
+                btnClick.Enabled = value && !txtText.ReadOnly;
+                if (value && !txtText.ReadOnly)
                 {
                     panText.BackColor = this.BackColor;
                     txtText.BackColor = this.BackColor;
@@ -1123,7 +1123,7 @@ namespace Priratec.Windows.Forms
             if (g_QueryFormV20 != null && !g_QueryFormV20.IsDisposed && g_QueryFormV20.QueryWinID != mStrQueryWinID)
                 reload = true;
 
-            bool useV20 = true;
+            bool useV20 = QueryWinHelper.Version == "2.0";
             Form owner = g_QueryForm;
             if (useV20)
                 owner = g_QueryFormV20;
@@ -1429,7 +1429,7 @@ namespace Priratec.Windows.Forms
                 Leave(this, e);
 
             //自動檢測輸入內容的合法性
-            if (m_AutoValidate && !string.IsNullOrEmpty(m_strReturnFieldName) && Text != OldText && !string.IsNullOrEmpty(Text))
+            if (m_AutoValidate && m_CustomQueryWinItem != null && !string.IsNullOrEmpty(m_strReturnFieldName) && Text != OldText && !string.IsNullOrEmpty(Text))
             {
                 if (m_CustomQueryWinItem.DataSource is SqlDataSource)
                 {
@@ -1500,6 +1500,10 @@ namespace Priratec.Windows.Forms
             txtText.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TextBox_KeyDown);
             txtText.KeyUp += new System.Windows.Forms.KeyEventHandler(this.TextBox_KeyUp);
             txtText.DoubleClick += new System.EventHandler(this.TextBox_DoubleClick);
+            txtText.TextAlignChanged += new System.EventHandler(this.TextBox_TextAlignChanged);
+            txtText.TextChanged += new System.EventHandler(this.TextBox_TextChanged);
+            txtText.Enter += new System.EventHandler(this.TextBox_Enter);
+            txtText.Leave += new System.EventHandler(this.TextBox_Leave);
 
             panText.Controls.Add(txtText);
 
