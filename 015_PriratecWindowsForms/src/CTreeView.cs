@@ -280,6 +280,7 @@ namespace Priratec.Windows.Forms
                             break;
                         }
                         BuildTreeView(node, ref iCount);
+                        iCount = iCount - 1;
                     }
                     if (tn == null)
                         this.Nodes.Add(node);
