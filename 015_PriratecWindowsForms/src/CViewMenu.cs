@@ -210,8 +210,6 @@ namespace Priratec.Windows.Forms
                     n_left = Math.Max((panelWidth - size.Width) / 2, 0);
 
 
-                Graphics g = this.CreateGraphics();
-
                 for (int i = 0; i < this.ViewItems.Count; i++)
                 {
                     CViewItem item = this.ViewItems[i];
@@ -314,6 +312,7 @@ namespace Priratec.Windows.Forms
             g.DrawLine(brCenter, p3, p4);
             tlCenter.Dispose();
             brCenter.Dispose();
+            g.Dispose();
         }
 
         private void BtnClick(object sender, EventArgs e)
