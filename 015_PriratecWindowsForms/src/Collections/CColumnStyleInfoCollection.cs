@@ -149,7 +149,8 @@ namespace Priratec.Windows.Forms.Collections
 		/// <returns></returns>
 		public int IndexOf(string columnName)
 		{
-			return (int)m_Hash[columnName];
+			object index=m_Hash[columnName];
+			return index==null?-1:(int)index;
 		}
 
 		/// <summary>
