@@ -1,7 +1,7 @@
 /*
  * Keeps a list of query conditions together with a Hashtable that maps each column name to its
  * list position, so a condition's index can be looked up by column name. Add and Insert write
- * positions into the map, and the remove methods drop the name's entry.
+ * positions into the map, and the remove methods rebuild it from the list.
  */
 using System;
 using System.Collections;
@@ -41,6 +41,13 @@ namespace Priratec.Windows.Forms.Collections
             columnNameIndexMapping.Remove(((CConditionInfo)List[index]).ColumnName);
 
             List.RemoveAt(index);
+
+            columnNameIndexMapping.Clear();
+
+            for (int i = 0; i < List.Count; i++)
+            {
+                columnNameIndexMapping[((CConditionInfo)List[i]).ColumnName] = i;
+            }
         }
 
         //Inserts the specified CConditionInfo at the sepcified index..
@@ -64,6 +71,13 @@ namespace Priratec.Windows.Forms.Collections
             columnNameIndexMapping.Remove(value.ColumnName);
 
             List.Remove(value);
+
+            columnNameIndexMapping.Clear();
+
+            for (int i = 0; i < List.Count; i++)
+            {
+                columnNameIndexMapping[((CConditionInfo)List[i]).ColumnName] = i;
+            }
         }
 
         //Determines whether the specified CConditionInfo exists in the collection..
@@ -88,9 +102,8 @@ namespace Priratec.Windows.Forms.Collections
         //Returns the index of the sepcified CConditionInfo..
         public int IndexOf(string columnName)
         {
-            // A missing name gives null, and unboxing null to int throws NullReferenceException,
-            // so the name must already have been added.
-            return (int)columnNameIndexMapping[columnName];
+            object index = columnNameIndexMapping[columnName];
+            return index == null ? -1 : (int)index;
         }
 
         //Addes the specified CConditionInfo to the collection..
