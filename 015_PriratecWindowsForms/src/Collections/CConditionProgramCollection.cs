@@ -40,6 +40,11 @@ namespace Priratec.Windows.Forms.Collections
         {
             _Hashtable.Remove(((CConditionProgram)List[index]).Name);
             List.RemoveAt(index);
+            _Hashtable.Clear();
+            for (int i = 0; i < List.Count; i++)
+            {
+                _Hashtable[((CConditionProgram)List[i]).Name] = i;
+            }
         }
 
         public void Insert(int index, CConditionProgram value)
@@ -56,6 +61,11 @@ namespace Priratec.Windows.Forms.Collections
         {
             _Hashtable.Remove(value.Name);
             List.Remove(value);
+            _Hashtable.Clear();
+            for (int i = 0; i < List.Count; i++)
+            {
+                _Hashtable[((CConditionProgram)List[i]).Name] = i;
+            }
         }
 
         public bool Contains(CConditionProgram value)
@@ -76,7 +86,8 @@ namespace Priratec.Windows.Forms.Collections
 
         public int IndexOf(string name)
         {
-            return (int)_Hashtable[name];
+            object index = _Hashtable[name];
+            return index == null ? -1 : (int)index;
         }
 
         public int Add(CConditionProgram value)
@@ -255,6 +266,8 @@ namespace Priratec.Windows.Forms.Collections
                             conditionInfoStr.Append("T" + "^");
                         else if (conditionInfo.ColumnType == typeof(decimal))
                             conditionInfoStr.Append("D" + "^");
+                        else
+                            conditionInfoStr.Append("^");
                         conditionInfoStr.Append(conditionInfo.Version + "^");
                         conditionInfoStr.Append((conditionInfo.IsDefault ? "T" : "F" + "^"));
                     }
