@@ -159,7 +159,7 @@ namespace Priratec.Windows.Forms.Collections
         [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.MayFail)]
         unsafe int GetHashCode(string s)
         {
-            fixed (char* src = s.ToCharArray())
+            fixed (char* src = s)
             {
                 char* chPtr = src;
                 int num = 0x15051505;
