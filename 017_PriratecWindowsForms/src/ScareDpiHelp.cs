@@ -12,10 +12,11 @@ namespace Priratec.Windows.Forms {
                 {
                     try
                     {
-                        Button btnTemp = new Button();
-                        Graphics g = btnTemp.CreateGraphics();
-                        m_ScaleDip = g.DpiX;
-                        btnTemp.Dispose();
+                        using (Button btnTemp = new Button())
+                        using (Graphics g = btnTemp.CreateGraphics())
+                        {
+                            m_ScaleDip = g.DpiX;
+                        }
                     }
                     catch (Exception) { }
                 }

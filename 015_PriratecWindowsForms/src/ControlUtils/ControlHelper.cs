@@ -100,10 +100,11 @@ namespace ControlUtils
 			{
 				try
 				{
-					Button button = new Button();
-					Graphics graphics = button.CreateGraphics();
-					screenDpi = graphics.DpiX;
-					button.Dispose();
+					using (Button button = new Button())
+					using (Graphics graphics = button.CreateGraphics())
+					{
+						screenDpi = graphics.DpiX;
+					}
 				}
 				catch (System.Exception)
 				{
@@ -198,6 +199,7 @@ namespace ControlUtils
 							fieldY += textBox.Height + 1;
 							panel.Height += textBox.Height + 1;
 						}
+						labelY = fieldY;
 					}
 				});
 			}
@@ -229,7 +231,10 @@ namespace ControlUtils
 									string fieldName = field.FieldName;
 									if (sourceType == Priratec.Global.ESourceType.Local)
 									{
-										value = value.Replace("*", "[*]");
+										if (useLike && (textBox.TextDataType == Priratec.Windows.Forms.EDataType.DTText))
+										{
+											value = value.Replace("*", "[*]");
+										}
 										fieldName = fieldName.Split('.')[1];
 									}
 									if (filter != "")
