@@ -218,7 +218,7 @@ namespace Priratec.Windows.Forms
                         allDisplayFields[j] = tableNameFlag + allDisplayFields[j];
                     }
                 }
-                allFields.AddRange(tableNamedFields);
+                allFields.AddRange(tableNamedFieldsCount == 0 ? new string[0] : tableNamedFields);
                 displayFields.AddRange(allDisplayFields);
             }
 
