@@ -24,6 +24,10 @@ namespace Priratec.Windows.Forms
             {
                 if (value == -1)
                 {
+                    if (timer != null && !timer.Enabled)
+                    {
+                        timer.Dispose();
+                    }
                     timer = null;
                 }
                 else
@@ -58,6 +62,21 @@ namespace Priratec.Windows.Forms
             this.timer.Elapsed += new System.Timers.ElapsedEventHandler(this.timer_Elapsed);
         }
 
+        /// <summary>
+        /// 释放资源
+        /// </summary>
+        /// <param name="disposing"></param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && this.timer != null)
+            {
+                this.timer.Stop();
+                this.timer.Elapsed -= new System.Timers.ElapsedEventHandler(this.timer_Elapsed);
+                this.timer.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         #endregion
 
         #region 响应函式
@@ -68,7 +87,12 @@ namespace Priratec.Windows.Forms
         /// <param name="e"></param>
         private void timer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
-            this.timer.Enabled = false;
+            System.Timers.Timer elapsedTimer = (System.Timers.Timer)sender;
+            elapsedTimer.Enabled = false;
+            if (elapsedTimer != this.timer)
+            {
+                elapsedTimer.Dispose();
+            }
             this.IsTimerExpired = true;
             this.Invoke(new RaiseTextChangedDelegate(this.RaiseTextChanged), null);	// Fire off parent textchanged event so that search begins
         }
