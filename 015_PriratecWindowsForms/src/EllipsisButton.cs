@@ -101,15 +101,15 @@ namespace Priratec.Windows.Forms
             {
                 stringFormat.LineAlignment = StringAlignment.Center;
                 stringFormat.Alignment = StringAlignment.Center;
-                e.Graphics.DrawString("•••", AppTheme.NormalFont, brush, new Rectangle(e.ClipRectangle.X, e.ClipRectangle.Y, e.ClipRectangle.Width, e.ClipRectangle.Height), stringFormat);
+                e.Graphics.DrawString("•••", AppTheme.NormalFont, brush, ClientRectangle, stringFormat);
             }
 
             if (this.FlatStyle == FlatStyle.Popup && !AppTheme.NewStyle)
             {
-                ControlPaint.DrawBorder(e.Graphics, e.ClipRectangle, this.Enabled ? this.BackColor : SystemColors.Control, ButtonBorderStyle.Solid);
+                ControlPaint.DrawBorder(e.Graphics, ClientRectangle, this.Enabled ? this.BackColor : SystemColors.Control, ButtonBorderStyle.Solid);
                 using (Pen pen = new Pen(Color.Black, 1))
                 {
-                    e.Graphics.DrawLine(pen, 0, 0, 0, e.ClipRectangle.Height);
+                    e.Graphics.DrawLine(pen, 0, 0, 0, ClientRectangle.Height);
                 }
             }
         }
