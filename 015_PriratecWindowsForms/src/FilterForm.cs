@@ -989,15 +989,17 @@ namespace Priratec.Windows.Forms
                 }
                 catch
                 {
-                    txtENDValue1.TextDataType = EDataType.DTText;
-                    txtSTTValue1.TextDataType = EDataType.DTText;
-                    txtContain1.TextDataType = EDataType.DTText;
-                    txtENDValue2.TextDataType = EDataType.DTText;
-                    txtSTTValue2.TextDataType = EDataType.DTText;
-                    txtContain2.TextDataType = EDataType.DTText;
-                    txtENDValue3.TextDataType = EDataType.DTText;
-                    txtSTTValue3.TextDataType = EDataType.DTText;
-                    txtContain3.TextDataType = EDataType.DTText;
+                    Control senderCtrl = sender as Control;
+                    if (senderCtrl != null)
+                    {
+                        string suffix = senderCtrl.Name.Substring(senderCtrl.Name.Length - 1, 1);
+                        foreach (string prefix in new string[] { "txtSTTValue", "txtENDValue", "txtContain" })
+                        {
+                            Control[] found = this.Controls.Find(prefix + suffix, true);
+                            if (found.Length == 1 && found[0] is CTextBox)
+                                ((CTextBox)found[0]).TextDataType = EDataType.DTText;
+                        }
+                    }
 
 
                 }
@@ -1093,15 +1095,15 @@ namespace Priratec.Windows.Forms
                 if (c.IsParent == false)
                 {
                     bool haveWhere = false;
-                    if (strFilter1.Length != 0 && strFilter1.ToUpper().IndexOf(c.TableName.ToString() + ".") != -1)
+                    if (strFilter1.Length != 0 && strFilter1.ToUpper().IndexOf(c.TableName.ToString().ToUpper() + ".") != -1)
                     {
                         haveWhere = true;
                     }
-                    if (strFilter2.Length != 0 && strFilter2.ToUpper().IndexOf(c.TableName.ToString() + ".") != -1)
+                    if (strFilter2.Length != 0 && strFilter2.ToUpper().IndexOf(c.TableName.ToString().ToUpper() + ".") != -1)
                     {
                         haveWhere = true;
                     }
-                    if (strFilter3.Length != 0 && strFilter3.ToUpper().IndexOf(c.TableName.ToString() + ".") != -1)
+                    if (strFilter3.Length != 0 && strFilter3.ToUpper().IndexOf(c.TableName.ToString().ToUpper() + ".") != -1)
                     {
                         haveWhere = true;
                     }
@@ -1164,6 +1166,7 @@ namespace Priratec.Windows.Forms
         {
             _strShareFrom = String.Empty;
             _strWhere = String.Empty;
+            this.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.Close();
         }
         /// <summary>
