@@ -622,6 +622,10 @@ namespace Priratec.Windows.Forms
                     {
                         singleSelectForm.Dispose();
                     }
+                    if (toolTip != null)
+                    {
+                        toolTip.Dispose();
+                    }
                 }
                 base.Dispose(disposing);
             }
@@ -765,7 +769,7 @@ namespace Priratec.Windows.Forms
                     if (columnStyleInfo != null)
                     {
                         colName = columnStyleInfo.ColumnName;
-                        if (colName.IndexOf("[") >= 0 && colName.IndexOf("]") >= 0)
+                        if (colName.Length > 0)
                         {
                             colName = string.Format("[{0}]", colName.Replace("]", "\\]"));
                         }
@@ -842,6 +846,21 @@ namespace Priratec.Windows.Forms
                                 }
                             }
                         }
+                        else if (acControlsText2.Length > 0)
+                        {
+                            if (sb.Length > 0)
+                            {
+                                sb.Append(" AND ");
+                            }
+                            if (columnStyleInfo.DataType == EDataType.DTText)
+                            {
+                                sb.Append("(" + colName + "<='" + acControlsText2.Replace("'", "''") + "')");
+                            }
+                            else
+                            {
+                                sb.Append("(" + colName + "<=" + acControlsText2 + ")");
+                            }
+                        }
 
                         if ((acControls.GetWithoutTextControl() != null)
                             && acControls.GetWithoutTextControl().Text.Length > 0)
@@ -857,7 +876,7 @@ namespace Priratec.Windows.Forms
                             }
                             else
                             {
-                                sb.Append("(" + colName + " NOT IN (" + acControls.GetWithoutTextControl().Text.Replace(";", ",") + "))");
+                                sb.Append("(" + colName + " NOT IN ('" + acControls.GetWithoutTextControl().Text.Replace("'", "''").Replace(";", "','") + "'))");
                             }
                         }
                     }
@@ -928,9 +947,26 @@ namespace Priratec.Windows.Forms
             }
         }
 
+        private static string EscapeLikeValue(string value)
+        {
+            System.Text.StringBuilder sb = new System.Text.StringBuilder(value.Length);
+            foreach (char c in value)
+            {
+                if (c == '[' || c == ']' || c == '%' || c == '*')
+                {
+                    sb.Append('[').Append(c).Append(']');
+                }
+                else
+                {
+                    sb.Append(c);
+                }
+            }
+            return sb.ToString();
+        }
+
         private void btnFilter_Click(object sender, EventArgs e)
         {
-            string searchText = txtFilter.Text.Replace("'", "''");
+            string searchText = EscapeLikeValue(txtFilter.Text).Replace("'", "''");
             this.columnView.RowFilter = "TEXT LIKE '%" + searchText + "%' OR VALUE LIKE '%" + searchText + "%'";
             cCheckedListBox1.DataBind(columnView);
             for (int i = 0; i < cCheckedListBox1.Items.Count; i++)
