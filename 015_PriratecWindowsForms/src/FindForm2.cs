@@ -1344,7 +1344,7 @@ namespace Priratec.Windows.Forms
                     for (int i = 0; i < words.Length; i++)
                     {
                         string word = words[i].Replace("[", "").Replace("]", "");
-                        if ((((words[i] != " ") && (words[i] != ",")) && ((words[i].Trim().Length > 0) && (word != "ORDER"))) && (((word != "BY") && (word != "DESC")) && ((word != "ASC") && (words[i].IndexOf(tableName + ".") == -1))))
+                        if ((((words[i] != " ") && (words[i] != ",")) && ((words[i].Trim().Length > 0) && (word != "ORDER"))) && (((word != "BY") && (word != "DESC")) && ((word != "ASC") && (words[i].IndexOf('.') == -1))))
                         {
                             words[i] = tableName + "." + words[i];
                         }
@@ -1865,7 +1865,7 @@ namespace Priratec.Windows.Forms
             if (this.tabBody.TabCount > 0)
             {
                 QueryGrid grid = (QueryGrid) this.tabBody.SelectedTab.Controls[0];
-                string[] fields = grid.DisplayFields.ToUpper().Split(new char[] {'\n'});
+                string[] fields = grid.DisplayFields.Split(new char[] {'\n'});
                 StringBuilder builder = new StringBuilder();
                 builder.Append(field + '\n');
                 foreach (string name in fields)
@@ -1889,10 +1889,10 @@ namespace Priratec.Windows.Forms
             {
                 QueryGrid grid = (QueryGrid) this.tabBody.SelectedTab.Controls[0];
                 string[] pages = this._mPageDefinitions.Split(new char[] {'\n'});
-                if (pages.Length > 0)
+                foreach (string pageDef in pages)
                 {
-                    string[] parts = pages[0].Split(new char[] {'|'});
-                    if ((parts != null) && (parts.Length == 2))
+                    string[] parts = pageDef.Split(new char[] {'|'});
+                    if ((parts != null) && (parts.Length == 2) && (grid.Name == "grd" + parts[0]))
                     {
                         grid.DisplayFields = parts[1].Replace(",", "\n");
                     }
@@ -2088,7 +2088,9 @@ namespace Priratec.Windows.Forms
                 this.cboCondiProgram.SelectedIndexChanged += new EventHandler(this.cboCondiProgram_SelectedIndexChanged);
                 if (this.mlstConditionProgram.Count > 0)
                 {
+                    this.mLastProgramIndex = -1;
                     this.cboCondiProgram.SelectedIndex = 0;
+                    this.cboCondiProgram_SelectedIndexChanged(this, EventArgs.Empty);
                     this.mCurrentConditionProgram = this.mlstConditionProgram[this.cboCondiProgram.SelectedIndex];
                 }
                 else
@@ -2232,7 +2234,7 @@ namespace Priratec.Windows.Forms
                 CFilterFields field = fields[i];
                 if (!field.IsParent)
                 {
-                    bool used = (where.Length != 0) && (where.ToUpper().IndexOf(field.TableName.ToString() + ".") != -1);
+                    bool used = (where.Length != 0) && (where.ToUpper().IndexOf(field.TableName.ToString().ToUpper() + ".") != -1);
                     if (used)
                     {
                         join = join + " INNER JOIN " + field.TableName + " ON " + field.RelationColumns;
