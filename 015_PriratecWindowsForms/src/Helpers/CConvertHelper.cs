@@ -137,7 +137,7 @@ namespace Priratec.Windows.Forms.Helpers
                 cevent.Value = string.Empty;
                 return;
             }
-            Convert.ChangeType(cevent.Value, cevent.DesiredType);
+            cevent.Value = Convert.ChangeType(cevent.Value, cevent.DesiredType);
         }
         public static void StringToInteger(object sender, ConvertEventArgs cevent)
         {
@@ -146,7 +146,7 @@ namespace Priratec.Windows.Forms.Helpers
                 cevent.Value = DBNull.Value;
                 return;
             }
-            cevent.Value = Convert.ToString(cevent.Value);
+            cevent.Value = Convert.ChangeType(cevent.Value, cevent.DesiredType);
         }
         public static void SetComboIndex1(object sender, ConvertEventArgs cevent)
         {
@@ -216,7 +216,11 @@ namespace Priratec.Windows.Forms.Helpers
                     using (System.IO.MemoryStream mstream = new System.IO.MemoryStream(imageBytes, true))
                     {
                         mstream.Write(imageBytes, 0, imageBytes.Length);
-                        cevent.Value = new Bitmap(mstream);
+                        mstream.Position = 0;
+                        using (Image streamImage = Image.FromStream(mstream))
+                        {
+                            cevent.Value = new Bitmap(streamImage);
+                        }
                     }
                 } 
             }
