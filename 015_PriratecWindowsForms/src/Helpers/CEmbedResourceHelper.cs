@@ -26,8 +26,10 @@ public static class CEmbedResourceHelper
 
         public static Icon LoadIcon(Type assemblyType, string iconName, Size iconSize)
         {
-            Icon ico = LoadIcon(assemblyType, iconName);
-            return new Icon(ico, iconSize);
+            using (Icon ico = LoadIcon(assemblyType, iconName))
+            {
+                return new Icon(ico, iconSize);
+            }
         }
 
         public static Bitmap LoadBitmap(Type assemblyType, string imageName)
