@@ -102,13 +102,14 @@ namespace Priratec.Windows.Forms
                     {
                         if (text[i] == ':')
                         {
-                            text = text.Replace(str, "NULL");
+                            text = text.Substring(0, i - str.Length) + "NULL" + text.Substring(i);
+                            i += 4 - str.Length;
                             str = text[i].ToString();
                             continue;
                         }
                         if (((((text[i] == ' ') || (text[i] == ')')) || (text[i] == ',')) || (text[i] == ';')))
                         {
-                            text = text.Replace(str, "NULL");
+                            text = text.Substring(0, i - str.Length) + "NULL" + text.Substring(i);
                             i = 0;
                             break;
                         }

@@ -58,18 +58,24 @@ namespace Priratec.Windows.Forms.Helpers
             {
                 if (sql[i] == Convert.ToChar(':'))
                 {
+                    int start = i;
                     string tempvalue = sql[i].ToString();
                     while ((i = i + 1) < sql.Length)
                     {
                         if (sql[i] == Convert.ToChar(':'))
                         {
-                            sql = sql.Replace(tempvalue, "NULL");
+                            sql = sql.Substring(0, start) + "NULL" + sql.Substring(i);
+                            i = start = start + 4;
                             tempvalue = sql[i].ToString();
                         }
                         else if (sql[i] == Convert.ToChar(' ')
-                            || sql[i] == Convert.ToChar(')'))
+                            || sql[i] == Convert.ToChar(')')
+                            || sql[i] == Convert.ToChar('>')
+                            || sql[i] == Convert.ToChar('<')
+                            || sql[i] == Convert.ToChar(','))
                         {
-                            sql = sql.Replace(tempvalue, "NULL");
+                            sql = sql.Substring(0, start) + "NULL" + sql.Substring(i);
+                            i = start + 4;
                             break;
                         }
                         else
