@@ -127,7 +127,7 @@ namespace Priratec.Windows.Forms.Helpers
                 if (property != null && property.Length >= 5)
                 {
                     string caption = property[2];
-                    if (caption == null)
+                    if (string.IsNullOrEmpty(caption))
                     {
                         caption = property[0];
                     }
@@ -388,7 +388,7 @@ namespace Priratec.Windows.Forms.Helpers
 
             if (((TabPage)catalogTP[""]).Controls.Count == 0)
             {
-                ((TabPage)catalogTP[""]).Hide();
+                ((TabPage)catalogTP[""]).Parent = null;
             }
         }
 
