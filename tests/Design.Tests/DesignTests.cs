@@ -113,6 +113,20 @@ namespace Design.Tests
             Assert.Equal("Blue", back.Theme);
             Assert.Equal("INV01", ((DesFlowLink)back.Controls[0]).LinkPGM);
         }
+
+        [Fact]
+        public void QuotesAndAmpersandsInAttributesRoundTrip()
+        {
+            DesUserControl uc = SmallForm();
+            ((DesTextBox)uc.Controls[0]).Expression = "IIF(AMT<0, \"-\", \"+\") & \"\"";
+            ((DesComboBox)uc.Controls[1]).Items[0].Value = "A\"<B>";
+            DesTreeView tree = new DesTreeView(); tree.Name = "tv"; tree.DisplayFormat = "{0} \"{1}\""; tree.DisplayField = "NO,NAME"; tree.Parent = uc;
+            uc.Controls.Add(tree);
+            DesUserControl back = (DesUserControl)new DesControlsReader().Read(new StringReader(Write(uc)));
+            Assert.Equal("IIF(AMT<0, \"-\", \"+\") & \"\"", ((DesTextBox)back.Controls[0]).Expression);
+            Assert.Equal("A\"<B>", ((DesComboBox)back.Controls[1]).Items[0].Value);
+            Assert.Equal("{0} \"{1}\"", ((DesTreeView)back.Controls[3]).DisplayFormat);
+        }
     }
 
     public class DesignRuleTests
@@ -220,6 +234,19 @@ namespace Design.Tests
         }
 
         [Fact]
+        public void AutoLayoutAlignsRowBelowAnOccupiedRow()
+        {
+            DesUserControl uc = new DesUserControl();
+            uc.Width = 400; uc.Height = 300;
+            DesTextBox a = new DesTextBox(); a.Initialize(new System.Drawing.Point(30, 45), new System.Drawing.Size(88, 21));
+            DesTextBox b = new DesTextBox(); b.Initialize(new System.Drawing.Point(33, 65), new System.Drawing.Size(88, 21));
+            foreach (DesTextBox t in new[] { a, b }) { t.Parent = uc; uc.Controls.Add(t); }
+            uc.AutoLayout();
+            Assert.Equal(68, b.Top);
+            Assert.Equal(30, b.Left);
+        }
+
+        [Fact]
         public void GridColumnEditorMovesColumns()
         {
             DesGridColumnCollection cols = new DesGridColumnCollection();
@@ -233,6 +260,25 @@ namespace Design.Tests
                 Assert.Equal("CAB", cols[0].ColumnName + cols[1].ColumnName + cols[2].ColumnName);
                 ((System.Windows.Forms.Button)Field(dlg, "btnNext")).PerformClick();
                 Assert.Equal("ACB", cols[0].ColumnName + cols[1].ColumnName + cols[2].ColumnName);
+            }
+        }
+
+        [Fact]
+        public void QueryWinIDEditorKeepsTheStoredWindow()
+        {
+            System.Data.DataSet ds = new System.Data.DataSet();
+            System.Data.DataTable g = ds.Tables.Add("GROUP");
+            foreach (string c in new[] { "GROUP_ID", "TITLE", "FLAG" }) g.Columns.Add(c);
+            g.Rows.Add("G1", "客户", "S");
+            System.Data.DataTable q = ds.Tables.Add("QUERYWIN");
+            foreach (string c in new[] { "ID", "GROUP_ID", "TITLE" }) q.Columns.Add(c);
+            q.Rows.Add("Q1", "G1", "客户一"); q.Rows.Add("Q2", "G1", "客户二");
+            using (Priratec.Design.UI.DesQueryWinIDEditorDialog dlg = new Priratec.Design.UI.DesQueryWinIDEditorDialog(ds))
+            {
+                dlg.QueryWinID = "S.Q2";
+                dlg.Show();
+                ((System.Windows.Forms.Button)Field(dlg, "btnSubmit")).PerformClick();
+                Assert.Equal("S.Q2", dlg.QueryWinID);
             }
         }
 
