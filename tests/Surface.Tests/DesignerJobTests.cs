@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Priratec.Design.Controls;
@@ -112,6 +113,29 @@ namespace Surface.Tests
         }
 
         [Fact]
+        public void DeletingAPanelTakesItsBoxesOffTheControlList()
+        {
+            DesDesigner designer; DesUserControl uc; DesTextBox a, b;
+            using (Open(out designer, out uc, out a, out b))
+            {
+                DesPanel panel = new DesPanel();
+                panel.Name = "pnlBox";
+                panel.Initialize(new Point(200, 100), new Size(150, 100));
+                panel.Parent = uc;
+                uc.Controls.Insert(0, panel);
+                DesTextBox inner = Box(panel, "txtC", 8, 8);
+                designer.LoadContainer(uc);
+                ComboBox list = (ComboBox)Field(designer, "cmbControlList");
+                Assert.Contains(inner, list.Items.Cast<object>());
+
+                DesDiagram diagram = (DesDiagram)Field(designer, "desViewer");
+                diagram.SelectedControl = panel;
+                Call(diagram, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+                Assert.Equal(new object[] { uc, a, b }, list.Items.Cast<object>().ToArray());
+            }
+        }
+
+        [Fact]
         public void TableListShowsNameAndCaptionAndSelectsTheLast()
         {
             DesDesigner designer; DesUserControl uc; DesTextBox a, b;
@@ -201,6 +225,29 @@ namespace Surface.Tests
                 Assert.Equal(DialogResult.OK, editor.DialogResult);
                 Assert.Equal(new[] { parentKey }, rel.ParentColumns);
                 Assert.Equal(new[] { childKey }, rel.ChildColumns);
+            }
+        }
+
+        [Fact]
+        public void RelationEditorKeepsTheParentOfASelfRelation()
+        {
+            DesDataSet ds = new DesDataSet();
+            DesDataTable orders = new DesDataTable(); orders.TableName = "ORDERS";
+            DesDataTable dept = new DesDataTable(); dept.TableName = "DEPT";
+            ds.Tables.Add(orders); ds.Tables.Add(dept);
+            DesDataColumn key = Column(dept, "DEP_NO", 20, true);
+            DesDataColumn up = Column(dept, "UP_NO", 20, false);
+            DesDataRelation rel = new DesDataRelation();
+            rel.RelationName = "DeptUp"; rel.ParentTable = dept; rel.ChildTable = dept;
+            rel.ParentColumns = new[] { key }; rel.ChildColumns = new[] { up };
+            ds.Relations.Add(rel);
+
+            using (DesDataRelationEditor editor = new DesDataRelationEditor(dept))
+            {
+                editor.Show();
+                Assert.Same(rel, ((ListBox)Field(editor, "lstRelations")).SelectedItem);
+                Assert.Same(dept, rel.ParentTable);
+                Assert.Same(dept, rel.ChildTable);
             }
         }
     }
