@@ -123,6 +123,18 @@ namespace Infra.Tests
             ChineseConveter.Switch = SwitchType.OFF;
             Assert.Equal("软件", ChineseConveter.ConvertByClientLocale(ECollation.BIG5, "软件"));
         }
+
+        [Fact]
+        public void TableConversionKeepsNullStrings()
+        {
+            DataTable t = new DataTable();
+            t.Columns.Add("NAME", typeof(string));
+            t.Rows.Add(DBNull.Value);
+            t.AcceptChanges();
+            ChineseConveter.ConvertDataTable(ECollation.ENGLISH, t, false);
+            Assert.True(t.Rows[0].IsNull("NAME"));
+            Assert.Equal(DataRowState.Unchanged, t.Rows[0].RowState);
+        }
     }
 
     public class UtilityTests
