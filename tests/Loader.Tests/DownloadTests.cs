@@ -62,6 +62,24 @@ namespace Loader.Tests
         }
 
         [Fact]
+        public void SingleDownLoadDialogs_WriteAChunkedAnswer()
+        {
+            using (var site = new TestSite { Chunked = true })
+            {
+                site.Put("a.dll", new byte[] { 1, 2, 3 });
+                string local = TestSite.NewFolder();
+                File.WriteAllBytes(local + "a.dll", new byte[] { 9 });
+                using (var dialog = new SingleDownLoadDialog())
+                    Assert.True(dialog.DownLoadFile(site.Address, local, new ArrayList { "a.dll" }));
+                Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(local + "a.dll"));
+                File.WriteAllBytes(local + "a.dll", new byte[] { 9 });
+                using (var dialog = new SingleDownLoadDialog20())
+                    Assert.True(dialog.DownLoadFile(site.Address, local, new ArrayList { "a.dll" }));
+                Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(local + "a.dll"));
+            }
+        }
+
+        [Fact]
         public void SingleDownLoadDialog_RefusesPathOutsideLocalFolder()
         {
             string local = TestSite.NewFolder();

@@ -14,6 +14,8 @@ namespace Loader.Tests
         public readonly string Root = Path.Combine(Path.GetTempPath(), "site" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
         public readonly string Address;
         public readonly List<string> Requests = new List<string>();
+        /// <summary>Answers without a content length (chunked), as a compressing server does.</summary>
+        public bool Chunked;
 
         public TestSite()
         {
@@ -64,7 +66,8 @@ namespace Loader.Tests
                     if (r[1] != "") end = Math.Min(end, long.Parse(r[1]));
                     c.Response.StatusCode = 206;
                 }
-                c.Response.ContentLength64 = end - start + 1;
+                if (Chunked) c.Response.SendChunked = true;
+                else c.Response.ContentLength64 = end - start + 1;
                 c.Response.OutputStream.Write(data, (int)start, (int)(end - start + 1));
                 c.Response.Close();
             }
