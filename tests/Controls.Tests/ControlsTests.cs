@@ -170,6 +170,84 @@ namespace Controls.Tests
         }
 
         [Fact]
+        public void MultiSelectFormMovesBackTheItemClickedInAFilteredList()
+        {
+            DataSet ds = NewData();
+            using (CMultiSelectForm form = new CMultiSelectForm(ds.Tables["T"], "NAME", new[] { "NAME" }, "{0}", "x1;ab3"))
+            {
+                form.Show();
+                Application.DoEvents();
+                Field<RadioButton>(form, "rdoSelect").Checked = true;
+                Field<CheckBox>(form, "chkFuzzy").Checked = false;
+                Field<Control>(form, "txtCondition").Text = "ab3";
+                Click(form, "btnSearch");
+                CListBox selected = Field<CListBox>(form, "lstSelect");
+                selected.ClearSelected();
+                selected.SetSelected(0, true);
+                typeof(CMultiSelectForm).GetMethod("lstSelect_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { selected, EventArgs.Empty });
+                Field<Control>(form, "txtCondition").Text = "";
+                Click(form, "btnSearch");
+                Click(form, "btnSubmit");
+                Assert.Equal("x1", form.ReturnValue);
+            }
+        }
+
+        [Fact]
+        public void ListViewFindsItemsOfACompositeKey()
+        {
+            DataTable table = new DataTable("T");
+            table.Columns.Add("CODE", typeof(string));
+            table.Columns.Add("LINE", typeof(string));
+            table.Columns.Add("NAME", typeof(string));
+            table.PrimaryKey = new[] { table.Columns["CODE"], table.Columns["LINE"] };
+            table.Rows.Add("7", "A", "first");
+            table.Rows.Add("7", "B", "second");
+            DataSet ds = new DataSet();
+            ds.Tables.Add(table);
+            using (Form host = new Form())
+            {
+                CListView list = new CListView();
+                list.DataMember = "T";
+                list.DisplayFields = "NAME";
+                host.Controls.Add(list);
+                host.Show();
+                list.DataBind(ds);
+                Assert.Equal(2, list.Items.Count);
+                table.Rows[1]["NAME"] = "changed";
+                Assert.Equal(1, list.AddItem(table.Rows[1]));
+                Assert.Equal(2, list.Items.Count);
+                Assert.Equal("changed", list.Items[1].Text);
+                list.DeleteItem(table.Rows[0]);
+                Assert.Single(list.Items);
+                Assert.Equal("changed", list.Items[0].Text);
+            }
+        }
+
+        [Fact]
+        public void GuageFormTakesItsRangeBeforeAndAfterItIsShown()
+        {
+            using (CGuageForm form = new CGuageForm("t"))
+            {
+                form.Maximum = 50;
+                form.Value = 80;
+                form.Show();
+                Application.DoEvents();
+                Assert.Equal(50, form.Value);
+                form.Maximum = 10;
+                form.Value = 5;
+                Assert.Equal(10, Field<ProgressBar>(form, "pBar").Maximum);
+                Assert.Equal(5, form.Value);
+            }
+        }
+
+        [Fact]
+        public void ChangeToNullReplacesEachParameterInPlace()
+        {
+            Assert.Equal("SELECT * FROM T WHERE A=NULL AND B=NULL", Priratec.Windows.Forms.Helpers.CKeyHelper.ChangeToNull("SELECT * FROM T WHERE A=:CUS AND B=:CUS_NO"));
+            Assert.Equal("SELECT * FROM T WHERE A IN (NULL,NULL) AND B>NULL", Priratec.Windows.Forms.Helpers.CKeyHelper.ChangeToNull("SELECT * FROM T WHERE A IN (:X,:Y) AND B>:Z"));
+        }
+
+        [Fact]
         public void DetailMessageBoxButtonsCarryTheLanguageTexts()
         {
             System.Globalization.CultureInfo old = System.Threading.Thread.CurrentThread.CurrentUICulture;
