@@ -90,6 +90,54 @@ namespace Controls.Tests
         }
 
         [Fact]
+        public void FilterFormKeepsAnEndValueGivenWithoutAStart()
+        {
+            DataSet ds = NewData();
+            using (Form host = new Form())
+            {
+                CDataGrid grid = ShowGrid(host, ds);
+                using (FilterForm2 form = new FilterForm2(grid.ColumnStylesInfo, ds.Tables["T"]))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Field<CCheckedListBox>(form, "cCheckedListBox1").SetItemChecked(1, true);
+                    object row = Field<System.Collections.IList>(form, "filterRows")[1];
+                    ((Priratec.Windows.Forms.Interface.IControl)row.GetType().GetMethod("GetEndControl").Invoke(row, null)).Text = "3";
+                    Click(form, "btnSubmit");
+                    DataView view = new DataView(ds.Tables["T"], form.GetFilterExpression(), "NAME", DataViewRowState.CurrentRows);
+                    Assert.Equal(2, view.Count);
+                    Assert.Equal("ab3", view[0]["NAME"]);
+                    Assert.Equal("x1", view[1]["NAME"]);
+                }
+            }
+        }
+
+        [Fact]
+        public void FieldTablePairsCaptionsWithTheirFieldsAfterABlankEntry()
+        {
+            List<CFilterFields> fields = new List<CFilterFields>();
+            fields.Add(new CFilterFields { TableName = "H", IsParent = true, NameFields = "\r", TitleFields = new System.Collections.Hashtable() });
+            fields.Add(new CFilterFields { TableName = "B", NameFields = "X\nY", TitleFields = new System.Collections.Hashtable { { "X", "Ex" }, { "Y", "Why" } } });
+            DataTable table = DataGridPersist.GetFieldTable(fields, "");
+            Assert.Equal(2, table.Rows.Count);
+            Assert.Equal("B.Ex", table.Rows.Find("B.X")["Text"]);
+            Assert.Equal("B.Why", table.Rows.Find("B.Y")["Text"]);
+        }
+
+        [Fact]
+        public void TextBoxCutsTooLongTextAtAWholeCharacter()
+        {
+            using (CTextBox box = new CTextBox())
+            {
+                box.MaxLength = 3;
+                box.Text = "a\u4e2d\u6587";
+                Assert.DoesNotContain('\ufffd', box.Text);
+                Assert.StartsWith(box.Text, "a\u4e2d\u6587");
+                Assert.True(System.Text.Encoding.Default.GetByteCount(box.Text) <= 3);
+            }
+        }
+
+        [Fact]
         public void FindFormMovesToMatchingRowAndSaysWhenNoneIsLeft()
         {
             using (Form host = new Form())
