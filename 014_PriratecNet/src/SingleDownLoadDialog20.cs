@@ -217,7 +217,7 @@ namespace Priratec.Net
         // The download thread refreshes and closes the dialog: both run on the window's own thread (Mono paints on the caller's).
         public override void Refresh()
         {
-            if (InvokeRequired) BeginInvoke(new MethodInvoker(base.Refresh)); else base.Refresh();
+            if (!InvokeRequired) base.Refresh(); else if (IsHandleCreated) BeginInvoke(new MethodInvoker(base.Refresh));
         }
         #region function
         protected override void OnLoad(EventArgs e)
