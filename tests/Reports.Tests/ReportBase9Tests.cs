@@ -34,6 +34,21 @@ public class ReportBase9Tests
     }
 
     [Fact]
+    public void RunPadsAnEmptyGroupedBill()
+    {
+        ReportBase9 g = new ReportBase9();
+        g.Sections.Add(new PageHeader { Height = 1f });
+        g.Sections.Add(new GroupHeader { DataField = "PRD_NO" });
+        g.Sections.Add(new Detail { Height = 0.25f });
+        DataSet empty = ReportBaseTests.Bill();
+        empty.Tables["MF"].Rows.Clear();
+        g.DataSource = empty;
+        g.DataMember = "MF";
+        g.Run();
+        Assert.Equal(32, empty.Tables["MF"].Rows.Count);
+    }
+
+    [Fact]
     public void PageReportErpSettingsRoundTrip()
     {
         DataSet common = new DataSet();

@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
@@ -58,6 +59,34 @@ public class ReportBaseTests
         Assert.Equal(1234.56m, ds.Tables["MF"].Rows[31]["TOT_AMTN"]);
         Assert.Equal("3|", printed[2]);
         Assert.Equal("壹仟贰佰叁拾肆元伍角陆分", dx.Text);
+    }
+
+    [Fact]
+    public void RunKeepsOneInvoiceRangeAndPadsAnEmptyGroupedBill()
+    {
+        ReportBase r = new ReportBase();
+        r.Sections.Add(new Detail { Height = 0.25f });
+        DataSet ds = Bill();
+        ds.AcceptChanges();
+        r.DataSource = ds;
+        r.DataMember = "MF";
+        r.InvNum = 2;
+        r.InvQty = 2;
+        r.Run();
+        Assert.Equal("P3", ds.Tables["MF"].Rows[0]["PRD_NO"]);
+        Assert.Equal("P4", ds.Tables["MF"].Rows[1]["PRD_NO"]);
+        Assert.Equal(DBNull.Value, ds.Tables["MF"].Rows[2]["PRD_NO"]);
+
+        ReportBase g = new ReportBase();
+        g.Sections.Add(new PageHeader { Height = 1f });
+        g.Sections.Add(new GroupHeader { DataField = "PRD_NO" });
+        g.Sections.Add(new Detail { Height = 0.25f });
+        DataSet empty = Bill();
+        empty.Tables["MF"].Rows.Clear();
+        g.DataSource = empty;
+        g.DataMember = "MF";
+        g.Run();
+        Assert.Equal(32, empty.Tables["MF"].Rows.Count);
     }
 
     [Fact]
