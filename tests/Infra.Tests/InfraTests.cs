@@ -67,6 +67,17 @@ namespace Infra.Tests
         }
 
         [Fact]
+        public void SqlAnalyzerSplitsClausesOnLineBreaksAndTakesAnIndentedWhere()
+        {
+            SqlAnalyzer a = new SqlAnalyzer("SELECT A, B\r\nFROM T\r\nWHERE A = 1\r\nORDER BY B");
+            Assert.Equal("A, B", a.SqlFields);
+            Assert.Equal("T", a.SqlTable);
+            Assert.Equal("A = 1", a.SqlWhere);
+            a.SqlWhere = "  WHERE B = 2";
+            Assert.Equal("B = 2", a.SqlWhere);
+        }
+
+        [Fact]
         public void XmlConfigReadsAndSavesExistingKeys()
         {
             string path = TempFile.Write("app.xml", "<configuration><appSettings><add key=\"ServiceType\" value=\"remoting\"/></appSettings></configuration>");
