@@ -82,6 +82,32 @@ namespace App.Tests
             }
         }
 
+        // The custom font option with no font picked keeps the saved font.
+        [Fact]
+        public void FontSetupWithoutACustomFontKeepsTheFont()
+        {
+            Configure();
+            string saved = ConfigHelper.AppSettings["DefaultFont"];
+            ConfigHelper.AppSettings["DefaultFont"] = "Large";
+            try
+            {
+                using (CMFontSetup setup = new CMFontSetup())
+                using (Dismisser(setup))
+                {
+                    setup.Show();
+                    Application.DoEvents();
+                    Field<RadioButton>(setup, "rbCustom").Checked = true;
+                    Call(setup, "brnOK_Click", setup, EventArgs.Empty);
+                }
+                Assert.Equal("Large", ConfigHelper.AppSettings["DefaultFont"]);
+            }
+            finally
+            {
+                ConfigHelper.AppSettings["DefaultFont"] = saved;
+                ConfigHelper.SaveSettings();
+            }
+        }
+
         // J4: an unhandled UI-thread exception shows the error dialog and is written to error.log.
         [Fact]
         public void UnhandledExceptionIsLoggedToErrorLog()
