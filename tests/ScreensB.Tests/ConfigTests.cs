@@ -1,3 +1,5 @@
+using System.IO;
+using System.Xml;
 using Priratec.Windows.Forms;
 using Xunit;
 
@@ -18,6 +20,22 @@ namespace ScreensB.Tests
             ConfigHelper.LoadSettings();
             Assert.Equal("http://127.0.0.1/erp/", ConfigHelper.AppSettings["SystemAddress"]);
             Assert.Null(ConfigHelper.AppSettings["OLD_KEY"]);
+        }
+
+        [Fact]
+        public void SaveWritesSettingsBesideACommentInAppSettings()
+        {
+            ConfigHelper.SaveSettings();
+            string file = Path.Combine(Path.GetDirectoryName(typeof(ConfigHelper).Assembly.Location), "Config.xml");
+            XmlDocument doc = new XmlDocument();
+            doc.Load(file);
+            doc.SelectSingleNode("/configuration/appSettings").PrependChild(doc.CreateComment("site"));
+            doc.Save(file);
+
+            ConfigHelper.AppSettings["NEW_KEY"] = "2";
+            ConfigHelper.SaveSettings();
+
+            Assert.Contains("<add key=\"NEW_KEY\" value=\"2\" />", File.ReadAllText(file));
         }
     }
 }
