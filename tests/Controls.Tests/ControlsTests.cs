@@ -179,6 +179,95 @@ namespace Controls.Tests
         }
 
         [Fact]
+        public void FindFormComparesNumericRangeAsNumbersAndPrevOnEmptyGridFindsNothing()
+        {
+            DataSet ds = NewData();
+            ds.Tables["T"].Rows.Add("c4", 10m);
+            DataSet empty = NewData();
+            empty.Tables["T"].Rows.Clear();
+            List<string> messages = new List<string>();
+            using (Timer closer = new Timer())
+            {
+                closer.Interval = 100;
+                closer.Tick += delegate
+                {
+                    foreach (Form open in new List<Form>(Application.OpenForms.Cast()))
+                    {
+                        if (open.Modal)
+                        {
+                            messages.Add(open.GetType().Name);
+                            open.Close();
+                        }
+                    }
+                };
+                using (Form host = new Form())
+                {
+                    CDataGrid grid = ShowGrid(host, ds);
+                    using (CDataGridFindForm form = new CDataGridFindForm(grid))
+                    {
+                        form.Show();
+                        Application.DoEvents();
+                        Field<ComboBox>(form, "cboColumn").SelectedValue = "QTY";
+                        Field<CTextBox>(form, "txtSTTValue").Text = "6";
+                        closer.Start();
+                        Click(form, "btnNext");
+                        closer.Stop();
+                        Assert.Empty(messages);
+                        Assert.Equal(3, grid.CurrentRowIndex);
+                    }
+                }
+                using (Form host = new Form())
+                {
+                    CDataGrid grid = ShowGrid(host, empty);
+                    using (CDataGridFindForm form = new CDataGridFindForm(grid))
+                    {
+                        form.Show();
+                        Application.DoEvents();
+                        Field<CTextBox>(form, "txtContain").Text = "ab";
+                        closer.Start();
+                        Click(form, "btnPrev");
+                        closer.Stop();
+                        Assert.Single(messages);
+                    }
+                }
+            }
+        }
+
+        [Fact]
+        public void CollectionsFindNamesAfterRemoveAndConditionsKeepDefaultOnReload()
+        {
+            Assert.Equal(-1, new Priratec.Windows.Forms.Collections.CColumnStyleInfoCollection().IndexOf("NONE"));
+
+            Priratec.Windows.Forms.Collections.CConditionProgramCollection programs = new Priratec.Windows.Forms.Collections.CConditionProgramCollection();
+            CConditionProgram first = new CConditionProgram();
+            first.Name = "A";
+            CConditionProgram second = new CConditionProgram();
+            second.Name = "B";
+            programs.Add(first);
+            programs.Add(second);
+            programs.Remove(first);
+            Assert.Equal(0, programs.IndexOf("B"));
+
+            CConditionInfo info = new CConditionInfo();
+            info.ColumnName = "T.NAME";
+            info.Version = "2";
+            info.IsDefault = true;
+            second.ConditionInfo.Add(info);
+            Priratec.Windows.Forms.Collections.CConditionProgramCollection reloaded = new Priratec.Windows.Forms.Collections.CConditionProgramCollection();
+            reloaded.FromDataBaseString(programs.ToDataBaseString(false));
+            Assert.Equal("2", reloaded[0].ConditionInfo[0].Version);
+            Assert.True(reloaded[0].ConditionInfo[0].IsDefault);
+        }
+
+        [Fact]
+        public void IntegerParsePushesTheColumnsType()
+        {
+            ConvertEventArgs e = new ConvertEventArgs("3000000000", typeof(long));
+            Priratec.Windows.Forms.Helpers.CConvertHelper.StringToInteger(null, e);
+            Assert.Equal(3000000000L, e.Value);
+        }
+
+        [Fact]
         public void SortSettingFormReordersRows()
         {
             DataSet ds = NewData();
