@@ -103,6 +103,24 @@ namespace App.Tests
             }
         }
 
+        // J14: a two-byte character outside the pinyin ranges keeps its place in the initials as itself.
+        [Fact]
+        public void InitialsKeepUnmappedCharactersInPlace()
+        {
+            System.Reflection.FieldInfo ansi = typeof(System.Text.Encoding).GetField("defaultEncoding", BindingFlags.Static | BindingFlags.NonPublic);
+            object saved = ansi.GetValue(null);
+            ansi.SetValue(null, System.Text.Encoding.GetEncoding(936));
+            try
+            {
+                using (CMMain main = new CMMain())
+                    Assert.Equal("KH，DZD", Call(main, "ChineseCap", "客户，对账单"));
+            }
+            finally
+            {
+                ansi.SetValue(null, saved);
+            }
+        }
+
         // J21: a flow XML becomes buttons on the module panel; menu buttons carry their items, lines are painted.
         [Fact]
         public void FlowXmlBuildsButtonsMenusAndLines()

@@ -141,6 +141,25 @@ namespace App.Tests
             Assert.Equal("微商城: 缓存已清除\nDemo shop: 缓存已清除", Assert.Single(shown));
         }
 
+        // J13: a tag's PARA value ends before the next '&', from a menu item and from CreateFormNoMenu.
+        [Fact]
+        public void ParaStopsAtTheNextParameter()
+        {
+            using (CMMain main = MainWithMenu())
+            {
+                XmlDocument doc = new XmlDocument();
+                doc.LoadXml("<MENUITEM TITLE='M'><CATEGORY TITLE='C'>" +
+                    "<MENUITEM TITLE='三' PGM='A3' HREF='CMWinForm.aspx?classid=App.Tests.dll%23App.Tests.PlainScreen&amp;pgm=A3&amp;Para=P1&amp;B=2'/></CATEGORY></MENUITEM>");
+                CMenuStripItemCollection items = new CMenuStripItemCollection();
+                Call(main, "LoopGetMenuItems", items, doc.DocumentElement);
+                Call(main, "CreateFormInfo", items["A3"], "");
+                Assert.Equal("P1", Current(main).Para);
+
+                main.CreateFormNoMenu("App.Tests", "App.Tests.PlainScreen", "A4", "四", "&pgm=A4&Para=P2&B=2", "");
+                Assert.Equal("P2", Current(main).Para);
+            }
+        }
+
         // J2: message 1801 opens the program a second start wrote into the jump file beside the exe.
         [Fact]
         public void Message1801OpensTheJumpFileProgram()
