@@ -72,6 +72,21 @@ namespace App.Tests
             }
         }
 
+        // J12: the side bar is built when no band has a visible item to open first.
+        [Fact]
+        public void SideBarWithoutVisibleItemsIsBuilt()
+        {
+            using (CMMain main = new CMMain())
+            {
+                XmlDocument doc = new XmlDocument();
+                doc.LoadXml("<MENU><GROUP TITLE='A' PGM='A'><ITEM TITLE='x' PGM='X' CASEID='99'/></GROUP><GROUP TITLE='B' PGM='B'/></MENU>");
+                typeof(CMMain).GetField("_xmlDoc", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, doc);
+                Field<Dictionary<string, CMenuStripItemCollection>>(main, "_menuItemsHt")["M"] = new CMenuStripItemCollection();
+                Call(main, "BindOutlook");
+                Assert.Equal(2, Field<List<Priratec.Windows.Forms.OutlookBand>>(main, "OutlookList").Count);
+            }
+        }
+
         // J14: pinyin initials typed in the search box find the program. The code takes initials
         // through the ANSI code page, GBK (936) on a Chinese system, so the test sets that default.
         [Fact]
