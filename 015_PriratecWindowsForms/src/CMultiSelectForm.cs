@@ -804,7 +804,7 @@ namespace Priratec.Windows.Forms
                     FSelectTitle.RowFilter = "";
                     if (this.txtCondition.Text != "")
                     {
-                        FReadyTitle.RowFilter = this.chkFuzzy.Checked ? "Text Like '%" + EscapeLike(searchText) + "%'" : "Text ='" + searchText + "'";
+                        FReadyTitle.RowFilter = this.chkFuzzy.Checked ? "Text Like '%" + SingleSelectForm.EscapeLikeValue(this.txtCondition.Text) + "%'" : "Text ='" + searchText + "'";
                     }
                     else
                     {
@@ -816,7 +816,7 @@ namespace Priratec.Windows.Forms
                     FReadyTitle.RowFilter = "";
                     if (this.txtCondition.Text != "")
                     {
-                        FSelectTitle.RowFilter = this.chkFuzzy.Checked ? "Text Like '%" + EscapeLike(searchText) + "%'" : "Text ='" + searchText + "'";
+                        FSelectTitle.RowFilter = this.chkFuzzy.Checked ? "Text Like '%" + SingleSelectForm.EscapeLikeValue(this.txtCondition.Text) + "%'" : "Text ='" + searchText + "'";
                     }
                     else
                     {
@@ -828,22 +828,6 @@ namespace Priratec.Windows.Forms
         private static string EscapeQuote(string value)
         {
             return value == null ? null : value.Replace("'", "''");
-        }
-        private static string EscapeLike(string value)
-        {
-            System.Text.StringBuilder sb = new System.Text.StringBuilder();
-            foreach (char c in value)
-            {
-                if (c == '%' || c == '*' || c == '[' || c == ']')
-                {
-                    sb.Append('[').Append(c).Append(']');
-                }
-                else
-                {
-                    sb.Append(c);
-                }
-            }
-            return sb.ToString();
         }
         private string GetDisplayText(DataRow row)
         {

@@ -947,26 +947,9 @@ namespace Priratec.Windows.Forms
             }
         }
 
-        private static string EscapeLikeValue(string value)
-        {
-            System.Text.StringBuilder sb = new System.Text.StringBuilder(value.Length);
-            foreach (char c in value)
-            {
-                if (c == '[' || c == ']' || c == '%' || c == '*')
-                {
-                    sb.Append('[').Append(c).Append(']');
-                }
-                else
-                {
-                    sb.Append(c);
-                }
-            }
-            return sb.ToString();
-        }
-
         private void btnFilter_Click(object sender, EventArgs e)
         {
-            string searchText = EscapeLikeValue(txtFilter.Text).Replace("'", "''");
+            string searchText = SingleSelectForm.EscapeLikeValue(txtFilter.Text);
             this.columnView.RowFilter = "TEXT LIKE '%" + searchText + "%' OR VALUE LIKE '%" + searchText + "%'";
             cCheckedListBox1.DataBind(columnView);
             for (int i = 0; i < cCheckedListBox1.Items.Count; i++)

@@ -485,7 +485,7 @@ namespace Priratec.Windows.Forms
             this.BeginInvoke(method, this.m_ds, hasParams);
         }
 
-        private static string EscapeLikeValue(string value)
+        internal static string EscapeLikeValue(string value)
         {
             StringBuilder sb = new StringBuilder(value.Length);
             foreach (char c in value)

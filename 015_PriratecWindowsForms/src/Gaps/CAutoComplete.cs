@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
-using System.Text;
 using System.Windows.Forms;
 using Priratec.Windows.Forms.Helpers;
 
@@ -142,21 +141,6 @@ namespace Priratec.Windows.Forms
             return ds != null && ds.Tables.Count > 0 ? ds.Tables[0] : null;
         }
 
-        private static string Escape(string value)
-        {
-            StringBuilder sb = new StringBuilder();
-            foreach (char c in value)
-            {
-                if (c == '[' || c == ']' || c == '*' || c == '%')
-                    sb.Append('[').Append(c).Append(']');
-                else if (c == '\'')
-                    sb.Append("''");
-                else
-                    sb.Append(c);
-            }
-            return sb.ToString();
-        }
-
         /// <summary>Rows whose shown or pinyin fields start with the text.</summary>
         internal DataRow[] FindMatches(string text)
         {
@@ -168,7 +152,7 @@ namespace Priratec.Windows.Forms
             List<string> parts = new List<string>();
             foreach (string f in fields)
                 if (table.Columns.Contains(f))
-                    parts.Add(string.Format("CONVERT([{0}], 'System.String') LIKE '{1}%'", f, Escape(text)));
+                    parts.Add(string.Format("CONVERT([{0}], 'System.String') LIKE '{1}%'", f, SingleSelectForm.EscapeLikeValue(text)));
             if (parts.Count == 0)
                 return new DataRow[0];
             return table.Select(string.Join(" OR ", parts.ToArray()));
