@@ -246,18 +246,7 @@ namespace Priratec.Windows.Forms
 
                             ConfigHelper.AppSettings["DefaultLogin"] = "Touch";
 
-                            if (btnLang0.ForeColor == Color.Blue)
-                            {
-                                _language = "ZH-CN";
-                            }
-                            else if (btnLang1.ForeColor == Color.Blue)
-                            {
-                                _language = "ZH-TW";
-                            }
-                            else if (btnLang2.ForeColor == Color.Blue)
-                            {
-                                _language = "EN-US";
-                            }
+                            ReadSelectedLanguage();
 
                             if (CaseInsensitiveComparer.Default.Compare(_oldLangId, _language) != 0)
                             {
@@ -349,18 +338,7 @@ namespace Priratec.Windows.Forms
                     this._depUp = (string)dictionary["DEPUP"];
                     this._enableUnicode = (bool)dictionary["ENABLEUNICODE"];
 
-                    if (btnLang0.ForeColor == Color.Blue)
-                    {
-                        _language = "ZH-CN";
-                    }
-                    else if (btnLang1.ForeColor == Color.Blue)
-                    {
-                        _language = "ZH-TW";
-                    }
-                    else if (btnLang2.ForeColor == Color.Blue)
-                    {
-                        _language = "EN-US";
-                    }
+                    ReadSelectedLanguage();
                     ApplicationHelper.ResetResource(_language);
 
                     if (CaseInsensitiveComparer.Default.Compare(_oldLangId, _language) != 0)
@@ -475,6 +453,23 @@ namespace Priratec.Windows.Forms
 				Application.Exit();
 			}
 		}
+
+        // The language whose button is marked blue; none marked keeps the current one.
+        private void ReadSelectedLanguage()
+        {
+            if (btnLang0.ForeColor == Color.Blue)
+            {
+                _language = "ZH-CN";
+            }
+            else if (btnLang1.ForeColor == Color.Blue)
+            {
+                _language = "ZH-TW";
+            }
+            else if (btnLang2.ForeColor == Color.Blue)
+            {
+                _language = "EN-US";
+            }
+        }
 
         private void btnLang0_Click(object sender, EventArgs e)
         {
