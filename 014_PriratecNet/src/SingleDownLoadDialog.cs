@@ -376,12 +376,7 @@ namespace Priratec.Net
 						else
 						{
 							ostrm = new System.IO.FileStream(localPath+filename,System.IO.FileMode.Create,System.IO.FileAccess.Write);
-							byte[] b=new byte[5120];
-							int l=0;
-							while((l=istrm.Read(b,0,5120))>0)
-							{
-								ostrm.Write(b,0,l);
-							}
+							istrm.CopyTo(ostrm);
 						}
 						}
 						finally

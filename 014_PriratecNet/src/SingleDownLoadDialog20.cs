@@ -379,12 +379,7 @@ namespace Priratec.Net
                         else
                         {
                             ostrm = new FileStream(localPath + filename, FileMode.Create, FileAccess.Write);
-                            var b = new byte[51200];
-                            int l;
-                            while ((l = istrm.Read(b, 0, 51200)) > 0)
-                            {
-                                ostrm.Write(b, 0, l);
-                            }
+                            istrm.CopyTo(ostrm);
                         }
                         }
                         finally
