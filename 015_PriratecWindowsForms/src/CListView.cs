@@ -390,15 +390,12 @@ namespace Priratec.Windows.Forms
 
         }
         /// <summary>
-        /// Updates the item whose tag equals the row's key string, or appends a new one, and
-        /// returns its index; returns -1 when nothing matches and DisplayFields has no lines.
+        /// The row's primary key values joined with a newline, as DataBind tags its items: a key
+        /// of 7 and A gives 7 and A on two lines.
         /// </summary>
-        public int AddItem(DataRow dr)
+        private static string RowKey(DataRow dr)
         {
-            int resIndex = -1;
             StringBuilder pk = new StringBuilder();
-            // Key values are joined with a newline as in DataBind, so a key of 7 and A gives 7 and
-            // A on two lines.
             foreach (DataColumn dc in dr.Table.PrimaryKey)
             {
                 if (pk.Length > 0)
@@ -407,11 +404,21 @@ namespace Priratec.Windows.Forms
                 }
                 pk.Append(dr[dc.ColumnName].ToString());
             }
+            return pk.ToString();
+        }
+        /// <summary>
+        /// Updates the item whose tag equals the row's key string, or appends a new one, and
+        /// returns its index; returns -1 when nothing matches and DisplayFields has no lines.
+        /// </summary>
+        public int AddItem(DataRow dr)
+        {
+            int resIndex = -1;
+            string pk = RowKey(dr);
             for (int i = 0; i < this.Items.Count; i++)
             {
                 // Every item must carry a Tag, because ToString is called on it.
                 string tag = this.Items[i].Tag.ToString();
-                if (tag == pk.ToString())
+                if (tag == pk)
                 {
                     resIndex = i;
                     break;
@@ -450,7 +457,7 @@ namespace Priratec.Windows.Forms
                         imageIndex = -1;
                     }
                     ListViewItem lvi = new ListViewItem(subs, imageIndex);
-                    lvi.Tag = pk.ToString();
+                    lvi.Tag = pk;
                     resIndex = this.Items.Count;
                     this.Items.Add(lvi);
                 }
@@ -464,21 +471,13 @@ namespace Priratec.Windows.Forms
         /// </summary>
         public void ModifyItem(DataRow dr)
         {
-            StringBuilder pk = new StringBuilder();
-            foreach (DataColumn dc in dr.Table.PrimaryKey)
-            {
-                if (pk.Length > 0)
-                {
-                    pk.Append("\n");
-                }
-                pk.Append(dr[dc.ColumnName].ToString());
-            }
+            string pk = RowKey(dr);
             {
                 int resIndex = -1;
                 for (int i = 0; i < this.Items.Count; i++)
                 {
                     string tag = this.Items[i].Tag.ToString();
-                    if (tag == pk.ToString())
+                    if (tag == pk)
                     {
                         resIndex = i;
                         break;
@@ -514,18 +513,10 @@ namespace Priratec.Windows.Forms
                         }
                     }
                 }
-                StringBuilder pk = new StringBuilder();
-                foreach (DataColumn dc in dr.Table.PrimaryKey)
-                {
-                    if (pk.Length > 0)
-                    {
-                        pk.Append("\n");
-                    }
-                    pk.Append(dr[dc.ColumnName].ToString());
-                }
+                string pk = RowKey(dr);
                 // Rebuilding the tag from the row's current values keeps the item findable after
                 // its key columns change.
-                lvi.Tag = pk.ToString();
+                lvi.Tag = pk;
                 this.EndUpdate();
             }
         }
@@ -542,21 +533,13 @@ namespace Priratec.Windows.Forms
         /// </summary>
         public void DeleteItem(DataRow dr)
         {
-            StringBuilder pk = new StringBuilder();
-            foreach (DataColumn dc in dr.Table.PrimaryKey)
-            {
-                if (pk.Length > 0)
-                {
-                    pk.Append("\n");
-                }
-                pk.Append(dr[dc.ColumnName].ToString());
-            }
+            string pk = RowKey(dr);
             {
                 int resIndex = -1;
                 for (int i = 0; i < this.Items.Count; i++)
                 {
                     string tag = this.Items[i].Tag.ToString();
-                    if (tag == pk.ToString())
+                    if (tag == pk)
                     {
                         resIndex = i;
                         break;
