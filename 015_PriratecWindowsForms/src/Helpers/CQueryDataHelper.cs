@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Data;
 using Priratec.Common.CommonVar;
 using Priratec.Global;
@@ -165,7 +166,7 @@ namespace Priratec.Windows.Forms.Helpers
                   if (_col.Content != null && _col.Content.ToString() != "")
                   {
                      string _cond = _col.Content.ToString().Trim();
-                     if (_cond.ToUpper().StartsWith("AND") || _cond.ToUpper().StartsWith("OR"))
+                     if (Regex.IsMatch(_cond, @"^(AND|OR)\b", RegexOptions.IgnoreCase))
                      {
                         _cond = " 1=1 " + _cond;
                      }
@@ -245,6 +246,8 @@ namespace Priratec.Windows.Forms.Helpers
          int _totalRows = 0;
          string _mainTableName = m_Table__;
          System.Data.DataSet _returnResult = null;
+         string _sqlWhere = m_sqlWhere;
+         string _sqlOrderBy = m_sqlOrderBy;
 
          if (!string.IsNullOrEmpty(connectionString))
          {
@@ -274,18 +277,18 @@ namespace Priratec.Windows.Forms.Helpers
                int _rightBracketPosition = m_sqlWhere.ToUpper().IndexOf(" PERCENT ");
                if (_rightBracketPosition == -1 || _rightBracketPosition > markPosition)
                {
-                  m_sqlWhere = "SELECT * FROM (" + m_sqlWhere.Insert(_leftBracketPosition, " TOP 100 PERCENT ") + " " + m_sqlOrderBy + ")_ONLINETAB ";
+                  _sqlWhere = "SELECT * FROM (" + m_sqlWhere.Insert(_leftBracketPosition, " TOP 100 PERCENT ") + " " + m_sqlOrderBy + ")_ONLINETAB ";
                }
                else
                {
-                  m_sqlWhere = "SELECT * FROM (" + m_sqlWhere + " " + m_sqlOrderBy + ")_ONLINETAB ";
+                  _sqlWhere = "SELECT * FROM (" + m_sqlWhere + " " + m_sqlOrderBy + ")_ONLINETAB ";
                }
 
                if (!string.IsNullOrEmpty(OnlineSqlWhere))
                {
-                  m_sqlWhere += " WHERE " + OnlineSqlWhere;
+                  _sqlWhere += " WHERE " + OnlineSqlWhere;
                }
-               m_sqlOrderBy = "";
+               _sqlOrderBy = "";
             }
          }
 
@@ -293,8 +296,8 @@ namespace Priratec.Windows.Forms.Helpers
          _returnResult = CQueryDataManager.DoSQLPaging(Priratec.Common.CommonVar.XmlConfig.AppSettings[(connectionString == "LOCAL_SQL" ? "QueryObjectUri_OfflineMode" : "QueryObjectUri")],
             m_pgm,
             _mainTableName,
-            m_sqlWhere,
-            m_sqlOrderBy,
+            _sqlWhere,
+            _sqlOrderBy,
             (long)pageRows,
             (long)currentPage,
             ref _totalPages,
