@@ -343,6 +343,10 @@ namespace Priratec.Windows.Forms
                 foreach (DataRow dr in ArrChildId)
                 {
                     string childId = dr[name0].ToString();
+                    if (childId == current)
+                    {
+                        continue;
+                    }
                     AddHierarchyRows(childId, root, isFirst, dtMaster, name0, name1, dtDetail, name3, name4, drcName);
                 }
             }
