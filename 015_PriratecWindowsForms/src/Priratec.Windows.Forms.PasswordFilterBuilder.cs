@@ -779,7 +779,7 @@ namespace Priratec.Windows.Forms
                                 if (isUseIN)
                                 {
                                     builder4 = new StringBuilder();
-                                    builder4.AppendLine(" AND {2}.WH IN ( SELECT MY_WH.WH FROM MY_WH {0}_MY_WH ");
+                                    builder4.AppendLine(" AND {2}.WH IN ( SELECT {0}_MY_WH.WH FROM MY_WH {0}_MY_WH ");
                                     builder4.AppendLine(" INNER JOIN CUST {0}_CUST ON  {0}_MY_WH.CUS_NO = {0}_CUST.CUS_NO");
                                     builder4.AppendLine(" INNER JOIN   (SELECT SAL_DW AS SAL_NO FROM SALM_CHK WHERE SAL_UP = '{3}' UNION ALL SELECT '{3}') {0} ON {0}.SAL_NO = {0}_CUST.SAL");
                                     builder4.Append(") ");
@@ -798,7 +798,7 @@ namespace Priratec.Windows.Forms
                                 if (isUseIN)
                                 {
                                     builder4 = new StringBuilder();
-                                    builder4.AppendLine(" AND {2}.WH IN ( SELECT MY_WH.WH FROM MY_WH {0}_MY_WH ");
+                                    builder4.AppendLine(" AND {2}.WH IN ( SELECT {0}_MY_WH.WH FROM MY_WH {0}_MY_WH ");
                                     builder4.AppendLine(" INNER JOIN CUST {0}_CUST ON  {0}_MY_WH.CUS_NO = {0}_CUST.CUS_NO");
                                     builder4.AppendLine(" INNER JOIN {0} {0} ON {0}.SAL = {0}_CUST.SAL");
                                     builder4.Append(" WHERE SPC_MY_WH_SAL.USR='{1}') ");
@@ -1095,7 +1095,7 @@ namespace Priratec.Windows.Forms
                         {
                             if (isUseIN)
                             {
-                                builder.AppendLine(string.Format("  AND {2}.YG_NO IN ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}')  "
+                                builder.AppendLine(string.Format("  AND {2}.YG_NO IN ( SELECT YG_NO FROM {0} {0} WHERE  {0}.USR='{1}')  "
                                     , tableName, s_user_id, alias));
                             }
                             else
