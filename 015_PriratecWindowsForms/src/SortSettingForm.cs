@@ -763,12 +763,13 @@ namespace Priratec.Windows.Forms
         /// <summary>上下移動</summary>
         private void MoveButton_Click(object sender, EventArgs e) {
             if (lstSelect.SelectedIndex > -1) {
-                int index = lstSelect.SelectedIndex;
+                int viewIndex = lstSelect.SelectedIndex;
+                int index = selectTable.Rows.IndexOf(selectTable.DefaultView[viewIndex].Row);
                 DataRow newRow = this.selectTable.NewRow();
                 foreach (DataColumn column in selectTable.Columns) {
                     newRow[column] = selectTable.Rows[index][column];
                 }
-                lstSelect.SetSelected(index, false);
+                lstSelect.SetSelected(viewIndex, false);
 
                 if (sender == btnTop) {
                     selectTable.Rows[index].Delete();
@@ -790,6 +791,8 @@ namespace Priratec.Windows.Forms
                 selectTable.AcceptChanges();
                 for (int i = 0; i < lstSelect.Items.Count; i++) {
                     lstSelect.SetSelected(i, false);
+                    if (selectTable.DefaultView[i].Row == newRow)
+                        index = i;
                 }
                 lstSelect.SetSelected(index, true);
             }
