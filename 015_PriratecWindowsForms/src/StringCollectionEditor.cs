@@ -29,8 +29,14 @@ namespace Priratec.Windows.Forms
 
         private class StringItem
         {
-            private string _value;
+            private string _value = string.Empty;
             public StringItem() { }
+
+            public string Text
+            {
+                get { return _value; }
+                set { _value = value ?? string.Empty; }
+            }
 
             public StringItem(string value)
             {
