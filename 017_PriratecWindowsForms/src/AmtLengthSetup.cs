@@ -222,7 +222,8 @@ namespace Priratec.Windows.Forms
                     !string.IsNullOrEmpty(this.m_CurIDField) && 
                     m_Key.EditDataSet.Tables[m_Key.DataMember].Columns.Contains(this.m_CurIDField))
             {
-                poiWbaAsAmt = !string.IsNullOrEmpty(m_Key.EditDataSet.Tables[m_Key.DataMember].Rows[0][this.m_CurIDField].ToString());
+                poiWbaAsAmt = m_Key.EditDataSet.Tables[m_Key.DataMember].Rows[0].RowState != DataRowState.Deleted &&
+                                !string.IsNullOrEmpty(m_Key.EditDataSet.Tables[m_Key.DataMember].Rows[0][this.m_CurIDField].ToString());
             }
 
             #region 库币档数
@@ -339,7 +340,7 @@ namespace Priratec.Windows.Forms
         public string GetAmtFormatString()
         {
             // Returns a composite format such as "{0:F4}" when POI_WBA is 4 and the first row has
-            // a currency. Unlike SetAmtnLenght, it skips a deleted first row, because reading a
+            // a currency. Like SetAmtnLenght, it skips a deleted first row, because reading a
             // field of a deleted DataRow throws. It ignores AMT_LENGTH.
             bool poiWbaAsAmt = false;
             if (m_Key.EditDataSet.Tables[m_Key.DataMember].Rows.Count > 0 &&
