@@ -379,9 +379,13 @@ namespace Priratec.Windows.Forms
                 {
                     int.TryParse(XmlConfig.AppSettings["ClearMemoryInterval"], out _clearMemoryInterval);
 
-                    if (_clearMemoryInterval > 0 && BackgroupProcessTimer == null)
+                    if (_clearMemoryInterval > 0)
                     {
                         _clearMemoryInterval *= 1000;
+                        if (ClearMemoryProcessTimer != null)
+                        {
+                            ClearMemoryProcessTimer.Dispose();
+                        }
                         ClearMemoryProcessTimer = new Timer(ClearMemoryProcessTimer_Tick, null, _clearMemoryInterval,
                                                             Timeout.Infinite);
                     }
@@ -992,9 +996,9 @@ namespace Priratec.Windows.Forms
 
             if (ConnectionHelper.CurrentState != ConnectionState.Offline)
             {
-                if (appFile.Length > 6)
+                if (systemAddress != null && systemAddress.Length > 6)
                 {
-                    var systemUri = new Uri(appFile);
+                    var systemUri = new Uri(systemAddress);
                     systemAddress = systemAddress.ToUpper();
                     XmlConfig.AppSettings["SystemAddress"] = systemAddress;
                     XmlConfig.AppSettings["ServiceAddress"] = systemAddress + "REMOTING/";
