@@ -266,7 +266,7 @@ namespace Priratec.Windows.Forms
                         {
                             foreach (DataRelation rel in _editDataSet.Relations)
                             {
-                                if (htParents.ContainsKey(rel.ParentTable) && htParents.ContainsKey(rel.ChildTable.TableName))
+                                if (rel.ParentTable != rel.ChildTable && htParents.ContainsKey(rel.ParentTable.TableName) && htParents.ContainsKey(rel.ChildTable.TableName))
                                 {
                                     ArrayList parents = (ArrayList)htParents[rel.ChildTable.TableName];
                                     if (!parents.Contains(rel.ParentTable.TableName))
@@ -388,7 +388,7 @@ namespace Priratec.Windows.Forms
                                                             }
                                                         }
                                                     }
-                                                    catch { }
+                                                    catch { cm.CancelCurrentEdit(); }
                                                     finally
                                                     {
                                                         cm.EndCurrentEdit();
@@ -469,7 +469,7 @@ namespace Priratec.Windows.Forms
                     _cUserControl.Copy(_chbkey);
                 }
             }
-            return true;
+            return bCheck;
         }
     }
 }
