@@ -309,7 +309,7 @@ namespace Priratec.Windows.Forms {
 
             if (!string.IsNullOrEmpty(this.CustFilt)) {
                 //設定來源
-                txtCusNoB.QueryWinID = txtCusNoB.QueryWinID = this.CustFilt;
+                txtCusNoB.QueryWinID = txtCusNoE.QueryWinID = this.CustFilt;
 
                 //訂單=客戶編號  進銷貨=客戶編號  銷退=客戶編號
                 if (this.CustFilt.ToUpper() == "CUST2") {
@@ -448,7 +448,7 @@ namespace Priratec.Windows.Forms {
                         DataRow dr = ds.Tables["TF_MONML"].Select()[0];
                         if (dr != null && dr["KND_FK"].ToString() != "") {
                             this.ddlKndFk.Enabled = false;
-                            this.ddlKndFk.SelectedIndex = 0;
+                            this.ddlKndFk.SelectedIndex = Convert.ToInt32(dr["KND_FK"]);
                         }
                     }
                 }
@@ -518,31 +518,31 @@ namespace Priratec.Windows.Forms {
 
                 if (!string.IsNullOrEmpty(_bilNoFld) && _cntTable.Columns.Contains(_bilNoFld)) {
                     if (!string.IsNullOrEmpty(txtBilNoB.Text)) {
-                        qw += string.Format(" AND {0} >= '{1}'  ", _bilNoFld, txtBilNoB.Text);
+                        qw += string.Format(" AND {0} >= '{1}'  ", _bilNoFld, txtBilNoB.Text.Replace("'", "''"));
                     }
                     if (!string.IsNullOrEmpty(txtBilNoE.Text)) {
-                        qw += string.Format(" AND {0} <= '{1}'  ", _bilNoFld, txtBilNoE.Text);
+                        qw += string.Format(" AND {0} <= '{1}'  ", _bilNoFld, txtBilNoE.Text.Replace("'", "''"));
                     }
                 }
 
                 if (!string.IsNullOrEmpty(_cusNoFld) && _cntTable.Columns.Contains(_cusNoFld)) {
                     if (!string.IsNullOrEmpty(txtCusNoB.Text)) {
-                        qw += string.Format(" AND {0} >= '{1}'  ", _cusNoFld, txtCusNoB.Text);
+                        qw += string.Format(" AND {0} >= '{1}'  ", _cusNoFld, txtCusNoB.Text.Replace("'", "''"));
                     }
                     if (!string.IsNullOrEmpty(txtCusNoE.Text)) {
-                        qw += string.Format(" AND {0} <= '{1}'  ", _cusNoFld, txtCusNoE.Text);
+                        qw += string.Format(" AND {0} <= '{1}'  ", _cusNoFld, txtCusNoE.Text.Replace("'", "''"));
                     }
                 }
 
                 if (!string.IsNullOrEmpty(_deptNoFld) && _cntTable.Columns.Contains(_deptNoFld)) {
                     if (!string.IsNullOrEmpty(txtDeptNo.Text)) {
-                        qw += string.Format(" AND {0} IN ('{1}')  ", _deptNoFld, txtDeptNo.Text.Replace(";", "','"));
+                        qw += string.Format(" AND {0} IN ('{1}')  ", _deptNoFld, txtDeptNo.Text.Replace("'", "''").Replace(";", "','"));
                     }
                 }
 
                 if (!string.IsNullOrEmpty(_salmFld) && _cntTable.Columns.Contains(_salmFld)) {
                     if (!string.IsNullOrEmpty(txtSalm.Text)) {
-                        qw += string.Format(" AND {0} IN ('{1}')  ", _salmFld, txtSalm.Text.Replace(";", "','"));
+                        qw += string.Format(" AND {0} IN ('{1}')  ", _salmFld, txtSalm.Text.Replace("'", "''").Replace(";", "','"));
                     }
                 }
 
@@ -651,6 +651,7 @@ namespace Priratec.Windows.Forms {
         private void btnSaveDftCdn_Click(object sender, EventArgs e) {
             CContextMenuStrip ccxms = new CContextMenuStrip();
             ccxms.Items.Add(ResourceHelper.ResourceManager["COMMON.HINT.SAVECDTVALUE"], null, new EventHandler(SaveConditonValue));
+            ccxms.Closed += delegate { this.BeginInvoke(new MethodInvoker(ccxms.Dispose)); };
             ccxms.Show(MousePosition);
         }
 
@@ -722,7 +723,7 @@ namespace Priratec.Windows.Forms {
                 return;
             }
 
-            if (this.FormRights.QTY == ReadWriteRightsType.ReadWrite) {
+            if (this.FormRights.QTY != ReadWriteRightsType.Write) {
                 e.EnableCellValue = false;
                 return;
             }
