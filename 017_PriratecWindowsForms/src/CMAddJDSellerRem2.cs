@@ -71,7 +71,7 @@ namespace Priratec.Windows.Forms
                 if (!string.IsNullOrEmpty(txtSellerRem.Text))
                 {
                     string s = txtSellerRem.Text;
-                    if (!string.IsNullOrEmpty(s) && s.IndexOf(@"“'”") > 0)
+                    if (!string.IsNullOrEmpty(s) && s.IndexOf('\'') >= 0)
                     {
                         CMessageBox.Show("留言不能输入特殊字符: “'”,请你重新修改留言");
                         return;
