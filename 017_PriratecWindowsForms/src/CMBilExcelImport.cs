@@ -455,7 +455,7 @@ namespace Priratec.Windows.Forms
                 if (dt != null && dt.Rows.Count == 0)
                 {
                     DataRow drRow = dt.NewRow();
-                    Dictionary<string, object> fieldValues = fieldDefaultDict[dt.TableName];
+                    Dictionary<string, object> fieldValues = fieldDefaultDict.ContainsKey(dt.TableName) ? fieldDefaultDict[dt.TableName] : new Dictionary<string, object>();
                     foreach (KeyValuePair<string, object> kvp in fieldValues)
                     {
                         drRow[kvp.Key] = kvp.Value;
@@ -715,7 +715,7 @@ namespace Priratec.Windows.Forms
                 cDataGrid2.RefreshDBGrid((((DataGrid)cDataGrid2).DataSource as PriratecDataSet).Clone());
                 cDataGrid1.RefreshDBGrid((((DataGrid)cDataGrid1).DataSource as PriratecDataSet).Clone());
                 //Excel与DB绑定生成
-                ThreadPool.QueueUserWorkItem(new WaitCallback(ExcelReadByAspose));
+                ExcelReadByAspose(null);
             }
         }
 
@@ -1498,9 +1498,9 @@ namespace Priratec.Windows.Forms
             DataSet ds = new DataSet();
 
             Aspose.Cells.Workbook excelWb = new Workbook();
-            excelWb.Open(txtExcelPath.Text);
             try
             {
+                excelWb.Open(txtExcelPath.Text);
                 Aspose.Cells.WorksheetCollection sheets = excelWb.Worksheets;
                 Dictionary<string, Aspose.Cells.Worksheet> dicSheets = new Dictionary<string, Worksheet>();
                 for (int i = 0; i < sheets.Count; i++)
@@ -1551,6 +1551,7 @@ namespace Priratec.Windows.Forms
                 {
                     if (dicSheets.ContainsKey(dtExcel.TableName))
                     {
+                        ds.Tables.Clear();
                         #region aspose cells
                         string path = txtExcelPath.Text;
                         string sheetName = dtExcel.TableName;
@@ -1577,7 +1578,7 @@ namespace Priratec.Windows.Forms
                             {
                                 sheet = wb.Worksheets[0];
                             }
-                            if (sheet != null && sheet.Cells.MaxDataRow > 0)
+                            if (sheet != null && sheet.Cells.MaxDataRow >= 0)
                             {
                                 DataTable dt = sheet.Cells.ExportDataTable(0, 0, sheet.Cells.MaxRow + 1, sheet.Cells.MaxColumn + 1, false);
                                 for (int i = 0; i < dt.Columns.Count; i++)
@@ -1589,13 +1590,17 @@ namespace Priratec.Windows.Forms
                         }
                         #endregion
 
+                        if (ds.Tables.Count == 0)
+                        {
+                            continue;
+                        }
                         #region 导入DS表格处理
                         DataTable dtEcxelTable = new DataTable();
-                        dtEcxelTable = ds.Tables[0]; //直接将第一个sheet
+                        dtEcxelTable = ds.Tables[0]; //当前sheet的数据
                         DataTable EcxelTable1 = dtEcxelTable.Clone();
                         foreach (DataRow drex in dtEcxelTable.Rows)
                         {
-                            if (drex[0].ToString() != "" || drex[1].ToString() != "")
+                            if (drex[0].ToString() != "" || (dtEcxelTable.Columns.Count > 1 && drex[1].ToString() != ""))
                             {
                                 EcxelTable1.Rows.Add(drex.ItemArray);
                             }
@@ -1657,7 +1662,7 @@ namespace Priratec.Windows.Forms
                                 {
                                     errorRow = errorTable.NewRow();
                                 }
-                                if (fieldDefaultDict.Count > 0)
+                                if (fieldDefaultDict.ContainsKey(dbTableName))
                                 {
                                     Dictionary<string, object> fieldValue = fieldDefaultDict[dbTableName];
                                     foreach (KeyValuePair<string, object> kvp in fieldValue)
