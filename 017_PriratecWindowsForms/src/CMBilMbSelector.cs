@@ -180,6 +180,11 @@ namespace Priratec.Windows.Forms
                 {
                     components.Dispose();
                 }
+                foreach (CMbPicSelector pic in m_ListPics.Values)
+                {
+                    pic.Dispose();
+                }
+                m_ListPics.Clear();
             }
             base.Dispose(disposing);
         }
@@ -414,7 +419,7 @@ namespace Priratec.Windows.Forms
             }
             if (this.txtRem.Text.Trim() != "")
             {
-                StrWhere = StrWhere + " AND REM LIKE '%" + EscapeQuote(this.txtRem.Text.Trim()) + "%' ";
+                StrWhere = StrWhere + " AND REM LIKE '%" + CMPgmSelecter.EscapeLikeValue(this.txtRem.Text.Trim()) + "%' ";
             }
             // Each condition starts with AND, so "1=1" is put in front to make a valid expression.
             // For example, type A and remark x give " 1=1  AND MB_TYPE = 'A'  AND REM LIKE '%x%'
@@ -558,6 +563,7 @@ namespace Priratec.Windows.Forms
                     cPic.oClickCallBack = Pic_ClickHandler;
                     // int.Parse throws if ITM is not numeric text.
                     cPic.InitData(rowMb["USR"].ToString(), rowMb["PGM"].ToString(), int.Parse(rowMb["ITM"].ToString()), rowMb["REM"].ToString(), rowMb["CONTENT"]);
+                    this.m_ListPics[rowMb["ITM_SHOW"].ToString()] = cPic;
                 }
                 cPic.Left = x;
                 cPic.Top = y;

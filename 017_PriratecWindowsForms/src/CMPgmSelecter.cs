@@ -286,7 +286,7 @@ namespace Priratec.Windows.Forms
             return null;
         }
 
-        private static string EscapeLikeValue(string value)
+        internal static string EscapeLikeValue(string value)
         {
             if (string.IsNullOrEmpty(value))
                 return value;
