@@ -47,7 +47,7 @@ namespace Priratec.Windows.Forms
 
         /// <summary>
         /// Holds the last search result with its CONTENT column intact, so the grid can drop that
-        /// byte column while applying can still read it; only cbtnFind_Click fills it.
+        /// byte column while applying can still read it; cbtnFind_Click and BindingCopyMudle fill it.
         /// </summary>
         private PriratecDataSet _dsCopy = new PriratecDataSet();
 
@@ -350,8 +350,8 @@ namespace Priratec.Windows.Forms
             try
             {
                 PriratecDataSet oPriratecDataSet = _dsCopy;
-                // A missing table throws here, and the catch below swallows it, so the dialog
-                // simply hides without applying anything.
+                // A missing table throws here, and the catch below shows the exception message,
+                // so the dialog hides without applying anything.
                 if (oPriratecDataSet.Tables["SETDEFVALUES_DRP"].Rows.Count > 0)
                 {
                     string strContent = "";
@@ -385,9 +385,9 @@ namespace Priratec.Windows.Forms
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                CMessageBox.Show(ex.Message);
             }
         }
 
@@ -441,9 +441,10 @@ namespace Priratec.Windows.Forms
            
             Dictionary<string, object> oDictionary = new Dictionary<string, object>();
             PriratecDataSet oPriratecDataSet = new PriratecDataSet();
-            // Uses the same filter as cbtnFind_Click, but the result is not copied into _dsCopy.
+            // Uses the same filter as cbtnFind_Click, and the result is also copied into _dsCopy.
             oDictionary.Add("SQLWhere", " PGM = '" + EscapeQuote(this.pgm) + "' AND (USR = '" + EscapeQuote(LoginUserHelper.USERID) + "' or ISNULL(CHK_PUBLIC,'')='T') ");
             oPriratecDataSet = CDataSetDataManager.GetDataSet("BillCopy.rem", oDictionary);
+            _dsCopy = oPriratecDataSet.Copy();
             
             gridExportTmpTable.DataSource = oPriratecDataSet;
             gridExportTmpTable.DataMember = "SETDEFVALUES_DRP";
