@@ -453,9 +453,9 @@ namespace Priratec.Windows.Forms
         /// </summary>
         private void Clear()
         {
-            // Builds the names "lb00" to "lb82". Names that no control has, such as "lb00", return
+            // Builds the names "lb00" to "lb92". Names that no control has, such as "lb00", return
             // null and fail the "is CLabel" test, so only existing fixed labels are cleared.
-            for (int i = 0; i <= 8; i++)
+            for (int i = 0; i <= 9; i++)
             {
                 for (int a = 0; a <= 2; a++)
                 {
