@@ -315,6 +315,7 @@ namespace Priratec.Windows.Forms
 
         private void SelectCardNo()
         {
+            this._cardNo = "";
             for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
             {
                 if (this.cdbGrid1.IsSelected(i))
