@@ -213,7 +213,7 @@ namespace Priratec.Windows.Forms
             {
                 if (txtEXC_RTO_O.Text != null)
                 {
-                    if (Convert.ToDecimal(txtEXC_RTO_O.Text) <= 0)
+                    if (string.IsNullOrEmpty(txtEXC_RTO_O.Text) || Convert.ToDecimal(txtEXC_RTO_O.Text) <= 0)
                     {
                         CMessageBox.Show(Priratec.Global.ResourceHelper.ResourceManager["INV.HINT.EXC_RTO_ZERO"]);
                         return;
@@ -317,7 +317,7 @@ namespace Priratec.Windows.Forms
         {
             if(_osCurId != "-1")
             {
-                txt4Cur_ID.SQLWhere = " CUR_ID = '" + EscapeQuote(_osCurId) + "'";
+                txt4Cur_ID.SQLWhere = @"(CUR_ID+CONVERT(VARCHAR, IJ_DD)) IN (SELECT (CUR_ID+CONVERT(VARCHAR, MAX(IJ_DD))) AS PK FROM CUR_ID WHERE IJ_DD <= '" + _cur_date.ToString(Information.SystemInfo.DATEPATTERN) + "' GROUP BY CUR_ID) AND CUR_ID = '" + EscapeQuote(_osCurId) + "'";
             }
         }
 
