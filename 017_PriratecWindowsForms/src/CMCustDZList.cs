@@ -111,6 +111,7 @@ namespace Priratec.Windows.Forms
                 }
             }
 
+            _offlineMode = OfflineMode;
             GetLanguage();//存取目前選擇的語系
 
             Dictionary<string, object> parms = null;
