@@ -219,14 +219,14 @@ namespace Priratec.Windows.Forms
 			{
 				if (ac>0)
 				{
-					range += r[ab];
+					range += r[ab-1];
 					range += r[ac-1];
 				}
 				else 
 				{
-					range += r[ab-1];
 					if (ab>1)
-						range += r[r.Length-1];
+						range += r[ab-2];
+					range += r[r.Length-1];
 				}
 			}
 			else
@@ -694,7 +694,7 @@ namespace Priratec.Windows.Forms
             
 			if (rdoReportData.Checked)
 			{
-                if (mEditDataSet.Tables[_dataMember].Rows.Count < 40000)//大于40000条， 不换贝 
+                if (mEditDataSet.Tables[_dataMember].Rows.Count < 40000 || (_ladderView && !string.IsNullOrEmpty(_sortColumns)))//大于40000条， 不换贝 
                 {
                     tbl = mEditDataSet.Tables[_dataMember].Copy();
                 }
@@ -864,6 +864,7 @@ namespace Priratec.Windows.Forms
                     }
 
 					b_First = true;
+                    int col = -1;
                     result += "\r\n";
 					for (int i=0; i<columnStylesInfo.Count; i++)
 					{
@@ -874,6 +875,7 @@ namespace Priratec.Windows.Forms
 								result += "\t";
 							else
 								b_First = false;
+							col++;
 							if (cs.DataType == EDataType.Text)
 							{
                                 if (cs.DBType==typeof(DateTime)&&dr[cs.ColumnName].ToString().Length > 0)
@@ -892,7 +894,7 @@ namespace Priratec.Windows.Forms
                                 {
                                     if (nCountStep < 1)
                                     {
-                                        _sbrange1.Append(i + ";");
+                                        _sbrange1.Append(col + ";");
                                     }
                                 }
                                 else
@@ -901,10 +903,10 @@ namespace Priratec.Windows.Forms
                                     {
                                         if (cs.ColumnStyle is CGridDateTimeColumn&&((CGridDateTimeColumn)cs.ColumnStyle).Format=="yyyy-MM-dd HH:mm:ss")
                                         {
-                                            _sbrange3.Append(i + ";");
+                                            _sbrange3.Append(col + ";");
                                         }
                                         else
-                                            _sbrange4.Append(i + ";");
+                                            _sbrange4.Append(col + ";");
                                     }
                                 }
 							}
@@ -921,7 +923,7 @@ namespace Priratec.Windows.Forms
                                             if (nCountStep < 1)
                                             {
                                                 _sbrange.Append(
-                                                        i + "," +
+                                                        col + "," +
                                                         Global.CompHelper.Information.DecimalDigitsInfo.Report.ACC + ";"
                                                 );
                                             }
@@ -934,7 +936,7 @@ namespace Priratec.Windows.Forms
                                         case ESysModule.FIX:
                                             if (nCountStep < 1)
                                             {
-                                                _sbrange.Append(i + "," +
+                                                _sbrange.Append(col + "," +
                                                      Global.CompHelper.Information.DecimalDigitsInfo.Report.FIX + ";");
                                             }
                                             if (!string.IsNullOrEmpty(amt))
@@ -947,7 +949,7 @@ namespace Priratec.Windows.Forms
                                             if (nCountStep < 1)
                                             {
                                                 _sbrange.Append(
-                                                        i + "," +
+                                                        col + "," +
                                                         Global.CompHelper.Information.DecimalDigitsInfo.Report.INV + ";"
                                                 );
                                             }
@@ -961,7 +963,7 @@ namespace Priratec.Windows.Forms
                                             if (nCountStep < 1)
                                             {
                                                 _sbrange.Append(
-                                                        i + "," +
+                                                        col + "," +
                                                         Global.CompHelper.Information.DecimalDigitsInfo.Report.MNG + ";"
                                                 );
                                             }
@@ -974,7 +976,7 @@ namespace Priratec.Windows.Forms
                                         case ESysModule.MON:
                                             if (nCountStep < 1)
                                             {
-                                                _sbrange.Append(i + "," +
+                                                _sbrange.Append(col + "," +
                                                     Global.CompHelper.Information.DecimalDigitsInfo.Report.MON + ";");
                                             }
                                             if (!string.IsNullOrEmpty(amt))
@@ -986,7 +988,7 @@ namespace Priratec.Windows.Forms
                                         case ESysModule.MRP:
                                             if (nCountStep < 1)
                                             {
-                                                _sbrange.Append(i + "," +
+                                                _sbrange.Append(col + "," +
                                                    Global.CompHelper.Information.DecimalDigitsInfo.Report.MRP + ";");
                                             }
                                             if (!string.IsNullOrEmpty(amt))
@@ -998,7 +1000,7 @@ namespace Priratec.Windows.Forms
                                         case ESysModule.POS:
                                             if (nCountStep < 1)
                                             {
-                                                _sbrange.Append(i + "," +
+                                                _sbrange.Append(col + "," +
                                                     Global.CompHelper.Information.DecimalDigitsInfo.Report.POS + ";");
                                             }
                                             if (!string.IsNullOrEmpty(amt))
@@ -1010,7 +1012,7 @@ namespace Priratec.Windows.Forms
                                         case ESysModule.TAX:
                                             if (nCountStep < 1)
                                             {
-                                                _sbrange.Append(i + "," +
+                                                _sbrange.Append(col + "," +
                                                     Global.CompHelper.Information.DecimalDigitsInfo.Report.TAX + ";");
                                             }
                                             if (!string.IsNullOrEmpty(amt))
@@ -1022,7 +1024,7 @@ namespace Priratec.Windows.Forms
                                         case ESysModule.WAG:
                                             if (nCountStep < 1)
                                             {
-                                                _sbrange.Append(i + "," +
+                                                _sbrange.Append(col + "," +
                                                     Global.CompHelper.Information.DecimalDigitsInfo.Report.WAG + ";");
                                             }
                                             if (!string.IsNullOrEmpty(amt))
@@ -1042,38 +1044,38 @@ namespace Priratec.Windows.Forms
                                         {
                                             if (bCur || m_AMT_WBAColumns.Contains(cs.ColumnName))
                                             {
-                                                _sbrange2.Append(nCountStep + "," + i + "," + Global.CompHelper.Information.DecimalDigitsInfo.System.POI_WBA + ";");
+                                                _sbrange2.Append(nCountStep + "," + col + "," + Global.CompHelper.Information.DecimalDigitsInfo.System.POI_WBA + ";");
                                             }
                                             else
                                             {
                                                 switch (_module)
                                                 {
                                                     case ESysModule.ACC:
-                                                        _sbrange.Append(i + "," + Global.CompHelper.Information.DecimalDigitsInfo.Report.ACC + ";");
+                                                        _sbrange.Append(col + "," + Global.CompHelper.Information.DecimalDigitsInfo.Report.ACC + ";");
                                                         break;
                                                     case ESysModule.FIX:
-                                                        _sbrange.Append(i + "," + Global.CompHelper.Information.DecimalDigitsInfo.Report.FIX + ";");
+                                                        _sbrange.Append(col + "," + Global.CompHelper.Information.DecimalDigitsInfo.Report.FIX + ";");
                                                         break;
                                                     case ESysModule.INV:
-                                                        _sbrange.Append(i + "," + Global.CompHelper.Information.DecimalDigitsInfo.Report.INV + ";");
+                                                        _sbrange.Append(col + "," + Global.CompHelper.Information.DecimalDigitsInfo.Report.INV + ";");
                                                         break;
                                                     case ESysModule.MNG:
-                                                        _sbrange.Append(i + "," + Global.CompHelper.Information.DecimalDigitsInfo.Report.MNG + ";");
+                                                        _sbrange.Append(col + "," + Global.CompHelper.Information.DecimalDigitsInfo.Report.MNG + ";");
                                                         break;
                                                     case ESysModule.MON:
-                                                        _sbrange.Append(i + "," + Global.CompHelper.Information.DecimalDigitsInfo.Report.MON + ";");
+                                                        _sbrange.Append(col + "," + Global.CompHelper.Information.DecimalDigitsInfo.Report.MON + ";");
                                                         break;
                                                     case ESysModule.MRP:
-                                                        _sbrange.Append(i + "," + Global.CompHelper.Information.DecimalDigitsInfo.Report.MRP + ";");
+                                                        _sbrange.Append(col + "," + Global.CompHelper.Information.DecimalDigitsInfo.Report.MRP + ";");
                                                         break;
                                                     case ESysModule.POS:
-                                                        _sbrange.Append(i + "," + Global.CompHelper.Information.DecimalDigitsInfo.Report.POS + ";");
+                                                        _sbrange.Append(col + "," + Global.CompHelper.Information.DecimalDigitsInfo.Report.POS + ";");
                                                         break;
                                                     case ESysModule.TAX:
-                                                        _sbrange.Append(i + "," + Global.CompHelper.Information.DecimalDigitsInfo.Report.TAX + ";");
+                                                        _sbrange.Append(col + "," + Global.CompHelper.Information.DecimalDigitsInfo.Report.TAX + ";");
                                                         break;
                                                     case ESysModule.WAG:
-                                                        _sbrange.Append(i + "," + Global.CompHelper.Information.DecimalDigitsInfo.Report.WAG + ";");
+                                                        _sbrange.Append(col + "," + Global.CompHelper.Information.DecimalDigitsInfo.Report.WAG + ";");
                                                         break;
                                                 }
                                             }
@@ -1084,21 +1086,21 @@ namespace Priratec.Windows.Forms
                                     {
                                         if (nCountStep < 1)
                                         {
-                                            _sbrange.Append(i + "," + Global.CompHelper.Information.DecimalDigitsInfo.System.POI_QTY + ";");
+                                            _sbrange.Append(col + "," + Global.CompHelper.Information.DecimalDigitsInfo.System.POI_QTY + ";");
                                         }
                                     }
                                     else if (cs.ColumnName.StartsWith("TAX"))
                                     {
                                         if (nCountStep < 1)
                                         {
-                                            _sbrange.Append(i + "," + Global.CompHelper.Information.DecimalDigitsInfo.System.POI_TAX + ";");
+                                            _sbrange.Append(col + "," + Global.CompHelper.Information.DecimalDigitsInfo.System.POI_TAX + ";");
                                         }
                                     }
                                     else if (cs.ColumnName.StartsWith("UP") || cs.ColumnName == "CST_STD_UNIT")
                                     {
                                         if (nCountStep < 1)
                                         {
-                                            _sbrange.Append(i + "," + Global.CompHelper.Information.DecimalDigitsInfo.System.POI_UPR + ";");
+                                            _sbrange.Append(col + "," + Global.CompHelper.Information.DecimalDigitsInfo.System.POI_UPR + ";");
                                         }
                                     }
                                 }
@@ -1332,8 +1334,19 @@ namespace Priratec.Windows.Forms
                     ranged.SetStyle(decimalDic[kv.Value]);
 
                 }
+                foreach (var kv in ldyQty)
+                {
+                    int digits = kv.Value[1];
+                    if (!decimalDic.ContainsKey(digits))
+                    {
+                        var style = workbook.Styles[workbook.Styles.Add()];
+                        style.Custom = chkQty.Checked ? "#,##" + GetDecmailRange(digits) : GetDecmailRange(digits);
+                        decimalDic[digits] = style;
+                    }
+                    cells.CreateRange(kv.Key, kv.Value[0], 1, 1).SetStyle(decimalDic[digits]);
+                }
             }
-            workbook.Save(fileName, new Aspose.Cells.XlsSaveOptions(Aspose.Cells.SaveFormat.Xlsx));
+            workbook.Save(fileName, new Aspose.Cells.XlsSaveOptions(_excelSuffix == ".xls" ? Aspose.Cells.SaveFormat.Excel97To2003 : Aspose.Cells.SaveFormat.Xlsx));
         }
         #endregion
 		private void BuildExeclFile(string fileName, string content)
@@ -1593,6 +1606,7 @@ namespace Priratec.Windows.Forms
             catch (Exception em)
             {
                 Priratec.Windows.Forms.CMessageBox.Show(em.Message);
+                throw;
             }
         }        
 
