@@ -127,7 +127,6 @@ namespace Priratec.Windows.Forms
                 }
                 if (cProcessBar1.Value == cProcessBar1.Maximum)
                 {
-                    this.cProcessBar1.Dispose();
                     this.cProcessBar1.Value = this.cProcessBar1.Minimum;
                     GC.Collect();
                 }
@@ -207,7 +206,6 @@ namespace Priratec.Windows.Forms
                     }
                     if (cProcessBar1.Value == cProcessBar1.Maximum)
                     {
-                        this.cProcessBar1.Dispose();
                         this.cProcessBar1.Value = this.cProcessBar1.Minimum;
                         GC.Collect();
                     }
