@@ -79,8 +79,8 @@ namespace Priratec.Windows.Forms
             this.GroupBox1.Hide();
             this.GroupBox3.BringToFront();
             this.btnSave.Enabled = false;
-            //开启处理线程
-            System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(ExcelBind), MyDts);
+            //在界面线程上处理
+            this.BeginInvoke(new System.Threading.WaitCallback(ExcelBind), MyDts);
             
         }
 
@@ -89,9 +89,11 @@ namespace Priratec.Windows.Forms
             List<DataTable> dts = obj as List<DataTable>;
             Excel.Application excelApp = new Excel.ApplicationClass();
 
-            Excel.Workbook excelBook = excelApp.Workbooks.Add(this.btnFile.Text);
+            Excel.Workbook excelBook = null;
+            bool succeeded = false;
             try
             {
+                excelBook = excelApp.Workbooks.Add(this.btnFile.Text);
 
                 Excel.Sheets sheets = excelBook.Worksheets as Excel.Sheets;
                 Dictionary<string, Excel.Worksheet> excelSheets = new Dictionary<string, Excel.Worksheet>();
@@ -172,6 +174,7 @@ namespace Priratec.Windows.Forms
 
                     }
                 }
+                succeeded = true;
             }
             catch (Exception ex)
             {
@@ -179,10 +182,14 @@ namespace Priratec.Windows.Forms
             }
             finally
             {
-                excelBook.Close();
+                if (excelBook != null)
+                    excelBook.Close();
                 excelBook = null;
                 this.CloseExcel(excelApp);
-                this.BeginInvoke(new MethodInvoker(this.BindingData));
+                if (succeeded)
+                    this.BeginInvoke(new MethodInvoker(this.BindingData));
+                else
+                    this.BeginInvoke(new MethodInvoker(delegate { this.DialogResult = DialogResult.Cancel; }));
             }
 
         }
