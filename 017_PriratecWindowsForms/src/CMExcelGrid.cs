@@ -59,6 +59,7 @@ namespace Priratec.Windows.Forms
 
         private void FillCbTable()
         {
+            this.cbTable.Items.Clear();
             if (MyDs != null)
             {
                 foreach (System.Data.DataTable table in MyDs.Tables)
@@ -80,6 +81,11 @@ namespace Priratec.Windows.Forms
         private void cbTable_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             System.Data.DataTable Source_DT = this.cGrid1.DataSource as System.Data.DataTable;
+            if (Source_DT == null)
+            {
+                FillTargetDataColumn(this.cbTable.SelectedItem.ToString());
+                return;
+            }
             foreach (System.Data.DataRow row in Source_DT.Rows)
             {
                 // Old entries hold values from the previous table, so they are blanked before the
