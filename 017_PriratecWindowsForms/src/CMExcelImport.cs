@@ -165,9 +165,10 @@ namespace Priratec.Windows.Forms
         private void ExcelRead(object obj)
         {
             Excel.Application _xlApp = new Excel.Application();
-            Excel.Workbook wb = _xlApp.Workbooks.Add(btnFile.Text);
+            Excel.Workbook wb = null;
             try
             {
+                wb = _xlApp.Workbooks.Add(btnFile.Text);
                 Excel.Sheets sheets = wb.Worksheets;
                 for (int n = 1; n <= sheets.Count; n++)
                 {
@@ -184,6 +185,10 @@ namespace Priratec.Windows.Forms
                     }
                     MyDts.Add(dt);
                 }
+            }
+            catch (Exception ex)
+            {
+                this.BeginInvoke(new MethodInvoker(delegate { pnlBind.BringToFront(); MessageBox.Show(this, ex.Message); }));
             }
             finally
             {
@@ -202,9 +207,10 @@ namespace Priratec.Windows.Forms
         {
             List<DataTable> _dt = obj as List<DataTable>;
             Excel.Application _xlApp = new Excel.Application();
-            Excel.Workbook wb = _xlApp.Workbooks.Add(btnFile.Text);
+            Excel.Workbook wb = null;
             try
             {
+                wb = _xlApp.Workbooks.Add(btnFile.Text);
                 Excel.Sheets sheets = wb.Worksheets;
                 Dictionary<string, Excel.Worksheet> diExcel = new Dictionary<string, Excel.Worksheet>();
                 for (int n = 1; n <= sheets.Count; n++)
@@ -240,6 +246,10 @@ namespace Priratec.Windows.Forms
                         _tempdts.Add(tmp);
                     }
                 }
+            }
+            catch (Exception ex)
+            {
+                this.BeginInvoke(new MethodInvoker(delegate { MessageBox.Show(this, ex.Message); }));
             }
             finally
             {
