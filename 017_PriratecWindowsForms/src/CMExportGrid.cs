@@ -221,8 +221,8 @@ namespace Priratec.Windows.Forms
                 string fileName = txtFileName.Text;//保存文件位置
                 if (m_mulTable)
                 {
-                    // DoExport shows its own save failures in a message box and returns normally,
-                    // so DialogResult is still set to OK after one.
+                    // DoExport throws on a save failure, so the catch below reports it and
+                    // DialogResult is not set to OK.
                     DoExport(this.mEditDataSet, fileName);
                 }
                 else
@@ -833,9 +833,10 @@ namespace Priratec.Windows.Forms
                 catch (Exception e)
                 {
                     openF = false;
-                    // Save errors, such as the target file being open elsewhere, are shown here
-                    // and not rethrown. openF stays false, so nothing is opened.
-                    CMessageBox.Show("导出文件时出错,文件可能正被打开！\n" + e.Message);
+                    // Save errors, such as the target file being open elsewhere, close Excel and
+                    // are thrown to the caller, so nothing is opened.
+                    excel.Quit();
+                    throw new Exception("导出文件时出错,文件可能正被打开！\n" + e.Message, e);
                 }
             }
             else
@@ -1618,7 +1619,7 @@ namespace Priratec.Windows.Forms
         /// </summary>
         private void GetContentTotxt(DataSet ds, string saveFileName)
         {
-            // Writes the first table of ds as text. The first line holds HeaderText values, then
+            // Writes the _dataMember table of ds as text. The first line holds HeaderText values, then
             // there is one line per row, with fields separated by a tab and a space. Columns
             // follow the table's order, not the style order, and only columns named in the styles
             // are kept, minus ID and CDBKEY_ITM. No code-to-name conversion is applied.
@@ -1647,13 +1648,14 @@ namespace Priratec.Windows.Forms
                     dicHeadKeyInfo.Add(_columnStylesInfo_Report[kIndex].ColumnName, _columnStylesInfo_Report[kIndex].HeaderText);
                 }
 
-                for (int colIndex = 0; colIndex < ds.Tables[0].Columns.Count; colIndex++)
+                DataTable exportTable = ds.Tables[_dataMember];
+                for (int colIndex = 0; colIndex < exportTable.Columns.Count; colIndex++)
                 {
-                    if (ds.Tables[0].Columns[colIndex].ColumnName == "ID" || ds.Tables[0].Columns[colIndex].ColumnName == "CDBKEY_ITM")
+                    if (exportTable.Columns[colIndex].ColumnName == "ID" || exportTable.Columns[colIndex].ColumnName == "CDBKEY_ITM")
                     {
                         continue;
                     }
-                    if (!dicHeadKeyInfo.ContainsKey(ds.Tables[0].Columns[colIndex].ColumnName))
+                    if (!dicHeadKeyInfo.ContainsKey(exportTable.Columns[colIndex].ColumnName))
                     {
                         continue;
                     }
@@ -1663,31 +1665,35 @@ namespace Priratec.Windows.Forms
                     {
                         strColName += "\t ";
                     }
-                    strColName += dicHeadKeyInfo[ds.Tables[0].Columns[colIndex].ColumnName];
+                    strColName += dicHeadKeyInfo[exportTable.Columns[colIndex].ColumnName];
                 }
                 sbText.AppendLine(strColName);
 
-                // Rows.Count includes rows marked deleted, and reading a deleted row's value
-                // throws DeletedRowInaccessibleException.
-                for (int rIndex = 0; rIndex < ds.Tables[0].Rows.Count; rIndex++)
+                // Rows.Count includes rows marked deleted; those are skipped, since reading a
+                // deleted row's value throws DeletedRowInaccessibleException.
+                for (int rIndex = 0; rIndex < exportTable.Rows.Count; rIndex++)
                 {
-                    string strColValue = "";
-                    for (int colIndex = 0; colIndex < ds.Tables[0].Columns.Count; colIndex++)
+                    if (exportTable.Rows[rIndex].RowState == DataRowState.Deleted)
                     {
-                        if (ds.Tables[0].Columns[colIndex].ColumnName == "ID" || ds.Tables[0].Columns[colIndex].ColumnName == "CDBKEY_ITM")
+                        continue;
+                    }
+                    string strColValue = "";
+                    for (int colIndex = 0; colIndex < exportTable.Columns.Count; colIndex++)
+                    {
+                        if (exportTable.Columns[colIndex].ColumnName == "ID" || exportTable.Columns[colIndex].ColumnName == "CDBKEY_ITM")
                         {
                             continue;
                         }
-                        if (!dicHeadKeyInfo.ContainsKey(ds.Tables[0].Columns[colIndex].ColumnName))
+                        if (!dicHeadKeyInfo.ContainsKey(exportTable.Columns[colIndex].ColumnName))
                         {
                             continue;
                         }
                         // Each value is followed by a tab and a space, so every data line ends
                         // with one, and MOBILE_NO adds a second pair. For CUS_NO C1 and MOBILE_NO
                         // 555 a line reads C1, tab, space, 555, tab, space, tab, space.
-                        strColValue += ds.Tables[0].Rows[rIndex][colIndex].ToString();
+                        strColValue += exportTable.Rows[rIndex][colIndex].ToString();
                         strColValue += "\t ";
-                        if (ds.Tables[0].Columns[colIndex].ColumnName == "MOBILE_NO")
+                        if (exportTable.Columns[colIndex].ColumnName == "MOBILE_NO")
                         {
                             strColValue += "\t ";
                         }
