@@ -1349,7 +1349,7 @@ namespace Priratec.Windows.Forms
 
         private void txtTitlePay_Leave(object sender, System.EventArgs e)
         {
-            if (this.lstMethId.Visible)
+            if (!this.m_IsSale)
             {
                 DataRow dr = this.DataAssistant.LocalDataAssistant("CUST").Find(new object[] { this.txtTitlePay.Text });
 
@@ -1770,7 +1770,10 @@ namespace Priratec.Windows.Forms
                         this.lstInvNo.DisplayMember = "INV_NO.INV_NO";
                         this.lstInvNo.ValueMember = "INV_NO.INV_NO";
                         this.lstInvNo.DataSource = ds1;
-                        this.txtInvDd.Value = InvYm;
+                        if (Convert.ToDateTime(this.txtInvDd.Value) > InvYm)
+                        {
+                            this.txtInvDd.Value = InvYm;
+                        }
                         this.btnGetNo.Enabled = true;
                         return;
                     }
@@ -1863,6 +1866,14 @@ namespace Priratec.Windows.Forms
                 {
                     this.InvYm = Convert.ToDateTime(this.txtInvDd.Value).AddMonths(1);
                 }
+                else
+                {
+                    this.m_InvYm = Convert.ToDateTime(this.txtInvDd.Value);
+                }
+            }
+            else
+            {
+                this.m_InvYm = Convert.ToDateTime(this.txtInvDd.Value);
             }
    
             this.txtInvYm.Text = Convert.ToString((this.InvYm.Year * 100 + this.InvYm.Month));
@@ -1926,9 +1937,14 @@ namespace Priratec.Windows.Forms
                 tax = Convert.ToDecimal(dr["TAX"]);
             }
 
+            if (this.m_TaxId != 2)
+            {
+                amt = amt - tax;
+            }
+
             this.txtAmt.Text = string.Format("{0:F" + Information.DecimalDigitsInfo.System.POI_AMT.ToString() + "}", amt);
-            this.txtTax.Text = string.Format("{0:F" + Information.DecimalDigitsInfo.System.POI_AMT.ToString() + "}", tax);
-            this.txtAmtTot.Text = string.Format("{0:F" + Information.DecimalDigitsInfo.System.POI_AMT.ToString() + "}",amt);
+            this.txtTax.Text = string.Format("{0:F" + Information.DecimalDigitsInfo.System.POI_TAX.ToString() + "}", tax);
+            this.txtAmtTot.Text = string.Format("{0:F" + Information.DecimalDigitsInfo.System.POI_AMT.ToString() + "}",amt + tax);
 
             this.txtBackRem.Text = dr["BACK_REM"].ToString();
 
