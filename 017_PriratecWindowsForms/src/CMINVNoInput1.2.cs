@@ -151,7 +151,7 @@ public partial class CMINVNoInput1 : CMForm
             if(IsReInvNo && !string.IsNullOrEmpty(invno))
             {
                 var key = _isCover ? m_CusNo : m_InvCusNo;
-                var drCheck = DataSource.Tables["TF_EXP"].Select(string.Format("INV_NO='{0}' AND (CUS_NO <> '{1}' OR (CUS_NO = '{1}' AND TAX_ID <> '{2}' ) )", invno, key, m_TaxId));
+                var drCheck = DataSource.Tables["TF_EXP"].Select(string.Format("INV_NO='{0}' AND (CUS_NO <> '{1}' OR (CUS_NO = '{1}' AND TAX_ID <> '{2}' ) )", invno.Replace("'", "''"), key, m_TaxId));
                 if (drCheck.Length > 0)
                 {
                     // 重复的号码，不同的客户档不能用
@@ -168,7 +168,7 @@ public partial class CMINVNoInput1 : CMForm
                     return;
 
                 }
-                drCheck = DataSource.Tables["INV_NO"].Select(string.Format("INV_NO='{0}'", invno));
+                drCheck = DataSource.Tables["INV_NO"].Select(string.Format("INV_NO='{0}'", invno.Replace("'", "''")));
                 if (drCheck.Length > 0 && drCheck[0]["TAX_ID2"].ToString() == "D")
                 {
                     // 切断
