@@ -153,7 +153,7 @@ namespace Priratec.Windows.Forms
                     }
                     else
                     {
-                        e.Value = row["FP_NAME"].ToString();
+                        e.Value = row["NAME"].ToString();
                     }
                 }
             }
@@ -200,6 +200,11 @@ namespace Priratec.Windows.Forms
             {
                 //發票為公發票
                 string INVID = string.Empty;
+                if (txtInvNo2.Text.Length < 10)
+                {
+                    CMessageBox.Show(ResourceCenter.ResourceManager["COMMON.HINT.INVNO_NOIN_INVID"]);
+                    return;
+                }
                 string INV_SEQNO = txtInvNo2.Text.ToString().Substring(2, 8);//發票號碼
 
                 string EYYMM = txtInvNo2.Text.ToString().Substring(0, 2);//字軌號碼
@@ -349,7 +354,7 @@ namespace Priratec.Windows.Forms
                         return;
                     }
 
-                    if (dscust.Tables[0].Rows[0]["FP_TYPE"].ToString() == "1")
+                    if (dscust.Tables[0].Rows.Count > 0 && dscust.Tables[0].Rows[0]["FP_TYPE"].ToString() == "1")
                     {
                         TimeSpan ts = DateTime.Today - Convert.ToDateTime(txtInvDd2.Value);
                         if (ts.Days >= 7)//超過7天不能輸入B2B
@@ -363,6 +368,11 @@ namespace Priratec.Windows.Forms
                 #endregion
 
                 #region  存檔
+                if (m_IsSale && lstInvId.SelectedIndex == 5 && txtInvNo2.Text.TrimEnd().TrimStart().Length != 10)
+                {
+                    CMessageBox.Show(Global.ResourceHelper.ResourceManager["COMMON.HINT.INVNOISNULL"]);//發票號碼不可為空白
+                    return;
+                }
                 object[] keys = new object[3];
                 keys[0] = m_InvNo;
                 keys[1] = m_BilId;
