@@ -166,6 +166,10 @@ namespace Priratec.Windows.Forms
 							prj_NO = cMInvNoCancel.txtPrjNo.Text;
 							cancel_REM = cMInvNoCancel.txtCanCelRem.Text;
 						}
+						else
+						{
+							return;
+						}
 					}
 					DataRow[] array = m_DataSource.Tables["INV_NO"].Select("INV_NO='" + m_InvNo.Replace("'", "''") + "'");
 					foreach (DataRow dataRow in array)
