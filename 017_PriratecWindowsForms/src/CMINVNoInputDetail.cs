@@ -112,7 +112,8 @@ namespace Priratec.Windows.Forms
             break;
 
           case Keys.F9:
-            cCmdButton1_CmdButton(this, new CCmdButtonEventArgs(ECmdButtonEventType.作废));
+            if (cCmdButton1.btnInvalid.Enabled)
+              cCmdButton1_CmdButton(this, new CCmdButtonEventArgs(ECmdButtonEventType.作废));
             break;
 
           case Keys.Escape:
@@ -1148,7 +1149,7 @@ namespace Priratec.Windows.Forms
                     return;
                 }
                 DataTable tf_pss_zrd = ToDataTable(drCheck);
-                int BCZR_AMT = CommonHelper.Convert2Int(txt_BC_ZRAMT.Text);
+                decimal BCZR_AMT = CommonHelper.Convert2Decimal(txt_BC_ZRAMT.Text);
                 if (BCZR_AMT == 0)
                 {
                     CMessageBox.Show("折让金额，必须大于零！");
@@ -1172,7 +1173,6 @@ namespace Priratec.Windows.Forms
                     if (drCheck[j]["METH_ID"].ToString().Trim().Length == 0)
                     {
                         Is_MethD = false;
-                        break;
                     }
                 }
                 if (!Is_YM)
@@ -1225,7 +1225,7 @@ namespace Priratec.Windows.Forms
                     {
                         list_fpnoCount.Add(INV_NO);
                         //重新计算发票头
-                        if (ResultInvalid != null && ResultInvalid.Rows.Count > 0)//##非否定式##
+                        if (ResultInvalid != null && ResultInvalid.Rows.Count > 0 && ResultInvalid.Select("INV_NO='" + INV_NO + "'").Length > 0)//##非否定式##
                         {
                             //发票作废需求用修改过的数据。
                             DataRow[] drInvs = ResultInvalid.Select("INV_NO='" + INV_NO + "'");
@@ -1419,6 +1419,10 @@ namespace Priratec.Windows.Forms
         private void cDataGrid1_MouseClick(object sender, MouseEventArgs e)
         {
             PriratecDataSet tmp_ZRD = cDataGrid1.DataSource as PriratecDataSet;
+            if (tmp_ZRD == null)
+            {
+                return;
+            }
             int rCount = tmp_ZRD.Tables[1].Rows.Count;
             if (rCount == 0)
             {
@@ -1454,7 +1458,7 @@ namespace Priratec.Windows.Forms
         private decimal GetYZRAMT(string BIL_ID, string BIL_NO, string INV_NO)
         {
             decimal currValue = 0.00000000M;
-            string sql = "select sum(ISNULL(AMTN_NET, 0) + ISNULL(TAX, 0)) from TF_PSS_ZRFP " +
+            string sql = "select sum(ISNULL(AMTN_NET, 0) + ISNULL(TAX, 0)) from " + GetZRFP_TabName() + " " +
                          " where BIL_ID = '" + SqlValue(BIL_ID) + "' and BIL_NO = '" + SqlValue(BIL_NO) + "' and INV_NO = '" + SqlValue(INV_NO) + "'";
             string val = CommonHelper.GetString(sql);
             currValue = CommonHelper.Convert2Decimal(val);
@@ -1556,7 +1560,7 @@ namespace Priratec.Windows.Forms
             decimal BC_ZRAMT = 0.0000000M;
             for (int i = 0, l = userows.Length; i < l; i++)
             {
-                INV_NO = TF_PSS.Rows[i]["INV_NO"].ToString();
+                INV_NO = userows[i]["INV_NO"].ToString();
                 BC_ZRAMT = decimal.Round(CommonHelper.Convert2Decimal(userows[i]["BC_ZRAMT"].ToString()), poi_tax);
                 pcdValue = decimal.Round(CommonHelper.Convert2Decimal(userows[i]["FP_AMT"].ToString()), poi_tax);
                 obj = TF_PSS.Compute("avg(YZRAMT)", "INV_NO='" + INV_NO + "'");
@@ -2710,7 +2714,7 @@ namespace Priratec.Windows.Forms
             {
                 sql = "if not exists (select * from sysobjects where name='TF_PSS_ZRFP' AND xtype='U')\r\n            BEGIN\r\n             SELECT 0; return;\r\n            end  " + sql;
                 string val = CommonHelper.GetString(sql);
-                result = (val == "1");
+                result = CommonHelper.Convert2Int(val) > 0;
             }
             return result;
         }
@@ -2752,7 +2756,7 @@ namespace Priratec.Windows.Forms
             {
                 sql = "if not exists (select * from sysobjects where name='TF_PSS_ZRFP1' AND xtype='U')\r\n            BEGIN\r\n             SELECT 0; return;\r\n            end  " + sql;
                 string val = CommonHelper.GetString(sql);
-                result = (val == "1");
+                result = CommonHelper.Convert2Int(val) > 0;
             }
             return result;
         }
@@ -2777,7 +2781,7 @@ namespace Priratec.Windows.Forms
             {
                 sql = "if not exists (select * from sysobjects where name='TF_TB_ZRFP' AND xtype='U')\r\n            BEGIN\r\n             SELECT 0; return;\r\n            end  " + sql;
                 string val = CommonHelper.GetString(sql);
-                result = (val == "1");
+                result = CommonHelper.Convert2Int(val) > 0;
             }
             return result;
         }
