@@ -1548,7 +1548,7 @@ namespace Priratec.Windows.Forms
             this.crbPay_mth6.DataMember = null;
             this.crbPay_mth6.Name = "crbPay_mth6";
             this.crbPay_mth6.UseCompatibleTextRendering = true;
-            this.crbPay_mth6.TextChanged += new System.EventHandler(this.crbPay_mth6_TextChanged);
+            this.crbPay_mth6.CheckedChanged += new System.EventHandler(this.crbPay_mth6_TextChanged);
             // 
             // cNumericUpDown6
             // 
@@ -2630,12 +2630,12 @@ namespace Priratec.Windows.Forms
             txtCaccNo.RowFilter = "BACC_TYPE='2' and ISNULL(CURID,'')='" + curID + "'";
             txtBaccNo.RowFilter = "BACC_TYPE='1' and ISNULL(CURID,'')='" + curID + "'";
             txtBaccChk.RowFilter = "BACC_TYPE='1' and ISNULL(CURID,'')='" + curID + "'";
-            btnXpOK.Enabled = true;
+            btnXpOK.Enabled = _canModify;
             if (!string.IsNullOrEmpty(this.m_TbNo))
             {
                 if (this.m_IsYs == "T")
                 {
-                    this.btnXpOK.Enabled = true;
+                    this.btnXpOK.Enabled = _canModify;
                 }
                 else
                 {
@@ -2698,6 +2698,10 @@ namespace Priratec.Windows.Forms
                 #endregion
                 #region 是否支付金额超出应收账款设定
                 if (!ChkMaxAmtn())
+                {
+                    return;
+                }
+                if (!ChkLessAmtn())
                 {
                     return;
                 }
@@ -3078,7 +3082,8 @@ namespace Priratec.Windows.Forms
 
         private void txtEndDD_Leave(object sender, System.EventArgs e)
         {
-            cNumericUpDown6.Value = Convert.ToDecimal(Convert.ToDateTime(txtEndDD.Value).Subtract(_os_dd).TotalDays);
+            decimal endDays = Convert.ToDecimal(Convert.ToDateTime(txtEndDD.Value).Subtract(_os_dd).TotalDays);
+            cNumericUpDown6.Value = Math.Min(cNumericUpDown6.Maximum, Math.Max(cNumericUpDown6.Minimum, endDays));
             this.SetPayAndChkDD();
         }
 
