@@ -73,6 +73,7 @@ namespace Priratec.Windows.Forms
                 if (!String.IsNullOrEmpty(WH1))
                 {
                     sWH = " AND (A.WH='" + WH1.Replace("'", "''") + "') ";
+                    sWh1 = " AND (A.WH='" + WH1.Replace("'", "''") + "') ";
                 }
                 if (!chkQty.Checked)
                 {
@@ -153,6 +154,10 @@ namespace Priratec.Windows.Forms
         private void btnFind_Click(object sender, EventArgs e)
         {
             string strWhere = "";
+            if (!String.IsNullOrEmpty(txtPmark.Text))
+            {
+                strWhere = " AND (A.PRD_MARK LIKE '%" + txtPmark.Text.Replace("'", "''") + "%') ";
+            }
             GetData(strWhere);
         }
 
