@@ -223,8 +223,8 @@ namespace Priratec.Windows.Forms
             else
             {
                 string filterText = EscapeFilterValue(this.txtSearch.Text);
-                drView.RowFilter = "company_code LIKE N'%" + filterText + "%'"
-                                 + " OR company_name LIKE N'%" + filterText + "%'";
+                drView.RowFilter = "company_code LIKE '%" + filterText + "%'"
+                                 + " OR company_name LIKE '%" + filterText + "%'";
             }
 		}
 
