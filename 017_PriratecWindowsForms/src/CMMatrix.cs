@@ -231,7 +231,7 @@ namespace Priratec.Windows.Forms
                         DataRow dr = (new DataAssistant()).LocalDataAssistant("PRDT").Find(new object[] { _prdNo });
                         if (dr == null)
                             return;
-                        drX = (new DataAssistant()).LocalDataAssistant("PMARK_DSC").Select("FLDNAME='" + _xMatrix1 + "' and IDX1='" + dr["IDX1"].ToString() + "'");
+                        drX = (new DataAssistant()).LocalDataAssistant("PMARK_DSC2").Select("FLDNAME='" + _xMatrix1 + "' and IDX1='" + dr["IDX1"].ToString() + "'");
                         break;
                 }
 
