@@ -19,6 +19,7 @@ namespace Priratec.Windows.Forms
     {
         private String[] _aryPrdt = null;
         private Priratec.Common.CommonVar.PriratecDataSet _ds = null;
+        private List<Int32> _javawBaseline = new List<Int32>();
 
         private System.ComponentModel.IContainer components = null;
         private CPanel cPanel1;
@@ -37,6 +38,10 @@ namespace Priratec.Windows.Forms
             else
             {
                 _aryPrdt = prdtList.Split(new Char[] { ';' });
+            }
+            foreach (System.Diagnostics.Process bp in System.Diagnostics.Process.GetProcessesByName("javaw"))
+            {
+                _javawBaseline.Add(bp.Id);
             }
             InitializeComponent();
         }
@@ -321,6 +326,15 @@ namespace Priratec.Windows.Forms
         private void CMPLMPrdtFileList_FormClosing(object sender, FormClosingEventArgs e)
         {
             System.Diagnostics.Process[] insPsList = System.Diagnostics.Process.GetProcessesByName("javaw");//取得所有javaw进程
+            List<System.Diagnostics.Process> newPsList = new List<System.Diagnostics.Process>();
+            foreach (System.Diagnostics.Process np in insPsList)
+            {
+                if (!_javawBaseline.Contains(np.Id))
+                {
+                    newPsList.Add(np);
+                }
+            }
+            insPsList = newPsList.ToArray();
             if (insPsList != null && insPsList.Length > 0)
             {//确认后关闭所有相应的进程
                 if (CMessageBox.Show(ResourceCenter.ResourceManager["SYS.PLM.PRINT_HINT_TEXT"], ResourceCenter.ResourceManager["SYS.PLM.PRINT_HINT_CAPTION"], MessageBoxButtons.YesNo) == DialogResult.Yes)
