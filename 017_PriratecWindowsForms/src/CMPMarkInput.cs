@@ -265,7 +265,7 @@ namespace Priratec.Windows.Forms
                         }
 
                         if (drPMARK_DSC2.Length > 0)
-                            dr = drPMARK_DSC2[0];
+                            dr = new DataAssistant().LocalDataAssistant("PMARK_DSC2").Find(new object[] { text.Text, fldName, tmpIDX1 });
 
                     }
                     else
