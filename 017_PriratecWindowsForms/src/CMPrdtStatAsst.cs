@@ -1156,7 +1156,7 @@ namespace Priratec.Windows.Forms
 
                         panCondition.Controls.Add(txt4btn);
 
-                        _prd_MarkCtrls[rows[i]["FLDNAME"].ToString()] = txt4btn;
+                        _prd_MarkCtrls[rows[i]["FLDNAME"].ToString().ToUpper()] = txt4btn;
 
                     }
 
@@ -1214,6 +1214,8 @@ namespace Priratec.Windows.Forms
                     gridStoreInfo.Enabled = false;
                     dgStoreSh.DataMember = "";
                     dgStoreSh.Enabled = false;
+                    gridStoreInfo1.DataMember = "";
+                    gridStoreInfo1.Enabled = false;
                 }
                 rows = InitDataSet.Tables["FX_SPC_PSWD"].Select("CTRL_ID='ASSTPRICEINFO'");
                 if (rows != null && rows.Length > 0 && rows[0]["SPC_ID"].ToString() == "F")
