@@ -59,6 +59,7 @@ namespace Priratec.Windows.Forms
                     {
                         try
                         {
+                            DeleteTemplate();
                             fileTemplate = Path.GetTempFileName();
                             using (FileStream fs = new FileStream(fileTemplate, FileMode.Create, FileAccess.ReadWrite))
                             {
@@ -77,7 +78,7 @@ namespace Priratec.Windows.Forms
                                     catch
                                     {
                                         res = null;
-                                        Req.Abort();
+                                        if (Req != null) Req.Abort();
                                         Req = null;
                                         GC.Collect();
                                         if (BeginTime.AddSeconds(5) < DateTime.Now)
@@ -99,7 +100,7 @@ namespace Priratec.Windows.Forms
                                     frm_plan.Group1.Text = "正在创建文档模板....";
                                     frm_plan.Group2.Text = "正在下载文件...";
                                     frm_plan.ProgressBar2.Minimum = 0;
-                                    frm_plan.ProgressBar2.Maximum = Convert.ToInt32(Math.Ceiling(fileTotalLength / 1024m));
+                                    frm_plan.ProgressBar2.Maximum = Convert.ToInt32(Math.Floor(fileTotalLength / 1024m));
                                     if (fileTotalLength % 1024 != 0)
                                         frm_plan.ProgressBar2.Maximum += 1;
                                     frm_plan.ProgressBar2.Value = 0;
@@ -123,6 +124,9 @@ namespace Priratec.Windows.Forms
                                     CMessageBox.Show(ex.Message);
                                     frm_plan.Close();
                                     frm_plan.Dispose();
+                                    fs.Close();
+                                    DeleteTemplate();
+                                    return;
                                 }
                                 finally
                                 {
@@ -346,6 +350,19 @@ namespace Priratec.Windows.Forms
             }
         }
 
+        private void DeleteTemplate()
+        {
+            try
+            {
+                if (!string.IsNullOrEmpty(fileTemplate) && File.Exists(fileTemplate))
+                    File.Delete(fileTemplate);
+            }
+            catch (IOException)
+            {
+            }
+            fileTemplate = null;
+        }
+
         private void CreateWord1(bool IsShow)
         {
             if (cbmod.SelectedValue != null && !string.IsNullOrEmpty(cbmod.SelectedValue.ToString()))
@@ -360,6 +377,7 @@ namespace Priratec.Windows.Forms
                     {
                         try
                         {
+                            DeleteTemplate();
                             fileTemplate = Path.GetTempFileName();
                             using (FileStream fs = new FileStream(fileTemplate, FileMode.Create, FileAccess.ReadWrite))
                             {
@@ -378,7 +396,7 @@ namespace Priratec.Windows.Forms
                                     catch
                                     {
                                         res = null;
-                                        Req.Abort();
+                                        if (Req != null) Req.Abort();
                                         Req = null;
                                         GC.Collect();
                                         if (BeginTime.AddSeconds(5) < DateTime.Now)
@@ -400,7 +418,7 @@ namespace Priratec.Windows.Forms
                                     frm_plan.Group1.Text = "正在创建文档模板....";
                                     frm_plan.Group2.Text = "正在下载文件...";
                                     frm_plan.ProgressBar2.Minimum = 0;
-                                    frm_plan.ProgressBar2.Maximum = Convert.ToInt32(Math.Ceiling(fileTotalLength / 1024m));
+                                    frm_plan.ProgressBar2.Maximum = Convert.ToInt32(Math.Floor(fileTotalLength / 1024m));
                                     if (fileTotalLength % 1024 != 0)
                                         frm_plan.ProgressBar2.Maximum += 1;
                                     frm_plan.ProgressBar2.Value = 0;
@@ -424,6 +442,9 @@ namespace Priratec.Windows.Forms
                                     CMessageBox.Show(ex.Message);
                                     frm_plan.Close();
                                     frm_plan.Dispose();
+                                    fs.Close();
+                                    DeleteTemplate();
+                                    return;
                                 }
                                 finally
                                 {
@@ -524,6 +545,8 @@ namespace Priratec.Windows.Forms
                     else
                         CreateWord(true);
                     if (cbmod.SelectedValue == null || string.IsNullOrEmpty(cbmod.SelectedValue.ToString()))
+                        return;
+                    if (string.IsNullOrEmpty(fileTemplate))
                         return;
                 }
                 SaveFileDialog saveDialog = new SaveFileDialog();
