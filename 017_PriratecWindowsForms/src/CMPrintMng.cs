@@ -308,6 +308,7 @@ namespace Priratec.Windows.Forms
 
         private void btnAdvSearch_Click(object sender, EventArgs e)
         {
+            if (this._chbKey == null) return;
             CHBFindFormV20 form = this._chbKey.FindFormV20;
             if (form.PropertyDataHelper == null)
             {
@@ -761,7 +762,7 @@ namespace Priratec.Windows.Forms
                                         {
                                             continue;
                                         }
-                                        sUpdSql = "UPDATE MF_CASN_SK SET PRT_SW='Y' WHERE SK_NO='" + dr["BIL_NO"].ToString().Replace("'", "''") + "'";
+                                        sUpdSql = sUpdSql + " UPDATE MF_CASN_SK SET PRT_SW='Y' WHERE SK_NO='" + dr["BIL_NO"].ToString().Replace("'", "''") + "' ";
                                         break;
                                     case "MF_QTS":
                                         if (string.IsNullOrEmpty(dr["BIL_NO"].ToString()))
@@ -828,8 +829,9 @@ namespace Priratec.Windows.Forms
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                CMessageBox.Show(ex.Message);
             }
             finally
             {
@@ -923,8 +925,9 @@ namespace Priratec.Windows.Forms
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                CMessageBox.Show(ex.Message);
             }
             finally
             {
@@ -1031,6 +1034,13 @@ namespace Priratec.Windows.Forms
             catch (Exception e)
             {
                 CMessageBox.Show(e.Message);
+            }
+            finally
+            {
+                if (!dlgWaiting.IsDisposed)
+                {
+                    dlgWaiting.Close();
+                }
             }
         }
 
@@ -1169,7 +1179,13 @@ namespace Priratec.Windows.Forms
                         dr["TITLE"] = this.sPrintNos[i];
                         _ds.Tables["YHY"].Rows.Add(dr);
                     }
-                    _ds.Tables["YHY"].Rows[0]["SEL"] = "T";
+                    if (_ds.Tables["YHY"].Rows.Count > 0)
+                    {
+                        _ds.Tables["YHY"].Rows[0]["SEL"] = "T";
+                    }
+                    this.cDataGrid1.DataMember = "YHY";
+                    this.cDataGrid1.RefreshDBGrid(_ds);
+                    this.cDataGrid1.AllowNew(false);
                 }
             }
         }
@@ -1325,7 +1341,7 @@ namespace Priratec.Windows.Forms
             {
                 return false;
             }
-            string sSqlBil = "SELECT PRT_SW," + this.sBilNo + " FROM " + sBilTableName + " WHERE   " + sBilIDFieldName + " IN ('" + sBilIDFieldValue.Replace(",", "','") + "') " +
+            string sSqlBil = "SELECT PRT_SW," + this.sBilNo + " FROM " + sBilTableName + " WHERE   " + (string.IsNullOrEmpty(sBilIDFieldName) || string.IsNullOrEmpty(sBilIDFieldValue) ? "1=1" : sBilIDFieldName + " IN ('" + sBilIDFieldValue.Replace(",", "','") + "')") + " " +
             " AND " + this.sBilNo + "  = '" + (bilNo ?? "").Replace("'", "''") + "'";
 
             Dictionary<string, object> argsSql = new Dictionary<string, object>();
@@ -1334,7 +1350,7 @@ namespace Priratec.Windows.Forms
             argsSql["SQL_STRING"] = sSqlBil;
             string bil_Prt = CStringDataManager.GetString("Report.rem", argsSql);
             string sCtrlPrt = this.GetCtrlPrint();
-            if (sCtrlPrt != null && sCtrlPrt.IndexOf(sBilIDFieldValue) >= 0)
+            if (sCtrlPrt != null && sCtrlPrt.IndexOf(sBilIDFieldValue ?? "") >= 0)
             {
                 bIsCtrlPrint = false; //管控处理类型内
             }
@@ -1770,6 +1786,7 @@ namespace Priratec.Windows.Forms
         #endregion
         private void btnCustomDesign_Click(object sender, EventArgs e)
         {
+            if (m_OwnerUserControl == null) return;
             if (this.Type_id != "1" && !string.IsNullOrEmpty(this.Type_id))
             {
                 m_OwnerUserControl.OutputPGM = "SYSAREDITOR9";
@@ -1870,6 +1887,7 @@ namespace Priratec.Windows.Forms
 
         public void btnEmail_Click(object sender, EventArgs e)
         {
+            if (m_OwnerUserControl == null) return;
             string sParas = m_OwnerUserControl.PGM + "|" + this.txtMod.Text + "|";
             string sExt = ".xls";
             string _cus_no = "";
@@ -1909,6 +1927,7 @@ namespace Priratec.Windows.Forms
             }
             CMWebMail mail = new CMWebMail(this.m_OwnerUserControl.AppUrl, sParas.TrimEnd(';'));
             mail.ShowDialog();
+            mail.Dispose();
         }
 
         private void SetDefaultPath()
@@ -2208,7 +2227,7 @@ namespace Priratec.Windows.Forms
                             this.lbAcRem.Text = DRS[0][remark].ToString();
                             
                         }
-                        if (form.OperationType == 3)
+                        if (form.OperationType == 3 && m_OwnerUserControl != null)
                         {
                             if (Type_id != "1" && !string.IsNullOrEmpty(Type_id))
                             {
@@ -2224,7 +2243,7 @@ namespace Priratec.Windows.Forms
                             }
                         }
                     } 
-                    else if (form.OperationType == 2)
+                    else if (form.OperationType == 2 && m_OwnerUserControl != null)
                     {
                         m_OwnerUserControl.OutputPGM = "SYSAREDITOR9";
                         m_OwnerUserControl.OutputParameters = this.sPgm + ";;" + (m_OwnerUserControl.OfflineMode ? "OFFLINE" : "ONLINE");
