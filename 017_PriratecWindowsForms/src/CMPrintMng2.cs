@@ -275,7 +275,7 @@ namespace Priratec.Windows.Forms
             {
                 return;
             }
-            Thread t = new Thread(new ThreadStart(this.PreviewBil));
+            Thread t = new Thread(new ThreadStart(delegate { this.Invoke(new MethodInvoker(this.PreviewBil)); }));
             t.SetApartmentState(ApartmentState.STA);
             t.Start();
         }
@@ -306,7 +306,7 @@ namespace Priratec.Windows.Forms
             {
                 return;
             }
-            Thread t = new Thread(new ThreadStart(this.PrintBil));
+            Thread t = new Thread(new ThreadStart(delegate { this.Invoke(new MethodInvoker(this.PrintBil)); }));
             t.SetApartmentState(ApartmentState.STA);
             t.Start();
         }
@@ -366,6 +366,7 @@ namespace Priratec.Windows.Forms
         private void GetLanguage()
         {
             string sPg = LanguageHelper.CurrentLanguage.ToUpper();
+            language = sPg;
 
             _langId = LanguageHelper.CurrentLangID;
         }
@@ -513,8 +514,9 @@ namespace Priratec.Windows.Forms
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                CMessageBox.Show(ex.Message);
             }
             finally
             {
@@ -564,8 +566,9 @@ namespace Priratec.Windows.Forms
                     #endregion
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                CMessageBox.Show(ex.Message);
             }
             finally
             {
@@ -636,6 +639,7 @@ namespace Priratec.Windows.Forms
             }
             catch (Exception e)
             {
+                CC.Close();
                 CMessageBox.Show(e.Message);
             }
         }
@@ -851,7 +855,7 @@ namespace Priratec.Windows.Forms
             sBilNo = deBil.Bil_No_Field;
             string BilDDField = deBil.Bil_DD_Field;
 
-            string sSQL = "SELECT PRT_SW," + sBilNo + " FROM " + BillTable + " WHERE   " + BilIDField + " IN ('" + BilIDValue.Replace(",", "','") + "') AND " + sBilNo + "  = '" + bilNo.Replace("'", "''") + "'";
+            string sSQL = "SELECT PRT_SW," + sBilNo + " FROM " + BillTable + " WHERE   " + (string.IsNullOrEmpty(BilIDField) || string.IsNullOrEmpty(BilIDValue) ? "1=1" : BilIDField + " IN ('" + BilIDValue.Replace(",", "','") + "')") + " AND " + sBilNo + "  = '" + bilNo.Replace("'", "''") + "'";
             Dictionary<string, object> paras = new Dictionary<string, object>();
             paras.Add("STRING_TYPE", "GetPrintSw");
             paras.Add("USR_PRT", LoginUserHelper.USERID);
@@ -860,7 +864,7 @@ namespace Priratec.Windows.Forms
             string isPrinted = CStringDataManager.GetString("Report.rem", paras);
 
             string ids = GetCtrlPrint();
-            if (ids != null && ids.IndexOf(BilIDValue) >= 0)
+            if (ids != null && ids.IndexOf(BilIDValue ?? "") >= 0)
             {
                 flag = false;
             }
@@ -1423,7 +1427,7 @@ namespace Priratec.Windows.Forms
 
             for (int i = 0; i < this.lstBilNo.SelectedItems.Count; i++)
             {
-                pars += lstBilNo.SelectedItems[i] + ";";
+                pars += GetRealBilNo(lstBilNo.SelectedItems[i].ToString()) + ";";
             }
             if (this.cbWord.Checked)
             {
@@ -1439,7 +1443,7 @@ namespace Priratec.Windows.Forms
             }
 
             if (this.lstBilNo.SelectedItems.Count == 1 
-                && this.sPrintNo == this.lstBilNo.SelectedItems[0].ToString()
+                && this.sPrintNo == GetRealBilNo(this.lstBilNo.SelectedItems[0].ToString())
                 )
             {
                 email = this._cusNo;
@@ -1455,6 +1459,7 @@ namespace Priratec.Windows.Forms
 
             CMWebMail CW = new CMWebMail(this.m_OwnerUserControl.AppUrl, pars.TrimEnd(';'));
             CW.ShowDialog();
+            CW.Dispose();
         }
 
         private void SetDefaultPath()
