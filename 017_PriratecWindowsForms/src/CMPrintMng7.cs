@@ -371,6 +371,7 @@ namespace Priratec.Windows.Forms
         private void GetLanguage()
         {
             string sLanguage = LanguageHelper.CurrentLanguage.ToUpper();
+            language = sLanguage;
             _langId = LanguageHelper.CurrentLangID; 
         }
 
@@ -418,7 +419,7 @@ namespace Priratec.Windows.Forms
                 string sNoListUnPrint = "";
                 for (int i = 0; i <= strCK_NO.Length - 1; i++)
                 {
-                    if (CommonHelper.HasPrint(bilSet.Bil_ID_Value, sBilNoField, strCK_NO[i].ToString(), sBilTable, sBilPrtSw))
+                    if (CommonHelper.HasPrint(bilSet.Bil_ID_Value, sBilNoField, GetRealBilNo(strCK_NO[i].ToString()), sBilTable, sBilPrtSw))
                     {
                         if (sNoList.Length > 0)
                         {
@@ -524,9 +525,11 @@ namespace Priratec.Windows.Forms
                             report.Print(false, true, false);
                         }
                     } 
+                    bHasPrint = true;
                 }
-                catch
+                catch (System.Exception err)
                 {
+                    CMessageBox.Show(err.Message);
                 }
             }
             finally
@@ -578,8 +581,9 @@ namespace Priratec.Windows.Forms
                         }
                     }
                 }
-                catch
+                catch (System.Exception err)
                 {
+                    CMessageBox.Show(err.Message);
                 }
             }
             finally
@@ -670,6 +674,7 @@ namespace Priratec.Windows.Forms
             }
             catch (System.Exception err)
             {
+                frmW.Close();
                 CMessageBox.Show(err.Message);
             }
         }
@@ -846,7 +851,7 @@ namespace Priratec.Windows.Forms
             sBilNo = bilSet.Bil_No_Field;
             string sOrderField = bilSet.Bil_DD_Field;
             string sSql = "SELECT PRT_SW," + sBilNo + " FROM " + sBilTable +
-                 " WHERE   " + sIdField + " IN ('" + sIdValue.Replace(",", "','") + "') AND " + sBilNo + "  = '" + (bilNo ?? "").Replace("'", "''") + "'";
+                 " WHERE   " + (string.IsNullOrEmpty(sIdField) || string.IsNullOrEmpty(sIdValue) ? "1=1" : sIdField + " IN ('" + sIdValue.Replace(",", "','") + "')") + " AND " + sBilNo + "  = '" + (bilNo ?? "").Replace("'", "''") + "'";
 
             //为了兼容之前的调用方式
             Dictionary<string, object> dataParameters = new Dictionary<string, object>();
@@ -1415,6 +1420,7 @@ namespace Priratec.Windows.Forms
             }
             CMWebMail email = new CMWebMail(m_OwnerUserControl.AppUrl, sPara.TrimEnd(';'));
             email.ShowDialog();
+            email.Dispose();
         }
 
         private string GetValidatePath(string _path)
