@@ -88,6 +88,7 @@ namespace Priratec.Windows.Forms
                         this.rptView.Document = document;
                         if (!string.IsNullOrEmpty(this.sPgm))
                         {
+                            this.rptView.Document.Printer.EndPrint -= new PrintEventHandler(this.printDocument1_EndPrint);
                             this.rptView.Document.Printer.EndPrint += new PrintEventHandler(this.printDocument1_EndPrint);
                         }
                     }
@@ -329,7 +330,10 @@ namespace Priratec.Windows.Forms
 
         private void btnEmail_Click(object sender, EventArgs e)
         {
-            new CMWebMail(this.m_appUrl, this.m_paras).ShowDialog();
+            using (CMWebMail mail = new CMWebMail(this.m_appUrl, this.m_paras))
+            {
+                mail.ShowDialog();
+            }
         }
 
         protected override void Dispose(bool disposing)
