@@ -124,13 +124,13 @@ namespace Priratec.Windows.Forms
                                     {//9.0表单
                                         uc.OutputPGM = "SYSAREDITOR9";
                                         uc.OutputParameters = this.PGM + ";" + this.txtSerBilModId.Text + ";" + (OfflineMode ? "OFFLINE" : "ONLINE");
-                                        _f.DialogResult = DialogResult.Ignore;
+                                        this.DialogResult = DialogResult.Ignore;
                                     }
                                     else
                                     {//8-8
                                         uc.OutputPGM = "SYSAREDITOR";
                                         uc.OutputParameters = this.PGM + ";" + this.txtSerBilModId.Text + ";" + (OfflineMode ? "OFFLINE" : "ONLINE");
-                                        _f.DialogResult = DialogResult.Ignore;
+                                        this.DialogResult = DialogResult.Ignore;
                                     }
                                    
                                 }
@@ -139,7 +139,7 @@ namespace Priratec.Windows.Forms
                             {//2:新增
                                 uc.OutputPGM = "SYSAREDITOR9";
                                 uc.OutputParameters = this.PGM + ";;" + (OfflineMode ? "OFFLINE" : "ONLINE");
-                                _f.DialogResult = DialogResult.Ignore;
+                                this.DialogResult = DialogResult.Ignore;
                             }
                         }
                     }
