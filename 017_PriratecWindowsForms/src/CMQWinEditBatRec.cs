@@ -210,6 +210,7 @@ ISSHOW=B#@C";
         public override string ButtonBeforeSaveCndValue()
         {
             CContextMenuStrip cms = new CContextMenuStrip();
+            cms.Closed += (s, args) => this.BeginInvoke(new MethodInvoker(cms.Dispose));
             cms.Items.Add(ResourceHelper.ResourceManager["COMMON.HINT.SAVECDTVALUE"], null, SaveConditonValue);
             cms.Show(MousePosition);
             return base.ButtonBeforeSaveCndValue();
