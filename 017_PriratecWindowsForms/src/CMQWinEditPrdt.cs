@@ -799,7 +799,7 @@ namespace Priratec.Windows.Forms
                 this.ConditionBody += " LEFT JOIN CUST C ON M.CUS_NO=C.CUS_NO \n LEFT JOIN AREA A ON C.CUS_ARE=A.AREA_NO LEFT JOIN MARK MK ON MK.MARK_NO = P.MRK \n";
                 this.ConditionWhere = str_Where;
                 //存在销售商品数量欄位的批量作業，預設跟批號一起分組，例如銷售出貨單。不存在銷售商品數量欄位的批量作業，預設不跟批號一起分組，例如輸入出貨單。
-                this.ConditionGroupBy = "P1.PRD_NO,P1.PRD_MARK,P.BAR_CODE,P.VALID_DAYS,P1.BAT_NO,P.WC_MONTH,P.CHK_ADD_WC ";
+                this.ConditionGroupBy = "P1.PRD_NO,P1.PRD_MARK,P.BAR_CODE,P.VALID_DAYS,P1.BAT_NO,P.WC_MONTH,P.CHK_ADD_WC,P.CHK_TAX,P1.VALID_DD ";
                 this.ConditionOrderBy = "P1.PRD_NO,P1.PRD_MARK";
                 this.CondtionBodyTableName = "PRDT1";
             }
@@ -857,11 +857,16 @@ namespace Priratec.Windows.Forms
         }
 
 
+        private CContextMenuStrip m_mnCondition;
+
         public override string ButtonBeforeSaveCndValue()
         {
-            CContextMenuStrip mnCondition = new CContextMenuStrip();
-            mnCondition.Items.Add(ResourceHelper.ResourceManager["COMMON.HINT.SAVECDTVALUE"], null, new EventHandler(this.SaveConditonValue));
-            mnCondition.Show(MousePosition);
+            if (m_mnCondition == null)
+            {
+                m_mnCondition = new CContextMenuStrip();
+                m_mnCondition.Items.Add(ResourceHelper.ResourceManager["COMMON.HINT.SAVECDTVALUE"], null, new EventHandler(this.SaveConditonValue));
+            }
+            m_mnCondition.Show(MousePosition);
 
             return base.ButtonBeforeSaveCndValue();
         }
@@ -890,6 +895,11 @@ namespace Priratec.Windows.Forms
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && (m_mnCondition != null))
+            {
+                m_mnCondition.Dispose();
+                m_mnCondition = null;
             }
             base.Dispose(disposing);
         }
