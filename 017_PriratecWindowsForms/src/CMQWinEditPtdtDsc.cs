@@ -158,10 +158,10 @@ namespace Priratec.Windows.Forms
 					CComboBox _CC = _C[0] as CComboBox;
 					if (_CC != null)
 					{
-						// The last character of the field name is the index into the configured
+						// The digits after DSC_NO in the field name are the index into the configured
 						// codes. For example, DSC_NO1 loads the values of the second code in
 						// PRDT_DSC_SET.
-						DataTable _Source = this.InitializeCombBox(_DSCS[Convert.ToInt16(conditionType.FieldName.Substring(conditionType.FieldName.Length - 1, 1))]);
+						DataTable _Source = this.InitializeCombBox(_DSCS[Convert.ToInt16(conditionType.FieldName.Substring("DSC_NO".Length))]);
 						Graphics line = _CC.CreateGraphics();
 						Font font = _CC.Font;
 						int _max = _CC.Width;
@@ -177,6 +177,7 @@ namespace Priratec.Windows.Forms
 								_max = _v;
 							}
 						}
+						line.Dispose();
 						// DropDownList allows only listed values, so the text later read by
 						// GetWhereStr is always one of the loaded description texts.
 						_CC.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -430,6 +431,7 @@ namespace Priratec.Windows.Forms
 		public override string ButtonBeforeSaveCndValue()
 		{
 			CContextMenuStrip ctm = new CContextMenuStrip();
+			ctm.Closed += (s, args) => this.BeginInvoke(new MethodInvoker(ctm.Dispose));
 			// Condition values are saved only if the user clicks this menu item. The method
 			// returns before any click happens.
 			ctm.Items.Add(Priratec.Global.ResourceHelper.ResourceManager["COMMON.HINT.SAVECDTVALUE"], null, new EventHandler(SaveConditonValue));
