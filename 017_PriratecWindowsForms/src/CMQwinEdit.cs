@@ -520,7 +520,10 @@ namespace Priratec.Windows.Forms
                     if (ct.CTFindType != ConditionType.FindType.FTSingleFindNoWarp)
                     {
                         l.Left = left;
-                        labelWidth = l.Left + Convert.ToInt32(l.CreateGraphics().MeasureString(l.Text, l.Font).Width) + left;
+                        using (Graphics g = l.CreateGraphics())
+                        {
+                            labelWidth = l.Left + Convert.ToInt32(g.MeasureString(l.Text, l.Font).Width) + left;
+                        }
                         if (tabTitle.Width < labelWidth)
                         {
                             tabTitle.Width = labelWidth;
@@ -998,8 +1001,8 @@ namespace Priratec.Windows.Forms
             {
                 if (!MutiSelect)
                 {
-                    cDataGrid1.StyleFields.Replace("\nROW_CHK=B", "");
-                    cDataGrid1.StyleFields.Replace("ROW_CHK=B", "");
+                    cDataGrid1.StyleFields = cDataGrid1.StyleFields.Replace("\nROW_CHK=B", "");
+                    cDataGrid1.StyleFields = cDataGrid1.StyleFields.Replace("ROW_CHK=B", "");
                 }
             }
             if (cDataGrid1.DisplayFields.IndexOf("ROW_CHK") < 0)
@@ -1019,8 +1022,9 @@ namespace Priratec.Windows.Forms
             {
                 if (!MutiSelect)
                 {
-                    cDataGrid1.StyleFields.Replace("\nROW_CHK", "");
-                    cDataGrid1.StyleFields.Replace("ROW_CHK", "");
+                    cDataGrid1.DisplayFields = cDataGrid1.DisplayFields.Replace("ROW_CHK\n", "");
+                    cDataGrid1.DisplayFields = cDataGrid1.DisplayFields.Replace("\nROW_CHK", "");
+                    cDataGrid1.DisplayFields = cDataGrid1.DisplayFields.Replace("ROW_CHK", "");
                 }
             }
             if (bindingDataSource.Tables[0].Rows.Count > 0)
@@ -1042,6 +1046,11 @@ namespace Priratec.Windows.Forms
                    {
                        if (!string.IsNullOrEmpty(sortStr)) sortStr += ",";
                        sortStr += field.Substring(field.IndexOf(".") + 1);
+                   }
+                   else if (!string.IsNullOrEmpty(field.Trim()))
+                   {
+                       if (!string.IsNullOrEmpty(sortStr)) sortStr += ",";
+                       sortStr += field;
                    }
                 }
                 if (string.IsNullOrEmpty(sortStr)) sortStr = ConditionOrderBy;
@@ -1112,13 +1121,19 @@ namespace Priratec.Windows.Forms
                 DataView dv = ((DataRowView)(this.BindingContext[gridBody.DataSource, gridBody.DataMember].Current)).DataView;
                 for (int i = 0; i < dv.Count; i++)
                 {
+                    bool match = selectFields.Count > 0;
                     foreach (KeyValuePair<string, string> pair in selectFields)
                     {
-                        if (string.Compare(dv[i][pair.Key.ToString()].ToString(), pair.Value.ToString()) == 0)
+                        if (string.Compare(dv[i][pair.Key.ToString()].ToString(), pair.Value.ToString()) != 0)
                         {
-                            gridBody.Select(i);
-                            this.BindingContext[gridBody.DataSource, gridBody.DataMember].Position = i;
+                            match = false;
+                            break;
                         }
+                    }
+                    if (match)
+                    {
+                        gridBody.Select(i);
+                        this.BindingContext[gridBody.DataSource, gridBody.DataMember].Position = i;
                     }
                 }
             }
@@ -1533,7 +1548,7 @@ namespace Priratec.Windows.Forms
                 {
                     btnFind_Click(btnFind, EventArgs.Empty);
                 }
-                if (keyData == Keys.F7)
+                if (keyData == Keys.F7 && btnSelect1.Visible && btnSelect1.Enabled)
                 {
                     btnSelect1_Click(btnSelect1, EventArgs.Empty);
                 }
