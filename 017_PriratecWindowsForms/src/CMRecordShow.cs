@@ -552,6 +552,7 @@ namespace Priratec.Windows.Forms
         {
             if (CMessageBox.Show(ResourceHelper.ResourceManager["COMMON.BUTTON.OK"] + this.btnLock.Text + "？", ResourceHelper.ResourceManager["COMMON.HINT.LOCKALERT"], MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
+                string oldLockManID = this.Lock_manID;
                 if (string.IsNullOrEmpty(Lock_manID))
                 {
                     this.Lock_manID = LoginUserHelper.USERID;
@@ -603,7 +604,7 @@ namespace Priratec.Windows.Forms
                 }
                 else
                 {
-                    ci.OldValue = LoginUserHelper.USERID;
+                    ci.OldValue = oldLockManID;
                     ci.NewValue = "";
                 }
                 List<ChangeInfo> ciList = new List<ChangeInfo>();
