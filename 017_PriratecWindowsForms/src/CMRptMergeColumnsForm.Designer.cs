@@ -93,6 +93,7 @@ namespace Priratec.Windows.Forms
                 lstUnSelect.Refresh();
 
                 _showTip = new ToolTip();
+                this.Disposed += new EventHandler(this.CMRptMergeColumnsForm_Disposed);
                 _showTip.InitialDelay = 200;
                 BuildMergeInfo();
             }
@@ -254,6 +255,15 @@ namespace Priratec.Windows.Forms
 
         }
 
+        private void CMRptMergeColumnsForm_Disposed(object sender, EventArgs e)
+        {
+            if (_showTip != null)
+            {
+                _showTip.Dispose();
+                _showTip = null;
+            }
+        }
+
         private void CSettingForm_Load(object sender, EventArgs e)
         {
             btnCancel.Text = Priratec.Windows.Forms.ResourceMng.CResourceManager.GetValue("CSETTINGFORM.CANCELBUTTONTEXT");
@@ -327,7 +337,13 @@ namespace Priratec.Windows.Forms
         /// </summary>
         private void BuildMergeInfo()
         {
+            Control[] oldControls = new Control[pnlMerge.Controls.Count];
+            pnlMerge.Controls.CopyTo(oldControls, 0);
             pnlMerge.Controls.Clear();
+            foreach (Control oldControl in oldControls)
+            {
+                oldControl.Dispose();
+            }
 
             SuspendLayout();
             ArrayList mergeIds = new ArrayList();
