@@ -78,10 +78,10 @@ namespace Priratec.Windows.Forms
             if (!string.IsNullOrEmpty(txtFileName.Text))
             {
                 int position = txtFileName.Text.LastIndexOf('.');
-                if (position != -1)
+                if (position > txtFileName.Text.LastIndexOfAny(new[] { '\\', '/' }))
                 {
                     // Keeps text through the last dot, e.g. "D:\a\rep.old" with format F becomes
-                    // "D:\a\rep.F"; with no dot, nothing changes.
+                    // "D:\a\rep.F"; with no dot in the file name, nothing changes.
                     txtFileName.Text = txtFileName.Text.Substring(0, position + 1) + cbExportType.SelectedItem.ToString(); 
                 }
             }
