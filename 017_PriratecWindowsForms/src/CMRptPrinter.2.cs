@@ -91,7 +91,7 @@ namespace Priratec.Windows.Forms
                                 {
                                     int intCount = Convert.ToInt32(obj.Tag.ToString().Substring(2));
                                     //小数后数字位数
-                                    int i2 = Convert.ToInt32(Math.Floor((value % 1) * Math.Pow(10, intCount)) % 10);
+                                    int i2 = Convert.ToInt32(Math.Floor((Convert.ToDecimal(value) % 1) * Convert.ToDecimal(Math.Pow(10, intCount))) % 10);
                                     obj.Text = i2.ToString();
                                 }
                             }
@@ -257,6 +257,10 @@ namespace Priratec.Windows.Forms
                     decimal num3 = 0M;
                     foreach (DataRow row5 in table3.Rows)
                     {
+                        if (row5["__SubTotal"].ToString() == "T")
+                        {
+                            continue;
+                        }
                         foreach (DataColumn column4 in this._subTotalDataSet.Tables[0].Columns)
                         {
                             CColumnStyleInfo info3 = this._columnStypeCollection[column4.ColumnName];
@@ -552,6 +556,7 @@ namespace Priratec.Windows.Forms
                         form.WindowState = FormWindowState.Maximized;
                         waitForm.Close();
                         form.ShowDialog();
+                        form.Dispose();
                     }
                     catch (Exception exception)
                     {
