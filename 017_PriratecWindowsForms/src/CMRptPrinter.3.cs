@@ -69,6 +69,7 @@ namespace Priratec.Windows.Forms
             DataTable dtModule = lstMod.DataSource as DataTable;
             if (dtModule != null)
             {
+                lstMod.SelectedIndex = -1;
                 for (int i = 0; i < dtModule.Rows.Count; ++i)
                 {
                     if (dtModule.Rows[i]["MOD_ID"].ToString() == modID)
