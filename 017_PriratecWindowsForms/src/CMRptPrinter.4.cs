@@ -56,6 +56,8 @@ namespace Priratec.Windows.Forms
             }
             
             Graphics g = ((DataDynamics.ActiveReports.ActiveReport3)(report)).Document.Printer.PrinterSettings.CreateMeasurementGraphics();
+            try
+            {
             g.PageUnit = GraphicsUnit.Inch;
             float printWidth = ((DataDynamics.ActiveReports.ActiveReport3)(report)).PrintWidth;
 
@@ -487,22 +489,22 @@ namespace Priratec.Windows.Forms
                 {
                     if (combineTitles.Count > 0)
                     {
-                        detail_height += dataHeight * (mergeCount + 1); //标题合并行的高度
+                        detail_height += (dataHeight + 0.1f) * (mergeCount + 1); //标题合并行的高度
                     }
                     else
                     {
-                        detail_height += dataHeight * mergeCount;
+                        detail_height += (dataHeight + 0.1f) * mergeCount;
                     }
                 }
                 else
                 {
                     if (combineTitles.Count > 0)
                     {
-                        detail_height += dataHeight * 2;
+                        detail_height += (dataHeight + 0.1f) * 2;
                     }
                     else
                     {
-                        detail_height += dataHeight;
+                        detail_height += dataHeight + 0.1f;
                     }
                 }
                 header.Height = detail_height;
@@ -760,8 +762,12 @@ namespace Priratec.Windows.Forms
                 }
                 footer.Name = "ReportFooter";
                 report.Sections.Add(footer);
-                g.Dispose();
                 return report;
+            }
+            }
+            finally
+            {
+                g.Dispose();
             }
         }
 
