@@ -218,7 +218,7 @@ namespace Priratec.Windows.Forms
                 //储存选择的栏位
                 foreach (DataRow dr in _dtColumn.Select("COLUMN_SHOW='T'"))
                 {
-                    str.WriteLine(String.Format("<Column ColumnName=\"{0}\" ColumnText=\"{1}\" Width=\"{2}\" UniteName=\"{3}\" UniteText=\"{4}\" DataType=\"{5}\" Format=\"{6}\" Wrap=\"{7}\" />", dr["COLUMN_NAME"], dr["COLUMN_TEXT"], dr["COLUMN_WIDTH"], dr["UNITE_NAME"], dr["UNITE_TEXT"], dr["DATA_TYPE"], dr["FORMAT"], dr["COLUMN_WRAP"]));
+                    str.WriteLine(String.Format("<Column ColumnName=\"{0}\" ColumnText=\"{1}\" Width=\"{2}\" UniteName=\"{3}\" UniteText=\"{4}\" DataType=\"{5}\" Format=\"{6}\" Wrap=\"{7}\" />", XmlEscape(dr["COLUMN_NAME"]), XmlEscape(dr["COLUMN_TEXT"]), XmlEscape(dr["COLUMN_WIDTH"]), XmlEscape(dr["UNITE_NAME"]), XmlEscape(dr["UNITE_TEXT"]), XmlEscape(dr["DATA_TYPE"]), XmlEscape(dr["FORMAT"]), XmlEscape(dr["COLUMN_WRAP"])));
                 }
                 str.WriteLine("</Columns>");
                 str.WriteLine("</ColumnSettings>");
@@ -251,8 +251,8 @@ namespace Priratec.Windows.Forms
                 if (_printDocInfo != null)
                 {
                     str.WriteLine("<ParameterSettings>");
-                    str.WriteLine("<Add Key=\"Company\" Value=\"" + _printDocInfo.Company + "\"/>");
-                    str.WriteLine("<Add Key=\"Caption\" Value=\"" + _printDocInfo.Caption + "\"/>");
+                    str.WriteLine("<Add Key=\"Company\" Value=\"" + XmlEscape(_printDocInfo.Company) + "\"/>");
+                    str.WriteLine("<Add Key=\"Caption\" Value=\"" + XmlEscape(_printDocInfo.Caption) + "\"/>");
                     str.WriteLine("<HeaderParameter>");
                     if (_printDocInfo.PrintHeaders != null)
                     {
@@ -262,7 +262,7 @@ namespace Priratec.Windows.Forms
                             {
                                 CPrintDocument.PrintParamater hPa = _printDocInfo.PrintHeaders[i];
 
-                                str.WriteLine("<Add Key=\"" + hPa.Title + "\" Value=\"" + hPa.Content + "\"/>");
+                                str.WriteLine("<Add Key=\"" + XmlEscape(hPa.Title) + "\" Value=\"" + XmlEscape(hPa.Content) + "\"/>");
                             }
                         }
                     }
@@ -275,7 +275,7 @@ namespace Priratec.Windows.Forms
                         {
                             CPrintDocument.PrintParamater tPa = _printDocInfo.PrintTails[i];
 
-                            str.WriteLine("<Add Key=\"" + tPa.Title + "\" Value=\"" + tPa.Content + "\"/>");
+                            str.WriteLine("<Add Key=\"" + XmlEscape(tPa.Title) + "\" Value=\"" + XmlEscape(tPa.Content) + "\"/>");
                         }
                     }
                     str.WriteLine("</TailsParameter>");
@@ -287,6 +287,11 @@ namespace Priratec.Windows.Forms
 
             }
             return stringBuilder.ToString();
+        }
+
+        internal static string XmlEscape(object value)
+        {
+            return value == null ? "" : System.Security.SecurityElement.Escape(value.ToString());
         }
 
         /// <summary>
@@ -657,6 +662,7 @@ namespace Priratec.Windows.Forms
             string editPGM = _ownerUserControl.PGM + "|" + lstMod.Text + "|";
             CMWebMail wm = new CMWebMail(_ownerUserControl.AppUrl, editPGM.TrimEnd(';'));
             wm.ShowDialog();
+            wm.Dispose();
         }
 
         #region 分页切换
