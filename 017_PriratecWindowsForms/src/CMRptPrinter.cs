@@ -255,7 +255,7 @@ namespace Priratec.Windows.Forms
 			this._printDocInfo = printDocInfo;
 			this._ownerUserControl = cUserControl;
 			this._dataMember = dataMember;
-			this._sortColumns = sortColumns;
+			this._sortColumns = sortColumns != null ? sortColumns.Replace("\r\n", "\n") : string.Empty;
 			this._pgm = pgm;	//取PGM屬性
 			this._typeId = typeId == null ? string.Empty : typeId;		//取TYPEID屬性
 			IKey bkey = Helpers.CKeyHelper.IsExistKey(_ownerUserControl);
@@ -422,6 +422,9 @@ namespace Priratec.Windows.Forms
 						row["ISSYSDATE"] = cCheckISSysDate.Checked ? "T" : "F";
 						ds.Tables["USERRPT"].Rows.Add(row);
 					}
+					Dictionary<string, object> paralist = new Dictionary<string, object>();
+					CDataSetDataManager.UpdateDataSet("UserRpt.rem", ds.GetChanges(), paralist);
+					ds.AcceptChanges();
 					//更新默認資料集
 					if (frmSave.IsDefault)
 					{
@@ -433,9 +436,6 @@ namespace Priratec.Windows.Forms
 						PropertyDataHelper.SetPropertyData("DEFAULT_RPT_NO", "");
 						PropertyDataHelper.SavePropertyData();
 					}
-					Dictionary<string, object> paralist = new Dictionary<string, object>();
-					CDataSetDataManager.UpdateDataSet("UserRpt.rem", ds.GetChanges(), paralist);
-					ds.AcceptChanges();
 					this.lstRpt.SelectedIndexChanged += new EventHandler(lstRpt_SelectedIndexChanged);
 				}
 				catch (System.Exception ex)
@@ -470,16 +470,16 @@ namespace Priratec.Windows.Forms
 					Dictionary<string, object> paralist = new Dictionary<string, object>();
 					CDataSetDataManager.UpdateDataSet("UserRpt.rem", ds.GetChanges(), paralist);
 					ds.AcceptChanges();
+					if (frmSave.IsDefault)
+					{
+						PropertyDataHelper.SetPropertyData("DEFAULT_RPT_NO", frmSave.RptNo);
+						PropertyDataHelper.SavePropertyData();
+					}
 				}
 				catch (System.Exception ex)
 				{
 					CMessageBox.Show(ex.Message);
 					ds.RejectChanges();
-				}
-				if (frmSave.IsDefault)
-				{
-					PropertyDataHelper.SetPropertyData("DEFAULT_RPT_NO", frmSave.RptNo);
-					PropertyDataHelper.SavePropertyData();
 				}
 			}
 		}
@@ -551,13 +551,20 @@ namespace Priratec.Windows.Forms
 			remainLen = 0;
 			foreach (DataRow row in _dtColumn.Rows)
 			{
-				if (htSort.ContainsKey(row["COLUMN_NAME"].ToString()))
-				{
-					selectInfo[selectLen++] = new CMRptSettingInfo(row["COLUMN_TEXT"].ToString(), row["COLUMN_NAME"].ToString());
-				}
-				else
+				if (!htSort.ContainsKey(row["COLUMN_NAME"].ToString()))
 				{
 					remainInfo[remainLen++] = new CMRptSettingInfo(row["COLUMN_TEXT"].ToString(), row["COLUMN_NAME"].ToString());
+				}
+			}
+			foreach (string str in _sortColumns.Split(new char[] { '\n' }))
+			{
+				string SID = str.Split(new char[] { '|' })[0];
+				foreach (DataRow row in _dtColumn.Rows)
+				{
+					if (row["COLUMN_NAME"].ToString() == SID)
+					{
+						selectInfo[selectLen++] = new CMRptSettingInfo(row["COLUMN_TEXT"].ToString(), row["COLUMN_NAME"].ToString());
+					}
 				}
 			}
 			CMRptSortColumnsForm frmSortColumns = new CMRptSortColumnsForm(selectInfo, remainInfo);
