@@ -466,7 +466,7 @@ namespace Priratec.Windows.Forms
                                     else if (textbox.Tag.ToString().StartsWith("D:"))
                                     {
                                         int iLength = Convert.ToInt32(textbox.Tag.ToString().Substring(2));
-                                        int iVeryVal = Convert.ToInt32(Math.Floor((dblData % 1 * Math.Pow(10, iLength))) % 10);
+                                        int iVeryVal = Convert.ToInt32(Math.Floor((Convert.ToDecimal(dblData) % 1 * Convert.ToDecimal(Math.Pow(10, iLength)))) % 10);
 
                                         textbox.Text = iVeryVal.ToString();
                                     }
@@ -634,6 +634,7 @@ namespace Priratec.Windows.Forms
                     decimal value1 = 0;
                     foreach (DataRow item in dt.Rows)
                     {
+                        if (item["__SubTotal"].ToString() == "T") continue;
                         foreach (DataColumn colum_item in _subTotalDataSet.Tables[0].Columns)
                         {
                             CColumnStyleInfo colinfo = _columnStypeCollection[colum_item.ColumnName];
@@ -736,6 +737,7 @@ namespace Priratec.Windows.Forms
                 previewForm.WindowState = FormWindowState.Maximized;
                 form.Close();
                 previewForm.ShowDialog();
+                previewForm.Dispose();
             }
             catch (Exception ex)
             {
