@@ -111,14 +111,20 @@ namespace Priratec.Windows.Forms
 			bool flag = dataTable != null;
 			if (flag)
 			{
+				bool found = false;
 				for (int i = 0; i < dataTable.Rows.Count; i++)
 				{
 					bool flag2 = dataTable.Rows[i]["MOD_ID"].ToString() == modID;
 					if (flag2)
 					{
 						this.lstMod.SelectedIndex = i;
+						found = true;
 						break;
 					}
+				}
+				if (!found)
+				{
+					this.lstMod.SelectedIndex = -1;
 				}
 			}
 			this.Export(isCustom, path, type, open);
