@@ -76,6 +76,8 @@ namespace Priratec.Windows.Forms
 
             ////获取标题高度
             Graphics g = report.Document.Printer.PrinterSettings.CreateMeasurementGraphics();
+            try
+            {
             g.PageUnit = GraphicsUnit.Inch;
 
             ////报表宽度
@@ -592,20 +594,20 @@ namespace Priratec.Windows.Forms
             {
                 if (list_unite.Count > 0)
                 {
-                    height += housh * (nMergeMultiply + 1);
+                    height += (housh + 0.1f) * (nMergeMultiply + 1);
                 }
                 else
                 {
-                    height += housh * nMergeMultiply;
+                    height += (housh + 0.1f) * nMergeMultiply;
                 }
             }
             else if (list_unite.Count > 0)
             {
-                height += housh * 2;
+                height += (housh + 0.1f) * 2;
             }
             else
             {
-                height += housh;
+                height += housh + 0.1f;
             }
             ph.Height = height;
             #endregion
@@ -907,10 +909,13 @@ namespace Priratec.Windows.Forms
             pf.Name = "ReportFooter";
             report.Sections.Add(pf);
 
-            g.Dispose();
-
             return report;
             #endregion
+            }
+            finally
+            {
+                g.Dispose();
+            }
         }
         #endregion
     }
