@@ -171,9 +171,9 @@ namespace Priratec.Windows.Forms
             {
                 w.WriteLine("<Configuration>");
                 w.WriteLine("<ColumnSettings>");
-                w.WriteLine("<Add Key=\"MergeColumns\" Value=\"" + _mergeColumns + "\"/>");
-                w.WriteLine("<Add Key=\"SortColumns\" Value=\"" + _sortColumns + "\"/>");
-                w.WriteLine("<Add Key=\"NewPageColumns\" Value=\"" + txtNewPage.Text + "\"/>");
+                w.WriteLine("<Add Key=\"MergeColumns\" Value=\"" + CMRptPrinter.XmlEscape(_mergeColumns) + "\"/>");
+                w.WriteLine("<Add Key=\"SortColumns\" Value=\"" + CMRptPrinter.XmlEscape(_sortColumns) + "\"/>");
+                w.WriteLine("<Add Key=\"NewPageColumns\" Value=\"" + CMRptPrinter.XmlEscape(txtNewPage.Text) + "\"/>");
                 w.WriteLine("<Add Key=\"ExportType\" Value=\"" + (rbExportType1.Checked ? "1" : "2") + "\"/>");
 
                 w.WriteLine("<Columns>");
@@ -181,14 +181,14 @@ namespace Priratec.Windows.Forms
                 {
                     w.WriteLine(string.Format("<Column ColumnName=\"{0}\" ColumnText=\"{1}\" Width=\"{2}\" " +
                         "UniteName=\"{3}\" UniteText=\"{4}\" DataType=\"{5}\" Format=\"{6}\" Wrap=\"{7}\" />",
-                        dr["COLUMN_NAME"],
-                        dr["COLUMN_TEXT"],
-                        dr["COLUMN_WIDTH"],
-                        dr["UNITE_NAME"],
-                        dr["UNITE_TEXT"],
-                        dr["DATA_TYPE"],
-                        dr["FORMAT"],
-                        dr["COLUMN_WRAP"]
+                        CMRptPrinter.XmlEscape(dr["COLUMN_NAME"]),
+                        CMRptPrinter.XmlEscape(dr["COLUMN_TEXT"]),
+                        CMRptPrinter.XmlEscape(dr["COLUMN_WIDTH"]),
+                        CMRptPrinter.XmlEscape(dr["UNITE_NAME"]),
+                        CMRptPrinter.XmlEscape(dr["UNITE_TEXT"]),
+                        CMRptPrinter.XmlEscape(dr["DATA_TYPE"]),
+                        CMRptPrinter.XmlEscape(dr["FORMAT"]),
+                        CMRptPrinter.XmlEscape(dr["COLUMN_WRAP"])
                         ));
                 }
                 w.WriteLine("</Columns>");
@@ -223,8 +223,8 @@ namespace Priratec.Windows.Forms
                 if (_printDocInfo != null)
                 {
                     w.WriteLine("<ParameterSettings>");
-                    w.WriteLine("<Add Key=\"Company\" Value=\"" +_printDocInfo.Company + "\"/>");
-                    w.WriteLine("<Add Key=\"Caption\" Value=\"" + _printDocInfo.Caption + "\"/>");
+                    w.WriteLine("<Add Key=\"Company\" Value=\"" + CMRptPrinter.XmlEscape(_printDocInfo.Company) + "\"/>");
+                    w.WriteLine("<Add Key=\"Caption\" Value=\"" + CMRptPrinter.XmlEscape(_printDocInfo.Caption) + "\"/>");
                     w.WriteLine("<HeaderParameter>");
 
                     if (_printDocInfo.PrintHeaders != null)
@@ -234,7 +234,7 @@ namespace Priratec.Windows.Forms
                             if (_printDocInfo.PrintHeaders[i] != null)
                             {
                                 CPrintDocument.PrintParamater p = _printDocInfo.PrintHeaders[i];
-                                w.WriteLine("<Add Key=\"" + p.Title + "\" Value=\"" + p.Content + "\"/>");
+                                w.WriteLine("<Add Key=\"" + CMRptPrinter.XmlEscape(p.Title) + "\" Value=\"" + CMRptPrinter.XmlEscape(p.Content) + "\"/>");
                             }
                         }
                     }
@@ -247,7 +247,7 @@ namespace Priratec.Windows.Forms
                         for (int i = 0; i < _printDocInfo.PrintTails.Length; i++)
                         {
                             CPrintDocument.PrintParamater p = _printDocInfo.PrintTails[i];
-                            w.WriteLine("<Add Key=\"" + p.Title + "\" Value=\"" + p.Content + "\"/>");
+                            w.WriteLine("<Add Key=\"" + CMRptPrinter.XmlEscape(p.Title) + "\" Value=\"" + CMRptPrinter.XmlEscape(p.Content) + "\"/>");
                         }
                     }
                     w.WriteLine("</TailsParameter>");
@@ -584,6 +584,7 @@ namespace Priratec.Windows.Forms
             String subject = _ownerUserControl.PGM + "|" + lstMod.Text + "|";
             CMWebMail webMail = new CMWebMail(_ownerUserControl.AppUrl, subject.TrimEnd(';'));
             webMail.ShowDialog();
+            webMail.Dispose();
         }
 
         #endregion
