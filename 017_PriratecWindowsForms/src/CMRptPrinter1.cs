@@ -296,7 +296,7 @@ namespace Priratec.Windows.Forms
             _printDocInfo = printDocInfo;
             _ownerUserControl = cUserControl;
             _dataMember = dataMember;
-            _sortColumns = sortColumns;
+            _sortColumns = sortColumns != null ? sortColumns.Replace("\r\n", "\n") : string.Empty;
             _pgm = pgm;
             _typeId = typeId == null ? string.Empty : typeId;
 
@@ -455,6 +455,10 @@ namespace Priratec.Windows.Forms
                         dr["ISSYSDATE"] = cCheckISSysDate.Checked ? "T" : "F"; ;
                         ds.Tables["USERRPT"].Rows.Add(dr);
                     }
+                    Dictionary<string, object> sp = new Dictionary<string, object>();
+                    CDataSetDataManager.UpdateDataSet("UserRpt.rem", ds.GetChanges(), sp);
+                    ds.AcceptChanges();
+                    this.HasChange = true;
                     if (f.IsDefault)
                     {
                         this.PropertyDataHelper.SetPropertyData("DEFAULT_RPT_NO", f.RptNo);
@@ -465,10 +469,6 @@ namespace Priratec.Windows.Forms
                         this.PropertyDataHelper.SetPropertyData("DEFAULT_RPT_NO","");
                         this.PropertyDataHelper.SavePropertyData();
                     }
-                    Dictionary<string, object> sp = new Dictionary<string, object>();
-                    CDataSetDataManager.UpdateDataSet("UserRpt.rem", ds.GetChanges(), sp);
-                    ds.AcceptChanges();
-                    this.HasChange = true;
                 }
                 catch (Exception ex)
                 {
@@ -506,16 +506,16 @@ namespace Priratec.Windows.Forms
                     CDataSetDataManager.UpdateDataSet("UserRpt.rem", ds.GetChanges(), sp);
                     ds.AcceptChanges();
                     HasChange = true;
+                    if (f.IsDefault)
+                    {
+                        this.PropertyDataHelper.SetPropertyData("DEFAULT_RPT_NO", f.RptNo);
+                        this.PropertyDataHelper.SavePropertyData();
+                    }
                 }
                 catch (Exception ex)
                 {
                     CMessageBox.Show(ex.Message);
                     ds.RejectChanges();
-                }
-                if (f.IsDefault)
-                {
-                    this.PropertyDataHelper.SetPropertyData("DEFAULT_RPT_NO", f.RptNo);
-                    this.PropertyDataHelper.SavePropertyData();
                 }
             }
         }
@@ -589,13 +589,19 @@ namespace Priratec.Windows.Forms
             n = 0;
             foreach (DataRow dr in this._dtColumn.Rows)
             {
-                if (ht.ContainsKey(dr["COLUMN_NAME"].ToString()))
-                {
-                    selectColumns[m++] = new CMRptSettingInfo(dr["COLUMN_TEXT"].ToString(),dr["COLUMN_NAME"].ToString());
-                }
-                else
+                if (!ht.ContainsKey(dr["COLUMN_NAME"].ToString()))
                 {
                     noSelectColumns[n++] = new CMRptSettingInfo(dr["COLUMN_TEXT"].ToString(), dr["COLUMN_NAME"].ToString());
+                }
+            }
+            foreach (string sstr in sortString)
+            {
+                foreach (DataRow dr in this._dtColumn.Rows)
+                {
+                    if (dr["COLUMN_NAME"].ToString() == sstr.Split('|')[0])
+                    {
+                        selectColumns[m++] = new CMRptSettingInfo(dr["COLUMN_TEXT"].ToString(), dr["COLUMN_NAME"].ToString());
+                    }
                 }
             }
             CMRptSortColumnsForm f = new CMRptSortColumnsForm(selectColumns, noSelectColumns);
