@@ -198,12 +198,16 @@ namespace Priratec.Windows.Forms
             // RotateFlip changes the bitmap itself, so the turn stays with it, also in the
             // full-size window, until another row loads; Invalidate forces a repaint because the
             // Image reference is unchanged.
+            if (this.cImage.Image == null)
+                return;
             this.cImage.Image.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipNone);
             this.cImage.Invalidate();
         }
 
         private void btnLeft_Click(object sender, EventArgs e)
         {
+            if (this.cImage.Image == null)
+                return;
             this.cImage.Image.RotateFlip(System.Drawing.RotateFlipType.Rotate270FlipNone);
             this.cImage.Invalidate();
         }
@@ -245,7 +249,10 @@ namespace Priratec.Windows.Forms
 
                 System.IO.MemoryStream imageMS = new MemoryStream((byte[])dr["CONTENT"]);
                 Image img = (Image)System.Drawing.Image.FromStream(imageMS);
+                Image oldImg = this.cImage.Image;
                 this.cImage.Image = img;
+                if (oldImg != null)
+                    oldImg.Dispose();
             }
         }
 
