@@ -156,7 +156,7 @@ namespace Priratec.Windows.Forms
                             txtUnitQty1.Value = Convert.ToDecimal(strs[4]);
                         }
                     }
-                    if (pnlFormula.Visible)
+                    if (rbType1.Checked)
                     {
                         txtFormula1.Text = strs[5];
                         if (strs.Length == 7)
