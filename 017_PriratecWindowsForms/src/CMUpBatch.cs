@@ -221,14 +221,14 @@ namespace Priratec.Windows.Forms
                         {
                             if (i == 0)
                             {
-                                whereStr = "'" + drs[i]["CUS_NO"].ToString() + "'";
+                                whereStr = "'" + drs[i]["CUS_NO"].ToString().Replace("'", "''") + "'";
                             }
                             else
                             {
-                                whereStr = whereStr + ",'" + drs[i]["CUS_NO"].ToString() + "'";
+                                whereStr = whereStr + ",'" + drs[i]["CUS_NO"].ToString().Replace("'", "''") + "'";
                             }
                         }
-                        whereStr = string.Format("CUS_NO IN ({0})", whereStr);                        
+                        whereStr = drs.Length > 0 ? string.Format("CUS_NO IN ({0})", whereStr) : "1<>1";
                     }
                     else
                     {
@@ -237,13 +237,13 @@ namespace Priratec.Windows.Forms
                         {
                             if (!string.IsNullOrEmpty(str))
                             {
-                                noList = noList + ",'" + str + "'";
+                                noList = noList + ",'" + str.Replace("'", "''") + "'";
                             }
                         }
-                        whereStr = " CUS_NO>='" + txtCustB.Text + "' AND CUS_NO NOT IN (" + noList + ")";
+                        whereStr = " CUS_NO>='" + txtCustB.Text.Replace("'", "''") + "' AND CUS_NO NOT IN (" + noList + ")";
                         if (!string.IsNullOrEmpty(txtCustE.Text))
                         {
-                            whereStr = whereStr + " AND CUS_NO<='" + txtCustE.Text + "'";
+                            whereStr = whereStr + " AND CUS_NO<='" + txtCustE.Text.Replace("'", "''") + "'";
                         }
                         if (m_type == 2 || m_type == 3 || m_type == 6)//客户为薪货
                         {
@@ -277,7 +277,7 @@ namespace Priratec.Windows.Forms
                                 whereStr = whereStr + ",'" + drs[i]["AREA_NO"].ToString().Replace("'", "''") + "'";
                             }
                         }
-                        whereStr = string.Format("AREA_NO IN ({0})", whereStr);
+                        whereStr = drs.Length > 0 ? string.Format("AREA_NO IN ({0})", whereStr) : "1<>1";
                     }
                     else
                     {
@@ -322,13 +322,13 @@ namespace Priratec.Windows.Forms
                         {
                             if (!string.IsNullOrEmpty(no))
                             {
-                                noList = noList + ",'" + no + "'";
+                                noList = noList + ",'" + no.Replace("'", "''") + "'";
                             }
                         }
-                        whereStr = " PRD_NO>='" + txtPrdNoB.Text + "' AND PRD_NO NOT IN (" + noList + ")";
+                        whereStr = " PRD_NO>='" + txtPrdNoB.Text.Replace("'", "''") + "' AND PRD_NO NOT IN (" + noList + ")";
                         if (!string.IsNullOrEmpty(txtPrdNoE.Text))
                         {
-                            whereStr = whereStr + " AND PRD_NO<='" + txtPrdNoE.Text + "'";
+                            whereStr = whereStr + " AND PRD_NO<='" + txtPrdNoE.Text.Replace("'", "''") + "'";
                         }
                         whereStr = whereStr + " AND ( NOUSE_DD IS NULL  OR NOUSE_DD > '" + DateTime.Now.ToString() + "')";
                     }
@@ -353,7 +353,7 @@ namespace Priratec.Windows.Forms
                                 whereStr = whereStr + ",'" + drs[i]["IDX_NO"].ToString() + "'";
                             }
                         }
-                        whereStr = string.Format("IDX_NO IN ({0})", whereStr);  
+                        whereStr = drs.Length > 0 ? string.Format("IDX_NO IN ({0})", whereStr) : "1<>1";
                     }
                     else
                     {
@@ -1093,8 +1093,8 @@ namespace Priratec.Windows.Forms
                 }
                 if (!string.IsNullOrEmpty(txtIndxE.Text))
                 {
-                    mf.RowFilter = mf.RowFilter + " AND IDX_NO <= '" + txtIndxE.Text + "'";
-                    mf.SQLWhere = mf.SQLWhere + " AND IDX_NO <= '" + txtIndxE.Text.Replace("'", "''") + "'";
+                    mf.RowFilter = (string.IsNullOrEmpty(mf.RowFilter) ? "" : mf.RowFilter + " AND ") + "IDX_NO <= '" + txtIndxE.Text + "'";
+                    mf.SQLWhere = (string.IsNullOrEmpty(mf.SQLWhere) ? "" : mf.SQLWhere + " AND ") + "IDX_NO <= '" + txtIndxE.Text.Replace("'", "''") + "'";
                 }
                 mf.CreateByTextBox = true;
                 mf.ReturnValue = this.txtIndxN.Text;
@@ -1118,8 +1118,8 @@ namespace Priratec.Windows.Forms
                 }
                 if (!string.IsNullOrEmpty(txtAreaE.Text))
                 {
-                    mf.RowFilter = mf.RowFilter + " AND AREA_NO <= '" + txtAreaE.Text + "'";
-                    mf.SQLWhere = mf.SQLWhere + " AND AREA_NO <= '" + txtAreaE.Text.Replace("'", "''") + "'";
+                    mf.RowFilter = (string.IsNullOrEmpty(mf.RowFilter) ? "" : mf.RowFilter + " AND ") + "AREA_NO <= '" + txtAreaE.Text + "'";
+                    mf.SQLWhere = (string.IsNullOrEmpty(mf.SQLWhere) ? "" : mf.SQLWhere + " AND ") + "AREA_NO <= '" + txtAreaE.Text.Replace("'", "''") + "'";
                 }
                 mf.CreateByTextBox = true;
                 mf.ReturnValue = this.txtAreaN.Text;
