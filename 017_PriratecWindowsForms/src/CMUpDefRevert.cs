@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Priratec.Global;
 using Priratec.RemotingManagement.Data;
 using System.Collections.Generic;
+using System.Globalization;
 
 
 namespace Priratec.Windows.Forms
@@ -390,15 +391,16 @@ namespace Priratec.Windows.Forms
                 parameters["PRICE_ID"] = "3";
                 whereStr += " and FLAG<>'T'";
             }
-            else if (_revertType == 4)//委外回补
+            else if (_revertType == 4 || _revertType == 7)//委外回补
             {
                 parameters["PRICE_ID"] = "4";
-                whereStr += " and FLAG<>'T'";
+                if (_revertType == 7) whereStr += " and FLAG='T'";
+                else whereStr += " and FLAG<>'T'";
             }
 
             if (!String.IsNullOrEmpty(txtDelDate.Value.ToString()))
             {
-                whereStr += " AND DEL_DATE = '" + ((DateTime)txtDelDate.Value).ToShortDateString() + "'";
+                whereStr += " AND DEL_DATE = '" + ((DateTime)txtDelDate.Value).ToString("yyyyMMdd", CultureInfo.InvariantCulture) + "'";
             }
             if (!string.IsNullOrEmpty(txtCusNos.Text))
             {
@@ -413,7 +415,7 @@ namespace Priratec.Windows.Forms
                 whereStr += " AND PRD_NO <= '" + txtPrdNoE.Text.Replace("'", "''") + "'";
             }
             parameters["SQLWhere"] = whereStr;
-            if (_revertType == 5 || _revertType == 6)
+            if (_revertType == 5 || _revertType == 6 || _revertType == 7)
             {
                 CDataSetDataManager.UpdateDataSet("UpDef1.rem", null, parameters);
             }
