@@ -215,6 +215,8 @@ namespace Priratec.Windows.Forms
                         //創建文件讀取對象
                         StreamReader streamReader = new StreamReader(txtPath.Text);
                         BinaryReader binaryReader = new BinaryReader(streamReader.BaseStream);
+                        try
+                        {
                         //文件長度
                         long lngLength = streamReader.BaseStream.Length;
                         //先讀取第一次數據
@@ -248,7 +250,11 @@ namespace Priratec.Windows.Forms
                             CStringDataManager.UpdateString(RemStr, null, dictPara);
                         }
                         #endregion
-                        binaryReader.Close();
+                        }
+                        finally
+                        {
+                            binaryReader.Close();
+                        }
                         CMessageBox.Show(ResourceCenter.ResourceManager["SYS.HINT.ALERTUPSUCCESS"]);//"询问上传文件成功"
                         //成功后關閉
                         _fileName = txtPath.Text;
