@@ -146,14 +146,14 @@ namespace Priratec.Windows.Forms
                         {
                             if (i == 0)
                             {
-                                strtmpwhere = "'" + drcs[i]["CUS_NO"].ToString() + "'";
+                                strtmpwhere = "'" + drcs[i]["CUS_NO"].ToString().Replace("'", "''") + "'";
                             }
                             else
                             {
-                                strtmpwhere += ",'" + drcs[i]["CUS_NO"].ToString() + "'";
+                                strtmpwhere += ",'" + drcs[i]["CUS_NO"].ToString().Replace("'", "''") + "'";
                             }
                         }
-                        strtmpwhere = string.Format("CUS_NO IN ({0})", strtmpwhere);
+                        strtmpwhere = drcs.Length > 0 ? string.Format("CUS_NO IN ({0})", strtmpwhere) : "1<>1";
                     }
                     else
                     {
@@ -163,15 +163,15 @@ namespace Priratec.Windows.Forms
                         {
                             if (!string.IsNullOrEmpty(strcustarrN[i]))
                             {
-                                strcustnoN += ",'" + strcustarrN[i] + "'";
+                                strcustnoN += ",'" + strcustarrN[i].Replace("'", "''") + "'";
                             }
                         }
                         //客户起始条件
-                        strtmpwhere = " CUS_NO>='" + txtCustB.Text + "' AND CUS_NO NOT IN (" + strcustnoN + ")";
+                        strtmpwhere = " CUS_NO>='" + txtCustB.Text.Replace("'", "''") + "' AND CUS_NO NOT IN (" + strcustnoN + ")";
                         //客户结束条件
                         if (!string.IsNullOrEmpty(txtCustE.Text))
                         {
-                            strtmpwhere = strtmpwhere + " AND CUS_NO<='" + txtCustE.Text + "'";
+                            strtmpwhere = strtmpwhere + " AND CUS_NO<='" + txtCustE.Text.Replace("'", "''") + "'";
                         }
 
                         if (m_type == 2 || m_type == 3 || m_type == 6)
@@ -211,7 +211,7 @@ namespace Priratec.Windows.Forms
                                 strtmpwhere += ",'" + dra[i]["AREA_NO"].ToString() + "'";
                             }
                         }
-                        strtmpwhere = string.Format("AREA_NO IN ({0})", strtmpwhere);
+                        strtmpwhere = dra.Length > 0 ? string.Format("AREA_NO IN ({0})", strtmpwhere) : "1<>1";
                     }
                     else if (chkAreaPrdt.Checked)
                     {
@@ -252,7 +252,7 @@ namespace Priratec.Windows.Forms
                                     " LEFT JOIN MY_WH M ON P1.WH=M.WH" +
                                     " LEFT JOIN CUST C ON M.CUS_NO=C.CUS_NO" +
                                     " LEFT JOIN AREA A ON C.CUS_ARE=A.AREA_NO" +
-                                    " WHERE " + strtmpwhere + (chkPrdt1.Checked ? "" : " AND P1.QTY > 0") + " AND P.NOUSE_DD IS NULL OR P.NOUSE_DD>getdate() " +
+                                    " WHERE " + strtmpwhere + (chkPrdt1.Checked ? "" : " AND P1.QTY > 0") + " AND (P.NOUSE_DD IS NULL OR P.NOUSE_DD>getdate()) " +
                                     " GROUP BY P.PRD_NO,P1.PRD_MARK";
                     Dictionary<string, Object> d = new Dictionary<string, Object>();
                     d.Add("SQLSTRING", strtmp);
@@ -271,14 +271,14 @@ namespace Priratec.Windows.Forms
                         {
                             if (!string.IsNullOrEmpty(strarrN[i]))
                             {
-                                strtmp += ",'" + strarrN[i] + "'";
+                                strtmp += ",'" + strarrN[i].Replace("'", "''") + "'";
                             }
                         }
 
-                        strtmpwhere = " PRD_NO>='" + txtPrdNoB.Text + "' AND PRD_NO NOT IN (" + strtmp + ")";
+                        strtmpwhere = " PRD_NO>='" + txtPrdNoB.Text.Replace("'", "''") + "' AND PRD_NO NOT IN (" + strtmp + ")";
                         if (!string.IsNullOrEmpty(txtPrdNoE.Text))
                         {
-                            strtmpwhere = strtmpwhere + " AND PRD_NO<='" + txtPrdNoE.Text + "'";
+                            strtmpwhere = strtmpwhere + " AND PRD_NO<='" + txtPrdNoE.Text.Replace("'", "''") + "'";
                         }
                         strtmpwhere = strtmpwhere + " AND (NOUSE_DD IS NULL " + " OR NOUSE_DD > '" + DateTime.Now.ToString() + "')";
                     }
@@ -300,7 +300,7 @@ namespace Priratec.Windows.Forms
                         {
                             strtmpwhere = strtmpwhere + "'" + drs[i]["IDX_NO"].ToString() + "',";
                         }
-                        strtmpwhere = string.Format("IDX_NO IN ({0})", strtmpwhere.Substring(0, strtmpwhere.Length - 1));
+                        strtmpwhere = drs.Length > 0 ? string.Format("IDX_NO IN ({0})", strtmpwhere.Substring(0, strtmpwhere.Length - 1)) : "";
                     }
                     else
                     {
@@ -455,7 +455,6 @@ namespace Priratec.Windows.Forms
                                 {
                                     wh = wh + " AND S_DD >= '" + cntddBB + "'";
                                 }
-                                wh = wh + " AND S_DD <= '" + cntddBE + "'";
                                 if (!String.IsNullOrEmpty(cntddBE))
                                 {
                                     wh = wh + " AND S_DD <= '" + cntddBE + "'";
@@ -1029,8 +1028,8 @@ namespace Priratec.Windows.Forms
                 }
                 if (!string.IsNullOrEmpty(txtIndxE.Text))
                 {
-                    frm.RowFilter = frm.RowFilter + " AND IDX_NO <= '" + txtIndxE.Text + "'";
-                    frm.SQLWhere = frm.SQLWhere + " AND IDX_NO <= '" + txtIndxE.Text + "'";
+                    frm.RowFilter = (string.IsNullOrEmpty(frm.RowFilter) ? "" : frm.RowFilter + " AND ") + "IDX_NO <= '" + txtIndxE.Text + "'";
+                    frm.SQLWhere = (string.IsNullOrEmpty(frm.SQLWhere) ? "" : frm.SQLWhere + " AND ") + "IDX_NO <= '" + txtIndxE.Text + "'";
                 }
                 frm.CreateByTextBox = true;
                 frm.ReturnValue = txtIndxN.Text;
@@ -1054,8 +1053,8 @@ namespace Priratec.Windows.Forms
                 }
                 if (!string.IsNullOrEmpty(txtAreaE.Text))
                 {
-                    frm.RowFilter = frm.RowFilter + " AND AREA_NO <= '" + txtAreaE.Text + "'";
-                    frm.SQLWhere = frm.SQLWhere + " AND AREA_NO <= '" + txtAreaE.Text + "'";
+                    frm.RowFilter = (string.IsNullOrEmpty(frm.RowFilter) ? "" : frm.RowFilter + " AND ") + "AREA_NO <= '" + txtAreaE.Text + "'";
+                    frm.SQLWhere = (string.IsNullOrEmpty(frm.SQLWhere) ? "" : frm.SQLWhere + " AND ") + "AREA_NO <= '" + txtAreaE.Text + "'";
                 }
                 frm.CreateByTextBox = true;
                 frm.ReturnValue = txtAreaN.Text;
