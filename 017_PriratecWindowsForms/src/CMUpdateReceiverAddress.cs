@@ -75,7 +75,7 @@ namespace Priratec.Windows.Forms
 
                 dsReturn = CDataSetDataManager.UpdateDataSet("TaoBao.rem", ds,_parms);
             }
-            if (!dsReturn.ExtendedProperties.Contains("ERROR"))
+            if (dsReturn != null && !dsReturn.ExtendedProperties.Contains("ERROR"))
                 DialogResult = DialogResult.OK;
             else
                 DialogResult = DialogResult.Retry; //保存失败
@@ -122,6 +122,13 @@ namespace Priratec.Windows.Forms
                 {
                     newRow = ds.Tables["TF_POS_RCV"].Rows[0];
                 }
+            }
+
+            if (newRow == null)
+            {
+                this.ds.ExtendedProperties["PGM"] = pgm1;
+                this.btnOK.Enabled = isSave;
+                return;
             }
 
             txtShZip.Text = newRow["ZIP"].ToString();
