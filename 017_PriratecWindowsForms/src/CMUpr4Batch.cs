@@ -70,7 +70,7 @@ namespace Priratec.Windows.Forms
                 }
             }
 
-            if (chkArea.Checked && chkAreaPrdt.Checked && string.IsNullOrEmpty(txtAreaB.Text))
+            if (chkArea.Checked && (chkAreaPrdt.Checked || chkAreaInc.Checked) && string.IsNullOrEmpty(txtAreaB.Text))
             {
                 CMessageBox.Show(ResourceHelper.ResourceManager["COMMON.HINT.AREANULL"]);
                 return;
@@ -143,14 +143,14 @@ namespace Priratec.Windows.Forms
                         {
                             if (i == 0)
                             {
-                                custQW = "'" + dataRows[i]["CUS_NO"].ToString() + "'";
+                                custQW = "'" + dataRows[i]["CUS_NO"].ToString().Replace("'", "''") + "'";
                             }
                             else
                             {
-                                custQW = custQW + ",'" + dataRows[i]["CUS_NO"].ToString() + "'";
+                                custQW = custQW + ",'" + dataRows[i]["CUS_NO"].ToString().Replace("'", "''") + "'";
                             }
                         }
-                        custQW = string.Format("CUS_NO IN ({0})", custQW);
+                        custQW = dataRows.Length > 0 ? string.Format("CUS_NO IN ({0})", custQW) : "1<>1";
                     }
                     else
                     {
@@ -161,14 +161,14 @@ namespace Priratec.Windows.Forms
                         {
                             if (!string.IsNullOrEmpty(qz[i]))
                             {
-                                notIn = notIn + ",'" + qz[i] + "'";
+                                notIn = notIn + ",'" + qz[i].Replace("'", "''") + "'";
                             }
                         }
 
-                        custQW = " CUS_NO>='" + txtCustB.Text + "' AND CUS_NO NOT IN (" + notIn + ")";
+                        custQW = " CUS_NO>='" + txtCustB.Text.Replace("'", "''") + "' AND CUS_NO NOT IN (" + notIn + ")";
                         if (!string.IsNullOrEmpty(txtCustE.Text))
                         {
-                            custQW = custQW + " AND CUS_NO<='" + txtCustE.Text + "'";
+                            custQW = custQW + " AND CUS_NO<='" + txtCustE.Text.Replace("'", "''") + "'";
                         }
 
                         custQW += " AND OBJ_ID <> '2' ";
@@ -198,7 +198,7 @@ namespace Priratec.Windows.Forms
                                 areaQW = areaQW + ",'" + dataRows[i]["AREA_NO"].ToString().Replace("'", "''") + "'";
                             }
                         }
-                        areaQW = string.Format("AREA_NO IN ({0})", areaQW);
+                        areaQW = dataRows.Length > 0 ? string.Format("AREA_NO IN ({0})", areaQW) : "1<>1";
                     }
                     else if( chkAreaPrdt.Checked)
                     {
@@ -253,14 +253,14 @@ namespace Priratec.Windows.Forms
                         {
                             if (!string.IsNullOrEmpty(qz[i]))
                             {
-                                notIn = notIn + ",'" + qz[i] + "'";
+                                notIn = notIn + ",'" + qz[i].Replace("'", "''") + "'";
                             }
                         }
 
-                        prdtQW = " PRD_NO>='" + txtPrdNoB.Text + "' AND PRD_NO NOT IN (" + notIn + ")";
+                        prdtQW = " PRD_NO>='" + txtPrdNoB.Text.Replace("'", "''") + "' AND PRD_NO NOT IN (" + notIn + ")";
                         if (!string.IsNullOrEmpty(txtPrdNoE.Text))
                         {
-                            prdtQW = prdtQW + " AND PRD_NO<='" + txtPrdNoE.Text + "'";
+                            prdtQW = prdtQW + " AND PRD_NO<='" + txtPrdNoE.Text.Replace("'", "''") + "'";
                         }
 
                         prdtQW = prdtQW + " AND (NOUSE_DD IS NULL  OR NOUSE_DD > '" + DateTime.Now.ToString() + "')";
@@ -289,7 +289,7 @@ namespace Priratec.Windows.Forms
                                 indxQW = indxQW + ",'" + rows[i]["IDX_NO"].ToString() + "'";
                             }
                         }
-                        indxQW = string.Format("IDX_NO IN ({0})", indxQW);
+                        indxQW = rows.Length > 0 ? string.Format("IDX_NO IN ({0})", indxQW) : "1<>1";
                     }
                     else
                     {
@@ -1010,8 +1010,8 @@ namespace Priratec.Windows.Forms
                 }
                 if (!string.IsNullOrEmpty(txtIndxE.Text))
                 {
-                    multiSelectForm.RowFilter += " AND IDX_NO <= '" + txtIndxE.Text + "'";
-                    multiSelectForm.SQLWhere += " AND IDX_NO <= '" + txtIndxE.Text.Replace("'", "''") + "'";
+                    multiSelectForm.RowFilter += (string.IsNullOrEmpty(multiSelectForm.RowFilter) ? "" : " AND ") + "IDX_NO <= '" + txtIndxE.Text + "'";
+                    multiSelectForm.SQLWhere += (string.IsNullOrEmpty(multiSelectForm.SQLWhere) ? "" : " AND ") + "IDX_NO <= '" + txtIndxE.Text.Replace("'", "''") + "'";
                 }
 
                 multiSelectForm.CreateByTextBox = true;
@@ -1036,8 +1036,8 @@ namespace Priratec.Windows.Forms
                 }
                 if (!string.IsNullOrEmpty(txtAreaE.Text))
                 {
-                    multiSelectForm.RowFilter += " AND AREA_NO <= '" + txtAreaE.Text + "'";
-                    multiSelectForm.SQLWhere += " AND AREA_NO <= '" + txtAreaE.Text.Replace("'", "''") + "'";
+                    multiSelectForm.RowFilter += (string.IsNullOrEmpty(multiSelectForm.RowFilter) ? "" : " AND ") + "AREA_NO <= '" + txtAreaE.Text + "'";
+                    multiSelectForm.SQLWhere += (string.IsNullOrEmpty(multiSelectForm.SQLWhere) ? "" : " AND ") + "AREA_NO <= '" + txtAreaE.Text.Replace("'", "''") + "'";
                 }
 
                 multiSelectForm.CreateByTextBox = true;
