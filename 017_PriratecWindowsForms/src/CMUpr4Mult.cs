@@ -128,11 +128,12 @@ namespace Priratec.Windows.Forms
                         for (int i = 0; i < drChkCus.Length; i++)
                         {
                             if (i == 0)
-                                wstrFilter = "'" + drChkCus[i]["CUS_NO"].ToString() + "'";
+                                wstrFilter = "'" + drChkCus[i]["CUS_NO"].ToString().Replace("'", "''") + "'";
                             else
-                                wstrFilter = wstrFilter + ",'" + drChkCus[i]["CUS_NO"].ToString() + "'";
+                                wstrFilter = wstrFilter + ",'" + drChkCus[i]["CUS_NO"].ToString().Replace("'", "''") + "'";
                         }
-                        wstrFilter = string.Format("CUS_NO IN ({0})", wstrFilter);
+                        if (drChkCus.Length > 0)
+                            wstrFilter = string.Format("CUS_NO IN ({0})", wstrFilter);
                     }
                     else
                     {
@@ -142,13 +143,13 @@ namespace Priratec.Windows.Forms
                         {
                             if (!string.IsNullOrEmpty(custN[i]))
                             {
-                                noIN = noIN + ",'" + custN[i] + "'";
+                                noIN = noIN + ",'" + custN[i].Replace("'", "''") + "'";
                             }
                         }
-                        wstrFilter = " CUS_NO>='" + txtCustB.Text + "' AND CUS_NO NOT IN (" + noIN + ")";
+                        wstrFilter = " CUS_NO>='" + txtCustB.Text.Replace("'", "''") + "' AND CUS_NO NOT IN (" + noIN + ")";
                         if (!string.IsNullOrEmpty(txtCustE.Text))
                         {
-                            wstrFilter = wstrFilter + " AND CUS_NO<='" + txtCustE.Text + "'";
+                            wstrFilter = wstrFilter + " AND CUS_NO<='" + txtCustE.Text.Replace("'", "''") + "'";
                         }
                         wstrFilter += " AND OBJ_ID <> '2' "; //Mantis0000173: 轻型系统删除受客户取消字段影响，增加判断轻型客户过滤已取消的客户数据
                     }
@@ -174,7 +175,8 @@ namespace Priratec.Windows.Forms
                             else
                                 wstrFilter = wstrFilter + ",'" + drSubArea[i]["AREA_NO"].ToString() + "'";
                         }
-                        wstrFilter = string.Format("AREA_NO IN ({0})", wstrFilter);
+                        if (drSubArea.Length > 0)
+                            wstrFilter = string.Format("AREA_NO IN ({0})", wstrFilter);
                     }
                     else
                     {
@@ -231,14 +233,14 @@ namespace Priratec.Windows.Forms
                         {
                             if (!string.IsNullOrEmpty(noN[i]))
                             {
-                                noIN = noIN + ",'" + noN[i] + "'";
+                                noIN = noIN + ",'" + noN[i].Replace("'", "''") + "'";
                             }
                         }
-                        wstrFilter = " PRD_NO>='" + txtPrdNoB.Text + "' AND PRD_NO NOT IN (" + noIN + ")";
+                        wstrFilter = " PRD_NO>='" + txtPrdNoB.Text.Replace("'", "''") + "' AND PRD_NO NOT IN (" + noIN + ")";
 
                         if (!string.IsNullOrEmpty(txtPrdNoE.Text))
                         {
-                            wstrFilter = wstrFilter + " AND PRD_NO<='" + txtPrdNoE.Text + "'";
+                            wstrFilter = wstrFilter + " AND PRD_NO<='" + txtPrdNoE.Text.Replace("'", "''") + "'";
                         }
 
                         wstrFilter = wstrFilter + " AND (NOUSE_DD IS NULL " + " OR NOUSE_DD > '" + DateTime.Now.ToString() + "')";
@@ -261,7 +263,8 @@ namespace Priratec.Windows.Forms
                             else
                                 wstrFilter = wstrFilter + ",'" + drIdx[i]["IDX_NO"].ToString() + "'";
                         }
-                        wstrFilter = string.Format("IDX_NO IN ({0})", wstrFilter);
+                        if (drIdx.Length > 0)
+                            wstrFilter = string.Format("IDX_NO IN ({0})", wstrFilter);
                     }
                     else
                     {
@@ -818,8 +821,8 @@ namespace Priratec.Windows.Forms
                 }
                 if (!string.IsNullOrEmpty(this.txtIndxE.Text))
                 {
-                    f.RowFilter += " AND IDX_NO <= '" + this.txtIndxE.Text + "'";
-                    f.SQLWhere += " AND IDX_NO <= '" + this.txtIndxE.Text + "'";
+                    f.RowFilter += (string.IsNullOrEmpty(txtIndxB.Text) ? "" : " AND ") + "IDX_NO <= '" + this.txtIndxE.Text + "'";
+                    f.SQLWhere += (string.IsNullOrEmpty(txtIndxB.Text) ? "" : " AND ") + "IDX_NO <= '" + this.txtIndxE.Text + "'";
                 }
                 f.CreateByTextBox = true;
                 f.ReturnValue = this.txtIndxN.Text;
@@ -843,8 +846,8 @@ namespace Priratec.Windows.Forms
                 }
                 if (!string.IsNullOrEmpty(this.txtAreaE.Text))
                 {
-                    f.RowFilter += " AND AREA_NO <= '" + this.txtAreaE.Text + "'";
-                    f.SQLWhere += " AND AREA_NO <= '" + this.txtAreaE.Text + "'";
+                    f.RowFilter += (string.IsNullOrEmpty(this.txtAreaB.Text) ? "" : " AND ") + "AREA_NO <= '" + this.txtAreaE.Text + "'";
+                    f.SQLWhere += (string.IsNullOrEmpty(this.txtAreaB.Text) ? "" : " AND ") + "AREA_NO <= '" + this.txtAreaE.Text + "'";
                 }
 
                 f.CreateByTextBox = true;
