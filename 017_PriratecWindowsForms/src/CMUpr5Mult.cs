@@ -133,7 +133,7 @@ namespace Priratec.Windows.Forms
                             }
                         }
                    
-                        wheres = string.Format("CUS_NO IN ({0})", wheres);
+                        wheres = custDr.Length > 0 ? string.Format("CUS_NO IN ({0})", wheres) : "1<>1";
                     }
                     else
                     {
@@ -178,7 +178,7 @@ namespace Priratec.Windows.Forms
                             }
                         }
 
-                        wheres = string.Format("AREA_NO IN ({0})", wheres);
+                        wheres = areaConDr.Length > 0 ? string.Format("AREA_NO IN ({0})", wheres) : "1<>1";
                     }
                     else if (chkAreaPrdt.Checked)
                     {
@@ -265,7 +265,7 @@ namespace Priratec.Windows.Forms
                             }
                         }
 
-                        wheres = string.Format("IDX_NO IN ({0})", wheres);
+                        wheres = subIdxDr.Length > 0 ? string.Format("IDX_NO IN ({0})", wheres) : "1<>1";
                     }
                     else
                     {
@@ -804,8 +804,8 @@ namespace Priratec.Windows.Forms
                 }
                 if (!string.IsNullOrEmpty(txtIndxE.Text))
                 {
-                    frm.RowFilter += " AND IDX_NO <= '" + txtIndxE.Text.Replace("'", "''") + "'";
-                    frm.SQLWhere += " AND IDX_NO <= '" + txtIndxE.Text.Replace("'", "''") + "'";
+                    frm.RowFilter += (string.IsNullOrEmpty(frm.RowFilter) ? "" : " AND ") + "IDX_NO <= '" + txtIndxE.Text.Replace("'", "''") + "'";
+                    frm.SQLWhere += (string.IsNullOrEmpty(frm.SQLWhere) ? "" : " AND ") + "IDX_NO <= '" + txtIndxE.Text.Replace("'", "''") + "'";
                 }
                 
                 frm.CreateByTextBox = true;
@@ -830,8 +830,8 @@ namespace Priratec.Windows.Forms
                 }
                 if (!string.IsNullOrEmpty(txtAreaE.Text))
                 {
-                    frm.RowFilter += " AND AREA_NO <= '" + txtAreaE.Text.Replace("'", "''") + "'";
-                    frm.SQLWhere += " AND AREA_NO <= '" + txtAreaE.Text.Replace("'", "''") + "'";
+                    frm.RowFilter += (string.IsNullOrEmpty(frm.RowFilter) ? "" : " AND ") + "AREA_NO <= '" + txtAreaE.Text.Replace("'", "''") + "'";
+                    frm.SQLWhere += (string.IsNullOrEmpty(frm.SQLWhere) ? "" : " AND ") + "AREA_NO <= '" + txtAreaE.Text.Replace("'", "''") + "'";
                 }
                
                 frm.CreateByTextBox = true;
