@@ -234,11 +234,35 @@ namespace Priratec.Windows.Forms
                 lblPageNo.Text = (rowNo + 1).ToString() + "/" + rows.Length.ToString();
                 if (string.IsNullOrEmpty(rows[rowNo][columnName].ToString()))
                 {
+                    Image shownImage = cPictureBox1.Image;
                     cPictureBox1.Image = null;
+                    if (shownImage != null)
+                    {
+                        shownImage.Dispose();
+                    }
                     return;
                 }
                 MemoryStream fs = new MemoryStream(Convert.FromBase64String(rows[rowNo][columnName].ToString()));
-                this.cPictureBox1.Image = Image.FromStream(fs);
+                Image newImage;
+                try
+                {
+                    newImage = LoadImage(fs);
+                }
+                catch (ArgumentException)
+                {
+                    fs.Close();
+                    newImage = null;
+                }
+                Image oldImage = this.cPictureBox1.Image;
+                this.cPictureBox1.Image = newImage;
+                if (oldImage != null)
+                {
+                    oldImage.Dispose();
+                }
+                if (newImage == null)
+                {
+                    return;
+                }
                 // Images larger than the box in either dimension are scaled to fit; smaller ones
                 // are shown centered at natural size.
                 if (cPictureBox1.Width < cPictureBox1.Image.Width
@@ -251,6 +275,14 @@ namespace Priratec.Windows.Forms
                     cPictureBox1.SizeMode = PictureBoxSizeMode.CenterImage;
                 }
                 fs.Close();
+            }
+        }
+
+        private static Image LoadImage(Stream stream)
+        {
+            using (Image source = Image.FromStream(stream))
+            {
+                return new Bitmap(source);
             }
         }
 
@@ -307,7 +339,16 @@ namespace Priratec.Windows.Forms
             if (!string.IsNullOrEmpty(rows[_currentRowNo]["CONTENT"].ToString()))
             {
                 MemoryStream fs = new MemoryStream(Convert.FromBase64String(rows[_currentRowNo]["CONTENT"].ToString()));
-                Image image = Image.FromStream(fs);
+                Image image;
+                try
+                {
+                    image = LoadImage(fs);
+                }
+                catch (ArgumentException)
+                {
+                    fs.Close();
+                    return;
+                }
                 fs.Close();
 
                 // The maximized viewer is shown modally and disposed when closed.
