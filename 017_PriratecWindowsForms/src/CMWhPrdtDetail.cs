@@ -262,11 +262,11 @@ namespace Priratec.Windows.Forms
             this.cdg.RefreshDBGrid(sds);
             if (ccb.SelectedIndex == 1)
             {
-                ((DataRowView)this.BindingContext[sds, cdg.DataMember].Current).DataView.RowFilter = "BIL_ID='PO'";
+                ((DataRowView)this.BindingContext[sds, cdg.DataMember].Current).DataView.RowFilter = "BIL_ID IN ('PO','PR')";
             }
             else if (ccb.SelectedIndex == 2)
             {
-                ((DataRowView)this.BindingContext[sds, cdg.DataMember].Current).DataView.RowFilter = "BIL_ID<>'PO'";
+                ((DataRowView)this.BindingContext[sds, cdg.DataMember].Current).DataView.RowFilter = "BIL_ID NOT IN ('PO','PR')";
             }
         }
         #endregion
@@ -941,10 +941,10 @@ namespace Priratec.Windows.Forms
                            "FROM #TMPRK_ECE A LEFT OUTER JOIN  PRDT  C ON A.PRD_NO=C.PRD_NO \r\n" +
                            "GROUP BY A.CHK_MAN_TAG,A.TI_ID,A.TI_NO,A.PRE_ITM,(CASE WHEN (ISNULL(A.BAT_NO,'')<>'')AND(ISNULL(C.CHK_BAT,'')='T') THEN A.BAT_NO ELSE '' END),A.PRD_NO,ISNULL(A.WH,''),ISNULL(A.PRD_MARK,'') " +
                            " \r\n " +
-                           "SELECT H.TI_DD AS BIL_DD,H.TI_NO AS BIL_NO,B.ITM,C.NAME AS CUS_NAME,A.WH,A.QTY,PO_NO=B.BIL_NO,B.PRODU_DD,B.TI_ID AS BIL_ID,PO_ID=B.BIL_ID \r\n " +
+                           "SELECT A.* FROM (SELECT H.TI_DD AS BIL_DD,H.TI_NO AS BIL_NO,B.ITM,C.NAME AS CUS_NAME,A.WH,A.QTY,PO_NO=B.BIL_NO,B.PRODU_DD,B.TI_ID AS BIL_ID,PO_ID=B.BIL_ID \r\n " +
                            "FROM #TMPRK_ECE A LEFT OUTER JOIN TF_TI B ON A.TI_ID=B.TI_ID AND A.TI_NO=B.TI_NO AND B.PRE_ITM=A.PRE_ITM \r\n " +
                                                      "LEFT OUTER JOIN MF_TI H ON H.TI_ID=B.TI_ID AND H.TI_NO=B.TI_NO LEFT OUTER JOIN CUST C ON C.CUS_NO=H.CUS_NO \r\n " +
-                           "WHERE (ISNULL(FLAG,'')='T') AND (ISNULL(A.QTY,0)<>0) {2}\r\n" +
+                           "WHERE (ISNULL(FLAG,'')='T') AND (ISNULL(A.QTY,0)<>0) ) A WHERE ISNULL(A.QTY,0)<>0 {2}\r\n" +
                            "IF OBJECT_ID(N'TEMPDB..#TMPRK_ECE', N'U') IS NOT NULL DROP TABLE #TMPRK_ECE\r\n";
                     break;
                 #endregion
@@ -1024,6 +1024,11 @@ namespace Priratec.Windows.Forms
                 {
                     CMessageBox.Show("请输入日期格式查询条件！");
                     return "";
+                }
+                if (isDateFmt && DateTime.TryParse(strValue, out dt))
+                {
+                    fieldValue = "CONVERT(VARCHAR(10)," + fieldValue + ",120)";
+                    strValue = dt.ToString("yyyy-MM-dd");
                 }
                 if (caseType == "T")
                 {
