@@ -158,8 +158,7 @@ namespace Priratec.Windows.Forms
             p["BIL_NO"] = _bilNo;
             _dsBilFile = CDataSetDataManager.GetDataSet("MONBX.rem", p);
             _index = 0;
-            // With no rows nothing is shown and the buttons keep their current state, which is
-            // disabled after a fresh start or after CloseForm.
+            // With no rows the previous image is cleared and all buttons are disabled.
             if (_dsBilFile.Tables[0].Rows.Count > 0)
             {
                 ShowImage(_dsBilFile.Tables[0].Rows[_index]["CONTENT"]);
@@ -173,6 +172,15 @@ namespace Priratec.Windows.Forms
                     btnUpper.Enabled = true;
                     btnLower.Enabled = true;
                 }
+            }
+            else
+            {
+                ClearImage();
+                btnLeft.Enabled = false;
+                btnRight.Enabled = false;
+                btnMax.Enabled = false;
+                btnUpper.Enabled = false;
+                btnLower.Enabled = false;
             }
         }
         #endregion
@@ -288,6 +296,7 @@ namespace Priratec.Windows.Forms
         private void btnRight_Click(object sender, EventArgs e)
         {
             Image image = this.cImage.Image;
+            if (image == null) return;
             this.cImage.SizeMode = PictureBoxSizeMode.CenterImage;
             // RotateFlip changes the bitmap itself, so the rotation stays until another image is
             // loaded. CenterImage shows it at its own size instead of stretching it.
@@ -301,6 +310,7 @@ namespace Priratec.Windows.Forms
         private void btnLeft_Click(object sender, EventArgs e)
         {
             Image image = this.cImage.Image;
+            if (image == null) return;
             this.cImage.SizeMode = PictureBoxSizeMode.CenterImage;
             // Rotate270 turns the image a quarter turn counter-clockwise, which undoes one right
             // turn.
