@@ -22,6 +22,8 @@ namespace Priratec.Windows.Forms
         {
             get
             {
+                if (cListBox1.SelectedValue == null)
+                    return string.Empty;
                 string _value = cListBox1.SelectedValue.ToString();
                 if (_selectedValueFormat.Length == 0)
                     return _value;
