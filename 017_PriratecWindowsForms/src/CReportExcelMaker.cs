@@ -179,7 +179,7 @@ namespace Priratec.Windows.Forms
                         if (tempStyleinfo.DataType == EDataType.String &&
                             tempStyleinfo.DBType != typeof(DateTime))
                         {
-                            columnsName.Add(this.GetExcelRange(i + 1));
+                            columnsName.Add(this.GetExcelRange(this.GetVisibleColumn(i) + 1));
                         }
                     }
                 }
@@ -263,6 +263,7 @@ namespace Priratec.Windows.Forms
                             if (tempStyleinfo.DataType == EDataType.String)
                             {
                                 if (tempStyleinfo.DBType == typeof(DateTime)
+                                    && dr.Table.Columns.Contains(tempStyleinfo.ColumnName)
                                     && dr[tempStyleinfo.ColumnName].ToString().Length > 0)
                                 {
                                     if (dr.Table.Columns.Contains(tempStyleinfo.ColumnName))
@@ -326,7 +327,7 @@ namespace Priratec.Windows.Forms
                                 }
                                 else if (tempStyleinfo.ColumnName.StartsWith("AMT") || m_AMT_WBAColumns.Contains(tempStyleinfo.ColumnName))
                                 {
-                                    if (rowCount < 1)
+                                    if (rowCount < 1 || isLocalCurrency || m_AMT_WBAColumns.Contains(tempStyleinfo.ColumnName))
                                     {
                                         if (isLocalCurrency || m_AMT_WBAColumns.Contains(tempStyleinfo.ColumnName))
                                         {
@@ -431,12 +432,12 @@ namespace Priratec.Windows.Forms
                     foreach (string cell in cells)
                     {
                         string[] pos = cell.Split(',');
-                        _eSheet.get_Range(_eSheet.Cells[curPosition, Convert.ToInt32(pos[0]) + 1], _eSheet.Cells[rowAmount, Convert.ToInt32(pos[0]) + 1]).NumberFormatLocal = GetDecmailRange(Convert.ToInt32(pos[1]));
+                        _eSheet.get_Range(_eSheet.Cells[curPosition, GetVisibleColumn(Convert.ToInt32(pos[0])) + 1], _eSheet.Cells[rowAmount, GetVisibleColumn(Convert.ToInt32(pos[0])) + 1]).NumberFormatLocal = GetDecmailRange(Convert.ToInt32(pos[1]));
                     }
                     string[] metaCellColumns = decmailAMT.ToString().Split('|')[1].Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries);
                     foreach (string cellStr in metaCellColumns)
                     {
-                        _eSheet.get_Range(_eSheet.Cells[curPosition, Convert.ToInt32(cellStr.Split(',')[0]) + 1], _eSheet.Cells[rowAmount, Convert.ToInt32(cellStr.Split(',')[0]) + 1]).NumberFormat = "@";
+                        _eSheet.get_Range(_eSheet.Cells[curPosition, GetVisibleColumn(Convert.ToInt32(cellStr.Split(',')[0])) + 1], _eSheet.Cells[rowAmount, GetVisibleColumn(Convert.ToInt32(cellStr.Split(',')[0])) + 1]).NumberFormat = "@";
                     }
                     string[] metaLocCellColumns = decmailLocAMT.ToString().Split('|')[1].Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries);
                     foreach (string cellStr in metaLocCellColumns)
@@ -444,7 +445,7 @@ namespace Priratec.Windows.Forms
                         string[] format = cellStr.Split(',');
                         if (format.Length == 3)
                         {
-                            _eSheet.get_Range(_eSheet.Cells[curPosition + Convert.ToInt32(format[0]) + 1, Convert.ToInt32(format[1]) + 1], _eSheet.Cells[curPosition + Convert.ToInt32(format[0]) + 1, Convert.ToInt32(format[1]) + 1]).NumberFormatLocal = GetDecmailRange(Convert.ToInt32(format[2]));
+                            _eSheet.get_Range(_eSheet.Cells[curPosition + headerRow + Convert.ToInt32(format[0]), GetVisibleColumn(Convert.ToInt32(format[1])) + 1], _eSheet.Cells[curPosition + headerRow + Convert.ToInt32(format[0]), GetVisibleColumn(Convert.ToInt32(format[1])) + 1]).NumberFormatLocal = GetDecmailRange(Convert.ToInt32(format[2]));
                         }
                     }
                 }
@@ -486,19 +487,24 @@ namespace Priratec.Windows.Forms
                 System.Windows.Forms.Application.DoEvents();
 
                 object missing = System.Reflection.Missing.Value;
-                _eBook.SaveAs(this._fileName, missing, missing, missing, false, false,
-                    Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, missing, missing, missing,
-                    missing, missing);
+                try
+                {
+                    _eBook.SaveAs(this._fileName, missing, missing, missing, false, false,
+                        Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, missing, missing, missing,
+                        missing, missing);
+                }
+                finally
+                {
+                    _eBook.Close(false, missing, missing); // 这种写法表示不保存并关闭文件
 
-                _eBook.Close(false, missing, missing); // 这种写法表示不保存并关闭文件
-
-                #region 杀掉进程，完全退出Excel
-                _eExcel.Quit();
-                int iExcelHwnd = 0;
-                GetWindowThreadProcessId((IntPtr)_eExcel.Hwnd, out iExcelHwnd);
-                if (iExcelHwnd > 0)
-                { Process.GetProcessById(iExcelHwnd).Kill(); }
-                #endregion
+                    #region 杀掉进程，完全退出Excel
+                    _eExcel.Quit();
+                    int iExcelHwnd = 0;
+                    GetWindowThreadProcessId((IntPtr)_eExcel.Hwnd, out iExcelHwnd);
+                    if (iExcelHwnd > 0)
+                    { Process.GetProcessById(iExcelHwnd).Kill(); }
+                    #endregion
+                }
             }
 
             if (CMessageBox.Show("导出成功，是否立即打开?", "", MessageBoxButtons.YesNo) == DialogResult.Yes)
@@ -595,6 +601,18 @@ namespace Priratec.Windows.Forms
                 }
             }
             return result;
+        }
+
+        private int GetVisibleColumn(int index)
+        {
+            int visible = 0;
+            for (int i = 0; i < index; i++)
+            {
+                EColumnState state = _columnStylesInfo[i].ColumnState;
+                if (state == EColumnState.Visible || state == EColumnState.Compel)
+                    visible++;
+            }
+            return visible;
         }
 
         private string GetDecmailRange(int num)
