@@ -60,7 +60,8 @@ namespace Priratec.Windows.Forms{
 		
     //特殊的构造方法
     public CShowTF(string pgm, AdvanceRights formRights, CPropertyDataHelper propertyHelper,
-      string _sql,CUserControl _parentControl) {
+      string _sql,CUserControl _parentControl)
+      : base(pgm, formRights, propertyHelper) {
 			#region define the code
 			InitializeComponent();
 			sql = _sql;
@@ -418,7 +419,8 @@ namespace Priratec.Windows.Forms{
           }
           drCurrent["PRD_NO_NO"] = drCurrent["PRD_NO"];
         }
-      }catch {
+      }catch (Exception ex) {
+        CMessageBox.Show(ex.Message);
       }
     }
 
@@ -447,7 +449,8 @@ namespace Priratec.Windows.Forms{
           }
           this.BindingContext[this._ds, cDataGrid1.DataMember].EndCurrentEdit();
         }
-      }catch {
+      }catch (Exception ex) {
+        CMessageBox.Show(ex.Message);
       }
     }
 
