@@ -785,7 +785,7 @@ namespace Priratec.Windows.Forms
                 // Group rule "Y": exactly one child must be ticked. Example: a group with two
                 // ticked leaves gives count 2 and appends the CHECKONE message with the group's
                 // text; none ticked appends CHECKMORE.
-                if(_noderoot.Parent.Tag.ToString().Split('|')[3] == "Y")
+                if(_noderoot.Parent.Tag.ToString().Split('|').Length > 3 && _noderoot.Parent.Tag.ToString().Split('|')[3] == "Y")
                 {
                     int count = 0;
                     foreach (System.Windows.Forms.TreeNode _node in _noderoot.Parent.Nodes)
@@ -804,7 +804,7 @@ namespace Priratec.Windows.Forms
                         return;
                     }
                 }
-                else if (_noderoot.Parent.Tag.ToString().Split('|')[3] == "C")
+                else if (_noderoot.Parent.Tag.ToString().Split('|').Length > 3 && _noderoot.Parent.Tag.ToString().Split('|')[3] == "C")
                 {
                     int count = 0;
                     foreach (System.Windows.Forms.TreeNode _node in _noderoot.Parent.Nodes)
@@ -1088,14 +1088,17 @@ namespace Priratec.Windows.Forms
                 defwh = "DEFAULT_WH";
             }
 
-            // Insert position starts at the main line's ITM; each recursive call starts again from
-            // here, so components of a later group end up above those of an earlier group.
-            int itm = System.Convert.ToInt32(SourceDr["ITM"].ToString());
+            // Insert position starts at the main line's ITM at the tree root; recursive calls
+            // continue after the lines already inserted, so groups keep their tree order.
+            if (_noderoot.Parent == null)
+                m_xpInsItm = System.Convert.ToInt32(SourceDr["ITM"].ToString());
+            int itm = m_xpInsItm;
             foreach (System.Windows.Forms.TreeNode _node in _noderoot.Nodes)
             {
                 if (_node.Nodes.Count > 0)
                 {
                     this.AddNodeToTable(_node);
+                    itm = m_xpInsItm;
                 }
                 else if (_node.Checked)
                 {
@@ -1154,6 +1157,7 @@ namespace Priratec.Windows.Forms
                     // well as in ITM numbering.
                     _sourcedt.Rows.InsertAt(_dr, itm);
                     itm = System.Convert.ToInt32(_dr["ITM"]);
+                    m_xpInsItm = itm;
                     m_getprice(_dr, "2");
                 }
             }
@@ -1526,7 +1530,7 @@ namespace Priratec.Windows.Forms
                             if (this.SourceDt != null && this.SourceDt.Rows.Count > 0)
                             {
                                 //部品
-                                if(this.SourceDt.Select("(XPM_NO1 = '' OR XPM_NO1 IS NULL) AND (XPPRD_ITM = '" + this._sourcedr[this.ItmField].ToString()+"')").Length > 0)
+                                if(this.cTreeView2.Nodes.Count > 0 && this.SourceDt.Select("(XPM_NO1 = '' OR XPM_NO1 IS NULL) AND (XPPRD_ITM = '" + this._sourcedr[this.ItmField].ToString()+"')").Length > 0)
                                 {
                                     this.SetTreeValue(this.cTreeView2.Nodes[0]);
 
@@ -1671,6 +1675,9 @@ namespace Priratec.Windows.Forms
                         // YH_ITM.
                         KEY_ITM = "EST_ITM";
                     }
+                    // The quantity text must convert before any row is changed.
+                    if (this.cTreeView1.Nodes.Count > 0)
+                        System.Convert.ToDecimal(this.txtqty.Text);
                     // Removes this line's previous option rows, matched by order number and line
                     // number, before the current ticks are added back.
                     foreach (System.Data.DataRow dr in Tf_dyh_xp.Select(YH_NO + " = '" + _sourcedr[YH_NO].ToString() + "' AND " + YH_ITM + " = '" + _sourcedr[ItmField].ToString() + "'"))
@@ -1761,8 +1768,8 @@ namespace Priratec.Windows.Forms
 
                     // Removes the main line's existing component lines (empty XPM_NO1 whose
                     // XPPRD_ITM matches) before tree 2 inserts fresh ones. The column read from
-                    // SourceDr here is YH_ITM or EST_ITM, not ItmField.
-                    foreach (System.Data.DataRow _dr in _sourcedt.Select("(XPM_NO1 = '' OR XPM_NO1 IS NULL) AND (XPPRD_ITM = '" + this.SourceDr[YC].ToString() + "')"))
+                    // SourceDr here is ItmField, the key stamped on component lines.
+                    foreach (System.Data.DataRow _dr in _sourcedt.Select("(XPM_NO1 = '' OR XPM_NO1 IS NULL) AND (XPPRD_ITM = '" + this.SourceDr[this.ItmField].ToString() + "')"))
                     {
                         _dr.Delete();
                     }
@@ -1841,6 +1848,8 @@ namespace Priratec.Windows.Forms
         /// </summary>
         bool m_IsLoading;
         string m_OnlyCanEditQty;
+        // ITM after which the next tree 2 component line is inserted.
+        int m_xpInsItm;
         /// <summary>
         /// Enforces single choice in tree 1 when the server flag SPC_ID is "F". Ticking or
         /// unticking a leaf unticks its siblings, and the only leaf of a "Y" group is forced back
