@@ -54,7 +54,7 @@ namespace Priratec.Windows.Forms
             if (string.IsNullOrEmpty(_buyWsUrl))
             {
                 CMessageBox.Show(global::Priratec.Global.ResourceHelper.ResourceManager["SYS.PRDT_UPLOAD.BUY_PARA_NULL"]);
-
+                return null;
             }
             else if (_buyWsUrl.Substring(_buyWsUrl.Length - 1, 1) != "/")
             {
@@ -93,6 +93,7 @@ namespace Priratec.Windows.Forms
         {
             DataSet ds = new DataSet();
             SunService ss = ERPWS_GetSoapHeader(usrId);
+            if (ss == null) { callMsg = global::Priratec.Global.ResourceHelper.ResourceManager["SYS.PRDT_UPLOAD.BUY_PARA_NULL"]; return ds; }
             callMsg = ss.GetPosData4Online(tbNo, _langId, parmas, out ds);
             Trace.WriteLine("after GetPosData");
             return ds;
@@ -104,6 +105,7 @@ namespace Priratec.Windows.Forms
         public string ERPWS_UserRegister(string shopNo, string paramters)
         {
             SunService ss = ERPWS_GetSoapHeader(string.Empty);
+            if (ss == null) return string.Empty;
             string str = ss.UserRegister(shopNo, _pgmType, _langId, paramters);
             Trace.WriteLine("after UserRegister");
             str = UnCodingString(str);
@@ -117,6 +119,7 @@ namespace Priratec.Windows.Forms
         public string ERPWS_UserCheck(string shopNo, string Mail, string paramters)
         {
             SunService ss = ERPWS_GetSoapHeader(string.Empty);
+            if (ss == null) return string.Empty;
             string str = ss.UserCheck(shopNo, Mail, _langId, _pgmType, paramters);
             return UnCodingString(str);
         }
@@ -126,6 +129,7 @@ namespace Priratec.Windows.Forms
         public string ERPWS_UserOpenStore(string shopNo, string url, string paramters)
         {
             SunService ss = ERPWS_GetSoapHeader(string.Empty);
+            if (ss == null) return string.Empty;
             string str = ss.UserOpenStore(shopNo, url, _langId, _pgmType, paramters);
             return UnCodingString(str);
         }
@@ -172,6 +176,7 @@ namespace Priratec.Windows.Forms
         public string ERPWS_CancelBill(string shopNo, string usrType, string tbNo, string paramters)
         {
             SunService ss = ERPWS_GetSoapHeader(string.Empty);
+            if (ss == null) return string.Empty;
             string str = ss.CancelBill(shopNo, usrType, tbNo, paramters);
             return str;
         }
