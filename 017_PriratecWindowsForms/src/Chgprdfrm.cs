@@ -156,8 +156,8 @@ namespace Priratec.Windows.Forms
         {
             //PRDT_OPTI
             DataRow[] rowsOpti = (new DataAssistant()).LocalDataAssistant("PRDT_OPTI").Select
-                (" PRD_NO='" + vPrdNo.Text + "'"
-                + "And PRD_MARK='" + vPrdMark.Text + "'");
+                (" PRD_NO='" + vPrdNo.Text.Replace("'", "''") + "'"
+                + "And PRD_MARK='" + vPrdMark.Text.Replace("'", "''") + "'");
             if (rowsOpti.Length > 0)
             {
                 return rowsOpti.CopyToDataTable<DataRow>();
@@ -171,8 +171,8 @@ namespace Priratec.Windows.Forms
         {
             //MF_RENRAFEN_REL_B,变更项目为产品更换时
             DataRow[] rowsRenrafen = (new DataAssistant()).LocalDataAssistant("PRDT_RENRAFEN").Select
-                (" PRD_NO='" + vPrdNo.Text + "'"
-                + "And PRD_MARK='" + vPrdMark.Text + "'");
+                (" PRD_NO='" + vPrdNo.Text.Replace("'", "''") + "'"
+                + "And PRD_MARK='" + vPrdMark.Text.Replace("'", "''") + "'");
             if (rowsRenrafen.Length > 0)
             {
                 return rowsRenrafen.CopyToDataTable<DataRow>();
