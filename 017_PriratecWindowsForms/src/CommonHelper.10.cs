@@ -637,7 +637,7 @@ namespace Priratec.Windows.Forms
             //判斷條件數據是否存在
             string compStrWhere = " ";
             if ((dictSpcType.ContainsKey(SpcPswdHelper.SpcTempType.Department) == true)
-                && (string.IsNullOrEmpty(dictSpcType[SpcPswdHelper.SpcTempType.Department].ToString()) == false))
+                && (string.IsNullOrEmpty(dictSpcType[SpcPswdHelper.SpcTempType.Department]) == false))
             {
                 SetGroupSqlWhere(dictSpcType[SpcPswdHelper.SpcTempType.Department].ToString().Split(',')[0], false, ref compStrWhere);
             }
