@@ -226,7 +226,7 @@ namespace Priratec.Windows.Forms
 						}
 						else
 						{
-							if (dataRow.Table.Columns.Contains(upField))
+							if (dataRow.Table.Columns.Contains(up1Field))
 								dataRow[up1Field] = Convert.ToDecimal(qty) * Convert.ToDecimal(up) / Convert.ToDecimal(qty1);
 						}
 					}
@@ -248,7 +248,7 @@ namespace Priratec.Windows.Forms
 						}
 						else
 						{
-							if (dataRow.Table.Columns.Contains(upField))
+							if (dataRow.Table.Columns.Contains(up1Field))
 								dataRow[up1Field] = Convert.ToDecimal(qty) * Convert.ToDecimal(up) / Convert.ToDecimal(qty1);
 						}
 					}
@@ -425,7 +425,10 @@ namespace Priratec.Windows.Forms
 							if (NeedRefineDEC)
 								FloatCut(ref fLocalVar, POI_AMTPoi);
 							dr[ssAmtnNetFieldName] = fLocalVar;
-							RefineDEC(fLocalVar * dfExchangRate, ref fLocalVar, ref fLocalVar2, POI_AMTPoi, POI_TAXPoi, NeedRefineDEC);
+							fAmtn = 0;
+							if (!string.IsNullOrEmpty(dr[ssAmtnFieldName].ToString()))
+								fAmtn = Convert.ToDecimal(dr[ssAmtnFieldName]);
+							RefineDEC(fAmtn * dfExchangRate, ref fLocalVar, ref fLocalVar2, POI_AMTPoi, POI_TAXPoi, NeedRefineDEC);
 							if (!string.IsNullOrEmpty(ssTaxFieldName))
 								dr[ssTaxFieldName] = fLocalVar2; //RefineDEC 是防止微调后的数据和含税金额不一致 以免用户觉得计算不精准
 							break;
@@ -448,7 +451,7 @@ namespace Priratec.Windows.Forms
 							if (NeedRefineDEC)
 								FloatCut(ref fLocalVar, POI_TAXPoi);               //微调数据
 							fAmtn = 0;
-							if (dr[ssAmtnNetFieldName] != DBNull.Value)
+							if (dr[ssAmtnFieldName] != DBNull.Value)
 								fAmtn = Convert.ToDecimal(dr[ssAmtnFieldName]);
 							RefineDEC(fAmtn * dfExchangRate, ref fLocalVar, ref fLocalVar2, POI_TAXPoi, POI_AMTPoi, NeedRefineDEC);
 							dr[ssAmtnNetFieldName] = fLocalVar2;
@@ -462,7 +465,7 @@ namespace Priratec.Windows.Forms
 							if (!string.IsNullOrEmpty(ssTaxFieldName))
 								dr[ssTaxFieldName] = fLocalVar;
 							fAmtn = 0;
-							if (dr[ssAmtnNetFieldName] != DBNull.Value)
+							if (dr[ssAmtnFieldName] != DBNull.Value)
 								fAmtn = Convert.ToDecimal(dr[ssAmtnFieldName]);
 							RefineDEC(fAmtn * dfExchangRate, ref fLocalVar, ref fLocalVar2, POI_TAXPoi, POI_AMTPoi, NeedRefineDEC);
 							dr[ssAmtnNetFieldName] = fLocalVar2;
