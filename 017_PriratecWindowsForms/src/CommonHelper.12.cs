@@ -103,6 +103,7 @@ namespace Priratec.Windows.Forms
                     decimal _taxTotal3 = _taxX;
                     for (int i = 0; i < drs.Length; i++)
                     {
+                        if (Convert2Decimal(drs[i][taxRtoField]) != _taxRto) continue;
                         _taxTotal3 -= Convert2Decimal(drs[i][taxField]);
                         int _itm = Convert.ToInt32(drs[i]["ITM"].ToString());
                     }
@@ -375,7 +376,7 @@ namespace Priratec.Windows.Forms
                         {
                             if (i != drs.Length - 1)
                             {
-                                decimal x1 = Convert2Decimal((Convert2Decimal(drs[i][amtnNetField]) / _amtnNetTotal) * x1_3, _digitAMT, MidpointRounding.AwayFromZero);
+                                decimal x1 = _amtnNetTotal == 0 ? 0 : Convert2Decimal((Convert2Decimal(drs[i][amtnNetField]) / _amtnNetTotal) * x1_3, _digitAMT, MidpointRounding.AwayFromZero);
                                 drs[i][amtnNetField] = x1;
                                 y_amtnNetTotal += x1;
                             }
@@ -390,7 +391,7 @@ namespace Priratec.Windows.Forms
                         {
                             if (i != drs.Length - 1)
                             {
-                                decimal x1 = Convert2Decimal((Convert2Decimal(drs[i][taxField]) / _taxTotal) * x_taxTotal2, _digitTAX, MidpointRounding.AwayFromZero);
+                                decimal x1 = _taxTotal == 0 ? 0 : Convert2Decimal((Convert2Decimal(drs[i][taxField]) / _taxTotal) * x_taxTotal2, _digitTAX, MidpointRounding.AwayFromZero);
                                 drs[i][taxField] = x1;
                                 y_taxTotal += x1;
                             }
@@ -468,7 +469,7 @@ namespace Priratec.Windows.Forms
             }
             if (bodyTable.Select(string.Format("ISNULL({0},0)<>0 AND ISNULL({0},0)<>" + Convert.ToString(_tax_rto), _taxRtoField)).Length > 0) _tax_rto_all_same = false;
 
-            foreach (DataRow dr in drs)
+            foreach (DataRow dr in bodyTable.Select(""))
             {
                 dr[_amt_zdzk] = DBNull.Value;
                 dr[_amt_zdzke] = DBNull.Value;
