@@ -96,7 +96,8 @@ namespace Priratec.Windows.Forms
 
                 {
                     //取差额分摊到按项次倒序的第1笔明细，且不是无折扣商品
-                    DataRow[] drs = dt_tf.Select("ISNULL(VPRD_TYPE,'') NOT IN('2','3') AND ISNULL(NOZK_ID,'')<>'T'", "ITM DESC");
+                    string zkFilter = "ISNULL(VPRD_TYPE,'') NOT IN('2','3')" + (dt_tf.Columns.Contains("NOZK_ID") ? " AND ISNULL(NOZK_ID,'')<>'T'" : "");
+                    DataRow[] drs = dt_tf.Select(zkFilter, "ITM DESC");
                     if (drs.Length == 0)//如果没有折扣订单明细，就不需要计算了
                         return;
                     DataRow dr = drs[0];
@@ -127,7 +128,7 @@ namespace Priratec.Windows.Forms
                         amtpay -= tnetsum;
                         if (amtpay != 0)
                         {
-                            drs = dt_tf.Select("ISNULL(VPRD_TYPE,'') NOT IN('2','3') AND ISNULL(NOZK_ID,'')<>'T'", "ITM DESC");
+                            drs = dt_tf.Select(zkFilter, "ITM DESC");
                             dr = drs[0];
                             dr[tax_zdzk] = Convert2Decimal(dr[tax_zdzk]) - amtpay;
                         }
@@ -186,7 +187,9 @@ namespace Priratec.Windows.Forms
                 {
                     ds.Tables[0].ImportRow(dr);
                     //递归
-                    foreach (DataRow drNew in GetSubDept(dr["DEP"].ToString()).Tables[0].Rows)
+                    DataSet dsSub = GetSubDept(dr["DEP"].ToString());
+                    if (dsSub.Tables.Count > 0)
+                    foreach (DataRow drNew in dsSub.Tables[0].Rows)
                     {//将新的dataset的内容复制到原ds中
                         ds.Tables[0].ImportRow(drNew);
                     }
@@ -253,6 +256,7 @@ namespace Priratec.Windows.Forms
 
             Random ran = new Random((int)DateTime.Now.Ticks);
             int[] arrNum = new int[num];
+            for (int k = 0; k < num; k++) arrNum[k] = unchecked(minValue - 1);
             int tmp = 0;
             for (int i = 0; i <= num - 1; i++)
             {
@@ -274,10 +278,15 @@ namespace Priratec.Windows.Forms
         private static int getNum(int[] arrNum, int tmp, int minValue, int maxValue, Random ra)
         {
             int j = 0;
-            while (arrNum[j] == tmp)
+            while (j < arrNum.Length)
             {
-                tmp = ra.Next(minValue, maxValue);
-                j++;
+                if (arrNum[j] == tmp)
+                {
+                    tmp = ra.Next(minValue, maxValue);
+                    j = 0;
+                }
+                else
+                    j++;
             }
             return tmp;
         }
@@ -708,6 +717,7 @@ namespace Priratec.Windows.Forms
             Graphics _graphics = _control.CreateGraphics();
             SizeF size = _graphics.MeasureString(theString, font);
             _graphics.Dispose();
+            _control.Dispose();
             int charW = (int)size.Width;
             return charW;
         }
