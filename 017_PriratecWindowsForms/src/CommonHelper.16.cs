@@ -845,9 +845,12 @@ namespace Priratec.Windows.Forms
                 string tn = t.Namespace;
                 Assembly a = Assembly.GetExecutingAssembly();
                 resourceName = tn + "." + resourceName;
-                Stream s = a.GetManifestResourceStream(resourceName);
-                byte[] buffer = new byte[s.Length];
-                s.Read(buffer, 0, buffer.Length);
+                byte[] buffer;
+                using (Stream s = a.GetManifestResourceStream(resourceName))
+                {
+                    buffer = new byte[s.Length];
+                    s.Read(buffer, 0, buffer.Length);
+                }
                 using (FileStream fs = new FileStream(dlgSave.FileName, FileMode.Create))
                 {
                     if (buffer != null)
