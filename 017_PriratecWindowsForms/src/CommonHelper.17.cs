@@ -438,9 +438,10 @@ namespace Priratec.Windows.Forms
             bool noTaxCustFlag = chbkey1.EditDataSet.Tables.Contains("TF_BX");
 
             string msgStr = "";
+            bool isBtBill = _psId == "BT";
             foreach (System.Data.DataRow dataRow in chbkey1.EditDataSet.Tables[bodyTalbeName].Select())
             {
-                if (_psId == "BT")
+                if (isBtBill)
                 {
                     if (dataRow["ADD_ID"].ToString() == "+")
                     {
@@ -464,7 +465,7 @@ namespace Priratec.Windows.Forms
 
                 if (String.IsNullOrEmpty(psInvNo))
                 {
-                    return;
+                    continue;
                 }
 
                 #region 检验发票号码是否重复
