@@ -145,7 +145,7 @@ namespace Priratec.Windows.Forms
             DataRow invRow = null;
             if (DataSource.Tables.Contains("INV_NO"))
             {
-                DataRow[] drs = DataSource.Tables["INV_NO"].Select("INV_NO='" + _invNo + "' ");
+                DataRow[] drs = DataSource.Tables["INV_NO"].Select("INV_NO='" + _invNo.Replace("'", "''") + "' ");
                 if (drs.Length > 0)
                 {
                     invRow = drs[0];
@@ -154,7 +154,7 @@ namespace Priratec.Windows.Forms
                         CMessageBox.Show("不能新开已作废的发票！");
                         _curRow["INV_NO"] = DBNull.Value;
                         _curRow.EndEdit();
-                        result = false;
+                        return false;
                     }
                 }
 
@@ -276,7 +276,7 @@ namespace Priratec.Windows.Forms
             {
                 if (isGetNo)
                 {
-                    DataRow[] drs = DataSource.Tables["TF_EXP"].Select(string.Format("INV_NO='{0}' AND (CUS_NO <> '{1}' OR (CUS_NO = '{1}' AND TAX_ID <> '{2}' ) )", _invNo, _curRow["CUS_NO"].ToString(), _curRow["TAX_ID"].ToString()));
+                    DataRow[] drs = DataSource.Tables["TF_EXP"].Select(string.Format("INV_NO='{0}' AND (CUS_NO <> '{1}' OR (CUS_NO = '{1}' AND TAX_ID <> '{2}' ) )", _invNo.Replace("'", "''"), _curRow["CUS_NO"].ToString(), _curRow["TAX_ID"].ToString()));
                     if (drs.Length > 0)
                     {
                         CMessageBox.Show(ResourceHelper.ResourceManager["INV.INV_NO.TS2"]);//同一张发票号码只能使用一个发票号码，设置的发票号码被其他单据使用。
@@ -284,7 +284,7 @@ namespace Priratec.Windows.Forms
                         _curRow.EndEdit();
                         result = false;
                     }
-                    drs = DataSource.Tables["INV_NO"].Select(string.Format("INV_NO='{0}'", _invNo));
+                    drs = DataSource.Tables["INV_NO"].Select(string.Format("INV_NO='{0}'", _invNo.Replace("'", "''")));
                     if (drs.Length > 0 && drs[0]["TAX_ID2"].ToString() == "D")
                     {
                         CMessageBox.Show(ResourceHelper.ResourceManager["COMMON.HINT.INV_NO_EXISTS1"]);
@@ -296,7 +296,7 @@ namespace Priratec.Windows.Forms
                 }
                 else
                 {
-                    DataRow[] drs = DataSource.Tables["TF_EXP"].Select(string.Format("INV_NO='{0}'", _invNo));
+                    DataRow[] drs = DataSource.Tables["TF_EXP"].Select(string.Format("INV_NO='{0}'", _invNo.Replace("'", "''")));
                     if (drs.Length > 1)
                     {
                         CMessageBox.Show(ResourceHelper.ResourceManager["INV.INV_NO.TS2"]);//同一张发票号码只能使用一个发票号码，设置的发票号码被其他单据使用。
@@ -304,7 +304,7 @@ namespace Priratec.Windows.Forms
                         _curRow.EndEdit();
                         result = false;
                     }
-                    drs = DataSource.Tables["INV_NO"].Select(string.Format("INV_NO='{0}'", _invNo));
+                    drs = DataSource.Tables["INV_NO"].Select(string.Format("INV_NO='{0}'", _invNo.Replace("'", "''")));
                     if (drs.Length > 0 && drs[0]["TAX_ID2"].ToString() == "D")
                     {
                         CMessageBox.Show(ResourceHelper.ResourceManager["COMMON.HINT.INV_NO_EXISTS1"]);
