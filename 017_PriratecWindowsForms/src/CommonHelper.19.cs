@@ -342,8 +342,10 @@ namespace Priratec.Windows.Forms
         {
             if (GetSpcPswd(LoginUserHelper.USERID, "UPDATE_PRDNO") == "T")
             {
-                CMNameEditor f = new CMNameEditor(drv);
-                f.ShowDialog();
+                using (CMNameEditor f = new CMNameEditor(drv))
+                {
+                    f.ShowDialog();
+                }
             }
         }
         #endregion
@@ -594,7 +596,7 @@ namespace Priratec.Windows.Forms
                     {
                         if (Convert.ToInt32(dr["ITM"]) != newItem)
                         {
-                            DataRow[] drs = ds.Tables["BAR_COLLECT"].Select("ITEM=" + dr["ITM"] + " AND BIL_ITEM=" + barCodeItmValue);
+                            DataRow[] drs = ds.Tables["BAR_COLLECT"].Select("ITEM=" + dr["ITM"] + " AND BIL_ITEM=" + dr[barCodeItmName]);
                             if (drs.Length > 0) drs[0]["ITEM"] = newItem;
                             dr["ITM"] = newItem;
 
