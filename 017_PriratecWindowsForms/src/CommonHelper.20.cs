@@ -177,7 +177,7 @@ namespace Priratec.Windows.Forms
                     PriratecDataSet ds = CDataSetDataManager.GetDataSet("DrpPrt.rem", ht2);
                     if (ds != null && ds.ExtendedProperties.ContainsKey("NODATA_SKIP_PRT") && ds.ExtendedProperties["NODATA_SKIP_PRT"].ToString() == "T")
                     {
-                        htReturn.Add("NODATA_SKIP_PRT", "T");
+                        htReturn["NODATA_SKIP_PRT"] = "T";
                     }
                     if (ds != null && ds.Tables.Count > 0)
                     {
@@ -294,13 +294,13 @@ namespace Priratec.Windows.Forms
                 {
                     if (ht.ContainsKey("EXT_PARA" + i.ToString()) && !string.IsNullOrEmpty(ht["EXT_PARA" + i.ToString()].ToString()))
                     {
-                        cExtPara += "&EXT_PARA" + i.ToString() + "=" + ht["EXT_PARA" + i.ToString()].ToString();
+                        cExtPara += "&EXT_PARA" + i.ToString() + "=" + System.Web.HttpUtility.UrlEncode(ht["EXT_PARA" + i.ToString()].ToString());
                     }
                 }
                 foreach (DataRow dr in dt.Rows)
                 {
                     string sysUrl = XmlConfig.AppSettings["SystemAddress"];
-                    String strUrl = sysUrl + string.Format("Public\\ArptData.aspx?compNo={0}&pgm={1}&modId={2}&bilNo={3}&lang={4}&usr={5}" + cExtPara, Priratec.Global.CompHelper.Information.CompanyInfo.COMPNO, pgm, mobId, System.Web.HttpUtility.UrlEncode(dr["BIL_NO"].ToString()), langId, LoginUserHelper.USERID);
+                    String strUrl = sysUrl + string.Format("Public\\ArptData.aspx?compNo={0}&pgm={1}&modId={2}&bilNo={3}&lang={4}&usr={5}", Priratec.Global.CompHelper.Information.CompanyInfo.COMPNO, pgm, mobId, System.Web.HttpUtility.UrlEncode(dr["BIL_NO"].ToString()), langId, LoginUserHelper.USERID) + cExtPara;
                     WebRequest request = null;
                     WebResponse response = null;
                     DateTime startTime = DateTime.Now;
