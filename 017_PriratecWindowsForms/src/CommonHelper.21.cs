@@ -478,7 +478,7 @@ namespace Priratec.Windows.Forms
                     });
 
             var _commonDs = new System.Data.DataSet();
-            var pContent = ((DataSet)dsDrpRpt).Tables[0].Rows[0]["CONTENT"].ToString();
+            var pContent = ((DataSet)dsDrpRpt).Tables[0].Rows.Count > 0 ? ((DataSet)dsDrpRpt).Tables[0].Rows[0]["CONTENT"].ToString() : "";
             try
             {
                 pageReport_ = ReportBase9.FromPageReportString(pContent, _commonDs);
@@ -576,10 +576,12 @@ namespace Priratec.Windows.Forms
                 }
                 viewer.Dock = DockStyle.Fill;
 
-                Form frm = new Form();
-                frm.Controls.Add(viewer);
-                frm.WindowState = FormWindowState.Maximized;
-                frm.ShowDialog();
+                using (Form frm = new Form())
+                {
+                    frm.Controls.Add(viewer);
+                    frm.WindowState = FormWindowState.Maximized;
+                    frm.ShowDialog();
+                }
             }
             else
             {
