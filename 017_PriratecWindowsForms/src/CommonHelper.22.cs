@@ -88,7 +88,7 @@ namespace Priratec.Windows.Forms
                         PriratecDataSet ds = CDataSetDataManager.GetDataSet("DrpPrt.rem", eht);
                         if (ds != null && ds.ExtendedProperties.ContainsKey("NODATA_SKIP_PRT") && ds.ExtendedProperties["NODATA_SKIP_PRT"].ToString() == "T")
                         {
-                            _htRpt.Add("NODATA_SKIP_PRT", "T");
+                            _htRpt["NODATA_SKIP_PRT"] = "T";
                         }
                         if (ds != null && ds.Tables.Count > 0)
                         {
@@ -169,7 +169,7 @@ namespace Priratec.Windows.Forms
                             }
                             if (ds != null && ds.ExtendedProperties.ContainsKey("NODATA_SKIP_PRT") && ds.ExtendedProperties["NODATA_SKIP_PRT"].ToString() == "T")
                             {
-                                _htRpt.Add("NODATA_SKIP_PRT", "T");
+                                _htRpt["NODATA_SKIP_PRT"] = "T";
                             }
                             if (ds != null && ds.Tables.Count > 0)
                             {
@@ -268,8 +268,11 @@ namespace Priratec.Windows.Forms
                                     }
                                 }
                             }
-                            ArptDataSourceHelper.HandleDataSet(ds, eht);
-                            args.Data = ds.Tables[0];
+                            if (ds != null && ds.Tables.Count > 0)
+                            {
+                                ArptDataSourceHelper.HandleDataSet(ds, eht);
+                                args.Data = ds.Tables[0];
+                            }
                         };
                         _pagReport.Run();
                         _htRpt.Add(dr["BIL_NO"].ToString(), _pagReport.Document);
