@@ -34,6 +34,7 @@ namespace Priratec.Windows.Forms
                     }
                     catch
                     {
+                        throw;
                     }
                 }
             }
@@ -82,10 +83,10 @@ namespace Priratec.Windows.Forms
             {
                 if (sb.Length > 0)
                     sb.Append(",");
-                sb.Append(dr[0].ToString());
+                sb.Append("'" + EscapeSqlLiteral(dr[0].ToString()) + "'");
             }
 
-            return "'" + sb.ToString().Replace(",", "','") + "'";
+            return sb.Length > 0 ? sb.ToString() : "''";
         }
 
 
@@ -148,10 +149,10 @@ namespace Priratec.Windows.Forms
                 foreach (string key in parameters.Keys)
                 {
                     if (i > 0)
-                        urlParameter.AppendFormat("&{0}={1}", key, parameters[key]);
+                        urlParameter.AppendFormat("&{0}={1}", HttpUtility.UrlEncode(key), HttpUtility.UrlEncode(parameters[key]));
                     else
                     {
-                        urlParameter.AppendFormat("{0}={1}", key, parameters[key]);
+                        urlParameter.AppendFormat("{0}={1}", HttpUtility.UrlEncode(key), HttpUtility.UrlEncode(parameters[key]));
                         i++;
                     }
                 }
@@ -250,8 +251,8 @@ namespace Priratec.Windows.Forms
             string macAddress = null;
             try
             {
-                ManagementClass mc = new ManagementClass("Win32_NetworkAdapterConfiguration");
-                ManagementObjectCollection moc = mc.GetInstances();
+                using (ManagementClass mc = new ManagementClass("Win32_NetworkAdapterConfiguration"))
+                using (ManagementObjectCollection moc = mc.GetInstances())
                 foreach (ManagementObject mo in moc)
                 {
                     if (Convert.ToBoolean(mo["IPEnabled"]))
