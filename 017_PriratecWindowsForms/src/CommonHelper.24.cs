@@ -81,6 +81,7 @@ namespace Priratec.Windows.Forms
                             displayFields = new string[] { "OS_NO" };
                             hideFields = new string[] { "OS_ID" };
                             idCol = "OS_NO";
+                            seqCol = "OS_ID";
                         }
                         break;
                     case "MTNSA"://委外領料單  +委外轉撥單  +委外退回單
@@ -814,9 +815,18 @@ namespace Priratec.Windows.Forms
                             CommonHelper.JumpBill(strBillId, strBillNo, userControl);
                         }
                     }
+                    dialog.Dispose();
                     return;
                 }
                 //只有一笔时不弹框直接跳转
+                foreach (DataRow dr in bilNos.Select())
+                {
+                    strBillNo = dr[idCol].ToString();
+                    if (!string.IsNullOrEmpty(seqCol))
+                    {
+                        strBillId = dr[seqCol].ToString();
+                    }
+                }
                 if (!string.IsNullOrEmpty(strBillNo) && !string.IsNullOrEmpty(strBillId))
                 {
                     CommonHelper.JumpBill(strBillId, strBillNo, userControl);
