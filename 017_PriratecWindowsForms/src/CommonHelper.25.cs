@@ -106,11 +106,12 @@ namespace Priratec.Windows.Forms
             }
             for (int i = 0; i < weights.Length; i++)
             {
-                int product = int.Parse(arg_CompanyNo.Substring(i, 1)) * weights[i];
+                if (arg_CompanyNo[i] < '0' || arg_CompanyNo[i] > '9') return false;
+                int product = (arg_CompanyNo[i] - '0') * weights[i];
                 int digitSum = product / 10 + product % 10;
                 sum += digitSum == 10 ? 1 : digitSum;
             }
-            return sum % 10 == 0;
+            return sum % 10 == 0 || (arg_CompanyNo[6] == '7' && (sum - 1) % 10 == 0);
         }
 
         /// <summary>
@@ -125,7 +126,8 @@ namespace Priratec.Windows.Forms
                 return false;
             }
             int companyNo;
-            if (!int.TryParse(CompanyId, out companyNo))
+            CompanyId = CompanyId.Trim();
+            if (!int.TryParse(CompanyId, System.Globalization.NumberStyles.None, null, out companyNo))
             {
                 return false;
             }
@@ -685,7 +687,7 @@ namespace Priratec.Windows.Forms
             if (dataSet.Tables[HTable].Rows.Count <= 0) return true;
             if (!dataSet.Tables[HTable].Columns.Contains("CUR_ID")) return true;
             foreach (DataRow row in dataSet.Tables[HTable].Rows)
-                if (string.IsNullOrEmpty(row["CUR_ID"].ToString())) row["CUR_ID"] = string.Empty;
+                if (row.RowState != DataRowState.Deleted && string.IsNullOrEmpty(row["CUR_ID"].ToString())) row["CUR_ID"] = string.Empty;
             DataTable dtGroup = dataSet.Tables[HTable].DefaultView.ToTable(true, new string[] { "CUR_ID" });
             if (dtGroup.Rows.Count > 1)
                 return false;
