@@ -206,6 +206,13 @@ namespace Priratec.Windows.Forms
                 }
                 length++;
             }
+            foreach (char c in str)
+            {
+                if (c == '?')
+                {
+                    length--;
+                }
+            }
             return length;
         }
 
