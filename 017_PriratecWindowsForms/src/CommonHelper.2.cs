@@ -203,6 +203,7 @@ namespace Priratec.Windows.Forms
                 for (int i = drs.Length - 1; i >= 0; i--)
                 {
                     drs[i].Delete();
+                    hasNull = true;
                 }
 
                 if (hasNull)
@@ -469,6 +470,10 @@ namespace Priratec.Windows.Forms
                                             dr[pkQtyColumns[i]] = dr[pkQtyColumns[i]] + String.Format("{0:F0}", decimal.Truncate(pksUnit)) + prdt["UT"].ToString();
                                         }
 
+                                    }
+                                    else if (Units > 0 && decimal.Truncate(Units) != 0)
+                                    {
+                                        dr[pkQtyColumns[i]] = dr[pkQtyColumns[i]] + String.Format("{0:F0}", decimal.Truncate(Units)) + prdt["UT"].ToString();
                                     }
                                 }
                             }
@@ -754,7 +759,7 @@ namespace Priratec.Windows.Forms
         {
             string result = string.Empty;
             string enumStr = enumLocalDataName.ToString().ToUpper();
-            DataRow dr = new DataAssistant().LocalDataAssistant(enumStr).Find(new object[] { keyValueArr });
+            DataRow dr = new DataAssistant().LocalDataAssistant(enumStr).Find(keyValueArr.Cast<object>().ToArray());
             if (dr != null)
             {
                 result = dr[returnFieldName].ToString();
