@@ -406,6 +406,58 @@ namespace Controls.Tests
                 System.Threading.Thread.CurrentThread.CurrentUICulture = old;
             }
         }
+
+        private static void InLocalDb(string setupSql, Action body)
+        {
+            string oldPath = CLocalDataManager.FilePath, oldUser = Priratec.Global.LoginUserHelper.USERID;
+            CLocalDataManager.FilePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "erp-controls-" + Guid.NewGuid().ToString("N"));
+            Priratec.Global.LoginUserHelper.USERID = "U1";
+            try
+            {
+                LocalDataSqlite.ExecuteCommand(setupSql, false);
+                body();
+            }
+            finally
+            {
+                try { System.IO.Directory.Delete(CLocalDataManager.FilePath, true); } catch { }
+                CLocalDataManager.FilePath = oldPath;
+                Priratec.Global.LoginUserHelper.USERID = oldUser;
+            }
+        }
+
+        [Fact]
+        public void CheckTableRebuildSkipsADepartmentThatIsItsOwnParent()
+        {
+            InLocalDb("CREATE TABLE DEPT (DEP TEXT, UP TEXT); INSERT INTO DEPT VALUES ('D1','D1'),('D2','D1');"
+                + "CREATE TABLE DEPT_CHK (DEP_UP TEXT, DEP_DW TEXT, DRC TEXT, PRIMARY KEY (DEP_UP, DEP_DW));", () =>
+            {
+                HierarchyRebuilder.ProcessCheckTable("DEPT_CHK");
+                Assert.Equal("D1 D2 T", LocalDataSqlite.ExecuteScalarQuery("SELECT GROUP_CONCAT(DEP_UP||' '||DEP_DW||' '||DRC) FROM DEPT_CHK"));
+            });
+        }
+
+        [Fact]
+        public void EmployeePermissionKeepsThePermittedEmployees()
+        {
+            InLocalDb("CREATE TABLE MF_YG (YG_NO TEXT); INSERT INTO MF_YG VALUES ('Y1'),('Y2');"
+                + "CREATE TABLE SPC_MY_YG_YG (USR TEXT, YG_NO TEXT); INSERT INTO SPC_MY_YG_YG VALUES ('U1','Y1');"
+                + "CREATE TABLE FX_SPC_PSWD (USR TEXT, CTRL_ID TEXT, SPC_ID TEXT);", () =>
+            {
+                bool oldSpc = Priratec.Global.LocalDataHelper.CheckSpcPswd;
+                Priratec.Global.LocalDataHelper.CheckSpcPswd = true;
+                PasswordFilterBuilder.ClearCache();
+                try
+                {
+                    string where = PasswordFilterBuilder.AppendPermissionFilter("MF_YG", "");
+                    Assert.Equal("Y1", LocalDataSqlite.ExecuteScalarQuery("SELECT GROUP_CONCAT(YG_NO) FROM MF_YG WHERE 1=1 " + where));
+                }
+                finally
+                {
+                    Priratec.Global.LocalDataHelper.CheckSpcPswd = oldSpc;
+                    PasswordFilterBuilder.ClearCache();
+                }
+            });
+        }
     }
 
     internal static class FormCollectionExtensions
