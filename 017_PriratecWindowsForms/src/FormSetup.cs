@@ -867,6 +867,7 @@ namespace Priratec.Windows.Forms
 				}
 			}
 			fontHeightG.Dispose();
+			cLabel.Dispose();
 			comboBox.DropDownWidth = comboBox.Width;
 			if (comboBox.DropDownWidth < maxLableWidth) comboBox.DropDownWidth = maxLableWidth;
 		}
