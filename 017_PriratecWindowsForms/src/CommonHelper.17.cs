@@ -421,7 +421,7 @@ namespace Priratec.Windows.Forms
                     if (row.RowState != DataRowState.Deleted && row.RowState != DataRowState.Detached)
                     {
                         string InvNo = row["INV_NO"].ToString();
-                        System.Data.DataRow[] dts = chbkey1.EditDataSet.Tables[bodyTalbeName].Select("INV_NO = '" + row["INV_NO"].ToString() + "'");
+                        System.Data.DataRow[] dts = chbkey1.EditDataSet.Tables[bodyTalbeName].Select("INV_NO = '" + row["INV_NO"].ToString().Replace("'", "''") + "'");
                         if (dts.Length <= 0 && row["TAX_ID2"].ToString() != "D")
                         {
                             row.Delete();
