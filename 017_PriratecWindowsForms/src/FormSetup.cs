@@ -1265,6 +1265,7 @@ namespace Priratec.Windows.Forms
 					{
 						rowView["PRD_NAME"] = prevalue;
 					}
+					nameEditor.Dispose();
 				}
 			}
 		}
