@@ -44,6 +44,8 @@ namespace Print.Tests
             t.Columns.Add("AMTN", typeof(decimal));
             t.Rows.Add(parameters["BIL_NO"], 12.5m);
             ds.ExtendedProperties["Rights"] = "NYYY";
+            if (parameters["BIL_NO"].ToString().StartsWith("N"))
+                ds.ExtendedProperties["NODATA_SKIP_PRT"] = "T";
             return ds;
         }
 
@@ -93,6 +95,19 @@ namespace Print.Tests
             string path = Path.Combine(Path.GetTempPath(), "print-tests-" + Guid.NewGuid().ToString("N"));
             doc.Render(new GrapeCity.ActiveReports.Export.Pdf.Page.PdfRenderingExtension(), new GrapeCity.ActiveReports.Rendering.IO.FileStreamProvider(new DirectoryInfo(path), "B001"), new GrapeCity.ActiveReports.Export.Pdf.Page.Settings());
             Assert.Contains("B001\t" + Environment.NewLine, File.ReadAllText(Path.Combine(path, "B001.pdf")));
+        }
+
+        // Two bills whose data both come back with the no-data skip flag: both are still printed, and the flag is kept once.
+        [Fact]
+        public void TwoBillsFlaggedToSkipPrintBoth()
+        {
+            DataTable bills = new DataTable();
+            bills.Columns.Add("BIL_NO");
+            bills.Rows.Add("N001");
+            bills.Rows.Add("N002");
+            Hashtable docs = CommonHelper.GetPagRepPrint(bills, "DRPSA", "01", "0", new Dictionary<string, object>(), "2");
+            Assert.IsType<PageDocument>(docs["N002"]);
+            Assert.Equal("T", docs["NODATA_SKIP_PRT"]);
         }
     }
 }
