@@ -118,5 +118,48 @@ namespace ScreensA.Tests
                 File.Delete(file);
             }
         }
+
+        // J18: defaults given only for the bill header (MF_POS) leave the body lines' import working.
+        [Fact]
+        public void BilExcelImport_HeaderOnlyDefaults_StillImportsBody()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "screensa_" + Guid.NewGuid().ToString("N") + ".xlsx");
+            Aspose.Cells.Workbook book = new Aspose.Cells.Workbook();
+            Aspose.Cells.Cells cells = book.Worksheets[0].Cells;
+            cells[0, 0].PutValue("PRD_NO");
+            cells[0, 1].PutValue("QTY");
+            cells[1, 0].PutValue("P001");
+            cells[1, 1].PutValue("2");
+            book.Save(file, new Aspose.Cells.XlsSaveOptions(Aspose.Cells.SaveFormat.Xlsx));
+            DataSet bill = new Priratec.Common.CommonVar.PriratecDataSet();
+            DataTable body = bill.Tables.Add("TF_POS");
+            body.Columns.Add("PRD_NO", typeof(string));
+            body.Columns.Add("QTY", typeof(decimal));
+            try
+            {
+                using (CBaseKEY key = new CBaseKEY { EditDataSet = bill })
+                using (CDataGrid grid = new CDataGrid { Name = "TF_POS", DataMember = "TF_POS", DisplayFields = "PRD_NO\nQTY" })
+                using (CMBilExcelImport form = new CMBilExcelImport(key, grid, "SO"))
+                using (System.Windows.Forms.Timer dismiss = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    // An error box, if one shows, is closed so that the test does not hang.
+                    dismiss.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f != form && f.Modal) { f.Close(); break; } };
+                    dismiss.Start();
+                    form.FieldDefaultDict["MF_POS"] = new System.Collections.Generic.Dictionary<string, object> { { "OS_NO", "SO1" } };
+                    form.Show();
+                    Application.DoEvents();
+                    ((Control)Get(form, "txtExcelPath")).Text = file;
+                    Call(form, "btnImportData_Click");
+                    Application.DoEvents();
+                    DataTable imported = ((DataSet)Get(form, "dsSource")).Tables["TF_POS"];
+                    Assert.Single(imported.Rows);
+                    Assert.Equal("P001", imported.Rows[0]["PRD_NO"]);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
     }
 }
