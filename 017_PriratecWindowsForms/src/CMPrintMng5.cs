@@ -357,6 +357,7 @@ namespace Priratec.Windows.Forms
         private void GetLanguage()
         {
             string currentLanguage = LanguageHelper.CurrentLanguage.ToUpper();
+            language = currentLanguage;
             _langId = LanguageHelper.CurrentLangID;
 
         }
@@ -398,7 +399,7 @@ namespace Priratec.Windows.Forms
                 string _NoSyn = "";
                 for (int i = 0; i <= strCK_NO.Length - 1; i++)
                 {
-                    if (CommonHelper.HasPrint(arptBil.Bil_ID_Value, IbillTable, strCK_NO[i].ToString(), billTable, sqlPrt))
+                    if (CommonHelper.HasPrint(arptBil.Bil_ID_Value, IbillTable, GetRealBilNo(strCK_NO[i].ToString()), billTable, sqlPrt))
                     {
                         if (_SyNo.Length > 0)
                             _SyNo += ";";
@@ -489,7 +490,10 @@ namespace Priratec.Windows.Forms
                 }
 
             }
-            catch { }
+            catch (Exception ex)
+            {
+                CMessageBox.Show(ex.Message);
+            }
             finally
             {
                 waitFrm.Close();
@@ -531,7 +535,10 @@ namespace Priratec.Windows.Forms
                     }
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                CMessageBox.Show(ex.Message);
+            }
             finally
             {
                 waitFrm.Close();
@@ -598,6 +605,7 @@ namespace Priratec.Windows.Forms
             }
             catch (Exception ex)
             {
+                waitFrm.Close();
                 CMessageBox.Show(ex.Message);
             }
         }
@@ -760,8 +768,8 @@ namespace Priratec.Windows.Forms
             string dateField = arptBil.Bil_DD_Field;
 
 
-            string sql = "SELECT PRT_SW," + sBilNo + " FROM " + billTable + " WHERE   " + tableId_Field +
-                " IN ('" + tableId_Value.Replace(",", "','") + "') AND " + sBilNo + "  = '" + (bilNo ?? "").Replace("'", "''") + "'";
+            string sql = "SELECT PRT_SW," + sBilNo + " FROM " + billTable + " WHERE   " + (string.IsNullOrEmpty(tableId_Field) || string.IsNullOrEmpty(tableId_Value) ? "1=1" : tableId_Field +
+                " IN ('" + tableId_Value.Replace(",", "','") + "')") + " AND " + sBilNo + "  = '" + (bilNo ?? "").Replace("'", "''") + "'";
             Dictionary<string, Object> paraDic = new Dictionary<string, Object>();
             paraDic["STRING_TYPE"] = "GetPrintSw";
             paraDic["USR_PRT"] = Priratec.Global.LoginUserHelper.USERID;
