@@ -444,7 +444,7 @@ namespace Priratec.Windows.Forms
 		{
             if (!string.IsNullOrEmpty(this.txtMod.Text))
             {
-                Thread th = new Thread(new System.Threading.ThreadStart(PreviewBil));
+                Thread th = new Thread(new System.Threading.ThreadStart(delegate { this.Invoke(new MethodInvoker(PreviewBil)); }));
                 th.SetApartmentState(ApartmentState.STA);
                 th.Start();
             }
@@ -485,7 +485,7 @@ namespace Priratec.Windows.Forms
 
                 if (!string.IsNullOrEmpty(this.txtMod.Text))
                 {
-                    Thread th = new Thread(new System.Threading.ThreadStart(PrintBil));
+                    Thread th = new Thread(new System.Threading.ThreadStart(delegate { this.Invoke(new MethodInvoker(PrintBil)); }));
                     th.SetApartmentState(ApartmentState.STA);
                     th.Start();
 
@@ -603,7 +603,7 @@ namespace Priratec.Windows.Forms
                     {
                         if (dsCGrid.Tables["YHY"].Rows[i]["SEL"].ToString() == "T")
                         {
-                            if (!_offlineMode && CommonHelper.HasPrint(bilInfo.Bil_ID_Value, bilNoField, dsCGrid.Tables["YHY"].Rows[i]["TITLE"].ToString(), table, ptnSwField))
+                            if (!_offlineMode && CommonHelper.HasPrint(bilInfo.Bil_ID_Value, bilNoField, GetRealBilNo(dsCGrid.Tables["YHY"].Rows[i]["TITLE"].ToString()), table, ptnSwField))
                             {
                                 if (hasPrinted.Length > 0)
                                 {
@@ -790,8 +790,10 @@ namespace Priratec.Windows.Forms
 
                 }
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                CMessageBox.Show(ex.Message);
+            }
             finally
             {
                 pf.Dispose();
@@ -840,8 +842,10 @@ namespace Priratec.Windows.Forms
                     }
                 } 
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                CMessageBox.Show(ex.Message);
+            }
             finally
             {
                wf.Close();
@@ -926,6 +930,7 @@ namespace Priratec.Windows.Forms
             }
             catch (Exception e)
             {
+                wf.Close();
                 CMessageBox.Show(e.Message);
             }
         }
@@ -1183,7 +1188,7 @@ namespace Priratec.Windows.Forms
             string bilDD = bilInfo.Bil_DD_Field;
 
             string queryPrt = "SELECT PRT_SW," + sBilNo + " FROM " + table + " WHERE   ";
-            queryPrt += bilId + " IN ('" + bilIdValue.Replace(",", "','") + "') AND " + sBilNo + "  = '" + SqlQuote(bilNo) + "'";
+            queryPrt += (string.IsNullOrEmpty(bilId) || string.IsNullOrEmpty(bilIdValue) ? "1=1" : bilId + " IN ('" + bilIdValue.Replace(",", "','") + "')") + " AND " + sBilNo + "  = '" + SqlQuote(bilNo) + "'";
 
             Dictionary<string, object> p = new Dictionary<string, object>();
             p["STRING_TYPE"] = "GetPrintSw";
@@ -1900,7 +1905,7 @@ namespace Priratec.Windows.Forms
             {
                 if (dsCGrid.Tables["YHY"].Rows[i]["SEL"].ToString() == "T")
                 {
-                    paraStr = paraStr + dsCGrid.Tables["YHY"].Rows[i]["TITLE"] + ";";
+                    paraStr = paraStr + GetRealBilNo(dsCGrid.Tables["YHY"].Rows[i]["TITLE"].ToString()) + ";";
                 }
             }
             if (cbWord.Checked)
@@ -1937,6 +1942,7 @@ namespace Priratec.Windows.Forms
             CMWebMail WebMail = new CMWebMail(m_OwnerUserControl.AppUrl, paraStr.TrimEnd(';'));
 
             WebMail.ShowDialog();
+            WebMail.Dispose();
         }
 
         private void SetDefaultPath()
