@@ -397,7 +397,7 @@ namespace Priratec.Windows.Forms
                                 else if (c.Tag.ToString().StartsWith("D:"))
                                 {
                                     int position = Convert.ToInt32(c.Tag.ToString().Substring(2));
-                                    int index = Convert.ToInt32(Math.Floor((fldValue % 1) * (Math.Pow(10, position))) % 10);
+                                    int index = Convert.ToInt32(Math.Floor((Convert.ToDecimal(fldValue) % 1) * Convert.ToDecimal(Math.Pow(10, position))) % 10);
                                     c.Text = index.ToString();
                                 }
                             }
