@@ -230,8 +230,9 @@ namespace Priratec.Windows.Forms
 
 
             }
-            catch
+            catch (Exception ex)
             {
+                CMessageBox.Show(ex.Message);
             }
             finally
             {
@@ -273,8 +274,9 @@ namespace Priratec.Windows.Forms
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                CMessageBox.Show(ex.Message);
             }
             finally
             {
@@ -333,6 +335,7 @@ namespace Priratec.Windows.Forms
             }
             catch (Exception ex)
             {
+                frm.Close();
                 CMessageBox.Show(ex.Message);
             }
         }
@@ -581,7 +584,7 @@ namespace Priratec.Windows.Forms
         {
             if (!string.IsNullOrEmpty(this.txtMod.Text))
             {
-                Thread thread = new Thread(new ThreadStart(PreviewBil));
+                Thread thread = new Thread(new ThreadStart(delegate { this.Invoke(new MethodInvoker(PreviewBil)); }));
                 thread.Start();
             }
         }
@@ -592,7 +595,7 @@ namespace Priratec.Windows.Forms
 
             if (!string.IsNullOrEmpty(this.txtMod.Text))
             {
-                Thread thread = new Thread(new ThreadStart(PrintBil));
+                Thread thread = new Thread(new ThreadStart(delegate { this.Invoke(new MethodInvoker(PrintBil)); }));
                 thread.Start();
             }
         }
