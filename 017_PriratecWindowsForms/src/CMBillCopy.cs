@@ -310,7 +310,7 @@ namespace Priratec.Windows.Forms
                 DataView dv = new DataView();
                 // Text such as abc gives REM LIKE '%abc%', which keeps rows whose note contains
                 // abc; the filter runs locally on the rows already fetched.
-                string forder = "REM LIKE '%" + EscapeQuote(ctxtFindRem.Text.Trim()) + "%'";
+                string forder = "REM LIKE '%" + CMPgmSelecter.EscapeLikeValue(ctxtFindRem.Text.Trim()) + "%'";
                 dv = oPriratecDataSet.Tables["SETDEFVALUES_DRP"].DefaultView;
                 dv.RowFilter = forder;
                 gridExportTmpTable.DataSource = dv;
