@@ -361,7 +361,7 @@ namespace Priratec.Windows.Forms
                 tax = m_TotalTax;
             }
             this.txtAmt.Text = string.Format("{0:F" + Information.DecimalDigitsInfo.System.POI_AMT.ToString() + "}", amt);
-            this.txtTax2.Text = string.Format("{0:F" + Information.DecimalDigitsInfo.System.POI_AMT.ToString() + "}", tax);
+            this.txtTax2.Text = string.Format("{0:F" + Information.DecimalDigitsInfo.System.POI_TAX.ToString() + "}", tax);
             this.txtAmtTot.Text = string.Format("{0:F" + Information.DecimalDigitsInfo.System.POI_AMT.ToString() + "}", amt + tax);
 
             this.txtBackRem.Text = dr["BACK_REM"].ToString();
@@ -565,7 +565,7 @@ namespace Priratec.Windows.Forms
             }
 
             this.txtAmt.Text = string.Format("{0:F" + Information.DecimalDigitsInfo.System.POI_AMT.ToString() + "}", amt);
-            this.txtTax2.Text = string.Format("{0:F" + Information.DecimalDigitsInfo.System.POI_AMT.ToString() + "}", tax);
+            this.txtTax2.Text = string.Format("{0:F" + Information.DecimalDigitsInfo.System.POI_TAX.ToString() + "}", tax);
             this.txtAmtTot.Text = string.Format("{0:F" + Information.DecimalDigitsInfo.System.POI_AMT.ToString() + "}", amt + tax);
             this.txtBackRem.Text = dr["BACK_REM"].ToString();
         }
