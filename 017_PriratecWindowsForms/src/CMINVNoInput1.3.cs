@@ -575,7 +575,7 @@ namespace Priratec.Windows.Forms
 
                     bool chkrepeat = false;
                     DataSet DsInvNoList = lstInvNo.DataSource as DataSet;
-                    if (DsInvNoList != null && DsInvNoList.Tables["INV_NO"].Select("INV_NO = '" + txtInvNo2.Text + "'").Length > 0)
+                    if (DsInvNoList != null && DsInvNoList.Tables["INV_NO"].Select("INV_NO = '" + SqlText(txtInvNo2.Text) + "'").Length > 0)
                     {
                         chkrepeat = true;
                     }
