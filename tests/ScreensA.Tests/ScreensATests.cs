@@ -129,5 +129,24 @@ namespace ScreensA.Tests
                 Assert.Equal(1m, form.GetExcRtoVal());
             }
         }
+
+        // The template search takes a % in the remark text as a plain character.
+        [Fact]
+        public void BilMbSelector_RemarkWithPercentMatchesLiterally()
+        {
+            DataTable table = new DataTable();
+            foreach (string c in new[] { "ITM_SHOW", "USR", "PGM", "ITM", "REM", "MB_TYPE" })
+                table.Columns.Add(c, typeof(string));
+            table.Columns.Add("CONTENT", typeof(byte[]));
+            table.Rows.Add("1", "ADMIN", "DRPSO", "1", "50% off", "");
+            table.Rows.Add("2", "ADMIN", "DRPSO", "2", "50 off", "");
+            using (CMBilMbSelector form = new CMBilMbSelector())
+            {
+                typeof(CMBilMbSelector).GetField("m_dtSource", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, table);
+                Field<Control>(form, "txtRem").Text = "50% off";
+                Call(form, "btnSearch_Click");
+                Assert.Single(Field<DataRow[]>(form, "m_CurRows"));
+            }
+        }
     }
 }

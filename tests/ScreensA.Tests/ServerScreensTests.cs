@@ -65,6 +65,22 @@ namespace ScreensA.Tests
             owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, new object[] { owner, EventArgs.Empty });
         }
 
+        // A two-formula row (type 1) opens with its formulas in the two formula boxes.
+        [Fact]
+        public void UnitFormula_TypeOneFormulasLoadIntoTheirBoxes()
+        {
+            DataTable table = new DataTable();
+            table.Columns.Add("FORMULA", typeof(string));
+            DataRow row = table.Rows.Add("1;0;0;0;0;QTY*2;QTY1/2");
+            using (CMUnitFormula form = new CMUnitFormula())
+            {
+                form.Row = row;
+                Call(form, "CMUnitFormula_Load");
+                Assert.Equal("QTY*2", ((Control)Get(form, "txtFormula1")).Text);
+                Assert.Equal("QTY1/2", ((Control)Get(form, "txtFormula2")).Text);
+            }
+        }
+
         // J18: the user's saved mapping (A=PRD_NO, B=QTY) reads the sheet's lines under its header row into the bill body;
         // a quantity that is no number goes to the error list, and Submit hands the good lines on.
         [Fact]
