@@ -354,6 +354,7 @@ namespace Priratec.Windows.Forms
         {
             if (!string.IsNullOrEmpty(txtPath.Text))
             {
+                StreamReader sr = null;
                 try
                 {
                     btnOK.Enabled = false;
@@ -363,7 +364,7 @@ namespace Priratec.Windows.Forms
                     Dictionary<string, object> dictDataSet = new Dictionary<string, object>();
                     PriratecDataSet fileDs = new PriratecDataSet();
                     //读取文件
-                    StreamReader sr = new StreamReader(txtPath.Text);
+                    sr = new StreamReader(txtPath.Text);
                     BinaryReader br = new BinaryReader(sr.BaseStream);
                     string fileName = txtPath.Text.Substring(txtPath.Text.LastIndexOf(@"\") + 1);
                     string fileType = fileName.Substring(fileName.LastIndexOf("."));
@@ -458,6 +459,7 @@ namespace Priratec.Windows.Forms
                 }
                 finally
                 {
+                    if (sr != null) sr.Close();
                     btnOK.Enabled = true;
                     btnClose.Enabled = true;
                     ReloadDataGrid();
