@@ -148,5 +148,22 @@ namespace ScreensA.Tests
                 Assert.Single(Field<DataRow[]>(form, "m_CurRows"));
             }
         }
+
+        // A picture row without content leaves nothing to turn; the rotate buttons it enables do nothing.
+        [Fact]
+        public void ShowImage_RotateOnEmptyRow_DoesNothing()
+        {
+            DataTable pics = new DataTable();
+            pics.Columns.Add("FILE_ID");
+            pics.Columns.Add("FILE_NAME");
+            pics.Columns.Add("CONTENT", typeof(byte[]));
+            pics.Rows.Add("F1", "a.jpg", DBNull.Value);
+            using (CMShowImage view = new CMShowImage { FILE_ID = "F1", Pic_Data = pics })
+            {
+                view.ShowPicture("F1");
+                Call(view, "btnRight_Click");
+                Call(view, "btnLeft_Click");
+            }
+        }
     }
 }

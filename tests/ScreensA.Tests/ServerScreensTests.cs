@@ -177,5 +177,17 @@ namespace ScreensA.Tests
                 File.Delete(file);
             }
         }
+
+        // J35: F7 before any search, with its button shown but not yet enabled, selects nothing.
+        [Fact]
+        public void QwinEdit_F7BeforeSearch_DoesNothing()
+        {
+            using (CMQwinEdit form = new CMQwinEdit { ButtonSelectUnReturnVisiable = true })
+            {
+                form.Show();
+                object[] args = { new Message(), Keys.F7 };
+                typeof(CMQwinEdit).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
+            }
+        }
     }
 }
