@@ -849,6 +849,7 @@ namespace Priratec.Windows.Forms
             }
             #endregion
 
+            _offlineMode = OfflineMode;
             GetLanguage();
 
             var param = new Dictionary<string, object>();
