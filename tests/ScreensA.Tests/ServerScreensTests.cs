@@ -189,5 +189,22 @@ namespace ScreensA.Tests
                 typeof(CMQwinEdit).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
             }
         }
+
+        // J34: the search box keeps the rows whose code or name holds the typed text.
+        [Fact]
+        public void LogiComp_SearchFiltersByCodeOrName()
+        {
+            DataTable dt = new DataTable("LOGI_COMP");
+            dt.Columns.Add("company_code");
+            dt.Columns.Add("company_name");
+            dt.Rows.Add("SF", "顺丰");
+            dt.Rows.Add("YTO", "圆通");
+            using (CMLogiComp form = new CMLogiComp(dt))
+            {
+                CDataGrid grid = (CDataGrid)Get(form, "cDataGrid1");
+                ((Control)Get(form, "txtSearch")).Text = "SF";
+                Assert.Equal(1, form.BindingContext[grid.DataSource, grid.DataMember].Count);
+            }
+        }
     }
 }
