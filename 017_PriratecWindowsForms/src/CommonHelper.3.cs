@@ -423,7 +423,9 @@ namespace Priratec.Windows.Forms
                               : DateTime.Now;
             if (gridColumnStyle.Editor.RowFilter.Length > 0)
             {
-                if (gridColumnStyle.Editor.RowFilter.IndexOf("DUT_OT_D") == 0)
+                int idx = gridColumnStyle.Editor.RowFilter.IndexOf(" AND (DUT_OT_D IS NULL");
+                if (idx > 0) gridColumnStyle.Editor.RowFilter = gridColumnStyle.Editor.RowFilter.Substring(0, idx);
+                if (gridColumnStyle.Editor.RowFilter.TrimStart('(').IndexOf("DUT_OT_D") == 0)
                 {
                     gridColumnStyle.Editor.RowFilter = "";
                 }
@@ -433,7 +435,7 @@ namespace Priratec.Windows.Forms
                 }
             }
 
-            gridColumnStyle.Editor.RowFilter += "DUT_OT_D IS NULL OR DUT_OT_D > '" + toDate.ToString(CompHelper.Information.SystemInfo.DATEPATTERN) + "'";
+            gridColumnStyle.Editor.RowFilter += "(DUT_OT_D IS NULL OR DUT_OT_D > '" + toDate.ToString(CompHelper.Information.SystemInfo.DATEPATTERN) + "')";
         }
 
         private static void TextSalm_Enter(object sender, EventArgs e)
@@ -445,7 +447,7 @@ namespace Priratec.Windows.Forms
                               : DateTime.Now;
             if (textBox.RowFilter.Length > 0)
             {
-                if (textBox.RowFilter.IndexOf("DUT_OT_D") == 0)
+                if (textBox.RowFilter.TrimStart('(').IndexOf("DUT_OT_D") == 0)
                 {
                     textBox.RowFilter = "";
                 }
@@ -455,7 +457,7 @@ namespace Priratec.Windows.Forms
                 }
             }
 
-            textBox.RowFilter += "DUT_OT_D IS NULL OR DUT_OT_D > '" + toDate.ToString(CompHelper.Information.SystemInfo.DATEPATTERN) + "'";
+            textBox.RowFilter += "(DUT_OT_D IS NULL OR DUT_OT_D > '" + toDate.ToString(CompHelper.Information.SystemInfo.DATEPATTERN) + "')";
         }
         #endregion
 
@@ -492,7 +494,7 @@ namespace Priratec.Windows.Forms
                               : DateTime.Now;
             if (gridColumnStyle.Editor.RowFilter.Length > 0)
             {
-                if (gridColumnStyle.Editor.RowFilter.IndexOf("STOP_DD") == 0)
+                if (gridColumnStyle.Editor.RowFilter.TrimStart('(').IndexOf("STOP_DD") == 0)
                 {
                     gridColumnStyle.Editor.RowFilter = "";
                 }
@@ -502,7 +504,7 @@ namespace Priratec.Windows.Forms
                 }
             }
 
-            gridColumnStyle.Editor.RowFilter += "STOP_DD IS NULL OR STOP_DD > '" + toDate.ToString(CompHelper.Information.SystemInfo.DATEPATTERN) + "'";
+            gridColumnStyle.Editor.RowFilter += "(STOP_DD IS NULL OR STOP_DD > '" + toDate.ToString(CompHelper.Information.SystemInfo.DATEPATTERN) + "')";
         }
 
         private static void TextStop_DD_Enter(object sender, EventArgs e)
@@ -514,7 +516,7 @@ namespace Priratec.Windows.Forms
                                     : DateTime.Now;
             if (textBox.RowFilter.Length > 0)
             {
-                if (textBox.RowFilter.IndexOf("STOP_DD") == 0)
+                if (textBox.RowFilter.TrimStart('(').IndexOf("STOP_DD") == 0)
                 {
                     textBox.RowFilter = "";
                 }
@@ -524,7 +526,7 @@ namespace Priratec.Windows.Forms
                 }
             }
 
-            textBox.RowFilter += "STOP_DD IS NULL OR STOP_DD > '" + toDate.ToString(CompHelper.Information.SystemInfo.DATEPATTERN) + "'";
+            textBox.RowFilter += "(STOP_DD IS NULL OR STOP_DD > '" + toDate.ToString(CompHelper.Information.SystemInfo.DATEPATTERN) + "')";
         }
         #endregion
 
@@ -789,7 +791,7 @@ namespace Priratec.Windows.Forms
         {
             Dictionary<string, object> pList = new Dictionary<string,object>();
             pList["ISCOMPBOSS"] = "T";
-            pList["USERID"] = LoginUserHelper.USERID;
+            pList["USERID"] = usr;
             pList["COMPNO"] = LoginUserHelper.COMPNO;
             return CBooleanDataManager.GetBoolean("User.rem",pList);
         }
