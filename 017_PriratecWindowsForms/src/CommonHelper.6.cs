@@ -484,14 +484,14 @@ namespace Priratec.Windows.Forms
                     string formula = dsLoad.Tables["BIL_SPC"].Rows[0]["NAME"].ToString();
                     if (!string.IsNullOrEmpty(formula))
                     {
-                        if (invNo.Length > 3) { formula = formula.Replace("A", invNo[2].ToString()); }
-                        if (invNo.Length > 4) { formula = formula.Replace("B", invNo[3].ToString()); }
-                        if (invNo.Length > 5) { formula = formula.Replace("C", invNo[4].ToString()); }
-                        if (invNo.Length > 6) { formula = formula.Replace("D", invNo[5].ToString()); }
-                        if (invNo.Length > 7) { formula = formula.Replace("E", invNo[6].ToString()); }
-                        if (invNo.Length > 8) { formula = formula.Replace("F", invNo[7].ToString()); }
-                        if (invNo.Length > 9) { formula = formula.Replace("G", invNo[8].ToString()); }
-                        if (invNo.Length > 10) { formula = formula.Replace("H", invNo[9].ToString()); }
+                        if (invNo.Length > 2) { formula = formula.Replace("A", invNo[2].ToString()); }
+                        if (invNo.Length > 3) { formula = formula.Replace("B", invNo[3].ToString()); }
+                        if (invNo.Length > 4) { formula = formula.Replace("C", invNo[4].ToString()); }
+                        if (invNo.Length > 5) { formula = formula.Replace("D", invNo[5].ToString()); }
+                        if (invNo.Length > 6) { formula = formula.Replace("E", invNo[6].ToString()); }
+                        if (invNo.Length > 7) { formula = formula.Replace("F", invNo[7].ToString()); }
+                        if (invNo.Length > 8) { formula = formula.Replace("G", invNo[8].ToString()); }
+                        if (invNo.Length > 9) { formula = formula.Replace("H", invNo[9].ToString()); }
                         string priSec = formula.Split(';')[0];
                         string formulaFir = formula.Split(';')[1];
                         string formulaSec = "";
@@ -571,14 +571,14 @@ namespace Priratec.Windows.Forms
                     string formula = dsLoad.Tables["BIL_SPC"].Rows[0]["NAME"].ToString();
                     if (!string.IsNullOrEmpty(formula))
                     {
-                        if (invNo.Length > 3) { formula = formula.Replace("A", invNo[2].ToString()); }
-                        if (invNo.Length > 4) { formula = formula.Replace("B", invNo[3].ToString()); }
-                        if (invNo.Length > 5) { formula = formula.Replace("C", invNo[4].ToString()); }
-                        if (invNo.Length > 6) { formula = formula.Replace("D", invNo[5].ToString()); }
-                        if (invNo.Length > 7) { formula = formula.Replace("E", invNo[6].ToString()); }
-                        if (invNo.Length > 8) { formula = formula.Replace("F", invNo[7].ToString()); }
-                        if (invNo.Length > 9) { formula = formula.Replace("G", invNo[8].ToString()); }
-                        if (invNo.Length > 10) { formula = formula.Replace("H", invNo[9].ToString()); }
+                        if (invNo.Length > 2) { formula = formula.Replace("A", invNo[2].ToString()); }
+                        if (invNo.Length > 3) { formula = formula.Replace("B", invNo[3].ToString()); }
+                        if (invNo.Length > 4) { formula = formula.Replace("C", invNo[4].ToString()); }
+                        if (invNo.Length > 5) { formula = formula.Replace("D", invNo[5].ToString()); }
+                        if (invNo.Length > 6) { formula = formula.Replace("E", invNo[6].ToString()); }
+                        if (invNo.Length > 7) { formula = formula.Replace("F", invNo[7].ToString()); }
+                        if (invNo.Length > 8) { formula = formula.Replace("G", invNo[8].ToString()); }
+                        if (invNo.Length > 9) { formula = formula.Replace("H", invNo[9].ToString()); }
                         string priSec = formula.Split(';')[0];
                         string formulaFir = formula.Split(';')[1];
                         string formulaSec = "";
@@ -712,8 +712,8 @@ namespace Priratec.Windows.Forms
                 {
                     CodePrfix = newDepNo + strSupPre;
                     if (
-                        cusNo.Length >= oldDepNo.Length
-                        && cusNo.IndexOf(oldDepNo, 0, oldDepNo.Length) == 0
+                        cusNo.Length >= oldDepNo.Length + strSupPre.Length
+                        && cusNo.IndexOf(oldDepNo + strSupPre, 0, oldDepNo.Length + strSupPre.Length) == 0
                         )
                     {
                         txtSupNo = CodePrfix + cusNo.Remove(0, oldDepNo.Length + strSupPre.Length);
