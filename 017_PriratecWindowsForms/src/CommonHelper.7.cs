@@ -644,7 +644,18 @@ namespace Priratec.Windows.Forms
                 foreach (string temp in arrTemp)
                 {
                     TempSet = temp;
-                    if (TempSet == "1" || TempSet == "2")
+                    if (TempSet == "1")
+                    {
+                        if (Tax_Rto == 0)
+                        {
+                            drTemp = new DataAssistant().LocalDataAssistant("PRDT_CUS").Find(prdNo, cusNo);
+                            if (drTemp != null)
+                            {
+                                Tax_Rto = Convert2Decimal(drTemp["RTO_TAX"]);
+                            }
+                        }
+                    }
+                    else if (TempSet == "2")
                     {
                         if (Tax_Rto == 0)
                         {
