@@ -53,6 +53,7 @@ namespace Priratec.Windows.Forms
                 else
                 {
                     invtrPk2Qty = 1;
+                    totalInvt = 0;
                     prdNo = drExceeds[i][prdNoField].ToString();
                     unit = drExceeds[i][unitField].ToString();
                     drPrdt = GetPrdtByPrd_No(prdNo);
@@ -438,7 +439,7 @@ namespace Priratec.Windows.Forms
             foreach (DataRow drTarget in BodyDt.Select(rowCondition))
             {
                 DataRow[] drs = null;
-                string filter = targetItemField + "=" + drTarget[sourceItemField].ToString() + " AND " + valueField + "= '" + drTarget[valueField].ToString().Replace("'", "''") + "'";
+                string filter = targetItemField + "=" + FormatItemNumber(drTarget[sourceItemField]) + " AND " + valueField + "= '" + drTarget[valueField].ToString().Replace("'", "''") + "'";
                 if (sourceRowCount > 0)
                     drs = sDataSet.Tables[0].Select(filter);
 
