@@ -563,6 +563,8 @@ namespace Priratec.Windows.Forms
                     //SA T4 转单，发票的量可能大于数量，用量的前后过账作为数据源
                     foreach (DataRow dr in BodyDt.Select(linkCond))
                     {
+                        if (string.IsNullOrEmpty(dr[IsKywKey].ToString()))
+                            continue;
                         sb = new StringBuilder();
 
                         string linkId = keyCond.StartsWith("#") ? keyCond.Remove(0, 1) : dr[keyCond].ToString().Replace("'", "''");
@@ -596,7 +598,7 @@ namespace Priratec.Windows.Forms
                         }
                     }
                     mutSql = "Select " + itmField + "," + gridSql + " From " + dtSql;
-                    mutSql += " where (1=1) and (" + sb.ToString().TrimEnd("or") + ")";
+                    mutSql += " where (1=1) and (" + (sb.Length > 0 ? sb.ToString().TrimEnd("or") : "1=0") + ")";
                     propertiesGetQtys = new Dictionary<string, object>();
 
                     propertiesGetQtys["SQL_STRING"] = mutSql;
@@ -678,6 +680,7 @@ namespace Priratec.Windows.Forms
                 {
                     PRD_NO = dRZs[i]["PRD_NO"].ToString();
                     UNIT = dRZs[i]["UNIT"].ToString();
+                    convertRate = 1;
                     string OldUNIT = UNIT;
                     if (dRZs[i].RowState == DataRowState.Modified)
                         OldUNIT = dRZs[i]["UNIT", DataRowVersion.Original].ToString();//原始数据取编码
