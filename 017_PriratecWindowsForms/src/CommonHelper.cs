@@ -11,6 +11,7 @@ namespace Priratec.Windows.Forms {
     using System.Runtime.InteropServices;
     using System.Security.AccessControl;
     using System.Text;
+    using System.Text.RegularExpressions;
     using System.Windows.Forms;
     using Priratec.Common.CommonVar;
     using Priratec.Global;
@@ -59,33 +60,38 @@ namespace Priratec.Windows.Forms {
             bool isStartERPAPI = false;
             //獲取電子發票執行ERPAPI路徑(64位系統)
             RegistryKey local = Registry.LocalMachine;
-            RegistryKey software = local.OpenSubKey("SOFTWARE", RegistryKeyPermissionCheck.ReadWriteSubTree, RegistryRights.FullControl);
-            RegistryKey online = software.OpenSubKey("Online", true);
+            RegistryKey software = local.OpenSubKey("SOFTWARE");
+            RegistryKey online = software.OpenSubKey("Online", false);
 
             //判斷作業系統位置
             if (IntPtr.Size == 8) {
                 //64位
-                RegistryKey software1 = software.OpenSubKey("Wow6432Node", true);
+                RegistryKey software1 = software.OpenSubKey("Wow6432Node", false);
                 if (software1 != null) {
-                    online = software1.OpenSubKey("Online", true);
+                    if (online != null) online.Close();
+                    online = software1.OpenSubKey("Online", false);
+                    software1.Close();
                 }
             }
             if (online != null) {
                 //再取ERPAPI臨時文件夾
-                RegistryKey erpapi = online.OpenSubKey("ERPAPI", true);
+                RegistryKey erpapi = online.OpenSubKey("ERPAPI", false);
                 if (erpapi != null) {
                     string erpapiPath = Convert.ToString(erpapi.GetValue("SystemPath"));
+                    erpapi.Close();
                     if (!string.IsNullOrEmpty(erpapiPath)) {
                         //拼接啟動exe地址
                         erpapiPath = erpapiPath + @"\Config\ONLINEAC.exe";
                         if (File.Exists(erpapiPath)) {
                             isStartERPAPI = true;
                             //啟動exe
-                            Process.Start(new ProcessStartInfo() { FileName = erpapiPath });
+                            using (Process.Start(new ProcessStartInfo() { FileName = erpapiPath })) { }
                         }
                     }
                 }
+                online.Close();
             }
+            software.Close();
             if (!isStartERPAPI) {
                 CMessageBox.Show("未安装ERPAPI程序,请检查");
             }
@@ -238,10 +244,10 @@ namespace Priratec.Windows.Forms {
         /// <param name="sqlGroupByHead">sql語句</param>
         public static string ReplaceNCharByRPT(string sqlGroupByHead) {
             if (CompHelper.Information.SYS_Unicode) {//驗證是不是多语言
-                sqlGroupByHead = sqlGroupByHead.ToUpper().Replace("TOP 1 NAME FROM PRDT", " TOP 1 NCHAR_PRD_NAME AS NAME FROM PRDT_Z ");
-                sqlGroupByHead = sqlGroupByHead.ToUpper().Replace("TOP 1 NAME FROM CUST", " TOP 1 NCHAR_CUS_NAME AS NAME FROM CUST_Z ");
-                sqlGroupByHead = sqlGroupByHead.ToUpper().Replace("TOP 1 NAME FROM SALM", " TOP 1 NCHAR_SAL_NAME AS NAME FROM SALM_Z ");
-                sqlGroupByHead = sqlGroupByHead.ToUpper().Replace("TOP 1 NAME FROM DB_PSWD", " TOP 1 ISNULL(NAME_UN,NAME) AS NAME FROM DB_PSWD");
+                sqlGroupByHead = Regex.Replace(sqlGroupByHead, "TOP 1 NAME FROM PRDT", " TOP 1 NCHAR_PRD_NAME AS NAME FROM PRDT_Z ", RegexOptions.IgnoreCase);
+                sqlGroupByHead = Regex.Replace(sqlGroupByHead, "TOP 1 NAME FROM CUST", " TOP 1 NCHAR_CUS_NAME AS NAME FROM CUST_Z ", RegexOptions.IgnoreCase);
+                sqlGroupByHead = Regex.Replace(sqlGroupByHead, "TOP 1 NAME FROM SALM", " TOP 1 NCHAR_SAL_NAME AS NAME FROM SALM_Z ", RegexOptions.IgnoreCase);
+                sqlGroupByHead = Regex.Replace(sqlGroupByHead, "TOP 1 NAME FROM DB_PSWD", " TOP 1 ISNULL(NAME_UN,NAME) AS NAME FROM DB_PSWD", RegexOptions.IgnoreCase);
             }
             return sqlGroupByHead;
         }
@@ -256,7 +262,7 @@ namespace Priratec.Windows.Forms {
             return "FullName : " + _this.GetType().FullName + "\r\n" +
                  "Directory : " + Path.GetDirectoryName(assemblyPath) + "\r\n" +
                  "FileName : " + Path.GetFileName(assemblyPath) + "\r\n" +
-                 "Version   : " + Assembly.GetExecutingAssembly().GetName().Version.ToString() + "\r\n" +
+                 "Version   : " + _this.GetType().Assembly.GetName().Version.ToString() + "\r\n" +
                  "FileDate  : " + File.GetLastWriteTime(_this.GetType().Assembly.Location).ToString("yyyy-M-dd,HH:mm:ss");
         }
 
@@ -603,7 +609,7 @@ namespace Priratec.Windows.Forms {
         }
         public static IStringData GetPosStringProxy() {
             string uri = ConfigHelper.AppSettings["LocalServerAddress"];
-            if (!uri.StartsWith("http:")) uri = "HTTP://" + uri;
+            if (!uri.StartsWith("http:", StringComparison.OrdinalIgnoreCase) && !uri.StartsWith("https:", StringComparison.OrdinalIgnoreCase)) uri = "HTTP://" + uri;
             if (uri.EndsWith("/")) uri = uri.Substring(0, uri.Length - 1);
             if (uri.EndsWith(@"\")) uri = uri.Substring(0, uri.Length - 1);
             uri = GetPosRemotingUri(uri);
@@ -614,7 +620,7 @@ namespace Priratec.Windows.Forms {
         }
         public static IDataSetData GetPosDataSetProxy() {
             string uri = ConfigHelper.AppSettings["LocalServerAddress"];
-            if (!uri.StartsWith("http:")) uri = "HTTP://" + uri;
+            if (!uri.StartsWith("http:", StringComparison.OrdinalIgnoreCase) && !uri.StartsWith("https:", StringComparison.OrdinalIgnoreCase)) uri = "HTTP://" + uri;
             if (uri.EndsWith("/")) uri = uri.Substring(0, uri.Length - 1);
             if (uri.EndsWith(@"\")) uri = uri.Substring(0, uri.Length - 1);
             uri = GetPosRemotingUri(uri);
