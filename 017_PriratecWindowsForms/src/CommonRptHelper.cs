@@ -543,9 +543,9 @@ namespace Priratec.Windows.Forms
                         }, StringSplitOptions.RemoveEmptyEntries);
                         if (valueItems1.Length > 1)
                         {
-                            string inSql3 = " SELECT A.USR,A.PRD_NO AS PRD_NO_A,B.PRD_NO AS PRD_NO_B " + Environment.NewLine + " FROM SPCP_PRDT A" + Environment.NewLine + " LEFT JOIN  SPCP_PRDT B ON A.USR = B.USR " + Environment.NewLine + " WHERE A.USR = '{0}' ";
+                            string inSql3 = " SELECT A.USR,A.DEP AS DEP_A,B.DEP AS DEP_B " + Environment.NewLine + " FROM SPCP_DEPT A" + Environment.NewLine + " LEFT JOIN  SPCP_DEPT B ON A.USR = B.USR " + Environment.NewLine + " WHERE A.USR = '{0}' ";
                             string str1 = string.Format(inSql3, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.ClassNo));
-                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPCP_PRDT_UN ON  ( SPCP_PRDT_UN.PRD_NO_A = ISNULL({1},'')  OR ISNULL(SPCP_PRDT_UN.PRD_NO_A,'') = '###@'  )  AND ( SPCP_PRDT_UN.PRD_NO_B =ISNULL({2},'')  OR ISNULL(SPCP_PRDT_UN.PRD_NO_B,'') = '###@'  )", (object)str1, (object)valueItems1[0], (object)valueItems1[1]));
+                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPCP_DEPT_UN ON  ( SPCP_DEPT_UN.DEP_A = ISNULL({1},'')  OR ISNULL(SPCP_DEPT_UN.DEP_A,'') = '###@'  )  AND ( SPCP_DEPT_UN.DEP_B =ISNULL({2},'')  OR ISNULL(SPCP_DEPT_UN.DEP_B,'') = '###@'  )", (object)str1, (object)valueItems1[0], (object)valueItems1[1]));
                             break;
                         }
                         sqlWhere.Append(string.Format(" INNER JOIN  SPCP_DEPT SPCP_DEPT ON (SPCP_DEPT.USR = '{0}' AND SPCP_DEPT.DEP={1} ) OR ISNULL(SPCP_DEPT.DEP,'') = '###@'  ", (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)pair.Value));
@@ -654,14 +654,14 @@ namespace Priratec.Windows.Forms
                             string ctrlSqlwhere1 = " AND ( ";
                             for (int index = 0; index < valueItems1.Length; ++index)
                             {
-                                indexStr1 = indexStr1 + string.Format("  LEFT JOIN  SPCP_PRDT SPCP_PRDT_{0} ON  ( SPCP_PRDT_{0}.PRD_NO={1} AND   SPCP_PRDT_{0}.USR = '{2}' ) OR ISNULL(SPCP_PRDT_{0}.PRD_NO,'') = '###@'    ", (object)index, (object)valueItems1[index], (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID)) + Environment.NewLine;
+                                indexStr1 = indexStr1 + string.Format("  LEFT JOIN  SPCP_DEPT SPCP_DEPT_{0} ON  ( SPCP_DEPT_{0}.DEP={1} AND   SPCP_DEPT_{0}.USR = '{2}' ) OR ISNULL(SPCP_DEPT_{0}.DEP,'') = '###@'    ", (object)index, (object)valueItems1[index], (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID)) + Environment.NewLine;
                                 if (index == 0)
                                 {
-                                    ctrlSqlwhere1 += string.Format(" ISNULL(SPCP_PRDT_{0}.PRD_NO,'') <> '' ", (object)index);
+                                    ctrlSqlwhere1 += string.Format(" ISNULL(SPCP_DEPT_{0}.DEP,'') <> '' ", (object)index);
                                 }
                                 else
                                 {
-                                    ctrlSqlwhere1 += string.Format(" OR ISNULL(SPCP_PRDT_{0}.PRD_NO,'') <> '' ", (object)index);
+                                    ctrlSqlwhere1 += string.Format(" OR ISNULL(SPCP_DEPT_{0}.DEP,'') <> '' ", (object)index);
                                 }
                             }
                             string str = ctrlSqlwhere1 + " ) ";
