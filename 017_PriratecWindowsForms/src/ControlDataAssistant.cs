@@ -224,7 +224,11 @@ namespace Priratec.Windows.Forms
                     {
                         if (controlValueDictionary.ContainsKey(ctrl.Name) && ctrl.Name != "lstBill")
                         {
-                            (ctrl as ComboBox).SelectedIndex = Convert.ToInt32(controlValueDictionary[ctrl.Name]);
+                            int selectedIndex = Convert.ToInt32(controlValueDictionary[ctrl.Name]);
+                            if (selectedIndex < (ctrl as ComboBox).Items.Count)
+                            {
+                                (ctrl as ComboBox).SelectedIndex = selectedIndex;
+                            }
                         }
                     }
                     else if (ctrl is DateTimePicker)
