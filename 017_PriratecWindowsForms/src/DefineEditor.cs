@@ -163,7 +163,7 @@ namespace Priratec.Windows.Forms
                     BindingContext[chbkey1.EditDataSet, cDataGrid1.DataMember].AddNew();
                     DataRowView drv = BindingContext[chbkey1.EditDataSet, cDataGrid1.DataMember].Current as DataRowView;
                     drv["FLD_FLAG"] = row["TABLE_SIGN"];
-                    drv["FLD_INDEX"] = chbkey1.EditDataSet.Tables["TF_DEF"].Select("FLD_FLAG='" + row["TABLE_SIGN"] + "'").Length + 1;
+                    drv["FLD_INDEX"] = chbkey1.EditDataSet.Tables["TF_DEF"].Select().Length > 0 ? Convert.ToInt32(chbkey1.EditDataSet.Tables["TF_DEF"].Select("", "FLD_INDEX DESC")[0]["FLD_INDEX"]) + 1 : 1;
                     drv["FLD_NAME"] = row["FLD_NAME"];
                     drv["FLD_TYPE"] = row["FLD_TYPE"];
                     drv["FLD_LEN"] = row["FLD_LEN"];
@@ -413,14 +413,14 @@ namespace Priratec.Windows.Forms
                         {
                             stringWriter.Write("Type=\"TextBox4Button\" >");
                             stringWriter.WriteLine("<Atrributes>");
-                            stringWriter.WriteLine("<Add Name=\"TableName\" Value=\"" + txtQWTableName.Text + "\" />");
-                            stringWriter.WriteLine("<Add Name=\"SelectField\" Value=\"" + txtQWSelectField.Text + "\" />");
-                            stringWriter.WriteLine("<Add Name=\"ReturnField\" Value=\"" + txtQWReturnField.Text + "\" />");
-                            stringWriter.WriteLine("<Add Name=\"DisplayField\" Value=\"" + txtQWDisplayField.Text + "\" />");
-                            stringWriter.WriteLine("<Add Name=\"LocateField\" Value=\"" + txtQWLocateField.Text + "\" />");
+                            stringWriter.WriteLine("<Add Name=\"TableName\" Value=\"" + System.Security.SecurityElement.Escape(txtQWTableName.Text) + "\" />");
+                            stringWriter.WriteLine("<Add Name=\"SelectField\" Value=\"" + System.Security.SecurityElement.Escape(txtQWSelectField.Text) + "\" />");
+                            stringWriter.WriteLine("<Add Name=\"ReturnField\" Value=\"" + System.Security.SecurityElement.Escape(txtQWReturnField.Text) + "\" />");
+                            stringWriter.WriteLine("<Add Name=\"DisplayField\" Value=\"" + System.Security.SecurityElement.Escape(txtQWDisplayField.Text) + "\" />");
+                            stringWriter.WriteLine("<Add Name=\"LocateField\" Value=\"" + System.Security.SecurityElement.Escape(txtQWLocateField.Text) + "\" />");
                             if (forWebForm)
                             {
-                                stringWriter.WriteLine("<Add Name=\"QueryWinString\" Value=\"" + Convert.ToString(btnSqlTest.Tag) + "\" />");
+                                stringWriter.WriteLine("<Add Name=\"QueryWinString\" Value=\"" + System.Security.SecurityElement.Escape(Convert.ToString(btnSqlTest.Tag)) + "\" />");
                             }
                             if (cbQWLocateType.SelectedIndex == 0)
                             {
@@ -433,11 +433,11 @@ namespace Priratec.Windows.Forms
                             if (Convert.ToString(cbQWLocalDataID.SelectedValue) != "")
                             {
                                 stringWriter.WriteLine("<Add Name=\"LocalDataID\" Value=\"" + cbQWLocalDataID.SelectedValue + "\" />");
-                                stringWriter.WriteLine("<Add Name=\"RowFilter\" Value=\"" + txtQWSqlContent.Text.Replace("<", "&lt;").Replace(">", "&gt;") + "\" />");
+                                stringWriter.WriteLine("<Add Name=\"RowFilter\" Value=\"" + System.Security.SecurityElement.Escape(txtQWSqlContent.Text) + "\" />");
                             }
                             else
                             {
-                                stringWriter.WriteLine("<Add Name=\"SqlContent\" Value=\"" + txtQWSqlContent.Text.Replace("<", "&lt;").Replace(">", "&gt;") + "\" />");
+                                stringWriter.WriteLine("<Add Name=\"SqlContent\" Value=\"" + System.Security.SecurityElement.Escape(txtQWSqlContent.Text) + "\" />");
                             }
                             stringWriter.WriteLine("</Atrributes>");
                         }
@@ -445,7 +445,7 @@ namespace Priratec.Windows.Forms
                         {
                             stringWriter.Write("Type=\"ComboBox\">");
                             stringWriter.WriteLine("<Atrributes>");
-                            stringWriter.WriteLine("<Add Name=\"Collection\" Value=\"" + txtCBItem.Text + "\" />");
+                            stringWriter.WriteLine("<Add Name=\"Collection\" Value=\"" + System.Security.SecurityElement.Escape(txtCBItem.Text) + "\" />");
                             stringWriter.WriteLine("</Atrributes>");
                         }
                         else if (rbCtrlType4.Checked)
@@ -1208,7 +1208,7 @@ namespace Priratec.Windows.Forms
 
         private DataTable GetColumnInfo(bool reload)
         {
-            if ((_dtColumnInfo == null && reload) || forWebForm)
+            if (_dtColumnInfo == null || reload || forWebForm)
             {
                 _dtColumnInfo = new DataTable();
                 _dtColumnInfo.Columns.Add("Fld_Flag");
@@ -1291,6 +1291,7 @@ namespace Priratec.Windows.Forms
                     row["FLD_FORMULA"] = df.FormulaStr;
                     row["FLD_SQL"] = df.SqlStr;
                 }
+                df.Dispose();
                 BindingContext[chbkey1.EditDataSet, cDataGrid1.DataMember].EndCurrentEdit();
             }
         }
@@ -1388,7 +1389,7 @@ namespace Priratec.Windows.Forms
 
                     if (form.ShowDialog() == DialogResult.Yes)
                     {
-                        txtQWSqlContent.Text += form.SelectedValue;
+                        txtQWSqlContent.Text = txtQWSqlContent.Text.Insert(txtQWSqlContent.SelectionStart, Convert.ToString(form.SelectedValue));
                     }
                     txtQWSqlContent.Focus();
                     txtQWSqlContent.SelectionLength = 0;
@@ -1421,6 +1422,7 @@ namespace Priratec.Windows.Forms
                 {
                     row["COND_NOTNULL"] = fe.SqlStr;
                 }
+                fe.Dispose();
                 BindingContext[chbkey1.EditDataSet, cDataGrid1.DataMember].EndCurrentEdit();
             }
         }
@@ -2116,7 +2118,7 @@ namespace Priratec.Windows.Forms
             resources.GetString("cbFldFlag.Items1")});
             resources.ApplyResources(this.cbFldFlag, "cbFldFlag");
             this.cbFldFlag.Name = "cbFldFlag";
-            this.cbFldFlag.SelectedIndexChanged += new System.EventHandler(this.cbFldType_SelectedIndexChanged);
+            this.cbFldFlag.SelectedIndexChanged += new System.EventHandler(this.cbFldFlag_SelectedIndexChanged);
             // 
             // cLabel13
             // 
