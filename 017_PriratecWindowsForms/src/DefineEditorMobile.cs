@@ -43,7 +43,7 @@ namespace Priratec.Windows.Forms
                     var _xmlSb = new StringBuilder("<root>");
                     foreach (var n in _tb.Replace("\r\n", "\n").Split('\n'))
                     {
-                        _xmlSb.Append(string.Format("<Item Value=\"{0}\">{0}</Item>", n));
+                        _xmlSb.Append(string.Format("<Item Value=\"{0}\">{0}</Item>", System.Security.SecurityElement.Escape(n)));
                     }
                     _xmlSb.Append("</root>");
                     _drNew["CTRL_OPT"] = _xmlSb.ToString();
