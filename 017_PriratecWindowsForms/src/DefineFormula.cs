@@ -35,6 +35,7 @@ namespace Priratec.Windows.Forms
         private string _fldFlag;
         private string _fldType;
         private string _formulaStr = string.Empty;
+        private bool _operandMissing;
         private CGroupBox gbContent;
         private CGroupBox cGroupBox1;
         private DataTable _columnDt;
@@ -65,6 +66,10 @@ namespace Priratec.Windows.Forms
                 if (this.rbFormula.Checked)
                 {
                     this.GetControlValue();
+                    if (this._operandMissing)
+                    {
+                        return;
+                    }
                     this.txtSql.Text = string.Empty;
                 }
                 else
@@ -80,6 +85,7 @@ namespace Priratec.Windows.Forms
             if (this.rbFormula.Checked)
             {
                 this._formulaStr = string.Empty;
+                this.txtFormula.Text = string.Empty;
                 this.SetControlValue();
                 this.cmbContent0.SelectedIndex = -1;
             }
@@ -298,13 +304,14 @@ namespace Priratec.Windows.Forms
                         text = "A";
                     }
                     SizeF ef = graphics.MeasureString(text, this.txtSql.Font);
+                    graphics.Dispose();
                     int num2 = ((int) ef.Width) % width;
                     int num3 = (int) Math.Floor((double) (ef.Height * Math.Ceiling((double) (ef.Width / ((float) width)))));
                     Point point = this.panSql.PointToScreen(this.txtSql.Location);
                     form.Location = new Point(point.X + num2, point.Y + num3);
                     if (form.ShowDialog() == DialogResult.Yes)
                     {
-                        this.txtSql.Text = this.txtSql.Text + form.SelectedValue;
+                        this.txtSql.SelectedText = form.SelectedValue;
                     }
                     this.txtSql.Focus();
                     this.txtSql.SelectionLength = 0;
@@ -329,9 +336,10 @@ namespace Priratec.Windows.Forms
                         text = "A";
                     }
                     SizeF ef = graphics.MeasureString(text, this.txtFormula.Font);
+                    graphics.Dispose();
                     int num2 = ((int) ef.Width) % width;
                     int num3 = (int) Math.Floor((double) (ef.Height * Math.Ceiling((double) (ef.Width / ((float) width)))));
-                    Point point = this.panSql.PointToScreen(this.txtFormula.Location);
+                    Point point = this.cGroupBox1.PointToScreen(this.txtFormula.Location);
                     form.Location = new Point(point.X + num2, point.Y + num3);
                     if (form.ShowDialog() == DialogResult.Yes)
                     {
@@ -356,6 +364,7 @@ namespace Priratec.Windows.Forms
         private void GetControlValue()
         {
             this._formulaStr = string.Empty;
+            this._operandMissing = false;
             if (!string.IsNullOrEmpty(this.txtFormula.Text))
             {
                 this._formulaStr = this.txtFormula.Text.Replace("+", ":+").Replace("-", ":-").Replace("*", ":*").Replace("/", ":/");
@@ -369,6 +378,7 @@ namespace Priratec.Windows.Forms
                     {
                         CMessageBox.Show("运算内容不能为空，请输入!");
                         this.cmbContent1.Focus();
+                        this._operandMissing = true;
                         return;
                     }
                     this._formulaStr = this._formulaStr + ":" + this.cmbLinkSign1.SelectedItem.ToString();
@@ -387,6 +397,7 @@ namespace Priratec.Windows.Forms
                     {
                         CMessageBox.Show("运算内容不能为空，请输入!");
                         this.cmbContent2.Focus();
+                        this._operandMissing = true;
                         return;
                     }
                     this._formulaStr = this._formulaStr + ":" + this.cmbLinkSign2.SelectedItem.ToString();
@@ -405,6 +416,7 @@ namespace Priratec.Windows.Forms
                     {
                         CMessageBox.Show("运算内容不能为空，请输入!");
                         this.cmbContent3.Focus();
+                        this._operandMissing = true;
                         return;
                     }
                     this._formulaStr = this._formulaStr + ":" + this.cmbLinkSign3.SelectedItem.ToString();
@@ -423,6 +435,7 @@ namespace Priratec.Windows.Forms
                     {
                         CMessageBox.Show("运算内容不能为空，请输入!");
                         this.cmbContent4.Focus();
+                        this._operandMissing = true;
                         return;
                     }
                     this._formulaStr = this._formulaStr + ":" + this.cmbLinkSign4.SelectedItem.ToString();
@@ -441,6 +454,7 @@ namespace Priratec.Windows.Forms
                     {
                         CMessageBox.Show("运算内容不能为空，请输入!");
                         this.cmbContent5.Focus();
+                        this._operandMissing = true;
                         return;
                     }
                     this._formulaStr = this._formulaStr + ":" + this.cmbLinkSign5.SelectedItem.ToString();
@@ -459,6 +473,7 @@ namespace Priratec.Windows.Forms
                     {
                         CMessageBox.Show("运算内容不能为空，请输入!");
                         this.cmbContent6.Focus();
+                        this._operandMissing = true;
                         return;
                     }
                     this._formulaStr = this._formulaStr + ":" + this.cmbLinkSign6.SelectedItem.ToString();
