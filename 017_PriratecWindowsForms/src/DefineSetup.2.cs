@@ -176,7 +176,9 @@ namespace Priratec.Windows.Forms
                                     CGridTextBox4ButtonColumn _column = gridColStyle as CGridTextBox4ButtonColumn;
                                     _column.TextBoxReadOnly = true;
                                     _column.Editor.Tag = r["TABLE_NAME"].ToString().Substring(0, r["TABLE_NAME"].ToString().LastIndexOf("_Z")) + "|" + r["FLD_NAME"].ToString();
+                                    _column.Editor.ButtonClick -= new EventHandler(Editor_ButtonClick);
                                     _column.Editor.ButtonClick += new EventHandler(Editor_ButtonClick);
+                                    _column.Editor.DoubleClick -= new EventHandler(Editor_ButtonClick);
                                     _column.Editor.DoubleClick += new EventHandler(Editor_ButtonClick);
                                     gridColStyle.Width = 100;
                                 }
