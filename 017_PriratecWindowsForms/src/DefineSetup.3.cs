@@ -188,7 +188,7 @@ namespace Priratec.Windows.Forms
                     for (int col = 0; col < _tableLayoutPanel.ColumnCount; col++)
                     {
                         Control childControl = _tableLayoutPanel.GetControlFromPosition(col, row);
-                        if (childControl == null) continue;
+                        if (childControl == null || _tableLayoutPanel.GetPositionFromControl(childControl).Row != row) continue; //跨行控件只在其首行取
                         if (childControl is DateTimePicker || childControl is CDateTimeTextBox)
                             childControl.ContextMenu = new ContextMenu();
                         if (childControl is TableLayoutPanel)
@@ -411,8 +411,6 @@ namespace Priratec.Windows.Forms
                                     _headerFieldInfo.Add(fieldInfo);
                                     if (fieldInfo.FieldControlColSpan > 1)
                                         col = col + fieldInfo.FieldControlColSpan - 1;
-                                    if (fieldInfo.FieldControlRowSpan > 1)
-                                        row = row + fieldInfo.FieldControlRowSpan - 1;
                                 }
                             }                            
                         }
@@ -651,11 +649,13 @@ namespace Priratec.Windows.Forms
         private void FileMenuItems1_Click(object sender, EventArgs e) //下载
         {
             CTextBox4Button _textBox4Button = (sender as MenuItem).Tag as CTextBox4Button;
-            SaveFileDialog _saveFileDialog = new SaveFileDialog();
-            _saveFileDialog.FileName = _textBox4Button.Text;
-            if (_saveFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            using (SaveFileDialog _saveFileDialog = new SaveFileDialog())
             {
-                DownloadFile(_saveFileDialog.FileName, _textBox4Button);
+                _saveFileDialog.FileName = _textBox4Button.Text;
+                if (_saveFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    DownloadFile(_saveFileDialog.FileName, _textBox4Button);
+                }
             }
         }
         private void FileMenuItems2_Click(object sender, EventArgs e) //预览
