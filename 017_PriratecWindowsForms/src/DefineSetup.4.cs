@@ -351,7 +351,8 @@ namespace Priratec.Windows.Forms
                 com.BodyFieldInfo = _bodyFieldInfo;
                 com.BilId = _bil_id;
                 com.KeyCtrl = _keyCtrl;
-                if (((ToolStripMenuItem)sender).Tag == null)
+                object menuTag = sender is MenuItem ? ((MenuItem)sender).Tag : ((ToolStripMenuItem)sender).Tag;
+                if (menuTag == null)
                 {
                     com.BilPgm = _pgm;
                     com.HeadTableName = _headTableName;
@@ -360,7 +361,7 @@ namespace Priratec.Windows.Forms
                 }
                 else
                 {
-                    string[] val = ((ToolStripMenuItem)sender).Tag.ToString().Split(new char[] { '|' });
+                    string[] val = menuTag.ToString().Split(new char[] { '|' });
                     com.BilPgm = val[0];
                     com.HeadTableName = val[1];
                     com.BodyTableName = val[2];
@@ -418,8 +419,10 @@ namespace Priratec.Windows.Forms
             ArrayList al = CKeyHelper.GetParameters(oldSqlString);
             if (al != null)
             {
+                DataRow srcRow = dr;
                 for (int i = 0; i < al.Count; i++)
                 {
+                    dr = srcRow;
                     string pamValue = "NULL";
                     string pamName = al[i].ToString();
                     string tableType = pamName.Substring(1).Split('.')[0];
@@ -443,7 +446,7 @@ namespace Priratec.Windows.Forms
                         }
                         else
                         {
-                            pamValue = dr[columnName].ToString();
+                            pamValue = dr[columnName] == DBNull.Value ? "NULL" : dr[columnName].ToString();
                         }
                     }
                     sqlString = sqlString.Replace(pamName, pamValue);
@@ -663,7 +666,7 @@ namespace Priratec.Windows.Forms
                                 if (control is TextBox && string.IsNullOrEmpty(((TextBox)control).Text)) isEmpty = true;
                                 if (control is DateTimePicker && string.IsNullOrEmpty(((DateTimePicker)control).Text)) isEmpty = true;
                                 if (control is CDateTimeTextBox && string.IsNullOrEmpty(((CDateTimeTextBox)control).Text)) isEmpty = true;
-                                if (control is ComboBox && string.IsNullOrEmpty(((ComboBox)control).SelectedText)) isEmpty = true;
+                                if (control is ComboBox && string.IsNullOrEmpty(((ComboBox)control).Text)) isEmpty = true;
                                 if (isEmpty)
                                 {
                                     string name = headField.FieldLabel != null ? headField.FieldLabel.Text : control.Name;
@@ -734,7 +737,7 @@ namespace Priratec.Windows.Forms
                         DataRow srcDr = valDs.Tables[0].Rows[i];//取得值来源行
                         foreach (DataColumn col in valDs.Tables[0].Columns)//定义field给ds
                         {
-                            if (defField.IndexOf("," + col.ColumnName) >= 0)//如果是定义字段
+                            if ((defField + ",").IndexOf("," + col.ColumnName + ",") >= 0)//如果是定义字段
                             {
                                 DataRow drs1 = drs[i];
                                 if (drs1.Table.Columns.Contains(col.ColumnName) && drs1.Table.Columns[col.ColumnName].DataType == col.DataType)
