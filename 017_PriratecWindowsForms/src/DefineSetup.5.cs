@@ -458,8 +458,12 @@ namespace Priratec.Windows.Forms
                                 string filter = " 1=1 ";
                                 for (int i = 0; i < bhf.Length; i++)
                                 {
+                                    if (bhf[i].ToString().IndexOf("=") >= 0)
+                                    {
+                                        continue;
+                                    }
                                     string val = dr[bhf[i].ToString()].ToString(); // 取转单档的栏位值如DNO
-                                    int index = val.IndexOf("-");                  //取“-”号以前的字符
+                                    int index = System.Text.RegularExpressions.Regex.IsMatch(val, @"\-[0-9]+$") ? val.LastIndexOf("-") : -1; //取“-”号以前的字符
                                     if (index >= 0)
                                     {
                                         val = val.Substring(0, index);
@@ -496,6 +500,10 @@ namespace Priratec.Windows.Forms
                                 string filter = " 1=1 ";
                                 for (int i = 0; i < bbf.Length; i++)
                                 {
+                                    if (bbf[i].ToString().IndexOf("=") >= 0)
+                                    {
+                                        continue;
+                                    }
                                     filter += string.Format(" AND {0}='{1}'", sbf[i], dr[bbf[i].ToString()]);
                                 }
                                 DataRow[] drShareInfo = defineDataSet.Tables["BODY"].Select(filter);
