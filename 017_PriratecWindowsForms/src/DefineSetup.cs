@@ -356,7 +356,7 @@ namespace Priratec.Windows.Forms {
                 }
                 pkFields = _oriPkFields[tableName];
                 DataRowView drv = cm.Current as DataRowView;
-                foreach (string p in pkFields.Split(',')) {
+                foreach (string p in pkFields.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries)) {
                     if (pkValues.Length > 0) {
                         pkValues += ",";
                     }
@@ -411,13 +411,13 @@ namespace Priratec.Windows.Forms {
         private void KEY_AfterDataReturn(object sender, CKeyEventArgs e) {
             if (e.EditDataSet != null) {
                 if (!string.IsNullOrEmpty(_headTableName) && e.EditDataSet.Tables.Contains(_headTableName + "_Z")) {
-                    for (int i = 0; i < e.EditDataSet.Tables[_headTableName + "_Z"].ParentRelations.Count; i++) {
+                    for (int i = e.EditDataSet.Tables[_headTableName + "_Z"].ParentRelations.Count - 1; i >= 0; i--) {
                         e.EditDataSet.Relations.Remove(e.EditDataSet.Tables[_headTableName + "_Z"].ParentRelations[i].RelationName);
                     }
                     e.EditDataSet.Tables.Remove(_headTableName + "_Z");
                 }
                 if (!string.IsNullOrEmpty(_bodyTableName) && e.EditDataSet.Tables.Contains(_bodyTableName + "_Z")) {
-                    for (int i = 0; i < e.EditDataSet.Tables[_bodyTableName + "_Z"].ParentRelations.Count; i++) {
+                    for (int i = e.EditDataSet.Tables[_bodyTableName + "_Z"].ParentRelations.Count - 1; i >= 0; i--) {
                         e.EditDataSet.Relations.Remove(e.EditDataSet.Tables[_bodyTableName + "_Z"].ParentRelations[i].RelationName);
                     }
                     e.EditDataSet.Tables.Remove(_bodyTableName + "_Z");
