@@ -64,7 +64,7 @@ namespace Priratec.Windows.Forms.Design
             {
                 hashCode = "";
 
-                pt = parentControl.PointToScreen(c.Location);
+                pt = m_TopControl.PointToClient(parentControl.PointToScreen(c.Location));
 
                 hashCode = string.Format("{0:D4}+{1:D4}+{2:D4}", pt.Y, pt.X, c.GetHashCode());
 
