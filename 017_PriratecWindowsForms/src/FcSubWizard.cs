@@ -523,7 +523,7 @@ namespace Priratec.Windows.Forms
         private void NextButton_Click(object sender, EventArgs e)
         {
             //验证
-            if (listView1.SelectedItems.Count < 1 && listView2.SelectedItems.Count < 1) return;
+            if (listView1.SelectedItems.Count < 1 && listView2.SelectedItems.Count < 1 && listView3.SelectedItems.Count < 1) return;
             if (string.IsNullOrEmpty(axShockwaveFlash1.Movie) && this.ActivateStep > 0) return;
 
             //第2步验证
