@@ -705,6 +705,7 @@ namespace Priratec.Windows.Forms
             resources.ApplyResources(this.txtStackedBarHeight, "txtStackedBarHeight");
             this.txtStackedBarHeight.Name = "txtStackedBarHeight";
             this.txtStackedBarHeight.TextDataType = EDataType.Int;
+            this.txtStackedBarHeight.Leave += new System.EventHandler(this.txtGridViewHeight_Leave);
             this.txtStackedBarHeight.MouseEnter += new System.EventHandler(this.txtGridViewHeight_MouseEnter);
             resources.ApplyResources(this.chkStackedBarAllRow, "chkStackedBarAllRow");
             this.chkStackedBarAllRow.Name = "chkStackedBarAllRow";
