@@ -41,6 +41,7 @@ namespace  Priratec.Windows.Forms
         private string SrcDisplayFields;
         private string CurDisplayFields;
         private int activateStep;
+        private CContextMenuStrip chartsMenu;
         /// <summary>
         /// 当前活动的步骤的编号
         /// </summary>
@@ -448,7 +449,7 @@ namespace  Priratec.Windows.Forms
                 {
                     FinishButton_Click(null, null);
                 }
-                else{
+                else if (dr == System.Windows.Forms.DialogResult.No){
                     this.DialogResult = DialogResult.Cancel;
                 }
             }
@@ -539,11 +540,13 @@ namespace  Priratec.Windows.Forms
                     object objChange = lstCharts.Items[newIndex];
                     
                     DataRow dr = (objSelected as DataRowView).Row;
+                    bool drUnchanged = dr.RowState == DataRowState.Unchanged;
                     dr["SORT"] = newIndex;
                     sqlcmd = string.Format("UPDATE TF_FCHART SET SORT = '{0}' WHERE FC_NO = '{1}' AND ITM = '{2}';", newIndex, dr["FC_NO"].ToString().Replace("'", "''"), dr["ITM"].ToString().Replace("'", "''"));
                     
 
                     DataRow dr2 = (objChange as DataRowView).Row;
+                    bool dr2Unchanged = dr2.RowState == DataRowState.Unchanged;
                     dr2["SORT"] = index;
                     sqlcmd += string.Format("UPDATE TF_FCHART SET SORT = '{0}' WHERE FC_NO = '{1}' AND ITM = '{2}';", index, dr2["FC_NO"].ToString().Replace("'", "''"), dr2["ITM"].ToString().Replace("'", "''"));
                     if (dr != null)
@@ -551,7 +554,8 @@ namespace  Priratec.Windows.Forms
                         Dictionary<string, object> dicParam = new Dictionary<string, object>();
                         dicParam["RUNSQL"] = sqlcmd;
                         CBooleanDataManager.UpdateBoolean("RptChart.rem", false, dicParam);
-                        dsFC.AcceptChanges();
+                        if (drUnchanged) { dr.AcceptChanges(); }
+                        if (dr2Unchanged) { dr2.AcceptChanges(); }
                        
                     }
                 }
@@ -852,7 +856,7 @@ namespace  Priratec.Windows.Forms
                 }
 
                 //取数据
-                if (!string.IsNullOrEmpty(CurDisplayFields))
+                if (!string.IsNullOrEmpty(CurDisplayFields) && dsSrc.Tables.Contains(TABLE_MEMBER_NAME))
                 {
                     DataTable dt = dsSrc.Tables[TABLE_MEMBER_NAME];
                     dt.PrimaryKey = null;
@@ -1214,6 +1218,10 @@ namespace  Priratec.Windows.Forms
 
             if (e.Button == MouseButtons.Right)
             {
+                if (chartsMenu != null)
+                {
+                    chartsMenu.Dispose();
+                }
                 CContextMenuStrip cmenu = new CContextMenuStrip();
                 cmenu.Items.Add(ResourceHelper.ResourceManager["INV.REPPT.FCHART4"], null, this.btnDelC_Click);
                 cmenu.Items.Add(new ToolStripSeparator());
@@ -1225,10 +1233,14 @@ namespace  Priratec.Windows.Forms
                 int index=this.lstCharts.IndexFromPoint(e.X, e.Y);
                 if (index == this.lstCharts.SelectedIndex && this.lstCharts.SelectedIndex > -1)
                 {
+                    cmenu2.Dispose();
+                    chartsMenu = cmenu;
                     cmenu.Show(Control.MousePosition);
                 }
                 else
                 {
+                    cmenu.Dispose();
+                    chartsMenu = cmenu2;
                     cmenu2.Show(Control.MousePosition);
                 }
             }
