@@ -559,11 +559,13 @@ namespace Priratec.Windows.Forms
                         dt.Rows.Add(new object[] { dr["FLD_FLAG"], dr["FLD_NAME"], dr["FLD_NAME"].ToString() + "(" + dr["REM_GB"].ToString() + ")" });
                     }
                 }
-                FieldEditor1 ds = new FieldEditor1(dt);
-                ds.SqlStr = drv["FLD_SQL"].ToString();
-                if (ds.ShowDialog() == DialogResult.OK)
+                using (FieldEditor1 ds = new FieldEditor1(dt))
                 {
-                    drv["FLD_SQL"] = ds.SqlStr;
+                    ds.SqlStr = drv["FLD_SQL"].ToString();
+                    if (ds.ShowDialog() == DialogResult.OK)
+                    {
+                        drv["FLD_SQL"] = ds.SqlStr;
+                    }
                 }
                 // Runs whether or not the dialog returned OK, so any pending edit on the row is
                 // committed either way.
@@ -807,6 +809,8 @@ namespace Priratec.Windows.Forms
                 // matched by table and name against the body list.
                 for (int i= chbkey1.EditDataSet.Tables["TF_FLD"].Rows.Count - 1; i >= 0; i--)
                 {
+                    if (chbkey1.EditDataSet.Tables["TF_FLD"].Rows[i].RowState == DataRowState.Deleted)
+                        continue;
                     FieldInfo fieldInfo = null;
                     if (chbkey1.EditDataSet.Tables["TF_FLD"].Rows[i]["FLD_FLAG"].ToString() == "1" ||
                         chbkey1.EditDataSet.Tables["TF_FLD"].Rows[i]["FLD_FLAG"].ToString() == "@" ||
@@ -990,6 +994,7 @@ namespace Priratec.Windows.Forms
                         dr["FLD_INDEX"] = Convert.ToInt32(dr["FLD_INDEX"]) - 1;
                     }
                     a_drv["FLD_INDEX"] = chbkey1.EditDataSet.Tables["TF_FLD"].Select("GROUP_ID='" + a_drv["GROUP_ID"].ToString() + "'").Length;
+                    this.BindingContext[chbkey1.EditDataSet, cDataGrid1.DataMember].EndCurrentEdit();
                     DoGridSelect(a_drv);
                 }
             }
