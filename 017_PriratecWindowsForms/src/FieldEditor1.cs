@@ -100,13 +100,14 @@ namespace Priratec.Windows.Forms
                     }
 
                     SizeF size = graph.MeasureString(str, txtSql.Font);
+                    graph.Dispose();
                     // Example: a box 300 wide gives width 296; text measuring 650 by 20 gives rem
                     // 650 % 296 = 58 and quot floor(20 * ceil(2.196)) = 60, so the list opens 58
                     // right and 60 down.
                     int rem = (int)size.Width % width;
                     int quot = (int)Math.Floor(size.Height * Math.Ceiling(size.Width / width));
 
-                    Point p = cPanel1.PointToScreen(txtSql.Location);
+                    Point p = cGroupBox1.PointToScreen(txtSql.Location);
                     colsForm.Location = new Point(p.X + rem, p.Y + quot);                    
                     // Only a Yes result appends, always at the end of the text, not at the caret.
                     if (colsForm.ShowDialog() == DialogResult.Yes)
