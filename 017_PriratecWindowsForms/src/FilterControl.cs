@@ -397,8 +397,7 @@ namespace Priratec.Windows.Forms
             {
                 CommonHelper.SetText2NextControl(new object[] { this.txtStart }, new object[] { this.txtEnd });
 
-                // Read once here; a later QueryWinID change, such as one made by menu_Click, does
-                // not refresh queryWinType.
+                // Read here; menu_Click reads it again when it changes QueryWinID.
                 queryWinType = QueryWinHelper.ItemManager[queryWinID].SourceType;
 
                 if (menuItemSets != null)
@@ -442,6 +441,7 @@ namespace Priratec.Windows.Forms
                 if (leng > 1 && !String.IsNullOrEmpty(set[1]))
                 {
                     QueryWinID = set[1];
+                    queryWinType = QueryWinHelper.ItemManager[queryWinID].SourceType;
                 }
                 if (leng > 2 && !String.IsNullOrEmpty(set[2]))
                 {
@@ -486,6 +486,11 @@ namespace Priratec.Windows.Forms
                         cText.RowFilter = condition;
                     }
                 }
+                else
+                {
+                    cText.SQLWhere = String.Empty;
+                    cText.RowFilter = String.Empty;
+                }
                 cText.ShowQueryForm(false);
             }
         }
@@ -515,7 +520,7 @@ namespace Priratec.Windows.Forms
                 // Example: date part D and QWinCondition set to "Flag=1" give "D AND  Flag=1", the
                 // double space coming from the property; with a null or empty date filter the
                 // result is " Flag=1".
-                if (dateFilter != null && !dateFilter.IsEmpty)
+                if (!String.IsNullOrEmpty(qWinCondition))
                 {
                     qWinCondition = qWinCondition + " AND " + QWinCondition;
                 }
