@@ -112,7 +112,12 @@ namespace FlashChart
                 TabPage TabPG = TabMain.SelectedTab;
                 if (TabPG.Controls.Count > 0)
                 {
+                    Control[] oldControls = TabPG.Controls.Cast<Control>().ToArray();
                     TabPG.Controls.Clear();
+                    foreach (Control oldControl in oldControls)
+                    {
+                        oldControl.Dispose();
+                    }
                 }
 
                 FcShow1 fc = new FcShow1(key, key.ReportViewer, TabPG.Name);
