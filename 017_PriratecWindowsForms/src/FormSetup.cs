@@ -511,11 +511,19 @@ namespace Priratec.Windows.Forms
 		}
 
 		#region 顯示長度設定
+		private static ColumnWidthInfo? _scaledColumnWidthInfo;
+
 		/// <summary>
 		/// 顯示長度設定
 		/// </summary>
 		private void SetColumnWidthInfo()
 		{
+			//已放大且未經 Import 重置者不再放大
+			if (_scaledColumnWidthInfo.Equals(CompHelper.Information.ColumnWidthInfo))
+			{
+				return;
+			}
+
 			float aveCharWidth = 6.86f;
 			float scale = 1.0f;
 			
@@ -606,6 +614,7 @@ namespace Priratec.Windows.Forms
 			columnWidthInfo.WH.NAME = Convert.ToInt32(columnWidthInfo.WH.NAME * rate);
 
 			Priratec.Global.CompHelper.Information.ColumnWidthInfo = columnWidthInfo;
+			_scaledColumnWidthInfo = columnWidthInfo;
 		}
 		#endregion
 
@@ -704,7 +713,7 @@ namespace Priratec.Windows.Forms
 						{
 							if (_AutoCompleteFields.IndexOf(",SNM,") >= 0)
 							{
-								_queryItem.AutoCompleteFields = _queryItem.AutoCompleteFields.Trim().Replace(",SNM", "");
+								_queryItem.AutoCompleteFields = ("," + _queryItem.AutoCompleteFields.Trim() + ",").Replace(",SNM,", ",").Trim(',');
 							}
 						}
 
@@ -856,18 +865,18 @@ namespace Priratec.Windows.Forms
 				return;
 			}
 			int maxLableWidth = 0;
-			Control cLabel = new Control();
-			System.Drawing.Graphics fontHeightG = cLabel.CreateGraphics();
-			for (int i = 0; i < comboBox.Items.Count; i++)
+			using (Control cLabel = new Control())
+			using (System.Drawing.Graphics fontHeightG = cLabel.CreateGraphics())
 			{
-				System.Drawing.SizeF fontHeightSizeF = fontHeightG.MeasureString(comboBox.Items[i].ToString(), comboBox.Font);
-				if (maxLableWidth < (int)fontHeightSizeF.Width)
+				for (int i = 0; i < comboBox.Items.Count; i++)
 				{
-					maxLableWidth = (int)fontHeightSizeF.Width;
+					System.Drawing.SizeF fontHeightSizeF = fontHeightG.MeasureString(comboBox.Items[i].ToString(), comboBox.Font);
+					if (maxLableWidth < (int)fontHeightSizeF.Width)
+					{
+						maxLableWidth = (int)fontHeightSizeF.Width;
+					}
 				}
 			}
-			fontHeightG.Dispose();
-			cLabel.Dispose();
 			comboBox.DropDownWidth = comboBox.Width;
 			if (comboBox.DropDownWidth < maxLableWidth) comboBox.DropDownWidth = maxLableWidth;
 		}
@@ -1102,6 +1111,11 @@ namespace Priratec.Windows.Forms
 			queryForm.PropertyDataHelper = this._propertyDataHelper;
 		}
 
+		private void _textBox4Button_OnCreateQueryFormV20(object sender, CQueryFormV20 queryForm)
+		{
+			queryForm.PropertyDataHelper = this._propertyDataHelper;
+		}
+
 		#region DataGrid
 
 		/// <summary>
@@ -1161,11 +1175,10 @@ namespace Priratec.Windows.Forms
 						_dgtc4b.Editor.TextBox.Leave -= this.CTextBox_Leave;
 						_dgtc4b.Editor.TextBox.Leave += this.CTextBox_Leave;
 
+						_dgtc4b.Editor.OnCreateQueryForm -= _textBox4Button_OnCreateQueryForm;
 						_dgtc4b.Editor.OnCreateQueryForm += _textBox4Button_OnCreateQueryForm;
-						_dgtc4b.Editor.OnCreateQueryFormV20 += (a, b) =>
-						{
-							b.PropertyDataHelper = this._propertyDataHelper;
-						};
+						_dgtc4b.Editor.OnCreateQueryFormV20 -= _textBox4Button_OnCreateQueryFormV20;
+						_dgtc4b.Editor.OnCreateQueryFormV20 += _textBox4Button_OnCreateQueryFormV20;
 					}
 					
 					if (_dgtc4b.MappingName.StartsWith("PRD_NO"))
