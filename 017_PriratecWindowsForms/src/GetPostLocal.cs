@@ -135,11 +135,11 @@ namespace Priratec.Windows.Forms
                 {
                     if (i > 0)
                     {
-                        buffer.AppendFormat("&{0}={1}", key, parameters[key]);
+                        buffer.AppendFormat("&{0}={1}", System.Web.HttpUtility.UrlEncode(key, requestEncoding), System.Web.HttpUtility.UrlEncode(parameters[key], requestEncoding));
                     }
                     else
                     {
-                        buffer.AppendFormat("{0}={1}", key, parameters[key]);
+                        buffer.AppendFormat("{0}={1}", System.Web.HttpUtility.UrlEncode(key, requestEncoding), System.Web.HttpUtility.UrlEncode(parameters[key], requestEncoding));
                     }
                     i++;
                 }
