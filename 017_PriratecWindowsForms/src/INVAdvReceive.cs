@@ -500,13 +500,8 @@ namespace Priratec.Windows.Forms
             set
             {
                 decimal amtn = value;
-                //用来计算本币显示金额
-                if (!IsCurTax && !string.IsNullOrEmpty(curID) && excRto != 0)
-                {
-                    amtn = value * excRto;
-                }
                 // A discount other than 1 or 0 is applied as a percent of the incoming value; e.g.
-                // 1000 with DisCnt 95 is shown as 950. Otherwise the incoming value is shown
+                // 1000 with DisCnt 95 is shown as 950. Otherwise the incoming value is kept
                 // unscaled.
                 if (_disCnt != 1 && _disCnt != 0)
                 {
@@ -515,6 +510,11 @@ namespace Priratec.Windows.Forms
                 else
                 {
                     amtn = value;
+                }
+                //用来计算本币显示金额
+                if (!IsCurTax && !string.IsNullOrEmpty(curID) && excRto != 0)
+                {
+                    amtn = amtn * excRto;
                 }
                 //用来计算原币显示金额
                 if (!string.IsNullOrEmpty(CurID))
@@ -661,7 +661,7 @@ namespace Priratec.Windows.Forms
                     // Example: an entry of 100 at rate 6.5 with POI_AMT 2 stores "650.00" in
                     // AMTN_CLS.
                     e.CurrentRowView["AMTN_CLS"] = string.Format("{0:F" + Information.DecimalDigitsInfo.System.POI_AMT +
-                                                                                        "}", excRto * System.Convert.ToDecimal(e.ExitValue.ToString()));
+                                                                                        "}", excRto * Math.Max(0M, System.Convert.ToDecimal(e.ExitValue.ToString())));
                     SumAmtn();
                 }
                 if (HasTaxIrp)
@@ -730,6 +730,7 @@ namespace Priratec.Windows.Forms
                 if (_dr["HS_ID"].ToString() == "T")
                 {
                     taxcls = totcls - totcls / (1 + taxRto / 100);
+                    taxcls = Math.Round(taxcls, Information.DecimalDigitsInfo.System.POI_TAX, MidpointRounding.AwayFromZero);
                     _dr["AMTN_TAX"] = taxcls;
                 }
                 _dr["AMTN_NET"] = totcls - taxcls;
@@ -874,6 +875,8 @@ namespace Priratec.Windows.Forms
                 dr1["HS_ID"] = dr["HS_ID"];
 
                 // The amounts to clear start from the advance's AMTN_MAX and AMT_MAX.
+                _amtncls = 0;
+                _amtcls = 0;
                 if (!string.IsNullOrEmpty(dr["AMTN_MAX"].ToString()))
                 {
                     _amtncls = System.Convert.ToDecimal(dr["AMTN_MAX"].ToString());
