@@ -140,7 +140,7 @@ namespace Priratec.Windows.Forms
             {
                 foreach (string sdf in _displayFields)
                 {
-                    if (sdf.Contains("QTY") && FormRights.QTY == CommonVar.Rights.ReadWriteRightsType.ReadWrite)
+                    if (sdf.Contains("QTY") && FormRights.QTY == CommonVar.Rights.ReadWriteRightsType.None)
                     {
                         continue;
                     }
@@ -310,7 +310,8 @@ namespace Priratec.Windows.Forms
             if (needBILOLDQTY)
             {
                 CGridTextBoxColumn tcol = (CGridTextBoxColumn)cDataGrid1.DBGridTableStyle.GridColumnStyles["QTY"];
-                tcol.ExitCell += new ColumnEventHandler(QTY_ExitCell);
+                if (tcol != null)
+                    tcol.ExitCell += new ColumnEventHandler(QTY_ExitCell);
             }
 
                 if (cDataGrid1.MultiSelect)
