@@ -142,17 +142,17 @@ namespace Priratec.Windows.Forms
 			}
             if (!string.IsNullOrEmpty(_cusSoFld) && _cntTable.Columns.Contains(_cusSoFld) && !string.IsNullOrEmpty(this.txtCusSo.Text))
             { 
-                    filterString += String.Format(" AND {0} LIKE '%{1}%' ", _cusSoFld, this.txtCusSo.Text);
+                    filterString += String.Format(" AND {0} LIKE '%{1}%' ", _cusSoFld, EscapeSql(this.txtCusSo.Text));
                     queryCondition["CUS_SO"] = new String[] { _cusSoFld, this.txtCusSo.Text };
             }
             if (!string.IsNullOrEmpty(_prdNameFld) && _cntTable.Columns.Contains(_prdNameFld) && !string.IsNullOrEmpty(this.txtPrdName.Text))
             {
-                filterString += String.Format(" AND {0} LIKE '%{1}%' ", _prdNameFld, this.txtPrdName.Text);
+                filterString += String.Format(" AND {0} LIKE '%{1}%' ", _prdNameFld, EscapeSql(this.txtPrdName.Text));
                 queryCondition["PRDNAME"] = new String[] { _prdNameFld, this.txtPrdName.Text };
             }
             if (!string.IsNullOrEmpty(_bremFld) && _cntTable.Columns.Contains(_bremFld) && !string.IsNullOrEmpty(this.txt_rem.Text))
             {
-                filterString += String.Format(" AND {0} LIKE '%{1}%' ", _bremFld, this.txt_rem.Text);
+                filterString += String.Format(" AND {0} LIKE '%{1}%' ", _bremFld, EscapeSql(this.txt_rem.Text));
                 queryCondition["BREM"] = new String[] { _bremFld, this.txt_rem.Text };
             }
             if (!string.IsNullOrEmpty(_poSoNoFld) && _cntTable.Columns.Contains(_poSoNoFld))
@@ -503,6 +503,7 @@ namespace Priratec.Windows.Forms
                 {
                     _cntTable.Columns.Add("BIL_OLD_QTY", _cntTable.Columns["QTY"].DataType);
                 }
+                if (_SelImport != "1")
                 foreach (DataRow dr in _cntTable.Rows)
                 {
                     dr["BIL_OLD_QTY"] = dr["QTY"];
