@@ -418,11 +418,16 @@ namespace Priratec.Windows.Forms
         #endregion
 
         #region 一键保存默认调件
+        private CContextMenuStrip _saveDftCdnMenu;
+
         private void btnSaveDftCdn_Click(object sender, EventArgs e)
         {
-            CContextMenuStrip copyMenu = new CContextMenuStrip();
-            copyMenu.Items.Add(ResourceHelper.ResourceManager["COMMON.HINT.SAVECDTVALUE"], null, SaveConditonValue);
-            copyMenu.Show(Control.MousePosition);
+            if (_saveDftCdnMenu == null)
+            {
+                _saveDftCdnMenu = new CContextMenuStrip();
+                _saveDftCdnMenu.Items.Add(ResourceHelper.ResourceManager["COMMON.HINT.SAVECDTVALUE"], null, SaveConditonValue);
+            }
+            _saveDftCdnMenu.Show(Control.MousePosition);
         }
 
         private void SaveConditonValue(object sender, EventArgs e)
@@ -520,13 +525,11 @@ namespace Priratec.Windows.Forms
             DateTime dBad1 = d1;
             DateTime d2 = DateTime.Now.AddDays(-1000);
             DateTime dBad2 = d2;
-            DateTime.TryParse(strStarDate, out d1);
-            if (d1 == dBad1)
+            if (!DateTime.TryParse(strStarDate, out d1) || d1 == dBad1)
             {
                 return false;
             }
-            DateTime.TryParse(strEndDate, out d2);
-            if (d2 == dBad2)
+            if (!DateTime.TryParse(strEndDate, out d2) || d2 == dBad2)
             {
                 return false;
             }
@@ -730,6 +733,11 @@ namespace Priratec.Windows.Forms
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && (_saveDftCdnMenu != null))
+            {
+                _saveDftCdnMenu.Dispose();
+                _saveDftCdnMenu = null;
             }
             base.Dispose(disposing);
         }
