@@ -261,7 +261,7 @@ namespace Priratec.Windows.Forms
         /// <returns></returns>
         private System.Data.DataTable GetSelectRows()
         {
-            System.Data.DataTable _selectTable = this._ds.Tables[0].Clone();
+            System.Data.DataTable _selectTable = this._ds != null ? this._ds.Tables[0].Clone() : new System.Data.DataTable();
             if (this._ds != null && this._ds.Tables[0].Rows.Count > 0)
             {
                 System.Data.DataRow[] _selectRow = _ds.Tables[0].Select("ISSELECT='T'");
