@@ -234,6 +234,8 @@ namespace Priratec.Windows.Forms
 					if(drItem[this.PrdNoColumnName].ToString()!="")
 					{
 						rowData=this.DataAssistant.LocalDataAssistant("PRDT").Find(drItem[this.PrdNoColumnName]);
+						prdName="";
+						unit="";
 						if(rowData!=null)
 						{
 							prdName=rowData["NAME"].ToString();
@@ -259,7 +261,7 @@ namespace Priratec.Windows.Forms
 						{
 							if(foundRows[0]["QTY"]is System.DBNull)
 							{
-								foundRows[0]["QTY"]=drItem[QtyColumnName];
+								foundRows[0]["QTY"]=drItem[QtyColumnName] is System.DBNull ? drItem[QtyColumnName] : (object)(Convert.ToDecimal(drItem[QtyColumnName])*rate);
 							}
 							else if(!(drItem[QtyColumnName] is System.DBNull))
 							{
@@ -323,9 +325,12 @@ namespace Priratec.Windows.Forms
 						if(this.BoxNoColumnName==""||(!(drItem[this.BoxNoColumnName] is System.DBNull)&&drItem[this.BoxNoColumnName].ToString()!=""))
 						{
 							rowData=this.DataAssistant.LocalDataAssistant("PRDT").Find(drItem[this.PrdNoBoxColumnName]);
+							prdName="";
+							unit="";
 							if(rowData!=null)
 							{
 								prdName=rowData["NAME"].ToString();
+								unit=rowData["UT"].ToString();
 							}
 							foundRows =null;
 							foundRows = _bindingDataSet.Tables[this._tableName].Select("PRD_NO='"+drItem[this.PrdNoBoxColumnName].ToString().Replace("'","''")+"'");
@@ -378,12 +383,12 @@ namespace Priratec.Windows.Forms
 								{
 									if(!(drItem[QtyBoxColumnName] is System.DBNull))
 									{
-										dr["QTY"]=Convert.ToDecimal(drItem[QtyBoxColumnName]);
+										dr["QTYBOX"]=Convert.ToDecimal(drItem[QtyBoxColumnName]);
 									}
 								}
 								else
 								{
-									dr["QTY"]=1;
+									dr["QTYBOX"]=1;
 								}
 								DataRow  drb = dt.NewRow();
 								drb["PRD_NO"]=drItem[this.PrdNoBoxColumnName];
