@@ -147,8 +147,8 @@ namespace Priratec.Windows.Forms
             string userId = (LoginUserHelper.USERID ?? string.Empty).Replace("'", "''");
             //只能選PC類單別及本人有權限使用的單別
             this.txtBilType.SQLWhere = "((BIL_ID='PC') AND ( " +
-                                       "(NOT EXISTS(SELECT BIL_TYPE.USR FROM BIL_TYPE WHERE BIL_TYPE.USR='" + userId + "' AND BIL_TYPE.BIL_ID='SQ'))" +
-                                       " OR EXISTS(SELECT BIL_TYPE.BIL_TYPE FROM BIL_TYPE WHERE BIL_TYPE.USR='" + userId + "' AND BIL_TYPE.BIL_ID='SQ' AND BIL_TYPE.BIL_TYPE=BIL_SPC.SPC_NO)))";
+                                       "(NOT EXISTS(SELECT BIL_TYPE.USR FROM BIL_TYPE WHERE BIL_TYPE.USR='" + userId + "' AND BIL_TYPE.BIL_ID='PC'))" +
+                                       " OR EXISTS(SELECT BIL_TYPE.BIL_TYPE FROM BIL_TYPE WHERE BIL_TYPE.USR='" + userId + "' AND BIL_TYPE.BIL_ID='PC' AND BIL_TYPE.BIL_TYPE=BIL_SPC.SPC_NO)))";
         }
         #region -->初始化窗體<--
 
@@ -163,7 +163,7 @@ namespace Priratec.Windows.Forms
             this.txtCUR_ID.Text = this.SelectedCUR_ID;
             if (!string.IsNullOrEmpty(this.txtCUR_ID.Text))
             {
-                CommonHelper.FormattedExcRto(this.SelectedEXC_RTO.ToString());
+                this.txtExcRto.Text = CommonHelper.FormattedExcRto(this.SelectedEXC_RTO.ToString());
             }
         }
 
