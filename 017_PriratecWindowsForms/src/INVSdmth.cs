@@ -2088,7 +2088,7 @@ namespace Priratec.Windows.Forms {
                 DataRow cusdr = this.DataAssistant.LocalDataAssistant("CUST").Find(_cus_no);
                 if (cusdr != null) {
                     this.SEND_MTH = cusdr["SEND_MTH"].ToString();
-                    this.txtCusNoKd.Text = cusdr["SEND_WH"].ToString();
+                    this.SEND_WH = cusdr["SEND_WH"].ToString();
                 }
             }
             switch (SEND_MTH) {
@@ -2486,7 +2486,7 @@ namespace Priratec.Windows.Forms {
                 }
                 decimal amt_expr = 0;
                 if (!string.IsNullOrEmpty(this.txtAMT_EXPR.Text)) {
-                    amt_expr = Convert.ToDecimal(string.Format(this._formatAmt, this.txtAMT_EXPR.Text));
+                    decimal.TryParse(string.Format(this._formatAmt, this.txtAMT_EXPR.Text), out amt_expr);
                 }
                 if (this.rbtnSaveAll.Checked) drFirst["RCV_CHK"] = "T";
                 else drFirst["RCV_CHK"] = "F";
@@ -2646,7 +2646,7 @@ namespace Priratec.Windows.Forms {
                 f.TotalWeight = _weightSum;
                 f.SendMthStr = send_mode;
                 if (!string.IsNullOrEmpty(this.txtAMT_EXPR.Text)) {
-                    amt_off = Convert.ToDecimal(this.txtAMT_EXPR.Text);
+                    decimal.TryParse(this.txtAMT_EXPR.Text, out amt_off);
                 }
                 f.KdPayment = string.Format(_formatAmt, amt_off);
                 f.CounID = this.txtCoun.Text;
@@ -3369,7 +3369,7 @@ namespace Priratec.Windows.Forms {
         #region txt_prdcode_Enter
 
         private void txt_prdcode_Enter(object sender, EventArgs e) {
-            txtCusNoKd.SQLWhere = "1=1";
+            this.txt_prdcode.SQLWhere = "1=1";
             if (txtCusNoKd.Text != "")
                 this.txt_prdcode.SQLWhere = "CUS_NO='" + EscapeQuote(txtCusNoKd.Text) + "'";
         }
