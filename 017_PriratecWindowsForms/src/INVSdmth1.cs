@@ -494,6 +494,8 @@ namespace Priratec.Windows.Forms
             }
             #endregion
 
+            this.txtRem.Text = ADR;
+
             if (SEND_WH != null && SEND_WH != "")
             {
                 DataRow _dr = this.DataAssistant.LocalDataAssistant("__SKIPGROUP__MY_WH").Find(new object[] { SEND_WH });
@@ -507,8 +509,6 @@ namespace Priratec.Windows.Forms
                     this.txtConName.Text = _dr["CON_MAN"].ToString();
                     this.txtCntMan.Text = _dr["CNT_MAN"].ToString();
                     this.txtAdr.Text = _dr["ADR"].ToString();
-
-                    this.txtRem.Text = ADR;
                 }
 
             }          
@@ -589,7 +589,7 @@ namespace Priratec.Windows.Forms
                 {
                     if (!string.IsNullOrEmpty(this.txt4Send_Wh.Text))
                     {
-                        DataRow _dr = this.DataAssistant.LocalDataAssistant("MY_WH").Find(new object[] { this.txt4Send_Wh.Text });
+                        DataRow _dr = this.DataAssistant.LocalDataAssistant("__SKIPGROUP__MY_WH").Find(new object[] { this.txt4Send_Wh.Text });
 
                         if (_dr != null)
                         {
