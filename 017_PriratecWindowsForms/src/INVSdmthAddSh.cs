@@ -165,7 +165,7 @@ namespace Priratec.Windows.Forms
             this.Controls.Add(this.panel1);
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "INVSdmthAddSh";
+            base.Name = "INVSdmthAddSh";
             this.Activated += new System.EventHandler(this.INVSdmthAddSh_Activated);
             this.Load += new System.EventHandler(this.INVSdmthAddSh_Load);
             this.panel1.ResumeLayout(false);
