@@ -282,9 +282,14 @@ namespace Priratec.Windows.Forms
                     {
                         wg_over_if = Convert.ToDecimal(drArr[0]["WG_OVER"]);
                     }
-                    if (!string.IsNullOrEmpty(this.txtTotalWeight.Text))
+                    decimal inputWeight;
+                    if (!string.IsNullOrEmpty(this.txtTotalWeight.Text) && decimal.TryParse(this.txtTotalWeight.Text, out inputWeight))
                     {
-                        TotalWeight = Convert.ToDecimal(this.txtTotalWeight.Text);
+                        TotalWeight = inputWeight;
+                    }
+                    else
+                    {
+                        TotalWeight = 0;
                     }
                     if (TotalWeight > 0)
                     {
@@ -512,6 +517,7 @@ namespace Priratec.Windows.Forms
             this.btnXpOK.Size = new Size(85, 26);
             this.btnXpOK.TabIndex = 6;
             this.btnXpOK.Text = "确定";
+            this.btnXpOK.Click += new EventHandler(this.btnXpOK_Click);
             // 
             // INVSdmthPay
             // 
