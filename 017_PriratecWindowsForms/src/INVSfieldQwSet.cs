@@ -142,18 +142,18 @@ namespace Priratec.Windows.Forms
                 sw.Write("<DefineControl Type=\"TextBox4Button\" > ");
                 sw.WriteLine("<Atrributes>");
 
-                sw.WriteLine("<Add Name=\"TableName\" Value=\"" + this.txtQWTableName.Text + "\" />");
-                sw.WriteLine("<Add Name=\"SelectField\" Value=\"" + this.txtQWSelectField.Text + "\" />");
-                sw.WriteLine("<Add Name=\"ReturnField\" Value=\"" + this.txtQWReturnField.Text + "\" />");
-                sw.WriteLine("<Add Name=\"DisplayField\" Value=\"" + this.txtQWDisplayField.Text + "\" />");
-                sw.WriteLine("<Add Name=\"LocateField\" Value=\"" + this.txtQWLocateField.Text + "\" />");
+                sw.WriteLine("<Add Name=\"TableName\" Value=\"" + EscapeAttr(this.txtQWTableName.Text) + "\" />");
+                sw.WriteLine("<Add Name=\"SelectField\" Value=\"" + EscapeAttr(this.txtQWSelectField.Text) + "\" />");
+                sw.WriteLine("<Add Name=\"ReturnField\" Value=\"" + EscapeAttr(this.txtQWReturnField.Text) + "\" />");
+                sw.WriteLine("<Add Name=\"DisplayField\" Value=\"" + EscapeAttr(this.txtQWDisplayField.Text) + "\" />");
+                sw.WriteLine("<Add Name=\"LocateField\" Value=\"" + EscapeAttr(this.txtQWLocateField.Text) + "\" />");
 
                 if (this.cbQWLocateType.SelectedIndex == 0)
                     sw.WriteLine("<Add Name=\"LocateType\" Value=\"Date\" />");
                 else
                     sw.WriteLine("<Add Name=\"LocateType\" Value=\"String\" />");
                 string sql = this.txtQWSqlContent.Text;
-                sql = sql.Replace("<", "&lt;").Replace(">", "&gt;");
+                sql = EscapeAttr(sql);
                 sw.WriteLine("<Add Name=\"SqlContent\" Value=\"" + sql + "\" />");
                 sw.WriteLine("</Atrributes>");
 
@@ -162,6 +162,11 @@ namespace Priratec.Windows.Forms
             }
 
             return sb.ToString();
+        }
+
+        private static string EscapeAttr(string s)
+        {
+            return (s ?? "").Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;");
         }
 
         private void btnClose_Click(object sender, EventArgs e)
