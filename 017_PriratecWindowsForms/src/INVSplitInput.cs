@@ -702,7 +702,7 @@ namespace Priratec.Windows.Forms
                             newItm[this.BillQTY] = drResults[i]["QTY"];
                             newItm["BAT_NO"] = drResults[i]["BAT_NO"];
                             newItm["PRD_MARK"] = drResults[i]["PRD_MARK"];
-                            if (dt.Columns.Contains("VALID_DD") && this.EditDS.Tables[this.cDataGrid1.TableID].Columns.Contains("VALID_DD") && (drResults[0]["VALID_DD"] != DBNull.Value))
+                            if (dt.Columns.Contains("VALID_DD") && this.EditDS.Tables[this.cDataGrid1.TableID].Columns.Contains("VALID_DD") && (drResults[i]["VALID_DD"] != DBNull.Value))
                             {
                                 newItm["VALID_DD"] = drResults[i]["VALID_DD"];
                             }
@@ -756,7 +756,10 @@ namespace Priratec.Windows.Forms
                 else
                 {
                     count = Convert.ToInt32(this.txtSplitCount.Text.Trim());
-                    this.BindingData();
+                    if (this.EditDS == null)
+                    {
+                        this.BindingData();
+                    }
                     while (count < this.EditDS.Tables[0].Rows.Count)
                     {
                         this.EditDS.Tables[0].Rows.RemoveAt(this.EditDS.Tables[0].Rows.Count - 1);
@@ -1070,7 +1073,7 @@ namespace Priratec.Windows.Forms
                 DisplayFields += "\n" + this.BillQTY;
                 dt.Columns.Add(new DataColumn(this.BillQTY, typeof(decimal)));
 
-                if (!string.IsNullOrEmpty(BilSplitField) && !this.BillDR.Table.Columns.Contains(BillSplitQTY))
+                if (!string.IsNullOrEmpty(BilSplitField) && this.BillDR.Table.Columns.Contains(BillSplitQTY) && !dt.Columns.Contains(BillSplitQTY))
                 {
                     dt.Columns.Add(new DataColumn(BillSplitQTY, typeof(decimal)));
                 }
@@ -1231,7 +1234,7 @@ namespace Priratec.Windows.Forms
                             this.EditDS.Tables[this.BodyTableName].Rows.Add(drCopy);
                         }
                     }
-                    if (!hasFlag)//将源头仓库改成最后仓库
+                    if (!hasFlag && ds.Tables[0].Rows.Count > 0)//将源头仓库改成最后仓库
                     {
                         DataRow[] drs = this.EditDS.Tables[this.BodyTableName].Select(string.Format("{0}='{1}'", this.BillWH, this.BillDR[this.BillWH]));
                         if (drs.Length > 0)
