@@ -160,7 +160,13 @@ namespace Priratec.Windows.Forms
         {
             if (ctbtask_id.Text != ctbtask_id.OldText && !string.IsNullOrEmpty(ctbtask_id.Text))
             {
-                if (!this.DataAssistant.LocalDataAssistant("PHASE").IsExists(sender, new object[]{Convert.ToInt32(ctbtask_id.Text),ctbcas_no.Text }, string.Format("[{0}]{1}", ctbtask_id.Text, ResourceHelper.ResourceManager["ACC.ACCVHED.NOTASK"])))
+                int taskId;
+                if (!int.TryParse(ctbtask_id.Text, out taskId))
+                {
+                    CMessageBox.Show(string.Format("[{0}]{1}", ctbtask_id.Text, ResourceHelper.ResourceManager["ACC.ACCVHED.NOTASK"]));
+                    ctbtask_id.Text = string.Empty;
+                }
+                else if (!this.DataAssistant.LocalDataAssistant("PHASE").IsExists(sender, new object[]{taskId,ctbcas_no.Text }, string.Format("[{0}]{1}", ctbtask_id.Text, ResourceHelper.ResourceManager["ACC.ACCVHED.NOTASK"])))
                 {
                     ctbtask_id.Text = string.Empty;
                 }
