@@ -311,8 +311,8 @@ namespace Priratec.Windows.Forms
                         return nameCon.Text.Replace(";", "','");
                     }
                     // When a level was skipped, the codes at the requested location are collected
-                    // downward from the deepest filled level found by FindIndx.
-                    return getlistIndx(FindIndx().Replace(";", "','"), location);
+                    // downward from the nearest filled ancestor level.
+                    return getlistIndx(nameCon.Text.Replace(";", "','"), location);
                 }
             }
             return "";
@@ -394,6 +394,7 @@ namespace Priratec.Windows.Forms
                 string strCodes = cm.ReturnValue;
                 poiTxt.Text = strCodes;
             }
+            cm.Dispose();
         }
         /// <summary>
         /// 获取当前选中中类类的中类编号
@@ -573,7 +574,9 @@ namespace Priratec.Windows.Forms
                     }
                     else
                     {
-                        strBui.Append(getlistIndx(dr["IDX_NO"].ToString(),location));
+                        string subIndx = getlistIndx(dr["IDX_NO"].ToString(),location);
+                        if (subIndx.Length > 0)
+                            strBui.Append(strBui.Length > 0 ? "','" + subIndx : subIndx);
                     }
                 }
             }
