@@ -443,6 +443,7 @@ namespace Priratec.Windows.Forms
                         { ResourceHelper.ResourceManager["COMMON.HINT.SAVECDTVALUE"],null,new EventHandler(this.SaveConditonValue)}
                 }
             };
+            cms.Closed += (s1, e1) => this.BeginInvoke(new MethodInvoker(cms.Dispose));
             cms.Show(MousePosition);
         }
         #endregion
