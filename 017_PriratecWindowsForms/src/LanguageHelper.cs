@@ -97,7 +97,7 @@ namespace Priratec.Windows.Forms
 
             _supportLanguages = new List<LangInfo>();
 
-            foreach (XmlNode node in xmlDoc.FirstChild.ChildNodes)
+            foreach (XmlNode node in xmlDoc.DocumentElement.ChildNodes)
             {
                 _supportLanguages.Add(new LangInfo(node.Name,
                                                    node.Attributes["LangID"].Value,
