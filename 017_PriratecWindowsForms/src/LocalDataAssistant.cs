@@ -358,7 +358,7 @@ namespace Priratec.Windows.Forms
 			{
 				if(sender is Control)
 				{
-					if(isKeySave)
+					if(isKeySave && m_CommandKey != null)
 					{
 						m_CommandKey.CanSave = false;
 					}
