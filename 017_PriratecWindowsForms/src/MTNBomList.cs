@@ -235,7 +235,7 @@ namespace Priratec.Windows.Forms
                     string childStr = "";
                     if (o.Nodes!=null && o.Nodes.Count>0)
 	                {
-                        childStr = GetAllTag(o.Nodes[0].Name, o.Nodes);
+                        childStr = GetAllTag(o.Name, o.Nodes);
 	                }
                     else
 	                {
@@ -553,6 +553,7 @@ namespace Priratec.Windows.Forms
                 TreeNode theNode = cTreeView1.GetNodeAt(ClickPoing);
                 if (theNode != null)
                 {
+                    cTreeView1.SelectedNode = theNode;
                     switch (theNode.Name)
                     {
                         case "errorUrl":
