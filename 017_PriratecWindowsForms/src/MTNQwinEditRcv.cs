@@ -108,7 +108,7 @@ namespace Priratec.Windows.Forms
             this.DefineSetup.CustomGetDefineData(BasePGM);
             try
             {
-                this.DefineSetup.SetDataGridStyle(BasePGM,(CDataGrid)base.Controls["pnlFill"].Controls["cDataGrid1"],"2");
+                this.DefineSetup.SetDataGridStyle(BasePGM,(CDataGrid)base.Controls["pnlFill"].Controls["cDataGrid_QE"],"2");
             }
             catch
             { }
