@@ -141,7 +141,7 @@ namespace Priratec.Windows.Forms
         /// </summary>
         public  string ReSetCondition()
         {
-            string where = " WHERE MF_POS.OS_ID IN ('" + (OsId ?? "").Replace("'", "''") + "') AND MF_POS.OS_ID='SO'  And (IsNull(MF_POS.CANCEL_ID,'')<>'T') and isnull(MF_POS.CLS_ID,'F')<>'T' and isnull(MF_POS.CHK_MAN,'')<>'' and MF_POS.CLS_DATE is not null AND ISNULL(ISSVS,'F')='T' AND ISNULL(CHK_FX,'F')='F' AND isnull(TF_POS.QTY,0)-isnull(TF_POS.QTY_PRE,0)-isnull(TF_POS.QTY_IC,0)-isnull(TF_POS.QTY_PS,0)-isnull(TF_POS.QTY_RK,0)>0 AND ISNULL(A.QTY,0)>0";
+            string where = " WHERE MF_POS.OS_ID IN ('" + (OsId ?? "").Replace("'", "''") + "')  And (IsNull(MF_POS.CANCEL_ID,'')<>'T') and isnull(MF_POS.CLS_ID,'F')<>'T' and isnull(MF_POS.CHK_MAN,'')<>'' and MF_POS.CLS_DATE is not null AND ISNULL(ISSVS,'F')='T' AND ISNULL(CHK_FX,'F')='F' AND isnull(TF_POS.QTY,0)-isnull(TF_POS.QTY_PRE,0)-isnull(TF_POS.QTY_IC,0)-isnull(TF_POS.QTY_PS,0)-isnull(TF_POS.QTY_RK,0)>0 AND ISNULL(A.QTY,0)>0";
             
             this.CondtionSet = "MF_POS.CUS_NO=Q#CUST1@A\nMF_POS.OS_DD=G#@B\nTF_POS.PRD_NO=Q#PRDT2@B\nMF_POS.OS_NO=Q#MFPOS8@B\nMF_MA.CNT_NO=Q#CONTACT1@B";	
             this.ResourceID = "MTN";
