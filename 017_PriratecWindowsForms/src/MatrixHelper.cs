@@ -340,6 +340,7 @@ namespace Priratec.Windows.Forms
             foreach (DataRow dr in drMatrixs)
             {
                 decimal d = 0;
+                bool first = true;
                 Hashtable htSplit = null;
                 foreach (DataRow drBody in ds.Tables[bodyTableName].Select(matrixItmFieldName + "=" + dr[matrixItmFieldName].ToString(), bodyItmFieldName))
                 {
@@ -348,9 +349,10 @@ namespace Priratec.Windows.Forms
                     {
                         dBody = Convert.ToDecimal(drBody[upFieldName]);
                     }
-                    if (d == 0)
+                    if (first)
                     {
                         d = dBody;
+                        first = false;
                     }
                     if (d != dBody)
                     {
