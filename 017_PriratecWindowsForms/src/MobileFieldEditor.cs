@@ -399,9 +399,9 @@ namespace Priratec.Windows.Forms {
         }
 
         /// <summary>
-        /// Shifts every larger index in the table down by one, then gives the row the table's
-        /// maximum plus one. With 1,2,3,4 and the row at 2, rows 3 and 4 become 2 and 3, the
-        /// maximum is 3 and the row gets 4.
+        /// Takes the table's maximum index, shifts every larger index down by one, then gives the
+        /// row that maximum. With 1,2,3,4 and the row at 2, the maximum is 4, rows 3 and 4 become
+        /// 2 and 3 and the row gets 4.
         /// </summary>
         private void btnBottom_Click(object sender, EventArgs e) {
             CurrencyManager _cm = GetCurrencyManager();
@@ -413,10 +413,11 @@ namespace Priratec.Windows.Forms {
                 return;
             }
             DataRow[] rows = drv.DataView.Table.Select("TABLE_NAME='" + drv["TABLE_NAME"] + "' AND FLD_INDEX>" + drv["FLD_INDEX"].ToString(), "FLD_INDEX");
+            int maxIndex = CommonHelper.Convert2Int(drv.DataView.Table.Compute("MAX(FLD_INDEX)", "TABLE_NAME='" + drv["TABLE_NAME"] + "'"));
             foreach (DataRow dr in rows) {
                 dr["FLD_INDEX"] = Convert.ToInt32(dr["FLD_INDEX"]) - 1;
             }
-            drv["FLD_INDEX"] = CommonHelper.Convert2Int(drv.DataView.Table.Compute("MAX(FLD_INDEX)", "TABLE_NAME='" + drv["TABLE_NAME"] + "'")) + 1;
+            drv["FLD_INDEX"] = maxIndex;
             _cm.EndCurrentEdit();
             this.DoGridSelect(drv);
         }
