@@ -243,7 +243,7 @@ namespace Priratec.Windows.Forms
                 {
                     foreach (DataColumn dc in dsSource.Tables[row["TABLE_NAME_VALUE"].ToString()].Columns)
                     {
-                        if (displayFields.IndexOf(dc.ColumnName) >= 0)
+                        if (Array.IndexOf(displayFields.Split(new char[] { '\n' }), dc.ColumnName) >= 0)
                         {
                             dr = dt.NewRow();
                             dr["TARGET_NAME_VALUE"] = dc.ColumnName;
@@ -330,7 +330,8 @@ namespace Priratec.Windows.Forms
                 this.excelDbDict.Clear();
                 this.cDataGrid2.RefreshDBGrid((((DataGrid)cDataGrid2).DataSource as PriratecDataSet).Clone());
                 this.cDataGrid1.RefreshDBGrid((((DataGrid)cDataGrid1).DataSource as PriratecDataSet).Clone());
-                ThreadPool.QueueUserWorkItem(ExcelRead);
+                this.cbExcelTableName.SelectedIndexChanged -= cbExcelTableName_SelectedIndexChanged;
+                ThreadPool.QueueUserWorkItem(ExcelRead, new object[] { this.txtExcelPath.Text, this.chkFirst.Checked });
             }
         }
 
@@ -367,6 +368,10 @@ namespace Priratec.Windows.Forms
 
         private void cCheckBox2_CheckedChanged(object sender, EventArgs e)
         {
+            if (sender == this.cbConvertDate)
+            {
+                return;
+            }
 
             if (this.BindingContext[((DataGrid)cDataGrid2).DataSource, this.cDataGrid2.DataMember].Count > 0)
             {
@@ -439,21 +444,26 @@ namespace Priratec.Windows.Forms
         /// </summary>
         private void ExcelRead(object obj)
         {
+            object[] args = (object[])obj;
+            string excelPath = (string)args[0];
+            bool firstIsHead = (bool)args[1];
             Excel.Application excelApp = new Excel.ApplicationClass();
-            Excel.Workbook excelBook = excelApp.Workbooks.Add(this.txtExcelPath.Text);
-            this.cbExcelTableName.SelectedIndexChanged -= cbExcelTableName_SelectedIndexChanged;
+            Excel.Workbook excelBook = null;
+            DataTable dt = CreateBindTable("WorkSheet", "EXCEL");
+            List<DataTable> lstTable = new List<DataTable>();
+            string readError = null;
             try
             {
+                excelBook = excelApp.Workbooks.Add(excelPath);
                 Excel.Sheets workSheet = excelBook.Worksheets;
                 int row = 0;
                 string cellText = "";
-                DataTable dt = CreateBindTable("WorkSheet", "EXCEL");
                 for (int i = 1; i <= workSheet.Count; i++)//遍历出EXCEL中所有的表
                 {
                     Excel.Worksheet worksheet = workSheet.get_Item(i) as Excel.Worksheet;
                     DataTable table = CreateWorkSheetTable(worksheet.Name);
                     dt.LoadDataRow(new object[] { worksheet.Name, worksheet.Name }, false);
-                    if (this.chkFirst.Checked)
+                    if (firstIsHead)
                     {
                         row = 1;
                     }
@@ -470,22 +480,33 @@ namespace Priratec.Windows.Forms
                         }
                         table.LoadDataRow(new object[] { ExcelHelper.GetIndexChar(col), cellText, "" }, false);
                     }
-                    lstExcelTable.Add(table);//保存所有的EXCELSHEET表
+                    lstTable.Add(table);//保存所有的EXCELSHEET表
                 }
-                this.cbExcelTableName.DataSource = dt;
-                this.cbExcelTableName.DisplayMember = "EXCEL_NAME";
-                this.cbExcelTableName.ValueMember = "EXCEL_NAME_VALUE";
             }
             catch (Exception e)
             {
-                CMessageBox.Show(ResourceHelper.ResourceManager["INV.EXCEL.P6"] + "\r\n" + e.Message);
+                readError = ResourceHelper.ResourceManager["INV.EXCEL.P6"] + "\r\n" + e.Message;
             }
             finally
             {
                 excelApp.Workbooks.Close();
                 excelBook = null;
                 CloseExcel(excelApp);
-                BeginInvoke(new MethodInvoker(BindDataGrid1));
+                BeginInvoke(new MethodInvoker(delegate
+                {
+                    if (readError != null)
+                    {
+                        CMessageBox.Show(readError);
+                    }
+                    lstExcelTable.AddRange(lstTable);
+                    if (readError == null)
+                    {
+                        this.cbExcelTableName.DataSource = dt;
+                        this.cbExcelTableName.DisplayMember = "EXCEL_NAME";
+                        this.cbExcelTableName.ValueMember = "EXCEL_NAME_VALUE";
+                    }
+                    BindDataGrid1();
+                }));
             }
         }
 
@@ -502,9 +523,10 @@ namespace Priratec.Windows.Forms
             PriratecDataSet tempDs = this.dsSource.Clone();
             PriratecDataSet tempErrorDs = this.dsError.Clone();
             Excel.Application excelApp = new Excel.ApplicationClass();
-            Excel.Workbook excelBook = excelApp.Workbooks.Add(this.txtExcelPath.Text);
+            Excel.Workbook excelBook = null;
             try
             {
+                excelBook = excelApp.Workbooks.Add(this.txtExcelPath.Text);
                 Excel.Sheets worksheets = excelBook.Worksheets;//根据名称取出单个表
                 Dictionary<string, Excel.Worksheet> dict = new Dictionary<string, Excel.Worksheet>();
                 for (int i = 1; i <= worksheets.Count; i++)
