@@ -333,8 +333,8 @@ namespace Priratec.Windows.Forms
                 MyMonth = MyMonth + PreDD2;
                 if (MyMonth > 12)
                 {//超一年回算
-                    MyYear = MyYear + MyMonth / 12;
-                    MyMonth = MyMonth % 12;
+                    MyYear = MyYear + (MyMonth - 1) / 12;
+                    MyMonth = (MyMonth - 1) % 12 + 1;
                 }
                 if (PreDD3 == 30 || PreDD3 == 31)
                 {
@@ -354,6 +354,7 @@ namespace Priratec.Windows.Forms
                 }
                 catch
                 {
+                    return false;
                 }
             }
             else
@@ -443,7 +444,7 @@ namespace Priratec.Windows.Forms
         {
             AYear = dttime.Year;
             AWeekOfYear = WeekOfYear(dttime);
-            ADayOfWeek = (int)dttime.DayOfWeek;
+            ADayOfWeek = dttime.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)dttime.DayOfWeek;
 
             return true;
         }
@@ -531,7 +532,8 @@ namespace Priratec.Windows.Forms
         {
             DateTime result;
 
-            TryEncodeDateWeek(AYear, AWeekOfYear, ADayOfWeek, out result);
+            if (!TryEncodeDateWeek(AYear, AWeekOfYear, ADayOfWeek, out result))
+                throw new ArgumentOutOfRangeException("ADayOfWeek");
             return result;
         }
 
