@@ -265,8 +265,8 @@ namespace Priratec.Windows.Forms
             //比較衞位數是否一樣--是否需要取大小
             decimal temp = Convert.ToDecimal(string.Format("{0:F" + Convert.ToString((ut1point + 1)) + "}", value));
             //依估點數取一位數
-            int n = 10;
-            for (int i = 1; i < ut1point; i++)
+            int n = 1;
+            for (int i = 0; i < ut1point; i++)
             {
                 n = n * 10;
             }
