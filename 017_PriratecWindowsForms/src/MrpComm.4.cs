@@ -192,7 +192,8 @@ namespace Priratec.Windows.Forms
                 dataRow2["ISUNITOFUP_DEF"].ToString().Equals("T");
                 if (((DataSet)(object)dataSet).Tables.Count > 1)
                 {
-                    Qty_DZList = ((DataSet)(object)dataSet).Tables[1];
+                    Qty_DZList?.Clear();
+                    Qty_DZList?.Merge(((DataSet)(object)dataSet).Tables[1]);
                 }
 
                 if (Up_Rtn > 0.0m || Dis_Rtn > 0.0m)
@@ -277,7 +278,8 @@ namespace Priratec.Windows.Forms
                 Dis_Rtn = Convert2Decimal(dataRow2["DIS_CNT"]);
                 if (((DataSet)(object)dataSet).Tables.Count > 1)
                 {
-                    Qty_DZList = ((DataSet)(object)dataSet).Tables[1];
+                    Qty_DZList?.Clear();
+                    Qty_DZList?.Merge(((DataSet)(object)dataSet).Tables[1]);
                 }
 
                 if (Up_Rtn > 0.0m || Dis_Rtn > 0.0m)
