@@ -125,8 +125,8 @@ namespace Priratec.Windows.Forms
             decimal Ass_N1 = N1;
             if (Ass_N1 <= 0 || Ass_M1 <= 0)
             {
-                Ass_M1 = M1;
-                Ass_N1 = N1;
+                Ass_M1 = M;
+                Ass_N1 = N;
             }
             ClearTVirtual(out BomRec);
             if (rBIL_NO.Length == 0)
@@ -251,6 +251,7 @@ namespace Priratec.Windows.Forms
                                 vdr["PRD_MARK_RENRAFEN"] = BomRec.PRD_MARK;
                                 vdr["ID_NO"] = BomRec.ID_NO;
                                 TransTemp.Rows.Add(vdr);
+                                INSERTVIRPRD(vdr);
                             }
                         }
                         finally
@@ -579,8 +580,8 @@ namespace Priratec.Windows.Forms
                     if (dr.Table.Columns.Contains("QTY1_LOST"))
                         if (dr.Table.Columns.Contains("UP_QTY1_LOST"))
                             if (dr.Table.Columns.Contains("UP_LOST"))
-                                if (Convert2Decimal(dr["QTY1_LOST"]) != 0)
-                                    dr["UP_QTY1_LOST"] = (object)((Convert2Decimal(dr["UP_LOST"]) * Convert2Decimal(dr["QTY"])) / Convert2Decimal(dr["QTY1"]));
+                                if (Convert2Decimal(dr["QTY1_LOST"]) != 0 && dr.Table.Columns.Contains("QTY_LOST"))
+                                    dr["UP_QTY1_LOST"] = (object)((Convert2Decimal(dr["UP_LOST"]) * Convert2Decimal(dr["QTY_LOST"])) / Convert2Decimal(dr["QTY1_LOST"]));
                     if (dr.Table.Columns.Contains("PRD_NO"))
                     {
                         if (dr.Table.Columns.Contains("AMT_DIS_CNT"))
@@ -794,6 +795,7 @@ namespace Priratec.Windows.Forms
             {
                 index = n - 1;
             }
+            rows[index][Amtn_NetFldName] = Convert2Decimal(rows[index][Amtn_NetFldName]) + nNewNetAmtn;
             rows[index][TaxFldName] = Convert2Decimal(rows[index][TaxFldName]) + nByTaxID_anst_Net;
         }
         /// <summary>
