@@ -539,7 +539,7 @@ namespace Priratec.Windows.Forms
 			}
 			else
 			{
-				num = MrpComm.CalcUPForBat(rBAT_NO, rWH, rPRD_NO, rPRD_MARK, rUNIT, false);
+				num = MrpComm.CalcUPForBat(rBAT_NO, rWH, rPRD_NO, rPRD_MARK, rUNIT, IsIFRS);
 				CST_STD_ML = num;
 			}
 			return num;
@@ -559,7 +559,7 @@ namespace Priratec.Windows.Forms
 			}
 			else
 			{
-				num = MrpComm.CalcUPForBat(rBAT_NO, rWH, rPRD_NO, rPRD_MARK, rUNIT, false);
+				num = MrpComm.CalcUPForBat(rBAT_NO, rWH, rPRD_NO, rPRD_MARK, rUNIT, IsIFRS);
 				CST_STD_ML = num;
 			}
 			return num;
