@@ -52,7 +52,7 @@ namespace Priratec.Windows.Forms
                         pResult = QTY_MIN;
                         //客戶MOQ和件數數量中取最大值
                         pResult = GetMaxFromMin_Low(pResult, rQty, QTY_LOW);
-                        pResult = ReCalcQTY(rPRD_NO, rUnit, "1", pResult);
+                        pResult = ReCalcQTY(rPRD_NO, "1", rUnit, pResult);
                         //將客戶設定件數轉換到1號單位
                         QTY_LOW = ReCalcQTY(rPRD_NO, pUnit_LOW, "1", QTY_LOW);
 
@@ -130,7 +130,7 @@ namespace Priratec.Windows.Forms
                     {
                         pResult = ReCalcQTY(rPRD_NO, rUnit, "1", QTY_MIN);
                         pResult = GetMaxFromMin_Low(pResult, rQty, QTY_LOW);
-                        pResult = ReCalcQTY(rPRD_NO, "1", rUnit, QTY_LOW);
+                        pResult = ReCalcQTY(rPRD_NO, "1", rUnit, pResult);
                         rQty_2 = ReCalcQTY(rPRD_NO, "1", rUnit, QTY_LOW);
                     }
                     else
@@ -813,6 +813,7 @@ namespace Priratec.Windows.Forms
 
             }
             sender = CMultiSelectForm.ReturnValue;
+            CMultiSelectForm.Dispose();
         }
 
         public static void SelectConditionClick(ref string sender, System.Data.DataTable Source, string Code, string Name)
@@ -863,6 +864,7 @@ namespace Priratec.Windows.Forms
 
             }
             sender = CMultiSelectForm.ReturnValue;
+            CMultiSelectForm.Dispose();
         }
 
         public static void SelectConditionClickRowArr(object sender, System.Data.DataRow[] Source, string Code, string Name)
@@ -913,6 +915,7 @@ namespace Priratec.Windows.Forms
                 }
                 sender = CMultiSelectForm.ReturnValue;
             }
+            CMultiSelectForm.Dispose();
         }
 
         public static void SelectConditionClick(object sender, System.Data.DataTable Source, string Code, string Name)
@@ -964,6 +967,7 @@ namespace Priratec.Windows.Forms
                 }
                 sender = CMultiSelectForm.ReturnValue;
             }
+            CMultiSelectForm.Dispose();
         }
     }
 }
