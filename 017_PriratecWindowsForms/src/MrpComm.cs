@@ -169,7 +169,7 @@ namespace Priratec.Windows.Forms
             _oParam.Add("CalcEndOrStaDD", "");
             _oParam.Add("PRD_NO", rPRD_NO);
             _oParam.Add("ID_NO", rID_NO);
-            _oParam.Add("ID", "STA");
+            _oParam.Add("ID", ID);
             _oParam.Add("DEP", rDEP);
             _oParam.Add("TBLID", TblID);
             _oParam.Add("QTY", rQTY);
@@ -464,7 +464,7 @@ namespace Priratec.Windows.Forms
                         rNM0["TIME_CNT"] = Unit_Time(_QTY * Convert2Decimal(_ZC["UT_TIME"]) + Convert2Decimal(_ZC["UT_WAIT"]), _ZC["TIME_UNIT"].ToString(), Priratec.Global.CompHelper.Information.CompanyInfo.TIME_TYPE);
                         //9.0.1版
 
-                        if (STA_DD > Convert.ToDateTime(rMO["STA_DD"]))
+                        if (STA_DD < Convert.ToDateTime(rMO["STA_DD"]))
                         {
                             rNM0["STA_DD"] = Convert.ToDateTime(rMO["STA_DD"]);
                         }
@@ -581,7 +581,7 @@ namespace Priratec.Windows.Forms
                             rNM0["TW_DD"] = Convert.ToDateTime(_ZC["STA_DD"]).Date;
                         }
                         //STA_DD
-                        if (STA_DD > Convert.ToDateTime(rMO["STA_DD"]))
+                        if (STA_DD < Convert.ToDateTime(rMO["STA_DD"]))
                         {
                             rNM0["STA_DD"] = Convert.ToDateTime(rMO["STA_DD"]);
                         }
@@ -688,7 +688,10 @@ namespace Priratec.Windows.Forms
                             if (GetUPFromUpOrder(ChkUpOrder, rNM0["BIL_TYPE"].ToString(), rNM0["CUS_NO"].ToString(), rNM0["CUR_ID"].ToString(), rNM0["MRP_NO"].ToString(), rNM0["PRD_MARK"].ToString(), rNM0["ZC_NO"].ToString(), rNM0["UNIT"].ToString(), "", rNM0["ID_NO"].ToString(), "", Convert2Decimal(rNM0["QTY"]), MrpConvert.AsDatetime(rNM0["TW_DD"]), out UP))
                             {
                                 rNM0["UP"] = UP;
-                                rNM0["UP_QTY1"] = UP * Convert2Decimal(rNM0["QTY"]) / Convert2Decimal(rNM0["QTY1"]);
+                                if (Convert2Decimal(rNM0["QTY1"]) != 0)
+                                {
+                                    rNM0["UP_QTY1"] = UP * Convert2Decimal(rNM0["QTY"]) / Convert2Decimal(rNM0["QTY1"]);
+                                }
                             }
                         }
 
