@@ -127,7 +127,8 @@ namespace Priratec.Windows.Forms
             if (fldName.ToUpper().Contains("TASK_ID")) //這個起名很差
             {
                 int result;
-                if (!int.TryParse(strBegin, out result) || !int.TryParse(strEnd, out result))
+                if ((!string.IsNullOrEmpty(strBegin) && !int.TryParse(strBegin, out result)) ||
+                    (!string.IsNullOrEmpty(strEnd) && !int.TryParse(strEnd, out result)))
                 {
                     return " AND (1=2) ";
                 }
@@ -421,7 +422,7 @@ namespace Priratec.Windows.Forms
 
             string[] prdchg = rPrd_Renrafen.Split(new Char[] { ';' });
             RtoArr = rRenrafen_Rto.Split(new char[] { ';' });
-            if (RtoArr.Length == 0)
+            if (rRenrafen_Rto.Length == 0)
             {
                 RtoArr = new string[1];
                 RtoArr[0] = "1,1";
@@ -452,7 +453,7 @@ namespace Priratec.Windows.Forms
                 string[] chgrto = renrafenRtoString.Split(new char[] { ';' });
                 for (int i = 0; i < prdchg.Length; i++)   
                 {
-                    string[] chrtoArr = chgrto[i].Split(new char[] { ',' });
+                    string[] chrtoArr = chgrto[chgrto.Length == 1 ? 0 : i].Split(new char[] { ',' });
                     decimal value = (Convert2Decimal(chrtoArr[0]) / Convert2Decimal(chrtoArr[1]));
                     result.Add(prdchg[i], value);
                 }
