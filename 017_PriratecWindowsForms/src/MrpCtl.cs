@@ -95,13 +95,13 @@ namespace Priratec.Windows.Forms
                 {
                     P++;  // 小数点计数器
                 }
-                else if (!Char.IsNumber(c))
+                else if (c < '0' || c > '9')
                 {
                     result = false;
                     break;
                 }
             }
-            if (P > 1)
+            if (P > 1 || P == SForChk.Length)
             {
                 result = false;
             }
@@ -140,7 +140,7 @@ namespace Priratec.Windows.Forms
                 return result;
             }
 
-            if (Convert.ToDecimal(CRTO[0]) <= 0 && Convert.ToDecimal(CRTO[1]) <= 0)
+            if (Convert.ToDecimal(CRTO[0]) <= 0 || Convert.ToDecimal(CRTO[1]) <= 0)
             {
                 result = false;
                 return result;
@@ -230,9 +230,9 @@ namespace Priratec.Windows.Forms
         /// <returns>有返回true</returns>
         public static bool CheckID_NOFromBOM(string rId_NO, string Tablename, params bool[] ChkSH)
         {
-            bool result = true;
+            bool result = false;
             bool rowIDNOCount = new DataAssistant().LocalDataAssistant(Tablename).Select("BOM_NO='" + rId_NO + "'").Length > 0;
-            if (rowIDNOCount && ChkSH[0])
+            if (rowIDNOCount && ChkSH.Length > 0 && ChkSH[0])
             {
                 // 检查BOM单是否审核.
                 if (string.IsNullOrEmpty(new DataAssistant().LocalDataAssistant(Tablename).Select("BOM_NO='" + rId_NO + "'")[0]["CHK_MAN"].ToString()))
