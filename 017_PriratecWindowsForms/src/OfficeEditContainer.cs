@@ -64,6 +64,7 @@ namespace Priratec.Windows.Forms
             if (!String.IsNullOrEmpty(_fileType))
             {
                 DownLoadServerFile();
+                if (_filePath == null) return;
 
                 _editor = new OfficeEditForm();
                 _editor.ShowUnLockButton = Priratec.PropertyDataHelper.IsCompBoss();
@@ -101,6 +102,7 @@ namespace Priratec.Windows.Forms
 
 
                 _editor.ShowDialog();
+                _editor.Dispose();
             }
         }
 
@@ -241,6 +243,7 @@ namespace Priratec.Windows.Forms
             _fileName = ds.Tables[0].Rows[0]["FILE_NAME"].ToString();
             _fileSize = Convert.ToInt32(ds.Tables[0].Rows[0]["FILE_SIZE"]);
 
+            _modifyDd = DateTime.MinValue;
             if (!string.IsNullOrEmpty(ds.Tables[0].Rows[0]["MODIFY_DD"].ToString()))
             {
                 _modifyDd = Convert.ToDateTime(ds.Tables[0].Rows[0]["MODIFY_DD"]);
@@ -323,19 +326,20 @@ namespace Priratec.Windows.Forms
                 catch
                 {
                     wes = null;
-                    re.Abort();
+                    if (re != null) re.Abort();
                     re = null;
                     GC.Collect();
                     if (timeOut.AddSeconds(5) < DateTime.Now) throw;
                 }
             }
 
-            FileStream fileStream = new FileStream(_filePath, System.IO.FileMode.CreateNew);
-            Stream str = wes.GetResponseStream();
-            BinaryWriter bw = new BinaryWriter(fileStream);
-            BinaryReader br = new BinaryReader(str);
+            using (wes)
+            using (FileStream fileStream = new FileStream(_filePath, System.IO.FileMode.CreateNew))
+            using (Stream str = wes.GetResponseStream())
             using (PlanForm form = new PlanForm())
             {
+                BinaryWriter bw = new BinaryWriter(fileStream);
+                BinaryReader br = new BinaryReader(str);
                 form.Group2.Visible = false;
                 form.Group1.Text = Global.ResourceHelper.ResourceManager["KM.KM.DOWNLOADING"] + "[" + _fileName + "]";
                 form.ProgressBar1.Minimum = 0;
@@ -370,6 +374,7 @@ namespace Priratec.Windows.Forms
                 re.Abort();
                 re = null;
                 GC.Collect();
+                if (form.Cancel) _filePath = null;
             }
         }
 
