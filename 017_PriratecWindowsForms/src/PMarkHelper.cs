@@ -379,7 +379,7 @@ namespace Priratec.Windows.Forms
 
                 if (dr.RowState != DataRowState.Deleted)
                 {
-                    DataRow drPrdt = new DataAssistant().LocalDataAssistant("PRDT").Find(dr["PRD_NO"]);
+                    DataRow drPrdt = dr.Table.Columns.Contains("PRD_NO") ? new DataAssistant().LocalDataAssistant("PRDT").Find(dr["PRD_NO"]) : null;
                     if (drPrdt != null && drPrdt["TPL_NO"].ToString() != "002")
                     {
                         return false;
@@ -931,7 +931,7 @@ namespace Priratec.Windows.Forms
 
         private static void UpdateDrPrd_Mark(DataRow dr, string pmarkName)
         {
-            if (ContainPMarkFields(dr) && RunBySubsection())
+            if (ContainPMarkFields(dr, pmarkName) && RunBySubsection())
             {
                 if (dr.RowState != DataRowState.Deleted)
                 {
@@ -1009,13 +1009,13 @@ namespace Priratec.Windows.Forms
                 for (int i = 0; i < al.Count; i++)
                 {
                     DataTable dt = (DataTable)al[i];
-                    if (ContainPMarkFields(dt) && RunBySubsection())
+                    if (ContainPMarkFields(dt, pmarkName) && RunBySubsection())
                     {
                         foreach (DataRow dr in dt.Rows)
                         {
                             if (dr.RowState != DataRowState.Deleted)
                             {
-                                string prdMark = GetPrd_Mark(dr);
+                                string prdMark = GetPrd_Mark(dr, pmarkName);
                                 if (!dr[pmarkName].ToString().Equals(prdMark))
                                 {
                                     dr[pmarkName] = prdMark;
@@ -2602,6 +2602,7 @@ namespace Priratec.Windows.Forms
                             }
 
                             string markName = drs[i]["FLDNAME"].ToString().ToUpper() + fldnamePlus;
+                            string fldName = drs[i]["FLDNAME"].ToString().ToUpper();
 
                             if (drTf.Table.Columns.Contains(markName))
                             {
@@ -2613,22 +2614,22 @@ namespace Priratec.Windows.Forms
                                 {
                                     case "0"://整体分段 不需要产品编号
                                         sqlType = "PMARK_DSC";
-                                        sql = string.Format(" FLDNAME= '{0}' AND  CHK_DFT = 'T' ", markName);
+                                        sql = string.Format(" FLDNAME= '{0}' AND  CHK_DFT = 'T' ", fldName);
                                         break;
 
                                     case "1"://产品分段 需要产品编号
                                         sqlType = "PMARK_DSC1";
-                                        sql = string.Format(" FLDNAME= '{0}' AND PRD_NO = '{1}' AND  CHK_DFT = 'T' ", markName, prd_no);
+                                        sql = string.Format(" FLDNAME= '{0}' AND PRD_NO = '{1}' AND  CHK_DFT = 'T' ", fldName, prd_no);
 
                                         break;
                                     case "2":
                                         sqlType = "PMARK_DSC2";
-                                        sql = string.Format("  FLDNAME= '{0}' AND IDX1 = '{1}' AND  CHK_DFT = 'T' ", markName, drPrdt["IDX1"].ToString());
+                                        sql = string.Format("  FLDNAME= '{0}' AND IDX1 = '{1}' AND  CHK_DFT = 'T' ", fldName, drPrdt["IDX1"].ToString());
                                         break;
 
                                     case "3":
                                         string idx = drPrdt["IDX1"].ToString();
-                                        DataRow[] rows = new DataAssistant().LocalDataAssistant("PMARK_DSC2").Select("FLDNAME='" + markName + "' AND IDX1='" + idx + "'");
+                                        DataRow[] rows = new DataAssistant().LocalDataAssistant("PMARK_DSC2").Select("FLDNAME='" + fldName + "' AND IDX1='" + idx + "'");
                                         while (rows.Length == 0)
                                         {
                                             DataRow tehRow = new DataAssistant().LocalDataAssistant("INDX").Find(idx);
@@ -2637,13 +2638,13 @@ namespace Priratec.Windows.Forms
                                                 break;
                                             }
                                             idx = tehRow["IDX_UP"].ToString();
-                                            rows = new DataAssistant().LocalDataAssistant("PMARK_DSC2").Select("FLDNAME='" + markName + "' AND IDX1='" + idx + "'");
+                                            rows = new DataAssistant().LocalDataAssistant("PMARK_DSC2").Select("FLDNAME='" + fldName + "' AND IDX1='" + idx + "'");
 
                                         }
                                         if (rows.Length > 0)
                                         {
                                             sqlType = "PMARK_DSC2";
-                                            sql = string.Format(" FLDNAME= '{0}' AND IDX1 = '{1}' AND  CHK_DFT = 'T' ", markName, idx);
+                                            sql = string.Format(" FLDNAME= '{0}' AND IDX1 = '{1}' AND  CHK_DFT = 'T' ", fldName, idx);
                                         }
                                         break;
                                     default:
