@@ -327,7 +327,7 @@ namespace Priratec.Windows.Forms
 
             foreach (DataRow dr in dt.Select())
             {
-                if (dr["DZ_ITMS"].ToString().IndexOf("," + keyItm) >= 0)
+                if ((dr["DZ_ITMS"].ToString() + ",").IndexOf("," + keyItm + ",") >= 0)
                 {
                     if (!string.IsNullOrEmpty(dr["TEMP_DZ_INFO"].ToString()))
                     {
@@ -338,7 +338,7 @@ namespace Priratec.Windows.Forms
                         lstDzDel.Add(dr);
                     }
                 }
-                if (dr["GY_DZ_ITMS"].ToString().IndexOf("," + keyItm) >= 0)
+                if ((dr["GY_DZ_ITMS"].ToString() + ",").IndexOf("," + keyItm + ",") >= 0)
                 {
                     if (!string.IsNullOrEmpty(dr["TEMP_DZ_INFO"].ToString()))
                     {
@@ -352,11 +352,11 @@ namespace Priratec.Windows.Forms
             }
             foreach (DataRow dr in dtDzTemp.Select())
             {
-                if (dr["DZ_ITMS"].ToString().IndexOf("," + keyItm) >= 0)
+                if ((dr["DZ_ITMS"].ToString() + ",").IndexOf("," + keyItm + ",") >= 0)
                 {
                     lstDzDel.Add(dr);
                 }
-                if (dr["GY_DZ_ITMS"].ToString().IndexOf("," + keyItm) >= 0)
+                if ((dr["GY_DZ_ITMS"].ToString() + ",").IndexOf("," + keyItm + ",") >= 0)
                 {
                     lstGyDzDel.Add(dr);
                 }
@@ -1460,7 +1460,7 @@ namespace Priratec.Windows.Forms
                     Object maxItm = dtDzTemp.Compute("MAX(PRE_ITM)", "");
                     if (maxItm != null && maxItm != DBNull.Value)
                     {
-                        preItm = Convert.ToInt32(maxItm);
+                        preItm = Convert.ToInt32(maxItm) + 1;
                     }
                     DataRow drTemp = dtDzTemp.NewRow();
                     drTemp["PRE_ITM"] = preItm;
@@ -1488,7 +1488,7 @@ namespace Priratec.Windows.Forms
             string dep = parameters["DEP"].ToString();
             string cardCls = "";
             LocalDataAssistant lda = new DataAssistant().LocalDataAssistant("POSCARD");
-            DataRow poscard = lda.Find(new object[] { parameters["CARD_NO"] });
+            DataRow poscard = parameters.ContainsKey("CARD_NO") ? lda.Find(new object[] { parameters["CARD_NO"] }) : null;
             if (poscard != null)
             {
                 cardCls = poscard["CARD_CLS"].ToString();
@@ -1885,6 +1885,10 @@ namespace Priratec.Windows.Forms
                                                 allAmt = false;
                                                 continue;
                                             }
+                                            if (QTY == 0)
+                                            {
+                                                continue;
+                                            }
                                             if (double1 == -1)
                                             {
                                                 double1 = (int)(qtyTemp / QTY);
@@ -2271,6 +2275,8 @@ namespace Priratec.Windows.Forms
             // 清空temp数据
 
             CGuageForm frmGauge = new CGuageForm("正在获取促销信息...");
+            try
+            {
             if (dtDzTemp != null)
             {
                 dtDzTemp.Clear();
@@ -2596,6 +2602,10 @@ namespace Priratec.Windows.Forms
                                     allAmt = false;
                                     continue;
                                 }
+                                if (QTY == 0)
+                                {
+                                    continue;
+                                }
                                 if (double1 == -1)
                                 {
                                     double1 = (int)(qtyTemp1 / QTY);
@@ -2779,6 +2789,11 @@ namespace Priratec.Windows.Forms
                     }
                     this.cDataGrid.ResetIncrementValue();
                 }
+            }
+            }
+            finally
+            {
+                frmGauge.Dispose();
             }
         }
 
