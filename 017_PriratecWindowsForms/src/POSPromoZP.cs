@@ -382,7 +382,7 @@ namespace Priratec.Windows.Forms
                     break;
             }
             string str7 = "";
-            if (str != "A5")
+            if ((str != "A5") && (str != "H5"))
             {
                 str7 = " AND ITM1='" + num + "'";
             }
