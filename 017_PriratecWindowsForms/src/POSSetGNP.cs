@@ -186,7 +186,7 @@ namespace Priratec.Windows.Forms
                     this.SetRow(fieldName, "");
                     if (funType == "RS")
                     {
-                        this.SetRow("GRP_NO", "");
+                        this.SetRow("RS_NO", "");
                     }
                     else if (funType == "MB")
                     {
@@ -198,11 +198,14 @@ namespace Priratec.Windows.Forms
                     }
                     else
                     {
-                        this.SetRow(fieldPrefix + "_GRP_NO", "");
+                        this.SetRow(fieldPrefix + "_NO", "");
                     }
                 }
             }
-            this.oCallBackHdl.Invoke("SUM_TOTAL", null);
+            if (this.oCallBackHdl != null)
+            {
+                this.oCallBackHdl.Invoke("SUM_TOTAL", null);
+            }
             base.DialogResult = DialogResult.OK;
         }
 
