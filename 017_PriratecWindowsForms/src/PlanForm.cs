@@ -102,7 +102,7 @@ namespace Priratec.Windows.Forms
 
             // Halves the height each time the group is hidden, e.g. 200 becomes 100. Showing the
             // group again does not restore it.
-            if (!this.Group1.Visible)
+            if (!this.Group1.Visible && this.Visible)
             {
                 this.Height = this.Height / 2;
                 this.Group2.Dock = DockStyle.Fill;
@@ -111,7 +111,7 @@ namespace Priratec.Windows.Forms
 
         private void Group2_VisibleChanged(object sender, EventArgs e)
         {
-            if (!this.Group2.Visible)
+            if (!this.Group2.Visible && this.Visible)
             {
                 this.Height = this.Height / 2;
                 this.Group1.Dock = DockStyle.Fill;
