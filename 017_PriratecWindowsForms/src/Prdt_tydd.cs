@@ -222,7 +222,7 @@ namespace Priratec.Windows.Forms
         private void cdbkey1_CmdBeforeSave(object sender, Priratec.Windows.Forms.CKeyEventArgs e)
         {
             DataRow[] drs;
-            foreach (DataRow dr in this.cdbkey1.EditDataSet.Tables["PRD_NOUSE_DD"].GetChanges().Rows)
+            foreach (DataRow dr in this.cdbkey1.EditDataSet.Tables["PRD_NOUSE_DD"].Select("", "", DataViewRowState.Added | DataViewRowState.ModifiedCurrent))
             {
                 if (dr.RowState != DataRowState.Deleted)
                 {
