@@ -115,10 +115,12 @@ namespace Priratec.Windows.Forms
                     if (this.TypeId == "4")
                     {
                         pViewShowFrm.arViewer.LoadDocument(this.PrintSessionDocV9);
+                        this.PrintSessionDocV9.Printer.EndPrint += pEndPrintEvent;
                     }
                     else
                     {
                         pViewShowFrm.arViewer.LoadDocument(this.PrintPageDocV9);
+                        this.PrintPageDocV9.Printer.EndPrint += pEndPrintEvent;
                     }
                 }
             }

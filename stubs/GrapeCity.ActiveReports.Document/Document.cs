@@ -21,6 +21,15 @@ namespace GrapeCity.ActiveReports.Document.Section
     {
         public string PrinterName { get; set; } = "";
 
+        // Raised when a print of the document has ended.
+        public event System.Drawing.Printing.PrintEventHandler EndPrint;
+
+        internal void OnEndPrint(object sender, System.Drawing.Printing.PrintEventArgs e)
+        {
+            if (this.EndPrint != null)
+                this.EndPrint(sender, e);
+        }
+
         public System.Drawing.Printing.PrinterSettings PrinterSettings { get; } = new System.Drawing.Printing.PrinterSettings();
 
         private System.Drawing.Printing.PaperSize paperSize = new System.Drawing.Printing.PaperSize("A4", 827, 1169);

@@ -42,6 +42,7 @@ namespace GrapeCity.ActiveReports
                     page++;
                     e.HasMorePages = page < pages.Count;
                 };
+                doc.EndPrint += printer.OnEndPrint;
                 doc.Print();
             }
             return true;
