@@ -92,7 +92,7 @@ namespace Priratec.Windows.Forms
             // 判斷是否有此修改權力
             bool ret = false;
 
-            if (ctrlList != null && ctrlList.Count > 0)
+            if (ctrlList != null)
             {
                 Control[] ctrls = new Control[ctrlList.Count];
 
