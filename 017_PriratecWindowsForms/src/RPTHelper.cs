@@ -117,7 +117,9 @@ namespace Priratec.Windows.Forms
             bool firstRow = true;
             //标记主键是否相同。
             bool repetitionRow = false;
-            foreach (DataRow dataRow in originalData.Tables[dataMember].Rows)
+            DataRow[] rows = new DataRow[originalData.Tables[dataMember].Rows.Count];
+            originalData.Tables[dataMember].Rows.CopyTo(rows, 0);
+            foreach (DataRow dataRow in rows)
             {
                 if (firstRow)
                 {
@@ -252,7 +254,7 @@ namespace Priratec.Windows.Forms
                 int mis_month = Convert.ToInt32(pFinancialDate.Substring(0, 2));
                 int mis_day = Convert.ToInt32(pFinancialDate.Substring(2, 2));
                 endFinancialDate = originalData.AddMonths(1 - mis_month).AddDays(1 - mis_day);
-                DateTime tmpDate = new DateTime(originalData.Year, mis_month, 1);
+                DateTime tmpDate = new DateTime(originalData.Year, mis_month, mis_day);
                 if ((tmpDate).CompareTo(originalData) > 0)
                 {//小于输入当前时间说明不跨年了，大于则应该向前一年找
                     tmpDate = tmpDate.AddYears(-1);
@@ -284,7 +286,7 @@ namespace Priratec.Windows.Forms
                 int mis_month = Convert.ToInt32(accMd1.Substring(0, 2));
                 int mis_day = Convert.ToInt32(accMd1.Substring(2, 2));
                 endFinancialDate = originalData.AddMonths(1 - mis_month).AddDays(1 - mis_day);
-                DateTime tmpDate = new DateTime(originalData.Year, mis_month, 1);
+                DateTime tmpDate = new DateTime(originalData.Year, mis_month, mis_day);
                 if ((tmpDate).CompareTo(originalData) > 0)
                 {//小于输入当前时间说明不跨年了，大于则应该向前一年找
                     tmpDate = tmpDate.AddYears(-1);
