@@ -113,6 +113,8 @@ namespace Priratec.Windows.Forms
 
         private void btnDEL_Click(object sender, EventArgs e)
         {
+            if (this.BindingContext[grid1.DataSource, grid1.DataMember].Count == 0)
+                return;
             DataRowView dr = (DataRowView)this.BindingContext[grid1.DataSource, grid1.DataMember].Current;
             if (dr == null)
                 return;
@@ -155,20 +157,22 @@ namespace Priratec.Windows.Forms
             
             DateTime _wrk_sta_dd = _sta_dd;
             DateTime _wrk_end_dd = _sta_dd;
+            int _k = 0;
 
             while (_wrk_sta_dd <= _end_dd)
             {
+                _k++;
                 if (_rst == "Y")
                 {
-                    _wrk_end_dd = _wrk_sta_dd.AddYears(1).AddDays(-1);
+                    _wrk_end_dd = _sta_dd.AddYears(_k).AddDays(-1);
                 }
                 else if (_rst == "Q")
                 {
-                    _wrk_end_dd = _wrk_sta_dd.AddMonths(3).AddDays(-1);
+                    _wrk_end_dd = _sta_dd.AddMonths(3 * _k).AddDays(-1);
                 }
                 else if (_rst == "M")
                 {
-                    _wrk_end_dd = _wrk_sta_dd.AddMonths(1).AddDays(-1);
+                    _wrk_end_dd = _sta_dd.AddMonths(_k).AddDays(-1);
                 }
                 else if (_rst == "D")
                 {
@@ -199,22 +203,22 @@ namespace Priratec.Windows.Forms
 
             if (_dd_type == "Y")
             {
-                if (_sta_dd.AddYears(_ma_cnt) < _end_dd)
+                if (_sta_dd.AddYears(_ma_cnt) <= _end_dd)
                     _rst = false;
             }
             else if (_dd_type == "Q")
             {
-                if (_sta_dd.AddMonths(3 * _ma_cnt) < _end_dd)
+                if (_sta_dd.AddMonths(3 * _ma_cnt) <= _end_dd)
                     _rst = false;
             }
             else if (_dd_type == "M")
             {
-                if (_sta_dd.AddMonths(_ma_cnt) < _end_dd)
+                if (_sta_dd.AddMonths(_ma_cnt) <= _end_dd)
                     _rst = false;
             }
             else if (_dd_type == "D")
             {
-                if (_sta_dd.AddDays(_ma_cnt) < _end_dd)
+                if (_sta_dd.AddDays(_ma_cnt) <= _end_dd)
                     _rst = false;
             }
             if (!_rst)
