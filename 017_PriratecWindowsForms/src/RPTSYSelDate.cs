@@ -380,6 +380,10 @@ namespace Priratec.Windows.Forms
 
         private void btnDEL_Click(object sender, EventArgs e)
         {
+            if (this.BindingContext[this.cDataGrid1.DataSource, this.cDataGrid1.DataMember].Position < 0)
+            {
+                return;
+            }
             DataRowView drv1 = (DataRowView)this.BindingContext[this.cDataGrid1.DataSource, this.cDataGrid1.DataMember].Current;
 
             if (drv1 != null)
