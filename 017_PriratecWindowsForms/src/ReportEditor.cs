@@ -171,7 +171,7 @@ namespace Priratec.Windows.Forms
 								};
 						CGridTextBoxColumn _colRemBig5 = cDataGrid1.GetColumnStyles<CGridTextBoxColumn>("REM_BIG5");
 						_colRemBig5.Width = 150;
-						_colRemBig5.EnableCell += (src, args) =>
+						_colRemBig5.ExitCell += (src, args) =>
 								{
 										if (args.CurrentRowView["REM_GB"].ToString() == "" &&
 												args.CurrentRowView["REM_BIG5"].ToString() != "")
@@ -553,6 +553,7 @@ namespace Priratec.Windows.Forms
 												_row["FLD_INDEX"] = Convert.ToInt32(_row["FLD_INDEX"]) - 1;
 										}
 										_drv["FLD_INDEX"] = chbkey1.EditDataSet.Tables[cDataGrid1.TableID].Select("").Length;
+										this.BindingContext[chbkey1.EditDataSet, cDataGrid1.DataMember].EndCurrentEdit();
 										DoGridSelect(_drv);
 								}
 						}
@@ -574,7 +575,7 @@ namespace Priratec.Windows.Forms
 						}
 						else if (rbDecimal.Checked)
 						{
-								_filter = "FLD_TYPE IN('Int16','Int32','Int64','Decimal','Float')";
+								_filter = "FLD_TYPE IN('Int16','Int32','Int64','Decimal','Double','Single')";
 						}
 						(_cm.List as DataView).RowFilter = _filter;
 				}
@@ -735,14 +736,20 @@ namespace Priratec.Windows.Forms
 								chbkey1.EditDataSet.Tables["MF_RPT"].Rows.Count > 0 &&
 								chbkey1.EditDataSet.Tables["MF_RPT"].Rows[0].RowState != DataRowState.Added;
 						// 列表变化时重新筛选
-						(this.BindingContext[chbkey1.EditDataSet, chbkey1.DataMember] as CurrencyManager).ListChanged +=
-								(src, args) => { DoFilter(); };
+						CurrencyManager _listCm = this.BindingContext[chbkey1.EditDataSet, chbkey1.DataMember] as CurrencyManager;
+						_listCm.ListChanged -= new ListChangedEventHandler(_listCm_ListChanged);
+						_listCm.ListChanged += new ListChangedEventHandler(_listCm_ListChanged);
 						if (chbkey1.EditDataSet.Tables["MF_RPT"].Rows.Count > 0 &&
 							chbkey1.EditDataSet.Tables["MF_RPT"].Rows[0].RowState != DataRowState.Deleted)
 						{
 								rbUser2.Checked = !string.IsNullOrEmpty(chbkey1.EditDataSet.Tables["MF_RPT"].Rows[0]["CHK_USRS"].ToString());
 								rbUser1.Checked = !rbUser2.Checked;
 						}
+				}
+
+				private void _listCm_ListChanged(object sender, ListChangedEventArgs e)
+				{
+						DoFilter();
 				}
 
 				private void chbkey1_CmdBeforeSave(object sender, CKeyEventArgs e)
@@ -884,7 +891,7 @@ namespace Priratec.Windows.Forms
 				{
 						if (!DesignMode && (keyData == (Keys.F9 | Keys.Control)))
 						{
-								FolderBrowserDialog _folderDialog = new FolderBrowserDialog();
+								using (FolderBrowserDialog _folderDialog = new FolderBrowserDialog())
 								if (_folderDialog.ShowDialog() == DialogResult.OK)
 								{
 										using (DataSet _ds = chbkey1.EditDataSet.Copy())
