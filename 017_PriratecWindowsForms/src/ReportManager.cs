@@ -480,9 +480,11 @@ namespace Priratec.Windows.Forms
             }
         }
 
+        private static readonly SolidBrush _jumpBrush = new SolidBrush(Color.Blue);
+
         private void _txt_FormatText(object sender, FormatTextArgs e)
         {
-            SolidBrush myBrush = new SolidBrush(Color.Blue);
+            SolidBrush myBrush = _jumpBrush;
             e.ForeBrush = myBrush;
         }
 
@@ -697,10 +699,8 @@ namespace Priratec.Windows.Forms
         private void _reportKey_MakeReport(CReportKEY sender, ReportEventArgs e)
         {
             //重挂载计算表格的数据刷新事件
-            this._reportKey.ReportViewer.BeforeRefresh += (a, b) =>
-            {
-                (a as CDataGrid).DBGridTableStyle.AllowSorting = true;
-            };
+            this._reportKey.ReportViewer.BeforeRefresh -= new EventHandler(this._statsViewer_BeforeRefresh);
+            this._reportKey.ReportViewer.BeforeRefresh += new EventHandler(this._statsViewer_BeforeRefresh);
 
             //保存报表的视图
             ViewHelper.SaveDefaultView(this._reportKey.Pgm, ReportManager.REPORT_FLAG, this._reportViewer);
@@ -765,7 +765,7 @@ namespace Priratec.Windows.Forms
                     {
                         _datefld = _datefld.Split('.')[1];
                     }
-                    if (_editDt.Columns.Contains(_datefld))
+                    if (_editDt.Columns.Contains(_datefld) && _editDt.Columns[_datefld].DataType == typeof(DateTime))
                     {
                         foreach (DataRow dr in _editDt.Select())
                         {
@@ -2242,6 +2242,7 @@ namespace Priratec.Windows.Forms
             this._typeDataSet = CDataSetDataManager.GetDataSet("Report.rem", new Dictionary<string, object> { { "GET_RPT_DATA", "" }, { "PGM", this._reportKey.Pgm }, { "QRY_ID", this.CusReportId } });
             StringBuilder tsb = new StringBuilder();
             //设置类型菜单
+            CContextMenuStrip oldMenu = this._menuStrip;
             this._menuStrip = new CContextMenuStrip();
             ToolStripMenuItem typeDesignItem = new ToolStripMenuItem(ResourceHelper.ResourceManager["SYS.REPORT_EDITOR.REPORT_DESIGN"], null, (a,b)=>
             {
@@ -2281,6 +2282,14 @@ namespace Priratec.Windows.Forms
                 itmFieldDr["FLD_NAME"] = ReportManager.BIL_DD_NAME;
                 itmFieldDr["CHK_COND"] = "T";
                 this._typeDataSet.Tables["TF_RPT"].Rows.Add(itmFieldDr);
+            }
+
+            if (oldMenu != null)
+            {
+                for (int i = 0; i < oldMenu.Items.Count && i < this._menuStrip.Items.Count; i++)
+                {
+                    this._menuStrip.Items[i].Available = oldMenu.Items[i].Available;
+                }
             }
 
             this._reportKey.TypeStringList = tsb.ToString();
@@ -2508,7 +2517,8 @@ namespace Priratec.Windows.Forms
         {
             if (this._conditionCtrls != null && this._conditionCtrls.Count > 0)
             {
-                object ctl = this._conditionCtrls.Values.First<List<Control>>()[1];
+                List<Control> ctls = this._conditionCtrls.Values.First<List<Control>>();
+                object ctl = ctls.Count > 1 ? ctls[1] : null;
                 if (ctl is CDateTimePicker)
                 {
                     return Convert.ToDateTime((ctl as CDateTimePicker).Text);
@@ -3082,6 +3092,7 @@ namespace Priratec.Windows.Forms
                         //因为菜单需要下移，所以这里需要来保存清楚
                         string title = node.Attributes["TITLE"].Value;
                         string href = node.Attributes["HREF"].Value;
+                        XmlNode groupFirst = null;
                         foreach (KeyValuePair<string, string> itms in kp.Value)
                         {
                             string itm = itms.Key;
@@ -3105,6 +3116,10 @@ namespace Priratec.Windows.Forms
                             node.ParentNode.InsertAfter(xe, node);
                             //这里确保下一次添加的菜单在本次菜单的下移
                             node = xe;
+                            if (groupFirst == null)
+                            {
+                                groupFirst = xe;
+                            }
                         }
 
                         //主菜单隔符不显示问题
@@ -3115,7 +3130,7 @@ namespace Priratec.Windows.Forms
                             xe.SetAttribute("TITLE", "-");
                             if (xmlPgm == "CUS_RPT")
                             {
-                                node.ParentNode.InsertBefore(xe, node);
+                                node.ParentNode.InsertBefore(xe, groupFirst ?? node);
                             }
                             else
                             {
