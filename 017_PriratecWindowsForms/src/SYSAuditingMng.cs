@@ -102,11 +102,13 @@ namespace Priratec.Windows.Forms
 
         private void cRadioButton3_Click(object sender, System.EventArgs e)
         {
-            Priratec.Windows.Forms.SYSAuditCustomMng f=new Priratec.Windows.Forms.SYSAuditCustomMng();
-            f._ds=_dsUsr;
-            if(f.ShowDialog()==System.Windows.Forms.DialogResult.OK)
+            using(Priratec.Windows.Forms.SYSAuditCustomMng f=new Priratec.Windows.Forms.SYSAuditCustomMng())
             {
-                _dsUsr=f._ds;
+                f._ds=_dsUsr;
+                if(f.ShowDialog()==System.Windows.Forms.DialogResult.OK)
+                {
+                    _dsUsr=f._ds;
+                }
             }
         }
 
