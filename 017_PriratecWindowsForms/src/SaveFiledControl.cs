@@ -308,6 +308,16 @@ namespace Priratec.Windows.Forms
 			{
 				components.Dispose();
 			}
+			if (disposing && _invSfieldQwSet != null)
+			{
+				_invSfieldQwSet.Dispose();
+				_invSfieldQwSet = null;
+			}
+			if (disposing && _invSfieldDefSet != null)
+			{
+				_invSfieldDefSet.Dispose();
+				_invSfieldDefSet = null;
+			}
 			base.Dispose(disposing);
 		}
 
