@@ -6,7 +6,7 @@ namespace Priratec.Windows.Forms
     {
         public static string TrimEnd(this string strSrc, string strTrim)
         {
-            if (strSrc.EndsWith(strTrim))
+            if (strTrim != string.Empty && strSrc.EndsWith(strTrim))
             {
                 string strDst = strSrc.Substring(0, strSrc.Length - strTrim.Length);
                 return TrimEnd(strDst, strTrim);
