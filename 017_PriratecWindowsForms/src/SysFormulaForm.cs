@@ -141,7 +141,7 @@ namespace Priratec.Windows.Forms
         /// </summary>
         public void SetFormula(List<Priratec.Windows.Forms.CalculateParam> lscp)
         {
-            ListCP = lscp;
+            ListCP = lscp.FindAll(delegate(CalculateParam x) { return x.Text.Length > 0; });
             lstFormula.Items.Clear();
             lstFormula.Items.Add(CommonVar.ResourceCenter.ResourceManager["COMMON.BUTTON.NEW"]);
             foreach (CalculateParam p in lscp)
@@ -168,13 +168,14 @@ namespace Priratec.Windows.Forms
             if (lstFormula.SelectedIndex > 0) this.panel3.Visible = false;
             else this.panel3.Visible = true;
             Priratec.Windows.Forms.CalculateType ct = cp.Type;
-            // FS and XJ both restore rbBq, and LJ and XK both restore rbLj. Any other type leaves
+            // BQ, FS and XJ restore rbBq, and LJ and XK both restore rbLj. Any other type leaves
             // the current radio as it is.
             switch (ct)
             {
                 case CalculateType.QC:
                     this.rbQc.Checked = true;
                     break;
+                case CalculateType.BQ:
                 case CalculateType.FS:
                 case CalculateType.XJ:
                     this.rbBq.Checked = true;
@@ -190,14 +191,16 @@ namespace Priratec.Windows.Forms
                     this.rbYs.Checked = true;
                     break;
             }
+            if (!string.IsNullOrEmpty(cp.CompNo) && cp.CompNo != Priratec.Global.LoginUserHelper.COMPNO)
+            {
+                this.rbOthComp.Checked = true;
+                txtCompNo.Text = cp.CompNo;
+            }
+            else this.rbCurrComp.Checked = true;
             txtAccNoB.Text = cp.AccNoB;
             txtAccNoE.Text = cp.AccNoE;
-            // Range mode is only switched on when an end account was saved; otherwise chkIsAccn
-            // keeps its current state.
-            if (txtAccNoE.Text.Length > 0)
-            {
-                this.chkIsAccn.Checked = true;
-            }
+            // Range mode follows the saved flag, or is switched on when an end account was saved.
+            this.chkIsAccn.Checked = cp.IsAccn == "T" || txtAccNoE.Text.Length > 0;
             txtCurID.Text = cp.CurId;
          // Anything other than "2" or "3", including null, falls back to rbAmtnOld.
          switch(cp.AmtnType)
@@ -232,6 +235,9 @@ namespace Priratec.Windows.Forms
             this.chkCur.Checked = cp.IsCur == "T";
             this.rb_jskm.Checked = cp.IsJSKM == "T";
             this.rb_accn.Checked= cp.IsJSKM != "T";
+            this.chkShowSub.Checked = cp.IsAccnSub == "T";
+            int showAccn;
+            if (int.TryParse(cp.ShowAccn, out showAccn)) this.lstAccName.SelectedIndex = showAccn;
 
         }
         public CalculateParam Cal_Param
@@ -466,7 +472,7 @@ namespace Priratec.Windows.Forms
                         accnCond2 += this.txtAccNoE.Text;
                 }
                 //科目subject
-                if (qc.IndexOf("XJ") > -1)
+                if (qc.IndexOf("XJ") > -1 || qc.IndexOf("XK") > -1)
                 {
                     subject = qc + "[" + comp + "<" + this.txtReason.Text + ">" + accnCond2 + dcFlag + accnCond + "]";
 
@@ -499,6 +505,7 @@ namespace Priratec.Windows.Forms
             // SetFormula(CalculateParam) reads back.
             m_param.IsCur = this.chkCur.Checked ? "T" : "F";
             m_param.IsAccn = this.chkIsAccn.Checked ? "T" : "F";
+            m_param.IsJSKM = this.rb_jskm.Checked ? "T" : "F";
             m_param.AccNoB = this.txtAccNoB.Text;
             m_param.AccNoE = this.txtAccNoE.Text;
             m_param.CurId = this.txtCurID.Text;
@@ -624,7 +631,7 @@ namespace Priratec.Windows.Forms
         }
 
         /// <summary>
-        /// Wired to txtObjNoE.Leave. It sets txtObjNoE's lookup window from the end account's
+        /// Wired to txtAccNoE.Leave. It sets txtObjNoE's lookup window from the end account's
         /// SW_OBJ, following the same rules as txtAccNoB_Leave.
         /// </summary>
         private void txtObjNoE_Leave(object sender, EventArgs e)
@@ -1015,6 +1022,7 @@ namespace Priratec.Windows.Forms
             this.txtAccNoE.QueryWinID = "ACCN1";
             this.txtAccNoE.SearchCaseSensitive = false;
             this.txtAccNoE.TabStop = false;
+            this.txtAccNoE.Leave += new System.EventHandler(this.txtObjNoE_Leave);
             // 
             // txtAccNoB
             // 
@@ -1185,7 +1193,6 @@ namespace Priratec.Windows.Forms
             this.txtObjNoE.Name = "txtObjNoE";
             this.txtObjNoE.SearchCaseSensitive = false;
             this.txtObjNoE.TabStop = false;
-            this.txtObjNoE.Leave += new System.EventHandler(this.txtObjNoE_Leave);
             // 
             // txtObjNoB
             // 
