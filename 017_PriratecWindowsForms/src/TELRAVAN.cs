@@ -154,6 +154,10 @@ namespace Priratec.Windows.Forms
 				//藉由料号(MRK)  取出物料对应的通路代号
 				_cComboBox.RowFilter = "MRK='" + _mrk.Replace("'", "''") + "'";
 			}
+			else
+			{
+				_cComboBox.RowFilter = "";
+			}
 		}
 
 		private void _mrk_ExitCell(object sender, CColumnEventArgs e)
