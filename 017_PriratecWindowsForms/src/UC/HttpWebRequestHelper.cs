@@ -128,10 +128,10 @@ namespace Priratec.Windows.Forms.UC
                     using (Stream stream = resp.GetResponseStream())
                     {
                         //获取内容
-                        using (StreamReader reader = new StreamReader(stream))
+                        using (StreamReader reader = new StreamReader(stream, charset ?? Encoding.UTF8))
                         {
-                            // StreamReader decodes as UTF-8 by default; charset only encodes the
-                            // request body.
+                            // The response is decoded with charset, falling back to UTF-8 when
+                            // none is given.
                             result = reader.ReadToEnd();
                         }
                         // This reply text is mapped to an empty string, so callers see empty
@@ -144,6 +144,10 @@ namespace Priratec.Windows.Forms.UC
             }
             catch (WebException ex)
             {
+                if (ex.Response != null)
+                {
+                    ex.Response.Close();
+                }
                 // Any other WebException, including an HTTP error status from GetResponse, is
                 // reported as a connection failure.
                 if (ex.Status == WebExceptionStatus.Timeout)
