@@ -361,7 +361,7 @@ namespace Priratec.Windows.Forms.UC
             string sql = string.Empty;
             string COMPNO = CompHelper.Information.CompanyInfo.COMPNO;
 
-            string TAX_MACHINENO = GetDefaultMNO();
+            string TAX_MACHINENO = GetDefaultMNO(dep);
             //查询部门表
             sql = "SELECT DEP,UP,GROUP_ID FROM DEPT ";
             PriratecDataSet sdsDep = CommonHelper.GetDataSet(sql, false);
