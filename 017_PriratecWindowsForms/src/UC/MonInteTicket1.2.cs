@@ -123,8 +123,8 @@ namespace Priratec.Windows.Forms.UC
                     }
 
                     WITAMT = AMT / (1 + TAX_RTO / 100);
-                    drv["AMTN_NET"] = WITAMT;
                     WITAMT = decimal.Round(WITAMT, round_wth_1);
+                    drv["AMTN_NET"] = WITAMT;
                     TAX = AMT - WITAMT;
                     TAX = decimal.Round(TAX, round_wth_1);
                     drv["TAX"] = TAX;
@@ -189,7 +189,7 @@ namespace Priratec.Windows.Forms.UC
                 return;
             }
 
-            if (CommonHelper.Convert2Int(exitValue) == 0)
+            if (CommonHelper.Convert2Decimal(exitValue) == 0)
             {
                 return;
             }
