@@ -54,7 +54,7 @@ namespace Priratec.Windows.Forms.UC
             {
                 return;
             }
-            if (CommonHelper.Convert2Int(e.ExitValue.ToString()) == 0)
+            if (CommonHelper.Convert2Decimal(e.ExitValue.ToString()) == 0)
             {
                 return;
             }
