@@ -97,11 +97,11 @@ namespace Priratec.Windows.Forms.UC
                                 string Num = "";
                                 if (BilID == "ER")
                                 {
-                                    GetData_By_INV_NO(BilID, BilNO, ITM);
+                                    Num = GetData_By_INV_NO(BilID, BilNO, ITM);
                                 }
                                 else
                                 {
-                                    GetData_By_INV_NO(BilID, BilNO);
+                                    Num = GetData_By_INV_NO(BilID, BilNO);
                                 }
                                 if (Num.Trim().Length > 0 && Num == Rm.RetInvoiceQuery_Out.infoNumber)
                                 {
@@ -433,7 +433,7 @@ namespace Priratec.Windows.Forms.UC
                                                 string _AMTN_NET2 = Prdt_result.Rows[j - 1]["TAX"].ToString();
                                                 string _TAX2 = Prdt_result.Rows[j]["TAX"].ToString();
 
-                                                if (CommonHelper.Convert2Decimal(_TAX) > CommonHelper.Convert2Decimal(_AMTN_NET) || CommonHelper.Convert2Decimal(_TAX2) > CommonHelper.Convert2Decimal(_AMTN_NET2))
+                                                if (Math.Abs(CommonHelper.Convert2Decimal(_TAX)) > CommonHelper.Convert2Decimal(_AMTN_NET) || Math.Abs(CommonHelper.Convert2Decimal(_TAX2)) > CommonHelper.Convert2Decimal(_AMTN_NET2))
                                                 {
                                                     CMessageBox.Show("折扣金额(第" + n_tol + "笔),不能大于被折扣金额(第" + (n_tol - 1) + "笔)！", "提示");
                                                     bl = false;
@@ -579,11 +579,11 @@ namespace Priratec.Windows.Forms.UC
                     string InvNum = "";
                     if (BilID == "ER")
                     {
-                        GetData_By_INV_NO(BilID, BilNO, ITM);
+                        InvNum = GetData_By_INV_NO(BilID, BilNO, ITM);
                     }
                     else
                     {
-                        GetData_By_INV_NO(BilID, BilNO);
+                        InvNum = GetData_By_INV_NO(BilID, BilNO);
                     }
                     if (InvNum.Trim().Length > 0)
                     {
