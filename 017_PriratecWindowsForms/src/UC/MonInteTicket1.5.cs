@@ -459,8 +459,8 @@ namespace Priratec.Windows.Forms.UC
                             info.unit = itemdr["unit_fp"].ToString();
                         }
                     }
-                    info.number = itemdr["qty"].ToString();
-                    info.price = itemdr["up"].ToString();
+                    info.number = String.IsNullOrEmpty(itemdr["qty"].ToString()) ? "0" : itemdr["qty"].ToString();
+                    info.price = String.IsNullOrEmpty(itemdr["up"].ToString()) ? "0" : itemdr["up"].ToString();
                 }
 
 
@@ -1260,7 +1260,7 @@ namespace Priratec.Windows.Forms.UC
         /// <returns></returns>
         public Boolean Check02_ByHongChong(String txtTotalAmt)
         {
-            int ret = CommonHelper.Convert2Int(txtTotalAmt);
+            decimal ret = CommonHelper.Convert2Decimal(txtTotalAmt);
             return ret <= 0;
         }
         /// <summary>
