@@ -331,6 +331,7 @@ namespace Priratec.Windows.Forms.UC
                 if (tf.Columns.Contains(TAXCODE))
                 {
                     taxcode = dr_tf[TAXCODE].ToString();
+                    prdt_name = string.Empty;
                     string dep = MonInteBLL.GetDep(DEP);
                     if (p_no.Trim().Length > 0 && !string.IsNullOrEmpty(dep))
                     {
@@ -567,6 +568,7 @@ namespace Priratec.Windows.Forms.UC
                 if (tf.Columns.Contains("CK_NO"))
                 {
                     cw_no = dr_tf["CK_NO"].ToString();
+                    head = string.Empty;
                     if (cw_no.Length > 2)
                     {
                         head = cw_no.Substring(0, 2);
@@ -594,6 +596,7 @@ namespace Priratec.Windows.Forms.UC
                     {
                         dr["PRD_NO"] = prd_no;
                         sql = "";
+                        rto_idx = null;
                         string dep = MonInteBLL.GetDep(DEP);
                         if (!string.IsNullOrEmpty(dep))
                         {
@@ -645,6 +648,8 @@ namespace Priratec.Windows.Forms.UC
                 else
                 {
                     idx3 = "";
+                    rto_idx = null;
+                    prdt_name = string.Empty;
                     string dep = MonInteBLL.GetDep(DEP);
                     if (!string.IsNullOrEmpty(dep))
                     {
