@@ -924,7 +924,7 @@ namespace Priratec.Windows.Forms.UC
 
             //URL
             string url = GetRow("09", taxMNO)[1];
-            string writeInfoCard = HttpWebRequestHelper.Post(url, null, encoding, defaultTimeOut);
+            string writeInfoCard = HttpWebRequestHelper.Post(url, parameters, encoding, defaultTimeOut);
 
             retMsg.RetIsSucess = false;
             if (writeInfoCard.Length == 0)
