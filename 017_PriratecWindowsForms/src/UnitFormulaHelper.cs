@@ -347,6 +347,7 @@ namespace Priratec.Windows.Forms
 
                             if (isPrdUT2)
                             {
+                                if (string.IsNullOrEmpty(values[6])) break;
                                 result = Calculator(values[6], qty, qty1, prdNo, pMark, batNo, values[1], 2);
 
                                 if (dataRow.Table.Columns.Contains("UNIT"))
