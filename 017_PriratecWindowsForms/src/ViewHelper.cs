@@ -155,7 +155,8 @@ namespace Priratec.Windows.Forms
             }
 
             ApplicationHelper.ResetResource(language);
-
+            try
+            {
             ViewSetting setting = Settings[pgm];
 
             System.Runtime.Remoting.ObjectHandle handle = null;
@@ -173,16 +174,17 @@ namespace Priratec.Windows.Forms
                 // Reads SystemPath from HKLM\SOFTWARE\Online\ERP to find the install folder. Each
                 // key opened is closed once read, inner keys first.
                 RegistryKey hk = Microsoft.Win32.Registry.LocalMachine;
-                RegistryKey software = hk.OpenSubKey("SOFTWARE", true);
-                RegistryKey online = software.OpenSubKey("Online", true);
+                RegistryKey software = hk.OpenSubKey("SOFTWARE", false);
+                RegistryKey online = software.OpenSubKey("Online", false);
                 if (online != null)
                 {
-                    RegistryKey erp = online.OpenSubKey("ERP", true);
+                    RegistryKey erp = online.OpenSubKey("ERP", false);
                     if (erp != null && erp.GetValue("SystemPath") != null)
                     {
                         basePath = erp.GetValue("SystemPath").ToString();
-                        erp.Close();
                     }
+                    if (erp != null)
+                        erp.Close();
                     online.Close();
                 }
                 software.Close();
@@ -218,9 +220,13 @@ namespace Priratec.Windows.Forms
                     xmlWriter.Write(writer, desContainer);
                     writer.Flush();
                 }
-                ApplicationHelper.ResetResource(currentLanguage);
             }
             return content.ToString();
+            }
+            finally
+            {
+                ApplicationHelper.ResetResource(currentLanguage);
+            }
         }
 
         #region 根据元件自身配置及预定义的个性化视图表来设置
@@ -623,7 +629,11 @@ namespace Priratec.Windows.Forms
                     name = row["NAME"].ToString().Split('_')[1];
                 }
                 //优先获取专用视图
-                if (type == "U")
+                if (type == "S")
+                {
+                    keys = new object[] { "", pgm, langID, grid.Name, name };
+                }
+                else if (type == "U")
                 {
                     keys = new object[] { Global.LoginUserHelper.USERID, pgm, langID, grid.Name, name };
                 }
