@@ -142,8 +142,8 @@ namespace UserControlsLoader
             /// DebugMode && Admin  
             try
             {
-                rootEntry = new System.DirectoryServices.DirectoryEntry(msg);
-                localPath = rootEntry.Properties["Path"].Value.ToString(); 
+                using (rootEntry = new System.DirectoryServices.DirectoryEntry(msg))
+                    localPath = rootEntry.Properties["Path"].Value.ToString(); 
             }
             catch (Exception ex)
             {
@@ -151,13 +151,13 @@ namespace UserControlsLoader
                 try
                 {
                     msg = "IIS://localhost/W3Svc/1/Root";
-                    rootEntry = new System.DirectoryServices.DirectoryEntry(msg);
-                    localPath = rootEntry.Properties["Path"].Value.ToString();
+                    using (rootEntry = new System.DirectoryServices.DirectoryEntry(msg))
+                        localPath = rootEntry.Properties["Path"].Value.ToString();
 
                     if (localPath == "")
                         throw new Exception("Web Site Is Not Exist.");
 
-                    if (localPath.ToUpper().IndexOf("\\" + WebPath.Replace("/", "\\")) == -1)
+                    if (localPath.IndexOf("\\" + WebPath.Replace("/", "\\"), StringComparison.OrdinalIgnoreCase) == -1)
                         localPath = localPath + "\\" + WebPath.Replace("/", "\\");
 
                 }
