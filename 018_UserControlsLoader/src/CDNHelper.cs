@@ -80,7 +80,9 @@ namespace UserControlsLoader
 
                 //先檢查ERP WebBase路徑下是否有 CDN.XML 存在
                 var response = (HttpWebResponse)request.GetResponse();
-                if (response.StatusCode != HttpStatusCode.OK)
+                var statusCode = response.StatusCode;
+                response.Close();
+                if (statusCode != HttpStatusCode.OK)
                 {
                     return;
                 }                
