@@ -351,7 +351,7 @@ namespace UserControlsLoader
                 catch (Exception)
                 {
 
-                    return;
+                    throw;
                 }
 
                 try
@@ -364,6 +364,8 @@ namespace UserControlsLoader
                 catch (Exception)
                 {
                     _myUserControl.Dispose();
+                    _myUserControl = null;
+                    throw;
                    
                 }
             }
@@ -372,6 +374,8 @@ namespace UserControlsLoader
         protected void InputParameters_Changed()
         {
             this.CreatUsreCntrol();
+            if (_type == null || _myUserControl == null)
+                return;
             PropertyInfo _property = _type.GetProperty("InputParameters");
             _property.SetValue(_myUserControl, this._inputParameters, null);
             string _value = (string)_property.GetValue(_myUserControl, null);
