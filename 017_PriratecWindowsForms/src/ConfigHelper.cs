@@ -48,7 +48,8 @@ namespace Priratec.Windows.Forms
             catch
             {
                 xDoc.LoadXml("<configuration><appSettings></appSettings></configuration>");
-                xDoc.Save(_appFile);
+                if (!File.Exists(_appFile))
+                    xDoc.Save(_appFile);
             }
             XmlNodeList xNodeList = xDoc.SelectNodes("/configuration/appSettings/add");
             foreach (XmlNode xNode in xNodeList)
