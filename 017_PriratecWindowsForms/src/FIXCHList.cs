@@ -104,7 +104,7 @@ namespace Priratec.Windows.Forms
         #region GetLanguage
         private void GetLanguage()
         {
-            LanguageHelper.CurrentLanguage.ToUpper();
+            language = LanguageHelper.CurrentLanguage.ToUpper();
             _langId = LanguageHelper.CurrentLangID;
         }
         #endregion
@@ -189,7 +189,7 @@ namespace Priratec.Windows.Forms
                                 }
                                 if (tagName == "CAPTION")
                                 {
-                                    newText = _printDocInfo.Caption;
+                                    newText = _printDocInfo != null ? _printDocInfo.Caption : "";
                                 }
 
                                 else if (tagName == "COMP_NO")
@@ -203,7 +203,7 @@ namespace Priratec.Windows.Forms
                                 }
                                 else if (tagName == "PRINT_DATE")
                                 {
-                                    DateTime printDate = _printDocInfo.PrintDate;
+                                    DateTime printDate = _printDocInfo != null ? _printDocInfo.PrintDate : Convert.ToDateTime(txtPrintDate.Text);
                                     newText = printDate.ToString("yyyy-MM-dd");
                                 }
                                 else if (tagName == "PRINT_NOW")
@@ -213,7 +213,7 @@ namespace Priratec.Windows.Forms
                                 else if (tagName.StartsWith("HEADER_TITLE"))
                                 {
                                     int headerIndex = Convert.ToInt16(tagName.Substring("HEADER_TITLE".Length));
-                                    if (_printDocInfo.PrintHeaders != null)
+                                    if (_printDocInfo != null && _printDocInfo.PrintHeaders != null)
                                     {
                                         for (int k = 0; k < _printDocInfo.PrintHeaders.Length; k++)
                                         {
@@ -234,7 +234,7 @@ namespace Priratec.Windows.Forms
                                 else if (tagName.StartsWith("HEADER_CONTENT"))
                                 {
                                     int headerIndex = Convert.ToInt16(tagName.Substring("HEADER_CONTENT".Length));
-                                    if (_printDocInfo.PrintHeaders != null)
+                                    if (_printDocInfo != null && _printDocInfo.PrintHeaders != null)
                                     {
                                         for (int k = 0; k < _printDocInfo.PrintHeaders.Length; k++)
                                         {
@@ -254,7 +254,7 @@ namespace Priratec.Windows.Forms
                                 else if (tagName.StartsWith("FOOTER_TITLE"))
                                 {
                                     int footerIndex = Convert.ToInt16(tagName.Substring("FOOTER_TITLE".Length));
-                                    if (_printDocInfo.PrintTails != null)
+                                    if (_printDocInfo != null && _printDocInfo.PrintTails != null)
                                     {
                                         int j2 = 0;
                                         while (j2 < _printDocInfo.PrintTails.Length)
@@ -280,7 +280,7 @@ namespace Priratec.Windows.Forms
                                 else if (tagName.StartsWith("FOOTER_CONTENT"))
                                 {
                                     int footerIndex = Convert.ToInt16(tagName.Substring("FOOTER_CONTENT".Length));
-                                    if (_printDocInfo.PrintTails != null)
+                                    if (_printDocInfo != null && _printDocInfo.PrintTails != null)
                                     {
                                         for (int k = 0; k < _printDocInfo.PrintTails.Length; k++)
                                         {
@@ -440,7 +440,16 @@ namespace Priratec.Windows.Forms
                         doc = GetReport(ds, lstMod.SelectedValue.ToString());
                        
 
-                        doc.Print(false, false, false);
+                        doc.Printer.PrinterName = cbPrinter.Text;
+                        int printCount;
+                        if (!int.TryParse(txtPrintCount.Text, out printCount) || printCount < 1)
+                        {
+                            printCount = 1;
+                        }
+                        for (int n = 0; n < printCount; n++)
+                        {
+                            doc.Print(false, false, false);
+                        }
                       
                     }
                 }
@@ -494,10 +503,6 @@ namespace Priratec.Windows.Forms
         {
             string sqlWhere = "";
 
-            if (!string.IsNullOrEmpty(trs_dd_b.ToString()))
-            {
-                sqlWhere += " And (A.TRS_DD >='" + trs_dd_b.ToString("yyyy-MM-dd") + " 00:00:00 ')";
-            }
             if (!string.IsNullOrEmpty(trs_dd_e.ToString()))
             {
                 sqlWhere += " And (A.TRS_DD <='" + trs_dd_e.ToString("yyyy-MM-dd") + " 23:59:59')";
@@ -530,6 +535,7 @@ namespace Priratec.Windows.Forms
             decimal _amtnB = 0;  //上期金额
             decimal _amtn_shareB = 0; //上期折旧
             DataTable dt = _reportDataSet.Tables[0];
+            dt.Clear();
             //调整起始检索日期前记录
             if (_ds != null && _ds.Tables.Count > 0 && _ds.Tables[1].Rows.Count > 0)
             {
@@ -603,6 +609,13 @@ namespace Priratec.Windows.Forms
                             dt.Rows.Add(nrow);
                             i += 1;
                         }
+                    }
+
+                    //起始日期前记录已计入上期餘額
+                    if (DateTime.Compare(trs_dd, Convert.ToDateTime(txtDzB.Text)) < 0)
+                    {
+                        i -= 1;
+                        continue;
                     }
 
                     decimal _amtn_share_cur = 0;  //本期折旧

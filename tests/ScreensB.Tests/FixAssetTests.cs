@@ -48,7 +48,7 @@ namespace ScreensB.Tests
                     DataSet ds = (DataSet)Call(screen, "MakeDataset", fx["FX_NO"].ToString(), new DateTime(2024, 1, 1), new DateTime(2024, 2, 28));
                     object doc = Call(screen, "GetReport", ds, "STD");
                     var pages = (List<List<string>>)doc.GetType().GetProperty("PageLines", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(doc);
-                    lines = pages.SelectMany(p => p).Where(l => l.StartsWith("FX")).ToList();
+                    lines.AddRange(pages.SelectMany(p => p).Where(l => l.StartsWith("FX")));
                 }
                 Assert.Equal(2, lines.Count);
                 Assert.StartsWith("FX001\t打印机\t2024-01-05\t購入\tV2401001\t3000", lines[0]);
