@@ -64,5 +64,28 @@ namespace ScreensB.Tests
                 Assert.Equal("SO2", listed.Rows[1]["BIL_NO"]);
             }
         }
+
+        [Fact]
+        public void QueryByAProductNameWithAnApostropheListsItsLine()
+        {
+            Priratec.Global.CompHelper.Information.DRP_Prop["FINDBILL_ROLE"] = "F";
+            using (INVBilList1 form = new INVBilList1("DRPSA", new Rights.AdvanceRights(), null))
+            {
+                PriratecDataSet lines = new PriratecDataSet();
+                DataTable tf = lines.Tables.Add("TF_POS");
+                foreach (string col in new[] { "BIL_NO", "ITM", "PRD_NO", "PRD_NAME", "SEL" }) tf.Columns.Add(col);
+                tf.Rows.Add("SO1", "1", "P1", "Men's shirt", "T");
+                tf.Rows.Add("SO1", "2", "P2", "Blue pen", "T");
+                Field("_contentData").SetValue(form, lines);
+                Field("_dataMember").SetValue(form, "TF_POS");
+                Field("_bilNoFld").SetValue(form, "BIL_NO");
+                ((Control)Field("txtPrdName").GetValue(form)).Text = "Men's";
+
+                Click(form, "btnQuery_Click");
+                DataTable listed = form.ContentData.Tables["TF_POS"];
+                Assert.Equal(1, listed.Rows.Count);
+                Assert.Equal("P1", listed.Rows[0]["PRD_NO"]);
+            }
+        }
     }
 }
