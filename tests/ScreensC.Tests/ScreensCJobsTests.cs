@@ -152,4 +152,17 @@ public partial class ScreensCJobsTests : IClassFixture<ServerFixture>
         DataTable saved = Priratec.RemotingManagement.Data.CHBDataManager.Load("Report.rem", pk, false).Tables["TF_RPT"];
         Assert.Equal("T", saved.Rows.Find(new object[] { "RPT_SA", 1, "AMTN" })["CHK_SUM"]);
     }
+
+    [Fact]
+    public void FreightDialogOkReturnsTheAmount()
+    {
+        using (INVSdmthPay form = new INVSdmthPay())
+        {
+            ((Control)Field(form, "txtAMT_EXPR")).Text = "16.00";
+            // A click on OK, as the button raises it.
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field(form, "btnXpOK"), new object[] { EventArgs.Empty });
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+            Assert.Equal("16.00", form.KdPayment);
+        }
+    }
 }
