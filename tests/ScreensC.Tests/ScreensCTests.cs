@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Reflection;
 using System.Text;
+using Priratec.Common.CommonVar;
 using Priratec.Windows.Forms;
 using Priratec.Windows.Forms.UC;
 using Xunit;
@@ -67,5 +70,35 @@ public class TaxDeviceHttpTests
     {
         string reply = HttpWebRequestHelper.Post(" ", new Dictionary<string, string>(), Encoding.UTF8, 30);
         Assert.Equal("出错信息：URL不能为空", reply);
+    }
+}
+
+public class TaxInvoiceLineTests
+{
+    [Fact]
+    public void FractionalQuantityRecalculatesTheLineAndAmountIsSplitRounded()
+    {
+        PriratecDataSet ds = new PriratecDataSet();
+        DataTable dt = ds.Tables.Add("TF_PSS");
+        foreach (string c in new[] { "QTY", "UP", "AMT", "AMTN_NET", "TAX", "TAX_RTO" })
+            dt.Columns.Add(c, typeof(decimal));
+        dt.Rows.Add(1m, 10m, 10m, 8.85m, 1.15m, 13m);
+        using (MonInteTicket1 form = new MonInteTicket1 { BilTaxID = 1 })
+        {
+            CDataGrid grid = (CDataGrid)typeof(MonInteTicket1).GetField("cDataGrid1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            grid.DataSource = ds;
+            grid.DataMember = "TF_PSS";
+            Action<string, string, string> exit = (handler, enter, value) => typeof(MonInteTicket1).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { grid, new CColumnEventArgs(null, "", 0, enter, value, value, enter, value) });
+
+            exit("QTY_ExitCell", "1", "0.5");
+            Assert.Equal(5m, dt.Rows[0]["AMT"]);
+            Assert.Equal(4.42m, dt.Rows[0]["AMTN_NET"]);
+            Assert.Equal(0.58m, dt.Rows[0]["TAX"]);
+
+            exit("AMT_ExitCell", "5", "100");
+            Assert.Equal(88.50m, dt.Rows[0]["AMTN_NET"]);
+            Assert.Equal(11.50m, dt.Rows[0]["TAX"]);
+        }
     }
 }
