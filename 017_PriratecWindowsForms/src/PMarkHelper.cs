@@ -443,7 +443,7 @@ namespace Priratec.Windows.Forms
 
                     if (dr.RowState != DataRowState.Deleted)
                     {
-                        DataRow drPrdt = new DataAssistant().LocalDataAssistant("PRDT").Find(dr["PRD_NO"]);
+                        DataRow drPrdt = dr.Table.Columns.Contains("PRD_NO") ? new DataAssistant().LocalDataAssistant("PRDT").Find(dr["PRD_NO"]) : null;
                         if (drPrdt != null && !string.IsNullOrEmpty(drPrdt["MOB_ID"].ToString()))
                         {
                             if ((dr["PRD_MARK"] is System.DBNull) || string.IsNullOrEmpty(dr["PRD_MARK"].ToString().Trim()))
@@ -493,7 +493,7 @@ namespace Priratec.Windows.Forms
 
                 if (dr.RowState != DataRowState.Deleted)
                 {
-                    DataRow drPrdt = new DataAssistant().LocalDataAssistant("PRDT").Find(dr["PRD_NO"]);
+                    DataRow drPrdt = dr.Table.Columns.Contains("PRD_NO") ? new DataAssistant().LocalDataAssistant("PRDT").Find(dr["PRD_NO"]) : null;
                     if (drPrdt != null && !string.IsNullOrEmpty(drPrdt["TPL_NO"].ToString()) && drPrdt["TPL_NO"].ToString() != "002")
                     {
                         return false;
@@ -557,7 +557,7 @@ namespace Priratec.Windows.Forms
 
                     if (dr.RowState != DataRowState.Deleted)
                     {
-                        DataRow drPrdt = new DataAssistant().LocalDataAssistant("PRDT").Find(dr["PRD_NO"]);
+                        DataRow drPrdt = dr.Table.Columns.Contains("PRD_NO") ? new DataAssistant().LocalDataAssistant("PRDT").Find(dr["PRD_NO"]) : null;
                         if (drPrdt != null && !string.IsNullOrEmpty(drPrdt["MOB_ID"].ToString()))
                         {
                             if ((dr["PRD_MARK"] is System.DBNull) || string.IsNullOrEmpty(dr["PRD_MARK"].ToString().Trim()))
