@@ -106,6 +106,27 @@ public partial class ScreensCJobsTests : IClassFixture<ServerFixture>
     }
 
     [Fact]
+    public void DeletingASaleLineTakesOnlyItsOwnGifts()
+    {
+        Priratec.Common.CommonVar.PriratecDataSet ds = new Priratec.Common.CommonVar.PriratecDataSet();
+        ds.Tables.Add("MF_PSS").Columns.Add("TAX_ID");
+        DataTable body = ds.Tables.Add("TF_PSS");
+        body.Columns.Add("PRE_ITM", typeof(int));
+        body.Columns.Add("PRD_NO");
+        POSActAssistant act = new POSActAssistant(ds, "MF_PSS", "TF_PSS", "AMT", "AMTN_NET", "TAX", null, new CDataGrid());
+        foreach (int line in new[] { 1, 12 })
+        {
+            body.Rows.Add(line, "P001")["HAS_DZ"] = "T";
+            body.Rows.Add(line + 100, "P002")["DZ_ITMS"] = "-1," + line;
+        }
+        act.DeleteDz("1", null);
+        // The gift of line 1 goes; line 12 keeps its gift and its mark.
+        Assert.Empty(body.Select("PRE_ITM=101"));
+        Assert.Single(body.Select("PRE_ITM=112"));
+        Assert.Equal("T", body.Select("PRE_ITM=12")[0]["HAS_DZ"]);
+    }
+
+    [Fact]
     public void FormulaFormBuildsTheBalanceExpression()
     {
         using (SysFormulaForm form = new SysFormulaForm())
