@@ -127,6 +127,23 @@ public partial class ScreensCJobsTests : IClassFixture<ServerFixture>
     }
 
     [Fact]
+    public void UncheckingAFunctionClearsItsOwnNumber()
+    {
+        DataTable tf = new DataTable("TF_PSS");
+        foreach (string c in new[] { "ITM", "PRE_ITM", "FUN_ITM_HZ", "COR_NO", "RS_NO", "GRP_NO" })
+            tf.Columns.Add(c, c.EndsWith("ITM") || c == "FUN_ITM_HZ" ? typeof(int) : typeof(string));
+        DataRow row = tf.Rows.Add(1, 1, null, "C1", "R1", "G1");
+        using (POSSetGNP form = new POSSetGNP(row) { preItmFieldName = "PRE_ITM", oCallBackHdl = delegate { } })
+        {
+            ((Dictionary<CCheckBox, Control>)Field(form, "m_chkBoxTxtPair")).Add(new CCheckBox { Name = "chkRS" }, new CTextBox());
+            Click(form, "btnOK_Click");
+        }
+        Assert.Equal("", row["COR_NO"]);
+        Assert.Equal("", row["RS_NO"]);
+        Assert.Equal("G1", row["GRP_NO"]);
+    }
+
+    [Fact]
     public void FormulaFormBuildsTheBalanceExpression()
     {
         using (SysFormulaForm form = new SysFormulaForm())
