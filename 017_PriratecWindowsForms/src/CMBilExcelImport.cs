@@ -374,7 +374,7 @@ namespace Priratec.Windows.Forms
 
                             if (hideFile == null || t >= hideFile.Count || string.IsNullOrEmpty(hideFile[t]) || !dc.ColumnName.Equals(hideFile[t]))
                             {
-                                if (drv["TABLE_NAME_VALUE"].ToString() != grid2TableName || !onlyDisplayField || cDataGrid.DisplayFields.IndexOf(dc.ColumnName) != -1)
+                                if (drv["TABLE_NAME_VALUE"].ToString() != grid2TableName || !onlyDisplayField || Array.IndexOf(cDataGrid.DisplayFields.Split(new char[] { '\n' }), dc.ColumnName) != -1)
                                 {
                                     DataRow tblRow = tblBindTable.NewRow();
                                     tblRow["TARGET_NAME"] = (tblRow["TARGET_NAME_VALUE"] = dc.ColumnName);
