@@ -363,8 +363,8 @@ namespace Priratec.Windows.Forms
                 MyMonth = MyMonth + EndDD2;
                 if (MyMonth > 12)
                 {//超一年回算
-                    MyYear = MyYear + MyMonth / 12;
-                    MyMonth = MyMonth % 12;
+                    MyYear = MyYear + (MyMonth - 1) / 12;
+                    MyMonth = (MyMonth - 1) % 12 + 1;
                 }
                 if (EndDD3 == 30 || EndDD3 == 31)
                 {
@@ -384,7 +384,7 @@ namespace Priratec.Windows.Forms
                 }
                 catch
                 {
-
+                    return false;
                 }
             }
 
@@ -407,8 +407,8 @@ namespace Priratec.Windows.Forms
                 MyMonth = MyMonth + ChkDD2;
                 if (MyMonth > 12)
                 {
-                    MyYear = MyYear + MyMonth / 12;
-                    MyMonth = MyMonth % 12;
+                    MyYear = MyYear + (MyMonth - 1) / 12;
+                    MyMonth = (MyMonth - 1) % 12 + 1;
                 }
                 if (ChkDD3 == 30 || ChkDD3 == 31)
                 {
@@ -580,6 +580,7 @@ namespace Priratec.Windows.Forms
                 }
                 catch
                 {
+                    return false;
                 }
             }
             else
@@ -600,7 +601,7 @@ namespace Priratec.Windows.Forms
                 }
                 catch
                 {
-
+                    return false;
                 }
             }
 
@@ -624,8 +625,8 @@ namespace Priratec.Windows.Forms
                 MyMonth = MyMonth + ChkDD2;
                 if (MyMonth > 12)
                 {
-                    MyYear = MyYear + MyMonth / 12;
-                    MyMonth = MyMonth % 12;
+                    MyYear = MyYear + (MyMonth - 1) / 12;
+                    MyMonth = (MyMonth - 1) % 12 + 1;
                 }
                 if (ChkDD3 == 30 || ChkDD3 == 31)
                 {
