@@ -52,6 +52,7 @@ namespace Priratec.Windows.Forms
                     txt.Text = myForm.ReturnValue;
                 }
             }
+            myForm.Dispose();
         }
 
         public static void SelectStrClick(object sender, List<string> StrArr)
@@ -93,6 +94,7 @@ namespace Priratec.Windows.Forms
                     txt.Text = myForm.ReturnValue;
                 }  
             }            
+            myForm.Dispose();
         }
 
         public static string GetBomID(string BomNo)
