@@ -406,7 +406,7 @@ namespace Priratec.Windows.Forms
                 DblArr = new decimal[idx];
                 for (int i = 0; i <= idx - 1; i++)
                 {
-                    string[] chrtoArr = chgrto[i].Split(new char[] { ',' });
+                    string[] chrtoArr = chgrto[chgrto.Length == 1 ? 0 : i].Split(new char[] { ',' });
                     DblArr[i] = (Convert2Decimal(chrtoArr[0]) / Convert2Decimal(chrtoArr[1]));
                 }
             }
