@@ -79,6 +79,31 @@ public partial class ScreensCJobsTests : IClassFixture<ServerFixture>
     }
 
     [Fact]
+    public void ComponentsOfAProductWithoutSecondUnitArePlannedByTheFirstUnit()
+    {
+        List<decimal> need = new List<decimal>();
+        foreach (DataRow row in MrpComm.GetDataBybomNo("P100->").Tables[0].Rows)
+        {
+            TVirtual rec;
+            Assert.True(MrpComm.ChangeVirPrd("", row, 10m, 1m, 0m, 0m, out rec, 1, false, false));
+            need.Add(rec.QTY_RSV);
+        }
+        Assert.Equal(new[] { 20m, 5m }, need);
+    }
+
+    [Fact]
+    public void RoundingDifferenceMovesFromTaxToNetAndKeepsTheTotal()
+    {
+        DataTable dt = new DataTable();
+        dt.Columns.Add("AMTN_NET", typeof(decimal));
+        dt.Columns.Add("TAX", typeof(decimal));
+        dt.Rows.Add(99.99m, 5.01m);
+        MrpComm.AllotAmtns2(dt, 99.99m, 5.01m, 105m, 5m, 1m, "AMTN_NET", "TAX");
+        Assert.Equal(100m, (decimal)dt.Rows[0]["AMTN_NET"]);
+        Assert.Equal(105m, (decimal)dt.Rows[0]["AMTN_NET"] + (decimal)dt.Rows[0]["TAX"]);
+    }
+
+    [Fact]
     public void PromotionGiftsAreReadBackPerPromotion()
     {
         DataSet ds = new DataSet();

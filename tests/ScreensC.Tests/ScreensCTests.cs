@@ -39,6 +39,35 @@ public class MrpRulesTests
     }
 
     [Fact]
+    public void SubstituteRatioWithZeroDenominatorIsRefused()
+    {
+        Assert.True(MrpCtl.CheckY("1,2"));
+        Assert.False(MrpCtl.CheckY("1,0"));
+    }
+
+    [Fact]
+    public void OneSubstituteRatioServesEverySubstitute()
+    {
+        Dictionary<string, decimal> rto = MrpComm.DecodePrdRenrafen("P2;P3", "1,2");
+        Assert.Equal(0.5m, rto["P2"]);
+        Assert.Equal(0.5m, rto["P3"]);
+    }
+
+    [Fact]
+    public void TaskIdRangeWithOnlyAStartFiltersFromIt()
+    {
+        Assert.Equal(" AND MF_MO.TASK_ID >= '5'", MrpComm.FormatBToECondition("MF_MO.TASK_ID", "5", ""));
+    }
+
+    [Fact]
+    public void ClosingTermSixCarriesTwelveMonthsFromDecemberIntoNextYear()
+    {
+        Cls_Mth_Rec rec = new Cls_Mth_Rec { MyDate1 = new DateTime(2024, 12, 5), PreDD1 = 15, PreDD2 = 12, PreDD3 = 20 };
+        Assert.True(MrpComm.Get_Mth_DD6(ref rec));
+        Assert.Equal(new DateTime(2025, 12, 20), rec.MyDate1);
+    }
+
+    [Fact]
     public void EmptyDateReadsAsZeroDate()
     {
         Assert.Equal(new DateTime(1899, 12, 31), MrpConvert.AsDatetime(DBNull.Value));
