@@ -190,6 +190,21 @@ public partial class ScreensCJobsTests : IClassFixture<ServerFixture>
     }
 
     [Fact]
+    public void FormulaFormLoadsThePickedExpression()
+    {
+        using (SysFormulaForm form = new SysFormulaForm())
+        {
+            form.SetFormula(new List<CalculateParam>
+            {
+                new CalculateParam { Text = "", AccNoB = "1001" },
+                new CalculateParam { Text = "QM[1002]", BaseText = "$=QM[1002]", AccNoB = "1002", Type = CalculateType.QM }
+            });
+            ((ComboBox)Field(form, "lstFormula")).SelectedIndex = 1;
+            Assert.Equal("1002", ((Control)Field(form, "txtAccNoB")).Text);
+        }
+    }
+
+    [Fact]
     public void ReportEditorSavesAChangedTypeField()
     {
         DataTable report = new DataTable();

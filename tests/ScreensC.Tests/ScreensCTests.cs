@@ -86,6 +86,21 @@ public class ReportRulesTests
     }
 
     [Fact]
+    public void RepeatedKeyRowsAreDeletedForTheOverlayPrint()
+    {
+        System.Data.DataSet ds = new System.Data.DataSet();
+        System.Data.DataTable t = ds.Tables.Add("TF_PSS");
+        t.Columns.Add("PS_NO");
+        t.Columns.Add("PRD_NO");
+        t.Rows.Add("PS1", "P1");
+        t.Rows.Add("PS1", "P2");
+        t.Rows.Add("PS2", "P3");
+        RPTHelper.DeleteRowData(ds, "TF_PSS", new[] { "PS_NO" });
+        Assert.Equal(2, t.Rows.Count);
+        Assert.Equal("PS2", t.Rows[1]["PS_NO"]);
+    }
+
+    [Fact]
     public void TrimEndRemovesEveryTrailingCopy()
     {
         Assert.Equal("a", "a..".TrimEnd("."));
