@@ -447,6 +447,8 @@ namespace Priratec.Windows.Forms
                               : DateTime.Now;
             if (textBox.RowFilter.Length > 0)
             {
+                int idx = textBox.RowFilter.IndexOf(" AND (DUT_OT_D IS NULL");
+                if (idx > 0) textBox.RowFilter = textBox.RowFilter.Substring(0, idx);
                 if (textBox.RowFilter.TrimStart('(').IndexOf("DUT_OT_D") == 0)
                 {
                     textBox.RowFilter = "";
@@ -494,6 +496,8 @@ namespace Priratec.Windows.Forms
                               : DateTime.Now;
             if (gridColumnStyle.Editor.RowFilter.Length > 0)
             {
+                int idx = gridColumnStyle.Editor.RowFilter.IndexOf(" AND (STOP_DD IS NULL");
+                if (idx > 0) gridColumnStyle.Editor.RowFilter = gridColumnStyle.Editor.RowFilter.Substring(0, idx);
                 if (gridColumnStyle.Editor.RowFilter.TrimStart('(').IndexOf("STOP_DD") == 0)
                 {
                     gridColumnStyle.Editor.RowFilter = "";
@@ -516,6 +520,8 @@ namespace Priratec.Windows.Forms
                                     : DateTime.Now;
             if (textBox.RowFilter.Length > 0)
             {
+                int idx = textBox.RowFilter.IndexOf(" AND (STOP_DD IS NULL");
+                if (idx > 0) textBox.RowFilter = textBox.RowFilter.Substring(0, idx);
                 if (textBox.RowFilter.TrimStart('(').IndexOf("STOP_DD") == 0)
                 {
                     textBox.RowFilter = "";
