@@ -146,3 +146,33 @@ public class TaxInvoiceLineTests
         }
     }
 }
+
+public class LeaverFilterTests
+{
+    [Fact]
+    public void LeaveDateFilterKeepsTheBoxFilterOnEachEntry()
+    {
+        Priratec.Common.CommonVar.SystemInfo info = Priratec.Global.CompHelper.Information.SystemInfo;
+        info.DATEPATTERN = "yyyy-MM-dd";
+        Priratec.Global.CompHelper.Information.SystemInfo = info;
+        CDateTimePicker date = new CDateTimePicker();
+        date.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+        date.CustomFormat = "yyyy-MM-dd";
+        date.Value = new DateTime(2024, 1, 10);
+        date.CreateControl();
+        CTextBox4Button box = new CTextBox4Button();
+        box.RowFilter = "DEP='1'";
+        CommonHelper.SetSalm_DUT_OT_D(box, date);
+        System.Reflection.MethodInfo enter = typeof(CommonHelper).GetMethod("TextSalm_Enter", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+        enter.Invoke(null, new object[] { box, EventArgs.Empty });
+        enter.Invoke(null, new object[] { box, EventArgs.Empty });
+        Assert.Equal("DEP='1' AND (DUT_OT_D IS NULL OR DUT_OT_D > '2024-01-10')", box.RowFilter);
+
+        System.Data.DataTable salm = new System.Data.DataTable();
+        salm.Columns.Add("DEP");
+        salm.Columns.Add("DUT_OT_D", typeof(DateTime));
+        salm.Rows.Add("1", DBNull.Value);
+        salm.Rows.Add("2", new DateTime(2024, 6, 1));
+        Assert.Single(salm.Select(box.RowFilter));
+    }
+}
