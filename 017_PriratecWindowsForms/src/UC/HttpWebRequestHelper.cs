@@ -97,17 +97,16 @@ namespace Priratec.Windows.Forms.UC
                 {
                     StringBuilder buffer = new StringBuilder();
                     int i = 0;
-                    // Keys and values are joined exactly as given, with no escaping; {a:1, b:2}
-                    // yields a=1&b=2.
+                    // Keys and values are URL-encoded in charset; {a:1, b:2} yields a=1&b=2.
                     foreach (string key in parameters.Keys)
                     {
                         if (i > 0)
                         {
-                            buffer.AppendFormat("&{0}={1}", key, parameters[key]);
+                            buffer.AppendFormat("&{0}={1}", System.Web.HttpUtility.UrlEncode(key, charset), System.Web.HttpUtility.UrlEncode(parameters[key], charset));
                         }
                         else
                         {
-                            buffer.AppendFormat("{0}={1}", key, parameters[key]);
+                            buffer.AppendFormat("{0}={1}", System.Web.HttpUtility.UrlEncode(key, charset), System.Web.HttpUtility.UrlEncode(parameters[key], charset));
                         }
                         i++;
                     }
