@@ -88,4 +88,26 @@ namespace ScreensB.Tests
             }
         }
     }
+
+    public class ControlValueTests
+    {
+        [Fact]
+        public void SavedIndexPastTheListStillRestoresTheOtherControls()
+        {
+            Panel owner = new Panel();
+            ComboBox lstCurID = new ComboBox { Name = "lstCurID" };
+            lstCurID.Items.Add("RMB");
+            TextBox txtCusNoB = new TextBox { Name = "txtCusNoB" };
+            owner.Controls.Add(lstCurID);
+            owner.Controls.Add(txtCusNoB);
+            DataAssistant assistant = new DataAssistant();
+            assistant.Owner = owner;
+            System.Collections.Generic.Dictionary<string, string> saved = new System.Collections.Generic.Dictionary<string, string>();
+            saved["lstCurID"] = "2";
+            saved["txtCusNoB"] = "C1";
+            typeof(ControlDataAssistant).GetMethod("SetControlValue", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(assistant.ControlDataAssistant, new object[] { owner, saved });
+            Assert.Equal("C1", txtCusNoB.Text);
+        }
+    }
 }
