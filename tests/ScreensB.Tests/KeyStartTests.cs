@@ -24,5 +24,24 @@ namespace ScreensB.Tests
                 Assert.Equal(new[] { "G01", "G02" }, key.EditDataSet.Tables["RPT_GRP"].Rows.Cast<DataRow>().Select(r => r["GROUPNO"].ToString()).OrderBy(n => n));
             }
         }
+
+        // Each screen's start-up data brings the column widths in characters; they are scaled to pixels once per screen,
+        // also when the screen sits in a CMForm whose own setup runs after the screen's.
+        [Fact]
+        public void ColumnWidthsAreScaledOncePerScreen()
+        {
+            float rate = 6.86f * (ScareDpiHelp.ScaleDipPro >= 120 ? 1.2f : 1.0f);
+            for (int i = 0; i < 2; i++)
+            {
+                using (CMForm host = new CMForm())
+                using (SYSRptGRP screen = new SYSRptGRP { Dock = DockStyle.Fill })
+                {
+                    host.Controls.Add(screen);
+                    host.Show();
+                    Application.DoEvents();
+                    Assert.Equal(System.Convert.ToInt32(12 * rate), Priratec.Global.CompHelper.Information.ColumnWidthInfo.COMMON.AMT);
+                }
+            }
+        }
     }
 }
