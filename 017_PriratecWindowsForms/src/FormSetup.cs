@@ -728,7 +728,7 @@ namespace Priratec.Windows.Forms
 						{
 							if (_AutoCompleteFields.IndexOf(",CUS_NO,") >= 0)
 							{
-								_queryItem.AutoCompleteFields = _queryItem.AutoCompleteFields.Trim().Replace(",CUS_NO", "");
+								_queryItem.AutoCompleteFields = ("," + _queryItem.AutoCompleteFields.Trim() + ",").Replace(",CUS_NO,", ",").Trim(',');
 							}
 						}
 
@@ -743,7 +743,7 @@ namespace Priratec.Windows.Forms
 						{
 							if (_AutoCompleteFields.IndexOf(",NAME,") >= 0)
 							{
-								_queryItem.AutoCompleteFields = _queryItem.AutoCompleteFields.Trim().Replace(",NAME", "");
+								_queryItem.AutoCompleteFields = ("," + _queryItem.AutoCompleteFields.Trim() + ",").Replace(",NAME,", ",").Trim(',');
 							}
 						}
 
@@ -758,7 +758,7 @@ namespace Priratec.Windows.Forms
 						{
 							if (_AutoCompleteFields.IndexOf(",CUS_ARE,") >= 0)
 							{
-								_queryItem.AutoCompleteFields = _queryItem.AutoCompleteFields.Trim().Replace(",CUS_ARE", "");
+								_queryItem.AutoCompleteFields = ("," + _queryItem.AutoCompleteFields.Trim() + ",").Replace(",CUS_ARE,", ",").Trim(',');
 							}
 						}
 					}
