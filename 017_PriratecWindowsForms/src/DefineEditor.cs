@@ -1381,6 +1381,7 @@ namespace Priratec.Windows.Forms
                         text = "A";
                     }
                     SizeF sizef = g.MeasureString(text, txtQWSqlContent.Font);
+                    g.Dispose();
                     int x = (int)(sizef.Width % width);
                     int y = (int)Math.Floor(sizef.Height * Math.Ceiling(sizef.Width / width));
 
