@@ -343,7 +343,7 @@ namespace Priratec.Windows.Forms
                     form.Location = new Point(point.X + num2, point.Y + num3);
                     if (form.ShowDialog() == DialogResult.Yes)
                     {
-                        this.txtFormula.Text = this.txtFormula.Text + form.SelectedValue.Replace(":", "");
+                        this.txtFormula.SelectedText = form.SelectedValue.Replace(":", "");
                     }
                     this.txtFormula.Focus();
                     this.txtFormula.SelectionLength = 0;
