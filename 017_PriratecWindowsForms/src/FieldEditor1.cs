@@ -2,7 +2,7 @@
  * Lets the user edit a query text and insert field names into it. On load, the rows of the
  * supplied table are copied into a two-column list, with each Text and Value prefixed "H." when
  * FLD_FLAG is "1" and "B." otherwise. Typing a colon opens CParameterPopForm with that list near
- * the estimated caret position, and a confirmed pick is appended to the end of the text. SqlStr
+ * the estimated caret position, and a confirmed pick is inserted at the caret. SqlStr
  * reads and writes the text box directly.
  */
 using System;
@@ -109,12 +109,12 @@ namespace Priratec.Windows.Forms
 
                     Point p = cGroupBox1.PointToScreen(txtSql.Location);
                     colsForm.Location = new Point(p.X + rem, p.Y + quot);                    
-                    // Only a Yes result appends, always at the end of the text, not at the caret.
+                    // Only a Yes result inserts the field, at the caret.
                     if (colsForm.ShowDialog() == DialogResult.Yes)
                     {                        
-                        txtSql.Text += colsForm.SelectedValue;
+                        txtSql.SelectedText = colsForm.SelectedValue;
                     }
-                    // The caret goes back to the end so typing continues after the inserted field.
+                    // The caret goes back to the end of the text.
                     txtSql.Focus();
                     txtSql.SelectionLength = 0;
                     txtSql.SelectionStart = txtSql.TextLength;
