@@ -232,11 +232,12 @@ namespace Priratec.Windows.Forms
                 if (_drv != null)
                 {
                     var _drs = _drv.DataView.Table.Select(" TABLE_NAME='" + _drv["TABLE_NAME"] + "' AND FLD_INDEX>" + _drv["FLD_INDEX"],"FLD_INDEX");
+                    var _maxIndex = CommonHelper.Convert2Int(_drv.DataView.Table.Compute("MAX(FLD_INDEX)", "TABLE_NAME='" + _drv["TABLE_NAME"] + "'"));
                     foreach (DataRow _dr in _drs)
                     {
                         _dr["FLD_INDEX"] = Convert.ToInt32(_dr["FLD_INDEX"]) - 1;
                     }
-                    _drv["FLD_INDEX"] = CommonHelper.Convert2Int(_drv.DataView.Table.Compute("MAX(FLD_INDEX)", "TABLE_NAME='" + _drv["TABLE_NAME"] + "'")) + 1;
+                    _drv["FLD_INDEX"] = _maxIndex;
                     _cm.EndCurrentEdit();
                     DoGridSelect(_drv);
                 }
