@@ -111,5 +111,30 @@ namespace ScreensB.Tests
                 Assert.Equal("ZZ_NEW", saved.Tables["TF_DEF"].Rows[0]["FLD_NAME"]);
             }
         }
+
+        // A drop-down field's items are kept in the field's control XML and shown again when the field is selected.
+        [Fact]
+        public void ComboItemsComeBackWhenTheFieldIsSelectedAgain()
+        {
+            using (CMForm host = new CMForm(false))
+            using (DefineEditor screen = new DefineEditor { BilPgm = "ZZPGM", HeadTableName = "RPT_GRP", BodyTableName = "", Dock = DockStyle.Fill })
+            {
+                host.Controls.Add(screen);
+                host.Show();
+                Application.DoEvents();
+                CHBKEY key = (CHBKEY)typeof(DefineEditor).GetField("chbkey1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(screen);
+                typeof(DefineEditor).GetMethod("btnAdd_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(screen, new object[] { screen, EventArgs.Empty });
+                RadioButton comboType = (RadioButton)typeof(DefineEditor).GetField("rbCtrlType3", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(screen);
+                TextBox items = (TextBox)typeof(DefineEditor).GetField("txtCBItem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(screen);
+                comboType.Checked = true;
+                items.Text = "R&D\r\nSales";
+                typeof(DefineEditor).GetMethod("GetCtrlXMl", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(screen, null);
+                items.Text = "";
+
+                string xml = key.EditDataSet.Tables["TF_DEF"].Rows[0]["CTRL_XML"].ToString();
+                typeof(DefineEditor).GetMethod("SetCtrlXML", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(screen, new object[] { xml });
+                Assert.Equal("R&D\r\nSales", items.Text);
+            }
+        }
     }
 }
