@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
+using System.Windows.Forms;
 using Priratec.Common.CommonVar;
 using Priratec.RemotingManagement.Data;
 using Priratec.Windows.Forms;
@@ -55,6 +56,28 @@ namespace ScreensB.Tests
                 DataTable rows = ((DataSet)Field(editor, "_dsMobileSysField")).Tables["TF_FLD_M"];
                 Assert.Equal("QTY", rows.Rows[0]["FLD_NAME"]);
                 Assert.Equal(2, rows.Rows[0]["FLD_INDEX"]);
+            }
+        }
+
+        [Fact]
+        public void BottomOnTheLastFieldKeepsItsIndex()
+        {
+            PriratecDataSet ds = CDataSetDataManager.GetDataSet("FieldMng.rem", new Dictionary<string, object> { { "GET_DATA_MOBILE", "" }, { "PGM", "MOBB" } });
+            ds.Tables["TF_FLD_M"].Rows.Add("MOBB", "SO", "QTY", 1, "F", "F", "数量", "", "");
+            ds.Tables["TF_FLD_M"].Rows.Add("MOBB", "SO", "UP", 2, "F", "F", "单价", "", "");
+            CDataSetDataManager.UpdateDataSet("FieldMng.rem", ds, new Dictionary<string, object> { { "UPDATE_DATA_MOBILE", "" } });
+            using (MobileFieldEditor editor = new MobileFieldEditor())
+            {
+                ((CTextBox4Button)Field(editor, "txtPGM")).Text = "MOBB";
+                editor.GetType().GetMethod("InitData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { "" });
+                CurrencyManager cm = (CurrencyManager)editor.GetType().GetMethod("GetCurrencyManager", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, null);
+                DataView view = (DataView)cm.List;
+                for (int i = 0; i < view.Count; i++)
+                    if (view[i]["FLD_NAME"].ToString() == "UP")
+                        cm.Position = i;
+                DataRow up = ((DataRowView)cm.Current).Row;
+                editor.GetType().GetMethod("btnBottom_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { editor, EventArgs.Empty });
+                Assert.Equal(2, Convert.ToInt32(up["FLD_INDEX"]));
             }
         }
     }
