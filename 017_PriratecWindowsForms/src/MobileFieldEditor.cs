@@ -642,7 +642,7 @@ namespace Priratec.Windows.Forms {
                     // Value="B">B</Item></root>.
                     StringBuilder _retXML = new StringBuilder("<root>");
                     foreach (string valueTemp in text.Replace("\r\n", "\n").Split('\n')) {
-                        _retXML.Append(string.Format("<Item Value=\"{0}\">{0}</Item>", valueTemp));
+                        _retXML.Append(string.Format("<Item Value=\"{0}\">{0}</Item>", System.Security.SecurityElement.Escape(valueTemp)));
                     }
                     _retXML.Append("</root>");
                     _drNew["CTRL_OPT"] = _retXML.ToString();
