@@ -35,7 +35,6 @@ namespace Priratec.Windows.Forms
         private string _fldFlag;
         private string _fldType;
         private string _formulaStr = string.Empty;
-        private bool _operandMissing;
         private CGroupBox gbContent;
         private CGroupBox cGroupBox1;
         private DataTable _columnDt;
@@ -65,8 +64,7 @@ namespace Priratec.Windows.Forms
             {
                 if (this.rbFormula.Checked)
                 {
-                    this.GetControlValue();
-                    if (this._operandMissing)
+                    if (!this.GetControlValue())
                     {
                         return;
                     }
@@ -361,10 +359,9 @@ namespace Priratec.Windows.Forms
             base.Dispose(disposing);
         }
 
-        private void GetControlValue()
+        private bool GetControlValue()
         {
             this._formulaStr = string.Empty;
-            this._operandMissing = false;
             if (!string.IsNullOrEmpty(this.txtFormula.Text))
             {
                 this._formulaStr = this.txtFormula.Text.Replace("+", ":+").Replace("-", ":-").Replace("*", ":*").Replace("/", ":/");
@@ -378,8 +375,7 @@ namespace Priratec.Windows.Forms
                     {
                         CMessageBox.Show("运算内容不能为空，请输入!");
                         this.cmbContent1.Focus();
-                        this._operandMissing = true;
-                        return;
+                        return false;
                     }
                     this._formulaStr = this._formulaStr + ":" + this.cmbLinkSign1.SelectedItem.ToString();
                     if (this.cmbContent1.SelectedItem != null)
@@ -397,8 +393,7 @@ namespace Priratec.Windows.Forms
                     {
                         CMessageBox.Show("运算内容不能为空，请输入!");
                         this.cmbContent2.Focus();
-                        this._operandMissing = true;
-                        return;
+                        return false;
                     }
                     this._formulaStr = this._formulaStr + ":" + this.cmbLinkSign2.SelectedItem.ToString();
                     if (this.cmbContent2.SelectedItem != null)
@@ -416,8 +411,7 @@ namespace Priratec.Windows.Forms
                     {
                         CMessageBox.Show("运算内容不能为空，请输入!");
                         this.cmbContent3.Focus();
-                        this._operandMissing = true;
-                        return;
+                        return false;
                     }
                     this._formulaStr = this._formulaStr + ":" + this.cmbLinkSign3.SelectedItem.ToString();
                     if (this.cmbContent3.SelectedItem != null)
@@ -435,8 +429,7 @@ namespace Priratec.Windows.Forms
                     {
                         CMessageBox.Show("运算内容不能为空，请输入!");
                         this.cmbContent4.Focus();
-                        this._operandMissing = true;
-                        return;
+                        return false;
                     }
                     this._formulaStr = this._formulaStr + ":" + this.cmbLinkSign4.SelectedItem.ToString();
                     if (this.cmbContent4.SelectedItem != null)
@@ -454,8 +447,7 @@ namespace Priratec.Windows.Forms
                     {
                         CMessageBox.Show("运算内容不能为空，请输入!");
                         this.cmbContent5.Focus();
-                        this._operandMissing = true;
-                        return;
+                        return false;
                     }
                     this._formulaStr = this._formulaStr + ":" + this.cmbLinkSign5.SelectedItem.ToString();
                     if (this.cmbContent5.SelectedItem != null)
@@ -473,8 +465,7 @@ namespace Priratec.Windows.Forms
                     {
                         CMessageBox.Show("运算内容不能为空，请输入!");
                         this.cmbContent6.Focus();
-                        this._operandMissing = true;
-                        return;
+                        return false;
                     }
                     this._formulaStr = this._formulaStr + ":" + this.cmbLinkSign6.SelectedItem.ToString();
                     if (this.cmbContent6.SelectedItem != null)
@@ -487,6 +478,7 @@ namespace Priratec.Windows.Forms
                     }
                 }
             }
+            return true;
         }
 
         private void InitializeComponent()
