@@ -144,9 +144,9 @@ namespace Priratec.Windows.Forms
             ListCP = lscp.FindAll(delegate(CalculateParam x) { return x.Text.Length > 0; });
             lstFormula.Items.Clear();
             lstFormula.Items.Add(CommonVar.ResourceCenter.ResourceManager["COMMON.BUTTON.NEW"]);
-            foreach (CalculateParam p in lscp)
+            foreach (CalculateParam p in ListCP)
             {
-                if (p.Text.Length > 0)lstFormula.Items.Add(p.Text);
+                lstFormula.Items.Add(p.Text);
             }
             // This is always true once the "new" entry has been added.
             if(lstFormula.Items.Count > 0)
