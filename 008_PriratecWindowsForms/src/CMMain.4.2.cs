@@ -691,13 +691,6 @@ namespace Priratec.Windows.Forms
             }
         }
 
-        private static string XPathLiteral(string value)
-        {
-            if (value.IndexOf('\'') < 0) return "'" + value + "'";
-            if (value.IndexOf('"') < 0) return "\"" + value + "\"";
-            return "concat('" + value.Replace("'", "',\"'\",'") + "')";
-        }
-
         /// <summary>
         /// Mirrors AddFormDefXml for web charts: marked categories from MF_FCHART_INDX are nested
         /// by UP, and each chart filed under a category becomes a MENUITEM.
