@@ -91,7 +91,7 @@ CREATE TABLE TF_FLD (PGM TEXT, FLD_NAME TEXT, FLD_FLAG TEXT, FLD_INDEX TEXT, REM
 INSERT INTO TF_FLD VALUES ('CMFORMTEST', 'txtName', '1', '', '客户名称', '客戶名稱', 'Customer name', 'F', 'T');
 INSERT INTO TF_FLD VALUES ('CMFORMTEST', 'txtMemo', '1', '', '', '', '', 'T', 'F');
 
--- issue 13: MRP (a BOM and stock), POS promotions, accounts for the system formula form.
+-- MRP (a BOM and stock), POS promotions, accounts for the system formula form.
 -- BOM P100-> makes one P100 from 2 P001 and, per base quantity 4, 2 P002 (TF_BOM.QTY_BAS 0 is
 -- read as 1 by the client); stock per warehouse (PRDT1) with on-way and reserved quantities.
 CREATE TABLE IF NOT EXISTS MF_BOM (BOM_NO TEXT PRIMARY KEY, PRD_NO TEXT, PRD_MARK TEXT, NAME TEXT, QTY NUMERIC, UNIT TEXT);
@@ -136,14 +136,13 @@ INSERT INTO TF_RPT VALUES ('RPT_SA', 1, 'AMTN', 2, '金额', '金額', 'Amount',
 INSERT OR IGNORE INTO DRP_PROP VALUES ('ENABLE_WIN_DEFINE', 'F');
 -- Window layouts (local data MF_LAYOUT) that a screen applies as it opens; none is a default.
 CREATE TABLE IF NOT EXISTS MF_LAYOUT (LAYOUT_ID TEXT PRIMARY KEY, DEF_ID TEXT);
--- issue 11 (017 screens, part A)
 -- Per-user program settings (UserProperty.rem): the bill Excel import keeps its sheet-to-table
 -- column mapping as FLD_NAME BIL_EXCEL_TEMPLATE<grid>, "sheet=table|A=field\nB=field\n;".
 CREATE TABLE PSWD_PROP (COMPNO TEXT, USR TEXT, PGM TEXT, FLD_NAME TEXT, FLD_VALUE TEXT);
 INSERT INTO PSWD_PROP VALUES ('C01', 'ADMIN', 'SO', 'BIL_EXCEL_TEMPLATETF_POS', 'Sheet1=TF_POS|A=PRD_NO' || char(10) || 'B=QTY' || char(10) || ';');
 -- Company option: user-defined window fields are off (the dialogs' DefineSetup reads it).
 INSERT OR REPLACE INTO DRP_PROP VALUES ('ENABLE_WIN_DEFINE', 'F');
--- issue 12: user-defined fields (Define.rem): definitions per program (MF_DEF) and their fields
+-- User-defined fields (Define.rem): definitions per program (MF_DEF) and their fields
 -- (TF_DEF, FLD_FLAG 1 header / 2 body), the tables each designable program keeps its data in
 -- (DEF_PGM, sent as the definition's extended properties), the find-window choices and system fields.
 CREATE TABLE MF_DEF (DEF_NO TEXT PRIMARY KEY, PGM TEXT, REM TEXT, COL_COUNT TEXT, COL_COUNT1 TEXT);
@@ -214,7 +213,7 @@ CREATE TABLE IF NOT EXISTS DEF_NS (NS_NO TEXT PRIMARY KEY, NAME TEXT, INC_SYS TE
 CREATE TABLE IF NOT EXISTS DEF_NS_COMP (NS_NO TEXT, COMPNO TEXT, PRIMARY KEY (NS_NO, COMPNO));
 INSERT OR IGNORE INTO DEF_NS VALUES ('ZZ', '自定义', 'T');
 INSERT OR IGNORE INTO DEF_NS_COMP VALUES ('ZZ', 'C01');
--- issue 19: shared Office documents (OfficeEdit.rem, OfficeEditContainer): a document by FILE_TYPE/FILE_ID, its
+-- Shared Office documents (OfficeEdit.rem, OfficeEditContainer): a document by FILE_TYPE/FILE_ID, its
 -- content, modify date and the user holding its edit lock (LOCK_USR).
 CREATE TABLE OFFICE_FILE (FILE_TYPE TEXT, FILE_ID TEXT, FILE_NAME TEXT, FILE_SIZE INTEGER, CONTENT BLOB, MODIFY_DD TEXT,
                           LOCK_USR TEXT, PRIMARY KEY (FILE_TYPE, FILE_ID));
@@ -222,7 +221,7 @@ INSERT INTO OFFICE_FILE (FILE_TYPE, FILE_ID, FILE_NAME, CONTENT, MODIFY_DD) VALU
   CAST('{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}\f0\fs24 Sales contract\par Price: 100\par}' AS BLOB), '2024-01-05 09:30:00');
 UPDATE OFFICE_FILE SET FILE_SIZE=length(CONTENT);
 
--- issue 18: customer statements (CMCustDZList, DrpPrt.rem GetAcReport CUST_DZ): a third customer and the
+-- Customer statements (CMCustDZList, DrpPrt.rem GetAcReport CUST_DZ): a third customer and the
 -- receivable lines the statements are computed from: per bill its dates (bill BIL_DD, collection PAY_DD,
 -- statement CHK_DD, invoice INV_DD; DATE_TYPE 1-4 picks one), the amount billed (AMTN_AR) and received (AMTN_RCV).
 INSERT INTO CUST VALUES ('CU003', 'Adventure Works', 'Adventure', '1', 'S', '', '1', 'F', '', NULL);
@@ -236,7 +235,7 @@ INSERT INTO CUST_AR VALUES ('CU002', 'SA2611002', '2026-11-10', '2026-12-10', '2
 INSERT INTO CUST_AR VALUES ('CU002', 'RC2611002', '2026-11-28', '2026-11-28', '2026-11-28', '2026-11-28', '收款', 0, 300);
 INSERT INTO CUST_AR VALUES ('CU003', 'SA2611003', '2026-11-12', '2026-12-12', '2026-11-30', '2026-11-14', '销货', 650, 0);
 
--- issue 21: Fixed-asset changes (FIXCHList): asset cards (MF_FX) with their kinds (FX_KND), the change
+-- Fixed-asset changes (FIXCHList): asset cards (MF_FX) with their kinds (FX_KND), the change
 -- records per asset (TF_FX; TRS_STS 1 acquired, 2 improved, 3 depreciated), the program's print module and
 -- its layout (PRT_LAYOUT, served by DrpPrt.rem with IS_REPORT), as RPX-style XML over FIXCHList's report table.
 CREATE TABLE FX_KND (KND_NO TEXT PRIMARY KEY, NAME TEXT);
@@ -264,11 +263,11 @@ INSERT INTO PRT_LAYOUT VALUES ('FIXCHLIST', 'STD', '<ActiveReportsLayout Version
 -- The report component's licence string the print screens hand to the report engine (empty: the stand-in checks none).
 INSERT INTO DRP_PROP VALUES ('DataDynamicsARLic', '');
 
--- issue 22 (toolbar B2C reset, User.rem ReInitB2CCompInfo): a company's B2C shops and when each was last re-initialised.
+-- The toolbar's B2C reset (User.rem ReInitB2CCompInfo): a company's B2C shops and when each was last re-initialised.
 CREATE TABLE WX_B2CSET (COMPNO TEXT, B2C_NO TEXT, NAME TEXT, INIT_DD TEXT, PRIMARY KEY (COMPNO, B2C_NO));
 INSERT INTO WX_B2CSET VALUES ('C01', 'WX01', '微商城', NULL);
 INSERT INTO WX_B2CSET VALUES ('C01', 'WX02', 'Demo shop', NULL);
 
--- issue 22: the query window (CQueryForm) reads the company's date-range rule for query windows as it
+-- The query window (CQueryForm) reads the company's date-range rule for query windows as it
 -- first fills: 2 would cap the date range at OL_QWDATE_NUM days, 1 leaves it free.
 INSERT INTO SPC_COMP VALUES ('OL_QWDATE_CTRL', '1');
