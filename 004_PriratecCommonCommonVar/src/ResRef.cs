@@ -75,70 +75,70 @@ namespace Priratec.Common.CommonVar
             {
                 strArrayValue = new string[] { key };
             }
-            foreach (string str2 in strArrayValue)
+            foreach (string message in strArrayValue)
             {
                 if (builder.Length > 0)
                 {
                     builder.Append("\n");
                 }
-                string str3 = str2.ToUpper();
-                int index = str3.IndexOf("TEXT=");
-                int startIndex = str3.IndexOf("PARAM=");
-                string str4 = string.Empty;
+                string upperMessage = message.ToUpper();
+                int index = upperMessage.IndexOf("TEXT=");
+                int startIndex = upperMessage.IndexOf("PARAM=");
+                string paramText = string.Empty;
                 if ((index > startIndex) && (startIndex > 0))
                 {
-                    str4 = str2.Substring(startIndex + 6, index - (startIndex + 6));
+                    paramText = message.Substring(startIndex + 6, index - (startIndex + 6));
                 }
                 else if (startIndex > 0)
                 {
-                    str4 = str2.Substring(startIndex + 6);
+                    paramText = message.Substring(startIndex + 6);
                 }
-                string str5 = string.Empty;
+                string messageKey = string.Empty;
                 if (startIndex > 0)
                 {
-                    str5 = str2.Substring(0, startIndex - 1);
+                    messageKey = message.Substring(0, startIndex - 1);
                 }
                 else if (index > 0)
                 {
-                    str5 = str2.Substring(0, index - 1);
+                    messageKey = message.Substring(0, index - 1);
                 }
                 else
                 {
-                    str5 = str2;
+                    messageKey = message;
                 }
                 try
                 {
-                    if (string.IsNullOrEmpty(this.resourceManager.GetString(str5, CultureInfo.CurrentCulture)))
+                    if (string.IsNullOrEmpty(this.resourceManager.GetString(messageKey, CultureInfo.CurrentCulture)))
                     {
                         if (index > 0)
                         {
-                            builder.Append(str2.Substring(index + 5));
+                            builder.Append(message.Substring(index + 5));
                         }
                         else
                         {
-                            builder.Append(str5);
+                            builder.Append(messageKey);
                         }
                     }
                     else
                     {
-                        string str6 = str4.ToUpper();
-                        if (((startIndex > 0) && !string.IsNullOrEmpty(str4)) && (str6.IndexOf("PARAM=") >= 0))
+                        string upperParamText = paramText.ToUpper();
+                        if (((startIndex > 0) && !string.IsNullOrEmpty(paramText)) && (upperParamText.IndexOf("PARAM=") >= 0))
                         {
-                            str4 = Regex.Replace(str4, "PARAM=", "^", RegexOptions.IgnoreCase);
-                            string[] strArray = str4.Split(new char[] { '^' });
+                            paramText = Regex.Replace(paramText, "PARAM=", "^", RegexOptions.IgnoreCase);
+                            string[] strArray = paramText.Split(new char[] { '^' });
                             for (int i = 0; i < (strArray.Length - 1); i++)
                             {
                                 strArray[i] = strArray[i].Substring(0, strArray[i].Length - 1);
                             }
-                            builder.Append(string.Format(this.resourceManager.GetString(str5, CultureInfo.CurrentCulture), strArray));
+                            builder.Append(string.Format(this.resourceManager.GetString(messageKey, CultureInfo.CurrentCulture), strArray));
                         }
-                        else if (!string.IsNullOrEmpty(str4))
+                        else if (!string.IsNullOrEmpty(paramText))
                         {
-                            builder.Append(string.Format(this.resourceManager.GetString(str5, CultureInfo.CurrentCulture), str4));
+                            builder.Append(string.Format(this.resourceManager.GetString(messageKey, CultureInfo.CurrentCulture), paramText));
                         }
                         else
                         {
-                            builder.Append(this.resourceManager.GetString(str5, CultureInfo.CurrentCulture));
+                            builder.Append(this.resourceManager.GetString(messageKey, CultureInfo.CurrentCulture));
                         }
                     }
                 }

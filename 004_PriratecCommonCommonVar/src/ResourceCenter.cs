@@ -237,9 +237,9 @@ namespace Priratec.Common.CommonVar
             {
                 strArrayValue = new string[] { resourceKey };
             }
-            foreach (string str2 in strArrayValue)
+            foreach (string message in strArrayValue)
             {
-                if (str2.Length == 0)
+                if (message.Length == 0)
                 {
                     continue;
                 }
@@ -247,82 +247,82 @@ namespace Priratec.Common.CommonVar
                 {
                     sb.Append("\n");
                 }
-                string str3 = str2.ToUpper();
-                int index = str3.IndexOf("TEXT=");
-                int startIndex = str3.IndexOf("PARAM=");
-                string str4 = string.Empty;
+                string upperMessage = message.ToUpper();
+                int index = upperMessage.IndexOf("TEXT=");
+                int startIndex = upperMessage.IndexOf("PARAM=");
+                string paramText = string.Empty;
                 if ((index > startIndex) && (startIndex > 0))
                 {
-                    str4 = str2.Substring(startIndex + 6, index - (startIndex + 6));
+                    paramText = message.Substring(startIndex + 6, index - (startIndex + 6));
                 }
                 else if (startIndex > 0)
                 {
-                    str4 = str2.Substring(startIndex + 6);
+                    paramText = message.Substring(startIndex + 6);
                 }
-                string str5 = string.Empty;
+                string messageKey = string.Empty;
                 if (startIndex > 0)
                 {
-                    str5 = str2.Substring(0, startIndex - 1);
+                    messageKey = message.Substring(0, startIndex - 1);
                 }
                 else if (index > 0)
                 {
-                    str5 = str2.Substring(0, index - 1);
+                    messageKey = message.Substring(0, index - 1);
                 }
                 else
                 {
-                    str5 = str2;
+                    messageKey = message;
                 }
                 try
                 {
-                    string str6 = this.GetResourceValue(str5);
-                    if (includeMsgBoxId && ((str6 == null) || (str6.Length == 0)))
+                    string resourceText = this.GetResourceValue(messageKey);
+                    if (includeMsgBoxId && ((resourceText == null) || (resourceText.Length == 0)))
                     {
                         if (index > 0)
                         {
-                            sb.Append(str2.Substring(index + 5));
+                            sb.Append(message.Substring(index + 5));
                         }
                         else
                         {
-                            sb.Append(str5);
+                            sb.Append(messageKey);
                         }
                     }
-                    else if (!string.IsNullOrEmpty(str6))
+                    else if (!string.IsNullOrEmpty(resourceText))
                     {
-                        int num4;
-                        string str7 = str4.ToUpper();
-                        if (((startIndex > 0) && !string.IsNullOrEmpty(str4)) && (str7.IndexOf("PARAM=") >= 0))
+                        int paramIndex;
+                        string upperParamText = paramText.ToUpper();
+                        if (((startIndex > 0) && !string.IsNullOrEmpty(paramText)) && (upperParamText.IndexOf("PARAM=") >= 0))
                         {
-                            str4 = Regex.Replace(str4, "PARAM=", "^", RegexOptions.IgnoreCase);
-                            string[] strArray = str4.Split(new char[] { '^' });
-                            for (num4 = 0; num4 < (strArray.Length - 1); num4++)
+                            paramText = Regex.Replace(paramText, "PARAM=", "^", RegexOptions.IgnoreCase);
+                            string[] strArray = paramText.Split(new char[] { '^' });
+                            for (paramIndex = 0; paramIndex < (strArray.Length - 1); paramIndex++)
                             {
-                                strArray[num4] = strArray[num4].Substring(0, strArray[num4].Length - 1);
+                                strArray[paramIndex] = strArray[paramIndex].Substring(0, strArray[paramIndex].Length - 1);
                             }
-                            for (num4 = 0; num4 < strArray.Length; num4++)
+                            for (paramIndex = 0; paramIndex < strArray.Length; paramIndex++)
                             {
-                                if (str6.IndexOf("{" + num4 + "}") == -1)
+                                if (resourceText.IndexOf("{" + paramIndex + "}") == -1)
                                 {
-                                    str6 = str6 + ";{" + num4 + "}";
+                                    resourceText = resourceText + ";{" + paramIndex + "}";
                                 }
                             }
-                            sb.Append(string.Format(str6, strArray));
+                            sb.Append(string.Format(resourceText, strArray));
                         }
-                        else if (!string.IsNullOrEmpty(str4))
+                        else if (!string.IsNullOrEmpty(paramText))
                         {
-                            if (str6.IndexOf("{0}") == -1)
+                            if (resourceText.IndexOf("{0}") == -1)
                             {
-                                str6 = str6 + ";{0}";
+                                resourceText = resourceText + ";{0}";
                             }
-                            sb.Append(string.Format(str6, str4));
+                            sb.Append(string.Format(resourceText, paramText));
                         }
                         else
                         {
-                            sb.Append(str6);
+                            sb.Append(resourceText);
                         }
                     }
                     else
                     {
-                        sb.Append(str5);
+                        sb.Append(messageKey);
                     }
                 }
                 catch
