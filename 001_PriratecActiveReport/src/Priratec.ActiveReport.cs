@@ -288,46 +288,46 @@ namespace Priratec.ActiveReport
             {
                 foreach (DataRow row in dataSource.Tables[base.DataMember].Rows)
                 {
-                    foreach (string str2 in this.sClearNullColumns)
+                    foreach (string columnName in this.sClearNullColumns)
                     {
-                        if (((dataSource.Tables[base.DataMember].Columns.Contains(str2) && (dataSource.Tables[ base.DataMember ].Columns[ str2 ].DataType.ToString() == "System.Decimal")) && (((row[ str2 ] == DBNull.Value) || (Convert.ToDecimal(row[ str2 ]) == 0)))))
+                        if (((dataSource.Tables[base.DataMember].Columns.Contains(columnName) && (dataSource.Tables[ base.DataMember ].Columns[ columnName ].DataType.ToString() == "System.Decimal")) && (((row[ columnName ] == DBNull.Value) || (Convert.ToDecimal(row[ columnName ]) == 0)))))
                         {
-                            row[ str2 ] = DBNull.Value;
+                            row[ columnName ] = DBNull.Value;
                         }
                     }
                 }
             }
             if ((this.sLadderViewColumns != null) && (this.sLadderViewColumns.Length > 0))
             {
-                foreach (string str2 in this.sLadderViewColumns)
+                foreach (string columnName in this.sLadderViewColumns)
                 {
-                    if (dataSource.Tables[base.DataMember].Columns.Contains(str2))
+                    if (dataSource.Tables[base.DataMember].Columns.Contains(columnName))
                     {
-                        string str3 = "";
+                        string lastValue = "";
                         foreach (DataRow row in dataSource.Tables[base.DataMember].Rows)
                         {
-                            if (row[str2].ToString() != str3)
+                            if (row[columnName].ToString() != lastValue)
                             {
-                                str3 = row[str2].ToString();
+                                lastValue = row[columnName].ToString();
                             }
                             else
                             {
-                                row[str2] = DBNull.Value;
+                                row[columnName] = DBNull.Value;
                             }
                         }
                     }
                 }
             }
             this.m_iRecCnt = Convert.ToInt32(dataSource.Tables[0].Rows.Count);
-            float height = 0f;
-            float num6 = 0f;
-            float num7 = 0f;
-            float num8 = 0f;
-            float num9 = 0f;
-            float num10 = 0f;
-            float num11 = 0f;
-            this.GetHeight(out height, out num6, out num7, out num8, out num9, out num10, out num11);
-            int num12 = 0;
+            float pageHeaderHeight = 0f;
+            float reportHeaderHeight = 0f;
+            float groupHeaderHeight = 0f;
+            float detailHeight = 0f;
+            float pageFooterHeight = 0f;
+            float reportFooterHeight = 0f;
+            float groupFooterHeight = 0f;
+            this.GetHeight(out pageHeaderHeight, out reportHeaderHeight, out groupHeaderHeight, out detailHeight, out pageFooterHeight, out reportFooterHeight, out groupFooterHeight);
+            int groupCount = 0;
             if (!string.IsNullOrEmpty(this.m_GroupField))
             {
                 List<string> list = new List<string>();
@@ -338,66 +338,66 @@ namespace Priratec.ActiveReport
                         list.Add(row[this.m_GroupField].ToString());
                     }
                 }
-                num12 = list.Count;
+                groupCount = list.Count;
             }
             if (base.PageSettings.Orientation == DataDynamics.ActiveReports.Document.PageOrientation.Landscape)
             {
-                this.PageRows = (int) ((((((((base.PageSettings.PaperWidth - base.PageSettings.Margins.Top) - base.PageSettings.Margins.Bottom) - height) - num6) - (num7 * num12)) - num9) - num10 - (num11 * num12)) / num8);
+                this.PageRows = (int) ((((((((base.PageSettings.PaperWidth - base.PageSettings.Margins.Top) - base.PageSettings.Margins.Bottom) - pageHeaderHeight) - reportHeaderHeight) - (groupHeaderHeight * groupCount)) - pageFooterHeight) - reportFooterHeight - (groupFooterHeight * groupCount)) / detailHeight);
             }
             else
             {
-                this.PageRows = (int) ((((((((base.PageSettings.PaperHeight - base.PageSettings.Margins.Top) - base.PageSettings.Margins.Bottom) - height) - num6) - (num7 * num12)) - num9) - num10 - (num11 * num12)) / num8);
+                this.PageRows = (int) ((((((((base.PageSettings.PaperHeight - base.PageSettings.Margins.Top) - base.PageSettings.Margins.Bottom) - pageHeaderHeight) - reportHeaderHeight) - (groupHeaderHeight * groupCount)) - pageFooterHeight) - reportFooterHeight - (groupFooterHeight * groupCount)) / detailHeight);
             }
             if (this.bAutoAdjustPaperHeight)
             {
                 base.PageSettings.PaperKind = PaperKind.Custom;
                 if (!this.ExtendParameter.ContainsKey("PGM") || this.ExtendParameter[ "PGM" ].ToString().StartsWith("POS"))
                 {
-                    base.PageSettings.PaperHeight = (((((((height + num6) + (num7 * num12)) + num9) + num10) + (num11 * num12)) + (num8 * this.m_iRecCnt)) + base.PageSettings.Margins.Top) + base.PageSettings.Margins.Bottom;
+                    base.PageSettings.PaperHeight = (((((((pageHeaderHeight + reportHeaderHeight) + (groupHeaderHeight * groupCount)) + pageFooterHeight) + reportFooterHeight) + (groupFooterHeight * groupCount)) + (detailHeight * this.m_iRecCnt)) + base.PageSettings.Margins.Top) + base.PageSettings.Margins.Bottom;
                     base.PageSettings.PaperHeight += 0.05f;
                 }
                 else
                 {
-                    height = ((float) Math.Ceiling((double) (height * 1000f))) / 1000f;
-                    num6 = ((float) Math.Ceiling((double) (num6 * 1000f))) / 1000f;
-                    num7 = ((float) Math.Ceiling((double) ((num7 * 1000f) * num12))) / 1000f;
-                    num9 = ((float) Math.Ceiling((double) (num9 * 1000f))) / 1000f;
-                    num10 = ((float) Math.Ceiling((double) (num10 * 1000f))) / 1000f;
-                    num11 = ((float) Math.Ceiling((double) ((num11 * 1000f) * num12))) / 1000f;
-                    num8 = ((float) Math.Ceiling((double) (num8 * 1000f))) / 1000f;
+                    pageHeaderHeight = ((float) Math.Ceiling((double) (pageHeaderHeight * 1000f))) / 1000f;
+                    reportHeaderHeight = ((float) Math.Ceiling((double) (reportHeaderHeight * 1000f))) / 1000f;
+                    groupHeaderHeight = ((float) Math.Ceiling((double) ((groupHeaderHeight * 1000f) * groupCount))) / 1000f;
+                    pageFooterHeight = ((float) Math.Ceiling((double) (pageFooterHeight * 1000f))) / 1000f;
+                    reportFooterHeight = ((float) Math.Ceiling((double) (reportFooterHeight * 1000f))) / 1000f;
+                    groupFooterHeight = ((float) Math.Ceiling((double) ((groupFooterHeight * 1000f) * groupCount))) / 1000f;
+                    detailHeight = ((float) Math.Ceiling((double) (detailHeight * 1000f))) / 1000f;
                     this.m_iRecCnt = (this.m_iRecCnt <= 0) ? 1 : this.m_iRecCnt;
-                    base.PageSettings.PaperHeight = ((((((((height + num6) + num7) + num9) + num10) + num11) + (num8 * this.m_iRecCnt)) + base.PageSettings.Margins.Top) + base.PageSettings.Margins.Bottom);
+                    base.PageSettings.PaperHeight = ((((((((pageHeaderHeight + reportHeaderHeight) + groupHeaderHeight) + pageFooterHeight) + reportFooterHeight) + groupFooterHeight) + (detailHeight * this.m_iRecCnt)) + base.PageSettings.Margins.Top) + base.PageSettings.Margins.Bottom);
                 }
             }
             else if (this.FillBlank)
             {
-                int num13 = 0;
+                int blankRowCount = 0;
                 if (dataSource.Tables[base.DataMember].Rows.Count < this.PageRows)
                 {
-                    num13 = this.PageRows - dataSource.Tables[base.DataMember].Rows.Count;
+                    blankRowCount = this.PageRows - dataSource.Tables[base.DataMember].Rows.Count;
                 }
                 else if ((this.PageRows > 1) && (dataSource.Tables[base.DataMember].Rows.Count > this.PageRows))
                 {
-                    num13 = this.PageRows - (dataSource.Tables[base.DataMember].Rows.Count % this.PageRows);
-                    if (num13 == this.PageRows)
+                    blankRowCount = this.PageRows - (dataSource.Tables[base.DataMember].Rows.Count % this.PageRows);
+                    if (blankRowCount == this.PageRows)
                     {
-                        num13 = 0;
+                        blankRowCount = 0;
                     }
                 }
-                object obj2 = null;
+                object groupValue = null;
                 if (!string.IsNullOrEmpty(this.m_GroupField) && (dataSource.Tables[base.DataMember].Rows.Count > 0))
                 {
-                    obj2 = dataSource.Tables[base.DataMember].Rows[dataSource.Tables[base.DataMember].Rows.Count - 1][this.m_GroupField];
+                    groupValue = dataSource.Tables[base.DataMember].Rows[dataSource.Tables[base.DataMember].Rows.Count - 1][this.m_GroupField];
                 }
                 DataRow row = null;
-                for (int j = 0; j < num13; j++)
+                for (int j = 0; j < blankRowCount; j++)
                 {
                     row = dataSource.Tables[base.DataMember].NewRow();
                     foreach (DataColumn column in dataSource.Tables[base.DataMember].Columns)
                     {
                         if (column.ColumnName == this.m_GroupField)
                         {
-                            row[column] = obj2;
+                            row[column] = groupValue;
                         }
                         else if (this.m_DetailFields.Contains(column.ColumnName) || !this.m_HeaderFields.Contains(column.ColumnName))
                         {
@@ -440,19 +440,19 @@ namespace Priratec.ActiveReport
                 this.pageCurrent++;
                 controls = footer.Controls;
             }
-            PageFooter footer2 = sender as PageFooter;
-            if (footer2 != null)
+            PageFooter pageFooter = sender as PageFooter;
+            if (pageFooter != null)
             {
                 if (footer == null)
                 {
                     this.pageCurrent++;
                 }
-                controls = footer2.Controls;
+                controls = pageFooter.Controls;
             }
-            ReportFooter footer3 = sender as ReportFooter;
-            if (footer3 != null)
+            ReportFooter reportFooter = sender as ReportFooter;
+            if (reportFooter != null)
             {
-                controls = footer3.Controls;
+                controls = reportFooter.Controls;
             }
             if (controls != null)
             {
@@ -463,83 +463,83 @@ namespace Priratec.ActiveReport
                     {
                         foreach (string str in box.Tag.ToString().ToUpper().Split(new char[] { ';' }))
                         {
-                            string text1 = str.Trim();
-                            if (text1.StartsWith("DX"))
+                            string tagPart = str.Trim();
+                            if (tagPart.StartsWith("DX"))
                             {
-                                string str2;
-                                string str3;
-                                AcReportLangType chS = (this._rpt_LNG == 0) ? AcReportLangType.CHS : AcReportLangType.CHT;
-                                if (text1.StartsWith("DX_CHT"))
+                                string vndText;
+                                string decimalPart;
+                                AcReportLangType langType = (this._rpt_LNG == 0) ? AcReportLangType.CHS : AcReportLangType.CHT;
+                                if (tagPart.StartsWith("DX_CHT"))
                                 {
-                                    chS = AcReportLangType.CHT;
+                                    langType = AcReportLangType.CHT;
                                 }
-                                else if (text1.StartsWith("DX_VN"))
+                                else if (tagPart.StartsWith("DX_VN"))
                                 {
-                                    chS = AcReportLangType.VN;
+                                    langType = AcReportLangType.VN;
                                 }
-                                if (chS == AcReportLangType.VN)
+                                if (langType == AcReportLangType.VN)
                                 {
-                                    str2 = box.Text;
-                                    if (str2.IndexOf(".") >= 0)
+                                    vndText = box.Text;
+                                    if (vndText.IndexOf(".") >= 0)
                                     {
-                                        str2 = str2.Substring(0, str2.IndexOf("."));
+                                        vndText = vndText.Substring(0, vndText.IndexOf("."));
                                     }
-                                    box.Text = VietnameseConvert.getVndmoney(str2);
+                                    box.Text = VietnameseConvert.getVndmoney(vndText);
                                     continue;
                                 }
-                                int startIndex = text1.IndexOf('[') + 1;
-                                int num3 = text1.IndexOf(']');
+                                int startIndex = tagPart.IndexOf('[') + 1;
+                                int closeIndex = tagPart.IndexOf(']');
                                 string s = string.Empty;
-                                int num4 = 0;
-                                bool flag2 = false;
-                                if ((startIndex > -1) && (num3 > -1))
+                                int digitPosition = 0;
+                                bool hasDigitPosition = false;
+                                if ((startIndex > -1) && (closeIndex > -1))
                                 {
                                     try
                                     {
-                                        s = text1.Substring(startIndex, num3 - startIndex);
-                                        num4 = Convert.ToInt32(s);
-                                        flag2 = true;
+                                        s = tagPart.Substring(startIndex, closeIndex - startIndex);
+                                        digitPosition = Convert.ToInt32(s);
+                                        hasDigitPosition = true;
                                     }
                                     catch
                                     {
-                                        flag2 = false;
+                                        hasDigitPosition = false;
                                     }
                                 }
-                                if (flag2)
+                                if (hasDigitPosition)
                                 {
-                                    string text2 = box.Text;
-                                    int index = text2.IndexOf(".");
+                                    string integerPart = box.Text;
+                                    int index = integerPart.IndexOf(".");
                                     if (index > -1)
                                     {
-                                        str3 = text2.Substring(index + 1);
-                                        text2 = text2.Substring(0, index);
+                                        decimalPart = integerPart.Substring(index + 1);
+                                        integerPart = integerPart.Substring(0, index);
                                     }
                                     else
                                     {
-                                        str3 = string.Empty;
+                                        decimalPart = string.Empty;
                                     }
                                     char ch = ' ';
-                                    if (num4 > 0)
+                                    if (digitPosition > 0)
                                     {
-                                        int num6 = text2.Length - num4;
-                                        if ((text2.Length == 0) || ((num6 < 0) || (num6 > (text2.Length - 1))))
+                                        int charIndex = integerPart.Length - digitPosition;
+                                        if ((integerPart.Length == 0) || ((charIndex < 0) || (charIndex > (integerPart.Length - 1))))
                                         {
                                             box.Text = string.Empty;
                                             continue;
                                         }
-                                        ch = text2[num6];
+                                        ch = integerPart[charIndex];
                                     }
                                     else
                                     {
-                                        int num5 = Math.Abs(num4) - 1;
-                                        if ((str3.Length == 0) || ((num5 < 0) || (num5 > (str3.Length - 1))))
+                                        int decimalIndex = Math.Abs(digitPosition) - 1;
+                                        if ((decimalPart.Length == 0) || ((decimalIndex < 0) || (decimalIndex > (decimalPart.Length - 1))))
                                         {
                                             box.Text = string.Empty;
                                             continue;
                                         }
-                                        if (num4 < 0)
+                                        if (digitPosition < 0)
                                         {
-                                            ch = str3[num5];
+                                            ch = decimalPart[decimalIndex];
                                         }
                                     }
                                     if (ch != ' ')
@@ -549,20 +549,20 @@ namespace Priratec.ActiveReport
                                     }
                                     continue;
                                 }
-                                bool flag3 = box.DataField.ToUpper().IndexOf("QTY") >= 0;
-                                decimal num7 = 0M;
-                                decimal.TryParse(box.Text, out num7);
+                                bool isQty = box.DataField.ToUpper().IndexOf("QTY") >= 0;
+                                decimal boxValue = 0M;
+                                decimal.TryParse(box.Text, out boxValue);
                                 string[] strArray = box.Tag.ToString().Split(new char[] { '|' });
                                 if (strArray.Length == 2)
                                 {
-                                    if (flag3)
+                                    if (isQty)
                                     {
-                                        box.Text = ChineseConvert.FormatToNumber(Convert.ToDouble(num7).ToString(), chS) + strArray[1];
+                                        box.Text = ChineseConvert.FormatToNumber(Convert.ToDouble(boxValue).ToString(), langType) + strArray[1];
                                     }
                                     else
                                     {
-                                        box.Text = ChineseConvert.FormatToCurrency(num7, strArray[1], chS);
-                                        if ((num7 % 1M) == 0M)
+                                        box.Text = ChineseConvert.FormatToCurrency(boxValue, strArray[1], langType);
+                                        if ((boxValue % 1M) == 0M)
                                         {
                                             if (!box.Text.EndsWith("整"))
                                             {
@@ -571,14 +571,14 @@ namespace Priratec.ActiveReport
                                         }
                                     }
                                 }
-                                else if (flag3)
+                                else if (isQty)
                                 {
-                                    box.Text = ChineseConvert.FormatToNumber(Convert.ToDouble(num7).ToString(), chS);
+                                    box.Text = ChineseConvert.FormatToNumber(Convert.ToDouble(boxValue).ToString(), langType);
                                 }
                                 else
                                 {
-                                    box.Text = ChineseConvert.FormatToCurrency(num7, "元", chS);
-                                    if ((num7 % 1M) == 0M)
+                                    box.Text = ChineseConvert.FormatToCurrency(boxValue, "元", langType);
+                                    if ((boxValue % 1M) == 0M)
                                     {
                                         if (!box.Text.EndsWith("整"))
                                         {
@@ -587,22 +587,22 @@ namespace Priratec.ActiveReport
                                     }
                                 }
                             }
-                            if (text1.StartsWith("LASTPAGE") && (footer2 != null))
+                            if (tagPart.StartsWith("LASTPAGE") && (pageFooter != null))
                             {
-                                int num8 = text1.IndexOf('[') + 1;
-                                int num9 = text1.IndexOf(']');
-                                string str4 = string.Empty;
-                                if ((num8 > -1) && (num9 > -1))
+                                int hintStart = tagPart.IndexOf('[') + 1;
+                                int hintEnd = tagPart.IndexOf(']');
+                                string notLastPageText = string.Empty;
+                                if ((hintStart > -1) && (hintEnd > -1))
                                 {
-                                    str4 = text1.Substring(num8, num9 - num8);
+                                    notLastPageText = tagPart.Substring(hintStart, hintEnd - hintStart);
                                 }
                                 if (this.pageCurrent == this.pageTotal)
                                 {
                                     box.Visible = true;
                                 }
-                                else if (str4 != string.Empty)
+                                else if (notLastPageText != string.Empty)
                                 {
-                                    box.Text = str4;
+                                    box.Text = notLastPageText;
                                 }
                                 else
                                 {
