@@ -727,23 +727,23 @@ namespace Priratec.ActiveReport
                 DataRow[] rows = this.m_CommonDataSet.Tables[ "PMARK" ].Select("", "ITM");
                 DataRow row = null;
                 int startIndex = 0;
-                foreach (DataRow row2 in rows)
+                foreach (DataRow markRow in rows)
                 {
-                    if (Convert.ToInt32(row2[ "ITM" ]) == itm)
+                    if (Convert.ToInt32(markRow[ "ITM" ]) == itm)
                     {
-                        row = row2;
+                        row = markRow;
                         break;
                     }
-                    startIndex += Convert.ToInt32(row2[ "SIZE" ]);
+                    startIndex += Convert.ToInt32(markRow[ "SIZE" ]);
                 }
                 if (row != null)
                 {
                     int length = startIndex + Convert.ToInt32(row[ "SIZE" ]);
                     if (prdMark.Length >= length)
                     {
-                        DataRow[] rowArray2;
+                        DataRow[] foundRows;
                         string tableName = "PMARK_DSC";
-                        string str3 = "";
+                        string extraFilter = "";
                         if (row[ "TYPE" ].ToString() != "0")
                         {
                             if (row[ "TYPE" ].ToString() == "3")
@@ -756,39 +756,39 @@ namespace Priratec.ActiveReport
                             }
                             if (row[ "TYPE" ].ToString() == "1")
                             {
-                                str3 = string.Format("AND PRD_NO = '{0}'", prdNo);
+                                extraFilter = string.Format("AND PRD_NO = '{0}'", prdNo);
                             }
                             else if (row[ "TYPE" ].ToString() == "2")
                             {
-                                str3 = string.Format("AND IDX1 = '{0}'", idx);
+                                extraFilter = string.Format("AND IDX1 = '{0}'", idx);
                             }
                             else
                             {
-                                List<string> list2 = new List<string>();
-                                list2.Add(idx);
-                                str3 = " AND (1<>1 ";
+                                List<string> indexNos = new List<string>();
+                                indexNos.Add(idx);
+                                extraFilter = " AND (1<>1 ";
                                 if (this.m_CommonDataSet.Tables.Contains("INDX"))
                                 {
-                                    rowArray2 = this.m_CommonDataSet.Tables[ "INDX" ].Select("IDX_NO='" + idx + "'");
-                                    while ((rowArray2.Length > 0) && !string.IsNullOrEmpty(rowArray2[ 0 ][ "IDX_UP" ].ToString()))
+                                    foundRows = this.m_CommonDataSet.Tables[ "INDX" ].Select("IDX_NO='" + idx + "'");
+                                    while ((foundRows.Length > 0) && !string.IsNullOrEmpty(foundRows[ 0 ][ "IDX_UP" ].ToString()))
                                     {
-                                        idx = rowArray2[ 0 ][ "IDX_UP" ].ToString();
-                                        rowArray2 = this.m_CommonDataSet.Tables[ "INDX" ].Select("IDX_NO='" + idx + "'");
-                                        list2.Add(idx);
+                                        idx = foundRows[ 0 ][ "IDX_UP" ].ToString();
+                                        foundRows = this.m_CommonDataSet.Tables[ "INDX" ].Select("IDX_NO='" + idx + "'");
+                                        indexNos.Add(idx);
                                     }
-                                    foreach (string str2 in list2)
+                                    foreach (string indexNo in indexNos)
                                     {
-                                        str3 = str3 + " OR IDX1='" + str2 + "'";
+                                        extraFilter = extraFilter + " OR IDX1='" + indexNo + "'";
                                     }
                                 }
-                                str3 = str3 + ")";
+                                extraFilter = extraFilter + ")";
                             }
                         }
-                        string str4 = prdMark.Substring(startIndex, Convert.ToInt32(row[ "SIZE" ])).Trim();
-                        rowArray2 = this.m_CommonDataSet.Tables[tableName].Select(string.Format("FLDNAME = '{0}' AND VALUE = '{1}'", row[ "FLDNAME" ].ToString(), str4) + str3);
-                        if (rowArray2.Length > 0)
+                        string markValue = prdMark.Substring(startIndex, Convert.ToInt32(row[ "SIZE" ])).Trim();
+                        foundRows = this.m_CommonDataSet.Tables[tableName].Select(string.Format("FLDNAME = '{0}' AND VALUE = '{1}'", row[ "FLDNAME" ].ToString(), markValue) + extraFilter);
+                        if (foundRows.Length > 0)
                         {
-                            return rowArray2[ 0 ][ "DSC" ].ToString();
+                            return foundRows[ 0 ][ "DSC" ].ToString();
                         }
                     }
                 }
@@ -935,12 +935,12 @@ namespace Priratec.ActiveReport
 
         public void SaveLayoutExtend(System.IO.Stream stream)
         {
-            using (MemoryStream stream2 = new MemoryStream())
+            using (MemoryStream layoutStream = new MemoryStream())
             {
-                base.SaveLayout(stream2);
-                stream2.Position = 0L;
+                base.SaveLayout(layoutStream);
+                layoutStream.Position = 0L;
                 XmlDocument layoutDoc = new XmlDocument();
-                using (XmlTextReader reader = new XmlTextReader(new StreamReader(stream2, Encoding.Unicode)))
+                using (XmlTextReader reader = new XmlTextReader(new StreamReader(layoutStream, Encoding.Unicode)))
                 {
                     layoutDoc.Load(reader);
                     this.SaveProperty(layoutDoc);
@@ -975,31 +975,31 @@ namespace Priratec.ActiveReport
         {
             if (((this.m_CommonDataSet != null) && this.m_CommonDataSet.Tables.Contains("FieldTable")) && this.m_CommonDataSet.Tables.Contains("SqlTable"))
             {
-                XmlElement newChild = layoutDoc.CreateElement("ErpSettings");
+                XmlElement settingsElement = layoutDoc.CreateElement("ErpSettings");
                 foreach (DataRow row in this.m_CommonDataSet.Tables[ "FieldTable" ].Select())
                 {
-                    XmlElement element2 = layoutDoc.CreateElement("Field");
-                    element2.SetAttribute("Type", row[ "Type" ].ToString());
-                    element2.SetAttribute("DataField", row[ "DataField" ].ToString());
+                    XmlElement fieldElement = layoutDoc.CreateElement("Field");
+                    fieldElement.SetAttribute("Type", row[ "Type" ].ToString());
+                    fieldElement.SetAttribute("DataField", row[ "DataField" ].ToString());
                     if (row[ "Pgm" ].ToString() != "")
                     {
-                        element2.SetAttribute("Pgm", row[ "Pgm" ].ToString());
+                        fieldElement.SetAttribute("Pgm", row[ "Pgm" ].ToString());
                     }
                     if (row[ "Type" ].ToString() == "3")
                     {
-                        element2.SetAttribute("Text", row[ "Text" ].ToString());
-                        element2.SetAttribute("SqlItm", row[ "SqlItm" ].ToString());
+                        fieldElement.SetAttribute("Text", row[ "Text" ].ToString());
+                        fieldElement.SetAttribute("SqlItm", row[ "SqlItm" ].ToString());
                     }
-                    newChild.AppendChild(element2);
+                    settingsElement.AppendChild(fieldElement);
                 }
                 foreach (DataRow row in this.m_CommonDataSet.Tables[ "SqlTable" ].Select())
                 {
-                    XmlElement element3 = layoutDoc.CreateElement("SqlSource");
-                    element3.SetAttribute("Itm", row[ "Itm" ].ToString());
-                    element3.SetAttribute("Sql", row[ "Sql" ].ToString());
-                    newChild.AppendChild(element3);
+                    XmlElement sqlElement = layoutDoc.CreateElement("SqlSource");
+                    sqlElement.SetAttribute("Itm", row[ "Itm" ].ToString());
+                    sqlElement.SetAttribute("Sql", row[ "Sql" ].ToString());
+                    settingsElement.AppendChild(sqlElement);
                 }
-                layoutDoc.DocumentElement.AppendChild(newChild);
+                layoutDoc.DocumentElement.AppendChild(settingsElement);
             }
         }
 
@@ -1026,54 +1026,54 @@ namespace Priratec.ActiveReport
                 {
                     this.m_CommonDataSet.Tables[ "FieldTable" ].Clear();
                 }
-                DataTable table2;
+                DataTable sqlTable;
                 if (!this.m_CommonDataSet.Tables.Contains("SqlTable"))
                 {
-                    table2 = this.m_CommonDataSet.Tables.Add("SqlTable");
-                    table2.Columns.Add("Itm", typeof(int));
-                    table2.Columns.Add("Sql");
+                    sqlTable = this.m_CommonDataSet.Tables.Add("SqlTable");
+                    sqlTable.Columns.Add("Itm", typeof(int));
+                    sqlTable.Columns.Add("Sql");
                 }
                 else
                 {
                     this.m_CommonDataSet.Tables[ "SqlTable" ].Clear();
                 }
-                foreach (XmlNode node2 in node.ChildNodes)
+                foreach (XmlNode childNode in node.ChildNodes)
                 {
-                    if (node2.Name == "Field")
+                    if (childNode.Name == "Field")
                     {
-                        string innerText = node2.Attributes[ "Type" ].Value;
-                        string str2 = node2.Attributes[ "DataField" ].Value;
-                        string str3 = "";
-                        if (node2.Attributes[ "Text" ] != null)
+                        string fieldType = childNode.Attributes[ "Type" ].Value;
+                        string dataField = childNode.Attributes[ "DataField" ].Value;
+                        string text = "";
+                        if (childNode.Attributes[ "Text" ] != null)
                         {
-                            str3 = node2.Attributes[ "Text" ].Value;
+                            text = childNode.Attributes[ "Text" ].Value;
                         }
-                        int num = 0;
-                        if (node2.Attributes[ "SqlItm" ] != null)
+                        int sqlItm = 0;
+                        if (childNode.Attributes[ "SqlItm" ] != null)
                         {
-                            num = Convert.ToInt16(node2.Attributes[ "SqlItm" ].Value);
+                            sqlItm = Convert.ToInt16(childNode.Attributes[ "SqlItm" ].Value);
                         }
-                        string str4 = "";
-                        if (node2.Attributes[ "Pgm" ] != null)
+                        string pgm = "";
+                        if (childNode.Attributes[ "Pgm" ] != null)
                         {
-                            str4 = node2.Attributes[ "Pgm" ].Value;
+                            pgm = childNode.Attributes[ "Pgm" ].Value;
                         }
-                        DataRow row2 = this.m_CommonDataSet.Tables[ "FieldTable" ].NewRow();
-                        row2[ "Pgm" ] = str4;
-                        row2[ "Type" ] = innerText;
-                        row2[ "DataField" ] = str2;
-                        row2[ "Text" ] = str3;
-                        row2[ "SqlItm" ] = num;
-                        this.m_CommonDataSet.Tables[ "FieldTable" ].Rows.Add(row2);
+                        DataRow fieldRow = this.m_CommonDataSet.Tables[ "FieldTable" ].NewRow();
+                        fieldRow[ "Pgm" ] = pgm;
+                        fieldRow[ "Type" ] = fieldType;
+                        fieldRow[ "DataField" ] = dataField;
+                        fieldRow[ "Text" ] = text;
+                        fieldRow[ "SqlItm" ] = sqlItm;
+                        this.m_CommonDataSet.Tables[ "FieldTable" ].Rows.Add(fieldRow);
                     }
-                    else if (node2.Name == "SqlSource")
+                    else if (childNode.Name == "SqlSource")
                     {
-                        string str5 = node2.Attributes[ "Sql" ].Value;
-                        int num2 = Convert.ToInt16(node2.Attributes[ "Itm" ].Value);
-                        DataRow row3 = this.m_CommonDataSet.Tables[ "SqlTable" ].NewRow();
-                        row3[ "Itm" ] = num2;
-                        row3[ "Sql" ] = str5;
-                        this.m_CommonDataSet.Tables[ "SqlTable" ].Rows.Add(row3);
+                        string sql = childNode.Attributes[ "Sql" ].Value;
+                        int itm = Convert.ToInt16(childNode.Attributes[ "Itm" ].Value);
+                        DataRow sqlRow = this.m_CommonDataSet.Tables[ "SqlTable" ].NewRow();
+                        sqlRow[ "Itm" ] = itm;
+                        sqlRow[ "Sql" ] = sql;
+                        this.m_CommonDataSet.Tables[ "SqlTable" ].Rows.Add(sqlRow);
                     }
                 }
             }
@@ -1122,12 +1122,12 @@ namespace Priratec.ActiveReport
                 info = type.GetProperty(str);
                 if (info != null)
                 {
-                    object obj2 = info.GetValue(this, null);
-                    if (obj2 != null)
+                    object propertyValue = info.GetValue(this, null);
+                    if (propertyValue != null)
                     {
-                        if (obj2 is string[])
+                        if (propertyValue is string[])
                         {
-                            layoutDoc.DocumentElement.SetAttribute(str, string.Join(",", obj2 as string[]));
+                            layoutDoc.DocumentElement.SetAttribute(str, string.Join(",", propertyValue as string[]));
                         }
                         else
                         {
