@@ -1616,8 +1616,7 @@ namespace Priratec.ActiveReport9
 
 			if (ds.Tables[0].Rows.Count > 0)
 			{
-				byte[] result = ds.Tables[0].Rows[0]["PIC"] as byte[];
-				return result;
+				return ds.Tables[0].Rows[0]["PIC"] as byte[];
 			}
 			else
 			{
@@ -1683,8 +1682,7 @@ namespace Priratec.ActiveReport9
 							}
 							if (ds != null && ds2.Tables[0].Rows.Count > 0)
 							{
-								string result = ds2.Tables[0].Rows[0]["NAME"].ToString();
-								return result;
+								return ds2.Tables[0].Rows[0]["NAME"].ToString();
 							}
 						}
 						return "";
@@ -1743,8 +1741,7 @@ namespace Priratec.ActiveReport9
 					}
 					if (ds2.Tables[0].Rows.Count > 0)
 					{
-						byte[] result = (byte[])ds2.Tables[0].Rows[0]["PIC"];
-						return result;
+						return (byte[])ds2.Tables[0].Rows[0]["PIC"];
 					}
 				}
 			}
@@ -1765,8 +1762,7 @@ namespace Priratec.ActiveReport9
 							}
 							if (ds2.Tables[0].Rows.Count > 0)
 							{
-								byte[] result = (byte[])ds2.Tables[0].Rows[0]["PIC"];
-								return result;
+								return (byte[])ds2.Tables[0].Rows[0]["PIC"];
 							}
 						}
 						return null;
