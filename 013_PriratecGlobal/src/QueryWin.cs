@@ -284,42 +284,42 @@ namespace Priratec.Global
                     item.SourceType = ESourceType.Sql;
                     break;
                 case "LOCAL":
-                    LocalDataSource source1 = new LocalDataSource();
+                    LocalDataSource localSource = new LocalDataSource();
                     foreach (XmlNode childNode in node.ChildNodes)
                     {
                         switch (childNode.Name)
                         {
                             case "LocalDataID":
-                                source1.LocalDataID = childNode.InnerText;
+                                localSource.LocalDataID = childNode.InnerText;
                                 break;
                             case "RowFilter":
-                                source1.RowFilter = childNode.InnerText;
-                                source1.RowFilter = source1.RowFilter.Replace("GETDATE()", "'" + DateTime.Now.ToString("yyyy-MM-dd", System.Globalization.DateTimeFormatInfo.CurrentInfo) + "'");
+                                localSource.RowFilter = childNode.InnerText;
+                                localSource.RowFilter = localSource.RowFilter.Replace("GETDATE()", "'" + DateTime.Now.ToString("yyyy-MM-dd", System.Globalization.DateTimeFormatInfo.CurrentInfo) + "'");
                                 break;
                         }
                     }
-                    item.DataSource = source1;
+                    item.DataSource = localSource;
                     item.SourceType = ESourceType.Local;
                     break;
                 case "SQLITE":
-                    SqlDataSource source2 = new SqlDataSource();
+                    SqlDataSource sqliteSource = new SqlDataSource();
                     foreach (XmlNode childNode in node.ChildNodes)
                     {
                         switch (childNode.Name)
                         {
                             case "Table":
-                                source2.Table = childNode.InnerText;
+                                sqliteSource.Table = childNode.InnerText;
                                 break;
                             case "SQLString":
-                                source2.SQLString = childNode.InnerText;
+                                sqliteSource.SQLString = childNode.InnerText;
                                 break;
                             case "SQLOrderby":
-                                source2.SQLOrderby = childNode.InnerText;
+                                sqliteSource.SQLOrderby = childNode.InnerText;
                                 break;
                         }
                     }
-                    if (node.Attributes["CONNECTION"] != null) { source2.CONNECTION = node.Attributes["CONNECTION"].Value; }
-                    item.DataSource = source2;
+                    if (node.Attributes["CONNECTION"] != null) { sqliteSource.CONNECTION = node.Attributes["CONNECTION"].Value; }
+                    item.DataSource = sqliteSource;
                     item.SourceType = ESourceType.Sqlite;
                     break;
             }
