@@ -137,11 +137,11 @@ namespace Priratec.ActiveReport
                 }
                 else if (str == "DataDynamics.ActiveReports.Detail")
                 {
-                    foreach (ARControl control2 in base.Sections[i].Controls)
+                    foreach (ARControl control in base.Sections[i].Controls)
                     {
-                        if ((control2.DataField != null) && !this.m_DetailFields.Contains(control2.DataField))
+                        if ((control.DataField != null) && !this.m_DetailFields.Contains(control.DataField))
                         {
-                            this.m_DetailFields.Add(control2.DataField);
+                            this.m_DetailFields.Add(control.DataField);
                         }
                     }
                 }
@@ -237,9 +237,9 @@ namespace Priratec.ActiveReport
                 }
                 if (this._pts != null)
                 {
-                    foreach (SqlParameter parameter2 in this._pts)
+                    foreach (SqlParameter parameter in this._pts)
                     {
-                        selectCommand.Parameters.Add(parameter2);
+                        selectCommand.Parameters.Add(parameter);
                     }
                 }
                 SqlDataAdapter adapter = new SqlDataAdapter {
@@ -641,12 +641,12 @@ namespace Priratec.ActiveReport
                                     {
                                         command.CommandText = "SELECT PIC FROM USRSIGN WHERE USR = @USR";
                                         command.Parameters.Add(new SqlParameter("@USR", row[ "CHK_MAN" ].ToString()));
-                                        using (DataSet set2 = new DataSet())
+                                        using (DataSet signSet = new DataSet())
                                         {
-                                            adapter.Fill(set2);
-                                            if (set2.Tables[0].Rows.Count > 0)
+                                            adapter.Fill(signSet);
+                                            if (signSet.Tables[0].Rows.Count > 0)
                                             {
-                                                return (byte[]) set2.Tables[0].Rows[0][ "PIC" ];
+                                                return (byte[]) signSet.Tables[0].Rows[0][ "PIC" ];
                                             }
                                         }
                                     }
@@ -687,12 +687,12 @@ namespace Priratec.ActiveReport
                                         command.CommandText = "SELECT NAME FROM DB_PSWD WHERE COMPNO = @COMPNO AND USR = @USR";
                                         command.Parameters.Add(new SqlParameter("@COMPNO", this.ExtendParameter[ "CompNo" ].ToString()));
                                         command.Parameters.Add(new SqlParameter("@USR", row[ "CHK_MAN" ].ToString()));
-                                        using (DataSet set2 = new DataSet())
+                                        using (DataSet nameSet = new DataSet())
                                         {
-                                            adapter.Fill(set2);
-                                            if (set2.Tables[0].Rows.Count > 0)
+                                            adapter.Fill(nameSet);
+                                            if (nameSet.Tables[0].Rows.Count > 0)
                                             {
-                                                return set2.Tables[0].Rows[0][ "NAME" ].ToString();
+                                                return nameSet.Tables[0].Rows[0][ "NAME" ].ToString();
                                             }
                                         }
                                     }
@@ -855,11 +855,11 @@ namespace Priratec.ActiveReport
 
         public static ReportBase ConvertTo(ActiveReport3 activeReport)
         {
-            ReportBase base2 = null;
+            ReportBase report = null;
             if (activeReport != null)
             {
-                base2 = activeReport as ReportBase;
-                if (base2 == null)
+                report = activeReport as ReportBase;
+                if (report == null)
                 {
                     using (MemoryStream stream = new MemoryStream())
                     {
@@ -867,13 +867,13 @@ namespace Priratec.ActiveReport
                         stream.Position = 0L;
                         using (StreamReader reader = new StreamReader(stream, Encoding.UTF8))
                         {
-                            base2 = new ReportBase();
-                            base2.LoadLayout(stream);
+                            report = new ReportBase();
+                            report.LoadLayout(stream);
                         }
                     }
                 }
             }
-            return base2;
+            return report;
         }
 
         private void ReportBase_BeforePrint(object sender, EventArgs e)
@@ -891,11 +891,11 @@ namespace Priratec.ActiveReport
                             height = control.Height;
                         }
                     }
-                    foreach (DataDynamics.ActiveReports.ARControl control2 in detail.Controls)
+                    foreach (DataDynamics.ActiveReports.ARControl control in detail.Controls)
                     {
-                        if (control2 != null)
+                        if (control != null)
                         {
-                            control2.Height = height;
+                            control.Height = height;
                         }
                     }
                 }
@@ -1758,9 +1758,9 @@ namespace Priratec.ActiveReport
             public static char NumToChinese(char x)
             {
                 string str;
-                string str2 = "0123456789";
+                string digits = "0123456789";
                 str = "零壹贰叁肆伍陆柒捌玖";
-                return str[str2.IndexOf(x)];
+                return str[digits.IndexOf(x)];
             }
 
             private static string StrToDouble(string x)
@@ -1775,84 +1775,84 @@ namespace Priratec.ActiveReport
 
             private static string StrToInt(string x)
             {
-                string str2;
+                string result;
                 int length = x.Length;
                 if (length <= 4)
                 {
-                    str2 = WanStrToInt(x);
+                    result = WanStrToInt(x);
                 }
                 else if (length <= 8)
                 {
-                    string str3;
-                    str2 = WanStrToInt(x.Substring(0, length - 4)) + "万";
+                    string unitGroup;
+                    result = WanStrToInt(x.Substring(0, length - 4)) + "万";
                     if (WanStrToInt(x.Substring(length - 4, 4)).IndexOf("仟") != -1)
                     {
-                        str2 = str2 + WanStrToInt(x.Substring(length - 4, 4));
+                        result = result + WanStrToInt(x.Substring(length - 4, 4));
                     }
                     else
                     {
-                        str3 = WanStrToInt(x.Substring(length - 4, 4));
-                        if (str3 != "")
+                        unitGroup = WanStrToInt(x.Substring(length - 4, 4));
+                        if (unitGroup != "")
                         {
-                            str2 = str2 + "零" + str3;
+                            result = result + "零" + unitGroup;
                         }
                         else
                         {
-                            str2 = str2 + str3;
+                            result = result + unitGroup;
                         }
                     }
                 }
                 else
                 {
-                    str2 = WanStrToInt(x.Substring(0, length - 8)) + "亿";
+                    result = WanStrToInt(x.Substring(0, length - 8)) + "亿";
                     if (WanStrToInt(x.Substring(length - 8, 4)).IndexOf("仟") != -1)
                     {
-                        str2 = str2 + WanStrToInt(x.Substring(length - 8, 4));
+                        result = result + WanStrToInt(x.Substring(length - 8, 4));
                     }
                     else
                     {
-                        string str4 = WanStrToInt(x.Substring(length - 8, 4));
-                        if (str4 != "")
+                        string wanGroup = WanStrToInt(x.Substring(length - 8, 4));
+                        if (wanGroup != "")
                         {
-                            str2 = str2 + "零" + str4;
+                            result = result + "零" + wanGroup;
                         }
                         else
                         {
-                            str2 = str2 + str4;
+                            result = result + wanGroup;
                         }
                     }
-                    str2 = str2 + "万";
+                    result = result + "万";
                     if (WanStrToInt(x.Substring(length - 4, 4)).IndexOf("仟") != -1)
                     {
-                        str2 = str2 + WanStrToInt(x.Substring(length - 4, 4));
+                        result = result + WanStrToInt(x.Substring(length - 4, 4));
                     }
                     else
                     {
-                        string str5 = WanStrToInt(x.Substring(length - 4, 4));
-                        if (str5 != "")
+                        string unitGroup = WanStrToInt(x.Substring(length - 4, 4));
+                        if (unitGroup != "")
                         {
-                            str2 = str2 + "零" + str5;
+                            result = result + "零" + unitGroup;
                         }
                         else
                         {
-                            str2 = str2 + str5;
+                            result = result + unitGroup;
                         }
                     }
                 }
-                int index = str2.IndexOf("零万");
+                int index = result.IndexOf("零万");
                 if (index != -1)
                 {
-                    str2 = str2.Remove(index + 1, 1);
+                    result = result.Remove(index + 1, 1);
                 }
-                for (index = str2.IndexOf("零零"); index != -1; index = str2.IndexOf("零零"))
+                for (index = result.IndexOf("零零"); index != -1; index = result.IndexOf("零零"))
                 {
-                    str2 = str2.Remove(index, 1);
+                    result = result.Remove(index, 1);
                 }
-                if ((str2[str2.Length - 1] == '零') && (str2.Length > 1))
+                if ((result[result.Length - 1] == '零') && (result.Length > 1))
                 {
-                    str2 = str2.Remove(str2.Length - 1, 1);
+                    result = result.Remove(result.Length - 1, 1);
                 }
-                return str2;
+                return result;
             }
 
             private static string WanStrToInt(string x)
@@ -1897,28 +1897,28 @@ namespace Priratec.ActiveReport
                     return "lẻ";
                 }
                 int length = money.Length;
-                ArrayList money2 = new ArrayList();
+                ArrayList moneyGroups = new ArrayList();
                 for (int i = length; i >= 3; i -= 3)
                 {
-                    money2.Add(ReportBase.Substring(money, i - 3, i));
+                    moneyGroups.Add(ReportBase.Substring(money, i - 3, i));
                 }
                 if ((length % 3) > 0)
                 {
-                    money2.Add(ReportBase.Substring(money, 0, length - (money2.Count * 3)));
+                    moneyGroups.Add(ReportBase.Substring(money, 0, length - (moneyGroups.Count * 3)));
                 }
                 StringBuilder builder = new StringBuilder(500);
                 string str = "";
-                if ((money2 != null) && (money2.Count > 0))
+                if ((moneyGroups != null) && (moneyGroups.Count > 0))
                 {
-                    for (int j = 0; j < money2.Count; j++)
+                    for (int j = 0; j < moneyGroups.Count; j++)
                     {
-                        builder.Append(getVnd(Convert.ToString(money2[j]), Convert.ToString((int) (j + 2))));
+                        builder.Append(getVnd(Convert.ToString(moneyGroups[j]), Convert.ToString(j + 2)));
                         if (!"".Equals(str))
                         {
-                            str = getVnd(Convert.ToString(money2[j]), Convert.ToString((int) (j + 2))) + str;
+                            str = getVnd(Convert.ToString(moneyGroups[j]), Convert.ToString(j + 2)) + str;
                             continue;
                         }
-                        str = getVnd(Convert.ToString(money2[j]), Convert.ToString((int) (j + 2)));
+                        str = getVnd(Convert.ToString(moneyGroups[j]), Convert.ToString(j + 2));
                     }
                 }
                 return ReportBase.Substring(str, 0, 1).ToUpper() + ReportBase.Substring(str, 1, str.Length);
