@@ -251,7 +251,7 @@ namespace Priratec.ActiveReport
             }
             if ((this.m_InvNum != 0) && (this.m_InvQty != 0))
             {
-                if (this.m_InvNum != Math.Ceiling((decimal) (((decimal) dataSource.Tables[ 0 ].Rows.Count) / ((decimal) this.m_InvQty))))
+                if (this.m_InvNum != Math.Ceiling(((decimal) dataSource.Tables[ 0 ].Rows.Count) / ((decimal) this.m_InvQty)))
                 {
                     for (int j = 0; j < base.Sections.Count; j++)
                     {
@@ -1472,7 +1472,7 @@ namespace Priratec.ActiveReport
                 {
                     string text = "";
                     bool flag = false;
-                    decimal num = Math.Abs((decimal) (pAmtn * 100M));
+                    decimal num = Math.Abs(pAmtn * 100M);
                     long num2 = (long) num;
                     int num3 = (int) ((num2 / 100000000000L) % 10L);
                     if ((num3 != 0) && !flag)
