@@ -116,7 +116,7 @@ namespace Priratec.Design.Controls
             {
                 if (this.selectedIndex != value)
                 {
-                    DesPropertyEventArgs e = new DesPropertyEventArgs("SelectedIndex", value, (object)this.selectedIndex, typeof(int));
+                    DesPropertyEventArgs e = new DesPropertyEventArgs("SelectedIndex", value, this.selectedIndex, typeof(int));
                     OnPropertyChanging(e);
                     this.selectedIndex = (int)e.CurrentValue;
                     OnPropertyChanged(e);
