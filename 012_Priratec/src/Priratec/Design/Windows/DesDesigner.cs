@@ -714,20 +714,20 @@ namespace Priratec.Design.Windows
         private Priratec.Design.Controls.DesControl FindControl(Priratec.Design.Controls.DesContainerControl container, string name)
         {
             Priratec.Design.Controls.DesControl control = null;
-            foreach (Priratec.Design.Controls.DesControl control2 in container.Controls)
+            foreach (Priratec.Design.Controls.DesControl child in container.Controls)
             {
-                if (control2.Name.Equals(name))
+                if (child.Name.Equals(name))
                 {
-                    control = control2;
+                    control = child;
                 }
-                else if (control2 is Priratec.Design.Controls.DesContainerControl)
+                else if (child is Priratec.Design.Controls.DesContainerControl)
                 {
-                    control = this.FindControl(control2 as Priratec.Design.Controls.DesContainerControl, name);
+                    control = this.FindControl(child as Priratec.Design.Controls.DesContainerControl, name);
                 }
-                else if (control2 is Priratec.Design.Controls.DesTabControl)
+                else if (child is Priratec.Design.Controls.DesTabControl)
                 {
-                    Priratec.Design.Controls.DesTabControl control4 = control2 as Priratec.Design.Controls.DesTabControl;
-                    foreach (Priratec.Design.Controls.DesTabPage page in control4.Pages)
+                    Priratec.Design.Controls.DesTabControl tabControl = child as Priratec.Design.Controls.DesTabControl;
+                    foreach (Priratec.Design.Controls.DesTabPage page in tabControl.Pages)
                     {
                         control = this.FindControl(page, name);
                         if (control != null)
@@ -912,71 +912,71 @@ namespace Priratec.Design.Windows
             {
                 // Walks up from the selection to the nearest DesContainerControl or
                 // DesUserControl. If the walk stops at something that is not a
-                // DesContainerControl, control2 is null and nothing is pasted.
+                // DesContainerControl, container is null and nothing is pasted.
                 Priratec.Design.Controls.DesControl parent = this.desViewer.SelectedControl;
                 while (!(parent is DesContainerControl) && !(parent is DesUserControl))
                 {
                     parent = parent.Parent;
                 }
-                DesContainerControl control2 = parent as DesContainerControl;
-                if ((((this.desViewer.CopyedControls != null) && (this.desViewer.CopyedControls.Count > 0)) && (control2 != null)))
+                DesContainerControl container = parent as DesContainerControl;
+                if ((((this.desViewer.CopyedControls != null) && (this.desViewer.CopyedControls.Count > 0)) && (container != null)))
                 {
                     // Computes the bounding box of the copied controls: smallest Left and Top, and
                     // largest right and bottom edge plus one, starting from int.MaxValue and 0.
-                    int num = 0x7fffffff;
-                    int num2 = 0;
-                    int num3 = 0x7fffffff;
-                    int num4 = 0;
+                    int left = 0x7fffffff;
+                    int right = 0;
+                    int top = 0x7fffffff;
+                    int bottom = 0;
                     foreach (Priratec.Design.Controls.DesControl control in this.desViewer.CopyedControls)
                     {
-                        if (control.Left < num)
+                        if (control.Left < left)
                         {
-                            num = control.Left;
+                            left = control.Left;
                         }
                         // The +1 is stored only when a larger edge is found, e.g. copies at Left
-                        // 10 Width 50 and Left 70 Width 20 give num = 10 and num2 = 91.
-                        if ((control.Left + control.Width) > num2)
+                        // 10 Width 50 and Left 70 Width 20 give left = 10 and right = 91.
+                        if ((control.Left + control.Width) > right)
                         {
-                            num2 = (control.Left + control.Width) + 1;
+                            right = (control.Left + control.Width) + 1;
                         }
-                        if (control.Top < num3)
+                        if (control.Top < top)
                         {
-                            num3 = control.Top;
+                            top = control.Top;
                         }
-                        if ((control.Top + control.Height) > num4)
+                        if ((control.Top + control.Height) > bottom)
                         {
-                            num4 = (control.Top + control.Height) + 1;
+                            bottom = (control.Top + control.Height) + 1;
                         }
                     }
                     // Each clone shifts by the group's width and height plus one, so the pasted
                     // set sits clear below and to the right of the originals. In the example above
                     // every clone moves 81 pixels right.
-                    foreach (Priratec.Design.Controls.DesControl control4 in this.desViewer.CopyedControls)
+                    foreach (Priratec.Design.Controls.DesControl copied in this.desViewer.CopyedControls)
                     {
-                        Priratec.Design.Controls.DesControl control5 = control4.Clone() as Priratec.Design.Controls.DesControl;
-                        int num5 = 1;
+                        Priratec.Design.Controls.DesControl clone = copied.Clone() as Priratec.Design.Controls.DesControl;
+                        int suffix = 1;
                         while (true)
                         {
                             // Names the clone after the last segment of its type's full name plus
                             // the first free number. FindControl also sees clones already pasted
                             // in this loop, so each gets a distinct number.
-                            string[] strArray = control5.GetType().ToString().Split(new char[] { '.' });
-                            string str = strArray[strArray.Length - 1] + num5;
-                            if (this.FindControl(this.desViewer.DesContainer, str) == null)
+                            string[] typeNameParts = clone.GetType().ToString().Split(new char[] { '.' });
+                            string name = typeNameParts[typeNameParts.Length - 1] + suffix;
+                            if (this.FindControl(this.desViewer.DesContainer, name) == null)
                             {
-                                control5.Name = str;
-                                control5.Left += num2 - num;
-                                control5.Top += num4 - num3;
-                                control5.Parent = control2;
-                                control2.Controls.Add(control5);
-                                this.controls.Add(control5);
+                                clone.Name = name;
+                                clone.Left += right - left;
+                                clone.Top += bottom - top;
+                                clone.Parent = container;
+                                container.Controls.Add(clone);
+                                this.controls.Add(clone);
                                 this.cmbControlList.DataSource = null;
                                 this.cmbControlList.DataSource = this.controls;
                                 this.cmbControlList.SelectedIndex = this.controls.Count - 1;
                                 this.desViewer.Invalidate();
                                 break;
                             }
-                            num5++;
+                            suffix++;
                         }
                     }
                 }
@@ -1197,9 +1197,9 @@ namespace Priratec.Design.Windows
                     return;
                 }
             }
-            using (DesGridColumnEditorDialog dialog2 = new DesGridColumnEditorDialog(tag.Columns))
+            using (DesGridColumnEditorDialog dialog = new DesGridColumnEditorDialog(tag.Columns))
             {
-                dialog2.ShowDialog();
+                dialog.ShowDialog();
                 this.desViewer.Invalidate();
             }
         }
