@@ -923,9 +923,9 @@ namespace Priratec.Design.Windows
                 {
                     // Computes the bounding box of the copied controls: smallest Left and Top, and
                     // largest right and bottom edge plus one, starting from int.MaxValue and 0.
-                    int left = 0x7fffffff;
+                    int left = int.MaxValue;
                     int right = 0;
-                    int top = 0x7fffffff;
+                    int top = int.MaxValue;
                     int bottom = 0;
                     foreach (Priratec.Design.Controls.DesControl control in this.desViewer.CopyedControls)
                     {
