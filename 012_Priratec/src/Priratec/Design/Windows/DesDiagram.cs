@@ -632,8 +632,8 @@ namespace Priratec.Design.Windows
                                 }
                             }
 
-                            Point point2 = c.Parent.GetScreen();
-                            rect = new Rectangle(point2.X, point2.Y, c.Parent.Width, c.Parent.Height);
+                            Point parentLocation = c.Parent.GetScreen();
+                            rect = new Rectangle(parentLocation.X, parentLocation.Y, c.Parent.Width, c.Parent.Height);
                             Invalidate(rect);
                         }
                     }
@@ -769,34 +769,34 @@ namespace Priratec.Design.Windows
         {
             Rectangle rect;
             DesControl control = null;
-            foreach (DesControl control2 in container.Controls)
+            foreach (DesControl child in container.Controls)
             {
-                Point point = control2.GetScreen();
-                rect = new Rectangle(point.X, point.Y, control2.Width, control2.Height);
-                if (control2 is DesContainerControl)
+                Point point = child.GetScreen();
+                rect = new Rectangle(point.X, point.Y, child.Width, child.Height);
+                if (child is DesContainerControl)
                 {
-                    control = this.FindControl(control2 as DesContainerControl, location);
+                    control = this.FindControl(child as DesContainerControl, location);
                 }
-                else if (control2 is DesTabControl)
+                else if (child is DesTabControl)
                 {
-                    DesTabControl control3 = (DesTabControl)control2;
-                    control = this.FindControl((DesContainerControl)control3.Pages[control3.DisplayIndex], location);
+                    DesTabControl tabControl = (DesTabControl)child;
+                    control = this.FindControl(tabControl.Pages[tabControl.DisplayIndex], location);
                     if ((control == null) && rect.Contains(location))
                     {
-                        control = control2;
+                        control = child;
                     }
                 }
                 else if (rect.Contains(location))
                 {
-                    control = control2;
+                    control = child;
                 }
                 if (control != null)
                 {
                     return control;
                 }
             }
-            Point point2 = container.GetScreen();
-            rect = new Rectangle(point2.X, point2.Y, container.Width, container.Height);
+            Point containerLocation = container.GetScreen();
+            rect = new Rectangle(containerLocation.X, containerLocation.Y, container.Width, container.Height);
             if (rect.Contains(location))
             {
                 control = container;
@@ -847,10 +847,10 @@ namespace Priratec.Design.Windows
                 {
                     if (c.Dock == DockStyle.None)
                     {
-                        Rectangle r0, rect;
+                        Rectangle bounds, rect;
                         if (c.Parent == null)
                         {
-                            r0 = ClientRectangle;
+                            bounds = ClientRectangle;
                             rect = ClientRectangle;
                         }
                         else
@@ -860,49 +860,49 @@ namespace Priratec.Design.Windows
                             rect = new Rectangle(point.X, point.Y, c.Parent.Width, c.Parent.Height);
                             if (c.Parent is DesFlowUserControl)
                             {
-                                r0 = new Rectangle(0, 0, c.Parent.Width, c.Parent.Height);
+                                bounds = new Rectangle(0, 0, c.Parent.Width, c.Parent.Height);
                             }
                             else
                             {
-                                r0 = new Rectangle(c.Parent.Left, c.Parent.Top, c.Parent.Width, c.Parent.Height);
+                                bounds = new Rectangle(c.Parent.Left, c.Parent.Top, c.Parent.Width, c.Parent.Height);
                             }
                         }
                         int n = ((ModifierKeys & Keys.Control) == Keys.Control) ? 1 : 8;
-                        Point point2 = new Point(c.Left, c.Top);
+                        Point location = new Point(c.Left, c.Top);
 
                         switch (keyData)
                         {
                             case Keys.Up:
                                 {
-                                    point2.Y -= n;
+                                    location.Y -= n;
                                 }
                                 break;
                             case Keys.Down:
                                 {
-                                    point2.Y += n;
+                                    location.Y += n;
                                 }
                                 break;
                             case Keys.Left:
                                 {
-                                    point2.X -= n;
+                                    location.X -= n;
                                 }
                                 break;
                             case Keys.Right:
                                 {
-                                    point2.X += n;
+                                    location.X += n;
                                 }
                                 break;
                         }
                         if ((ModifierKeys & Keys.Control) != Keys.Control)
                         {
-                            int num2 = point2.X - c.Left;
-                            int num3 = point2.Y - c.Top;
-                            point2 = new Point(c.Left + num2 - ((c.Left + num2) % 8), c.Top + num3 - ((c.Top + num3) % 8));
+                            int dx = location.X - c.Left;
+                            int dy = location.Y - c.Top;
+                            location = new Point(c.Left + dx - ((c.Left + dx) % 8), c.Top + dy - ((c.Top + dy) % 8));
                         }
-                        if (r0.Contains(point2))
+                        if (bounds.Contains(location))
                         {
-                            c.Left = point2.X;
-                            c.Top = point2.Y;
+                            c.Left = location.X;
+                            c.Top = location.Y;
                             Invalidate(rect);
                         }
                     }
