@@ -25,7 +25,7 @@ namespace Priratec.Design.Windows
             {
                 Control control = entry.Value as Control;
                 Type type = control.GetType();
-                DesControl control2 = null;
+                DesControl desChild = null;
                 if (type == typeof(CComboBox))
                 {
                     CComboBox box = control as CComboBox;
@@ -34,14 +34,14 @@ namespace Priratec.Design.Windows
                     box2.SelectedIndex = box.SelectedIndex;
                     box2.DisplayMember = box.DisplayMember;
                     box2.ValueMember = box.ValueMember;
-                    control2 = box2;
+                    desChild = box2;
                 }
                 else if (type == typeof(CRadioButton))
                 {
                     CRadioButton button = control as CRadioButton;
                     DesRadioButton button2 = new DesRadioButton();
                     button2.Checked = button.Checked;
-                    control2 = button2;
+                    desChild = button2;
                 }
                 else if (type == typeof(CNumericUpDown))
                 {
@@ -49,7 +49,7 @@ namespace Priratec.Design.Windows
                     DesNumericUpDown down2 = new DesNumericUpDown();
                     down2.DataMember = down.DataMember;
                     down2.Value = down.Value;
-                    control2 = down2;
+                    desChild = down2;
                 }
                 else if (type == typeof(CDateTimePicker))
                 {
@@ -57,35 +57,35 @@ namespace Priratec.Design.Windows
                     DesDateTimePicker picker2 = new DesDateTimePicker();
                     picker2.DataMember = picker.DataMember;
                     picker2.CustomFormat = (picker.CustomFormat == "yyyy-MM-dd HH:mm:ss") ? DesDateTimePicker.CustomFormats.DateTimeFormat : DesDateTimePicker.CustomFormats.DateFormat;
-                    control2 = picker2;
+                    desChild = picker2;
                 }
                 else if (type == typeof(CDateTimeTextBox))
                 {
                     CDateTimeTextBox box3 = control as CDateTimeTextBox;
                     DesDateTimeTextBox box4 = new DesDateTimeTextBox();
                     box4.DataMember = box3.DataMember;
-                    control2 = box4;
+                    desChild = box4;
                 }
                 else if (type == typeof(CLabel))
                 {
                     CLabel label = control as CLabel;
                     DesLabel label2 = new DesLabel();
                     label2.DataMember = label.DataMember;
-                    control2 = label2;
+                    desChild = label2;
                 }
                 else if (type == typeof(CTextBox4Button))
                 {
                     CTextBox4Button button3 = control as CTextBox4Button;
                     DesTextBox4Button button4 = new DesTextBox4Button();
                     button4.DataMember = button3.DataMember;
-                    control2 = button4;
+                    desChild = button4;
                 }
                 else if (type == typeof(CTextBox))
                 {
                     CTextBox box5 = control as CTextBox;
                     DesTextBox box6 = new DesTextBox();
                     box6.DataMember = box5.DataMember;
-                    control2 = box6;
+                    desChild = box6;
                 }
                 else if (type == typeof(CCheckBox))
                 {
@@ -93,7 +93,7 @@ namespace Priratec.Design.Windows
                     DesCheckBox box8 = new DesCheckBox();
                     box8.DataMember = box7.DataMember;
                     box8.Checked = box7.Checked;
-                    control2 = box8;
+                    desChild = box8;
                 }
                 else if (type == typeof(CCheckedListBox))
                 {
@@ -102,7 +102,7 @@ namespace Priratec.Design.Windows
                     box10.DataMember = box9.DataMember;
                     box10.DisplayField = box9.DisplayField;
                     box10.ValueField = box9.ValueField;
-                    control2 = box10;
+                    desChild = box10;
                 }
                 else if (type == typeof(CDataGrid))
                 {
@@ -114,29 +114,29 @@ namespace Priratec.Design.Windows
                         grid.InitializeColumnStylesInfo();
                     }
                     BuildGridColumns(desControl, grid, isVirtual);
-                    control2 = desControl;
+                    desChild = desControl;
                 }
                 else if (type == typeof(CPictureBox))
                 {
                     CPictureBox box13 = control as CPictureBox;
                     DesImage image = new DesImage();
                     image.DataMember = box13.DataMember;
-                    control2 = image;
+                    desChild = image;
                 }
                 else if (type == typeof(CAuditPicture))
                 {
                     CAuditPicture picture = control as CAuditPicture;
                     DesAuditPicture picture2 = new DesAuditPicture();
                     picture2.DataMember = picture.DataMember;
-                    control2 = picture2;
+                    desChild = picture2;
                 }
                 else if (type == typeof(CSplitter))
                 {
-                    control2 = new DesSplitter();
+                    desChild = new DesSplitter();
                 }
                 else if ((type == typeof(CButtonXP)) || (type == typeof(CButton)))
                 {
-                    control2 = new DesButton();
+                    desChild = new DesButton();
                 }
                 else if (type == typeof(CTreeView))
                 {
@@ -147,7 +147,7 @@ namespace Priratec.Design.Windows
                     view2.DisplayField = view.DisplayField;
                     view2.PKField = view.PKField;
                     view2.RelationField = view.RelationField;
-                    control2 = view2;
+                    desChild = view2;
                 }
                 else if (type == typeof(CListView))
                 {
@@ -156,65 +156,65 @@ namespace Priratec.Design.Windows
                     view4.DataMember = view3.DataMember;
                     view4.DisplayFields = view3.DisplayFields;
                     view4.HideFields = view3.HideFields;
-                    control2 = view4;
+                    desChild = view4;
                 }
                 else if (type == typeof(CGroupBox))
                 {
                     DesGroupBox box = new DesGroupBox();
                     BuildChildren(box, control, isVirtual);
-                    control2 = box;
+                    desChild = box;
                 }
                 else if (type == typeof(CPanel))
                 {
                     DesPanel panel = new DesPanel();
                     BuildChildren(panel, control, isVirtual);
-                    control2 = panel;
+                    desChild = panel;
                 }
                 else if (type == typeof(FlowLayoutPanel))
                 {
                     DesFlowLayoutPanel panel2 = new DesFlowLayoutPanel();
                     BuildChildren(panel2, control, isVirtual);
-                    control2 = panel2;
+                    desChild = panel2;
                 }
                 else if (type == typeof(TableLayoutPanel))
                 {
                     DesTableLayoutPanel panel3 = new DesTableLayoutPanel();
                     BuildChildren(panel3, control, isVirtual);
-                    control2 = panel3;
+                    desChild = panel3;
                 }
                 else if (type == typeof(CTabControl))
                 {
-                    CTabControl control3 = control as CTabControl;
-                    DesTabControl control4 = new DesTabControl();
-                    control4.DisplayIndex = control4.SelectedIndex = control3.SelectedIndex;
-                    foreach (TabPage page in control3.TabPages)
+                    CTabControl tabControl = control as CTabControl;
+                    DesTabControl desTabControl = new DesTabControl();
+                    desTabControl.DisplayIndex = desTabControl.SelectedIndex = tabControl.SelectedIndex;
+                    foreach (TabPage page in tabControl.TabPages)
                     {
                         DesTabPage target = new DesTabPage();
                         ExtendDesControl(target, page, isVirtual);
                         BuildChildren(target, page, isVirtual);
-                        target.Parent = control4;
-                        control4.Pages.Add(target);
+                        target.Parent = desTabControl;
+                        desTabControl.Pages.Add(target);
                     }
-                    control2 = control4;
+                    desChild = desTabControl;
                 }
                 else if (type.GetInterface("IKey") != null)
                 {
-                    control2 = new DesKeyButton();
+                    desChild = new DesKeyButton();
                 }
                 else if (type.BaseType == typeof(CDetailBaseForm))
                 {
                     CDetailBaseForm form = control as CDetailBaseForm;
                     DesDetailBaseForm form2 = new DesDetailBaseForm();
                     BuildChildren(form2, form.MainContainer, isVirtual);
-                    control2 = form2;
+                    desChild = form2;
                 }
-                if (control2 == null)
+                if (desChild == null)
                 {
                     throw new NullReferenceException("Priratec.Design Error Message: " + control.GetType().Name + " Don't Match Any Class At Design Module.");
                 }
-                ExtendDesControl(control2, control, isVirtual);
-                control2.Parent = desContainer;
-                desContainer.Controls.Add(control2);
+                ExtendDesControl(desChild, control, isVirtual);
+                desChild.Parent = desContainer;
+                desContainer.Controls.Add(desChild);
             }
         }
 
@@ -422,54 +422,54 @@ namespace Priratec.Design.Windows
             }
             else if ((desControl is DesGroupBox) && (c is CGroupBox))
             {
-                foreach (DesControl control3 in (desControl as DesGroupBox).Controls)
+                foreach (DesControl child in (desControl as DesGroupBox).Controls)
                 {
-                    SetDataBinding(control3, container);
+                    SetDataBinding(child, container);
                 }
             }
             else if ((desControl is DesPanel) && (c is CPanel))
             {
-                foreach (DesControl control4 in (desControl as DesPanel).Controls)
+                foreach (DesControl child in (desControl as DesPanel).Controls)
                 {
-                    SetDataBinding(control4, container);
+                    SetDataBinding(child, container);
                 }
             }
             else if ((desControl is DesFlowLayoutPanel) && (c is FlowLayoutPanel))
             {
-                foreach (DesControl control5 in (desControl as DesFlowLayoutPanel).Controls)
+                foreach (DesControl child in (desControl as DesFlowLayoutPanel).Controls)
                 {
-                    SetDataBinding(control5, container);
+                    SetDataBinding(child, container);
                 }
             }
             else if ((desControl is DesTableLayoutPanel) && (c is TableLayoutPanel))
             {
-                foreach (DesControl control6 in (desControl as DesTableLayoutPanel).Controls)
+                foreach (DesControl child in (desControl as DesTableLayoutPanel).Controls)
                 {
-                    SetDataBinding(control6, container);
+                    SetDataBinding(child, container);
                 }
             }
             else if ((desControl is DesDetailBaseForm) && (c is CDetailBaseForm))
             {
-                foreach (DesControl control7 in (desControl as DesDetailBaseForm).Controls)
+                foreach (DesControl child in (desControl as DesDetailBaseForm).Controls)
                 {
-                    SetDataBinding(control7, container);
+                    SetDataBinding(child, container);
                 }
             }
             else if ((desControl is DesTabControl) && (c is CTabControl))
             {
-                CTabControl control8 = c as CTabControl;
-                DesTabControl control9 = desControl as DesTabControl;
-                control8.SelectedIndex = control9.SelectedIndex;
-                foreach (DesTabPage page in control9.Pages)
+                CTabControl tabControl = c as CTabControl;
+                DesTabControl desTabControl = desControl as DesTabControl;
+                tabControl.SelectedIndex = desTabControl.SelectedIndex;
+                foreach (DesTabPage page in desTabControl.Pages)
                 {
                     c = RecurseControls(container, page.Name);
                     if (c != null)
                     {
                         ExtendControl(c, page);
                     }
-                    foreach (DesControl control10 in page.Controls)
+                    foreach (DesControl child in page.Controls)
                     {
-                        SetDataBinding(control10, container);
+                        SetDataBinding(child, container);
                     }
                 }
             }
@@ -628,9 +628,9 @@ namespace Priratec.Design.Windows
         {
             if ((grid.ColumnStylesInfo.Count > 0) && (desGrid != null))
             {
-                StringBuilder builder = new StringBuilder();
-                StringBuilder builder2 = new StringBuilder();
-                StringBuilder builder3 = new StringBuilder();
+                StringBuilder displayFields = new StringBuilder();
+                StringBuilder oldFrozenColumns = new StringBuilder();
+                StringBuilder newFrozenColumns = new StringBuilder();
                 foreach (DesGridColumn column in desGrid.Columns)
                 {
                     CColumnStyleInfo info = grid.ColumnStylesInfo[column.ColumnName];
@@ -638,44 +638,44 @@ namespace Priratec.Design.Windows
                     {
                         if (column.Frozen)
                         {
-                            if (builder3.Length > 0)
+                            if (newFrozenColumns.Length > 0)
                             {
-                                builder3.Append("\n");
+                                newFrozenColumns.Append("\n");
                             }
-                            builder3.Append(column.ColumnName);
+                            newFrozenColumns.Append(column.ColumnName);
                         }
                         if (info.ColumnStyle.Frozen)
                         {
-                            if (builder2.Length > 0)
+                            if (oldFrozenColumns.Length > 0)
                             {
-                                builder2.Append("\n");
+                                oldFrozenColumns.Append("\n");
                             }
-                            builder2.Append(info.ColumnName);
+                            oldFrozenColumns.Append(info.ColumnName);
                         }
                         if ((info.ColumnState != EColumnState.未啟用) && (info.ColumnState != EColumnState.離開))
                         {
                             ApplyColumn(info, column);
                             if (column.Visible && column.Enabled)
                             {
-                                if (builder.Length > 0)
+                                if (displayFields.Length > 0)
                                 {
-                                    builder.Append("\n");
+                                    displayFields.Append("\n");
                                 }
-                                builder.Append(column.ColumnName);
+                                displayFields.Append(column.ColumnName);
                             }
                         }
                     }
                 }
-                if (!grid.DisplayFields.Equals(builder.ToString()))
+                if (!grid.DisplayFields.Equals(displayFields.ToString()))
                 {
-                    grid.DisplayFields = builder.ToString();
+                    grid.DisplayFields = displayFields.ToString();
                     grid.RefreshDBGridColumnInfo();
                 }
                 else
                 {
                     grid.RefreshDBGridColumn();
                 }
-                if (!builder3.ToString().Equals(builder2.ToString()) || (builder3.Length > 0))
+                if (!newFrozenColumns.ToString().Equals(oldFrozenColumns.ToString()) || (newFrozenColumns.Length > 0))
                 {
                     grid.RefreshDBGridFrozen();
                 }
@@ -700,9 +700,9 @@ namespace Priratec.Design.Windows
             }
             else if (parent.Controls.Count > 0)
             {
-                foreach (Control control2 in parent.Controls)
+                foreach (Control child in parent.Controls)
                 {
-                    control = RecurseControls(control2, name);
+                    control = RecurseControls(child, name);
                     if (control != null)
                     {
                         break;
