@@ -18,10 +18,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>ArrayList</returns>
         public static ArrayList GetArrayList(string objectName, System.Collections.Generic.Dictionary<string, object> parameters)
         {
-            IArrayListData xx = RemotingFactory.GetArrayListData(objectName);
+            IArrayListData arrayListData = RemotingFactory.GetArrayListData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            ArrayList result = xx.GetArrayList(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, parameters);
+            ArrayList result = arrayListData.GetArrayList(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, parameters);
 
             return result;
         }

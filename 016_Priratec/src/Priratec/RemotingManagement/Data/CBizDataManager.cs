@@ -22,10 +22,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>商業單號</returns>
         public static string GetNo(string objectName, string bilNo, DateTime bilDate, string bilType, string bilDep)
         {
-            IBizData xx = RemotingFactory.GetBizData(objectName);
+            IBizData bizData = RemotingFactory.GetBizData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            string result = xx.GetNo(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, bilNo, bilDate, bilType, bilDep, LoginUserHelper.USERID);
+            string result = bizData.GetNo(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, bilNo, bilDate, bilType, bilDep, LoginUserHelper.USERID);
 
             return result;
         }
@@ -40,10 +40,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>銷售價格</returns>
         public static decimal GetCustPrice(string objectName, string prd_no, string cus_no, DateTime priceDate)
         {
-            IBizData xx = RemotingFactory.GetBizData(objectName);
+            IBizData bizData = RemotingFactory.GetBizData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            decimal result = xx.GetCustPrice(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, prd_no, cus_no, priceDate);
+            decimal result = bizData.GetCustPrice(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, prd_no, cus_no, priceDate);
 
             return result;
         }
@@ -58,10 +58,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>銷售價格列表</returns>
         public static ArrayList GetCustPrice(string objectName, ArrayList prd_no, string cus_no, DateTime priceDate)
         {
-            IBizData xx = RemotingFactory.GetBizData(objectName);
+            IBizData bizData = RemotingFactory.GetBizData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            ArrayList result = xx.GetCustPrice(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, prd_no, cus_no, priceDate);
+            ArrayList result = bizData.GetCustPrice(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, prd_no, cus_no, priceDate);
 
             return result;
         }
@@ -77,10 +77,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>銷售價格列表</returns>
         public static decimal GetCustPrice(string objectName, string prd_no, string pmark, string cus_no, DateTime priceDate)
         {
-            IBizData xx = RemotingFactory.GetBizData(objectName);
+            IBizData bizData = RemotingFactory.GetBizData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            decimal result = xx.GetCustPrice(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, prd_no, pmark, cus_no, priceDate);
+            decimal result = bizData.GetCustPrice(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, prd_no, pmark, cus_no, priceDate);
 
             return result;
         }
@@ -96,10 +96,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>ArrayList</returns>
         public static ArrayList GetCustPrice(string objectName, ArrayList prd_no, ArrayList pmark, string cus_no, DateTime priceDate)
         {
-            IBizData xx = RemotingFactory.GetBizData(objectName);
+            IBizData bizData = RemotingFactory.GetBizData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            ArrayList result = xx.GetCustPrice(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, prd_no, pmark, cus_no, priceDate);
+            ArrayList result = bizData.GetCustPrice(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, prd_no, pmark, cus_no, priceDate);
 
             return result;
         }
@@ -112,10 +112,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>Hashtable[Key_N,item]，Key_N：N为递增序号，返回数据集</returns>
         public static Hashtable GetPrice(string objectName, System.Collections.Generic.Dictionary<string, object> parameter)
         {
-            IBizData xx = RemotingFactory.GetBizData(objectName);
+            IBizData bizData = RemotingFactory.GetBizData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            Hashtable result = xx.GetPrice(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, parameter);
+            Hashtable result = bizData.GetPrice(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, parameter);
 
             return result;
         }

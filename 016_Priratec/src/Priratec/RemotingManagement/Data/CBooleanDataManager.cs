@@ -17,10 +17,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>bool</returns>
         public static bool GetBoolean(string objectName, System.Collections.Generic.Dictionary<string, object> parameters)
         {
-            IBooleanData xx = RemotingFactory.GetBooleanData(objectName);
+            IBooleanData booleanData = RemotingFactory.GetBooleanData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            bool result = xx.GetBoolean(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, parameters);
+            bool result = booleanData.GetBoolean(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, parameters);
 
             return result;
         }
@@ -34,10 +34,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>bool</returns>
         public static bool UpdateBoolean(string objectName, bool value, System.Collections.Generic.Dictionary<string, object> parameters)
         {
-            IBooleanData xx = RemotingFactory.GetBooleanData(objectName);
+            IBooleanData booleanData = RemotingFactory.GetBooleanData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            bool result = xx.UpdateBoolean(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, value, parameters);
+            bool result = booleanData.UpdateBoolean(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, value, parameters);
 
             return result;
         }

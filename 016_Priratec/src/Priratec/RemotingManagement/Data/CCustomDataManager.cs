@@ -21,10 +21,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>数据集</returns>
         public static PriratecDataSet Load(string objectName, System.Collections.Generic.Dictionary<string, object> ht)
         {
-            ICustomData xx = RemotingFactory.GetCustomData(objectName);
+            ICustomData customData = RemotingFactory.GetCustomData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            PriratecDataSet result = xx.Load(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, ht);
+            PriratecDataSet result = customData.Load(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, ht);
 
             return result;
         }
@@ -37,10 +37,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>ArrayList</returns>
         public static ArrayList LoadArrayList(string objectName, System.Collections.Generic.Dictionary<string, object> ht)
         {
-            ICustomData xx = RemotingFactory.GetCustomData(objectName);
+            ICustomData customData = RemotingFactory.GetCustomData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            ArrayList result = xx.LoadArrayList(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, ht);
+            ArrayList result = customData.LoadArrayList(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, ht);
 
             return result;
         }
@@ -53,10 +53,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>LoadString</returns>
         public static string LoadString(string objectName, System.Collections.Generic.Dictionary<string, object> ht)
         {
-            ICustomData xx = RemotingFactory.GetCustomData(objectName);
+            ICustomData customData = RemotingFactory.GetCustomData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            string result = xx.LoadString(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, ht);
+            string result = customData.LoadString(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, ht);
 
             return result;
         }
@@ -70,10 +70,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>数据集</returns>
         public static PriratecDataSet Save(string objectName, PriratecDataSet changeData, System.Collections.Generic.Dictionary<string, object> ht)
         {
-            ICustomData xx = RemotingFactory.GetCustomData(objectName);
+            ICustomData customData = RemotingFactory.GetCustomData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            PriratecDataSet result = xx.Save(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, changeData, ht);
+            PriratecDataSet result = customData.Save(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, changeData, ht);
 
             return result;
         }
@@ -87,10 +87,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>string</returns>
         public static string SaveString(string objectName, PriratecDataSet changeData, System.Collections.Generic.Dictionary<string, object> ht)
         {
-            ICustomData xx = RemotingFactory.GetCustomData(objectName);
+            ICustomData customData = RemotingFactory.GetCustomData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            string result = xx.SaveString(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, changeData, ht);
+            string result = customData.SaveString(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, changeData, ht);
 
             return result;
         }

@@ -22,10 +22,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>PriratecDataSet</returns>
         public static PriratecDataSet Load(string objectName, System.Collections.Generic.Dictionary<string, object> parameters, long currentPage, long rowsPerPage, ref int totalPageCount, ref int totalRowCount)
         {
-            IDBData xx = RemotingFactory.GetDBData(objectName);
+            IDBData dbData = RemotingFactory.GetDBData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            PriratecDataSet result = xx.Load(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, parameters, currentPage, rowsPerPage, ref totalPageCount, ref totalRowCount);
+            PriratecDataSet result = dbData.Load(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, parameters, currentPage, rowsPerPage, ref totalPageCount, ref totalRowCount);
 
             return result;
         }
@@ -38,10 +38,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>PriratecDataSet</returns>
         public static PriratecDataSet Save(string objectName, PriratecDataSet changeData)
         {
-            IDBData xx = RemotingFactory.GetDBData(objectName);
+            IDBData dbData = RemotingFactory.GetDBData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            PriratecDataSet result = xx.Save(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, changeData);
+            PriratecDataSet result = dbData.Save(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, changeData);
 
             return result;
         }

@@ -18,10 +18,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>PriratecDataSet</returns>
         public static PriratecDataSet GetDataSet(string objectName, System.Collections.Generic.Dictionary<string, object> parameters)
         {
-            IDataSetData xx = RemotingFactory.GetDataSetData(objectName);
+            IDataSetData dataSetData = RemotingFactory.GetDataSetData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            PriratecDataSet result = xx.GetDataSet(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, parameters);
+            PriratecDataSet result = dataSetData.GetDataSet(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, parameters);
 
             return result;
         }
@@ -35,10 +35,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>PriratecDataSet</returns>
         public static PriratecDataSet UpdateDataSet(string objectName, PriratecDataSet changeData, System.Collections.Generic.Dictionary<string, object> parameters)
         {
-            IDataSetData xx = RemotingFactory.GetDataSetData(objectName);
+            IDataSetData dataSetData = RemotingFactory.GetDataSetData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            PriratecDataSet result = xx.UpdateDataSet(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, changeData, parameters);
+            PriratecDataSet result = dataSetData.UpdateDataSet(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, changeData, parameters);
 
             return result;
         }

@@ -17,10 +17,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>decimal</returns>
         public static decimal GetDecimal(string objectName, System.Collections.Generic.Dictionary<string, object> parameters)
         {
-            IDecimalData xx = RemotingFactory.GetDecimalData(objectName);
+            IDecimalData decimalData = RemotingFactory.GetDecimalData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            decimal result = xx.GetDecimal(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, parameters);
+            decimal result = decimalData.GetDecimal(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, parameters);
 
             return result;
         }

@@ -17,10 +17,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>Dictionary</returns>
         public static System.Collections.Generic.Dictionary<string, object> GetDictionary(string objectName, System.Collections.Generic.Dictionary<string, object> parameters)
         {
-            IDictionaryData xx = RemotingFactory.GetDictionaryData(objectName);
+            IDictionaryData dictionaryData = RemotingFactory.GetDictionaryData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            System.Collections.Generic.Dictionary<string, object> result = xx.GetDictionary(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, parameters);
+            System.Collections.Generic.Dictionary<string, object> result = dictionaryData.GetDictionary(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, parameters);
 
             return result;
         }
@@ -34,10 +34,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>Dictionary</returns>
         public static System.Collections.Generic.Dictionary<string, object> UpdateDictionary(string objectName, System.Collections.Generic.Dictionary<string, object> value, System.Collections.Generic.Dictionary<string, object> parameters)
         {
-            IDictionaryData xx = RemotingFactory.GetDictionaryData(objectName);
+            IDictionaryData dictionaryData = RemotingFactory.GetDictionaryData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            System.Collections.Generic.Dictionary<string, object> result = xx.UpdateDictionary(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, value, parameters);
+            System.Collections.Generic.Dictionary<string, object> result = dictionaryData.UpdateDictionary(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, value, parameters);
 
             return result;
         }

@@ -25,10 +25,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>PriratecDataSet</returns>
         public static PriratecDataSet DoSQLPaging(string objectName, string pgm, string Table, string sqlStr, string sqlOrderby, long rowsPerPage, long currentPage, ref int totalPageCount, ref int totalRowCount)
         {
-            IFindData xx = RemotingFactory.GetFindData(objectName);
+            IFindData findData = RemotingFactory.GetFindData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            PriratecDataSet result = xx.DoSQLPaging(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, pgm, Table, sqlStr, sqlOrderby, rowsPerPage, currentPage, ref totalPageCount, ref totalRowCount);
+            PriratecDataSet result = findData.DoSQLPaging(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, pgm, Table, sqlStr, sqlOrderby, rowsPerPage, currentPage, ref totalPageCount, ref totalRowCount);
 
             return result;
         }

@@ -20,10 +20,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>PriratecDataSet</returns>
         public static PriratecDataSet Load(string objectName, Dictionary<string, object> parameters, bool OnlyFillSchema)
         {
-            IHBData xx = RemotingFactory.GetHBData(objectName);
+            IHBData hbData = RemotingFactory.GetHBData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            PriratecDataSet result = xx.Load(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, parameters, OnlyFillSchema);
+            PriratecDataSet result = hbData.Load(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, parameters, OnlyFillSchema);
 
             return result;
         }
@@ -36,10 +36,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>PriratecDataSet</returns>
         public static PriratecDataSet Save(string objectName, PriratecDataSet changeData)
         {
-            IHBData xx = RemotingFactory.GetHBData(objectName);
+            IHBData hbData = RemotingFactory.GetHBData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            PriratecDataSet result = xx.Save(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, changeData);
+            PriratecDataSet result = hbData.Save(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, changeData);
 
             return result;
         }

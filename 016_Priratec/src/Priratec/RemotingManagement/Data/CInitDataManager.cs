@@ -19,10 +19,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>&nbsp;PriratecDataSet</returns>
         public static PriratecDataSet GetData(string objectName, string pgm, int licModule)
         {
-            IInitData xx = RemotingFactory.GetInitData(objectName);
+            IInitData initData = RemotingFactory.GetInitData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            PriratecDataSet result = xx.GetData(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, LoginUserHelper.USERID, pgm, licModule);
+            PriratecDataSet result = initData.GetData(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, LoginUserHelper.USERID, pgm, licModule);
 
             return result;
         }

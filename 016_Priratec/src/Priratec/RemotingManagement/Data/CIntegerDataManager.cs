@@ -17,10 +17,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>int</returns>
         public static int GetInteger(string objectName, System.Collections.Generic.Dictionary<string, object> parameters)
         {
-            IIntegerData xx = RemotingFactory.GetIntegerData(objectName);
+            IIntegerData integerData = RemotingFactory.GetIntegerData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            int result = xx.GetInteger(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, parameters);
+            int result = integerData.GetInteger(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, parameters);
 
             return result;
         }
@@ -34,10 +34,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>int</returns>
         public static int UpdateInteger(string objectName, int value, System.Collections.Generic.Dictionary<string, object> parameters)
         {
-            IIntegerData xx = RemotingFactory.GetIntegerData(objectName);
+            IIntegerData integerData = RemotingFactory.GetIntegerData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            int result = xx.UpdateInteger(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, value, parameters);
+            int result = integerData.UpdateInteger(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, value, parameters);
 
             return result;
         }

@@ -17,10 +17,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>object</returns>
         public static object GetObject(string objectName, System.Collections.Generic.Dictionary<string, object> parameters)
         {
-            IObjectData xx = RemotingFactory.GetObjectData(objectName);
+            IObjectData objectData = RemotingFactory.GetObjectData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            object result = xx.GetObject(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, parameters);
+            object result = objectData.GetObject(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, parameters);
 
             return result;
         }
@@ -34,10 +34,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>object</returns>
         public static object UpdateObject(string objectName, object value, System.Collections.Generic.Dictionary<string, object> parameters)
         {
-            IObjectData xx = RemotingFactory.GetObjectData(objectName);
+            IObjectData objectData = RemotingFactory.GetObjectData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            object result = xx.UpdateObject(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, value, parameters);
+            object result = objectData.UpdateObject(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, value, parameters);
 
             return result;
         }

@@ -21,10 +21,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>Hashtable</returns>
         public static Hashtable GetAcReport(string objectName, string pgm, string langId, string modId, System.Collections.Generic.Dictionary<string, object> args)
         {
-            IPrintData xx = RemotingFactory.GetPrintData(objectName);
+            IPrintData printData = RemotingFactory.GetPrintData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            Hashtable result = xx.GetAcReport(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, pgm, langId, modId, args);
+            Hashtable result = printData.GetAcReport(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, pgm, langId, modId, args);
 
             return result;
         }

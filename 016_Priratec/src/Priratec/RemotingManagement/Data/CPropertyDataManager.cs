@@ -18,10 +18,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>PriratecDataSet</returns>
         public static PriratecDataSet Load(string objectName, string pgm)
         {
-            IPropertyData xx = RemotingFactory.GetPropertyData(objectName);
+            IPropertyData propertyData = RemotingFactory.GetPropertyData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            PriratecDataSet result = xx.Load(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, pgm);
+            PriratecDataSet result = propertyData.Load(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, pgm);
 
             return result;
         }
@@ -34,10 +34,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>PriratecDataSet</returns>
         public static PriratecDataSet Save(string objectName, PriratecDataSet changeData)
         {
-            IPropertyData xx = RemotingFactory.GetPropertyData(objectName);
+            IPropertyData propertyData = RemotingFactory.GetPropertyData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            PriratecDataSet result = xx.Save(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, changeData);
+            PriratecDataSet result = propertyData.Save(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, changeData);
 
             return result;
         }

@@ -21,10 +21,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>PriratecDataSet</returns>
         public static PriratecDataSet DoSQLString(string objectName, string pgm, string table, string sqlStr, string sqlOrderby)
         {
-            IQueryData xx = RemotingFactory.GetQueryData(objectName);
+            IQueryData queryData = RemotingFactory.GetQueryData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            PriratecDataSet result = xx.DoSQLString(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, pgm, table, sqlStr, sqlOrderby);
+            PriratecDataSet result = queryData.DoSQLString(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, pgm, table, sqlStr, sqlOrderby);
 
             return result;
         }
@@ -44,10 +44,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>PriratecDataSet</returns>
         public static PriratecDataSet DoSQLPaging(string objectName, string pgm, string table, string sqlStr, string sqlOrderby, long rowsPerPage, long currentPage, ref int totalPageCount, ref int totalRowCount)
         {
-            IQueryData xx = RemotingFactory.GetQueryData(objectName);
+            IQueryData queryData = RemotingFactory.GetQueryData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            PriratecDataSet result = xx.DoSQLPaging(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, pgm, table, sqlStr, sqlOrderby, rowsPerPage, currentPage, ref totalPageCount, ref totalRowCount);
+            PriratecDataSet result = queryData.DoSQLPaging(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, pgm, table, sqlStr, sqlOrderby, rowsPerPage, currentPage, ref totalPageCount, ref totalRowCount);
 
             return result;
         }

@@ -18,10 +18,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>PriratecDataSet</returns>
         public static PriratecDataSet Load(string objectName, System.Collections.Generic.Dictionary<string, object> parameters)
         {
-            IRemotingData xx = RemotingFactory.GetRemotingData(objectName);
+            IRemotingData remotingData = RemotingFactory.GetRemotingData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            PriratecDataSet result = xx.Load(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, parameters);
+            PriratecDataSet result = remotingData.Load(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, parameters);
 
             return result;
         }
@@ -35,10 +35,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>PriratecDataSet</returns>
         public static PriratecDataSet Save(string objectName, PriratecDataSet changeData, System.Collections.Generic.Dictionary<string, object> parameters)
         {
-            IRemotingData xx = RemotingFactory.GetRemotingData(objectName);
+            IRemotingData remotingData = RemotingFactory.GetRemotingData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            PriratecDataSet result = xx.Save(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, changeData, parameters);
+            PriratecDataSet result = remotingData.Save(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, changeData, parameters);
 
             return result;
         }

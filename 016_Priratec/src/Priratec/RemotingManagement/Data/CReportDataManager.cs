@@ -19,10 +19,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>PriratecDataSet</returns>
         public static PriratecDataSet Load(string objectName, string sqlString, System.Collections.Generic.Dictionary<string, object> parameters)
         {
-            IReportData xx = RemotingFactory.GetReportData(objectName);
+            IReportData reportData = RemotingFactory.GetReportData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            PriratecDataSet result = xx.Load(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, sqlString, parameters);
+            PriratecDataSet result = reportData.Load(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, sqlString, parameters);
 
             return result;
         }

@@ -17,10 +17,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>string</returns>
         public static string GetString(string objectName, System.Collections.Generic.Dictionary<string, object> parameters)
         {
-            IStringData xx = RemotingFactory.GetStringData(objectName);
+            IStringData stringData = RemotingFactory.GetStringData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            string result = xx.GetString(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, parameters);
+            string result = stringData.GetString(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, parameters);
 
             return result;
         }
@@ -34,10 +34,10 @@ namespace Priratec.RemotingManagement.Data
         /// <returns>string</returns>
         public static string UpdateString(string objectName, string value, System.Collections.Generic.Dictionary<string, object> parameters)
         {
-            IStringData xx = RemotingFactory.GetStringData(objectName);
+            IStringData stringData = RemotingFactory.GetStringData(objectName);
 
             //第一個參數使用CompanyInfo.COMPNO + "/" + CompanyInfo.DEP
-            string result = xx.UpdateString(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, value, parameters);
+            string result = stringData.UpdateString(CompHelper.Information.CompanyInfo.COMPNO + "/" + CompHelper.Information.CompanyInfo.DEP, LoginUserHelper.LOGINID, value, parameters);
 
             return result;
         }
