@@ -29,12 +29,12 @@ namespace RemotingAccess
         internal static object CreateRemoteObject(string serverTypeName, string serverAddress, string objectName)
         {
             System.Diagnostics.Trace.WriteLine("CRemotingManager.DoSQLString.Before.GetObject.ServerAddress=" + serverAddress);
-            object xxTemp = null;
+            object remoteObject = null;
             string[] splits = serverTypeName.Split(',');
 
             Assembly asm;
             string serviceType;
-            IDictionary d;
+            IDictionary sinkProperties;
 
             asm = null;
             try
@@ -78,15 +78,15 @@ namespace RemotingAccess
                     case "remoting"://Remoting服务
                     case "webservice"://WebServices服务
 
-                        xxTemp = Activator.GetObject(Type.GetType(serverTypeName), serverAddress + objectName);
+                        remoteObject = Activator.GetObject(Type.GetType(serverTypeName), serverAddress + objectName);
 
                         break;
                 }
 
-                if (xxTemp == null)
+                if (remoteObject == null)
                 {
                     //是本机[LocalPC]调用Priratec.Business
-                    xxTemp = Activator.CreateInstance(Type.GetType(objectName));
+                    remoteObject = Activator.CreateInstance(Type.GetType(objectName));
                 }
                 else
                 {
@@ -97,10 +97,10 @@ namespace RemotingAccess
 
                             if (XmlConfig.AppSettings.ContainKey("CreUserName") && XmlConfig.AppSettings.ContainKey("CrePassword") && XmlConfig.AppSettings.ContainKey("CreDomain"))
                             {
-                                d = ChannelServices.GetChannelSinkProperties(xxTemp);
-                                d["username"] = XmlConfig.AppSettings["CreUserName"];
-                                d["password"] = XmlConfig.AppSettings["CrePassword"];
-                                d["domain"] = XmlConfig.AppSettings["CreDomain"];
+                                sinkProperties = ChannelServices.GetChannelSinkProperties(remoteObject);
+                                sinkProperties["username"] = XmlConfig.AppSettings["CreUserName"];
+                                sinkProperties["password"] = XmlConfig.AppSettings["CrePassword"];
+                                sinkProperties["domain"] = XmlConfig.AppSettings["CreDomain"];
                             }
 
                             break;
@@ -109,7 +109,7 @@ namespace RemotingAccess
             }
 
 
-            return xxTemp;
+            return remoteObject;
         }
     }
 }
