@@ -82,10 +82,10 @@ namespace Priratec.Design.Controls
                 DesGridColumn column = null;
                 for (int i = 0; i < base.List.Count; i++)
                 {
-                    DesGridColumn column2 = base.List[i] as DesGridColumn;
-                    if ((column2 != null) && column2.ColumnName.Equals(columnName))
+                    DesGridColumn item = base.List[i] as DesGridColumn;
+                    if ((item != null) && item.ColumnName.Equals(columnName))
                     {
-                        column = column2;
+                        column = item;
                         break;
                     }
                 }
