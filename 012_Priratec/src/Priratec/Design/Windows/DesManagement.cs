@@ -571,8 +571,8 @@ namespace Priratec.Design.Windows
             CDataGrid grid = sender as CDataGrid;
             if (grid.InitWidth)
             {
-                DesDataGrid dataSrouce = grid.ExtendedValue as DesDataGrid;
-                ApplyGridColumns(dataSrouce, grid);
+                DesDataGrid desGrid = grid.ExtendedValue as DesDataGrid;
+                ApplyGridColumns(desGrid, grid);
             }
         }
 
