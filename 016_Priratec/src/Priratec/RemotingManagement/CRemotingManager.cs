@@ -20,7 +20,7 @@ namespace Priratec.RemotingManagement
     public static class CRemotingManager
     {
         private static Dictionary<string, object> dicPropertyObj = new Dictionary<string, object>();
-        private static Hashtable remtotesTable = new Hashtable();
+        private static Hashtable assemblies = new Hashtable();
 
         #region 动态创建对象
 
@@ -50,15 +50,15 @@ namespace Priratec.RemotingManagement
             {
                 Trace.WriteLine("CRemotingManager.DoSQLString.Before.GetObject.LoadFrom.objectName=" + objectName);
 
-                if (remtotesTable[ContractString[1]] == null)
+                if (assemblies[ContractString[1]] == null)
                 {
                     ass = Assembly.LoadFrom(LoginUserHelper.InstallFolder + ContractString[1] + ".dll");
 
-                    remtotesTable.Add(ContractString[1], ass);
+                    assemblies.Add(ContractString[1], ass);
                 }
                 else
                 {
-                    ass = (Assembly)remtotesTable[ContractString[1]];
+                    ass = (Assembly)assemblies[ContractString[1]];
                 }
             }
             catch
