@@ -11,8 +11,9 @@ namespace Priratec.Windows.Forms
 {
     /// <summary>
     /// Invoice entry (VAT title, tax ID and bank; TW e-invoice carrier and B2B): the main part of the
-    /// class, which none of the pieces CMINVNoInput1.cs and .2-.6 holds: controls, the caller's
-    /// properties, the constructor and the Load handler that .6 wires. Properties follow CMINVNoInput.
+    /// class, which none of its other pieces (CMINVNoInput1.cs, .CheckAndInit, .Confirm, .Binding,
+    /// .KeysAndTotals, .Designer) holds: controls, the caller's properties, the constructor and the
+    /// Load handler that .Designer wires. Properties follow CMINVNoInput.
     /// </summary>
     public partial class CMINVNoInput1 : CMForm
     {
