@@ -100,17 +100,17 @@ namespace Priratec.Windows.Forms
 						DataRow dataRow = m_DataSource.Tables["INV_NO"].Rows.Find(values);
 						if (dataRow != null)
 						{
-							string text = ",ER,EP,E2,E1";
-							if (text.IndexOf(m_BilId) > 0)
+							string needSetAmtnOfBils = ",ER,EP,E2,E1";
+							if (needSetAmtnOfBils.IndexOf(m_BilId) > 0)
 							{
 								if (!string.IsNullOrEmpty(InvNoOld))
 								{
-									decimal d = CommonHelper.Convert2Decimal(dataRow["AMT"]);
-									decimal d2 = CommonHelper.Convert2Decimal(dataRow["TAX"]);
-									if (d - m_TotalAmtn > 0m)
+									decimal amt = CommonHelper.Convert2Decimal(dataRow["AMT"]);
+									decimal tax = CommonHelper.Convert2Decimal(dataRow["TAX"]);
+									if (amt - m_TotalAmtn > 0m)
 									{
-										dataRow["AMT"] = d - m_TotalAmtn;
-										dataRow["TAX"] = d2 - m_TotalTax;
+										dataRow["AMT"] = amt - m_TotalAmtn;
+										dataRow["TAX"] = tax - m_TotalTax;
 									}
 									else
 									{
@@ -171,8 +171,8 @@ namespace Priratec.Windows.Forms
 							return;
 						}
 					}
-					DataRow[] array = m_DataSource.Tables["INV_NO"].Select("INV_NO='" + m_InvNo.Replace("'", "''") + "'");
-					foreach (DataRow dataRow in array)
+					DataRow[] invRows = m_DataSource.Tables["INV_NO"].Select("INV_NO='" + m_InvNo.Replace("'", "''") + "'");
+					foreach (DataRow dataRow in invRows)
 					{
 						dataRow["CANCEL_DD"] = DateTime.Now.ToString("yyyy-MM-dd");
 						dataRow["TAX_ID2"] = "D";
@@ -181,12 +181,11 @@ namespace Priratec.Windows.Forms
 					}
 					if (m_BilId == "ER" || m_BilId == "EP")
 					{
-						DataRow[] array2 = m_DataSource.Tables["TF_EXP"].Select("INV_NO='" + m_InvNo.Replace("'", "''") + "'");
-						DataRow[] array3 = array2;
-						foreach (DataRow dataRow2 in array3)
+						DataRow[] expRows = m_DataSource.Tables["TF_EXP"].Select("INV_NO='" + m_InvNo.Replace("'", "''") + "'");
+						foreach (DataRow expRow in expRows)
 						{
-							dataRow2["INV_NO"] = DBNull.Value;
-							dataRow2.EndEdit();
+							expRow["INV_NO"] = DBNull.Value;
+							expRow.EndEdit();
 						}
 					}
 					m_InvNo = string.Empty;
@@ -290,88 +289,88 @@ namespace Priratec.Windows.Forms
 									m_BilId,
 									m_BilNo
 								};
-								DataRow dataRow2 = m_DataSource.Tables["INV_NO"].Rows.Find(values);
-								bool flag = false;
-								if (dataRow2 == null)
+								DataRow invRow = m_DataSource.Tables["INV_NO"].Rows.Find(values);
+								bool isNewRow = false;
+								if (invRow == null)
 								{
-									flag = true;
-									dataRow2 = m_DataSource.Tables["INV_NO"].NewRow();
-									dataRow2["BIL_ID"] = m_BilId;
-									dataRow2["BIL_NO"] = m_BilNo;
+									isNewRow = true;
+									invRow = m_DataSource.Tables["INV_NO"].NewRow();
+									invRow["BIL_ID"] = m_BilId;
+									invRow["BIL_NO"] = m_BilNo;
 								}
-								if (SetDefineValue(dataRow2))
+								if (SetDefineValue(invRow))
 								{
-									dataRow2["INV_NO"] = txtInvNo.Text.TrimStart(new char[0]).TrimEnd(new char[0]);
-									string value = m_IsSale ? "31" : "21";
+									invRow["INV_NO"] = txtInvNo.Text.TrimStart(new char[0]).TrimEnd(new char[0]);
+									string invId = m_IsSale ? "31" : "21";
 									if (m_IsSale)
 									{
 										if (cmbINVLD.SelectedIndex == 0)
 										{
-											value = "31";
+											invId = "31";
 										}
 										else if (cmbINVLD.SelectedIndex == 1)
 										{
-											value = "32";
+											invId = "32";
 										}
 										else if (cmbINVLD.SelectedIndex == 2)
 										{
-											value = "99";
+											invId = "99";
 										}
 									}
 									else if (cmbINVLD.SelectedIndex == 0)
 									{
-										value = "21";
+										invId = "21";
 									}
 									else if (cmbINVLD.SelectedIndex == 1)
 									{
-										value = "22";
+										invId = "22";
 									}
-									dataRow2["INV_ID"] = value;
-									dataRow2["INV_DD"] = txtInvDd.Text.Trim();
-									dataRow2["INV_YM"] = txtInvDd.Text.Substring(0, 7).Replace("-", "");
-									dataRow2["CUS_NO"] = (_isCover ? m_CusNo.TrimEnd(new char[0]).TrimStart(new char[0]) : m_InvCusNo.TrimEnd(new char[0]).TrimStart(new char[0]));
-									dataRow2["DEP"] = m_Dep.TrimEnd(new char[0]).TrimStart(new char[0]);
-									dataRow2["AMT"] = CommonHelper.Convert2Decimal(txtAmtnNet.Text).ToString("f" + _amtnPoi);
-									dataRow2["TAX"] = CommonHelper.Convert2Decimal(txtTax.Text).ToString("f" + _amtnPoi);
-									dataRow2["TAX_ID1"] = "1";
-									dataRow2["TAX_ID2"] = "1";
-									dataRow2["REM"] = txtRem.Text.Trim();
-									dataRow2["INV_NR"] = (rbtInvNr2.Checked ? txtOther.Text : "");
-									dataRow2["INV_TT"] = (rbtInvTT1.Checked ? "1" : "2");
+									invRow["INV_ID"] = invId;
+									invRow["INV_DD"] = txtInvDd.Text.Trim();
+									invRow["INV_YM"] = txtInvDd.Text.Substring(0, 7).Replace("-", "");
+									invRow["CUS_NO"] = (_isCover ? m_CusNo.TrimEnd(new char[0]).TrimStart(new char[0]) : m_InvCusNo.TrimEnd(new char[0]).TrimStart(new char[0]));
+									invRow["DEP"] = m_Dep.TrimEnd(new char[0]).TrimStart(new char[0]);
+									invRow["AMT"] = CommonHelper.Convert2Decimal(txtAmtnNet.Text).ToString("f" + _amtnPoi);
+									invRow["TAX"] = CommonHelper.Convert2Decimal(txtTax.Text).ToString("f" + _amtnPoi);
+									invRow["TAX_ID1"] = "1";
+									invRow["TAX_ID2"] = "1";
+									invRow["REM"] = txtRem.Text.Trim();
+									invRow["INV_NR"] = (rbtInvNr2.Checked ? txtOther.Text : "");
+									invRow["INV_TT"] = (rbtInvTT1.Checked ? "1" : "2");
 									if (m_IsSale)
 									{
-										dataRow2["UNI_NO_BUY"] = txtNsrCode.Text.Trim();
-										dataRow2["TITLE_BUY"] = txtDwName.Text.Trim();
-										dataRow2["BUY_ADR"] = txtZcAdr.Text.Trim();
-										dataRow2["BUY_TEL"] = txtZcTel.Text.Trim();
-										dataRow2["BUY_KH_BANK"] = txtKhBank.Text.Trim();
-										dataRow2["BUY_ID_CODE"] = txtIdCode.Text.Trim();
-										dataRow2["UNI_NO_PAY"] = CompHelper.Information.CompanyInfo.NSR_CODE;
-										dataRow2["TITLE_PAY"] = CompHelper.Information.CompanyInfo.NAME;
-										dataRow2["SAL_ADR"] = CompHelper.Information.CompanyInfo.RUN_ADR;
-										dataRow2["SAL_TEL"] = CompHelper.Information.CompanyInfo.TEL1;
-										dataRow2["SAL_KH_BANK"] = CompHelper.Information.CompanyInfo.KH_BANK;
-										dataRow2["SAL_ID_CODE"] = CompHelper.Information.CompanyInfo.ID_CODE;
+										invRow["UNI_NO_BUY"] = txtNsrCode.Text.Trim();
+										invRow["TITLE_BUY"] = txtDwName.Text.Trim();
+										invRow["BUY_ADR"] = txtZcAdr.Text.Trim();
+										invRow["BUY_TEL"] = txtZcTel.Text.Trim();
+										invRow["BUY_KH_BANK"] = txtKhBank.Text.Trim();
+										invRow["BUY_ID_CODE"] = txtIdCode.Text.Trim();
+										invRow["UNI_NO_PAY"] = CompHelper.Information.CompanyInfo.NSR_CODE;
+										invRow["TITLE_PAY"] = CompHelper.Information.CompanyInfo.NAME;
+										invRow["SAL_ADR"] = CompHelper.Information.CompanyInfo.RUN_ADR;
+										invRow["SAL_TEL"] = CompHelper.Information.CompanyInfo.TEL1;
+										invRow["SAL_KH_BANK"] = CompHelper.Information.CompanyInfo.KH_BANK;
+										invRow["SAL_ID_CODE"] = CompHelper.Information.CompanyInfo.ID_CODE;
 									}
 									else
 									{
-										dataRow2["UNI_NO_PAY"] = txtNsrCode.Text.Trim();
-										dataRow2["TITLE_PAY"] = txtDwName.Text.Trim();
-										dataRow2["SAL_ADR"] = txtZcAdr.Text.Trim();
-										dataRow2["SAL_TEL"] = txtZcTel.Text.Trim();
-										dataRow2["SAL_KH_BANK"] = txtKhBank.Text.Trim();
-										dataRow2["SAL_ID_CODE"] = txtIdCode.Text.Trim();
-										dataRow2["UNI_NO_BUY"] = CompHelper.Information.CompanyInfo.NSR_CODE;
-										dataRow2["TITLE_BUY"] = CompHelper.Information.CompanyInfo.NAME;
-										dataRow2["BUY_ADR"] = CompHelper.Information.CompanyInfo.RUN_ADR;
-										dataRow2["BUY_TEL"] = CompHelper.Information.CompanyInfo.TEL1;
-										dataRow2["BUY_KH_BANK"] = CompHelper.Information.CompanyInfo.KH_BANK;
-										dataRow2["BUY_ID_CODE"] = CompHelper.Information.CompanyInfo.ID_CODE;
+										invRow["UNI_NO_PAY"] = txtNsrCode.Text.Trim();
+										invRow["TITLE_PAY"] = txtDwName.Text.Trim();
+										invRow["SAL_ADR"] = txtZcAdr.Text.Trim();
+										invRow["SAL_TEL"] = txtZcTel.Text.Trim();
+										invRow["SAL_KH_BANK"] = txtKhBank.Text.Trim();
+										invRow["SAL_ID_CODE"] = txtIdCode.Text.Trim();
+										invRow["UNI_NO_BUY"] = CompHelper.Information.CompanyInfo.NSR_CODE;
+										invRow["TITLE_BUY"] = CompHelper.Information.CompanyInfo.NAME;
+										invRow["BUY_ADR"] = CompHelper.Information.CompanyInfo.RUN_ADR;
+										invRow["BUY_TEL"] = CompHelper.Information.CompanyInfo.TEL1;
+										invRow["BUY_KH_BANK"] = CompHelper.Information.CompanyInfo.KH_BANK;
+										invRow["BUY_ID_CODE"] = CompHelper.Information.CompanyInfo.ID_CODE;
 									}
-									dataRow2["INV_TYPE"] = DBNull.Value;
-									if (flag)
+									invRow["INV_TYPE"] = DBNull.Value;
+									if (isNewRow)
 									{
-										m_DataSource.Tables["INV_NO"].Rows.Add(dataRow2);
+										m_DataSource.Tables["INV_NO"].Rows.Add(invRow);
 									}
 								}
 								else
@@ -430,8 +429,8 @@ namespace Priratec.Windows.Forms
 
 		private void txtTax_Leave(object sender, EventArgs e)
 		{
-			decimal num = CommonHelper.Convert2Decimal(txtAmtnNet.Text) + CommonHelper.Convert2Decimal(txtTax.Text);
-			txtTotalAmtn.Text = string.Format("{0:F" + _amtnPoi + "}", num);
+			decimal total = CommonHelper.Convert2Decimal(txtAmtnNet.Text) + CommonHelper.Convert2Decimal(txtTax.Text);
+			txtTotalAmtn.Text = string.Format("{0:F" + _amtnPoi + "}", total);
 		}
 
 		private void txtTax_TextChanged(object sender, EventArgs e)
@@ -440,8 +439,8 @@ namespace Priratec.Windows.Forms
 
 		private void txtAmtnNet_Leave(object sender, EventArgs e)
 		{
-			decimal num = CommonHelper.Convert2Decimal(txtAmtnNet.Text) + CommonHelper.Convert2Decimal(txtTax.Text);
-			txtTotalAmtn.Text = string.Format("{0:F" + _amtnPoi + "}", num);
+			decimal total = CommonHelper.Convert2Decimal(txtAmtnNet.Text) + CommonHelper.Convert2Decimal(txtTax.Text);
+			txtTotalAmtn.Text = string.Format("{0:F" + _amtnPoi + "}", total);
 		}
 
 		private void txtInvNo_Leave(object sender, EventArgs e)
