@@ -224,15 +224,15 @@ namespace Priratec.Windows.Forms
             if (!string.IsNullOrEmpty(dr["INV_NO"].ToString()))
             {
                 string sql = " SELECT DEP FROM INV_ID WHERE YYMM='" + this.GetYYMM() + "'"
-                     + " and INV_ID='" + this.GetInvid(((Int32)this.lstInvId.SelectedIndex).ToString())
+                     + " and INV_ID='" + this.GetInvid(this.lstInvId.SelectedIndex.ToString())
                      + "' AND TRACK_ID='" + TrackId.Replace("'", "''") + "'"
                      + " AND  F_SEQ_NO<='" + dr["INV_NO"].ToString().Substring(2).Replace("'", "''") + "' and E_SEQ_NO>='" + dr["INV_NO"].ToString().Substring(2).Replace("'", "''") + "'";
                 Dictionary<string, object> paramDic = new Dictionary<string, object>();
                 paramDic.Add("SQLSTRING", sql);
                 PriratecDataSet ds = CDataSetDataManager.GetDataSet("Query_Service.rem", paramDic);
-                if (((DataSet)ds).Tables[0].Rows.Count > 0)
+                if (ds.Tables[0].Rows.Count > 0)
                 {
-                    m_InvDepNo = ((DataSet)ds).Tables[0].Rows[0]["DEP"].ToString();
+                    m_InvDepNo = ds.Tables[0].Rows[0]["DEP"].ToString();
                 }
             }
             if (string.IsNullOrEmpty(m_InvDepNo))

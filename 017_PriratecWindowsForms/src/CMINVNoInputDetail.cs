@@ -1712,7 +1712,7 @@ namespace Priratec.Windows.Forms
             DataTable tmp_Detail = ds.Tables[1];
             cDataGrid1.DataMember = tmp_Detail.TableName;
             cDataGrid1.ResourceID = "COMMON.INV";
-            cDataGrid1.RefreshDBGrid((DataSet)ds);
+            cDataGrid1.RefreshDBGrid(ds);
             cDataGrid1.AllowDelete(true);
             cDataGrid1.AllowEdit(true);
             cDataGrid1.AllowNew(false);

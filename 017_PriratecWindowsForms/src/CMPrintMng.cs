@@ -905,7 +905,7 @@ namespace Priratec.Windows.Forms
             Application.DoEvents();
             try
             {
-                Hashtable ht = (Hashtable)(object)CPrintDataManager.GetAcReport("DrpPrt.rem", pgm, language, modId, args);
+                Hashtable ht = CPrintDataManager.GetAcReport("DrpPrt.rem", pgm, language, modId, args);
 
                 if (ht.Contains("ERROR"))
                 {

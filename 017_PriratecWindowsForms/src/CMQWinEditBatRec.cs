@@ -273,7 +273,7 @@ ISSHOW=B#@C";
 
         private void CMQWinEditPrdt_OnBeforeBindData(PriratecDataSet ds)
         {
-            PMarkHelper.CreatePMark(((DataSet)ds).Tables[0]);
+            PMarkHelper.CreatePMark(ds.Tables[0]);
         }
     }
 }
