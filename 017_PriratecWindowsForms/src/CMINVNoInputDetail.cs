@@ -2102,8 +2102,7 @@ namespace Priratec.Windows.Forms
         {
             Dictionary<string, object> param = new Dictionary<string, object>();
             param.Add("SQLSTRING", sql);
-            PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Query_Service.rem", param);
-            return dataSet;
+            return CDataSetDataManager.GetDataSet("Query_Service.rem", param);
         }
 
         private PriratecDataSet GetDataSet(string sql, string[] tableName)

@@ -879,8 +879,7 @@ namespace Priratec.Windows.Forms
             Dictionary<string, object> paras = new Dictionary<string, object>();
             paras.Add("STRING_TYPE", "GetCtrlPrint");
             paras.Add("USR_PRT", LoginUserHelper.USERID);
-            string id =CStringDataManager.GetString("Report.rem", paras);
-            return id;
+            return CStringDataManager.GetString("Report.rem", paras);
         }
 
 
