@@ -95,7 +95,7 @@ namespace Priratec.Windows.Forms
             {
                 excelBook = excelApp.Workbooks.Add(this.btnFile.Text);
 
-                Excel.Sheets sheets = excelBook.Worksheets as Excel.Sheets;
+                Excel.Sheets sheets = excelBook.Worksheets;
                 Dictionary<string, Excel.Worksheet> excelSheets = new Dictionary<string, Excel.Worksheet>();
                 for (int i = 1; i <= sheets.Count; i++)
                 {
@@ -152,7 +152,7 @@ namespace Priratec.Windows.Forms
                                 foreach (DataRow mapRow in dt.Select())
                                 {
                                     int columnIndex = ExcelHelper.GetColumnIndex(mapRow["SourceField"].ToString());
-                                    Excel.Range range = (Excel.Range)sheet.get_Range(sheet.Cells[row, columnIndex], sheet.Cells[row, columnIndex]);
+                                    Excel.Range range = sheet.get_Range(sheet.Cells[row, columnIndex], sheet.Cells[row, columnIndex]);
                                     object tvalue = DBNull.Value;
                                     if (!string.IsNullOrEmpty(range.Text.ToString()))
                                     {

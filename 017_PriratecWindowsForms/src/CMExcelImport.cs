@@ -180,7 +180,7 @@ namespace Priratec.Windows.Forms
                     dt.ExtendedProperties["TargetTable"] = ws.Name;
                     for (int ic = 1; ic <= ws.UsedRange.Columns.Count; ic++)
                     {
-                        Excel.Range range = (Excel.Range)ws.get_Range(ws.Cells[1, ic], ws.Cells[1, ic]);
+                        Excel.Range range = ws.get_Range(ws.Cells[1, ic], ws.Cells[1, ic]);
                         dt.LoadDataRow(new object[] { ExcelHelper.GetIndexChar(ic), range.Text.ToString(),"" }, false);
                     }
                     MyDts.Add(dt);
@@ -237,7 +237,7 @@ namespace Priratec.Windows.Forms
                             foreach (DataRow drr in drs)
                             {
                                 int indAct = ExcelHelper.GetColumnIndex(drr["SourceField"].ToString());
-                                Excel.Range range = (Excel.Range)ws.get_Range(ws.Cells[n, indAct], ws.Cells[n, indAct]);
+                                Excel.Range range = ws.get_Range(ws.Cells[n, indAct], ws.Cells[n, indAct]);
                                 dr[drr["TargetField"].ToString()] = range.Text.ToString();
                                 range = null;
                             }
