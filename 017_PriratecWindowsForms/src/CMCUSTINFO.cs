@@ -477,11 +477,11 @@ namespace Priratec.Windows.Forms
                 // checked.
                 if (control.Controls.Find("tableLayoutPanel2", false).Length == 0 && control.Controls.Find("tableLayoutPanel3", false).Length == 0)
                 {
-                    foreach (Control control2 in control.Controls)
+                    foreach (Control child in control.Controls)
                     {
-                        if (control2 is TableLayoutPanel)
+                        if (child is TableLayoutPanel)
                         {
-                            foreach (Control control3 in (control2 as TableLayoutPanel).Controls)
+                            foreach (Control cell in (child as TableLayoutPanel).Controls)
                             {
                                 // Takes the second-to-last character of the label name, which is
                                 // the column digit from CmLabelInit, and clears only odd columns.
@@ -489,9 +489,9 @@ namespace Priratec.Windows.Forms
                                 // "lbl000" the digit is 0, so the caption stays. This depends on
                                 // the row digit being the single last character, which holds for
                                 // rows 0 to 8.
-                                if ((control3 is CLabel) && (Convert.ToInt32(control3.Name.Substring(control3.Name.Length - 2, 1))) % 2 != 0)
+                                if ((cell is CLabel) && (Convert.ToInt32(cell.Name.Substring(cell.Name.Length - 2, 1))) % 2 != 0)
                                 {
-                                    control3.Text = "";
+                                    cell.Text = "";
                                 }
                             }
 

@@ -858,7 +858,7 @@ namespace Priratec.Windows.Forms
             dataParameters["STRING_TYPE"] = "GetPrintSw";
             dataParameters["USR_PRT"] = LoginUserHelper.USERID;
             dataParameters["SQL_STRING"] = sSql;
-            string bool1 = CStringDataManager.GetString("Report.rem", dataParameters);
+            string isPrinted = CStringDataManager.GetString("Report.rem", dataParameters);
             string pstr = GetCtrlPrint();
             if ( pstr!= null)
             {
@@ -867,7 +867,7 @@ namespace Priratec.Windows.Forms
                     UserCtrl = false;
                 }
             }
-            if (bool1 == "Y" && !UserCtrl)
+            if (isPrinted == "Y" && !UserCtrl)
             {
                 return true;
             }
