@@ -1968,39 +1968,39 @@ namespace Priratec.Windows.Forms
             {
                 DataSet _ds = this.cDataGrid1.DataSource as DataSet;
                 if (_ds == null || !_ds.Tables.Contains("YHY") || _ds.Tables["YHY"].Rows.Count <= 0) return;
-                string s = "";
-                string s2 = string.Empty;
+                string bilNos = "";
+                string fileNames = string.Empty;
                 #region 一张单
                 for (int i = 0; i < _ds.Tables["YHY"].Rows.Count; i++)
                 {
                     if (_ds.Tables["YHY"].Rows[i]["SEL"].ToString() == "T")
                     {
 
-                        if (s.Length > 0)
+                        if (bilNos.Length > 0)
                         {
-                            s = s + ";";
-                            s2 = s2 + ";";
+                            bilNos = bilNos + ";";
+                            fileNames = fileNames + ";";
                         }
-                        s = s + _ds.Tables["YHY"].Rows[i]["TITLE"].ToString();
+                        bilNos = bilNos + _ds.Tables["YHY"].Rows[i]["TITLE"].ToString();
                         if(txt_filenametype.SelectedIndex==0)
-                            s2 = s2 + string.Format("{0} {1}", _ds.Tables["YHY"].Rows[i]["TITLE"].ToString(), _ds.Tables["YHY"].Rows[i]["CUS_NAME"].ToString());
+                            fileNames = fileNames + string.Format("{0} {1}", _ds.Tables["YHY"].Rows[i]["TITLE"].ToString(), _ds.Tables["YHY"].Rows[i]["CUS_NAME"].ToString());
                         else
                         {
-                            string s1 =string.Empty;
+                            string bilDate =string.Empty;
                             if (!string.IsNullOrEmpty(_ds.Tables["YHY"].Rows[i]["BIL_DD"].ToString()))
                             {
                                 DateTime dd = Convert.ToDateTime(_ds.Tables["YHY"].Rows[i]["BIL_DD"]);
-                                s1 = dd.ToString(CompHelper.Information.SystemInfo.DATEPATTERN);
+                                bilDate = dd.ToString(CompHelper.Information.SystemInfo.DATEPATTERN);
                             }
-                            s2 = s2 + string.Format("{0} {1} {2}",s1, _ds.Tables["YHY"].Rows[i]["CUS_NAME"].ToString(), _ds.Tables["YHY"].Rows[i]["TITLE"].ToString());
+                            fileNames = fileNames + string.Format("{0} {1} {2}",bilDate, _ds.Tables["YHY"].Rows[i]["CUS_NAME"].ToString(), _ds.Tables["YHY"].Rows[i]["TITLE"].ToString());
                         }
                         
                         
                     }
                 }
                 DataRow dr = dt.NewRow();
-                dr["BIL_NO"] = s;              
-                dr["FILE_NAME"] = s2;
+                dr["BIL_NO"] = bilNos;              
+                dr["FILE_NAME"] = fileNames;
                 dt.Rows.Add(dr);
                 #endregion
             }
@@ -2019,13 +2019,13 @@ namespace Priratec.Windows.Forms
                             dr["FILE_NAME"] = string.Format("{0} {1}", dr["BIL_NO"], _ds.Tables["YHY"].Rows[i]["CUS_NAME"].ToString());
                         else
                         {
-                            string s = string.Empty;
+                            string bilDate = string.Empty;
                             if (!string.IsNullOrEmpty(_ds.Tables["YHY"].Rows[i]["BIL_DD"].ToString()))
                             {
                                 DateTime dd = Convert.ToDateTime(_ds.Tables["YHY"].Rows[i]["BIL_DD"]);
-                                s = dd.ToString(CompHelper.Information.SystemInfo.DATEPATTERN);
+                                bilDate = dd.ToString(CompHelper.Information.SystemInfo.DATEPATTERN);
                             }
-                            dr["FILE_NAME"] = string.Format("{0} {1} {2}", s,_ds.Tables["YHY"].Rows[i]["CUS_NAME"].ToString() , dr["BIL_NO"]);
+                            dr["FILE_NAME"] = string.Format("{0} {1} {2}", bilDate,_ds.Tables["YHY"].Rows[i]["CUS_NAME"].ToString() , dr["BIL_NO"]);
                         }
                         dt.Rows.Add(dr);
                     }

@@ -748,7 +748,7 @@ namespace Priratec.Windows.Forms
                 pf.Show(this); 
                 Application.DoEvents();
 
-                int i1 = 0;
+                int printedCount = 0;
                 foreach (DataRow dr in _dtTemp.Rows)
                 {
                     if (reportHashtable[dr["BIL_NO"].ToString()] != null)
@@ -759,7 +759,7 @@ namespace Priratec.Windows.Forms
                             Application.DoEvents();
                             break;
                         }
-                        pf.Group1.Text = "正在打印[" + dr["BIL_NO"].ToString() + "](共：" + _dtTemp.Rows.Count + " 已打印:" + i1++ + ")";
+                        pf.Group1.Text = "正在打印[" + dr["BIL_NO"].ToString() + "](共：" + _dtTemp.Rows.Count + " 已打印:" + printedCount++ + ")";
                         pf.Refresh();  
                         if (Type_id.Equals("1") || string.IsNullOrEmpty(Type_id))
                         {

@@ -298,7 +298,7 @@ namespace Priratec.Windows.Forms
             }
             else
             {
-                Dictionary<string, object> dictionary2 = new Dictionary<string, object> {
+                Dictionary<string, object> printArgs = new Dictionary<string, object> {
                     { "BIL_NO", this.sDataTable },
                     { "ISVIEWPRINT", "T" }
                 };
@@ -307,7 +307,7 @@ namespace Priratec.Windows.Forms
                 this.sDataTable.ExtendedProperties["BIL_ID_FIELD"] = bilSettings.Bil_ID_Field;
                 this.sDataTable.ExtendedProperties["BIL_ID_VALUE"] = bilSettings.Bil_ID_Value;
                 this.sDataTable.ExtendedProperties["BIL_NO_FIELD"] = bilSettings.Bil_No_Field;
-                CPrintDataManager.GetAcReport("DrpPrt.rem", this.sPgm, this.sLanguage, this.sModId, dictionary2);
+                CPrintDataManager.GetAcReport("DrpPrt.rem", this.sPgm, this.sLanguage, this.sModId, printArgs);
             }
         }
 
