@@ -845,7 +845,7 @@ namespace Priratec.Windows.Forms
         }
         private bool GetIsPrinted(string bilNo)
         {
-            bool flag = true;
+            bool canPrint = true;
             #region
             ArptHelper.ArptBil deBil = ArptHelper.GetBilSettings(sPgm);
 
@@ -863,13 +863,13 @@ namespace Priratec.Windows.Forms
             //修改原因：控制表用BILL_TABLE字段记录单据表名，而非真实表.
             string isPrinted = CStringDataManager.GetString("Report.rem", paras);
 
-            string ids = GetCtrlPrint();
-            if (ids != null && ids.IndexOf(BilIDValue ?? "") >= 0)
+            string ctrlPrint = GetCtrlPrint();
+            if (ctrlPrint != null && ctrlPrint.IndexOf(BilIDValue ?? "") >= 0)
             {
-                flag = false;
+                canPrint = false;
             }
 
-            if (isPrinted == "Y" && !flag)
+            if (isPrinted == "Y" && !canPrint)
                 return true;
             #endregion
             return false;

@@ -759,7 +759,7 @@ namespace Priratec.Windows.Forms
         /// <returns></returns>
         private bool GetIsPrinted(string bilNo)
         {
-            bool flag = true;
+            bool canPrint = true;
             ArptHelper.ArptBil arptBil = ArptHelper.GetBilSettings(sPgm);
             string billTable = arptBil.Bil_Table;
             string tableId_Field = arptBil.Bil_ID_Field;
@@ -774,13 +774,13 @@ namespace Priratec.Windows.Forms
             paraDic["STRING_TYPE"] = "GetPrintSw";
             paraDic["USR_PRT"] = Priratec.Global.LoginUserHelper.USERID;
             paraDic["SQL_STRING"] = sql;
-            string fg = Priratec.RemotingManagement.Data.CStringDataManager.GetString("Report.rem", paraDic);
-            string gv = GetCtrlPrint();
+            string isPrinted = Priratec.RemotingManagement.Data.CStringDataManager.GetString("Report.rem", paraDic);
+            string ctrlPrint = GetCtrlPrint();
 
-            if (gv != null && gv.IndexOf(tableId_Value) >= 0)
-                flag = false;
+            if (ctrlPrint != null && ctrlPrint.IndexOf(tableId_Value) >= 0)
+                canPrint = false;
 
-            if (fg == "Y" && !flag)
+            if (isPrinted == "Y" && !canPrint)
                 return true;
             return false;
         }

@@ -1194,13 +1194,13 @@ namespace Priratec.Windows.Forms
             p["STRING_TYPE"] = "GetPrintSw";
             p["USR_PRT"] = LoginUserHelper.USERID;
             p["SQL_STRING"] = queryPrt;
-            string ptn = CStringDataManager.GetString("Report.rem", p);
+            string isPrinted = CStringDataManager.GetString("Report.rem", p);
             string ctrlPrint = GetCtrlPrint();
             if (ctrlPrint != null && ctrlPrint.IndexOf(bilIdValue) >= 0)
             {
                 canprint = false;
             }
-            if ((ptn == "Y" && !canprint))
+            if ((isPrinted == "Y" && !canprint))
             {
                 return true;
             }
