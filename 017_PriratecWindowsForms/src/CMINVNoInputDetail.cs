@@ -2817,25 +2817,19 @@ namespace Priratec.Windows.Forms
             {
                 sql += " AND m.PS_ID='" + OS_ID + "' ";
             }
-            string result = string.Empty;
-            result = CommonHelper.GetString(sql);
-            return result;
+            return CommonHelper.GetString(sql);
         }
 
         public static string GetInvnoByXX(string PS_NO)
         {
-            string INV_NO = string.Empty;
             string sql = "select TOP 1 i.INV_NO\r\n            from MF_PSS m\r\n            inner JOIN TF_PSS t on m.PS_ID=t.PS_ID and m.PS_NO=t.PS_NO\t\r\n            left JOIN TF_LZ lz on lz.CK_NO=t.PS_NO  \r\n            left JOIN INV_NO i on lz.LZ_ID=i.BIL_ID and lz.LZ_NO=i.BIL_NO and isnull(i.Tax_ID2,0) !='D'\r\n            WHERE CHARINDEX(t.PS_NO,'" + SqlValue(PS_NO) + "')>0 AND i.INV_NO IS NOT null\r\n            union ALL \r\n            select top 1 i.INV_NO \r\n            from MF_PSS m\r\n            inner JOIN TF_PSS t on m.PS_ID=t.PS_ID and m.PS_NO=t.PS_NO\r\n            left JOIN TF_LZ lz on lz.CK_NO=t.PS_NO and t.PRE_ITM=lz.EST_ITM\r\n            left JOIN INV_NO i on lz.LZ_ID=i.BIL_ID and lz.LZ_NO=i.BIL_NO and isnull(i.Tax_ID2,0) !='D'\r\n            WHERE CHARINDEX(lz.CK_NO,'" + SqlValue(PS_NO) + "')>0 AND i.INV_NO IS NOT null ";
-            INV_NO = CommonHelper.GetString(sql);
-            return INV_NO;
+            return CommonHelper.GetString(sql);
         }
 
         public static string GetInvnoByJX(string PS_NO)
         {
-            string INV_NO = string.Empty;
             string sql = "select TOP 1 i.INV_NO\r\n            from MF_PSS m\r\n            inner JOIN TF_PSS t on m.PS_ID=t.PS_ID and m.PS_NO=t.PS_NO\r\n            inner JOIN TF_LZ1 lz on lz.PS_NO=t.PS_NO\r\n            inner JOIN INV_NO i on lz.LZ_ID=i.BIL_ID and lz.LZ_NO=i.BIL_NO and isnull(i.Tax_ID2,0) !='D'\r\n            WHERE CHARINDEX(t.PS_NO,'" + SqlValue(PS_NO) + "')>0 \r\n            union ALL \r\n            select top 1 i.INV_NO\r\n            from MF_PSS m\r\n            inner JOIN TF_PSS t on m.PS_ID=t.PS_ID and m.PS_NO=t.PS_NO\r\n            inner JOIN TF_LZ1 lz on lz.PS_NO=t.PS_NO and t.PRE_ITM=lz.EST_ITM\r\n            inner JOIN INV_NO i on lz.LZ_ID=i.BIL_ID and lz.LZ_NO=i.BIL_NO and isnull(i.Tax_ID2,0) !='D'\t\r\n            WHERE CHARINDEX(lz.PS_NO,'" + SqlValue(PS_NO) + "')>0 ";
-            INV_NO = CommonHelper.GetString(sql);
-            return INV_NO;
+            return CommonHelper.GetString(sql);
         }
 
         #endregion

@@ -2324,13 +2324,11 @@ namespace Priratec.Windows.Forms
         #endregion
         private bool ChkNoIsExists(string chkId, string chkNo)
         {
-            bool flag = false;
             System.Collections.Generic.Dictionary<string, object> para = new System.Collections.Generic.Dictionary<string, object>();
             para["GET_CHK_NO"] = "";
             para["CHK_ID"] = chkId;
             para["CHK_NO"] = chkNo;
-            flag = CBooleanDataManager.GetBoolean("MONAA.rem", para);
-            return flag;
+            return CBooleanDataManager.GetBoolean("MONAA.rem", para);
         }
 
         private string ChkChkSts(string chkId, string chkNo)
