@@ -101,8 +101,8 @@ public partial class CMINVNoInput1 : CMForm
         else if (invno != m_InvNo && m_DataSource.Tables["INV_NO"].Select().Length <= 1 && IsReInvNo == false)
         {
             // 填开新发票号-检查是否同时发行上个月的,DataSource只存在一笔资料就不用重新查询
-            object[] obj = new object[] { ctxt.Text, m_BilId, m_BilNo };
-            DataRow dRow = m_DataSource.Tables["INV_NO"].Rows.Find(obj);
+            object[] keys = new object[] { ctxt.Text, m_BilId, m_BilNo };
+            DataRow dRow = m_DataSource.Tables["INV_NO"].Rows.Find(keys);
             if (dRow != null && ctxt.Text != InvNoOld)
             {
                 if (dRow["TAX_ID2"].ToString() == "D")

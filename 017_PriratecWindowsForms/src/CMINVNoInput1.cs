@@ -57,9 +57,9 @@ namespace Priratec.Windows.Forms
 		{
 			if (e.EventType == ECmdButtonEventType.Clear)
 			{
-				using (CMINVNoChkCode cMINVNoChkCode = new CMINVNoChkCode())
+				using (CMINVNoChkCode dialog = new CMINVNoChkCode())
 				{
-					cMINVNoChkCode.ShowDialog();
+					dialog.ShowDialog();
 				}
 			}
 			if (e.EventType == ECmdButtonEventType.Exit)
@@ -157,14 +157,14 @@ namespace Priratec.Windows.Forms
 				}
 				else
 				{
-					string cancel_REM = string.Empty;
-					string prj_NO = string.Empty;
-					using (CMInvNoCancel cMInvNoCancel = new CMInvNoCancel())
+					string cancelRem = string.Empty;
+					string prjNo = string.Empty;
+					using (CMInvNoCancel dialog = new CMInvNoCancel())
 					{
-						if (cMInvNoCancel.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+						if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 						{
-							prj_NO = cMInvNoCancel.txtPrjNo.Text;
-							cancel_REM = cMInvNoCancel.txtCanCelRem.Text;
+							prjNo = dialog.txtPrjNo.Text;
+							cancelRem = dialog.txtCanCelRem.Text;
 						}
 						else
 						{
@@ -176,8 +176,8 @@ namespace Priratec.Windows.Forms
 					{
 						dataRow["CANCEL_DD"] = DateTime.Now.ToString("yyyy-MM-dd");
 						dataRow["TAX_ID2"] = "D";
-						dataRow["CANCEL_REM"] = cancel_REM;
-						dataRow["PRJ_NO"] = prj_NO;
+						dataRow["CANCEL_REM"] = cancelRem;
+						dataRow["PRJ_NO"] = prjNo;
 					}
 					if (m_BilId == "ER" || m_BilId == "EP")
 					{
@@ -392,8 +392,8 @@ namespace Priratec.Windows.Forms
 
 		private void txtOther_Enter(object sender, System.EventArgs e)
 		{
-			CTextBox4Button cTextBox4Button = sender as CTextBox4Button;
-			cTextBox4Button.RowFilter = "(BIL_ID = 'FP') AND (SPC_ID='" + (m_IsSale ? "SA" : "PC") + "')";
+			CTextBox4Button textBox = sender as CTextBox4Button;
+			textBox.RowFilter = "(BIL_ID = 'FP') AND (SPC_ID='" + (m_IsSale ? "SA" : "PC") + "')";
 		}
 
 		private void txtOther_FormatString(object sender, ConvertEventArgs e)
