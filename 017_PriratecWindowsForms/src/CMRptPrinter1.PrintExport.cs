@@ -15,8 +15,7 @@ namespace Priratec.Windows.Forms
 			bool flag = !isCustom && lstMod.SelectedIndex < 0;
 			if (!flag)
 			{
-				bool flag2 = !isCustom && Priratec.Common.CommonVar.CompInfo.CaseID != "144" && this._reportDataSet != null && this._reportDataSet.Tables[0].Rows.Count > 1000;
-				if (flag2)
+				if (!isCustom && Priratec.Common.CommonVar.CompInfo.CaseID != "144" && this._reportDataSet != null && this._reportDataSet.Tables[0].Rows.Count > 1000)
 				{
 					CMessageBox.Show("打印数量查出范围，最多一次可打印1000笔，请按报表右下方的过滤按钮重新过滤数据。");
 				}
@@ -29,8 +28,7 @@ namespace Priratec.Windows.Forms
 					try
 					{
 						DataDynamics.ActiveReports.Document.Document reportDocument = null;
-						bool flag3 = isCustom;
-						if (flag3)
+						if (isCustom)
 						{
 							reportDocument = this.GetCustomReport();
 						}
@@ -61,8 +59,7 @@ namespace Priratec.Windows.Forms
 				try
 				{
 					DataDynamics.ActiveReports.Document.Document reportDocument = null;
-					bool flag2 = isCustom;
-					if (flag2)
+					if (isCustom)
 					{
 						reportDocument = this.GetCustomReport();
 					}
@@ -70,29 +67,25 @@ namespace Priratec.Windows.Forms
 					{
 						reportDocument = this.GetTemplateReport();
 					}
-					bool flag3 = type == "pdf";
-					if (flag3)
+					if (type == "pdf")
 					{
 						this.pdfExport1.Export(reportDocument, path);
 					}
 					else
 					{
-						bool flag4 = type == "tif";
-						if (flag4)
+						if (type == "tif")
 						{
 							this.tiffExport1.Export(reportDocument, path);
 						}
 						else
 						{
-							bool flag5 = type == "xls";
-							if (flag5)
+							if (type == "xls")
 							{
 								this.xlsExport1.Export(reportDocument, path);
 							}
 						}
 					}
-					bool flag6 = open;
-					if (flag6)
+					if (open)
 					{
 						System.Diagnostics.Process.Start(path);
 					}
@@ -108,14 +101,12 @@ namespace Priratec.Windows.Forms
 		public void Export(string modID, bool isCustom, string path, string type, bool open)
 		{
 			DataTable dataTable = this.lstMod.DataSource as DataTable;
-			bool flag = dataTable != null;
-			if (flag)
+			if (dataTable != null)
 			{
 				bool found = false;
 				for (int i = 0; i < dataTable.Rows.Count; i++)
 				{
-					bool flag2 = dataTable.Rows[i]["MOD_ID"].ToString() == modID;
-					if (flag2)
+					if (dataTable.Rows[i]["MOD_ID"].ToString() == modID)
 					{
 						this.lstMod.SelectedIndex = i;
 						found = true;
@@ -131,21 +122,18 @@ namespace Priratec.Windows.Forms
 		}
 		private void SetFieldList()
 		{
-			bool flag = this._columnStypeCollection != null;
-			if (flag)
+			if (this._columnStypeCollection != null)
 			{
 				this._dtColumn.Clear();
 				foreach (CColumnStyleInfo cColumnStyleInfo in this._columnStypeCollection)
 				{
-					bool flag2 = cColumnStyleInfo.ColumnState == EColumnState.Available || cColumnStyleInfo.ColumnState == EColumnState.Always;
-					if (flag2)
+					if (cColumnStyleInfo.ColumnState == EColumnState.Available || cColumnStyleInfo.ColumnState == EColumnState.Always)
 					{
 						DataRow dataRow = this._dtColumn.NewRow();
 						dataRow["COLUMN_SHOW"] = ((cColumnStyleInfo.ColumnState == EColumnState.Available) ? "T" : "F");
 						dataRow["COLUMN_NAME"] = cColumnStyleInfo.ColumnName;
 						dataRow["COLUMN_TEXT"] = cColumnStyleInfo.HeaderText;
-						bool flag3 = cColumnStyleInfo.ColumnStyle != null && cColumnStyleInfo.ColumnStyle.Width > 0;
-						if (flag3)
+						if (cColumnStyleInfo.ColumnStyle != null && cColumnStyleInfo.ColumnStyle.Width > 0)
 						{
 							dataRow["COLUMN_WIDTH"] = cColumnStyleInfo.ColumnStyle.Width;
 						}
@@ -156,8 +144,7 @@ namespace Priratec.Windows.Forms
 						dataRow["UNITE_NAME"] = cColumnStyleInfo.UniteName;
 						dataRow["UNITE_TEXT"] = cColumnStyleInfo.UniteText;
 						dataRow["DATA_TYPE"] = cColumnStyleInfo.DataType;
-						bool flag4 = cColumnStyleInfo.ColumnStyle != null;
-						if (flag4)
+						if (cColumnStyleInfo.ColumnStyle != null)
 						{
 							dataRow["FORMAT"] = cColumnStyleInfo.ColumnStyle.Format;
 						}
@@ -176,13 +163,11 @@ namespace Priratec.Windows.Forms
 			for (int i = 0; i < ad.Count; i++)
 			{
 				List<string> list = (List<string>)ad[i];
-				bool flag2 = list.Contains(columnName);
-				if (flag2)
+				if (list.Contains(columnName))
 				{
 					for (int j = 0; j < list.Count; j++)
 					{
-						bool flag3 = list[j] != columnName;
-						if (flag3)
+						if (list[j] != columnName)
 						{
 							result.Add(list[j]);
 						}
