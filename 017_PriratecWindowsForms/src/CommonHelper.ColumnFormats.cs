@@ -718,8 +718,7 @@ namespace Priratec.Windows.Forms
             SizeF size = _graphics.MeasureString(theString, font);
             _graphics.Dispose();
             _control.Dispose();
-            int charW = (int)size.Width;
-            return charW;
+            return (int)size.Width;
         }
 
         /// <summary>

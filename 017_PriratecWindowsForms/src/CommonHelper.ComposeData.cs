@@ -774,8 +774,7 @@ namespace Priratec.Windows.Forms
         /// <returns></returns>
         public static DataRow GetCustFromLocal(string cus_No)
         {
-            DataRow custDr = new DataAssistant().LocalDataAssistant("CUST").Find(new object[] { cus_No });
-            return custDr;
+            return new DataAssistant().LocalDataAssistant("CUST").Find(new object[] { cus_No });
         }
         #endregion 
 
@@ -881,8 +880,7 @@ namespace Priratec.Windows.Forms
                 }
             }
 
-            string result = string.Join(",", listStr.ToArray());
-            return result;
+            return string.Join(",", listStr.ToArray());
         }
 
         private static DataRow[] GetDataRow(string sql)

@@ -28,8 +28,7 @@ namespace Priratec.Windows.Forms
             dic.Add("CHECK_PRDT1", dtBody);
             dic.Add("SHOW_MSG", showMsg);
             dic.Add("WHFIELDNAME", whFieldName);
-            string js2 = CCustomDataManager.LoadString("Prdt.rem", dic);
-            return js2;
+            return CCustomDataManager.LoadString("Prdt.rem", dic);
         }
         /// <summary>
         /// 取最低单价

@@ -905,8 +905,7 @@ namespace Priratec.Windows.Forms
                 _dic["GET_CUS_PG"] = "T";
                 _dic["CUS_NO"] = cusNo;
                 _dic["DEP"] = bilDep;
-                PriratecDataSet cusPgSettingSet = CDataSetDataManager.GetDataSet("Cust.rem", _dic);
-                return cusPgSettingSet;
+                return CDataSetDataManager.GetDataSet("Cust.rem", _dic);
             }
             return null;
         }

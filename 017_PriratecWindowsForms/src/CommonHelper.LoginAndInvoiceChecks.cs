@@ -675,8 +675,7 @@ namespace Priratec.Windows.Forms
             Dictionary<String, Object> alParams = new Dictionary<string, object>();
             alParams.Add("CHECK_PRDT1", dtBody);
             alParams.Add("SHOW_MSG", msgStr);
-            string strFlag = Priratec.RemotingManagement.Data.CCustomDataManager.LoadString("Prdt.rem", alParams);
-            return strFlag;
+            return Priratec.RemotingManagement.Data.CCustomDataManager.LoadString("Prdt.rem", alParams);
         }
         #endregion
     }

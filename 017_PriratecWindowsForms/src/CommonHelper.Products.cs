@@ -171,8 +171,7 @@ namespace Priratec.Windows.Forms
         /// <returns>商品信息，如果沒有則該變量為null</returns>
         public static DataRow GetPrdtByPrd_No(string prd_No)
         {
-            DataRow dr = new DataAssistant().LocalDataAssistant("PRDT").Find(prd_No);
-            return dr;
+            return new DataAssistant().LocalDataAssistant("PRDT").Find(prd_No);
         }
         #endregion
 

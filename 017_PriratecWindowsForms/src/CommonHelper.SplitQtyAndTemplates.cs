@@ -924,8 +924,7 @@ namespace Priratec.Windows.Forms
             parameters["DBTABLENAME"] = dbTableName;
             parameters["TEMPLATETABLENAME"] = templateTableName;
             parameters["TEMPLATESQLSTR"] = templateSqlStr;
-            DataSet dsTemp = CDataSetDataManager.GetDataSet("AccessTemplate.rem", parameters);
-            return dsTemp;
+            return CDataSetDataManager.GetDataSet("AccessTemplate.rem", parameters);
         }
            #endregion
         #endregion

@@ -125,8 +125,7 @@ namespace Priratec.Windows.Forms
         public static PriratecDataSet GetHYPlatformData(string tableName, string sqlString, string orderBy, int rowPerPage, int curPage, out int totalPages, out int totalRows)
         {
             HyPlatFormLocal hy = new HyPlatFormLocal(CompHelper.Information.SPC_Comp["HYFAKE_URL"].ToString());
-            PriratecDataSet hyData = hy.GetSqlData(tableName, sqlString, orderBy, rowPerPage, curPage, out totalPages, out totalRows);
-            return hyData;
+            return hy.GetSqlData(tableName, sqlString, orderBy, rowPerPage, curPage, out totalPages, out totalRows);
         }
 
         public static string GetScanHYData(Dictionary<string, string> parameters)
@@ -168,8 +167,7 @@ namespace Priratec.Windows.Forms
             {
                 using (StreamReader streamReader = new StreamReader(responseStream, Encoding.UTF8))
                 {
-                    string result = streamReader.ReadToEnd();
-                    return result;
+                    return streamReader.ReadToEnd();
                 }
             }            
         }
