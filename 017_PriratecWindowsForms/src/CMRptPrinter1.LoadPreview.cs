@@ -212,8 +212,7 @@ namespace Priratec.Windows.Forms
                 tableDic["DATA_SOURCE"] = _reportDataSet;
                 tableDic["DATA_MEMBER"] = _dataMember;
                 Hashtable ht = (System.Collections.Hashtable)CPrintDataManager.GetAcReport("DrpPrt.rem", Pgm, _langId, this.lstMod.Text, tableDic);
-                DataDynamics.ActiveReports.Document.Document rpt = (DataDynamics.ActiveReports.Document.Document)ht["REPORT"];
-                return rpt;
+                return (DataDynamics.ActiveReports.Document.Document)ht["REPORT"];
             }
             else
             {

@@ -658,8 +658,7 @@ namespace Priratec.Windows.Forms
         private PriratecDataSet GetCurId()
         {
             string strsql = "SELECT DISTINCT CUR_ID,NAME FROM CUR_ID union all SELECT '000000' as CUR_ID,'000000' as NAME ";
-            PriratecDataSet ds = CQueryDataManager.DoSQLString("Query_Service.rem", string.Empty, "CUR_ID", strsql, string.Empty);
-            return ds;
+            return CQueryDataManager.DoSQLString("Query_Service.rem", string.Empty, "CUR_ID", strsql, string.Empty);
         }
 
         private void INVUpBatch_Load(object sender, EventArgs e)

@@ -551,8 +551,7 @@ namespace Priratec.Windows.Forms
         {
             string strSql = @"SELECT DISTINCT CUR_ID,NAME FROM CUR_ID union all SELECT '000000' as CUR_ID,'000000' as NAME ";
 
-            PriratecDataSet Dws = CQueryDataManager.DoSQLString("Query_Service.rem", "", "CUR_ID", strSql, "");
-            return Dws;
+            return CQueryDataManager.DoSQLString("Query_Service.rem", "", "CUR_ID", strSql, "");
         }
 
         private void INVUpBatch_Load(object sender, EventArgs e)

@@ -619,8 +619,7 @@ namespace Priratec.Windows.Forms
         {
 
             string sql = "SELECT DISTINCT CUR_ID,NAME FROM CUR_ID union all SELECT '000000' as CUR_ID,'000000' as NAME ";
-            PriratecDataSet cur_PRD_dataset = Priratec.RemotingManagement.Data.CQueryDataManager.DoSQLString("Query_Service.rem", "", "CUR_ID", sql, "");
-            return cur_PRD_dataset;
+            return Priratec.RemotingManagement.Data.CQueryDataManager.DoSQLString("Query_Service.rem", "", "CUR_ID", sql, "");
         }
 
 

@@ -445,8 +445,7 @@ namespace Priratec.Windows.Forms
         {
             string sql = "SELECT DISTINCT CUR_ID,NAME FROM CUR_ID " +
                          "union all SELECT '000000' as CUR_ID,'000000' as NAME ";
-            PriratecDataSet ds = CQueryDataManager.DoSQLString("Query_Service.rem", "", "CUR_ID", sql, "");
-            return ds;
+            return CQueryDataManager.DoSQLString("Query_Service.rem", "", "CUR_ID", sql, "");
 
         }
         /// <summary>

@@ -438,8 +438,7 @@ namespace Priratec.Windows.Forms
         {
             string sqlstr = "SELECT DISTINCT CUR_ID,NAME FROM CUR_ID " +
                             "union all SELECT '000000' as CUR_ID,'000000' as NAME ";
-            PriratecDataSet ds = CQueryDataManager.DoSQLString("Query_Service.rem", "", "CUR_ID", sqlstr, "");
-            return ds;
+            return CQueryDataManager.DoSQLString("Query_Service.rem", "", "CUR_ID", sqlstr, "");
         }
 
         private void chkCust_CheckedChanged(object sender, EventArgs e)

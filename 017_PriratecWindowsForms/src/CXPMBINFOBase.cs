@@ -574,8 +574,7 @@ namespace Priratec.Windows.Forms
             // The single XPM_NO key is the only filter sent to the remote definition.
             Dictionary<string, object> dic = new Dictionary<string, object>();
             dic.Add("XPM_NO", xpm_no);
-            PriratecDataSet priratecds = CHBDataManager.Load("SYSXPMB.rem", dic, false);
-            return priratecds;
+            return CHBDataManager.Load("SYSXPMB.rem", dic, false);
         }
 
         /// <summary>
@@ -590,8 +589,7 @@ namespace Priratec.Windows.Forms
             dic.Add("GETPRDTXP", "");
             dic.Add("PRD_NO", prd_no);
             dic.Add("BIL_DD", this.BIL_DD);
-            PriratecDataSet priratecds = CDataSetDataManager.GetDataSet("SYSXPMB.rem", dic);
-            return priratecds;
+            return CDataSetDataManager.GetDataSet("SYSXPMB.rem", dic);
         }
 
         /// <summary>
@@ -607,8 +605,7 @@ namespace Priratec.Windows.Forms
             dic.Add("PRD_NO", prd_no);
             dic.Add("XPM_NO", xpm_no);
             dic.Add("BIL_DD", this.BIL_DD);
-            PriratecDataSet priratecds = CDataSetDataManager.GetDataSet("SYSXPMB.rem", dic);
-            return priratecds;
+            return CDataSetDataManager.GetDataSet("SYSXPMB.rem", dic);
         }
 
         /// <summary>

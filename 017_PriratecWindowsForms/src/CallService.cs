@@ -177,8 +177,7 @@ namespace Priratec.Windows.Forms
         {
             SunService ss = ERPWS_GetSoapHeader(string.Empty);
             if (ss == null) return string.Empty;
-            string str = ss.CancelBill(shopNo, usrType, tbNo, paramters);
-            return str;
+            return ss.CancelBill(shopNo, usrType, tbNo, paramters);
         }
         #endregion
 
