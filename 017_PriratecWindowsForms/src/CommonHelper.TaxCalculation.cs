@@ -32,8 +32,8 @@ namespace Priratec.Windows.Forms
                 _amt_dis_cnt = Convert2Decimal(dataTable.DataSet.Tables[0].Rows[0]["AMT_DIS_CNT"]);
             }
 
-            int _digitAMT = ((global::Priratec.Common.CommonVar.PriratecDataSet)(object)dataTable.DataSet).DecimalDigits.POI_AMT;
-            int _digitTAX = ((global::Priratec.Common.CommonVar.PriratecDataSet)(object)dataTable.DataSet).DecimalDigits.POI_TAX;
+            int _digitAMT = ((global::Priratec.Common.CommonVar.PriratecDataSet)dataTable.DataSet).DecimalDigits.POI_AMT;
+            int _digitTAX = ((global::Priratec.Common.CommonVar.PriratecDataSet)dataTable.DataSet).DecimalDigits.POI_TAX;
             decimal _excratio = 1;
             try
             {
@@ -228,9 +228,9 @@ namespace Priratec.Windows.Forms
                 _amt_dis_cnt = Convert2Decimal(dataTable.DataSet.Tables[0].Rows[0]["AMT_DIS_CNT"]);
             }
 
-            int _digitAMT = ((global::Priratec.Common.CommonVar.PriratecDataSet)(object)dataTable.DataSet).DecimalDigits.POI_AMT;
-            int _digitTAX = ((global::Priratec.Common.CommonVar.PriratecDataSet)(object)dataTable.DataSet).DecimalDigits.POI_TAX;
-            int _digitWBA = ((global::Priratec.Common.CommonVar.PriratecDataSet)(object)dataTable.DataSet).DecimalDigits.POI_WBA;
+            int _digitAMT = ((global::Priratec.Common.CommonVar.PriratecDataSet)dataTable.DataSet).DecimalDigits.POI_AMT;
+            int _digitTAX = ((global::Priratec.Common.CommonVar.PriratecDataSet)dataTable.DataSet).DecimalDigits.POI_TAX;
+            int _digitWBA = ((global::Priratec.Common.CommonVar.PriratecDataSet)dataTable.DataSet).DecimalDigits.POI_WBA;
             decimal _excratio = 1;
             try
             {
@@ -445,8 +445,8 @@ namespace Priratec.Windows.Forms
 
             if (dis_cnt < 0) dis_cnt = 100 + dis_cnt;
             if (dis_cnt == 0) dis_cnt = 100;
-            int _digitAMT = ((global::Priratec.Common.CommonVar.PriratecDataSet)(object)bodyTable.DataSet).DecimalDigits.POI_AMT;
-            int _digitTAX = ((global::Priratec.Common.CommonVar.PriratecDataSet)(object)bodyTable.DataSet).DecimalDigits.POI_TAX;
+            int _digitAMT = ((global::Priratec.Common.CommonVar.PriratecDataSet)bodyTable.DataSet).DecimalDigits.POI_AMT;
+            int _digitTAX = ((global::Priratec.Common.CommonVar.PriratecDataSet)bodyTable.DataSet).DecimalDigits.POI_TAX;
 
 
             decimal _amtn_net_total = 0;
