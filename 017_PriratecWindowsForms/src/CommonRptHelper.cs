@@ -212,15 +212,10 @@ namespace Priratec.Windows.Forms
             null,
             null
                     };
-                    object[] objArray1 = objArray;
-                    string str1 = _isIn ? "" : "NOT";
-                    objArray[1] = (object)str1;
-                    string str2 = _spcResult.Replace("'", "''").Replace(";", "','").Replace("IsNull", "");
-                    objArray[2] = (object)str2;
-                    int index = 3;
-                    string str3 = str;
-                    objArray[index] = (object)str3;
-                    sqlWhere += string.Format(" OR ({0} {1} IN ('{2}') OR ISNULL({3},'')='')", objArray1);
+                    objArray[1] = _isIn ? "" : "NOT";
+                    objArray[2] = _spcResult.Replace("'", "''").Replace(";", "','").Replace("IsNull", "");
+                    objArray[3] = str;
+                    sqlWhere += string.Format(" OR ({0} {1} IN ('{2}') OR ISNULL({3},'')='')", objArray);
                 }
                 sqlWhere = string.Format(" AND ( 1 <> 1 {0} )", (object)sqlWhere);
             }
@@ -235,15 +230,10 @@ namespace Priratec.Windows.Forms
             null,
             null
                     };
-                    object[] objArray1 = objArray;
-                    string str1 = _isIn ? "" : "NOT";
-                    objArray[1] = (object)str1;
-                    string str2 = _spcResult.Replace("'", "''").Replace(";", "','").Replace("IsNull", "");
-                    objArray[2] = (object)str2;
-                    int index = 3;
-                    string str3 = str;
-                    objArray[index] = (object)str3;
-                    sqlWhere += string.Format(" AND ({0} {1} IN ('{2}') OR ISNULL({3},'')='')", objArray1);
+                    objArray[1] = _isIn ? "" : "NOT";
+                    objArray[2] = _spcResult.Replace("'", "''").Replace(";", "','").Replace("IsNull", "");
+                    objArray[3] = str;
+                    sqlWhere += string.Format(" AND ({0} {1} IN ('{2}') OR ISNULL({3},'')='')", objArray);
                 }
             }
             return sqlWhere;
