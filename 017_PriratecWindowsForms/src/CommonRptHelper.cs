@@ -862,17 +862,17 @@ namespace Priratec.Windows.Forms
             using (CMultiSelectForm cmsf = new CMultiSelectForm())
             {
                 string[] strArray = cddls.Tag.ToString().Split('|');
-                bool flag1 = false;
+                bool firstValueOnly = false;
                 if (!string.IsNullOrEmpty(strArray[0]) && cddls.Parent.Controls[strArray[0]] is ComboBox)
-                    flag1 = (cddls.Parent.Controls[strArray[0]] as ComboBox).SelectedIndex == 1;
-                bool flag2 = strArray[1] == "T";
-                string str1 = strArray[2];
-                string str2 = strArray[3];
-                if (!string.IsNullOrEmpty(str2))
-                    cmsf.SelectField = str2;
-                if (!string.IsNullOrEmpty(str1))
-                    cmsf.DisplayFields = str1.Split(',');
-                cmsf.HasNullValue = flag2;
+                    firstValueOnly = (cddls.Parent.Controls[strArray[0]] as ComboBox).SelectedIndex == 1;
+                bool hasNullValue = strArray[1] == "T";
+                string displayFields = strArray[2];
+                string selectField = strArray[3];
+                if (!string.IsNullOrEmpty(selectField))
+                    cmsf.SelectField = selectField;
+                if (!string.IsNullOrEmpty(displayFields))
+                    cmsf.DisplayFields = displayFields.Split(',');
+                cmsf.HasNullValue = hasNullValue;
                 cmsf.QueryWinID = cddls.QueryWinID;
                 cmsf.RowFilter = cddls.RowFilter;
                 cmsf.SQLWhere = cddls.SQLWhere;
@@ -881,7 +881,7 @@ namespace Priratec.Windows.Forms
                 if (cmsf.ShowDialog() != DialogResult.Yes)
                     return;
                 string returnVal = cmsf.ReturnValue;
-                if (!string.IsNullOrEmpty(returnVal) && flag1)
+                if (!string.IsNullOrEmpty(returnVal) && firstValueOnly)
                 {
                     string[] strArray1 = returnVal.Split(';');
                     if (strArray1.Length > 0)
@@ -896,24 +896,24 @@ namespace Priratec.Windows.Forms
             using (CMultiSelectForm cmsf = new CMultiSelectForm())
             {
                 string[] strArray = cddls.Tag.ToString().Split('|');
-                bool flag1 = strArray[0] == "T";
-                bool flag2 = strArray[1] == "T";
-                string str1 = strArray[2];
-                string str2 = strArray[3];
-                string str3 = strArray[4];
-                if (!string.IsNullOrEmpty(str3))
+                bool firstValueOnly = strArray[0] == "T";
+                bool hasNullValue = strArray[1] == "T";
+                string displayFields = strArray[2];
+                string selectField = strArray[3];
+                string conditionName = strArray[4];
+                if (!string.IsNullOrEmpty(conditionName))
                 {
                     CReportKEY reportKey = (cddls.GetContainerControl() as CUserControl).KeyControl as CReportKEY;
-                    if (((CComboBox)reportKey.GetConditionCtrl(str3)).SelectedIndex == 1)
-                        flag1 = true;
+                    if (((CComboBox)reportKey.GetConditionCtrl(conditionName)).SelectedIndex == 1)
+                        firstValueOnly = true;
                     else
-                        flag1 = false;
+                        firstValueOnly = false;
                 }
-                if (!string.IsNullOrEmpty(str2))
-                    cmsf.SelectField = str2;
-                if (!string.IsNullOrEmpty(str1))
-                    cmsf.DisplayFields = str1.Split(',');
-                cmsf.HasNullValue = flag2;
+                if (!string.IsNullOrEmpty(selectField))
+                    cmsf.SelectField = selectField;
+                if (!string.IsNullOrEmpty(displayFields))
+                    cmsf.DisplayFields = displayFields.Split(',');
+                cmsf.HasNullValue = hasNullValue;
                 cmsf.QueryWinID = cddls.QueryWinID;
                 cmsf.RowFilter = cddls.RowFilter;
                 cmsf.SQLWhere = cddls.SQLWhere;
@@ -922,7 +922,7 @@ namespace Priratec.Windows.Forms
                 if (cmsf.ShowDialog() != DialogResult.Yes)
                     return;
                 string returnVal = cmsf.ReturnValue;
-                if (!string.IsNullOrEmpty(returnVal) && flag1)
+                if (!string.IsNullOrEmpty(returnVal) && firstValueOnly)
                 {
                     string[] strArray1 = returnVal.Split(';');
                     if (strArray1.Length > 0)
