@@ -253,8 +253,8 @@ namespace Priratec.Windows.Forms
                             break;
                         }
                     }
-                    decimal num2 = 0M;
-                    decimal num3 = 0M;
+                    decimal totalValue = 0M;
+                    decimal rowValue = 0M;
                     foreach (DataRow row5 in table3.Rows)
                     {
                         if (row5["__SubTotal"].ToString() == "T")
@@ -272,11 +272,11 @@ namespace Priratec.Windows.Forms
                             {
                                 if (row3.Table.Columns.Contains(column4.ColumnName))
                                 {
-                                    num2 = 0M;
-                                    num3 = 0M;
-                                    decimal.TryParse(row3[column4.ColumnName].ToString(), out num2);
-                                    decimal.TryParse(row5[column4.ColumnName].ToString(), out num3);
-                                    row3[column4.ColumnName] = num2 + num3;
+                                    totalValue = 0M;
+                                    rowValue = 0M;
+                                    decimal.TryParse(row3[column4.ColumnName].ToString(), out totalValue);
+                                    decimal.TryParse(row5[column4.ColumnName].ToString(), out rowValue);
+                                    row3[column4.ColumnName] = totalValue + rowValue;
                                 }
                             }
                         }
@@ -456,11 +456,11 @@ namespace Priratec.Windows.Forms
                                         index = Convert.ToInt16(parameterName.Substring(12));
                                         if (this._printDocInfo.PrintTails != null)
                                         {
-                                            for (int num5 = 0; num5 < this._printDocInfo.PrintTails.Length; num5++)
+                                            for (int tailIndex = 0; tailIndex < this._printDocInfo.PrintTails.Length; tailIndex++)
                                             {
-                                                if ((index - 1) == num5)
+                                                if ((index - 1) == tailIndex)
                                                 {
-                                                    parameter = this._printDocInfo.PrintTails[num5];
+                                                    parameter = this._printDocInfo.PrintTails[tailIndex];
                                                     if (parameter == null)
                                                     {
                                                         break;
@@ -476,11 +476,11 @@ namespace Priratec.Windows.Forms
                                         index = Convert.ToInt16(parameterName.Substring(14));
                                         if (this._printDocInfo.PrintTails != null)
                                         {
-                                            for (int num6 = 0; num6 < this._printDocInfo.PrintTails.Length; num6++)
+                                            for (int tailIndex = 0; tailIndex < this._printDocInfo.PrintTails.Length; tailIndex++)
                                             {
-                                                if ((index - 1) == num6)
+                                                if ((index - 1) == tailIndex)
                                                 {
-                                                    parameter = this._printDocInfo.PrintTails[num6];
+                                                    parameter = this._printDocInfo.PrintTails[tailIndex];
                                                     if (parameter == null)
                                                     {
                                                         break;
