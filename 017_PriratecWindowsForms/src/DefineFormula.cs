@@ -101,23 +101,23 @@ namespace Priratec.Windows.Forms
             {
                 if (text[i] == ':')
                 {
-                    string str = text[i].ToString();
+                    string parameter = text[i].ToString();
                     while ((++i) < text.Length)
                     {
                         if (text[i] == ':')
                         {
-                            text = text.Substring(0, i - str.Length) + "NULL" + text.Substring(i);
-                            i += 4 - str.Length;
-                            str = text[i].ToString();
+                            text = text.Substring(0, i - parameter.Length) + "NULL" + text.Substring(i);
+                            i += 4 - parameter.Length;
+                            parameter = text[i].ToString();
                             continue;
                         }
                         if (((((text[i] == ' ') || (text[i] == ')')) || (text[i] == ',')) || (text[i] == ';')))
                         {
-                            text = text.Substring(0, i - str.Length) + "NULL" + text.Substring(i);
+                            text = text.Substring(0, i - parameter.Length) + "NULL" + text.Substring(i);
                             i = 0;
                             break;
                         }
-                        str = str + text[i].ToString();
+                        parameter = parameter + text[i].ToString();
                     }
                 }
             }
@@ -244,7 +244,7 @@ namespace Priratec.Windows.Forms
 
         private bool IsValid()
         {
-            bool flag = true;
+            bool valid = true;
             if (this.txtSql.Text.Trim().Length > 0)
             {
                 try
@@ -254,7 +254,7 @@ namespace Priratec.Windows.Forms
                     {
                         if ((data == null) || (data.Tables.Count <= 0))
                         {
-                            flag = false;
+                            valid = false;
                             CMessageBox.Show(" SQL语法出错,请重新输入.");
                             this.txtSql.Focus();
                         }
@@ -262,12 +262,12 @@ namespace Priratec.Windows.Forms
                 }
                 catch (Exception exception)
                 {
-                    flag = false;
+                    valid = false;
                     CMessageBox.ShowDetail("SQL语法出错,请重新输入.", CExceptionHelper.GetExceptionMessage(exception));
                     this.txtSql.Focus();
                 }
             }
-            return flag;
+            return valid;
         }
 
         private void rbFormula_CheckedChanged(object sender, EventArgs e)
@@ -301,12 +301,12 @@ namespace Priratec.Windows.Forms
                     {
                         text = "A";
                     }
-                    SizeF ef = graphics.MeasureString(text, this.txtSql.Font);
+                    SizeF size = graphics.MeasureString(text, this.txtSql.Font);
                     graphics.Dispose();
-                    int num2 = ((int) ef.Width) % width;
-                    int num3 = (int) Math.Floor((double) (ef.Height * Math.Ceiling((double) (ef.Width / ((float) width)))));
+                    int x = ((int) size.Width) % width;
+                    int y = (int) Math.Floor((double) (size.Height * Math.Ceiling((double) (size.Width / ((float) width)))));
                     Point point = this.panSql.PointToScreen(this.txtSql.Location);
-                    form.Location = new Point(point.X + num2, point.Y + num3);
+                    form.Location = new Point(point.X + x, point.Y + y);
                     if (form.ShowDialog() == DialogResult.Yes)
                     {
                         this.txtSql.SelectedText = form.SelectedValue;
@@ -333,12 +333,12 @@ namespace Priratec.Windows.Forms
                     {
                         text = "A";
                     }
-                    SizeF ef = graphics.MeasureString(text, this.txtFormula.Font);
+                    SizeF size = graphics.MeasureString(text, this.txtFormula.Font);
                     graphics.Dispose();
-                    int num2 = ((int) ef.Width) % width;
-                    int num3 = (int) Math.Floor((double) (ef.Height * Math.Ceiling((double) (ef.Width / ((float) width)))));
+                    int x = ((int) size.Width) % width;
+                    int y = (int) Math.Floor((double) (size.Height * Math.Ceiling((double) (size.Width / ((float) width)))));
                     Point point = this.cGroupBox1.PointToScreen(this.txtFormula.Location);
-                    form.Location = new Point(point.X + num2, point.Y + num3);
+                    form.Location = new Point(point.X + x, point.Y + y);
                     if (form.ShowDialog() == DialogResult.Yes)
                     {
                         this.txtFormula.SelectedText = form.SelectedValue.Replace(":", "");
