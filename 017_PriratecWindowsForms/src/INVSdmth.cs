@@ -2947,8 +2947,8 @@ namespace Priratec.Windows.Forms {
 
         private void txtAdrItm_Leave(object sender, EventArgs e) {
             if (this.txtAdrItm.Text != this.txtAdrItm.OldText) {
-                bool flag = this.DataAssistant.LocalDataAssistant("TB_ADDR").IsExists(sender, new object[] { this.txtAdrItm.Text }, string.Format("[{0}]{1}", this.txtAdrItm.Text, ResourceHelper.ResourceManager["COMMON.HINT.NO_TB_ADDR"]));
-                if (flag) {
+                bool exists = this.DataAssistant.LocalDataAssistant("TB_ADDR").IsExists(sender, new object[] { this.txtAdrItm.Text }, string.Format("[{0}]{1}", this.txtAdrItm.Text, ResourceHelper.ResourceManager["COMMON.HINT.NO_TB_ADDR"]));
+                if (exists) {
                     if (!string.IsNullOrEmpty(this.txtAdrItm.Text)) {
                         DataRow dr = this.DataAssistant.LocalDataAssistant("TB_ADDR").Find(this.txtAdrItm.Text);
                         if (dr != null) {
@@ -3066,8 +3066,8 @@ namespace Priratec.Windows.Forms {
         }
         private void txtCot_Leave(object sender, EventArgs e) {
             if (this.txtCot.Text != this.txtCot.OldText) {
-                bool flag = this.DataAssistant.LocalDataAssistant("ADR_COT").IsExists(sender, new object[] { this.txtCot.Text }, string.Format("[{0}]{1}", this.txtCot.Text, ResourceHelper.ResourceManager["COMMON.HINT.NO_COT"]));
-                if (flag && !string.IsNullOrEmpty(this.txtCot.Text)) {
+                bool exists = this.DataAssistant.LocalDataAssistant("ADR_COT").IsExists(sender, new object[] { this.txtCot.Text }, string.Format("[{0}]{1}", this.txtCot.Text, ResourceHelper.ResourceManager["COMMON.HINT.NO_COT"]));
+                if (exists && !string.IsNullOrEmpty(this.txtCot.Text)) {
                     this.txtProv.QueryWinID = "ADR_PROV";
                     this.txtProv.RowFilter = " COT_ID='" + EscapeQuote(this.txtCot.Text) + "'";
                     this.txtProv.SQLWhere = " COT_ID='" + EscapeQuote(this.txtCot.Text) + "'";
@@ -3078,8 +3078,8 @@ namespace Priratec.Windows.Forms {
 
         private void txtProv_Leave(object sender, EventArgs e) {
             if (this.txtProv.Text != this.txtProv.OldText) {
-                bool flag = this.DataAssistant.LocalDataAssistant("ADR_PROV").IsExists(sender, new object[] { this.txtProv.Text }, string.Format("[{0}]{1}", this.txtProv.Text, ResourceHelper.ResourceManager["COMMON.HINT.NO_PROV"]));
-                if (flag) {
+                bool exists = this.DataAssistant.LocalDataAssistant("ADR_PROV").IsExists(sender, new object[] { this.txtProv.Text }, string.Format("[{0}]{1}", this.txtProv.Text, ResourceHelper.ResourceManager["COMMON.HINT.NO_PROV"]));
+                if (exists) {
                     if (!string.IsNullOrEmpty(this.txtProv.Text)) {
                         DataRow dr = this.DataAssistant.LocalDataAssistant("ADR_PROV").Find(this.txtProv.Text);
                         if (dr != null) {
@@ -3099,8 +3099,8 @@ namespace Priratec.Windows.Forms {
 
         private void txtCity_Leave(object sender, EventArgs e) {
             if (this.txtCity.Text != this.txtCity.OldText) {
-                bool flag = this.DataAssistant.LocalDataAssistant("ADR_CITY").IsExists(sender, new object[] { this.txtCity.Text }, string.Format("[{0}]{1}", this.txtCity.Text, ResourceHelper.ResourceManager["COMMON.HINT.NO_CITY"]));
-                if (flag) {
+                bool exists = this.DataAssistant.LocalDataAssistant("ADR_CITY").IsExists(sender, new object[] { this.txtCity.Text }, string.Format("[{0}]{1}", this.txtCity.Text, ResourceHelper.ResourceManager["COMMON.HINT.NO_CITY"]));
+                if (exists) {
                     if (!string.IsNullOrEmpty(this.txtCity.Text)) {
                         DataRow dr = this.DataAssistant.LocalDataAssistant("ADR_CITY").Find(this.txtCity.Text);
                         if (dr != null) {
@@ -3124,8 +3124,8 @@ namespace Priratec.Windows.Forms {
 
         private void txtCoun_Leave(object sender, EventArgs e) {
             if (this.txtCoun.Text != this.txtCoun.OldText) {
-                bool flag = this.DataAssistant.LocalDataAssistant("ADR_COUN").IsExists(sender, new object[] { this.txtCoun.Text }, string.Format("[{0}]{1}", this.txtCoun.Text, ResourceHelper.ResourceManager["COMMON.HINT.NO_COUN"]));
-                if (flag) {
+                bool exists = this.DataAssistant.LocalDataAssistant("ADR_COUN").IsExists(sender, new object[] { this.txtCoun.Text }, string.Format("[{0}]{1}", this.txtCoun.Text, ResourceHelper.ResourceManager["COMMON.HINT.NO_COUN"]));
+                if (exists) {
                     if (!string.IsNullOrEmpty(this.txtCoun.Text)) {
                         DataRow dr = this.DataAssistant.LocalDataAssistant("ADR_COUN").Find(this.txtCoun.Text);
                         if (dr != null) {
@@ -3140,8 +3140,8 @@ namespace Priratec.Windows.Forms {
         }
 
         private void txtProv_Enter(object sender, EventArgs e) {
-            bool flag = this.DataAssistant.LocalDataAssistant("ADR_PROV").IsExists(sender, new object[] { this.txtProv.Text }, string.Format("[{0}]{1}", this.txtProv.Text, ResourceHelper.ResourceManager["COMMON.HINT.NO_PROV"]));
-            if (flag && !string.IsNullOrEmpty(this.txtCot.Text)) {
+            bool exists = this.DataAssistant.LocalDataAssistant("ADR_PROV").IsExists(sender, new object[] { this.txtProv.Text }, string.Format("[{0}]{1}", this.txtProv.Text, ResourceHelper.ResourceManager["COMMON.HINT.NO_PROV"]));
+            if (exists && !string.IsNullOrEmpty(this.txtCot.Text)) {
                 this.txtProv.QueryWinID = "ADR_PROV";
                 this.txtProv.RowFilter = " COT_ID='" + EscapeQuote(this.txtCot.Text) + "'";
                 this.txtProv.SQLWhere = " COT_ID='" + EscapeQuote(this.txtCot.Text) + "'";
@@ -3149,8 +3149,8 @@ namespace Priratec.Windows.Forms {
         }
 
         private void txtCity_Enter(object sender, EventArgs e) {
-            bool flag = this.DataAssistant.LocalDataAssistant("ADR_CITY").IsExists(sender, new object[] { this.txtCity.Text }, string.Format("[{0}]{1}", this.txtCity.Text, ResourceHelper.ResourceManager["COMMON.HINT.NO_CITY"]));
-            if (flag) {
+            bool exists = this.DataAssistant.LocalDataAssistant("ADR_CITY").IsExists(sender, new object[] { this.txtCity.Text }, string.Format("[{0}]{1}", this.txtCity.Text, ResourceHelper.ResourceManager["COMMON.HINT.NO_CITY"]));
+            if (exists) {
                 if (!string.IsNullOrEmpty(this.txtProv.Text)) {
                     this.txtCity.QueryWinID = "ADR_CITY";
                     this.txtCity.RowFilter = " PROV_ID = '" + EscapeQuote(this.txtProv.Text) + "'";
@@ -3168,8 +3168,8 @@ namespace Priratec.Windows.Forms {
         }
 
         private void txtCoun_Enter(object sender, EventArgs e) {
-            bool flag = this.DataAssistant.LocalDataAssistant("ADR_COUN").IsExists(sender, new object[] { this.txtCoun.Text }, string.Format("[{0}]{1}", this.txtCoun.Text, ResourceHelper.ResourceManager["COMMON.HINT.NO_COUN"]));
-            if (flag) {
+            bool exists = this.DataAssistant.LocalDataAssistant("ADR_COUN").IsExists(sender, new object[] { this.txtCoun.Text }, string.Format("[{0}]{1}", this.txtCoun.Text, ResourceHelper.ResourceManager["COMMON.HINT.NO_COUN"]));
+            if (exists) {
                 if (!string.IsNullOrEmpty(this.txtCity.Text)) {
                     this.txtCoun.QueryWinID = "ADR_COUN";
                     this.txtCoun.RowFilter = " CITY_ID = '" + EscapeQuote(this.txtCity.Text) + "'";
@@ -3275,16 +3275,14 @@ namespace Priratec.Windows.Forms {
             Dictionary<string, object> getdt = new Dictionary<string, object>();
             getdt["CUS_NO"] = _cus_no;
             getdt["WH"] = "";
-            PriratecDataSet dsGetCus = CDataSetDataManager.GetDataSet("Cus_wh.rem", getdt);
-            return dsGetCus;
+            return CDataSetDataManager.GetDataSet("Cus_wh.rem", getdt);
         }
 
         private PriratecDataSet SaveCusWHDs(PriratecDataSet ds) {
             Dictionary<string, object> savedt = new Dictionary<string, object>();
             savedt["CUS_NO"] = _cus_no;
             savedt["WH"] = "";
-            PriratecDataSet dsSaveCus = CDataSetDataManager.UpdateDataSet("Cus_wh.rem", ds, savedt);
-            return dsSaveCus;
+            return CDataSetDataManager.UpdateDataSet("Cus_wh.rem", ds, savedt);
         }
         /// <summary>
         /// 限制字符為INT，可為負數
