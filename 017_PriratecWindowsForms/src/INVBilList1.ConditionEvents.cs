@@ -247,17 +247,17 @@ namespace Priratec.Windows.Forms
         #region 处理事件
         private bool IsPrdtABC(string prdtNo)
         {
-            bool flag = false;
+            bool isAbc = false;
             LocalDataAssistant prdtds = DataAssistant.LocalDataAssistant("PRDT");
             DataRow dr = prdtds.Find(prdtNo);
             if (dr != null)
             {
                 if (dr["KND"].ToString().ToUpper() == "A" || dr["KND"].ToString().ToUpper() == "B" || dr["KND"].ToString().ToUpper() == "C")
                 {
-                    flag = true;
+                    isAbc = true;
                 }
             }
-            return flag;
+            return isAbc;
         }
 
         /// <summary>

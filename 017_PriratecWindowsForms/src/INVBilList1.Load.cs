@@ -792,8 +792,7 @@ namespace Priratec.Windows.Forms
         {
             string strsql = " SELECT '000000' as CUR_ID,'" + (ResourceHelper.ResourceManager["ACC.VOH_CHECK.AMTN"] ?? "").Replace("'", "''") + "' as NAME  union all " +
                 "SELECT DISTINCT CUR_ID,NAME FROM CUR_ID";
-            PriratecDataSet sds1 = CQueryDataManager.DoSQLString("Query_Service.rem", "", "CUR_ID", strsql, "");
-            return sds1;
+            return CQueryDataManager.DoSQLString("Query_Service.rem", "", "CUR_ID", strsql, "");
         }
     }
 }
