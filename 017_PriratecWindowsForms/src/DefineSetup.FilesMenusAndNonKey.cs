@@ -81,13 +81,13 @@ namespace Priratec.Windows.Forms
             string directory = Path.GetDirectoryName(path);
             string filename = Path.GetFileNameWithoutExtension(path);
             string extension = Path.GetExtension(path);
-            int num = 1;
+            int copyNumber = 1;
             string newPath = path;
             while (File.Exists(newPath))
             {
-                string tempFileName = string.Format("{0}({1}){2}", filename, num, extension);
+                string tempFileName = string.Format("{0}({1}){2}", filename, copyNumber, extension);
                 newPath = Path.Combine(directory, tempFileName);
-                num++;
+                copyNumber++;
             }
             return newPath;
         }

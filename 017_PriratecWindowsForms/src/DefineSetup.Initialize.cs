@@ -55,8 +55,8 @@ namespace Priratec.Windows.Forms
         {
             foreach (FieldInfo info in _headerFieldInfo)
             {
-                string flag = info.FieldControl is TabPage ? "" : "1";
-                DataRow[] drs = _fieldDataSet.Tables["TF_FLD"].Select("ISNULL(FLD_FLAG,'')='" + flag + "' AND FLD_NAME='" + info.FieldName.Replace("'", "''") + "'");
+                string fldFlag = info.FieldControl is TabPage ? "" : "1";
+                DataRow[] drs = _fieldDataSet.Tables["TF_FLD"].Select("ISNULL(FLD_FLAG,'')='" + fldFlag + "' AND FLD_NAME='" + info.FieldName.Replace("'", "''") + "'");
                 if (drs.Length == 0) continue;
                 DataRow dr = drs[0];
                 if (info.StopId)
@@ -74,13 +74,13 @@ namespace Priratec.Windows.Forms
                     }
                     continue;
                 }
-                string text = dr.Table.Columns.Contains(_remField) ? dr[_remField].ToString() : "";
-                if (!string.IsNullOrEmpty(text))
+                string caption = dr.Table.Columns.Contains(_remField) ? dr[_remField].ToString() : "";
+                if (!string.IsNullOrEmpty(caption))
                 {
                     if (info.FieldLabel != null)
-                        info.FieldLabel.Text = text;
+                        info.FieldLabel.Text = caption;
                     else if (info.FieldControl is TabPage || info.FieldControl is CheckBox || info.FieldControl is Button)
-                        info.FieldControl.Text = text;
+                        info.FieldControl.Text = caption;
                 }
                 if (dr.Table.Columns.Contains("CHK_READONLY") && dr["CHK_READONLY"].ToString() == "T")
                 {
