@@ -305,8 +305,7 @@ namespace Priratec.Windows.Forms
         /// <returns></returns>
         private string GetLabelName()
         {
-            string label = "LBL" + _fieldName.Replace(".", "");
-            return label;
+            return "LBL" + _fieldName.Replace(".", "");
         }
         /// <summary>
         /// 根据名称查找控件

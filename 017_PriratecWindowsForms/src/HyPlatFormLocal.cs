@@ -232,8 +232,7 @@ namespace Priratec.Windows.Forms
         }
         private string ConvertDictToJson(Dictionary<string, string> pDict)
         {
-            string Json = Newtonsoft.Json.JsonConvert.SerializeObject(pDict);
-            return Json;
+            return Newtonsoft.Json.JsonConvert.SerializeObject(pDict);
         }
     }
 

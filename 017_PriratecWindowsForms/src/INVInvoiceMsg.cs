@@ -242,8 +242,7 @@ namespace Priratec.Windows.Forms
                                         ,CUST.TEL1 AS ZC_TEL,CUST.ID_CODE,BANK.NAME AS KH_BANK,CUST.BANK_NAME
                                          FROM CUST LEFT JOIN BANK ON CUST.BANK_NO = BANK.BNK_NO WHERE CUST.CUS_NO = '" + cusNo.Replace("'", "''") + "'";
             parameters.Add("CARD_SQL", sql);
-            Common.CommonVar.PriratecDataSet ds = Priratec.RemotingManagement.Data.CDataSetDataManager.GetDataSet("CUST.REM", parameters);
-            return ds;
+            return Priratec.RemotingManagement.Data.CDataSetDataManager.GetDataSet("CUST.REM", parameters);
         }
 
         private void InitUpKnd2()
