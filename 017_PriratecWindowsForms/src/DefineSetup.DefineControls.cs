@@ -33,7 +33,7 @@ namespace Priratec.Windows.Forms
                     {
                         findedFieldInfo = _bodyFieldInfo.Find(_field => _field.CheckTableFieldName(dr["TABLE_NAME"].ToString(), dr["FLD_NAME"].ToString()));
                     }
-                    foreach (DataRow tableRow in ((DataSet)pDs).Tables[tableName].Select())
+                    foreach (DataRow tableRow in pDs.Tables[tableName].Select())
                     {
                         if (tableRow.RowState != DataRowState.Unchanged
                             && tableRow.RowState != DataRowState.Detached

@@ -25,8 +25,8 @@ namespace Priratec.Windows.Forms
         {
             string pkField = "";
             string pkValue = "";
-            string tableName = ((Control)textBox).Tag.ToString().Split(new char[] { '|' })[0];
-            string field = ((Control)textBox).Tag.ToString().Split(new char[] { '|' })[1];
+            string tableName = textBox.Tag.ToString().Split(new char[] { '|' })[0];
+            string field = textBox.Tag.ToString().Split(new char[] { '|' })[1];
 
             GetPKFieldValue(tableName, out pkField, out pkValue);
 
@@ -111,8 +111,8 @@ namespace Priratec.Windows.Forms
             string pkField = "";
             string pkValue = "";
 
-            string tableName = ((Control)textBox).Tag.ToString().Split(new char[] { '|' })[0];
-            string field = ((Control)textBox).Tag.ToString().Split(new char[] { '|' })[1];
+            string tableName = textBox.Tag.ToString().Split(new char[] { '|' })[0];
+            string field = textBox.Tag.ToString().Split(new char[] { '|' })[1];
 
             GetPKFieldValue(tableName, out pkField, out pkValue);
 
@@ -143,7 +143,7 @@ namespace Priratec.Windows.Forms
                     br.Read(picData, 0, (int)fileLength);
                     br.Close();
                     sr.Close();
-                    RetString = (string)CStringDataManager.UpdateString("Define.rem", Convert.ToBase64String(picData), _Params);
+                    RetString = CStringDataManager.UpdateString("Define.rem", Convert.ToBase64String(picData), _Params);
                 }
 
 
@@ -749,10 +749,10 @@ namespace Priratec.Windows.Forms
                     }
                     if (tblName == "1")//改变事项触发;
                     {
-                        ((Control)form).BindingContext[kCtrl.EditDataSet, tblHead].EndCurrentEdit();
+                        form.BindingContext[kCtrl.EditDataSet, tblHead].EndCurrentEdit();
                     }
                     else
-                        ((Control)form).BindingContext[kCtrl.EditDataSet, tblHead + "." + kCtrl.EditDataSet.Tables[tblBody].ParentRelations[0].RelationName].EndCurrentEdit();
+                        form.BindingContext[kCtrl.EditDataSet, tblHead + "." + kCtrl.EditDataSet.Tables[tblBody].ParentRelations[0].RelationName].EndCurrentEdit();
                 }
             }
         }

@@ -490,7 +490,7 @@ namespace Priratec.Windows.Forms
                                 }
                             }
 
-                            ((Control)bill).BindingContext[key.EditDataSet, key.DataMember].EndCurrentEdit();
+                            bill.BindingContext[key.EditDataSet, key.DataMember].EndCurrentEdit();
                         }
 
                         if (!string.IsNullOrEmpty(bilBodyFields)) //处理表身
@@ -525,7 +525,7 @@ namespace Priratec.Windows.Forms
                                     }
                                 }
                             }
-                            ((Control)bill).BindingContext[key.EditDataSet, _headTableName + "." + key.EditDataSet.Tables[_bodyTableName].ParentRelations[0].RelationName].EndCurrentEdit();
+                            bill.BindingContext[key.EditDataSet, _headTableName + "." + key.EditDataSet.Tables[_bodyTableName].ParentRelations[0].RelationName].EndCurrentEdit();
                         }
 
 
