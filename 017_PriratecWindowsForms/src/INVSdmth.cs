@@ -274,7 +274,7 @@ namespace Priratec.Windows.Forms {
 
         public string ADR { 
             get { return _adr; }
-            set { _adr = (string)value; } 
+            set { _adr = value; } 
         }
 
         public string CUS_NO {
