@@ -67,9 +67,9 @@ namespace Priratec.Windows.Forms
             dictionary.Add("QTY3", num2);
             dictionary.Add("BIL_DD", Bil_DD);
             PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
-            if (dataSet != null && ((DataSet)(object)dataSet).Tables[0].Rows.Count > 0)
+            if (dataSet != null && dataSet.Tables[0].Rows.Count > 0)
             {
-                DataRow dataRow2 = ((DataSet)(object)dataSet).Tables[0].Rows[0];
+                DataRow dataRow2 = dataSet.Tables[0].Rows[0];
                 Up_Rtn = Convert2Decimal(dataRow2["UP_RTN"]);
                 Dis_Rtn = Convert2Decimal(dataRow2["DIS_CNT"]);
                 isUnitofUp_Def = dataRow2["ISUNITOFUP_DEF"].ToString().Equals("T");
@@ -86,9 +86,9 @@ namespace Priratec.Windows.Forms
             dictionary.Add("GetCustbyCus_NO", "");
             dictionary.Add("CUS_NO", Cus_NO);
             PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("MrpABA.rem", dictionary);
-            if (dataSet != null && ((DataSet)(object)dataSet).Tables[0].Rows.Count > 0)
+            if (dataSet != null && dataSet.Tables[0].Rows.Count > 0)
             {
-                DataTable dataTable = ((DataSet)(object)dataSet).Tables[0];
+                DataTable dataTable = dataSet.Tables[0];
                 DataRow dataRow = dataTable.Rows[0];
                 if (dataRow != null)
                 {
@@ -184,16 +184,16 @@ namespace Priratec.Windows.Forms
             dictionary.Add("QTY3", num2);
             dictionary.Add("BIL_DD", Bil_DD);
             PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
-            if (dataSet != null && ((DataSet)(object)dataSet).Tables[0].Rows.Count > 0)
+            if (dataSet != null && dataSet.Tables[0].Rows.Count > 0)
             {
-                DataRow dataRow2 = ((DataSet)(object)dataSet).Tables[0].Rows[0];
+                DataRow dataRow2 = dataSet.Tables[0].Rows[0];
                 Up_Rtn = Convert2Decimal(dataRow2["UP_RTN"]);
                 Dis_Rtn = Convert2Decimal(dataRow2["DIS_CNT"]);
                 dataRow2["ISUNITOFUP_DEF"].ToString().Equals("T");
-                if (((DataSet)(object)dataSet).Tables.Count > 1)
+                if (dataSet.Tables.Count > 1)
                 {
                     Qty_DZList?.Clear();
-                    Qty_DZList?.Merge(((DataSet)(object)dataSet).Tables[1]);
+                    Qty_DZList?.Merge(dataSet.Tables[1]);
                 }
 
                 if (Up_Rtn > 0.0m || Dis_Rtn > 0.0m)
@@ -271,15 +271,15 @@ namespace Priratec.Windows.Forms
             dictionary.Add("QTY3", num2);
             dictionary.Add("BIL_DD", Bil_DD);
             PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
-            if (dataSet != null && ((DataSet)(object)dataSet).Tables[0].Rows.Count > 0)
+            if (dataSet != null && dataSet.Tables[0].Rows.Count > 0)
             {
-                DataRow dataRow2 = ((DataSet)(object)dataSet).Tables[0].Rows[0];
+                DataRow dataRow2 = dataSet.Tables[0].Rows[0];
                 Up_Rtn = Convert2Decimal(dataRow2["UP_RTN"]);
                 Dis_Rtn = Convert2Decimal(dataRow2["DIS_CNT"]);
-                if (((DataSet)(object)dataSet).Tables.Count > 1)
+                if (dataSet.Tables.Count > 1)
                 {
                     Qty_DZList?.Clear();
-                    Qty_DZList?.Merge(((DataSet)(object)dataSet).Tables[1]);
+                    Qty_DZList?.Merge(dataSet.Tables[1]);
                 }
 
                 if (Up_Rtn > 0.0m || Dis_Rtn > 0.0m)
@@ -396,7 +396,7 @@ namespace Priratec.Windows.Forms
             PriratecDataSet dataSet = fn_GetWhTree(rWH);
             if (dataSet != null)
             {
-                dataTable = ((DataSet)(object)dataSet).Tables[0];
+                dataTable = dataSet.Tables[0];
                 for (int i = 0; i <= dataTable.Rows.Count - 1; i++)
                 {
                     if (dataTable.Rows[i]["WH"].ToString().Equals(rWH))
@@ -417,9 +417,9 @@ namespace Priratec.Windows.Forms
             dictionary.Add("Tbl_Mf_JHFindKey", "");
             dictionary.Add("JH_NO", rJH_NO);
             PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
-            if (dataSet != null && ((DataSet)(object)dataSet).Tables[0].Rows.Count > 0)
+            if (dataSet != null && dataSet.Tables[0].Rows.Count > 0)
             {
-                result = ((DataSet)(object)dataSet).Tables[0].Rows[0];
+                result = dataSet.Tables[0].Rows[0];
             }
 
             return result;
@@ -432,9 +432,9 @@ namespace Priratec.Windows.Forms
             dictionary.Add("Tbl_Mf_MOFindKey", "");
             dictionary.Add("MO_NO", rMO_NO);
             PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
-            if (dataSet != null && ((DataSet)(object)dataSet).Tables[0].Rows.Count > 0)
+            if (dataSet != null && dataSet.Tables[0].Rows.Count > 0)
             {
-                result = ((DataSet)(object)dataSet).Tables[0].Rows[0];
+                result = dataSet.Tables[0].Rows[0];
             }
 
             return result;
@@ -764,13 +764,13 @@ namespace Priratec.Windows.Forms
             if (dataSet != null)
             {
                 DataTable dataTable;
-                if (((DataSet)(object)dataSet).Tables[0].Rows.Count > 0)
+                if (dataSet.Tables[0].Rows.Count > 0)
                 {
-                    dataTable = ((DataSet)(object)dataSet).Tables[0];
+                    dataTable = dataSet.Tables[0];
                 }
                 else
                 {
-                    dataTable = ((DataSet)(object)dataSet).Tables[1];
+                    dataTable = dataSet.Tables[1];
                 }
 
                 if (dataTable.Rows.Count > 0)
@@ -812,13 +812,13 @@ namespace Priratec.Windows.Forms
             if (dataSet != null)
             {
                 DataTable dataTable;
-                if (((DataSet)(object)dataSet).Tables[0].Rows.Count > 0)
+                if (dataSet.Tables[0].Rows.Count > 0)
                 {
-                    dataTable = ((DataSet)(object)dataSet).Tables[0];
+                    dataTable = dataSet.Tables[0];
                 }
                 else
                 {
-                    dataTable = ((DataSet)(object)dataSet).Tables[1];
+                    dataTable = dataSet.Tables[1];
                 }
 
                 if (dataTable.Rows.Count > 0)

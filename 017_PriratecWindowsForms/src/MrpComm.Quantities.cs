@@ -287,7 +287,7 @@ namespace Priratec.Windows.Forms
             paraList.Add("BIL_DD", Bil_DD);
             paraList.Add("ID_NO", rID_NO);
             PriratecDataSet tempDataset = Priratec.RemotingManagement.Data.CDataSetDataManager.GetDataSet("Mrpcond.rem", paraList);
-            DataRow theRow = ((DataSet)tempDataset).Tables[0].Rows[0];
+            DataRow theRow = tempDataset.Tables[0].Rows[0];
 
             if (theRow["CUR_ID"].ToString().Length > 0)
             {
@@ -426,7 +426,7 @@ namespace Priratec.Windows.Forms
             paraList.Add("RK_DD", rRK_DD);
             paraList.Add("DEP_RK", rDEP_RK);
             paraList.Add("READMODE", 1);
-            DataTable theDataTable = ((DataSet)Priratec.RemotingManagement.Data.CDataSetDataManager.GetDataSet("Wh.rem", paraList)).Tables[0];
+            DataTable theDataTable = Priratec.RemotingManagement.Data.CDataSetDataManager.GetDataSet("Wh.rem", paraList).Tables[0];
             DataRow theRow = theDataTable.Rows[0];
             if (!theRow["FINDOK"].ToString().Equals("T"))
             {
@@ -566,7 +566,7 @@ namespace Priratec.Windows.Forms
             paraList.Add("RK_DD", rRK_DD);
             paraList.Add("DEP_RK", rDEP_RK);
             paraList.Add("READMODE", 1);
-            DataTable theDataTable = ((DataSet)Priratec.RemotingManagement.Data.CDataSetDataManager.GetDataSet("Wh.rem", paraList)).Tables[0];
+            DataTable theDataTable = Priratec.RemotingManagement.Data.CDataSetDataManager.GetDataSet("Wh.rem", paraList).Tables[0];
             DataRow theRow = theDataTable.Rows[0];
             if (!theRow["FINDOK"].ToString().Equals("T"))
             {

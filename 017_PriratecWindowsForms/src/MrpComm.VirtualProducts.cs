@@ -550,17 +550,17 @@ namespace Priratec.Windows.Forms
                 {
                     // 将税过的值变为没有过税的值.
                     fUnitPrice = Convert2Decimal(fUnitPrice * (1 + fTaxRate));
-                    dr[ssUpFieldName] = (object)fUnitPrice;
+                    dr[ssUpFieldName] = fUnitPrice;
                 }
                 else if (iTaxMod == 2)
                 {
                     // 将没有过税的值变为过税的值
                     fUnitPrice = Convert2Decimal(fUnitPrice / (1 + fTaxRate));
-                    dr[ssUpFieldName] = (object)fUnitPrice;
+                    dr[ssUpFieldName] = fUnitPrice;
                 }
                 if (dr.Table.Columns.Contains("QTY"))
                 {
-                    dr[ssAmtnFieldName] = (object)(Convert2Decimal(dr[ssUpFieldName]) * Convert2Decimal(dr["QTY"]));
+                    dr[ssAmtnFieldName] = Convert2Decimal(dr[ssUpFieldName]) * Convert2Decimal(dr["QTY"]);
 
                     decimal DCRate;
                     DCRate = 100;
@@ -576,23 +576,23 @@ namespace Priratec.Windows.Forms
                     if (dr.Table.Columns.Contains("QTY1"))
                         if (dr.Table.Columns.Contains("UP_QTY1"))
                             if (Convert2Decimal(dr["QTY1"]) != 0)
-                                dr["UP_QTY1"] = (object)(((Convert2Decimal(dr[ssUpFieldName]) * Convert2Decimal(dr["QTY"])) * (DCRate / 100)) / (Convert2Decimal(dr["QTY1"])));
+                                dr["UP_QTY1"] = ((Convert2Decimal(dr[ssUpFieldName]) * Convert2Decimal(dr["QTY"])) * (DCRate / 100)) / (Convert2Decimal(dr["QTY1"]));
                     if (dr.Table.Columns.Contains("QTY1_LOST"))
                         if (dr.Table.Columns.Contains("UP_QTY1_LOST"))
                             if (dr.Table.Columns.Contains("UP_LOST"))
                                 if (Convert2Decimal(dr["QTY1_LOST"]) != 0 && dr.Table.Columns.Contains("QTY_LOST"))
-                                    dr["UP_QTY1_LOST"] = (object)((Convert2Decimal(dr["UP_LOST"]) * Convert2Decimal(dr["QTY_LOST"])) / Convert2Decimal(dr["QTY1_LOST"]));
+                                    dr["UP_QTY1_LOST"] = (Convert2Decimal(dr["UP_LOST"]) * Convert2Decimal(dr["QTY_LOST"])) / Convert2Decimal(dr["QTY1_LOST"]);
                     if (dr.Table.Columns.Contains("PRD_NO"))
                     {
                         if (dr.Table.Columns.Contains("AMT_DIS_CNT"))
                         {
-                            dr[ssAmtnFieldName] = (object)(Convert2Decimal(dr[ssUpFieldName]) * Convert2Decimal(dr["QTY"]) * (DCRate / 100) - Convert2Decimal(dr["AMT_DIS_CNT"]));
+                            dr[ssAmtnFieldName] = Convert2Decimal(dr[ssUpFieldName]) * Convert2Decimal(dr["QTY"]) * (DCRate / 100) - Convert2Decimal(dr["AMT_DIS_CNT"]);
                         }
                         if (dr.Table.Columns.Contains("UP_LOST"))
                         {
                             if (dr.Table.Columns.Contains("QTY_LOST"))
                             {
-                                dr[ssAmtnFieldName] = (object)(Convert2Decimal(dr[ssAmtnFieldName]) - Convert2Decimal(dr["UP_LOST"]) * Convert2Decimal(dr["QTY_LOST"]));
+                                dr[ssAmtnFieldName] = Convert2Decimal(dr[ssAmtnFieldName]) - Convert2Decimal(dr["UP_LOST"]) * Convert2Decimal(dr["QTY_LOST"]);
                             }
                         }
                     }
@@ -600,7 +600,7 @@ namespace Priratec.Windows.Forms
                 RecalcuTax(dr, ssAmtnFieldName, ssAmtnNetFieldName, ssTaxFieldName, 1, iTaxMod, iTaxRate, dfExchangRate, true);
                 if (iOrgAmtn + iOrgTax != Convert2Decimal(dr[ssAmtnNetFieldName]) + Convert2Decimal(dr[ssTaxFieldName]))
                 {
-                    dr[ssTaxFieldName] = (object)(iOrgAmtn + iOrgTax - Convert2Decimal(dr[ssAmtnNetFieldName]));
+                    dr[ssTaxFieldName] = iOrgAmtn + iOrgTax - Convert2Decimal(dr[ssAmtnNetFieldName]);
                     RecalcuTax(dr, ssAmtnFieldName, ssAmtnNetFieldName, ssTaxFieldName, 3, iTaxMod, iTaxRate, dfExchangRate, true);
                 }
             }
@@ -726,7 +726,7 @@ namespace Priratec.Windows.Forms
                         OneItemAmtn = FloatCut(OneItemAmtn, i);
                         if (!FieldName.Equals("TAX") || Convert2Decimal(rows[j - 1][FieldName]) > 0)
                         {
-                            rows[j - 1][FieldName] = (object)OneItemAmtn;
+                            rows[j - 1][FieldName] = OneItemAmtn;
                         }
                     }
                 }

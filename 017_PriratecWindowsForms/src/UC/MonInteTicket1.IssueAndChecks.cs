@@ -1168,7 +1168,7 @@ namespace Priratec.Windows.Forms.UC
             get
             {
                 string sql = " SELECT FPTAX_TYPE_NO,TAX_RTO,YHZC_FLAG,YHZC_NR FROM TAX_TYPE";
-                DataTable dt = ((DataSet)CommonHelper.GetDataSet(sql)).Tables[0];
+                DataTable dt = CommonHelper.GetDataSet(sql).Tables[0];
                 return dt;
             }
         }
