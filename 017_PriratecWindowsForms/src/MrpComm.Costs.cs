@@ -479,8 +479,7 @@ namespace Priratec.Windows.Forms
 			dictionary.Add("PRD_NO", vPRD_NO);
 			dictionary.Add("PRD_MARK", vPRD_MARK);
 			dictionary.Add("BOM_ID", FBOM_ID);
-			PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("MRPBom.rem", dictionary);
-			return dataSet;
+			return CDataSetDataManager.GetDataSet("MRPBom.rem", dictionary);
 		}
 		public static decimal GenCst_UnitFromCst_STDForLGF(string rWH, string rPRD_NO, string rPRD_MARK, DateTime rBIl_DD, out decimal CST_STD_ML, out decimal CST_SMAN, out decimal CST_SPRD, out decimal CST_SMAK, out decimal CST_SOUT, string sIdNo)
 		{
@@ -620,8 +619,7 @@ namespace Priratec.Windows.Forms
 			Dictionary<string, object> dictionary = new Dictionary<string, object>();
 			dictionary.Add("GetDataBybomNo", "");
 			dictionary.Add("BOM_NO", bomNo);
-			PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("MRPBom.rem", dictionary);
-			return dataSet;
+			return CDataSetDataManager.GetDataSet("MRPBom.rem", dictionary);
 		}
 		public static DataRow Tbl_TF_BOMLocate(string rBOM_NO, string rPRD_NO)
 		{

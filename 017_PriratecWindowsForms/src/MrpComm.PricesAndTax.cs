@@ -377,8 +377,7 @@ namespace Priratec.Windows.Forms
 
         public static DataRow GetCustByCus_No(string rCus_NO)
         {
-            DataRow result = new DataAssistant().LocalDataAssistant("CUST").Find(rCus_NO);
-            return result;
+            return new DataAssistant().LocalDataAssistant("CUST").Find(rCus_NO);
         }
 
         public static PriratecDataSet fn_GetWhTree(string rWH)
@@ -386,8 +385,7 @@ namespace Priratec.Windows.Forms
             Dictionary<string, object> dictionary = new Dictionary<string, object>();
             dictionary.Add("fn_GetWhTree", "");
             dictionary.Add("WH", rWH);
-            PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
-            return dataSet;
+            return CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
         }
 
         public static DataTable GetWH_DW(string rWH)
