@@ -343,51 +343,51 @@ namespace Priratec.Windows.Forms
 
         private void ShowPromoInfo()
         {
-            string str = "";
-            string str2 = "";
-            int num = 0;
+            string avId = "";
+            string avNo = "";
+            int itm1 = 0;
             if ((this._position >= 0) && (this._lstPrmo.Count > this._position))
             {
                 string[] strArray = this._lstPrmo[this._position].Split(new char[] { '^' });
-                str = strArray[0];
-                str2 = strArray[1];
-                num = Convert.ToInt32(strArray[2]);
+                avId = strArray[0];
+                avNo = strArray[1];
+                itm1 = Convert.ToInt32(strArray[2]);
             }
-            string str3 = "";
-            string str4 = "";
-            switch (str)
+            string headTable = "";
+            string lineTable = "";
+            switch (avId)
             {
                 case "A2":
                 case "H2":
-                    str3 = "MF_POSDZ";
-                    str4 = "TF_POSDZ3";
+                    headTable = "MF_POSDZ";
+                    lineTable = "TF_POSDZ3";
                     break;
 
                 case "A3":
                 case "H3":
-                    str3 = "MF_POSJT";
-                    str4 = "TF_POSJT3";
+                    headTable = "MF_POSJT";
+                    lineTable = "TF_POSJT3";
                     break;
 
                 case "A5":
                 case "H5":
-                    str3 = "MF_POSZH";
-                    str4 = "TF_POSZH3";
+                    headTable = "MF_POSZH";
+                    lineTable = "TF_POSZH3";
                     break;
 
                 case "A6":
                 case "H6":
-                    str3 = "MF_POSZD";
-                    str4 = "TF_POSZD2";
+                    headTable = "MF_POSZD";
+                    lineTable = "TF_POSZD2";
                     break;
             }
-            string str7 = "";
-            if ((str != "A5") && (str != "H5"))
+            string itmFilter = "";
+            if ((avId != "A5") && (avId != "H5"))
             {
-                str7 = " AND ITM1='" + num + "'";
+                itmFilter = " AND ITM1='" + itm1 + "'";
             }
-            string sqlAvNo = str2.Replace("'", "''");
-            string cmmSql = " SELECT NAME_RULE FROM " + str3 + " WHERE AV_NO='" + sqlAvNo + "'; SELECT A.*,B.NAME AS PRD_NAME,C.NAME AS IDX_NAME,D.NAME AS MRK_NAME FROM " + str4 + " A LEFT JOIN PRDT B ON A.PRD_NO=B.PRD_NO LEFT JOIN INDX C ON A.IDX_NO=C.IDX_NO LEFT JOIN MARK D ON A.MRK=D.MARK_NO WHERE  AV_NO='" + sqlAvNo + "'" + str7;
+            string sqlAvNo = avNo.Replace("'", "''");
+            string cmmSql = " SELECT NAME_RULE FROM " + headTable + " WHERE AV_NO='" + sqlAvNo + "'; SELECT A.*,B.NAME AS PRD_NAME,C.NAME AS IDX_NAME,D.NAME AS MRK_NAME FROM " + lineTable + " A LEFT JOIN PRDT B ON A.PRD_NO=B.PRD_NO LEFT JOIN INDX C ON A.IDX_NO=C.IDX_NO LEFT JOIN MARK D ON A.MRK=D.MARK_NO WHERE  AV_NO='" + sqlAvNo + "'" + itmFilter;
             PriratecDataSet set = CQueryDataManager.DoSQLString(Priratec.Common.CommonVar.XmlConfig.AppSettings[this._dtPromoZP.DataSet.ExtendedProperties.ContainsKey("GetPromoByRemoting") ? "QueryObjectUri" : "QueryObjectUri_OfflineMode"], string.Empty, string.Empty, cmmSql, string.Empty);
             try
             {
@@ -395,20 +395,20 @@ namespace Priratec.Windows.Forms
                 {
                     return;
                 }
-                this.lblPromoMsg.Text = string.Format("促销单号:{0};{1}", str2, set.Tables[0].Rows[0][0]);
-                System.Data.DataRow[] rowArray = this._dtPromoZP.Select("ISNULL(FIX_ZS,'')='T' AND AV_NO='" + str2 + "'" + str7, "ITM");
-                decimal num2 = 0M;
+                this.lblPromoMsg.Text = string.Format("促销单号:{0};{1}", avNo, set.Tables[0].Rows[0][0]);
+                System.Data.DataRow[] rowArray = this._dtPromoZP.Select("ISNULL(FIX_ZS,'')='T' AND AV_NO='" + avNo + "'" + itmFilter, "ITM");
+                decimal qtyMax = 0M;
                 StringBuilder builder = new StringBuilder();
                 foreach (System.Data.DataRow row in rowArray)
                 {
-                    num2 += CommonHelper.Convert2Decimal(row["QTY_MAX"]);
+                    qtyMax += CommonHelper.Convert2Decimal(row["QTY_MAX"]);
                     if (builder.Length > 0)
                     {
                         builder.Append(";");
                     }
                     if (!string.IsNullOrEmpty(row["PRD_NO"].ToString()))
                     {
-                        System.Data.DataRow[] rowArray2 = set.Tables[1].Select("AV_NO='" + str2 + "' AND PRD_NO='" + row["PRD_NO"].ToString() + "'");
+                        System.Data.DataRow[] rowArray2 = set.Tables[1].Select("AV_NO='" + avNo + "' AND PRD_NO='" + row["PRD_NO"].ToString() + "'");
                         if (rowArray2.Length > 0)
                         {
                             builder.Append(rowArray2[0]["PRD_NAME"].ToString());
@@ -420,7 +420,7 @@ namespace Priratec.Windows.Forms
                     }
                     else if (!string.IsNullOrEmpty(row["IDX_NO"].ToString()))
                     {
-                        System.Data.DataRow[] rowArray3 = set.Tables[1].Select("AV_NO='" + str2 + "' AND IDX_NO='" + row["IDX_NO"].ToString() + "'");
+                        System.Data.DataRow[] rowArray3 = set.Tables[1].Select("AV_NO='" + avNo + "' AND IDX_NO='" + row["IDX_NO"].ToString() + "'");
                         if (rowArray3.Length > 0)
                         {
                             builder.Append(rowArray3[0]["IDX_NAME"].ToString());
@@ -432,7 +432,7 @@ namespace Priratec.Windows.Forms
                     }
                     else if (!string.IsNullOrEmpty(row["MRK"].ToString()))
                     {
-                        System.Data.DataRow[] rowArray4 = set.Tables[1].Select("AV_NO='" + str2 + "' AND MRK='" + row["MRK"].ToString() + "'");
+                        System.Data.DataRow[] rowArray4 = set.Tables[1].Select("AV_NO='" + avNo + "' AND MRK='" + row["MRK"].ToString() + "'");
                         if (rowArray4.Length > 0)
                         {
                             builder.Append(rowArray4[0]["MRK_NAME"].ToString());
@@ -444,13 +444,13 @@ namespace Priratec.Windows.Forms
                     }
                     builder.Append(string.Format("{0:F" + CompHelper.Information.DecimalDigitsInfo.System.POI_QTY + "}个", row["QTY_MAX"]));
                 }
-                this.lblFixQty.Text = string.Format("{0:F" + CompHelper.Information.DecimalDigitsInfo.System.POI_QTY + "}", num2);
+                this.lblFixQty.Text = string.Format("{0:F" + CompHelper.Information.DecimalDigitsInfo.System.POI_QTY + "}", qtyMax);
                 this.lblFixContent.Text = builder.ToString();
-                System.Data.DataRow[] rowArray5 = this._dtPromoZP.Select("ISNULL(FIX_ZS,'')<>'T' AND AV_NO='" + str2 + "'" + str7, "ITM");
-                num2 = 0M;
+                System.Data.DataRow[] rowArray5 = this._dtPromoZP.Select("ISNULL(FIX_ZS,'')<>'T' AND AV_NO='" + avNo + "'" + itmFilter, "ITM");
+                qtyMax = 0M;
                 if (rowArray5.Length > 0)
                 {
-                    num2 = CommonHelper.Convert2Decimal(rowArray5[0]["QTY_MAX"]);
+                    qtyMax = CommonHelper.Convert2Decimal(rowArray5[0]["QTY_MAX"]);
                 }
                 builder.Length = 0;
                 foreach (System.Data.DataRow row2 in set.Tables[1].Select("ISNULL(FIX_ZS,'')<>'T'", "ITM"))
@@ -472,7 +472,7 @@ namespace Priratec.Windows.Forms
                         builder.Append(row2["MRK_NAME"].ToString());
                     }
                 }
-                this.lblChoseQty.Text = string.Format("{0:F" + CompHelper.Information.DecimalDigitsInfo.System.POI_QTY + "}", num2);
+                this.lblChoseQty.Text = string.Format("{0:F" + CompHelper.Information.DecimalDigitsInfo.System.POI_QTY + "}", qtyMax);
                 this.lblChoseContent.Text = builder.ToString();
             }
             finally
