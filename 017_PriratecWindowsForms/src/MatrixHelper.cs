@@ -19,7 +19,7 @@ namespace Priratec.Windows.Forms
         /// <returns>回传是否运行颜色尺码拆分并设置且已经启用</returns>
         public static bool RunByMatrix(string pgm)
         {
-            bool flag = false;
+            bool enabled = false;
             if (Priratec.Global.CompHelper.Information.SystemInfo.MARK_ID)
             {
                 DataRow[] drs = new DataAssistant().LocalDataAssistant("PRDT_MATRIX").Select("");
@@ -28,15 +28,15 @@ namespace Priratec.Windows.Forms
                     string pmarkMatrixPgms = Priratec.Global.CompHelper.Information.DRP_Prop["PMARK_MATRIX_PGMS"].ToString();
                     if (pmarkMatrixPgms.IndexOf(";" + pgm +";") >= 0)
                     {
-                        flag = true;
+                        enabled = true;
                     }
                     else
                     {
-                        flag = false;
+                        enabled = false;
                     }
                 }
             }
-            return flag;
+            return enabled;
         }
 
         /// <summary>
@@ -173,30 +173,30 @@ namespace Priratec.Windows.Forms
                         DataRowView dataRowView = ctrl.BindingContext[ds, grid.DataMember].Current as DataRowView;
                         foreach (DataColumn dcBody in ds.Tables[bodyTableName].Columns)
                         {
-                            bool flag = false;
+                            bool isKeyColumn = false;
                             foreach (DataColumn dcMatrix in ds.Tables[grid.TableID].PrimaryKey)
                             {
                                 if (dcBody.ColumnName == dcMatrix.ColumnName)
                                 {
-                                    flag = true;
+                                    isKeyColumn = true;
                                     break;
                                 }
                             }
 
-                            bool flag2 = false;
+                            bool isSumField = false;
                             if (sumFieldName != null && sumFieldName.Length > 0)
                             {
                                 foreach (string fName in sumFieldName)
                                 {
                                     if (dcBody.ColumnName == fName)
                                     {
-                                        flag2 = true;
+                                        isSumField = true;
                                         break;
                                     }
                                 }
                             }
 
-                            if (ds.Tables[grid.TableID].Columns.Contains(dcBody.ColumnName) && !flag && !flag2
+                            if (ds.Tables[grid.TableID].Columns.Contains(dcBody.ColumnName) && !isKeyColumn && !isSumField
                                 && !ds.Tables[grid.TableID].Columns[dcBody.ColumnName].AutoIncrement
                                 && !ds.Tables[grid.TableID].Columns[dcBody.ColumnName].ReadOnly)
                             {
@@ -268,30 +268,30 @@ namespace Priratec.Windows.Forms
                         DataRowView dataRowView = ctrl.BindingContext[ds, grid.DataMember].Current as DataRowView;
                         foreach (DataColumn dcBody in ds.Tables[bodyTableName].Columns)
                         {
-                            bool flag = false;
+                            bool isKeyColumn = false;
                             foreach (DataColumn dcMatrix in ds.Tables[grid.TableID].PrimaryKey)
                             {
                                 if (dcBody.ColumnName == dcMatrix.ColumnName)
                                 {
-                                    flag = true;
+                                    isKeyColumn = true;
                                     break;
                                 }
                             }
 
-                            bool flag2 = false;
+                            bool isSumField = false;
                             if (sumFieldName != null && sumFieldName.Length > 0)
                             {
                                 foreach (string fName in sumFieldName)
                                 {
                                     if (dcBody.ColumnName == fName)
                                     {
-                                        flag2 = true;
+                                        isSumField = true;
                                         break;
                                     }
                                 }
                             }
 
-                            if (ds.Tables[grid.TableID].Columns.Contains(dcBody.ColumnName) && !flag && !flag2
+                            if (ds.Tables[grid.TableID].Columns.Contains(dcBody.ColumnName) && !isKeyColumn && !isSumField
                                 && dcBody.ColumnName != prdNoFieldName && !ds.Tables[grid.TableID].Columns[dcBody.ColumnName].AutoIncrement
                                     && !ds.Tables[grid.TableID].Columns[dcBody.ColumnName].ReadOnly)
                             {
@@ -412,30 +412,30 @@ namespace Priratec.Windows.Forms
 
                             foreach (DataColumn dcBody in ds.Tables[bodyTableName].Columns)
                             {
-                                bool flag = false;
+                                bool isKeyColumn = false;
                                 foreach (DataColumn dcMatrix in ds.Tables[grid.TableID].PrimaryKey)
                                 {
                                     if (dcBody.ColumnName == dcMatrix.ColumnName)
                                     {
-                                        flag = true;
+                                        isKeyColumn = true;
                                         break;
                                     }
                                 }
 
-                                bool flag2 = false;
+                                bool isSumField = false;
                                 if (sumFieldName != null && sumFieldName.Length > 0)
                                 {
                                     foreach (string fName in sumFieldName)
                                     {
                                         if (dcBody.ColumnName == fName)
                                         {
-                                            flag2 = true;
+                                            isSumField = true;
                                             break;
                                         }
                                     }
                                 }
 
-                                if (ds.Tables[grid.TableID].Columns.Contains(dcBody.ColumnName) && !flag && !flag2
+                                if (ds.Tables[grid.TableID].Columns.Contains(dcBody.ColumnName) && !isKeyColumn && !isSumField
                                     && dcBody.ColumnName != prdNoFieldName && !ds.Tables[grid.TableID].Columns[dcBody.ColumnName].AutoIncrement
                                         && !ds.Tables[grid.TableID].Columns[dcBody.ColumnName].ReadOnly)
                                 {
