@@ -6,20 +6,20 @@ namespace Priratec.Windows.Forms
     {
         public static double AsDouble(object value)
         {
-            double num = 0;
+            double result = 0;
             if (value == DBNull.Value)
             {
-                num = 0;
+                result = 0;
             }
             else
             {
-                if (!double.TryParse(Convert.ToString(value), out num))
+                if (!double.TryParse(Convert.ToString(value), out result))
                 {
-                    num = 0;
+                    result = 0;
                 }
             }
 
-            return num;
+            return result;
         }
 
         public static DateTime AsDatetime(object value)
@@ -53,25 +53,24 @@ namespace Priratec.Windows.Forms
 
         public static int AsInteger(object value)
         {
-            int num = 0;
+            int result = 0;
             if (value == DBNull.Value)
             {
-                return num;
+                return result;
             }
-            int num3 = 0;
+            int converted = 0;
             if (!string.IsNullOrEmpty(Convert.ToString(value)))
             {
                 try
                 {
-                    num3 = Convert.ToInt32(Convert.ToDecimal(value));
+                    converted = Convert.ToInt32(Convert.ToDecimal(value));
                 }
                 catch
                 {
-                    num3 = 0;
+                    converted = 0;
                 }
             }
-            num = num3;
-            return num;
+            return converted;
         }
     }
 }
