@@ -42,18 +42,18 @@ namespace Priratec.Windows.Forms
 
             if (InCludeSubWH)
             {
-                System.Data.DataTable dataTable1 = MrpComm.GetWH_DW(rWH);
-                if (dataTable1 != null && dataTable1.Rows.Count > 0)
+                System.Data.DataTable subWarehouses = MrpComm.GetWH_DW(rWH);
+                if (subWarehouses != null && subWarehouses.Rows.Count > 0)
                 {
-                    for (int i = 0; i <= dataTable1.Rows.Count - 1; i++)
+                    for (int i = 0; i <= subWarehouses.Rows.Count - 1; i++)
                     {
                         if (isChk_Bat)
                         {
-                            fTmpQty += MrpComm.GetQtyForBat_No(rBat_No, rPrd_No, dataTable1.Rows[i]["WH"].ToString(), rPrd_Mark, OtherQtyField, rRK_DD, rDEP_RK, 1);
+                            fTmpQty += MrpComm.GetQtyForBat_No(rBat_No, rPrd_No, subWarehouses.Rows[i]["WH"].ToString(), rPrd_Mark, OtherQtyField, rRK_DD, rDEP_RK, 1);
                         }
                         else
                         {
-                            fTmpQty += MrpComm.GetQtyForPrdt1(rPrd_No, dataTable1.Rows[i]["WH"].ToString(), rPrd_Mark, OtherQtyField, rRK_DD, rDEP_RK, 1);
+                            fTmpQty += MrpComm.GetQtyForPrdt1(rPrd_No, subWarehouses.Rows[i]["WH"].ToString(), rPrd_Mark, OtherQtyField, rRK_DD, rDEP_RK, 1);
                         }
                     }
                 }
@@ -96,11 +96,11 @@ namespace Priratec.Windows.Forms
         {
             bool boolResult = true;
             string[] strWhs = rWh.Split(';');
-            DataRow dataRow1;
+            DataRow whRow;
             foreach (string str in strWhs)
             {
-                dataRow1 = new DataAssistant().LocalDataAssistant("MY_WH").Find(str);
-                if ((dataRow1 == null) || (dataRow1["INVALID"].ToString().Equals("T")))
+                whRow = new DataAssistant().LocalDataAssistant("MY_WH").Find(str);
+                if ((whRow == null) || (whRow["INVALID"].ToString().Equals("T")))
                 {
                     CMessageBox.Show(ResourceHelper.ResourceManager["MRP.HINT.WH_NOTEXISTS"]);
                     boolResult = false;
@@ -135,8 +135,8 @@ namespace Priratec.Windows.Forms
             bool boolResult = true;
             if (Bz_Knd.Length > 0)
             {
-                DataRow dataRow1 = new DataAssistant().LocalDataAssistant("BZ_KND").Find(Bz_Knd);
-                if (dataRow1 == null)
+                DataRow bzKndRow = new DataAssistant().LocalDataAssistant("BZ_KND").Find(Bz_Knd);
+                if (bzKndRow == null)
                 {
                     CMessageBox.Show(ResourceHelper.ResourceManager["MRP.HINT.BZNOTEXISTS"]);
                     return false;
@@ -150,8 +150,8 @@ namespace Priratec.Windows.Forms
             bool boolResult = true;
             if (rSeb_No.Length > 0)
             {
-                DataRow dataRow1 = MrpComm.TBL_SEB_STATEFindKey(rSeb_No);
-                if (dataRow1 == null)
+                DataRow sebRow = MrpComm.TBL_SEB_STATEFindKey(rSeb_No);
+                if (sebRow == null)
                 {
                     CMessageBox.Show(ResourceHelper.ResourceManager["MRP.HINT.SEBNOTEXISTS"]);
                     return false;
@@ -167,12 +167,12 @@ namespace Priratec.Windows.Forms
             {
                 return boolResult;
             } 
-            DataRow dataRow1 = CommonHelper.GetPrdtByPrd_No(rPRD_NO);
-            if (dataRow1 == null)
+            DataRow prdtRow = CommonHelper.GetPrdtByPrd_No(rPRD_NO);
+            if (prdtRow == null)
             {
                 return false;
             }
-            return CheckPRD_NO(dataRow1);
+            return CheckPRD_NO(prdtRow);
         }
 
         public static bool CheckPRD_NO(DataRow _drPrdt)
@@ -254,10 +254,10 @@ namespace Priratec.Windows.Forms
             if (rPrd_NO.Length == 0)
                 return boolResult;
 
-            DataRow dataRow1= MrpComm.GetDataForPrdt1OrBat_Rec(2, rBat_NO, rPrd_NO, rWh, rPrd_Mark, rRK_DD, rDEP_RK, 1);
-            if (dataRow1["FINDOK"].ToString().Equals("T"))
+            DataRow stockRow= MrpComm.GetDataForPrdt1OrBat_Rec(2, rBat_NO, rPrd_NO, rWh, rPrd_Mark, rRK_DD, rDEP_RK, 1);
+            if (stockRow["FINDOK"].ToString().Equals("T"))
             {
-                DateTime VALID_DD = MrpConvert.AsDatetime(dataRow1["VALID_DD"]);
+                DateTime VALID_DD = MrpConvert.AsDatetime(stockRow["VALID_DD"]);
                 if (VALID_DD <= MrpComm.ZeroDate())
                     return boolResult;
 
