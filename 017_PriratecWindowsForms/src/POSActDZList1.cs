@@ -139,185 +139,184 @@ namespace Priratec.Windows.Forms
 			CancelButton = btnCancel;
 		}
 
-		private void Form2_Load(object sender, EventArgs e)
+		private void POSActDZList1_Load(object sender, EventArgs e)
 		{
-			DataTable dataTable = new DataTable("INDX");
-			dataTable.Columns.Add("IDX_NO");
-			dataTable.Columns.Add("AMTN", typeof(decimal));
-			DataTable dataTable2 = new DataTable("PRDT");
-			dataTable2.Columns.Add("IDX_NO");
-			dataTable2.Columns.Add("PRD_NO");
-			dataTable2.Columns.Add("PRD_MARK");
-			dataTable2.Columns.Add("QTY", typeof(decimal));
-			dataTable2.Columns.Add("AMTN", typeof(decimal));
-			DataTable dataTable3 = new DataTable("ACT_DZ");
-			dataTable3.Columns.Add("SEL_ID");
-			dataTable3.Columns.Add("QTY", typeof(decimal));
-			dataTable3.Columns.Add("ACT_DSC");
-			dataTable3.Columns.Add("DEF_NO");
-			dataTable3.Columns.Add("QTY_OLD", typeof(decimal));
-			DataTable dataTable4 = new DataTable("DZ_PRDT");
-			dataTable4.Columns.Add("ITM", typeof(int));
-			dataTable4.Columns.Add("SEL_ID");
-			dataTable4.Columns.Add("PRD_NO");
-			dataTable4.Columns.Add("PRD_MARK");
-			dataTable4.Columns.Add("QTY", typeof(decimal));
-			dataTable4.Columns.Add("DEF_NO");
-			dataTable4.Columns.Add("QTY_OLD", typeof(decimal));
-			dataTable4.Columns.Add("UP", typeof(decimal));
-			DataTable dataTable5 = new DataTable("ACT_ZH");
-			dataTable5.Columns.Add("SEL_ID");
-			dataTable5.Columns.Add("QTY", typeof(decimal));
-			dataTable5.Columns.Add("ACT_DSC");
-			dataTable5.Columns.Add("DEF_NO");
-			DataTable dataTable6 = new DataTable("ZH_PRDT");
-			dataTable6.Columns.Add("SEL_ID");
-			dataTable6.Columns.Add("PRD_NO");
-			dataTable6.Columns.Add("PRD_MARK");
-			dataTable6.Columns.Add("UP", typeof(decimal));
-			dataTable6.Columns.Add("DEF_NO");
+			DataTable indxTable = new DataTable("INDX");
+			indxTable.Columns.Add("IDX_NO");
+			indxTable.Columns.Add("AMTN", typeof(decimal));
+			DataTable prdtTable = new DataTable("PRDT");
+			prdtTable.Columns.Add("IDX_NO");
+			prdtTable.Columns.Add("PRD_NO");
+			prdtTable.Columns.Add("PRD_MARK");
+			prdtTable.Columns.Add("QTY", typeof(decimal));
+			prdtTable.Columns.Add("AMTN", typeof(decimal));
+			DataTable actDzTable = new DataTable("ACT_DZ");
+			actDzTable.Columns.Add("SEL_ID");
+			actDzTable.Columns.Add("QTY", typeof(decimal));
+			actDzTable.Columns.Add("ACT_DSC");
+			actDzTable.Columns.Add("DEF_NO");
+			actDzTable.Columns.Add("QTY_OLD", typeof(decimal));
+			DataTable dzPrdtTable = new DataTable("DZ_PRDT");
+			dzPrdtTable.Columns.Add("ITM", typeof(int));
+			dzPrdtTable.Columns.Add("SEL_ID");
+			dzPrdtTable.Columns.Add("PRD_NO");
+			dzPrdtTable.Columns.Add("PRD_MARK");
+			dzPrdtTable.Columns.Add("QTY", typeof(decimal));
+			dzPrdtTable.Columns.Add("DEF_NO");
+			dzPrdtTable.Columns.Add("QTY_OLD", typeof(decimal));
+			dzPrdtTable.Columns.Add("UP", typeof(decimal));
+			DataTable actZhTable = new DataTable("ACT_ZH");
+			actZhTable.Columns.Add("SEL_ID");
+			actZhTable.Columns.Add("QTY", typeof(decimal));
+			actZhTable.Columns.Add("ACT_DSC");
+			actZhTable.Columns.Add("DEF_NO");
+			DataTable zhPrdtTable = new DataTable("ZH_PRDT");
+			zhPrdtTable.Columns.Add("SEL_ID");
+			zhPrdtTable.Columns.Add("PRD_NO");
+			zhPrdtTable.Columns.Add("PRD_MARK");
+			zhPrdtTable.Columns.Add("UP", typeof(decimal));
+			zhPrdtTable.Columns.Add("DEF_NO");
 			PriratecDataSet priratecDataSet = new PriratecDataSet();
-			priratecDataSet.Tables.Add(dataTable2);
-			priratecDataSet.Tables.Add(dataTable);
-			priratecDataSet.Tables.Add(dataTable3);
-			priratecDataSet.Tables.Add(dataTable4);
-			priratecDataSet.Tables.Add(dataTable5);
-			priratecDataSet.Tables.Add(dataTable6);
-			priratecDataSet.Relations.Add("INDXPRDT", dataTable.Columns["IDX_NO"], dataTable2.Columns["IDX_NO"], false);
-			priratecDataSet.Relations.Add("ACT_DZDZ_PRDT", dataTable3.Columns["DEF_NO"], dataTable4.Columns["DEF_NO"], false);
-			priratecDataSet.Relations.Add("ACT_ZHZH_PRDT", dataTable5.Columns["DEF_NO"], dataTable6.Columns["DEF_NO"], false);
-			foreach (DataRow current in m_dtBil.Select("ISNULL(FREE_ID,'')<>'T'"))
+			priratecDataSet.Tables.Add(prdtTable);
+			priratecDataSet.Tables.Add(indxTable);
+			priratecDataSet.Tables.Add(actDzTable);
+			priratecDataSet.Tables.Add(dzPrdtTable);
+			priratecDataSet.Tables.Add(actZhTable);
+			priratecDataSet.Tables.Add(zhPrdtTable);
+			priratecDataSet.Relations.Add("INDXPRDT", indxTable.Columns["IDX_NO"], prdtTable.Columns["IDX_NO"], false);
+			priratecDataSet.Relations.Add("ACT_DZDZ_PRDT", actDzTable.Columns["DEF_NO"], dzPrdtTable.Columns["DEF_NO"], false);
+			priratecDataSet.Relations.Add("ACT_ZHZH_PRDT", actZhTable.Columns["DEF_NO"], zhPrdtTable.Columns["DEF_NO"], false);
+			foreach (DataRow bilRow in m_dtBil.Select("ISNULL(FREE_ID,'')<>'T'"))
 			{
-				DataRow dataRow = DataAssistant.LocalDataAssistant("PRDT").Find(new object[] { current["PRD_NO"] });
-				if (dataRow == null)
+				DataRow prdtRow = DataAssistant.LocalDataAssistant("PRDT").Find(new object[] { bilRow["PRD_NO"] });
+				if (prdtRow == null)
 				{
 					continue;
 				}
-				decimal result = default(decimal);
-				decimal.TryParse(current["QTY"].ToString(), out result);
-				decimal result2 = default(decimal);
-				decimal.TryParse(current["AMT"].ToString(), out result2);
-				string text = dataRow["IDX1"].ToString();
-				string text2 = dataRow["PRD_NO"].ToString();
-				DataRow[] array = dataTable.Select("IDX_NO='" + text + "'");
-				if (array.Length > 0)
+				decimal qty = default(decimal);
+				decimal.TryParse(bilRow["QTY"].ToString(), out qty);
+				decimal amt = default(decimal);
+				decimal.TryParse(bilRow["AMT"].ToString(), out amt);
+				string idxNo = prdtRow["IDX1"].ToString();
+				string prdNo = prdtRow["PRD_NO"].ToString();
+				DataRow[] indxRows = indxTable.Select("IDX_NO='" + idxNo + "'");
+				if (indxRows.Length > 0)
 				{
-					decimal num = default(decimal);
-					if (!string.IsNullOrEmpty(array[0]["AMTN"].ToString()))
+					decimal indxAmtn = default(decimal);
+					if (!string.IsNullOrEmpty(indxRows[0]["AMTN"].ToString()))
 					{
-						num = Convert.ToDecimal(array[0]["AMTN"]);
+						indxAmtn = Convert.ToDecimal(indxRows[0]["AMTN"]);
 					}
-					array[0]["AMTN"] = num + result2;
+					indxRows[0]["AMTN"] = indxAmtn + amt;
 				}
 				else
 				{
-					dataTable.Rows.Add(text, result2);
+					indxTable.Rows.Add(idxNo, amt);
 				}
-				DataRow[] array3 = dataTable2.Select("PRD_NO='" + text2 + "'");
-				if (array3.Length > 0)
+				DataRow[] prdtRows = prdtTable.Select("PRD_NO='" + prdNo + "'");
+				if (prdtRows.Length > 0)
 				{
-					decimal num2 = default(decimal);
-					decimal num3 = default(decimal);
-					if (!string.IsNullOrEmpty(array3[0]["QTY"].ToString()))
+					decimal prdtQty = default(decimal);
+					decimal prdtAmtn = default(decimal);
+					if (!string.IsNullOrEmpty(prdtRows[0]["QTY"].ToString()))
 					{
-						num2 = Convert.ToDecimal(array3[0]["QTY"]);
+						prdtQty = Convert.ToDecimal(prdtRows[0]["QTY"]);
 					}
-					if (!string.IsNullOrEmpty(array3[0]["AMTN"].ToString()))
+					if (!string.IsNullOrEmpty(prdtRows[0]["AMTN"].ToString()))
 					{
-						num3 = Convert.ToDecimal(array3[0]["AMTN"]);
+						prdtAmtn = Convert.ToDecimal(prdtRows[0]["AMTN"]);
 					}
-					array3[0]["AMTN"] = num3 + result2;
-					array3[0]["QTY"] = num2 + result;
+					prdtRows[0]["AMTN"] = prdtAmtn + amt;
+					prdtRows[0]["QTY"] = prdtQty + qty;
 				}
 				else
 				{
-					dataTable2.Rows.Add(text, text2, current["PRD_MARK"], result, result2);
+					prdtTable.Rows.Add(idxNo, prdNo, bilRow["PRD_MARK"], qty, amt);
 				}
 			}
-			foreach (DataRow current2 in m_dtBil.Select("(ISNULL(FREE_ID,'')='T' AND ISNULL(DEF_NO,'')<>'') OR ISNULL(ZH_ITMS,'')<>''"))
+			foreach (DataRow freeRow in m_dtBil.Select("(ISNULL(FREE_ID,'')='T' AND ISNULL(DEF_NO,'')<>'') OR ISNULL(ZH_ITMS,'')<>''"))
 			{
-				string text3 = current2["DEF_NO"].ToString();
-				if (string.IsNullOrEmpty(text3))
+				string defNo = freeRow["DEF_NO"].ToString();
+				if (string.IsNullOrEmpty(defNo))
 				{
 					continue;
 				}
-				string arg = "T";
-				if (current2["IS_SELECT"].ToString() == "F")
+				string selId = "T";
+				if (freeRow["IS_SELECT"].ToString() == "F")
 				{
-					arg = "F";
+					selId = "F";
 				}
-				DataRow[] array4 = m_dtAct.Select("DEF_NO='" + text3 + "'");
-				if (array4.Length > 0)
+				DataRow[] actRows = m_dtAct.Select("DEF_NO='" + defNo + "'");
+				if (actRows.Length > 0)
 				{
-					if (array4[0]["ACT_TYPE"].ToString() == "1")
+					if (actRows[0]["ACT_TYPE"].ToString() == "1")
 					{
-						if (dataTable3.Select("DEF_NO='" + text3 + "'").Length <= 0)
+						if (actDzTable.Select("DEF_NO='" + defNo + "'").Length <= 0)
 						{
-							decimal num4 = new decimal(1L);
-							if (!string.IsNullOrEmpty(current2["DOUBLE"].ToString()))
+							decimal times = new decimal(1L);
+							if (!string.IsNullOrEmpty(freeRow["DOUBLE"].ToString()))
 							{
-								num4 = Convert.ToDecimal(current2["DOUBLE"]);
+								times = Convert.ToDecimal(freeRow["DOUBLE"]);
 							}
-							dataTable3.Rows.Add(arg, num4, array4[0]["NAME"], text3, num4);
+							actDzTable.Rows.Add(selId, times, actRows[0]["NAME"], defNo, times);
 						}
 					}
-					else if (dataTable5.Select("DEF_NO='" + text3 + "'").Length <= 0)
+					else if (actZhTable.Select("DEF_NO='" + defNo + "'").Length <= 0)
 					{
-						dataTable5.Rows.Add(arg, 1, array4[0]["NAME"], text3);
+						actZhTable.Rows.Add(selId, 1, actRows[0]["NAME"], defNo);
 					}
 				}
 			}
-			foreach (DataRow current3 in m_dtDzTemp.Select("ISNULL(QTY,0)>0"))
+			foreach (DataRow dzTempRow in m_dtDzTemp.Select("ISNULL(QTY,0)>0"))
 			{
-				string text4 = current3["DEF_NO"].ToString();
-				if (string.IsNullOrEmpty(text4))
+				string defNo = dzTempRow["DEF_NO"].ToString();
+				if (string.IsNullOrEmpty(defNo))
 				{
 					continue;
 				}
-				string text5 = "F";
-				DataRow[] array5 = m_dtAct.Select("DEF_NO='" + text4 + "'");
-				if (array5.Length <= 0 || !(array5[0]["ACT_TYPE"].ToString() == "1") || dataTable3.Select("DEF_NO='" + text4 + "'").Length > 0)
+				string selId = "F";
+				DataRow[] actRows = m_dtAct.Select("DEF_NO='" + defNo + "'");
+				if (actRows.Length <= 0 || !(actRows[0]["ACT_TYPE"].ToString() == "1") || actDzTable.Select("DEF_NO='" + defNo + "'").Length > 0)
 				{
 					continue;
 				}
-				decimal num5 = new decimal(1L);
-				dataTable3.Rows.Add(text5, num5, array5[0]["NAME"], text4, num5);
+				decimal times = new decimal(1L);
+				actDzTable.Rows.Add(selId, times, actRows[0]["NAME"], defNo, times);
 			}
-			DataRow[] array6 = dataTable3.Select();
-			foreach (DataRow dataRow2 in array6)
+			DataRow[] actTableRows = actDzTable.Select();
+			foreach (DataRow actDzRow in actTableRows)
 			{
-				string text6 = dataRow2["SEL_ID"].ToString();
-				DataRow[] array7 = m_dtBil.Select("DEF_NO='" + dataRow2["DEF_NO"].ToString() + "'");
-				foreach (DataRow dataRow3 in array7)
+				string selId = actDzRow["SEL_ID"].ToString();
+				DataRow[] bilRows = m_dtBil.Select("DEF_NO='" + actDzRow["DEF_NO"].ToString() + "'");
+				foreach (DataRow bilRow in bilRows)
 				{
-					dataTable4.Rows.Add(dataRow3["ITM"], text6, dataRow3["PRD_NO"], dataRow3["PRD_MARK"], dataRow3["QTY"], dataRow3["DEF_NO"], dataRow3["QTY"], 0);
+					dzPrdtTable.Rows.Add(bilRow["ITM"], selId, bilRow["PRD_NO"], bilRow["PRD_MARK"], bilRow["QTY"], bilRow["DEF_NO"], bilRow["QTY"], 0);
 				}
-				DataRow[] array8 = m_dtDzTemp.Select("DEF_NO='" + dataRow2["DEF_NO"].ToString() + "'");
-				foreach (DataRow dataRow4 in array8)
+				DataRow[] dzTempRows = m_dtDzTemp.Select("DEF_NO='" + actDzRow["DEF_NO"].ToString() + "'");
+				foreach (DataRow dzTempRow in dzTempRows)
 				{
-					if (!string.IsNullOrEmpty(dataRow4["PRD_NO"].ToString()))
+					if (!string.IsNullOrEmpty(dzTempRow["PRD_NO"].ToString()))
 					{
-						dataTable4.Rows.Add(dataRow4["PRE_ITM"], "F", dataRow4["PRD_NO"], dataRow4["PRD_MARK"], dataRow4["QTY"], dataRow4["DEF_NO"], dataRow4["QTY"], dataRow4["UP"]);
+						dzPrdtTable.Rows.Add(dzTempRow["PRE_ITM"], "F", dzTempRow["PRD_NO"], dzTempRow["PRD_MARK"], dzTempRow["QTY"], dzTempRow["DEF_NO"], dzTempRow["QTY"], dzTempRow["UP"]);
 					}
 				}
 			}
-			array6 = dataTable5.Select();
-			foreach (DataRow dataRow5 in array6)
+			actTableRows = actZhTable.Select();
+			foreach (DataRow actZhRow in actTableRows)
 			{
-				string value4 = dataRow5["SEL_ID"].ToString();
-				DataRow[] array9 = m_dtBil.Select("DEF_NO='" + dataRow5["DEF_NO"].ToString() + "'");
-				foreach (DataRow dataRow6 in array9)
+				string selId = actZhRow["SEL_ID"].ToString();
+				DataRow[] bilRows = m_dtBil.Select("DEF_NO='" + actZhRow["DEF_NO"].ToString() + "'");
+				foreach (DataRow bilRow in bilRows)
 				{
-					DataTable dataTable10 = dataTable6;
 					object[] values = new object[5]
 					{
-						value4,
-						dataRow6["PRD_NO"],
-						dataRow6["PRD_MARK"],
-						dataRow6["UP"],
-						dataRow6["DEF_NO"]
+						selId,
+						bilRow["PRD_NO"],
+						bilRow["PRD_MARK"],
+						bilRow["UP"],
+						bilRow["DEF_NO"]
 					};
-					dataTable10.Rows.Add(values);
+					zhPrdtTable.Rows.Add(values);
 				}
 			}
 			dgIndx.DataMember = "INDX";
@@ -344,14 +343,14 @@ namespace Priratec.Windows.Forms
 			dgActZh.AllowNew(false);
 			dgPrdtZh.AllowDelete(false);
 			dgPrdtZh.AllowNew(false);
-			if (dataTable3.Rows.Count != 0 || dataTable5.Rows.Count != 0)
+			if (actDzTable.Rows.Count != 0 || actZhTable.Rows.Count != 0)
 			{
-				if (dataTable3.Rows.Count == 0)
+				if (actDzTable.Rows.Count == 0)
 				{
 					cPanel5.Visible = false;
 					cPanel4.Dock = DockStyle.Fill;
 				}
-				if (dataTable5.Rows.Count == 0)
+				if (actZhTable.Rows.Count == 0)
 				{
 					cPanel4.Visible = false;
 				}
@@ -873,7 +872,7 @@ namespace Priratec.Windows.Forms
 			base.Controls.Add(cPanel1);
 			base.Name = "POSActDZList1";
 			base.ShowInTaskbar = false;
-			base.Load += new System.EventHandler(Form2_Load);
+			base.Load += new System.EventHandler(POSActDZList1_Load);
 			cPanel1.ResumeLayout(false);
 			cPanel2.ResumeLayout(false);
 			cPanel5.ResumeLayout(false);
