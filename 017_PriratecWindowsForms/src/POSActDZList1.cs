@@ -361,22 +361,22 @@ namespace Priratec.Windows.Forms
 		{
 			listSelectItem = new List<int>();
 			PriratecDataSet priratecDataSet = dgPrdtDz.DataSource as PriratecDataSet;
-			DataRow[] array = priratecDataSet.Tables["DZ_PRDT"].Select();
-			foreach (DataRow dataRow in array)
+			DataRow[] dzPrdtRows = priratecDataSet.Tables["DZ_PRDT"].Select();
+			foreach (DataRow dzPrdtRow in dzPrdtRows)
 			{
-				if (dataRow["SEL_ID"].ToString() == "T")
+				if (dzPrdtRow["SEL_ID"].ToString() == "T")
 				{
-					object obj = dataRow["UP"];
-					if (!string.IsNullOrEmpty(obj.ToString()) && Convert.ToDecimal(dataRow["UP"]) > 0m)
+					object up = dzPrdtRow["UP"];
+					if (!string.IsNullOrEmpty(up.ToString()) && Convert.ToDecimal(dzPrdtRow["UP"]) > 0m)
 					{
-						listSelectItemTemp.Add(Convert.ToInt32(dataRow["ITM"]), Convert.ToInt32(dataRow["QTY"]));
+						listSelectItemTemp.Add(Convert.ToInt32(dzPrdtRow["ITM"]), Convert.ToInt32(dzPrdtRow["QTY"]));
 						continue;
 					}
-					listSelectItem.Add(Convert.ToInt32(dataRow["ITM"]));
-					DataRow[] array2 = m_dtBil.Select("ITM=" + dataRow["ITM"].ToString());
-					if (array2.Length > 0)
+					listSelectItem.Add(Convert.ToInt32(dzPrdtRow["ITM"]));
+					DataRow[] bilRows = m_dtBil.Select("ITM=" + dzPrdtRow["ITM"].ToString());
+					if (bilRows.Length > 0)
 					{
-						array2[0]["QTY"] = dataRow["QTY"];
+						bilRows[0]["QTY"] = dzPrdtRow["QTY"];
 					}
 				}
 			}
@@ -418,25 +418,25 @@ namespace Priratec.Windows.Forms
 			if (e.EnterValue != e.ExitValue)
 			{
 				PriratecDataSet priratecDataSet = dgActDz.DataSource as PriratecDataSet;
-				decimal result = default(decimal);
+				decimal times = default(decimal);
 				object exitValue = e.ExitValue;
-				decimal.TryParse(exitValue.ToString(), out result);
+				decimal.TryParse(exitValue.ToString(), out times);
 				DataRowView currentRowView = e.CurrentRowView;
-				decimal num = new decimal(1L);
-				object obj = currentRowView["QTY_OLD"];
-				if (!string.IsNullOrEmpty(obj.ToString()))
+				decimal oldTimes = new decimal(1L);
+				object oldTimesValue = currentRowView["QTY_OLD"];
+				if (!string.IsNullOrEmpty(oldTimesValue.ToString()))
 				{
-					num = Convert.ToDecimal(obj);
+					oldTimes = Convert.ToDecimal(oldTimesValue);
 				}
-				string text = currentRowView["DEF_NO"].ToString();
-				DataTable dataTable = priratecDataSet.Tables["DZ_PRDT"];
-				DataRow[] array = dataTable.Select("DEF_NO='" + text + "'");
-				decimal result2;
-				foreach (DataRow dataRow in array)
+				string defNo = currentRowView["DEF_NO"].ToString();
+				DataTable dzPrdtTable = priratecDataSet.Tables["DZ_PRDT"];
+				DataRow[] dzPrdtRows = dzPrdtTable.Select("DEF_NO='" + defNo + "'");
+				decimal lineQtyOld;
+				foreach (DataRow dzPrdtRow in dzPrdtRows)
 				{
-					result2 = default(decimal);
-					decimal.TryParse(dataRow["QTY_OLD"].ToString(), out result2);
-					dataRow["QTY"] = result2 * result / num;
+					lineQtyOld = default(decimal);
+					decimal.TryParse(dzPrdtRow["QTY_OLD"].ToString(), out lineQtyOld);
+					dzPrdtRow["QTY"] = lineQtyOld * times / oldTimes;
 				}
 			}
 		}
@@ -446,25 +446,23 @@ namespace Priratec.Windows.Forms
 			if (e.EnterValue.ToString() != e.ExitValue.ToString())
 			{
 				DataRowView currentRowView = e.CurrentRowView;
-				string text = currentRowView["DEF_NO"].ToString();
+				string defNo = currentRowView["DEF_NO"].ToString();
 				object dataSource = dgPrdtDz.DataSource;
-				DataTable dataTable = (dataSource as PriratecDataSet).Tables["DZ_PRDT"];
+				DataTable dzPrdtTable = (dataSource as PriratecDataSet).Tables["DZ_PRDT"];
 				if (e.ExitValue.ToString() == "True")
 				{
-					DataRow[] array = dataTable.Select("DEF_NO='" + text + "'");
-					DataRow[] array2 = array;
-					foreach (DataRow dataRow in array2)
+					DataRow[] dzPrdtRows = dzPrdtTable.Select("DEF_NO='" + defNo + "'");
+					foreach (DataRow dzPrdtRow in dzPrdtRows)
 					{
-						dataRow["SEL_ID"] = "T";
+						dzPrdtRow["SEL_ID"] = "T";
 					}
 				}
 				else
 				{
-					DataRow[] array3 = dataTable.Select("DEF_NO='" + text + "'");
-					DataRow[] array4 = array3;
-					foreach (DataRow dataRow2 in array4)
+					DataRow[] dzPrdtRows = dzPrdtTable.Select("DEF_NO='" + defNo + "'");
+					foreach (DataRow dzPrdtRow in dzPrdtRows)
 					{
-						dataRow2["SEL_ID"] = "F";
+						dzPrdtRow["SEL_ID"] = "F";
 					}
 				}
 			}
