@@ -14,39 +14,39 @@ namespace Priratec.Windows.Forms
     {
         public static bool Up_DefB_Check(string Bil_ID, string Bil_Type, string Cus_NO, string Cur_ID, string Prd_No, string Prd_Mark, string ZC_NO, string rUnit, string Sup_Prd_No, decimal Qty, DateTime Bil_DD, out decimal Up_Rtn, out decimal Dis_Rtn, out bool isUnitofUp_Def, string sCus_Area = null)
         {
-            bool flag = false;
+            bool found = false;
             Up_Rtn = 0m;
             Dis_Rtn = 0m;
             isUnitofUp_Def = false;
-            string text = sCus_Area;
+            string cusArea = sCus_Area;
             if (Cur_ID.Length == 0)
             {
                 Cur_ID = "000000";
             }
             bool flag2 = Bil_ID.Equals("TW") || Bil_ID.Equals("PO");
-            string text2 = "";
+            string prdKnd = "";
             DataRow prdtByPrd_No = CommonHelper.GetPrdtByPrd_No(Prd_No);
-            text2 = prdtByPrd_No["IDX1"].ToString();
-            DataRow dataRow;
-            if (string.IsNullOrEmpty(text) && Cus_NO.Length > 0)
+            prdKnd = prdtByPrd_No["IDX1"].ToString();
+            DataRow custRow;
+            if (string.IsNullOrEmpty(cusArea) && Cus_NO.Length > 0)
             {
-                dataRow = new DataAssistant().LocalDataAssistant("CUST").Find(Cus_NO);
-                if (dataRow != null)
+                custRow = new DataAssistant().LocalDataAssistant("CUST").Find(Cus_NO);
+                if (custRow != null)
                 {
-                    text = dataRow["CUS_ARE"].ToString();
+                    cusArea = custRow["CUS_ARE"].ToString();
                 }
             }
 
-            decimal num = 0.0m;
-            decimal num2 = 0.0m;
+            decimal qty2 = 0.0m;
+            decimal qty3 = 0.0m;
             if (prdtByPrd_No["PK2_UT"].ToString().Length > 0 && Convert2Decimal(prdtByPrd_No["PK2_QTY"]) > 0.0m)
             {
-                num = Qty / Convert2Decimal(prdtByPrd_No["PK2_QTY"]);
+                qty2 = Qty / Convert2Decimal(prdtByPrd_No["PK2_QTY"]);
             }
 
             if (prdtByPrd_No["PK3_UT"].ToString().Length > 0 && Convert2Decimal(prdtByPrd_No["PK3_QTY"]) > 0.0m)
             {
-                num2 = Qty / Convert2Decimal(prdtByPrd_No["PK3_QTY"]);
+                qty3 = Qty / Convert2Decimal(prdtByPrd_No["PK3_QTY"]);
             }
 
             Dictionary<string, object> dictionary = new Dictionary<string, object>();
@@ -55,28 +55,28 @@ namespace Priratec.Windows.Forms
             dictionary.Add("BIL_TYPE", Bil_Type);
             dictionary.Add("CUS_NO", Cus_NO);
             dictionary.Add("CUR_ID", Cur_ID);
-            dictionary.Add("CUS_ARE", text);
+            dictionary.Add("CUS_ARE", cusArea);
             dictionary.Add("PRD_NO", Prd_No);
             dictionary.Add("PRD_MARK", Prd_Mark);
             dictionary.Add("UNIT", rUnit);
             dictionary.Add("SUP_PRD_NO", Sup_Prd_No);
             dictionary.Add("ZC_NO", ZC_NO);
-            dictionary.Add("PRD_KND", text2);
+            dictionary.Add("PRD_KND", prdKnd);
             dictionary.Add("QTY", Qty);
-            dictionary.Add("QTY2", num);
-            dictionary.Add("QTY3", num2);
+            dictionary.Add("QTY2", qty2);
+            dictionary.Add("QTY3", qty3);
             dictionary.Add("BIL_DD", Bil_DD);
             PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
             if (dataSet != null && dataSet.Tables[0].Rows.Count > 0)
             {
-                DataRow dataRow2 = dataSet.Tables[0].Rows[0];
-                Up_Rtn = Convert2Decimal(dataRow2["UP_RTN"]);
-                Dis_Rtn = Convert2Decimal(dataRow2["DIS_CNT"]);
-                isUnitofUp_Def = dataRow2["ISUNITOFUP_DEF"].ToString().Equals("T");
-                flag = true;
+                DataRow upRow = dataSet.Tables[0].Rows[0];
+                Up_Rtn = Convert2Decimal(upRow["UP_RTN"]);
+                Dis_Rtn = Convert2Decimal(upRow["DIS_CNT"]);
+                isUnitofUp_Def = upRow["ISUNITOFUP_DEF"].ToString().Equals("T");
+                found = true;
             }
 
-            return flag;
+            return found;
         }
 
         public static decimal GetRto_Discnt(string Cus_NO, string price_ID)
@@ -113,7 +113,7 @@ namespace Priratec.Windows.Forms
 
         public static bool Up_Def_Check(string Bil_ID, string BIL_TYPE, string Cus_NO, string Cur_ID, string Prd_No, string Prd_Mark, string BZ_Knd, string rUnit, string Sup_Prd_No, decimal Qty, DateTime Bil_DD, out decimal Up_Rtn, out decimal Dis_Rtn, DataTable Qty_DZList, out bool Flag, bool GetOfDUp_Def = false, decimal OldQty = 0.0m, string sCus_Area = null)
         {
-            bool flag = false;
+            bool found = false;
             Up_Rtn = 0.0m;
             Dis_Rtn = 0.0m;
             if (Cur_ID.Length == 0)
@@ -122,74 +122,74 @@ namespace Priratec.Windows.Forms
             }
 
             Flag = false;
-            string text = sCus_Area;
-            string text2 = "SA,SB,SD,SO,SR,LN,LB,QC,CK";
-            string text3;
-            if (text2.Contains(Bil_ID))
+            string cusArea = sCus_Area;
+            string saleBilIds = "SA,SB,SD,SO,SR,LN,LB,QC,CK";
+            string priceId;
+            if (saleBilIds.Contains(Bil_ID))
             {
-                text3 = "1";
+                priceId = "1";
             }
             else
             {
-                text3 = "2";
+                priceId = "2";
             }
 
-            if (GetOfDUp_Def && DUp_Def_Check(Bil_ID, BIL_TYPE, Cus_NO, Cur_ID, Prd_No, Prd_Mark, BZ_Knd, rUnit, Sup_Prd_No, Qty, Bil_DD, out Up_Rtn, out Dis_Rtn, Qty_DZList, out Flag, text))
+            if (GetOfDUp_Def && DUp_Def_Check(Bil_ID, BIL_TYPE, Cus_NO, Cur_ID, Prd_No, Prd_Mark, BZ_Knd, rUnit, Sup_Prd_No, Qty, Bil_DD, out Up_Rtn, out Dis_Rtn, Qty_DZList, out Flag, cusArea))
             {
-                flag = true;
-                Up_Rtn *= GetRto_Discnt(Cus_NO, text3);
-                return flag;
+                found = true;
+                Up_Rtn *= GetRto_Discnt(Cus_NO, priceId);
+                return found;
             }
 
-            string text4 = "";
+            string prdKnd = "";
             DataRow prdtByPrd_No = CommonHelper.GetPrdtByPrd_No(Prd_No);
-            text4 = prdtByPrd_No["IDX1"].ToString();
-            DataRow dataRow;
-            if (string.IsNullOrEmpty(text) && Cus_NO.Length > 0)
+            prdKnd = prdtByPrd_No["IDX1"].ToString();
+            DataRow custRow;
+            if (string.IsNullOrEmpty(cusArea) && Cus_NO.Length > 0)
             {
-                dataRow = new DataAssistant().LocalDataAssistant("CUST").Find(Cus_NO);
-                if (dataRow != null)
+                custRow = new DataAssistant().LocalDataAssistant("CUST").Find(Cus_NO);
+                if (custRow != null)
                 {
-                    text = dataRow["CUS_ARE"].ToString();
+                    cusArea = custRow["CUS_ARE"].ToString();
                 }
             }
 
-            decimal num = 0.0m;
-            decimal num2 = 0.0m;
+            decimal qty2 = 0.0m;
+            decimal qty3 = 0.0m;
             if (prdtByPrd_No["PK2_UT"].ToString().Length > 0 && Convert2Decimal(prdtByPrd_No["PK2_QTY"]) > 0.0m)
             {
-                num = Qty / Convert2Decimal(prdtByPrd_No["PK2_QTY"]);
+                qty2 = Qty / Convert2Decimal(prdtByPrd_No["PK2_QTY"]);
             }
 
             if (prdtByPrd_No["PK3_UT"].ToString().Length > 0 && Convert2Decimal(prdtByPrd_No["PK3_QTY"]) > 0.0m)
             {
-                num2 = Qty / Convert2Decimal(prdtByPrd_No["PK3_QTY"]);
+                qty3 = Qty / Convert2Decimal(prdtByPrd_No["PK3_QTY"]);
             }
 
             Dictionary<string, object> dictionary = new Dictionary<string, object>();
             dictionary.Add("UP_DEF_CHECK_NEW", "");
-            dictionary.Add("PRICE_ID", text3);
+            dictionary.Add("PRICE_ID", priceId);
             dictionary.Add("BIL_TYPE", BIL_TYPE);
             dictionary.Add("CUS_NO", Cus_NO);
             dictionary.Add("CUR_ID", Cur_ID);
-            dictionary.Add("CUS_ARE", text);
+            dictionary.Add("CUS_ARE", cusArea);
             dictionary.Add("PRD_NO", Prd_No);
             dictionary.Add("PRD_MARK", Prd_Mark);
             dictionary.Add("UNIT", rUnit);
             dictionary.Add("SUP_PRD_NO", Sup_Prd_No);
             dictionary.Add("BZ_KND", BZ_Knd);
-            dictionary.Add("PRD_KND", text4);
+            dictionary.Add("PRD_KND", prdKnd);
             dictionary.Add("QTY", Qty);
-            dictionary.Add("QTY2", num);
-            dictionary.Add("QTY3", num2);
+            dictionary.Add("QTY2", qty2);
+            dictionary.Add("QTY3", qty3);
             dictionary.Add("BIL_DD", Bil_DD);
             PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
             if (dataSet != null && dataSet.Tables[0].Rows.Count > 0)
             {
-                DataRow dataRow2 = dataSet.Tables[0].Rows[0];
-                Up_Rtn = Convert2Decimal(dataRow2["UP_RTN"]);
-                Dis_Rtn = Convert2Decimal(dataRow2["DIS_CNT"]);
-                dataRow2["ISUNITOFUP_DEF"].ToString().Equals("T");
+                DataRow upRow = dataSet.Tables[0].Rows[0];
+                Up_Rtn = Convert2Decimal(upRow["UP_RTN"]);
+                Dis_Rtn = Convert2Decimal(upRow["DIS_CNT"]);
+                upRow["ISUNITOFUP_DEF"].ToString().Equals("T");
                 if (dataSet.Tables.Count > 1)
                 {
                     Qty_DZList?.Clear();
@@ -198,16 +198,16 @@ namespace Priratec.Windows.Forms
 
                 if (Up_Rtn > 0.0m || Dis_Rtn > 0.0m)
                 {
-                    flag = true;
+                    found = true;
                 }
             }
 
-            return flag;
+            return found;
         }
 
         public static bool DUp_Def_Check(string Bil_ID, string Bil_Type, string Cus_NO, string Cur_ID, string Prd_No, string Prd_Mark, string BZ_Knd, string rUnit, string Sup_Prd_No, decimal Qty, DateTime Bil_DD, out decimal Up_Rtn, out decimal Dis_Rtn, DataTable Qty_DZList, out bool Flag, string sCus_Area = null)
         {
-            bool flag = false;
+            bool found = false;
             if (Cur_ID.Length == 0)
             {
                 Cur_ID = "000000";
@@ -216,66 +216,66 @@ namespace Priratec.Windows.Forms
             Up_Rtn = 0.0m;
             Dis_Rtn = 0.0m;
             Flag = false;
-            string text = sCus_Area;
-            string text2 = "SA,SB,SD,SO,SR,LN,LB,QC,CK";
-            string empty = string.Empty;
-            if (text2.Contains(Bil_ID))
+            string cusArea = sCus_Area;
+            string saleBilIds = "SA,SB,SD,SO,SR,LN,LB,QC,CK";
+            string priceId = string.Empty;
+            if (saleBilIds.Contains(Bil_ID))
             {
-                empty = "1";
+                priceId = "1";
             }
             else
             {
-                empty = "2";
+                priceId = "2";
             }
 
-            string text3 = "";
+            string prdKnd = "";
             DataRow prdtByPrd_No = CommonHelper.GetPrdtByPrd_No(Prd_No);
-            text3 = prdtByPrd_No["IDX1"].ToString();
-            DataRow dataRow;
-            if (string.IsNullOrEmpty(text) && Cus_NO.Length > 0)
+            prdKnd = prdtByPrd_No["IDX1"].ToString();
+            DataRow custRow;
+            if (string.IsNullOrEmpty(cusArea) && Cus_NO.Length > 0)
             {
-                dataRow = new DataAssistant().LocalDataAssistant("CUST").Find(Cus_NO);
-                if (dataRow != null)
+                custRow = new DataAssistant().LocalDataAssistant("CUST").Find(Cus_NO);
+                if (custRow != null)
                 {
-                    text = dataRow["CUS_ARE"].ToString();
+                    cusArea = custRow["CUS_ARE"].ToString();
                 }
             }
 
-            decimal num = 0.0m;
-            decimal num2 = 0.0m;
+            decimal qty2 = 0.0m;
+            decimal qty3 = 0.0m;
             if (prdtByPrd_No["PK2_UT"].ToString().Length > 0 && Convert2Decimal(prdtByPrd_No["PK2_QTY"]) > 0.0m)
             {
-                num = Qty / Convert2Decimal(prdtByPrd_No["PK2_QTY"]);
+                qty2 = Qty / Convert2Decimal(prdtByPrd_No["PK2_QTY"]);
             }
 
             if (prdtByPrd_No["PK3_UT"].ToString().Length > 0 && Convert2Decimal(prdtByPrd_No["PK3_QTY"]) > 0.0m)
             {
-                num2 = Qty / Convert2Decimal(prdtByPrd_No["PK3_QTY"]);
+                qty3 = Qty / Convert2Decimal(prdtByPrd_No["PK3_QTY"]);
             }
 
             Dictionary<string, object> dictionary = new Dictionary<string, object>();
             dictionary.Add("DUP_DEF_CHECK", "");
-            dictionary.Add("PRICE_ID", empty);
+            dictionary.Add("PRICE_ID", priceId);
             dictionary.Add("BIL_TYPE", Bil_Type);
             dictionary.Add("CUS_NO", Cus_NO);
             dictionary.Add("CUR_ID", Cur_ID);
-            dictionary.Add("CUS_ARE", text);
+            dictionary.Add("CUS_ARE", cusArea);
             dictionary.Add("PRD_NO", Prd_No);
             dictionary.Add("PRD_MARK", Prd_Mark);
             dictionary.Add("UNIT", rUnit);
             dictionary.Add("SUP_PRD_NO", Sup_Prd_No);
             dictionary.Add("BZ_KND", BZ_Knd);
-            dictionary.Add("PRD_KND", text3);
+            dictionary.Add("PRD_KND", prdKnd);
             dictionary.Add("QTY", Qty);
-            dictionary.Add("QTY2", num);
-            dictionary.Add("QTY3", num2);
+            dictionary.Add("QTY2", qty2);
+            dictionary.Add("QTY3", qty3);
             dictionary.Add("BIL_DD", Bil_DD);
             PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
             if (dataSet != null && dataSet.Tables[0].Rows.Count > 0)
             {
-                DataRow dataRow2 = dataSet.Tables[0].Rows[0];
-                Up_Rtn = Convert2Decimal(dataRow2["UP_RTN"]);
-                Dis_Rtn = Convert2Decimal(dataRow2["DIS_CNT"]);
+                DataRow upRow = dataSet.Tables[0].Rows[0];
+                Up_Rtn = Convert2Decimal(upRow["UP_RTN"]);
+                Dis_Rtn = Convert2Decimal(upRow["DIS_CNT"]);
                 if (dataSet.Tables.Count > 1)
                 {
                     Qty_DZList?.Clear();
@@ -284,11 +284,11 @@ namespace Priratec.Windows.Forms
 
                 if (Up_Rtn > 0.0m || Dis_Rtn > 0.0m)
                 {
-                    flag = true;
+                    found = true;
                 }
             }
 
-            return flag;
+            return found;
         }
 
         public static decimal GetRTO_TAX(string rCUS_NO, string rPRD_NO)
