@@ -298,36 +298,36 @@ namespace Priratec.Windows.Forms
 
         public static decimal GetRTO_TAX_EX(string _option, DataRow _dr, string rCUS_NO, string rPRD_NO)
         {
-            decimal num = CommonHelper.Convert2Decimal(_dr["RTO_TAX"]);
+            decimal rowRtoTax = CommonHelper.Convert2Decimal(_dr["RTO_TAX"]);
             if (_option == "")
             {
                 _option = "1;2";
             }
 
-            string text = "";
-            decimal num2 = 0.0m;
-            string[] array = _option.Split(';');
-            foreach (string text2 in array)
+            string option = "";
+            decimal rtoTax = 0.0m;
+            string[] options = _option.Split(';');
+            foreach (string item in options)
             {
-                text = text2;
-                switch (text)
+                option = item;
+                switch (option)
                 {
                     case "1":
-                        if (num2 == 0.0m)
+                        if (rtoTax == 0.0m)
                         {
-                            num2 = num;
+                            rtoTax = rowRtoTax;
                         }
                         break;
                     case "2":
-                        if (num2 == 0.0m)
+                        if (rtoTax == 0.0m)
                         {
-                            num2 = GetRTO_TAX(rCUS_NO, rPRD_NO);
+                            rtoTax = GetRTO_TAX(rCUS_NO, rPRD_NO);
                         }
                         break;
                 }
             }
 
-            return num2;
+            return rtoTax;
         }
 
         public static decimal SPC_TAX(string rCUS_NO, string rPRD_NO)
@@ -338,18 +338,18 @@ namespace Priratec.Windows.Forms
                 return result;
             }
 
-            string[] array = CompHelper.Information.CompanyInfo.SELTAX.Split(';');
-            for (int i = 0; i < array.Length; i++)
+            string[] selTaxSources = CompHelper.Information.CompanyInfo.SELTAX.Split(';');
+            for (int i = 0; i < selTaxSources.Length; i++)
             {
-                if (array[i].Equals("1"))
+                if (selTaxSources[i].Equals("1"))
                 {
-                    DataRow dataRow = GetdrFromPrdt_Cus(rPRD_NO, rCUS_NO);
-                    if (dataRow != null)
+                    DataRow prdtCusRow = GetdrFromPrdt_Cus(rPRD_NO, rCUS_NO);
+                    if (prdtCusRow != null)
                     {
-                        result = Convert2Decimal(dataRow["RTO_TAX"]);
+                        result = Convert2Decimal(prdtCusRow["RTO_TAX"]);
                     }
                 }
-                else if (array[i].Equals("2"))
+                else if (selTaxSources[i].Equals("2"))
                 {
                     DataRow prdtByPrd_No = CommonHelper.GetPrdtByPrd_No(rPRD_NO);
                     if (prdtByPrd_No != null)
@@ -357,7 +357,7 @@ namespace Priratec.Windows.Forms
                         result = Convert2Decimal(prdtByPrd_No["SPC_TAX"]);
                     }
                 }
-                else if (array[i].Equals("3"))
+                else if (selTaxSources[i].Equals("3"))
                 {
                     DataRow custByCus_No = GetCustByCus_No(rCUS_NO);
                     if (custByCus_No != null)
@@ -443,23 +443,23 @@ namespace Priratec.Windows.Forms
             bool result = true;
             if (rCus_NO.Length > 0)
             {
-                DataRow dataRow = new DataAssistant().LocalDataAssistant("CUST").Find(rCus_NO);
-                if (dataRow == null)
+                DataRow custRow = new DataAssistant().LocalDataAssistant("CUST").Find(rCus_NO);
+                if (custRow == null)
                 {
                     CMessageBox.Show(ResourceHelper.ResourceManager["COMMON.HINT.CUSNO_NOTEXIST"]);
                     result = false;
                 }
-                else if (dataRow.Table.Columns.Contains("CHK_MAN") && dataRow["CHK_MAN"].ToString().Length == 0)
+                else if (custRow.Table.Columns.Contains("CHK_MAN") && custRow["CHK_MAN"].ToString().Length == 0)
                 {
                     CMessageBox.Show(ResourceHelper.ResourceManager["COMMON.HINT.CUSNO_NOTCHK"]);
                     result = false;
                 }
-                else if (dataRow["OBJ_ID"].ToString().Equals("2"))
+                else if (custRow["OBJ_ID"].ToString().Equals("2"))
                 {
                     CMessageBox.Show(ResourceHelper.ResourceManager["COMMON.HINT.CUSNO_NOT2"]);
                     result = false;
                 }
-                else if (MrpConvert.DatetimeNotZero(dataRow["END_DD"]) && PS_DD > MrpConvert.AsDatetime(dataRow["END_DD"]))
+                else if (MrpConvert.DatetimeNotZero(custRow["END_DD"]) && PS_DD > MrpConvert.AsDatetime(custRow["END_DD"]))
                 {
                     CMessageBox.Show(ResourceHelper.ResourceManager["COMMON.HINT.CUSNO_END"]);
                     result = false;
@@ -474,23 +474,23 @@ namespace Priratec.Windows.Forms
             bool result = true;
             if (rCus_NO.Length > 0)
             {
-                DataRow dataRow = new DataAssistant().LocalDataAssistant("CUST").Find(rCus_NO);
-                if (dataRow == null)
+                DataRow custRow = new DataAssistant().LocalDataAssistant("CUST").Find(rCus_NO);
+                if (custRow == null)
                 {
                     CMessageBox.Show(ResourceHelper.ResourceManager["COMMON.HINT.CUSNO_NOTEXIST"]);
                     result = false;
                 }
-                else if (dataRow.Table.Columns.Contains("CHK_MAN") && dataRow["CHK_MAN"].ToString().Length == 0)
+                else if (custRow.Table.Columns.Contains("CHK_MAN") && custRow["CHK_MAN"].ToString().Length == 0)
                 {
                     CMessageBox.Show(ResourceHelper.ResourceManager["COMMON.HINT.CUSNO_NOTCHK"]);
                     result = false;
                 }
-                else if (dataRow["OBJ_ID"].ToString().Equals("1"))
+                else if (custRow["OBJ_ID"].ToString().Equals("1"))
                 {
                     CMessageBox.Show(ResourceHelper.ResourceManager["COMMON.HINT.CUSNO_NO1TEXIST"]);
                     result = false;
                 }
-                else if (MrpConvert.DatetimeNotZero(dataRow["END_DD"]) && PS_DD > MrpConvert.AsDatetime(dataRow["END_DD"]))
+                else if (MrpConvert.DatetimeNotZero(custRow["END_DD"]) && PS_DD > MrpConvert.AsDatetime(custRow["END_DD"]))
                 {
                     CMessageBox.Show(ResourceHelper.ResourceManager["COMMON.HINT.CUSNO_END"]);
                     result = false;
@@ -503,7 +503,7 @@ namespace Priratec.Windows.Forms
         public static bool ValidateTASK_ID(DataRow dr, string iOldTASK_ID, string sOS_DDFldName, bool SetOldValue)
         {
             bool result = true;
-            bool flag2 = true;
+            bool isValid = true;
             if (!dr.Table.Columns.Contains("TASK_ID"))
             {
                 return result;
@@ -519,13 +519,13 @@ namespace Priratec.Windows.Forms
                 return result;
             }
 
-            string text = dr["CAS_NO"].ToString();
-            if (text.Length == 0 && dr.Table.Columns.Contains("SO_CAS_NO"))
+            string casNo = dr["CAS_NO"].ToString();
+            if (casNo.Length == 0 && dr.Table.Columns.Contains("SO_CAS_NO"))
             {
-                text = dr["SO_CAS_NO"].ToString();
+                casNo = dr["SO_CAS_NO"].ToString();
             }
 
-            if (text.Length == 0)
+            if (casNo.Length == 0)
             {
                 CMessageBox.Show(ResourceHelper.ResourceManager["MRP.HINT.CAS_NOFIRST"]);
                 if (SetOldValue)
@@ -538,25 +538,25 @@ namespace Priratec.Windows.Forms
             }
 
             Convert.ToInt32(dr["TASK_ID"]);
-            string text2 = dr["TASK_ID"].ToString();
-            DataRow dataRow = new DataAssistant().LocalDataAssistant("PHASE").Find(text2, text);
-            if (dataRow == null)
+            string taskId = dr["TASK_ID"].ToString();
+            DataRow phaseRow = new DataAssistant().LocalDataAssistant("PHASE").Find(taskId, casNo);
+            if (phaseRow == null)
             {
-                CMessageBox.Show(ResourceHelper.ResourceManager["MRP.HINT.TASKNOTEXISTS,PARAM=" + text + ",PARAM=" + text2]);
-                flag2 = false;
+                CMessageBox.Show(ResourceHelper.ResourceManager["MRP.HINT.TASKNOTEXISTS,PARAM=" + casNo + ",PARAM=" + taskId]);
+                isValid = false;
             }
-            else if (!dataRow["PERIOD_ID"].Equals("T"))
+            else if (!phaseRow["PERIOD_ID"].Equals("T"))
             {
-                CMessageBox.Show(ResourceHelper.ResourceManager["MRP.HINT.PERIODNOTT,PARAM=" + text2]);
-                flag2 = false;
+                CMessageBox.Show(ResourceHelper.ResourceManager["MRP.HINT.PERIODNOTT,PARAM=" + taskId]);
+                isValid = false;
             }
 
-            if (SetOldValue && !flag2 && iOldTASK_ID.Length > 0)
+            if (SetOldValue && !isValid && iOldTASK_ID.Length > 0)
             {
                 dr["TASK_ID"] = iOldTASK_ID;
             }
 
-            result = flag2;
+            result = isValid;
             return result;
         }
 
@@ -568,8 +568,8 @@ namespace Priratec.Windows.Forms
                 return result;
             }
 
-            DataRow dataRow = new DataAssistant().LocalDataAssistant("DEPT").Find(Dep_Value);
-            if (dataRow == null)
+            DataRow deptRow = new DataAssistant().LocalDataAssistant("DEPT").Find(Dep_Value);
+            if (deptRow == null)
             {
                 result = true;
                 if (result && Prompt)
@@ -577,20 +577,20 @@ namespace Priratec.Windows.Forms
                     CMessageBox.Show(ResourceHelper.ResourceManager["COMMON.HINT.DEP_NOTEXIST,PARAM=" + Dep_Value]);
                 }
             }
-            else if (PS_DD > MrpComm.ZeroDate() && MrpConvert.DatetimeNotZero(dataRow["STOP_DD"]) && PS_DD > MrpConvert.AsDatetime(dataRow["STOP_DD"]))
+            else if (PS_DD > MrpComm.ZeroDate() && MrpConvert.DatetimeNotZero(deptRow["STOP_DD"]) && PS_DD > MrpConvert.AsDatetime(deptRow["STOP_DD"]))
             {
                 CMessageBox.Show(ResourceHelper.ResourceManager["FIX.MF_FX.DEP_STOP,PARAM=" + Dep_Value]);
                 result = true;
             }
             else
             {
-                string text2 = dataRow["MAKE_ID"].ToString();
-                if (MK_ID == MAKE_ID.SC && text2.Equals("2"))
+                string makeId = deptRow["MAKE_ID"].ToString();
+                if (MK_ID == MAKE_ID.SC && makeId.Equals("2"))
                 {
                     CMessageBox.Show(ResourceHelper.ResourceManager["MRP.HINT.DEPNOTSC,PARAM=" + Dep_Value]);
                     result = true;
                 }
-                else if (MK_ID == MAKE_ID.GL && (text2.Equals("1") || text2.Length == 0))
+                else if (MK_ID == MAKE_ID.GL && (makeId.Equals("1") || makeId.Length == 0))
                 {
                     CMessageBox.Show(ResourceHelper.ResourceManager["MRP.HINT.DEPNOTGL,PARAM=" + Dep_Value]);
                     result = true;
@@ -649,8 +649,8 @@ namespace Priratec.Windows.Forms
                 return result;
             }
 
-            DataRow dataRow = new DataAssistant().LocalDataAssistant("DEPT_RO").Find(DepRo_No);
-            if (dataRow == null)
+            DataRow depRoRow = new DataAssistant().LocalDataAssistant("DEPT_RO").Find(DepRo_No);
+            if (depRoRow == null)
             {
                 result = true;
             }
@@ -693,36 +693,36 @@ namespace Priratec.Windows.Forms
 
         public static decimal FLOAT_CUT(decimal VALUES, int POINTER, int KIND)
         {
-            decimal num;
-            decimal num2 = VALUES;
+            decimal scale;
+            decimal result = VALUES;
             if (VALUES == 0.0m)
             {
-                return num2;
+                return result;
             }
 
             if (KIND == 1 && POINTER >= 0)
             {
-                num2 = Math.Round(VALUES, POINTER);
-                return num2;
+                result = Math.Round(VALUES, POINTER);
+                return result;
             }
 
-            num = Convert.ToDecimal(Math.Pow(10.0, POINTER));
-            VALUES *= num;
+            scale = Convert.ToDecimal(Math.Pow(10.0, POINTER));
+            VALUES *= scale;
             switch (KIND)
             {
                 case 1:
-                    VALUES = Math.Round(VALUES) / num;
+                    VALUES = Math.Round(VALUES) / scale;
                     break;
                 case 2:
-                    VALUES = Math.Ceiling(VALUES) / num;
+                    VALUES = Math.Ceiling(VALUES) / scale;
                     break;
                 case 3:
-                    VALUES = Math.Floor(VALUES) / num;
+                    VALUES = Math.Floor(VALUES) / scale;
                     break;
             }
 
-            num2 = VALUES;
-            return num2;
+            result = VALUES;
+            return result;
         }
 
         public static decimal CompareFloat(decimal f1, decimal f2)
