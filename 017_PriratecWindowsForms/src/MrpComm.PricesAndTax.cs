@@ -761,35 +761,35 @@ namespace Priratec.Windows.Forms
             PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
             if (dataSet != null)
             {
-                DataTable dataTable;
+                DataTable bomTable;
                 if (dataSet.Tables[0].Rows.Count > 0)
                 {
-                    dataTable = dataSet.Tables[0];
+                    bomTable = dataSet.Tables[0];
                 }
                 else
                 {
-                    dataTable = dataSet.Tables[1];
+                    bomTable = dataSet.Tables[1];
                 }
 
-                if (dataTable.Rows.Count > 0)
+                if (bomTable.Rows.Count > 0)
                 {
-                    DataRow dataRow = dataTable.Rows[0];
-                    decimal num;
-                    num = Convert2Decimal(dataRow["QTY"]);
-                    if (!dataRow["UNIT"].ToString().Equals(rUnit))
+                    DataRow bomRow = bomTable.Rows[0];
+                    decimal bomQty;
+                    bomQty = Convert2Decimal(bomRow["QTY"]);
+                    if (!bomRow["UNIT"].ToString().Equals(rUnit))
                     {
-                        num = ReCalcQTY(rPrd_No, dataRow["UNIT"].ToString(), rUnit, num);
+                        bomQty = ReCalcQTY(rPrd_No, bomRow["UNIT"].ToString(), rUnit, bomQty);
                     }
 
-                    num += Convert2Decimal(dataRow["QTY_LOST_FIX"]);
-                    if (num > 0.0m)
+                    bomQty += Convert2Decimal(bomRow["QTY_LOST_FIX"]);
+                    if (bomQty > 0.0m)
                     {
-                        result = Convert2Decimal(dataRow["UP_STD"]);
-                        CST_STD_ML = Convert2Decimal(dataRow["CST_ML"]) / num;
-                        CST_SMAN = Convert2Decimal(dataRow["CST_MAN"]) / num;
-                        CST_SPRD = Convert2Decimal(dataRow["CST_PRD"]) / num;
-                        CST_SMAK = Convert2Decimal(dataRow["CST_MAK"]) / num;
-                        CST_SOUT = Convert2Decimal(dataRow["CST_OUT"]) / num;
+                        result = Convert2Decimal(bomRow["UP_STD"]);
+                        CST_STD_ML = Convert2Decimal(bomRow["CST_ML"]) / bomQty;
+                        CST_SMAN = Convert2Decimal(bomRow["CST_MAN"]) / bomQty;
+                        CST_SPRD = Convert2Decimal(bomRow["CST_PRD"]) / bomQty;
+                        CST_SMAK = Convert2Decimal(bomRow["CST_MAK"]) / bomQty;
+                        CST_SOUT = Convert2Decimal(bomRow["CST_OUT"]) / bomQty;
                     }
                 }
             }
@@ -809,20 +809,20 @@ namespace Priratec.Windows.Forms
             PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
             if (dataSet != null)
             {
-                DataTable dataTable;
+                DataTable bomTable;
                 if (dataSet.Tables[0].Rows.Count > 0)
                 {
-                    dataTable = dataSet.Tables[0];
+                    bomTable = dataSet.Tables[0];
                 }
                 else
                 {
-                    dataTable = dataSet.Tables[1];
+                    bomTable = dataSet.Tables[1];
                 }
 
-                if (dataTable.Rows.Count > 0)
+                if (bomTable.Rows.Count > 0)
                 {
-                    DataRow dataRow = dataTable.Rows[0];
-                    result = Convert2Decimal(dataRow["UP_STD"]);
+                    DataRow bomRow = bomTable.Rows[0];
+                    result = Convert2Decimal(bomRow["UP_STD"]);
                 }
             }
 
