@@ -13,7 +13,7 @@ using Xunit;
 
 namespace ScreensB.Tests
 {
-    // Issue 19: a shared document's lock is refused to another user while held; the holder's upload stores new content and a new modify date.
+    // A shared document's lock is refused to another user while held; the holder's upload stores new content and a new modify date.
     [Collection("server")]
     public class OfficeEditTests
     {
