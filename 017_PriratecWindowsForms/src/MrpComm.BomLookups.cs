@@ -272,11 +272,11 @@ namespace Priratec.Windows.Forms
             }
             if (type == "2")
             {
-                temp = (decimal)Math.Floor(temp * n) / n;
+                temp = Math.Floor(temp * n) / n;
             }
             else
             {
-                temp = (decimal)Math.Ceiling(temp * n) / n;
+                temp = Math.Ceiling(temp * n) / n;
             }
             return temp;
         }

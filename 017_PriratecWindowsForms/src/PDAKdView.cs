@@ -84,7 +84,7 @@ namespace Priratec.Windows.Forms
                 _keys["BIL_NO"] = m_BilNo;
 
                 PriratecDataSet _dsGrid;
-                _dsGrid = (PriratecDataSet)CDataSetDataManager.GetDataSet("BarPrint.rem", _keys);
+                _dsGrid = CDataSetDataManager.GetDataSet("BarPrint.rem", _keys);
 
                 grid1.DisplayFields = "FH_NO";
                 grid1.ResourceID = "PDA.TF_BAR";

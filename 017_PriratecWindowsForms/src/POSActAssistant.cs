@@ -2164,7 +2164,7 @@ namespace Priratec.Windows.Forms
                 if (allFinish)
                 {
                     dtBil.Columns.Add("HAS_COUNT");
-                    DataTable dtZd = ((PriratecDataSet)this.dsActData).Tables["UPPOS_ZD"];
+                    DataTable dtZd = this.dsActData.Tables["UPPOS_ZD"];
                     filter = "ISNULL(QTY_TOT,0)>0 AND (START_DD IS NULL OR START_DD<='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
                             + "') AND (END_DD IS NULL OR END_DD>='" + DateTime.Now.ToString("yyyy-MM-dd")
                             + "') AND ISNULL(CHK_MAN,'')<>'' AND (ISNULL(DEP,'')='' OR ISNULL(DEP,'')='"
