@@ -11,27 +11,27 @@ namespace Priratec.Windows.Forms
 		public static void CalcTblField(DataRow dr)
 		{
 			bool flag = false;
-			bool flag2 = flag;
-			bool flag3 = flag;
-			bool flag4 = flag;
+			bool hasUnit1Name = flag;
+			bool hasRenrafen = flag;
+			bool hasIsMake = flag;
 
 				bool flag5 = dr.Table.Columns.Contains("ISMAKE");
 			if (flag5)
 			{
-				flag4 = true;
+				hasIsMake = true;
 			}
 			bool flag6 = dr.Table.Columns.Contains("PRD_NO_RENRAFEN");
 			if (flag6)
 			{
-				flag3 = true;
+				hasRenrafen = true;
 			}
 			bool flag7 = dr.Table.Columns.Contains("UNIT1_NAME");
 			if (flag7)
 			{
-				flag2 = true;
+				hasUnit1Name = true;
 			}
-			string text = dr["PRD_NO"].ToString();
-			DataRow prdtByPrd_No = CommonHelper.GetPrdtByPrd_No(text);
+			string prdNo = dr["PRD_NO"].ToString();
+			DataRow prdtByPrd_No = CommonHelper.GetPrdtByPrd_No(prdNo);
 			bool flag8 = prdtByPrd_No != null;
 			if (flag8)
 			{
@@ -48,14 +48,14 @@ namespace Priratec.Windows.Forms
 				bool flag11 = dr.Table.Columns.Contains("PRD_NO_NO");
 				if (flag11)
 				{
-					dr["PRD_NO_NO"] = text;
+					dr["PRD_NO_NO"] = prdNo;
 				}
 				bool flag12 = dr.Table.Columns.Contains("NAME_ENG");
 				if (flag12)
 				{
 					dr["NAME_ENG"] = prdtByPrd_No["NAME_ENG"].ToString();
 				}
-				bool flag13 = flag4;
+				bool flag13 = hasIsMake;
 				if (flag13)
 				{
 					bool flag14 = prdtByPrd_No["KND"].ToString().Equals("2") || prdtByPrd_No["KND"].ToString().Equals("3");
@@ -64,15 +64,15 @@ namespace Priratec.Windows.Forms
 						dr["ISMAKE"] = true;
 					}
 				}
-				bool flag15 = flag2;
+				bool flag15 = hasUnit1Name;
 				if (flag15)
 				{
 					dr["UNIT1_NAME"] = prdtByPrd_No["UT1"].ToString();
 				}
-				bool flag16 = flag4;
+				bool flag16 = hasIsMake;
 				if (flag16)
 				{
-					bool flag17 = flag3 && dr["PRD_NO_RENRAFEN"].ToString().Length > 0;
+					bool flag17 = hasRenrafen && dr["PRD_NO_RENRAFEN"].ToString().Length > 0;
 					if (flag17)
 					{
 						dr["ISREPL"] = true;
@@ -113,26 +113,26 @@ namespace Priratec.Windows.Forms
 		}
 		public static bool DataValid(DateTime PS_DD, DateTime St_dd, DateTime Ed_dd)
 		{
-			bool flag = true;
+			bool valid = true;
 			bool flag2 = MrpComm.DatetimeIsZero(PS_DD);
 			bool result;
 			if (flag2)
 			{
-				result = flag;
+				result = valid;
 			}
 			else
 			{
 				bool flag3 = MrpComm.DatetimeAboveZero(St_dd) && PS_DD < St_dd;
 				if (flag3)
 				{
-					flag = false;
+					valid = false;
 				}
 				bool flag4 = MrpComm.DatetimeAboveZero(Ed_dd) && PS_DD > Ed_dd;
 				if (flag4)
 				{
-					flag = false;
+					valid = false;
 				}
-				result = flag;
+				result = valid;
 			}
 			return result;
 		}
