@@ -673,8 +673,8 @@ namespace Priratec.Windows.Forms
     /// </summary>
     private void tlSelectForm_KeyUp(object sender, KeyEventArgs e)
     {
-      ((Control)pnl_menu).Visible = false;
-      ((Control)menu_list).Visible = false;
+      pnl_menu.Visible = false;
+      menu_list.Visible = false;
       DataView defaultView = _dtMenu.DefaultView;
       string text = tlSelectForm.Text.ToString();
       if (!(text == ""))
@@ -692,27 +692,27 @@ namespace Priratec.Windows.Forms
           menu_list.DataSource = defaultView;
           menu_list.ValueMember = "PGM";
           menu_list.DisplayMember = "NAME";
-          ((Control)pnl_menu).Visible = true;
-          ((Control)pnl_menu).Left = tlSelectForm.ComboBox.Left;
-          ((Control)pnl_menu).Top = tlSelectForm.ComboBox.Top + 50;
-          ((Control)pnl_menu).Width = tlSelectForm.ComboBox.Width;
-          ((Control)pnl_menu).Height = ScareDpiHelp.ChangToScale(200);
-          ((Control)menu_list).Visible = true;
-          ((Control)menu_list).Left = ((Control)pnl_menu).Left;
-          ((Control)menu_list).Top = ((Control)pnl_menu).Top;
-          ((Control)menu_list).Width = ((Control)pnl_menu).Width;
-          ((Control)menu_list).Height = ((Control)pnl_menu).Height;
+          pnl_menu.Visible = true;
+          pnl_menu.Left = tlSelectForm.ComboBox.Left;
+          pnl_menu.Top = tlSelectForm.ComboBox.Top + 50;
+          pnl_menu.Width = tlSelectForm.ComboBox.Width;
+          pnl_menu.Height = ScareDpiHelp.ChangToScale(200);
+          menu_list.Visible = true;
+          menu_list.Left = pnl_menu.Left;
+          menu_list.Top = pnl_menu.Top;
+          menu_list.Width = pnl_menu.Width;
+          menu_list.Height = pnl_menu.Height;
           // With fewer than 22 matches the height becomes 24 pixels per row, for example 5 matches
           // give 120. With 22 or more, the scaled 200 from above is kept.
           if (defaultView.Count < 22)
           {
-            ((Control)pnl_menu).Height = 24 * defaultView.Count;
-            ((Control)menu_list).Height = ((Control)pnl_menu).Height;
+            pnl_menu.Height = 24 * defaultView.Count;
+            menu_list.Height = pnl_menu.Height;
           }
           // The first match is preselected so that pressing Enter in the search box opens it
           // straight away.
           menu_list.SelectedIndex = 0;
-          ((Control)pnl_menu).BringToFront();
+          pnl_menu.BringToFront();
           ((ListBox)menu_list).EndUpdate();
         }
       }
@@ -724,9 +724,9 @@ namespace Priratec.Windows.Forms
       // selection, stopping at the last item. It is marked handled even when the list is hidden.
       if (e.KeyValue == 40)
       {
-        if (((Control)pnl_menu).Visible)
+        if (pnl_menu.Visible)
         {
-          ((Control)menu_list).Focus();
+          menu_list.Focus();
           if (menu_list.SelectedIndex < ((ListBox)menu_list).Items.Count - 1)
           {
             menu_list.SelectedIndex++;
@@ -734,7 +734,7 @@ namespace Priratec.Windows.Forms
         }
         e.Handled = true;
       }
-      else if (e.KeyData == Keys.Return && ((Control)menu_list).Visible && menu_list.SelectedIndex >= 0)
+      else if (e.KeyData == Keys.Return && menu_list.Visible && menu_list.SelectedIndex >= 0)
       {
         // Enter opens the selected row's PGM only while the list is visible and has a selection.
         string text = (((ListBox)menu_list).SelectedItem as DataRowView).Row["PGM"].ToString();
@@ -773,8 +773,8 @@ namespace Priratec.Windows.Forms
       // An empty menu table hides the popup and draws only the background.
       if (_dtMenu.Rows.Count == 0)
       {
-        ((Control)pnl_menu).Visible = false;
-        ((Control)menu_list).Visible = false;
+        pnl_menu.Visible = false;
+        menu_list.Visible = false;
         return;
       }
       DataRowView dataRowView = ((ListBox)sender).Items[e.Index] as DataRowView;
@@ -828,8 +828,8 @@ namespace Priratec.Windows.Forms
     /// </summary>
     private void tlSelectForm_Enter(object sender, EventArgs e)
     {
-      ((Control)pnl_menu).Visible = false;
-      ((Control)menu_list).Visible = false;
+      pnl_menu.Visible = false;
+      menu_list.Visible = false;
     }
 
     /// <summary>
@@ -837,8 +837,8 @@ namespace Priratec.Windows.Forms
     /// </summary>
     private void menu_list_Leave(object sender, EventArgs e)
     {
-      ((Control)pnl_menu).Visible = false;
-      ((Control)menu_list).Visible = false;
+      pnl_menu.Visible = false;
+      menu_list.Visible = false;
     }
 
     /// <summary>
@@ -863,8 +863,8 @@ namespace Priratec.Windows.Forms
         {
           _isopenning = false;
         }
-        ((Control)pnl_menu).Visible = false;
-        ((Control)menu_list).Visible = false;
+        pnl_menu.Visible = false;
+        menu_list.Visible = false;
         Application.DoEvents();
       }
     }
