@@ -198,27 +198,27 @@ namespace Priratec.Windows.Forms
     /// </summary>
     private void tsbIE_Click(object sender, EventArgs e)
     {
-      string text = Priratec.Common.CommonVar.XmlConfig.AppSettings["SystemAddress"];
+      string systemAddress = Priratec.Common.CommonVar.XmlConfig.AppSettings["SystemAddress"];
       Process process = new Process();
       process.StartInfo.FileName = "IEXPLORE.EXE";
-      string text2 = text + "login.aspx?type=AUTO&lanid=";
+      string arguments = systemAddress + "login.aspx?type=AUTO&lanid=";
       switch (CollationHelper.UICollation)
       {
         case ECollation.TraditionalChinese:
-          text2 += "zh-tw";
+          arguments += "zh-tw";
           break;
         case ECollation.English:
-          text2 += "en-us";
+          arguments += "en-us";
           break;
         default:
-          text2 += "zh-cn";
+          arguments += "zh-cn";
           break;
       }
       // The winKey payload holds, joined by '|' in this order: login id, _roleId, _loginType,
       // local time as yyyy-MM-dd HH:mm:ss, and the company's DEP value.
       string logininfo = LoginUserHelper.LOGINID + "|" + _roleId + "|" + _loginType + "|" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "|" + CompHelper.Information.CompanyInfo.DEP;
-      text2 = text2 + "&winKey=" + Security.EncodingCompData(logininfo, "ONLINE");
-      process.StartInfo.Arguments = text2;
+      arguments = arguments + "&winKey=" + Security.EncodingCompData(logininfo, "ONLINE");
+      process.StartInfo.Arguments = arguments;
       process.Start();
       process.Dispose();
     }
@@ -340,23 +340,23 @@ namespace Priratec.Windows.Forms
     /// </summary>
     private void tsbTest_Click(object sender, EventArgs e)
     {
-      string text = Priratec.Common.CommonVar.XmlConfig.AppSettings["SystemAddress"] + "Public/NetSpeed.aspx";
+      string speedTestUrl = Priratec.Common.CommonVar.XmlConfig.AppSettings["SystemAddress"] + "Public/NetSpeed.aspx";
       Process process = new Process();
       process.StartInfo.FileName = "IEXPLORE.EXE";
-      string text2 = text + "?lanid=";
+      string arguments = speedTestUrl + "?lanid=";
       switch (CollationHelper.UICollation)
       {
         case ECollation.TraditionalChinese:
-          text2 += "zh-tw";
+          arguments += "zh-tw";
           break;
         case ECollation.English:
-          text2 += "en-us";
+          arguments += "en-us";
           break;
         default:
-          text2 += "zh-cn";
+          arguments += "zh-cn";
           break;
       }
-      process.StartInfo.Arguments = text2;
+      process.StartInfo.Arguments = arguments;
       process.Start();
       process.Dispose();
     }
@@ -778,28 +778,28 @@ namespace Priratec.Windows.Forms
         return;
       }
       DataRowView dataRowView = ((ListBox)sender).Items[e.Index] as DataRowView;
-      string text = dataRowView[menu_list.DisplayMember].ToString();
-      string text2 = dataRowView["PY"].ToString();
-      string text3 = dataRowView["NAME"].ToString();
-      string text4 = tlSelectForm.Text.Trim().ToUpper();
+      string displayText = dataRowView[menu_list.DisplayMember].ToString();
+      string py = dataRowView["PY"].ToString();
+      string name = dataRowView["NAME"].ToString();
+      string searchText = tlSelectForm.Text.Trim().ToUpper();
       int result = 0;
       // For PY matches the index found in PY is applied to the NAME characters, since ChineseCap
       // gives one initial per character. Example: typed "BJ" against PY "XBJ" gives 1, so NAME
       // characters 1 and 2 are painted blue.
-      if (isChinese(text4))
+      if (isChinese(searchText))
       {
-        result = text3.IndexOf(text4, StringComparison.OrdinalIgnoreCase);
+        result = name.IndexOf(searchText, StringComparison.OrdinalIgnoreCase);
       }
       else
       {
-        result = text2.IndexOf(text4, StringComparison.OrdinalIgnoreCase);
+        result = py.IndexOf(searchText, StringComparison.OrdinalIgnoreCase);
       }
-      int length = text4.Length;
-      char[] array = text.ToArray();
+      int length = searchText.Length;
+      char[] chars = displayText.ToArray();
       PointF pointF = new PointF(e.Bounds.Left, e.Bounds.Top + 2);
-      for (int i = 0; i < array.Length; i++)
+      for (int i = 0; i < chars.Length; i++)
       {
-        char c = array[i];
+        char c = chars[i];
         if (i >= result && i < result + length)
         {
           using (SolidBrush brush = new SolidBrush(Color.Blue))
