@@ -428,7 +428,7 @@ namespace Priratec.Windows.Forms
             }
             break;
           }
-        case 1801:
+        case Program.WM_ALIOPEN:
           {
             XmlDocument xmlDocument = new XmlDocument();
             xmlDocument.Load(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "aliJumpPgmXml.xml"));
