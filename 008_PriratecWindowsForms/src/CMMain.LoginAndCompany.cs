@@ -149,8 +149,8 @@ namespace Priratec.Windows.Forms
                     // selection is still passed second to InitializeLoginUser and the resolved dep
                     // third.
                     string dep = extendedProperties["DEP"].ToString();
-                    string str2 = string.Empty;
-                    string str3 = string.Empty;
+                    string depRo = string.Empty;
+                    string depAndDown = string.Empty;
                     // For this literal value, dep becomes the first department whose UP is null or
                     // empty, and the DEPRO and department-and-down lists stay empty. Any other
                     // value keeps dep and builds both lists.
@@ -167,20 +167,20 @@ namespace Priratec.Windows.Forms
                         DataSet subDept = this.GetSubDept(dep);
                         if (subDept.Tables.Count > 0)
                         {
-                            // str3 lists dep followed by each descendant, separated by semicolons,
-                            // for example "A;B;D;C".
+                            // depAndDown lists dep followed by each descendant, separated by
+                            // semicolons, for example "A;B;D;C".
                             StringBuilder builder = new StringBuilder(dep);
                             foreach (DataRow row2 in subDept.Tables[0].Rows)
                             {
                                 builder.Append(";" + row2["DEP"].ToString());
                             }
-                            str3 = builder.ToString();
+                            depAndDown = builder.ToString();
                         }
-                        // ht collects distinct DEPRO_NO values whose DEP is in str3. hashtable2
-                        // caches a T or F membership result per DEP, so each department string is
-                        // tested only once.
+                        // ht collects distinct DEPRO_NO values whose DEP is in depAndDown.
+                        // depInScope caches a T or F membership result per DEP, so each
+                        // department string is tested only once.
                         Hashtable ht = new Hashtable();
-                        Hashtable hashtable2 = new Hashtable();
+                        Hashtable depInScope = new Hashtable();
                         foreach (DataRow row3 in new DataAssistant().LocalDataAssistant("__SKIPGROUP__DEPRO_SET").Select(""))
                         {
                             // A DEPRO_NO is kept once, as soon as any of its rows has a member
@@ -188,20 +188,20 @@ namespace Priratec.Windows.Forms
                             // it.
                             if (!ht.ContainsKey(row3["DEPRO_NO"].ToString()))
                             {
-                                if (!hashtable2.ContainsKey(row3["DEP"].ToString()))
+                                if (!depInScope.ContainsKey(row3["DEP"].ToString()))
                                 {
                                     // Both the list and the code are wrapped in semicolons so that
                                     // only whole codes match. ";A;B;" contains ";B;" and gives T,
                                     // while the code A1 is not matched inside ";A10;".
-                                    hashtable2.Add(row3["DEP"].ToString(), ((";" + str3 + ";").IndexOf(";" + row3["DEP"].ToString() + ";") < 0) ? "F" : "T");
+                                    depInScope.Add(row3["DEP"].ToString(), ((";" + depAndDown + ";").IndexOf(";" + row3["DEP"].ToString() + ";") < 0) ? "F" : "T");
                                 }
-                                if (hashtable2[row3["DEP"].ToString()].ToString().Equals("T"))
+                                if (depInScope[row3["DEP"].ToString()].ToString().Equals("T"))
                                 {
                                     ht.Add(row3["DEPRO_NO"].ToString(), "");
                                 }
                             }
                         }
-                        // str2 joins the kept DEPRO_NO values with semicolons in Hashtable
+                        // depRo joins the kept DEPRO_NO values with semicolons in Hashtable
                         // enumeration order, not in row order.
                         StringBuilder builder2 = new StringBuilder();
                         foreach (DictionaryEntry entry in ht)
@@ -212,13 +212,14 @@ namespace Priratec.Windows.Forms
                             }
                             builder2.Append(entry.Key.ToString());
                         }
-                        str2 = builder2.ToString();
+                        depRo = builder2.ToString();
                     }
                     // The argument positions match Main_Load's call: DepGroup, DepRoot, DepRo and
-                    // DepAndDown there correspond to the selected DEP, dep, str2 and str3 here.
+                    // DepAndDown there correspond to the selected DEP, dep, depRo and depAndDown
+                    // here.
                     // Login, user, password, role and login mode stay those of the current user.
                     // DEP and DEP_UP come from the server reply.
-                    ApplicationHelper.InitializeLoginUser(extendedProperties["COMPNO"].ToString(), extendedProperties["DEP"].ToString(), dep, str2, str3, LoginUserHelper.LOGINID, LoginUserHelper.USERID, LoginUserHelper.USERNAME, LoginUserHelper.ExtendedProperties["PASSWORD"].ToString(), LoginUserHelper.ROLEID, LoginUserHelper.LOGINMODE, compResult["DEP"].ToString(), compResult["DEP_UP"].ToString(), CompHelper.EnableUnicode, Priratec.Common.CommonVar.CompInfo.CaseID);
+                    ApplicationHelper.InitializeLoginUser(extendedProperties["COMPNO"].ToString(), extendedProperties["DEP"].ToString(), dep, depRo, depAndDown, LoginUserHelper.LOGINID, LoginUserHelper.USERID, LoginUserHelper.USERNAME, LoginUserHelper.ExtendedProperties["PASSWORD"].ToString(), LoginUserHelper.ROLEID, LoginUserHelper.LOGINMODE, compResult["DEP"].ToString(), compResult["DEP_UP"].ToString(), CompHelper.EnableUnicode, Priratec.Common.CommonVar.CompInfo.CaseID);
                     this._caseId = Priratec.Common.CommonVar.CompInfo.CaseID;
                     // InitializeMain must run before the start-page searches because they read
                     // _menuItemsHt.
@@ -244,18 +245,18 @@ namespace Priratec.Windows.Forms
                     // STEP_SHOW opens only when the reply's STEPSHOW is exactly T.
                     if (compResult["STEPSHOW"].ToString() == "T")
                     {
-                        CMenuStripItem item2 = null;
+                        CMenuStripItem stepShowItem = null;
                         foreach (KeyValuePair<string, CMenuStripItemCollection> pair3 in this._menuItemsHt)
                         {
                             if (pair3.Value.Contains("STEP_SHOW"))
                             {
-                                item2 = pair3.Value["STEP_SHOW"];
+                                stepShowItem = pair3.Value["STEP_SHOW"];
                                 break;
                             }
                         }
-                        if (item2 != null)
+                        if (stepShowItem != null)
                         {
-                            this.CreateFormInfo(item2, "");
+                            this.CreateFormInfo(stepShowItem, "");
                         }
                     }
                     // The new index becomes the accepted selection for the next rollback.
@@ -346,10 +347,10 @@ namespace Priratec.Windows.Forms
                 Priratec.Global.LoginUserHelper.LOGINID = "SkipLoginCheck";
                 // The BI address is the GLOBAL_SET item AMTXTS_BI. tsbBI is hidden when no row
                 // comes back or its value is empty.
-                PriratecDataSet set2 = CReportDataManager.Load("Report.rem", "select VALUE from GLOBAL_SET where item='AMTXTS_BI'", extendedProperties);
-                if (set2.Tables[0].Rows.Count > 0)
+                PriratecDataSet globalSet = CReportDataManager.Load("Report.rem", "select VALUE from GLOBAL_SET where item='AMTXTS_BI'", extendedProperties);
+                if (globalSet.Tables[0].Rows.Count > 0)
                 {
-                    this._urlBI = set2.Tables[0].Rows[0]["VALUE"].ToString();
+                    this._urlBI = globalSet.Tables[0].Rows[0]["VALUE"].ToString();
                 }
                 if (string.IsNullOrEmpty(this._urlBI))
                 {
@@ -417,7 +418,7 @@ namespace Priratec.Windows.Forms
                                     defaultWebProxy.Credentials = CredentialCache.DefaultCredentials;
                                     request.Proxy = defaultWebProxy;
                                 }
-                                string str10 = string.Empty;
+                                string dictDateReply = string.Empty;
                                 HttpWebResponse response = null;
                                 try
                                 {
@@ -429,7 +430,7 @@ namespace Priratec.Windows.Forms
                                         {
                                             do
                                             {
-                                                str10 = str10 + reader.ReadToEnd();
+                                                dictDateReply = dictDateReply + reader.ReadToEnd();
                                             }
                                             while (!reader.EndOfStream);
                                         }
@@ -449,7 +450,7 @@ namespace Priratec.Windows.Forms
                                 }
                                 // Only the exact reply text False opens CMVersionError. Any other
                                 // reply lets login continue, and so does closing that dialog.
-                                if (str10 == "False")
+                                if (dictDateReply == "False")
                                 {
                                     using (CMVersionError error = new CMVersionError(login2.CompNo, login2.DepGroup))
                                     {
@@ -541,34 +542,34 @@ namespace Priratec.Windows.Forms
                             // STEPSHOW taken from the login dialog.
                             if (login2.AutoHidePP != "T")
                             {
-                                CMenuStripItem item4 = null;
+                                CMenuStripItem ppItem = null;
                                 foreach (KeyValuePair<string, CMenuStripItemCollection> pair in this._menuItemsHt)
                                 {
                                     if (pair.Value.Contains("SYSPP"))
                                     {
-                                        item4 = pair.Value["SYSPP"];
+                                        ppItem = pair.Value["SYSPP"];
                                         break;
                                     }
                                 }
-                                if (item4 != null)
+                                if (ppItem != null)
                                 {
-                                    this.CreateFormInfo(item4, "");
+                                    this.CreateFormInfo(ppItem, "");
                                 }
                             }
                             if (login2.STEPSHOW == "T")
                             {
-                                CMenuStripItem item5 = null;
+                                CMenuStripItem stepShowItem = null;
                                 foreach (KeyValuePair<string, CMenuStripItemCollection> pair2 in this._menuItemsHt)
                                 {
                                     if (pair2.Value.Contains("STEP_SHOW"))
                                     {
-                                        item5 = pair2.Value["STEP_SHOW"];
+                                        stepShowItem = pair2.Value["STEP_SHOW"];
                                         break;
                                     }
                                 }
-                                if (item5 != null)
+                                if (stepShowItem != null)
                                 {
-                                    this.CreateFormInfo(item5, "");
+                                    this.CreateFormInfo(stepShowItem, "");
                                 }
                             }
                             // The label's resources are applied again and its text is then set
