@@ -686,7 +686,7 @@ namespace Priratec.Windows.Forms
         defaultView.Sort = "SORT ASC";
         if (defaultView.Count > 0)
         {
-          ((ListBox)menu_list).BeginUpdate();
+          menu_list.BeginUpdate();
           // Rebinding and resizing happen between BeginUpdate and EndUpdate, so the list repaints
           // once rather than after each change.
           menu_list.DataSource = defaultView;
@@ -713,7 +713,7 @@ namespace Priratec.Windows.Forms
           // straight away.
           menu_list.SelectedIndex = 0;
           pnl_menu.BringToFront();
-          ((ListBox)menu_list).EndUpdate();
+          menu_list.EndUpdate();
         }
       }
     }
@@ -727,7 +727,7 @@ namespace Priratec.Windows.Forms
         if (pnl_menu.Visible)
         {
           menu_list.Focus();
-          if (menu_list.SelectedIndex < ((ListBox)menu_list).Items.Count - 1)
+          if (menu_list.SelectedIndex < menu_list.Items.Count - 1)
           {
             menu_list.SelectedIndex++;
           }
@@ -737,7 +737,7 @@ namespace Priratec.Windows.Forms
       else if (e.KeyData == Keys.Return && menu_list.Visible && menu_list.SelectedIndex >= 0)
       {
         // Enter opens the selected row's PGM only while the list is visible and has a selection.
-        string text = (((ListBox)menu_list).SelectedItem as DataRowView).Row["PGM"].ToString();
+        string text = (menu_list.SelectedItem as DataRowView).Row["PGM"].ToString();
         OpenMenu(text);
       }
     }
@@ -748,7 +748,7 @@ namespace Priratec.Windows.Forms
       {
         // A double-click opens the selected row's PGM through OpenMenu, which blocks re-entry and
         // hides the popup.
-        string text = (((ListBox)menu_list).SelectedItem as DataRowView).Row["PGM"].ToString();
+        string text = (menu_list.SelectedItem as DataRowView).Row["PGM"].ToString();
         OpenMenu(text);
       }
     }
@@ -758,7 +758,7 @@ namespace Priratec.Windows.Forms
       if (e.KeyData == Keys.Return && menu_list.SelectedIndex >= 0)
       {
         // Enter inside the list opens the selected row's PGM, the same as a double-click.
-        string text = (((ListBox)menu_list).SelectedItem as DataRowView).Row["PGM"].ToString();
+        string text = (menu_list.SelectedItem as DataRowView).Row["PGM"].ToString();
         OpenMenu(text);
       }
     }
