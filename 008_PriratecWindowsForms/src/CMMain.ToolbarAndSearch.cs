@@ -676,13 +676,13 @@ namespace Priratec.Windows.Forms
       pnl_menu.Visible = false;
       menu_list.Visible = false;
       DataView defaultView = _dtMenu.DefaultView;
-      string text = tlSelectForm.Text.ToString();
-      if (!(text == ""))
+      string searchText = tlSelectForm.Text.ToString();
+      if (!(searchText == ""))
       {
         // If the first typed character is Chinese, the filter matches NAME. Otherwise the
         // uppercased text matches PY, which holds initials from ChineseCap. The same shared
         // DefaultView is what menu_list_DrawItem later paints.
-        defaultView.RowFilter = ((!isChinese(text)) ? ("PY LIKE '%" + EscapeFilterValue(text.ToUpper()) + "%'") : ("NAME LIKE '%" + EscapeFilterValue(text) + "%'"));
+        defaultView.RowFilter = ((!isChinese(searchText)) ? ("PY LIKE '%" + EscapeFilterValue(searchText.ToUpper()) + "%'") : ("NAME LIKE '%" + EscapeFilterValue(searchText) + "%'"));
         defaultView.Sort = "SORT ASC";
         if (defaultView.Count > 0)
         {
@@ -737,8 +737,8 @@ namespace Priratec.Windows.Forms
       else if (e.KeyData == Keys.Return && menu_list.Visible && menu_list.SelectedIndex >= 0)
       {
         // Enter opens the selected row's PGM only while the list is visible and has a selection.
-        string text = (menu_list.SelectedItem as DataRowView).Row["PGM"].ToString();
-        OpenMenu(text);
+        string pgm = (menu_list.SelectedItem as DataRowView).Row["PGM"].ToString();
+        OpenMenu(pgm);
       }
     }
 
@@ -748,8 +748,8 @@ namespace Priratec.Windows.Forms
       {
         // A double-click opens the selected row's PGM through OpenMenu, which blocks re-entry and
         // hides the popup.
-        string text = (menu_list.SelectedItem as DataRowView).Row["PGM"].ToString();
-        OpenMenu(text);
+        string pgm = (menu_list.SelectedItem as DataRowView).Row["PGM"].ToString();
+        OpenMenu(pgm);
       }
     }
 
@@ -758,8 +758,8 @@ namespace Priratec.Windows.Forms
       if (e.KeyData == Keys.Return && menu_list.SelectedIndex >= 0)
       {
         // Enter inside the list opens the selected row's PGM, the same as a double-click.
-        string text = (menu_list.SelectedItem as DataRowView).Row["PGM"].ToString();
-        OpenMenu(text);
+        string pgm = (menu_list.SelectedItem as DataRowView).Row["PGM"].ToString();
+        OpenMenu(pgm);
       }
     }
 
