@@ -722,7 +722,7 @@ namespace Priratec.Windows.Forms
     {
       // Key value 40 is the Down arrow. It moves focus into a visible list and advances the
       // selection, stopping at the last item. It is marked handled even when the list is hidden.
-      if (e.KeyValue == 40)
+      if (e.KeyValue == (int)Keys.Down)
       {
         if (pnl_menu.Visible)
         {
