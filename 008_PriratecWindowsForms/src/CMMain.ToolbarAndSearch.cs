@@ -370,7 +370,7 @@ namespace Priratec.Windows.Forms
     {
       switch (m.Msg)
       {
-        case 74:
+        case User32.WM_COPYDATA:
           {
             COPYDATASTRUCT copyData = default(COPYDATASTRUCT);
             copyData = (COPYDATASTRUCT)m.GetLParam(copyData.GetType());
