@@ -397,7 +397,7 @@ namespace Priratec.Windows.Forms
             }
             else if (data != null && data.StartsWith("OPENFORM:"))
             {
-              CMenuStripItem cMenuStripItem2 = null;
+              CMenuStripItem pgmItem = null;
               string _pgm = data.Split(':')[1];
               // An "OPENFORM:" code starting with "-D" closes the window through tlClose_Click
               // instead of opening a form.
@@ -411,8 +411,8 @@ namespace Priratec.Windows.Forms
               CMenuStripItemCollection cMenuStripItemCollection = _menuItemsHt.Where((KeyValuePair<string, CMenuStripItemCollection> x) => x.Value.Contains(_pgm)).FirstOrDefault().Value;
               if (cMenuStripItemCollection != null)
               {
-                cMenuStripItem2 = cMenuStripItemCollection[_pgm];
-                CreateFormInfo(cMenuStripItem2, string.Empty);
+                pgmItem = cMenuStripItemCollection[_pgm];
+                CreateFormInfo(pgmItem, string.Empty);
               }
               else
               {
