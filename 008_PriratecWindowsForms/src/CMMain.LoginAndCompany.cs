@@ -46,9 +46,9 @@ namespace Priratec.Windows.Forms
                 set.Tables[0].ImportRow(row);
                 // Each child's subtree is appended right after the child, which gives the
                 // depth-first order.
-                foreach (DataRow row2 in this.GetSubDept(row["DEP"].ToString()).Tables[0].Rows)
+                foreach (DataRow descendantRow in this.GetSubDept(row["DEP"].ToString()).Tables[0].Rows)
                 {
-                    set.Tables[0].ImportRow(row2);
+                    set.Tables[0].ImportRow(descendantRow);
                 }
             }
             return set;
@@ -170,9 +170,9 @@ namespace Priratec.Windows.Forms
                             // depAndDown lists dep followed by each descendant, separated by
                             // semicolons, for example "A;B;D;C".
                             StringBuilder builder = new StringBuilder(dep);
-                            foreach (DataRow row2 in subDept.Tables[0].Rows)
+                            foreach (DataRow descendantRow in subDept.Tables[0].Rows)
                             {
-                                builder.Append(";" + row2["DEP"].ToString());
+                                builder.Append(";" + descendantRow["DEP"].ToString());
                             }
                             depAndDown = builder.ToString();
                         }
@@ -181,38 +181,38 @@ namespace Priratec.Windows.Forms
                         // department string is tested only once.
                         Hashtable ht = new Hashtable();
                         Hashtable depInScope = new Hashtable();
-                        foreach (DataRow row3 in new DataAssistant().LocalDataAssistant("__SKIPGROUP__DEPRO_SET").Select(""))
+                        foreach (DataRow deproRow in new DataAssistant().LocalDataAssistant("__SKIPGROUP__DEPRO_SET").Select(""))
                         {
                             // A DEPRO_NO is kept once, as soon as any of its rows has a member
                             // department. Earlier rows with non-member departments do not block
                             // it.
-                            if (!ht.ContainsKey(row3["DEPRO_NO"].ToString()))
+                            if (!ht.ContainsKey(deproRow["DEPRO_NO"].ToString()))
                             {
-                                if (!depInScope.ContainsKey(row3["DEP"].ToString()))
+                                if (!depInScope.ContainsKey(deproRow["DEP"].ToString()))
                                 {
                                     // Both the list and the code are wrapped in semicolons so that
                                     // only whole codes match. ";A;B;" contains ";B;" and gives T,
                                     // while the code A1 is not matched inside ";A10;".
-                                    depInScope.Add(row3["DEP"].ToString(), ((";" + depAndDown + ";").IndexOf(";" + row3["DEP"].ToString() + ";") < 0) ? "F" : "T");
+                                    depInScope.Add(deproRow["DEP"].ToString(), ((";" + depAndDown + ";").IndexOf(";" + deproRow["DEP"].ToString() + ";") < 0) ? "F" : "T");
                                 }
-                                if (depInScope[row3["DEP"].ToString()].ToString().Equals("T"))
+                                if (depInScope[deproRow["DEP"].ToString()].ToString().Equals("T"))
                                 {
-                                    ht.Add(row3["DEPRO_NO"].ToString(), "");
+                                    ht.Add(deproRow["DEPRO_NO"].ToString(), "");
                                 }
                             }
                         }
                         // depRo joins the kept DEPRO_NO values with semicolons in Hashtable
                         // enumeration order, not in row order.
-                        StringBuilder builder2 = new StringBuilder();
+                        StringBuilder deproBuilder = new StringBuilder();
                         foreach (DictionaryEntry entry in ht)
                         {
-                            if (builder2.Length > 0)
+                            if (deproBuilder.Length > 0)
                             {
-                                builder2.Append(";");
+                                deproBuilder.Append(";");
                             }
-                            builder2.Append(entry.Key.ToString());
+                            deproBuilder.Append(entry.Key.ToString());
                         }
-                        depRo = builder2.ToString();
+                        depRo = deproBuilder.ToString();
                     }
                     // The argument positions match Main_Load's call: DepGroup, DepRoot, DepRo and
                     // DepAndDown there correspond to the selected DEP, dep, depRo and depAndDown
