@@ -1009,16 +1009,16 @@ namespace Priratec.Windows.Forms
                 else
                 {
                     //多次加密计算
-                    var num = (int)Math.Ceiling(length / 117);
+                    var blockCount = (int)Math.Ceiling(length / 117);
                     //需要128倍的长度返回
-                    cipherBytes = new byte[num * 128];
-                    // For 300 bytes, num is 3: blocks of 117, 117 and 66 bytes produce 384 output
-                    // bytes, or 768 hex characters. Exactly 117 bytes also takes this path, as one
-                    // full last block.
-                    for (int i = 0; i < num; i++)
+                    cipherBytes = new byte[blockCount * 128];
+                    // For 300 bytes, blockCount is 3: blocks of 117, 117 and 66 bytes produce 384
+                    // output bytes, or 768 hex characters. Exactly 117 bytes also takes this path,
+                    // as one full last block.
+                    for (int i = 0; i < blockCount; i++)
                     {
                         //前几位分128字节取
-                        if (i < num - 1)
+                        if (i < blockCount - 1)
                         {
                             // Full blocks reuse splitBytes. The last block gets a new array of
                             // exactly the remaining length, so no leftover bytes are encrypted.
