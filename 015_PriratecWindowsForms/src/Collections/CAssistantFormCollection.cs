@@ -17,7 +17,7 @@ namespace Priratec.Windows.Forms.Collections
         /// <returns>添加的项</returns>
         public CAssistantForm Add(CAssistantForm value) {
             // 将此值添加到 CAssistantFormCollection 实例的末尾。
-            int index = this.List.Add((object)value);
+            int index = this.List.Add(value);
             this.m_HashTable[value.Name] = index;
             // 返回添加进去的对象
             return value;
@@ -39,7 +39,7 @@ namespace Priratec.Windows.Forms.Collections
         /// <param name="value">要移除的数据项</param>
         public void Remove(CAssistantForm value) {
             // 移除指定的项。
-            this.List.Remove((object)value);
+            this.List.Remove(value);
 
             // 重构 Hashtable
             this.m_HashTable.Clear();
@@ -54,7 +54,7 @@ namespace Priratec.Windows.Forms.Collections
         /// <param name="value">要插入的项</param>
         public void Insert(int index, CAssistantForm value) {
             // 使用指定的类型化 CAssistantForm 实例。
-            this.List.Insert(index, (object)value);
+            this.List.Insert(index, value);
 
             // 重构 Hashtable
             this.m_HashTable.Clear();
@@ -69,7 +69,7 @@ namespace Priratec.Windows.Forms.Collections
         /// <returns>如果找到 true，否则为 false</returns>
         public bool Contains(CAssistantForm value) {
             // 如果 value 在该集合中，则为 true；否则为 false。
-            return this.List.Contains((object)value);
+            return this.List.Contains(value);
         }
         /// <summary>
         /// 确定 CAssistantFormCollection 是否包含特定的 CAssistantForm 实例。
@@ -109,7 +109,7 @@ namespace Priratec.Windows.Forms.Collections
         /// <returns>如果找到 value，则为 CAssistantFormCollection 开始处的从零开始的索引；否则为 -1</returns>
         public int IndexOf(CAssistantForm value) {
             // 如果找到 value，则为第一个匹配项的从零开始的索引；否则为 -1。
-            return this.List.IndexOf((object)value);
+            return this.List.IndexOf(value);
         }
     }
 }

@@ -16,7 +16,7 @@ namespace Priratec.Windows.Forms.Collections
         /// <returns>添加的项</returns>
         public CCustomColumn Add(CCustomColumn value) {
             // 将此值添加到 CCustomColumnCollection 实例的末尾。
-            this.List.Add((object)value);
+            this.List.Add(value);
             // 返回添加进去的对象
             return value;
         }
@@ -37,7 +37,7 @@ namespace Priratec.Windows.Forms.Collections
         /// <param name="value">要移除的数据项</param>
         public void Remove(CCustomColumn value) {
             // 移除指定的项。
-            this.List.Remove((object)value);
+            this.List.Remove(value);
         }
         /// <summary>
         /// 根据指定索引插入一项数据。
@@ -46,7 +46,7 @@ namespace Priratec.Windows.Forms.Collections
         /// <param name="value">要插入的项</param>
         public void Insert(int index, CCustomColumn value) {
             // 使用指定的类型化 CCustomColumn 实例。
-            this.List.Insert(index, (object)value);
+            this.List.Insert(index, value);
         }
         /// <summary>
         /// 确定 CCustomColumnCollection 是否包含特定的 CCustomColumn 实例。
@@ -55,7 +55,7 @@ namespace Priratec.Windows.Forms.Collections
         /// <returns>如果找到 true，否则为 false</returns>
         public bool Contains(CCustomColumn value) {
             // 如果 value 在该集合中，则为 true；否则为 false。
-            return this.List.Contains((object)value);
+            return this.List.Contains(value);
         }
         /// <summary>
         /// 判断是否包含指定列名的项
@@ -107,7 +107,7 @@ namespace Priratec.Windows.Forms.Collections
         /// <returns>如果找到 value，则为 CCustomColumnCollection 开始处的从零开始的索引；否则为 -1</returns>
         public int IndexOf(CCustomColumn value) {
             // 如果找到 value，则为第一个匹配项的从零开始的索引；否则为 -1。
-            return this.List.IndexOf((object)value);
+            return this.List.IndexOf(value);
         }
     }
 }

@@ -12,7 +12,7 @@ namespace Priratec.Windows.Forms.Collections
         /// <returns>添加的项</returns>
         public CMagicTabPage Add(CMagicTabPage value) {
             // 将此值添加到 CMagicTabPageCollection 实例的末尾。
-            this.List.Add((object)value);
+            this.List.Add(value);
             // 返回添加进去的对象
             return value;
         }
@@ -33,7 +33,7 @@ namespace Priratec.Windows.Forms.Collections
         /// <param name="value">要移除的数据项</param>
         public void Remove(CMagicTabPage value) {
             // 移除指定的项。
-            this.List.Remove((object)value);
+            this.List.Remove(value);
         }
         /// <summary>
         /// 根据指定索引插入一项数据。
@@ -42,7 +42,7 @@ namespace Priratec.Windows.Forms.Collections
         /// <param name="value">要插入的项</param>
         public void Insert(int index, CMagicTabPage value) {
             // 使用指定的类型化 CMagicTabPage 实例。
-            this.List.Insert(index, (object)value);
+            this.List.Insert(index, value);
         }
         /// <summary>
         /// 确定 CMagicTabPageCollection 是否包含特定的 CMagicTabPage 实例。
@@ -51,7 +51,7 @@ namespace Priratec.Windows.Forms.Collections
         /// <returns>如果找到 true，否则为 false</returns>
         public bool Contains(CMagicTabPage value) {
             // 如果 value 在该集合中，则为 true；否则为 false。
-            return this.List.Contains((object)value);
+            return this.List.Contains(value);
         }
         /// <summary>
         /// 返回指定索引处的 CMagicTabPage。
@@ -86,7 +86,7 @@ namespace Priratec.Windows.Forms.Collections
         /// <returns>如果找到 value，则为 CMagicTabPageCollection 开始处的从零开始的索引；否则为 -1</returns>
         public int IndexOf(CMagicTabPage value) {
             // 如果找到 value，则为第一个匹配项的从零开始的索引；否则为 -1。
-            return this.List.IndexOf((object)value);
+            return this.List.IndexOf(value);
         }
     }
 }
