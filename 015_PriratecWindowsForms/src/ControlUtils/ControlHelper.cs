@@ -116,7 +116,7 @@ namespace ControlUtils
 		{
 			if (GetScreenDpi() >= 120f)
 			{
-				value += ControlHelper.ToInt((object)Math.Round((double)(value * factor), 0));
+				value += ControlHelper.ToInt(Math.Round((double)(value * factor), 0));
 			}
 			return value;
 		}
@@ -124,7 +124,7 @@ namespace ControlUtils
 		{
 			if (GetScreenDpi() >= 120f)
 			{
-				value += ControlHelper.ToInt((object)Math.Round(value * 0.2, 0));
+				value += ControlHelper.ToInt(Math.Round(value * 0.2, 0));
 			}
 			return value;
 		}
