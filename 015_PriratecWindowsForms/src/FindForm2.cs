@@ -950,46 +950,46 @@ namespace Priratec.Windows.Forms
                 this.btnSaveProgram.Enabled = true;
                 this.btnSaveAsProgram.Enabled = true;
                 this.btnDeleteProgram.Enabled = true;
-                string str = "";
-                string str2 = Convert.ToString(this.mDataHelper.GetPublicPropertyData(string.Format(ProgramKey, this._mFormCode)));
-                if (!string.IsNullOrEmpty(str2))
+                string programText = "";
+                string savedValue = Convert.ToString(this.mDataHelper.GetPublicPropertyData(string.Format(ProgramKey, this._mFormCode)));
+                if (!string.IsNullOrEmpty(savedValue))
                 {
-                    str = str + str2;
+                    programText = programText + savedValue;
                 }
-                if (!string.IsNullOrEmpty(str))
+                if (!string.IsNullOrEmpty(programText))
                 {
-                    str = str + "\v";
+                    programText = programText + "\v";
                 }
-                str2 = Convert.ToString(this.mDataHelper.GetPropertyData(string.Format(ProgramKey, this._mFormCode)));
-                if (!string.IsNullOrEmpty(str2))
+                savedValue = Convert.ToString(this.mDataHelper.GetPropertyData(string.Format(ProgramKey, this._mFormCode)));
+                if (!string.IsNullOrEmpty(savedValue))
                 {
-                    str = str + str2;
+                    programText = programText + savedValue;
                 }
-                this.mlstConditionProgram.FromDataBaseString(str);
+                this.mlstConditionProgram.FromDataBaseString(programText);
                 if (this.mlstConditionProgram.Count > 0)
                 {
-                    string str4 = this._mFromClause.Split(new char[] {' '})[0];
+                    string headTableName = this._mFromClause.Split(new char[] {' '})[0];
                     for (int i = 0; i < this.mlstConditionProgram.Count; i++)
                     {
-                        for (int num2 = 0; num2 < this.mlstConditionProgram[i].ConditionInfo.Count; num2++)
+                        for (int conditionIndex = 0; conditionIndex < this.mlstConditionProgram[i].ConditionInfo.Count; conditionIndex++)
                         {
-                            this.mlstConditionProgram[i].ConditionInfo[num2].ColumnText = ResourceHelper.ResourceManager[this.mlstConditionProgram[i].ConditionInfo[num2].ColumnName];
+                            this.mlstConditionProgram[i].ConditionInfo[conditionIndex].ColumnText = ResourceHelper.ResourceManager[this.mlstConditionProgram[i].ConditionInfo[conditionIndex].ColumnName];
                             if (this.mFindResult != null)
                             {
-                                string[] strArray = this.mlstConditionProgram[i].ConditionInfo[num2].ColumnName.Split(new char[] {'.'});
-                                if (strArray.Length == 2)
+                                string[] columnNameParts = this.mlstConditionProgram[i].ConditionInfo[conditionIndex].ColumnName.Split(new char[] {'.'});
+                                if (columnNameParts.Length == 2)
                                 {
-                                    if (strArray[0] == str4)
+                                    if (columnNameParts[0] == headTableName)
                                     {
-                                        this.mlstConditionProgram[i].ConditionInfo[num2].ColumnText = "H." + this.mlstConditionProgram[i].ConditionInfo[num2].ColumnText;
+                                        this.mlstConditionProgram[i].ConditionInfo[conditionIndex].ColumnText = "H." + this.mlstConditionProgram[i].ConditionInfo[conditionIndex].ColumnText;
                                     }
                                     else
                                     {
-                                        this.mlstConditionProgram[i].ConditionInfo[num2].ColumnText = "B." + this.mlstConditionProgram[i].ConditionInfo[num2].ColumnText;
+                                        this.mlstConditionProgram[i].ConditionInfo[conditionIndex].ColumnText = "B." + this.mlstConditionProgram[i].ConditionInfo[conditionIndex].ColumnText;
                                     }
-                                    if (this.mFindResult.Tables.Contains(strArray[0]) && this.mFindResult.Tables[strArray[0]].Columns.Contains(strArray[1]))
+                                    if (this.mFindResult.Tables.Contains(columnNameParts[0]) && this.mFindResult.Tables[columnNameParts[0]].Columns.Contains(columnNameParts[1]))
                                     {
-                                        this.mlstConditionProgram[i].ConditionInfo[num2].ColumnType = this.mFindResult.Tables[strArray[0]].Columns[strArray[1]].DataType;
+                                        this.mlstConditionProgram[i].ConditionInfo[conditionIndex].ColumnType = this.mFindResult.Tables[columnNameParts[0]].Columns[columnNameParts[1]].DataType;
                                     }
                                 }
                             }
@@ -1001,15 +1001,15 @@ namespace Priratec.Windows.Forms
                 this.cboCondiProgram.SelectedIndexChanged += new EventHandler(this.cboCondiProgram_SelectedIndexChanged);
                 if (this.mlstConditionProgram.Count > 0)
                 {
-                    str2 = Convert.ToString(this.mDataHelper.GetPropertyData(string.Format(DefaultProgramKey, this._mFormCode)));
-                    if (!string.IsNullOrEmpty(str2))
+                    savedValue = Convert.ToString(this.mDataHelper.GetPropertyData(string.Format(DefaultProgramKey, this._mFormCode)));
+                    if (!string.IsNullOrEmpty(savedValue))
                     {
-                        for (int num2 = 0; num2 < this.mlstConditionProgram.Count; num2++)
+                        for (int programIndex = 0; programIndex < this.mlstConditionProgram.Count; programIndex++)
                         {
-                            if (this.mlstConditionProgram[num2].Name == str2)
+                            if (this.mlstConditionProgram[programIndex].Name == savedValue)
                             {
-                                this.mlstConditionProgram[num2].IsDefault = true;
-                                this.cboCondiProgram.SelectedIndex = num2;
+                                this.mlstConditionProgram[programIndex].IsDefault = true;
+                                this.cboCondiProgram.SelectedIndex = programIndex;
                             }
                         }
                     }
@@ -1027,21 +1027,21 @@ namespace Priratec.Windows.Forms
                 }
                 else
                 {
-                    string text2 = Convert.ToString(this.mDataHelper.GetPropertyData(string.Format(FieldKeyFormat, this._mFormCode, "_SIZE")));
-                    if (!string.IsNullOrEmpty(text2))
+                    string sizeText = Convert.ToString(this.mDataHelper.GetPropertyData(string.Format(FieldKeyFormat, this._mFormCode, "_SIZE")));
+                    if (!string.IsNullOrEmpty(sizeText))
                     {
-                        string[] sizeParts = text2.Split(new char[] {';'});
+                        string[] sizeParts = sizeText.Split(new char[] {';'});
                         if (sizeParts.Length >= 2)
                         {
-                            int num = Convert.ToInt32(sizeParts[0]);
-                            int num3 = Convert.ToInt32(sizeParts[1]);
-                            if (this.Width != num)
+                            int savedWidth = Convert.ToInt32(sizeParts[0]);
+                            int savedHeight = Convert.ToInt32(sizeParts[1]);
+                            if (this.Width != savedWidth)
                             {
-                                this.Width = num;
+                                this.Width = savedWidth;
                             }
-                            if (this.Height != num3)
+                            if (this.Height != savedHeight)
                             {
-                                this.Height = num3;
+                                this.Height = savedHeight;
                             }
                             if (sizeParts.Length > 2)
                             {
@@ -1225,21 +1225,21 @@ namespace Priratec.Windows.Forms
                     this.mEditDataSet.Dispose();
                 }
                 string tableName = CLocalDataManager.GetTableName(this._mFromClause);
-                string[] strArray = this._mSelectColumns.Split(new char[] {'\n'});
+                string[] selectColumns = this._mSelectColumns.Split(new char[] {'\n'});
                 StringBuilder builder = new StringBuilder();
-                foreach (string str2 in strArray)
+                foreach (string selectColumn in selectColumns)
                 {
                     if (builder.Length > 0)
                     {
                         builder.Append(",");
                     }
-                    if (str2.ToUpper().IndexOf("AS ") == -1)
+                    if (selectColumn.ToUpper().IndexOf("AS ") == -1)
                     {
-                        builder.Append(tableName + "." + str2.Trim());
+                        builder.Append(tableName + "." + selectColumn.Trim());
                     }
                     else
                     {
-                        builder.Append(str2.Trim());
+                        builder.Append(selectColumn.Trim());
                     }
                 }
                 string keyColumn = this._mColumnName;
@@ -1567,12 +1567,12 @@ namespace Priratec.Windows.Forms
             if (((this.tabBody.TabCount > 0) && (this.mEditDataSet != null)) && (this.mEditDataSet.Tables[tableName] != null))
             {
                 QueryGrid grid = (QueryGrid) this.tabBody.SelectedTab.Controls[0];
-                string[] strArray = grid.DisplayFields.Split(new char[] {'\n'});
+                string[] displayFields = grid.DisplayFields.Split(new char[] {'\n'});
                 DataView view = grid.cvh();
                 bool found = false;
-                if ((strArray.Length > 0) && (view != null))
+                if ((displayFields.Length > 0) && (view != null))
                 {
-                    string field = strArray[this._indexOfControl].Trim();
+                    string field = displayFields[this._indexOfControl].Trim();
                     if (this.mEditDataSet.Tables[tableName].Columns[field].DataType.Equals(Type.GetType("System.DateTime")))
                     {
                         for (int i = 0; i < view.Count; i++)
@@ -1613,15 +1613,15 @@ namespace Priratec.Windows.Forms
         {
             if (this.tabBody.TabCount > 0)
             {
-                string[] strArray = ((QueryGrid) this.tabBody.SelectedTab.Controls[0]).DisplayFields.Split(new char[] {'\n'});
-                if (strArray.Length > 0)
+                string[] displayFields = ((QueryGrid) this.tabBody.SelectedTab.Controls[0]).DisplayFields.Split(new char[] {'\n'});
+                if (displayFields.Length > 0)
                 {
                     this._indexOfControl = 0;
-                    string key = this._mResourceId + "." + strArray[this._indexOfControl].Trim();
+                    string key = this._mResourceId + "." + displayFields[this._indexOfControl].Trim();
                     string caption = ResourceHelper.ResourceManager[key, false];
                     if (((caption == null) || (caption.Trim().Length == 0)) || caption.Equals(key))
                     {
-                        caption = strArray[this._indexOfControl].Trim();
+                        caption = displayFields[this._indexOfControl].Trim();
                     }
                     this.tabBody.SelectedTab.Text = caption;
                     this.txtKeyword.Focus();
