@@ -852,12 +852,12 @@ namespace Priratec.Windows.Forms
                 }
                 #endregion
                 #region 逻辑符
-                string str1 = CResourceManager.GetValue("CHBFILTERFORM.OPERATIONTEXT1");
-                string str2 = CResourceManager.GetValue("CHBFILTERFORM.OPERATIONTEXT2");
-                AddRow(ComboBoxTable4, str1, "AND");
-                AddRow(ComboBoxTable4, str2, "OR");
-                AddRow(ComboBoxTable5, str1, "AND");
-                AddRow(ComboBoxTable5, str2, "OR");
+                string andText = CResourceManager.GetValue("CHBFILTERFORM.OPERATIONTEXT1");
+                string orText = CResourceManager.GetValue("CHBFILTERFORM.OPERATIONTEXT2");
+                AddRow(ComboBoxTable4, andText, "AND");
+                AddRow(ComboBoxTable4, orText, "OR");
+                AddRow(ComboBoxTable5, andText, "AND");
+                AddRow(ComboBoxTable5, orText, "OR");
                 #endregion
                 cboColumn1.DataSource = ComboBoxTable1;
                 cboColumn1.DisplayMember = "Text";
