@@ -142,9 +142,9 @@ namespace Priratec.Windows.Forms
 
         public void ShowCalendarWindow()
         {
-            int num = base.Width - 10;
-            int num2 = base.Height / 2;
-            int lParam = num + (num2 * 0x10000);
+            int clickX = base.Width - 10;
+            int clickY = base.Height / 2;
+            int lParam = clickX + (clickY * 0x10000);
             User32.SendMessage(base.Handle, 0x201, 1, lParam);
             User32.SendMessage(base.Handle, 0x202, 1, lParam);
         }
@@ -309,19 +309,19 @@ namespace Priratec.Windows.Forms
                 for (int i = 0; i < this.DataBindings.Count; i++)
                 {
                     string bindingMember = this.DataBindings[i].BindingMemberInfo.BindingMember;
-                    string[] strArray = bindingMember.Split(new char[] { '.' });
-                    if (strArray.Length == 2)
+                    string[] memberParts = bindingMember.Split(new char[] { '.' });
+                    if (memberParts.Length == 2)
                     {
                         DataRowView current = this.DataBindings[i].BindingManagerBase.Current as DataRowView;
                         if (current != null)
                         {
                             if (bNull)
                             {
-                                current[strArray[1]] = DBNull.Value;
+                                current[memberParts[1]] = DBNull.Value;
                             }
                             else
                             {
-                                current[strArray[1]] = this.Value;
+                                current[memberParts[1]] = this.Value;
                             }
                         }
                     }
