@@ -790,7 +790,7 @@ namespace Priratec.Windows.Forms
 
         private bool LoadLocalData(LocalDataItem localDataItem, bool checkTime, bool useCacheDataSet)
         {
-            bool flag = _CurLocalType == CollationHelper.UICollation;
+            bool collationUnchanged = _CurLocalType == CollationHelper.UICollation;
             DataSet dataSet = GetDataCache(localDataItem.DataSetName, false);
             if (dataSet != null && localDataItem.IsSQLite && _BeginLoadAllData)
             {
@@ -804,7 +804,7 @@ namespace Priratec.Windows.Forms
                 && dataSet.ExtendedProperties["USERID"] != null && !dataSet.ExtendedProperties["USERID"].ToString().Equals(GetUserID());
             bool compdiff = dataSet != null && dataSet.ExtendedProperties.ContainsKey("COMPNO")
                 && dataSet.ExtendedProperties["COMPNO"] != null && !dataSet.ExtendedProperties["COMPNO"].ToString().Equals(CompHelper.Information.CompanyInfo.COMPNO);
-            if (_BeginLoadAllData || (!flag)           // 判断语言环境是否已经变更                
+            if (_BeginLoadAllData || (!collationUnchanged)           // 判断语言环境是否已经变更                
                 || diff                         // 判断当前缓存是否与当前登入人员是否相等    DataSet.ExtendedProperties.USERID
                 || compdiff
                 || dataSet == null || dataSet.Tables.Count == 0
@@ -1978,13 +1978,13 @@ namespace Priratec.Windows.Forms
         {
             try
             {
-                bool flag = localDataMgr._CurLocalType == CollationHelper.UICollation;
+                bool collationUnchanged = localDataMgr._CurLocalType == CollationHelper.UICollation;
                 DataSet dataSet = localDataMgr.GetDataCache(localItem.DataSetName, false);
                 bool diff = dataSet != null && dataSet.ExtendedProperties.ContainsKey("USERID")
                     && dataSet.ExtendedProperties["USERID"] != null && !dataSet.ExtendedProperties["USERID"].ToString().Equals(GetUserID());
                 bool compdiff = dataSet != null && dataSet.ExtendedProperties.ContainsKey("COMPNO")
                     && dataSet.ExtendedProperties["COMPNO"] != null && !dataSet.ExtendedProperties["COMPNO"].ToString().Equals(CompHelper.Information.CompanyInfo.COMPNO);
-                if (!flag || diff || compdiff || dataSet == null || dataSet.Tables.Count == 0)
+                if (!collationUnchanged || diff || compdiff || dataSet == null || dataSet.Tables.Count == 0)
                 {
                     string localDataPath = GetFilePath() + GetLocalDataMemory(localItem);
                     DataSet ds = new DataSet();
