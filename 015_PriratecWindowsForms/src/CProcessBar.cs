@@ -66,17 +66,17 @@ namespace Priratec.Windows.Forms {
                 //移动
                 if (currentValue > minimum && currentValue <= maximum) {
                     try {
-                        int num = 0;
+                        int rectangleCount = 0;
                         float fval = 0;
                         float fs = 0;
                         //计算size=单位矩形宽度，5=单格数量
                         if ((this.Width + vInterval - vInterval) % (SingleRectangleWidth + vInterval) == 0) {
-                            num = (Width + vInterval) / (SingleRectangleWidth + vInterval);
+                            rectangleCount = (Width + vInterval) / (SingleRectangleWidth + vInterval);
                         }
                         else {
-                            num = (Width + vInterval) / (SingleRectangleWidth + vInterval) + 1;
+                            rectangleCount = (Width + vInterval) / (SingleRectangleWidth + vInterval) + 1;
                         }
-                        fval = (maximum - minimum + 1) / (float)num;                        
+                        fval = (maximum - minimum + 1) / (float)rectangleCount;                        
 
                         fs = fval / 5;
                         float i = minimum;
