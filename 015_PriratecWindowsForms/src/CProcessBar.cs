@@ -78,7 +78,7 @@ namespace Priratec.Windows.Forms {
                         }
                         fval = (maximum - minimum + 1) / (float)rectangleCount;                        
 
-                        fs = fval / 5;
+                        fs = fval / DividedNumber;
                         float i = minimum;
                         int j = 1;
                         while (i <= currentValue) {
@@ -87,13 +87,13 @@ namespace Priratec.Windows.Forms {
                             g.FillRectangle(bluebrush, x, 1, SingleRectangleWidth, this.Height - 4);
 
                             j++;
-                            if (j > 5) {
+                            if (j > DividedNumber) {
                                 j = 1;
                                 x += (SingleRectangleWidth + vInterval);
                             }
                             i += fs;
                         }
-                        if (j <= 5) {
+                        if (j <= DividedNumber) {
                             x += (vInterval + SingleRectangleWidth);
                         }
                         //还原剩余
