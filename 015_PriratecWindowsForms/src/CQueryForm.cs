@@ -3209,12 +3209,12 @@ namespace Priratec.Windows.Forms
             ToolStripMenuItem cms = sender as ToolStripMenuItem;
             if (cms.Checked)
                 return;
-            ToolStripMenuItem item2;
+            ToolStripMenuItem menuItem;
             foreach (ToolStripItem item in cmsGrid.Items)
             {
-                item2 = item as ToolStripMenuItem;
-                if (item2 != null)
-                    item2.Checked = false;
+                menuItem = item as ToolStripMenuItem;
+                if (menuItem != null)
+                    menuItem.Checked = false;
             }
             cms.Checked = true;
 
