@@ -3826,8 +3826,7 @@ namespace Priratec.Windows.Forms
         /// <returns></returns>
         private bool CheckCondition()
         {
-            bool result = true;
-            return result;
+            return true;
         }
 
         /// <summary>
