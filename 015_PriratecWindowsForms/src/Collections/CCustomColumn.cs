@@ -162,22 +162,22 @@ namespace Priratec.Windows.Forms.Collections
             fixed (char* src = s)
             {
                 char* chPtr = src;
-                int num = 0x15051505;
-                int num2 = num;
+                int hash1 = 0x15051505;
+                int hash2 = hash1;
                 int* numPtr = (int*)chPtr;
-                int num3 = s.Length;
-                while (num3 > 0)
+                int remaining = s.Length;
+                while (remaining > 0)
                 {
-                    num = (((num << 5) + num) + (num >> 0x1b)) ^ numPtr[0];
-                    if (num3 <= 2)
+                    hash1 = (((hash1 << 5) + hash1) + (hash1 >> 0x1b)) ^ numPtr[0];
+                    if (remaining <= 2)
                     {
                         break;
                     }
-                    num2 = (((num2 << 5) + num2) + (num2 >> 0x1b)) ^ numPtr[1];
+                    hash2 = (((hash2 << 5) + hash2) + (hash2 >> 0x1b)) ^ numPtr[1];
                     numPtr += 2;
-                    num3 -= 4;
+                    remaining -= 4;
                 }
-                return (num + (num2 * 0x5d588b65));
+                return (hash1 + (hash2 * 0x5d588b65));
             }  
         }
         #endregion
