@@ -791,27 +791,27 @@ namespace Priratec.Windows.Forms
 		{
 			add
 			{
-				System.EventHandler handler2 = this.handler;
-				System.EventHandler handler3;
+				System.EventHandler current = this.handler;
+				System.EventHandler previous;
 				do
 				{
-					handler3 = handler2;
-					System.EventHandler value2 = (System.EventHandler)System.Delegate.Combine(handler3, value);
-					handler2 = System.Threading.Interlocked.CompareExchange<System.EventHandler>(ref this.handler, value2, handler3);
+					previous = current;
+					System.EventHandler updated = (System.EventHandler)System.Delegate.Combine(previous, value);
+					current = System.Threading.Interlocked.CompareExchange<System.EventHandler>(ref this.handler, updated, previous);
 				}
-				while ((handler2 != handler3));
+				while ((current != previous));
 			}
 			remove
 			{
-				System.EventHandler handler2 = this.handler;
-				System.EventHandler handler3;
+				System.EventHandler current = this.handler;
+				System.EventHandler previous;
 				do
 				{
-					handler3 = handler2;
-					System.EventHandler value2 = (System.EventHandler)System.Delegate.Remove(handler3, value);
-					handler2 = System.Threading.Interlocked.CompareExchange<System.EventHandler>(ref this.handler, value2, handler3);
+					previous = current;
+					System.EventHandler updated = (System.EventHandler)System.Delegate.Remove(previous, value);
+					current = System.Threading.Interlocked.CompareExchange<System.EventHandler>(ref this.handler, updated, previous);
 				}
-				while ((handler2 != handler3));
+				while ((current != previous));
 			}
 		}
 		private void TextBox4Button_HideButton(object sender, EventArgs e)
