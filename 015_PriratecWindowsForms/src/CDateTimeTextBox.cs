@@ -155,7 +155,7 @@ namespace Priratec.Windows.Forms
         private bool IsInButtonRect(Message m)
         {
             Point point = new Point((short)((int)m.LParam), ((int)m.LParam) >> 0x10);
-            Rectangle rectangle = new Rectangle(base.Width - 20, 0, 20, base.Height);
+            Rectangle rectangle = new Rectangle(base.Width - ButtonWidth, 0, ButtonWidth, base.Height);
             return rectangle.Contains(point);
         }
         private void PaintBackground(nint c)
@@ -215,12 +215,12 @@ namespace Priratec.Windows.Forms
                     {
                         if (!base.ShowUpDown)
                         {
-                            Rectangle bounds = new Rectangle(base.Width - 20, 0, 20, base.Height);
+                            Rectangle bounds = new Rectangle(base.Width - ButtonWidth, 0, ButtonWidth, base.Height);
                             ControlPaint.DrawComboButton(graphics, bounds, ButtonState.Flat);
                         }
                         if ((this._value == DBNull.Value) && !base.Focused)
                         {
-                            Rectangle rect = new Rectangle(0, 0, base.Width - 20, base.Height);
+                            Rectangle rect = new Rectangle(0, 0, base.Width - ButtonWidth, base.Height);
                             graphics.FillRectangle(Brushes.White, rect);
                         }
                     }
@@ -245,7 +245,7 @@ namespace Priratec.Windows.Forms
                     {
                         if (!base.ShowUpDown)
                         {
-                            Rectangle rect = new Rectangle(base.Width - 20 + 1, 1, 0x12, base.Height - 2);
+                            Rectangle rect = new Rectangle(base.Width - ButtonWidth + 1, 1, 0x12, base.Height - 2);
                             if (base.Enabled)
                             {
                                 ControlPaint.DrawBorder(graphics, rect, Color.White, ButtonBorderStyle.Solid);
