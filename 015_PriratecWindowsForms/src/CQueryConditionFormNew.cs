@@ -79,7 +79,7 @@ namespace Priratec.Windows.Forms
         protected override bool ProcessKeyPreview(ref Message m)
         {
             Keys key = (Keys)((int)m.WParam & (int)Keys.KeyCode);
-            if (m.Msg == 0x100)
+            if (m.Msg == CWndMsg.WM_KEYDOWN)
             {
                 switch (key)
                 {

@@ -652,7 +652,7 @@ namespace Priratec.Windows.Forms
         {
             //獲取非系統鍵參數
             Keys keyCode = (Keys)(int)m.WParam & Keys.KeyCode;
-            if (m.Msg == 0x100)
+            if (m.Msg == CWndMsg.WM_KEYDOWN)
             {
                 switch (keyCode)
                 {

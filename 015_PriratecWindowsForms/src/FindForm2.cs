@@ -876,7 +876,7 @@ namespace Priratec.Windows.Forms
         protected override bool ProcessKeyPreview(ref Message m)
         {
             Keys keyData = (Keys) (((int) m.WParam) & 0xffff);
-            if (m.Msg == 0x100)
+            if (m.Msg == CWndMsg.WM_KEYDOWN)
             {
                 switch (keyData)
                 {

@@ -98,7 +98,7 @@ namespace Priratec.Windows.Forms
             // check for key messages
             Keys msg = (Keys)((int)(long)m.WParam & 0xFFFF);
 
-            if (m.Msg == 0x100)
+            if (m.Msg == CWndMsg.WM_KEYDOWN)
             {
                 Keys key = (Keys)msg;
                 switch (key)
