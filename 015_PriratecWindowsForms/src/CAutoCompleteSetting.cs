@@ -49,7 +49,7 @@ namespace Priratec.Windows.Forms
             // get the pressed keys or system value
             System.Windows.Forms.Keys pressedKey = (System.Windows.Forms.Keys)((int)m.WParam & 0xFFFF);
 
-            if (m.Msg == (int)CWndMsg.WM_KEYDOWN)
+            if (m.Msg == CWndMsg.WM_KEYDOWN)
             {
                 switch (pressedKey)      
                 {
