@@ -96,11 +96,11 @@ namespace Priratec.Windows.Forms
         protected override bool ProcessKeyPreview(ref Message m)
         {
             // check for key messages
-            Keys msg = (Keys)((int)(long)m.WParam & 0xFFFF);
+            Keys keyCode = (Keys)((int)(long)m.WParam & 0xFFFF);
 
             if (m.Msg == CWndMsg.WM_KEYDOWN)
             {
-                Keys key = (Keys)msg;
+                Keys key = keyCode;
                 switch (key)
                 {
                     case Keys.Escape:
