@@ -117,17 +117,17 @@ namespace Priratec.Windows.Forms
             }
 
             StringBuilder builder3;
-            int i;
+            int custIndex;
             StringBuilder builder4;
             string s, s3, s4;
             StringBuilder builder5;
-            int k;
+            int deptIndex;
             StringBuilder builder6, builder7;
-            int num5;
+            int salmIndex;
             StringBuilder builder8;
             string s5;
             StringBuilder builder9;
-            int num6;
+            int whIndex;
             StringBuilder builder11;
             string s6, s7, s8, s9;
 
@@ -137,9 +137,9 @@ namespace Priratec.Windows.Forms
                 case SpcPswdHelper.SpcTempType.CUST:
                     builder3 = new StringBuilder();
                     docnoList = alias.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-                    for (i = 0; i < docnoList.Length; i++)
+                    for (custIndex = 0; custIndex < docnoList.Length; custIndex++)
                     {
-                        alias = docnoList[i];
+                        alias = docnoList[custIndex];
                         builder4 = new StringBuilder();
                         builder1 = new StringBuilder();
                         builder2 = new StringBuilder();
@@ -383,7 +383,7 @@ namespace Priratec.Windows.Forms
                             }
 
                         }
-                        if (i > 0)
+                        if (custIndex > 0)
                         {
                             builder3.AppendLine(string.Format(" OR ( 1=1 {0}) ", builder4));
                         }
@@ -577,9 +577,9 @@ namespace Priratec.Windows.Forms
                 case SpcPswdHelper.SpcTempType.DEPT:
                     builder5 = new StringBuilder();
                     docnoList = alias.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-                    for (k = 0; k < docnoList.Length; k++)
+                    for (deptIndex = 0; deptIndex < docnoList.Length; deptIndex++)
                     {
-                        alias = docnoList[k];
+                        alias = docnoList[deptIndex];
                         builder8 = new StringBuilder();
 
                         tableName = "SPC_DEPT_DEP";
@@ -616,7 +616,7 @@ namespace Priratec.Windows.Forms
                             }
 
                         }
-                        if (k > 0)
+                        if (deptIndex > 0)
                         {
                             builder5.AppendLine(string.Format(" OR ( 1=1 {0}) ", builder8));
                         }
@@ -634,9 +634,9 @@ namespace Priratec.Windows.Forms
                 case SpcPswdHelper.SpcTempType.MY_WH:
                     builder9 = new StringBuilder();
                     docnoList = alias.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-                    for (num6 = 0; num6 < docnoList.Length; num6++)
+                    for (whIndex = 0; whIndex < docnoList.Length; whIndex++)
                     {
-                        alias = docnoList[num6];
+                        alias = docnoList[whIndex];
                         builder11 = new StringBuilder();
                         builder1 = new StringBuilder();
                         builder2 = new StringBuilder();
@@ -808,7 +808,7 @@ namespace Priratec.Windows.Forms
                             }
                         }
 
-                        if (num6 > 0)
+                        if (whIndex > 0)
                         {
                             builder9.AppendLine(string.Format(" OR ( 1=1 {0}) ", builder11));
                         }
@@ -828,9 +828,9 @@ namespace Priratec.Windows.Forms
                 case SpcPswdHelper.SpcTempType.SALM:
                     builder6 = new StringBuilder();
                     docnoList = alias.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-                    for (num5 = 0; num5 < docnoList.Length; num5++)
+                    for (salmIndex = 0; salmIndex < docnoList.Length; salmIndex++)
                     {
-                        alias = docnoList[num5];
+                        alias = docnoList[salmIndex];
                         builder7 = new StringBuilder();
                         builder1 = new StringBuilder();
                         builder2 = new StringBuilder();
@@ -970,7 +970,7 @@ namespace Priratec.Windows.Forms
                                     , tableName, s_user_id, alias));
                             }
                         }
-                        if (num5 > 0)
+                        if (salmIndex > 0)
                         {
                             builder6.AppendLine(string.Format(" OR ( 1=1 {0}) ", builder7));
                         }
