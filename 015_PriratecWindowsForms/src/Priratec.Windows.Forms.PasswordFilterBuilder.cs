@@ -103,8 +103,8 @@ namespace Priratec.Windows.Forms
             bool bo_IsTrue = false;
             string tableName = "";
             string s_Sql = "";
-            StringBuilder builder1 = new StringBuilder();
-            StringBuilder builder2 = new StringBuilder();
+            StringBuilder depFilter = new StringBuilder();
+            StringBuilder deproFilter = new StringBuilder();
             string[] docnoList;
 
             if (paramTable.ContainsKey("USR"))
@@ -141,8 +141,8 @@ namespace Priratec.Windows.Forms
                     {
                         alias = docnoList[custIndex];
                         builder4 = new StringBuilder();
-                        builder1 = new StringBuilder();
-                        builder2 = new StringBuilder();
+                        depFilter = new StringBuilder();
+                        deproFilter = new StringBuilder();
                         // 特殊權限  部門
                         tableName = "SPC_CUST_DEP";
                         bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
@@ -154,12 +154,12 @@ namespace Priratec.Windows.Forms
                                 s3 = GetSqlStrFirst(tableName, "DEP", s_user_id);
                                 if (isUseIN)
                                 {
-                                    builder1.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} ) "
+                                    depFilter.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} ) "
                                         , tableName, s_user_id, alias, s3));
                                 }
                                 else
                                 {
-                                    builder1.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) "
+                                    depFilter.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) "
                                         , tableName, s_user_id, alias, s3));
                                 }
                             }
@@ -167,12 +167,12 @@ namespace Priratec.Windows.Forms
                             {
                                 if (isUseIN)
                                 {
-                                    builder1.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM {0} {0} WHERE  {0}.USR='{1}') ",
+                                    depFilter.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM {0} {0} WHERE  {0}.USR='{1}') ",
                                        tableName, s_user_id, alias));
                                 }
                                 else
                                 {
-                                    builder1.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                    depFilter.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
                                         tableName, s_user_id, alias));
                                 }
                             }
@@ -190,12 +190,12 @@ namespace Priratec.Windows.Forms
                                 s3 = GetSqlStrFirst(tableName, "DEPRO_NO", s_user_id);
                                 if (isUseIN)
                                 {
-                                    builder2.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP) "
+                                    deproFilter.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP) "
                                         , tableName, s_user_id, alias, s3));
                                 }
                                 else
                                 {
-                                    builder2.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP " +
+                                    deproFilter.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP " +
                                         " WHERE   ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'')  ) "
                                         , tableName, s_user_id, alias, s3));
 
@@ -205,26 +205,26 @@ namespace Priratec.Windows.Forms
                             {
                                 if (isUseIN)
                                 {
-                                    builder2.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
+                                    deproFilter.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
                                             " WHERE  {0}.USR='{1}' AND   ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'') ) "
                                             , tableName, s_user_id, alias));
                                 }
                                 else
                                 {
-                                    builder2.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
+                                    deproFilter.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
                                         " WHERE  {0}.USR='{1}' AND   ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'') ) "
                                         , tableName, s_user_id, alias));
                                 }
                             }
                         }
 
-                        if (!string.IsNullOrEmpty(builder1.ToString()) && !string.IsNullOrEmpty(builder2.ToString()))
+                        if (!string.IsNullOrEmpty(depFilter.ToString()) && !string.IsNullOrEmpty(deproFilter.ToString()))
                         {
-                            builder4.AppendLine(string.Format(" AND ({0} OR {1}) ", builder1, builder2));
+                            builder4.AppendLine(string.Format(" AND ({0} OR {1}) ", depFilter, deproFilter));
                         }
-                        else if (!string.IsNullOrEmpty(builder1.ToString()) || !string.IsNullOrEmpty(builder2.ToString()))
+                        else if (!string.IsNullOrEmpty(depFilter.ToString()) || !string.IsNullOrEmpty(deproFilter.ToString()))
                         {
-                            builder4.AppendLine(string.Format(" AND {0} {1} ", builder1, builder2));
+                            builder4.AppendLine(string.Format(" AND {0} {1} ", depFilter, deproFilter));
                         }
 
                         //SAL  
@@ -638,8 +638,8 @@ namespace Priratec.Windows.Forms
                     {
                         alias = docnoList[whIndex];
                         builder11 = new StringBuilder();
-                        builder1 = new StringBuilder();
-                        builder2 = new StringBuilder();
+                        depFilter = new StringBuilder();
+                        deproFilter = new StringBuilder();
 
                         // 特殊權限  部門
                         tableName = "SPC_MY_WH_DEP";
@@ -652,12 +652,12 @@ namespace Priratec.Windows.Forms
                                 s3 = GetSqlStrFirst(tableName, "DEP", s_user_id);
                                 if (isUseIN)
                                 {
-                                    builder1.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
+                                    depFilter.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
                                         tableName, s_user_id, alias, s3));
                                 }
                                 else
                                 {
-                                    builder1.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                    depFilter.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
                                         tableName, s_user_id, alias, s3));
                                 }
                             }
@@ -665,12 +665,12 @@ namespace Priratec.Windows.Forms
                             {
                                 if (isUseIN)
                                 {
-                                    builder1.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM {0} {0} WHERE  {0}.USR='{1}') ",
+                                    depFilter.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM {0} {0} WHERE  {0}.USR='{1}') ",
                                      tableName, s_user_id, alias));
                                 }
                                 else
                                 {
-                                    builder1.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                    depFilter.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
                                         tableName, s_user_id, alias));
                                 }
                             }
@@ -688,12 +688,12 @@ namespace Priratec.Windows.Forms
                                 s3 = GetSqlStrFirst(tableName, "DEPRO_NO", s_user_id);
                                 if (isUseIN)
                                 {
-                                    builder2.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP) "
+                                    deproFilter.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP) "
                                         , tableName, s_user_id, alias, s3));
                                 }
                                 else
                                 {
-                                    builder2.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP " +
+                                    deproFilter.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP " +
                                         " WHERE   ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'') ) "
                                         , tableName, s_user_id, alias, s3));
 
@@ -703,26 +703,26 @@ namespace Priratec.Windows.Forms
                             {
                                 if (isUseIN)
                                 {
-                                    builder2.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
+                                    deproFilter.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
                                             " WHERE  {0}.USR='{1}') "
                                             , tableName, s_user_id, alias));
                                 }
                                 else
                                 {
-                                    builder2.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
+                                    deproFilter.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
                                         " WHERE  {0}.USR='{1}' AND   ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'')  ) "
                                         , tableName, s_user_id, alias));
                                 }
                             }
                         }
 
-                        if (!string.IsNullOrEmpty(builder1.ToString()) && !string.IsNullOrEmpty(builder2.ToString()))
+                        if (!string.IsNullOrEmpty(depFilter.ToString()) && !string.IsNullOrEmpty(deproFilter.ToString()))
                         {
-                            builder11.AppendLine(string.Format(" AND ({0} OR {1}) ", builder1, builder2));
+                            builder11.AppendLine(string.Format(" AND ({0} OR {1}) ", depFilter, deproFilter));
                         }
-                        else if (!string.IsNullOrEmpty(builder1.ToString()) || !string.IsNullOrEmpty(builder2.ToString()))
+                        else if (!string.IsNullOrEmpty(depFilter.ToString()) || !string.IsNullOrEmpty(deproFilter.ToString()))
                         {
-                            builder11.AppendLine(string.Format(" AND {0} {1} ", builder1, builder2));
+                            builder11.AppendLine(string.Format(" AND {0} {1} ", depFilter, deproFilter));
                         }
 
                         // 特殊權限  倉庫
@@ -832,8 +832,8 @@ namespace Priratec.Windows.Forms
                     {
                         alias = docnoList[salmIndex];
                         builder7 = new StringBuilder();
-                        builder1 = new StringBuilder();
-                        builder2 = new StringBuilder();
+                        depFilter = new StringBuilder();
+                        deproFilter = new StringBuilder();
 
                         // 特殊權限  部門
                         tableName = "SPC_SALM_DEP";
@@ -846,12 +846,12 @@ namespace Priratec.Windows.Forms
                                 s3 = GetSqlStrFirst(tableName, "DEP", s_user_id);
                                 if (isUseIN)
                                 {
-                                    builder1.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM  (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
+                                    depFilter.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM  (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
                                         tableName, s_user_id, alias, s3));
                                 }
                                 else
                                 {
-                                    builder1.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM  (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                    depFilter.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM  (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
                                         tableName, s_user_id, alias, s3));
                                 }
                             }
@@ -859,12 +859,12 @@ namespace Priratec.Windows.Forms
                             {
                                 if (isUseIN)
                                 {
-                                    builder1.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM {0} {0} WHERE  {0}.USR='{1}') ",
+                                    depFilter.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM {0} {0} WHERE  {0}.USR='{1}') ",
                                        tableName, s_user_id, alias));
                                 }
                                 else
                                 {
-                                    builder1.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                    depFilter.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
                                         tableName, s_user_id, alias));
                                 }
                             }
@@ -882,12 +882,12 @@ namespace Priratec.Windows.Forms
                                 s3 = GetSqlStrFirst(tableName, "DEPRO_NO", s_user_id);
                                 if (isUseIN)
                                 {
-                                    builder2.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP ) "
+                                    deproFilter.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP ) "
                                         , tableName, s_user_id, alias, s3));
                                 }
                                 else
                                 {
-                                    builder2.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP " +
+                                    deproFilter.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP " +
                                         " WHERE   ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'')  ) "
                                         , tableName, s_user_id, alias, s3));
 
@@ -897,26 +897,26 @@ namespace Priratec.Windows.Forms
                             {
                                 if (isUseIN)
                                 {
-                                    builder2.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
+                                    deproFilter.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
                                             " WHERE  {0}.USR='{1}') "
                                             , tableName, s_user_id, alias));
                                 }
                                 else
                                 {
-                                    builder2.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
+                                    deproFilter.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
                                         " WHERE  {0}.USR='{1}' AND   ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'') ) "
                                         , tableName, s_user_id, alias));
                                 }
                             }
                         }
 
-                        if (!string.IsNullOrEmpty(builder1.ToString()) && !string.IsNullOrEmpty(builder2.ToString()))
+                        if (!string.IsNullOrEmpty(depFilter.ToString()) && !string.IsNullOrEmpty(deproFilter.ToString()))
                         {
-                            builder7.AppendLine(string.Format(" AND ({0} OR {1}) ", builder1, builder2));
+                            builder7.AppendLine(string.Format(" AND ({0} OR {1}) ", depFilter, deproFilter));
                         }
-                        else if (!string.IsNullOrEmpty(builder1.ToString()) || !string.IsNullOrEmpty(builder2.ToString()))
+                        else if (!string.IsNullOrEmpty(depFilter.ToString()) || !string.IsNullOrEmpty(deproFilter.ToString()))
                         {
-                            builder7.AppendLine(string.Format(" AND {0} {1} ", builder1, builder2));
+                            builder7.AppendLine(string.Format(" AND {0} {1} ", depFilter, deproFilter));
                         }
 
                         tableName = "SPC_SALM_SAL";
@@ -997,12 +997,12 @@ namespace Priratec.Windows.Forms
                             s3 = GetSqlStrFirst(tableName, "DEP", s_user_id);
                             if (isUseIN)
                             {
-                                builder1.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
+                                depFilter.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
                                     tableName, s_user_id, alias, s3));
                             }
                             else
                             {
-                                builder1.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                depFilter.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
                                     tableName, s_user_id, alias, s3));
                             }
                         }
@@ -1010,12 +1010,12 @@ namespace Priratec.Windows.Forms
                         {
                             if (isUseIN)
                             {
-                                builder1.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                depFilter.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
                                      tableName, s_user_id, alias));
                             }
                             else
                             {
-                                builder1.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                depFilter.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
                                     tableName, s_user_id, alias));
                             }
                         }
@@ -1033,12 +1033,12 @@ namespace Priratec.Windows.Forms
                             s3 = GetSqlStrFirst(tableName, "DEPRO_NO", s_user_id);
                             if (isUseIN)
                             {
-                                builder2.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP) "
+                                deproFilter.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP) "
                                     , tableName, s_user_id, alias, s3));
                             }
                             else
                             {
-                                builder2.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP " +
+                                deproFilter.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP " +
                                     " WHERE   ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'')  ) "
                                     , tableName, s_user_id, alias, s3));
 
@@ -1048,26 +1048,26 @@ namespace Priratec.Windows.Forms
                         {
                             if (isUseIN)
                             {
-                                builder2.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
+                                deproFilter.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
                                         " WHERE  {0}.USR='{1}' ) "
                                         , tableName, s_user_id, alias));
                             }
                             else
                             {
-                                builder2.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
+                                deproFilter.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
                                         " WHERE  {0}.USR='{1}' AND   ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'') ) "
                                         , tableName, s_user_id, alias));
                             }
                         }
                     }
 
-                    if (!string.IsNullOrEmpty(builder1.ToString()) && !string.IsNullOrEmpty(builder2.ToString()))
+                    if (!string.IsNullOrEmpty(depFilter.ToString()) && !string.IsNullOrEmpty(deproFilter.ToString()))
                     {
-                        builder.AppendLine(string.Format(" AND ({0} OR {1}) ", builder1, builder2));
+                        builder.AppendLine(string.Format(" AND ({0} OR {1}) ", depFilter, deproFilter));
                     }
-                    else if (!string.IsNullOrEmpty(builder1.ToString()) || !string.IsNullOrEmpty(builder2.ToString()))
+                    else if (!string.IsNullOrEmpty(depFilter.ToString()) || !string.IsNullOrEmpty(deproFilter.ToString()))
                     {
-                        builder.AppendLine(string.Format(" AND {0} {1} ", builder1, builder2));
+                        builder.AppendLine(string.Format(" AND {0} {1} ", depFilter, deproFilter));
                     }
 
                     // 特殊權限  員工
@@ -1250,12 +1250,12 @@ namespace Priratec.Windows.Forms
                             s3 = GetSqlStrFirst(tableName, "DEP", s_user_id);
                             if (isUseIN)
                             {
-                                builder1.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
+                                depFilter.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
                                     tableName, s_user_id, alias, s3));
                             }
                             else
                             {
-                                builder1.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                depFilter.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
                                     tableName, s_user_id, alias, s3));
                             }
                         }
@@ -1263,12 +1263,12 @@ namespace Priratec.Windows.Forms
                         {
                             if (isUseIN)
                             {
-                                builder1.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM {0} {0} WHERE  {0}.USR='{1}') ",
+                                depFilter.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM {0} {0} WHERE  {0}.USR='{1}') ",
                                         tableName, s_user_id, alias));
                             }
                             else
                             {
-                                builder1.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                depFilter.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
                                     tableName, s_user_id, alias));
                             }
                         }
@@ -1286,12 +1286,12 @@ namespace Priratec.Windows.Forms
                             s3 = GetSqlStrFirst(tableName, "DEPRO_NO", s_user_id);
                             if (isUseIN)
                             {
-                                builder2.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP ) "
+                                deproFilter.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP ) "
                                     , tableName, s_user_id, alias, s3));
                             }
                             else
                             {
-                                builder2.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP " +
+                                deproFilter.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP " +
                                     " WHERE    ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'')  ) "
                                     , tableName, s_user_id, alias, s3));
                             }
@@ -1300,26 +1300,26 @@ namespace Priratec.Windows.Forms
                         {
                             if (isUseIN)
                             {
-                                builder2.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
+                                deproFilter.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
                                         " WHERE  {0}.USR='{1}' ) "
                                         , tableName, s_user_id, alias));
                             }
                             else
                             {
-                                builder2.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
+                                deproFilter.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
                                   " WHERE  {0}.USR='{1}' AND   ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'') ) "
                                   , tableName, s_user_id, alias));
                             }
                         }
                     }
 
-                    if (!string.IsNullOrEmpty(builder1.ToString()) && !string.IsNullOrEmpty(builder2.ToString()))
+                    if (!string.IsNullOrEmpty(depFilter.ToString()) && !string.IsNullOrEmpty(deproFilter.ToString()))
                     {
-                        builder.AppendLine(string.Format(" AND ({0} OR {1}) ", builder1, builder2));
+                        builder.AppendLine(string.Format(" AND ({0} OR {1}) ", depFilter, deproFilter));
                     }
-                    else if (!string.IsNullOrEmpty(builder1.ToString()) || !string.IsNullOrEmpty(builder2.ToString()))
+                    else if (!string.IsNullOrEmpty(depFilter.ToString()) || !string.IsNullOrEmpty(deproFilter.ToString()))
                     {
-                        builder.AppendLine(string.Format(" AND {0} {1} ", builder1, builder2));
+                        builder.AppendLine(string.Format(" AND {0} {1} ", depFilter, deproFilter));
                     }
 
                     //IDX1
@@ -1448,12 +1448,12 @@ namespace Priratec.Windows.Forms
                         if (s == "T")
                         {
                             s3 = GetSqlStrFirst(tableName, "DEP", s_user_id);
-                            builder1.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                            depFilter.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
                                 tableName, s_user_id, alias, s3));
                         }
                         else
                         {
-                            builder1.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                            depFilter.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
                                    tableName, s_user_id, alias));
                         }
                     }
@@ -1469,12 +1469,12 @@ namespace Priratec.Windows.Forms
                             s3 = GetSqlStrFirst(tableName, "DEPRO_NO", s_user_id);
                             if (isUseIN)
                             {
-                                builder2.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP) "
+                                deproFilter.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP) "
                                     , tableName, s_user_id, alias, s3));
                             }
                             else
                             {
-                                builder2.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP " +
+                                deproFilter.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP " +
                                     " WHERE    ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'') ) "
                                     , tableName, s_user_id, alias, s3));
                             }
@@ -1483,26 +1483,26 @@ namespace Priratec.Windows.Forms
                         {
                             if (isUseIN)
                             {
-                                builder2.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
+                                deproFilter.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
                                     " WHERE  {0}.USR='{1}' AND ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'') ) "
                                     , tableName, s_user_id, alias));
                             }
                             else
                             {
-                                builder2.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
+                                deproFilter.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
                                     " WHERE  {0}.USR='{1}' AND ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'') ) "
                                     , tableName, s_user_id, alias));
                             }
                         }
                     }
 
-                    if (!string.IsNullOrEmpty(builder1.ToString()) && !string.IsNullOrEmpty(builder2.ToString()))
+                    if (!string.IsNullOrEmpty(depFilter.ToString()) && !string.IsNullOrEmpty(deproFilter.ToString()))
                     {
-                        builder.AppendLine(string.Format(" AND ({0} OR {1}) ", builder1, builder2));
+                        builder.AppendLine(string.Format(" AND ({0} OR {1}) ", depFilter, deproFilter));
                     }
-                    else if (!string.IsNullOrEmpty(builder1.ToString()) || !string.IsNullOrEmpty(builder2.ToString()))
+                    else if (!string.IsNullOrEmpty(depFilter.ToString()) || !string.IsNullOrEmpty(deproFilter.ToString()))
                     {
-                        builder.AppendLine(string.Format(" AND {0} {1} ", builder1, builder2));
+                        builder.AppendLine(string.Format(" AND {0} {1} ", depFilter, deproFilter));
                     }
 
                     //BACC_NO
@@ -1525,12 +1525,12 @@ namespace Priratec.Windows.Forms
                         if (s == "T")
                         {
                             s3 = GetSqlStrFirst(tableName, "DEP", s_user_id);
-                            builder1.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                            depFilter.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
                                 tableName, s_user_id, alias, s3));
                         }
                         else
                         {
-                            builder1.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                            depFilter.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
                                    tableName, s_user_id, alias));
                         }
                     }
@@ -1546,12 +1546,12 @@ namespace Priratec.Windows.Forms
                             s3 = GetSqlStrFirst(tableName, "DEPRO_NO", s_user_id);
                             if (isUseIN)
                             {
-                                builder2.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP) "
+                                deproFilter.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP) "
                                     , tableName, s_user_id, alias, s3));
                             }
                             else
                             {
-                                builder2.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP " +
+                                deproFilter.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP " +
                                     " WHERE    ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'')  ) "
                                     , tableName, s_user_id, alias, s3));
                             }
@@ -1560,25 +1560,25 @@ namespace Priratec.Windows.Forms
                         {
                             if (isUseIN)
                             {
-                                builder2.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
+                                deproFilter.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
                                     " WHERE  {0}.USR='{1}' AND ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'') ) "
                                     , tableName, s_user_id, alias));
                             }
                             else
                             {
-                                builder2.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
+                                deproFilter.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM {0} {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEPRO_NO " +
                                     " WHERE  {0}.USR='{1}' AND   ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'')  ) "
                                     , tableName, s_user_id, alias));
                             }
                         }
                     }
-                    if (!string.IsNullOrEmpty(builder1.ToString()) && !string.IsNullOrEmpty(builder2.ToString()))
+                    if (!string.IsNullOrEmpty(depFilter.ToString()) && !string.IsNullOrEmpty(deproFilter.ToString()))
                     {
-                        builder.AppendLine(string.Format(" AND ({0} OR {1}) ", builder1, builder2));
+                        builder.AppendLine(string.Format(" AND ({0} OR {1}) ", depFilter, deproFilter));
                     }
-                    else if (!string.IsNullOrEmpty(builder1.ToString()) || !string.IsNullOrEmpty(builder2.ToString()))
+                    else if (!string.IsNullOrEmpty(depFilter.ToString()) || !string.IsNullOrEmpty(deproFilter.ToString()))
                     {
-                        builder.AppendLine(string.Format(" AND {0} {1} ", builder1, builder2));
+                        builder.AppendLine(string.Format(" AND {0} {1} ", depFilter, deproFilter));
                     }
                     break;
 
