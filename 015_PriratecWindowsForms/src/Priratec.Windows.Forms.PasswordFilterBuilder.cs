@@ -116,31 +116,31 @@ namespace Priratec.Windows.Forms
                 s_comp_id = paramTable["COMPNO"].ToString();
             }
 
-            StringBuilder builder3;
+            StringBuilder custFilters;
             int custIndex;
-            StringBuilder builder4;
+            StringBuilder filterPart;
             string s, s3, s4;
-            StringBuilder builder5;
+            StringBuilder deptFilters;
             int deptIndex;
-            StringBuilder builder6, builder7;
+            StringBuilder filters, salmFilter;
             int salmIndex;
-            StringBuilder builder8;
+            StringBuilder deptFilter;
             string s5;
-            StringBuilder builder9;
+            StringBuilder whFilters;
             int whIndex;
-            StringBuilder builder11;
+            StringBuilder whFilter;
             string s6, s7, s8, s9;
 
             switch (spcType)
             {
                 //客戶
                 case SpcPswdHelper.SpcTempType.CUST:
-                    builder3 = new StringBuilder();
+                    custFilters = new StringBuilder();
                     docnoList = alias.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
                     for (custIndex = 0; custIndex < docnoList.Length; custIndex++)
                     {
                         alias = docnoList[custIndex];
-                        builder4 = new StringBuilder();
+                        filterPart = new StringBuilder();
                         depFilter = new StringBuilder();
                         deproFilter = new StringBuilder();
                         // 特殊權限  部門
@@ -220,11 +220,11 @@ namespace Priratec.Windows.Forms
 
                         if (!string.IsNullOrEmpty(depFilter.ToString()) && !string.IsNullOrEmpty(deproFilter.ToString()))
                         {
-                            builder4.AppendLine(string.Format(" AND ({0} OR {1}) ", depFilter, deproFilter));
+                            filterPart.AppendLine(string.Format(" AND ({0} OR {1}) ", depFilter, deproFilter));
                         }
                         else if (!string.IsNullOrEmpty(depFilter.ToString()) || !string.IsNullOrEmpty(deproFilter.ToString()))
                         {
-                            builder4.AppendLine(string.Format(" AND {0} {1} ", depFilter, deproFilter));
+                            filterPart.AppendLine(string.Format(" AND {0} {1} ", depFilter, deproFilter));
                         }
 
                         //SAL  
@@ -238,12 +238,12 @@ namespace Priratec.Windows.Forms
                                 s3 = GetSqlStrFirst(tableName, "SAL_NO", s_user_id);
                                 if (isUseIN)
                                 {
-                                    builder4.AppendLine(string.Format(" AND {2}.SAL IN ( SELECT SAL_NO FROM  (SELECT SAL_DW AS SAL_NO FROM SALM_CHK WHERE SAL_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
+                                    filterPart.AppendLine(string.Format(" AND {2}.SAL IN ( SELECT SAL_NO FROM  (SELECT SAL_DW AS SAL_NO FROM SALM_CHK WHERE SAL_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
                                                                         tableName, s_user_id, alias, s3));
                                 }
                                 else
                                 {
-                                    builder4.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM  (SELECT SAL_DW AS SAL_NO FROM SALM_CHK WHERE SAL_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.SAL_NO,'') =  ISNULL({2}.SAL,'') ) ",
+                                    filterPart.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM  (SELECT SAL_DW AS SAL_NO FROM SALM_CHK WHERE SAL_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.SAL_NO,'') =  ISNULL({2}.SAL,'') ) ",
                                                                         tableName, s_user_id, alias, s3));
                                 }
                             }
@@ -251,12 +251,12 @@ namespace Priratec.Windows.Forms
                             {
                                 if (isUseIN)
                                 {
-                                    builder4.AppendLine(string.Format("  AND {2}.SAL IN ( SELECT SAL_NO FROM {0} {0} WHERE  {0}.USR='{1}')",
+                                    filterPart.AppendLine(string.Format("  AND {2}.SAL IN ( SELECT SAL_NO FROM {0} {0} WHERE  {0}.USR='{1}')",
                                        tableName, s_user_id, alias));
                                 }
                                 else
                                 {
-                                    builder4.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.SAL_NO,'') = ISNULL({2}.SAL,'') )  "
+                                    filterPart.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.SAL_NO,'') = ISNULL({2}.SAL,'') )  "
                                         , tableName, s_user_id, alias));
 
                                 }
@@ -274,12 +274,12 @@ namespace Priratec.Windows.Forms
                                 s3 = GetSqlStrFirst(tableName, "AREA_NO", s_user_id);
                                 if (isUseIN)
                                 {
-                                    builder4.AppendLine(string.Format(" AND {2}.CUS_ARE IN ( SELECT AREA_NO FROM (SELECT AREA_DW AS AREA_NO FROM AREA_CHK WHERE AREA_UP = '{3}' UNION ALL SELECT '{3}') {0} ) ",
+                                    filterPart.AppendLine(string.Format(" AND {2}.CUS_ARE IN ( SELECT AREA_NO FROM (SELECT AREA_DW AS AREA_NO FROM AREA_CHK WHERE AREA_UP = '{3}' UNION ALL SELECT '{3}') {0} ) ",
                                        tableName, s_user_id, alias, s3, s_comp_id));
                                 }
                                 else
                                 {
-                                    builder4.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM (SELECT AREA_DW AS AREA_NO FROM AREA_CHK WHERE AREA_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.AREA_NO,'') =  ISNULL({2}.CUS_ARE,'') ) ",
+                                    filterPart.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM (SELECT AREA_DW AS AREA_NO FROM AREA_CHK WHERE AREA_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.AREA_NO,'') =  ISNULL({2}.CUS_ARE,'') ) ",
                                         tableName, s_user_id, alias, s3, s_comp_id));
                                 }
                             }
@@ -287,12 +287,12 @@ namespace Priratec.Windows.Forms
                             {
                                 if (isUseIN)
                                 {
-                                    builder4.AppendLine(string.Format(" AND {2}.CUS_ARE IN ( SELECT AREA_NO FROM {0} {0} WHERE  {0}.USR='{1}')  ",
+                                    filterPart.AppendLine(string.Format(" AND {2}.CUS_ARE IN ( SELECT AREA_NO FROM {0} {0} WHERE  {0}.USR='{1}')  ",
                                        tableName, s_user_id, alias));
                                 }
                                 else
                                 {
-                                    builder4.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND   ISNULL({0}.AREA_NO,'') =  ISNULL({2}.CUS_ARE,'') )  ",
+                                    filterPart.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND   ISNULL({0}.AREA_NO,'') =  ISNULL({2}.CUS_ARE,'') )  ",
                                         tableName, s_user_id, alias));
 
                                 }
@@ -310,12 +310,12 @@ namespace Priratec.Windows.Forms
                                 s3 = GetSqlStrFirst(tableName, "CUS_NO", s_user_id);
                                 if (isUseIN)
                                 {
-                                    builder4.AppendLine(string.Format(" AND {2}.CUS_NO IN ( SELECT CUS_NO FROM  (SELECT CUST_DW AS CUS_NO FROM CUST_CHK WHERE CUST_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
+                                    filterPart.AppendLine(string.Format(" AND {2}.CUS_NO IN ( SELECT CUS_NO FROM  (SELECT CUST_DW AS CUS_NO FROM CUST_CHK WHERE CUST_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
                                         tableName, s_user_id, alias, s3));
                                 }
                                 else
                                 {
-                                    builder4.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM  (SELECT CUST_DW AS CUS_NO FROM CUST_CHK WHERE CUST_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.CUS_NO,'') =  ISNULL({2}.CUS_NO,'') ) ",
+                                    filterPart.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM  (SELECT CUST_DW AS CUS_NO FROM CUST_CHK WHERE CUST_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.CUS_NO,'') =  ISNULL({2}.CUS_NO,'') ) ",
                                         tableName, s_user_id, alias, s3));
                                 }
                             }
@@ -323,12 +323,12 @@ namespace Priratec.Windows.Forms
                             {
                                 if (isUseIN)
                                 {
-                                    builder4.AppendLine(string.Format("  AND {2}.CUS_NO IN ( SELECT CUS_NO FROM {0} {0} WHERE  {0}.USR='{1}')  ",
+                                    filterPart.AppendLine(string.Format("  AND {2}.CUS_NO IN ( SELECT CUS_NO FROM {0} {0} WHERE  {0}.USR='{1}')  ",
                                        tableName, s_user_id, alias));
                                 }
                                 else
                                 {
-                                    builder4.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND   ISNULL({0}.CUS_NO,'') =  ISNULL({2}.CUS_NO,'') )  ", tableName, s_user_id, alias));
+                                    filterPart.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND   ISNULL({0}.CUS_NO,'') =  ISNULL({2}.CUS_NO,'') )  ", tableName, s_user_id, alias));
 
                                 }
                             }
@@ -342,12 +342,12 @@ namespace Priratec.Windows.Forms
                             s = GetSqlStr("CUST_USR_NO_LOW", s_user_id);
                             if (isUseIN)
                             {
-                                builder4.AppendLine(string.Format("  AND {2}.SRV_NO IN ( SELECT SRV_NO FROM {0} {0} WHERE  {0}.USR='{1}')",
+                                filterPart.AppendLine(string.Format("  AND {2}.SRV_NO IN ( SELECT SRV_NO FROM {0} {0} WHERE  {0}.USR='{1}')",
                                      tableName, s_user_id, alias));
                             }
                             else
                             {
-                                builder4.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND   ISNULL({0}.SRV_NO,'') =  ISNULL({2}.SRV_NO,''))  ",
+                                filterPart.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND   ISNULL({0}.SRV_NO,'') =  ISNULL({2}.SRV_NO,''))  ",
                                     tableName, s_user_id, alias));
                             }
                         }
@@ -358,7 +358,7 @@ namespace Priratec.Windows.Forms
                         {
                             if (s4 == "0") // 未選時就顯示1<>1的條件式
                             {
-                                builder4.AppendLine(" AND 1<>1 ");
+                                filterPart.AppendLine(" AND 1<>1 ");
                             }
                             else
                             {
@@ -366,7 +366,7 @@ namespace Priratec.Windows.Forms
                                 {
                                     s4 = s4.Substring(0, s4.LastIndexOf(";"));
                                 }
-                                builder4.AppendLine(string.Format(" AND {0}.OBJ_ID IN ('{1}') ", alias, s4.Replace(";", "','")));
+                                filterPart.AppendLine(string.Format(" AND {0}.OBJ_ID IN ('{1}') ", alias, s4.Replace(";", "','")));
                             }
                             s5 = "F";
                             if (paramTable.ContainsKey("INC_REP"))
@@ -378,23 +378,23 @@ namespace Priratec.Windows.Forms
                                 s5 = GetSqlStr("CUST_ISCOOP", s_user_id);
                                 if (s5 == "T")
                                 {
-                                    builder4.AppendLine(string.Format(" AND ISNULL({0}.ISCOOP,'F')='F' ", alias));
+                                    filterPart.AppendLine(string.Format(" AND ISNULL({0}.ISCOOP,'F')='F' ", alias));
                                 }
                             }
 
                         }
                         if (custIndex > 0)
                         {
-                            builder3.AppendLine(string.Format(" OR ( 1=1 {0}) ", builder4));
+                            custFilters.AppendLine(string.Format(" OR ( 1=1 {0}) ", filterPart));
                         }
                         else
                         {
-                            builder3.AppendLine(string.Format(" ( 1=1 {0}) ", builder4));
+                            custFilters.AppendLine(string.Format(" ( 1=1 {0}) ", filterPart));
                         }
                     }
-                    builder4 = builder3;
+                    filterPart = custFilters;
                     builder = new StringBuilder();
-                    builder.AppendLine(string.Format(" AND (  {0} )  ", builder4));
+                    builder.AppendLine(string.Format(" AND (  {0} )  ", filterPart));
                     break;
                 //預計售價
                 case SpcPswdHelper.SpcTempType.PRE_CUST:
@@ -575,12 +575,12 @@ namespace Priratec.Windows.Forms
                     break;
                 //部門設置
                 case SpcPswdHelper.SpcTempType.DEPT:
-                    builder5 = new StringBuilder();
+                    deptFilters = new StringBuilder();
                     docnoList = alias.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
                     for (deptIndex = 0; deptIndex < docnoList.Length; deptIndex++)
                     {
                         alias = docnoList[deptIndex];
-                        builder8 = new StringBuilder();
+                        deptFilter = new StringBuilder();
 
                         tableName = "SPC_DEPT_DEP";
                         bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
@@ -592,12 +592,12 @@ namespace Priratec.Windows.Forms
                                 s3 = GetSqlStrFirst(tableName, "DEP", s_user_id);
                                 if (isUseIN)
                                 {
-                                    builder8.AppendLine(string.Format(" AND {2}.DEP IN (SELECT DEP FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
+                                    deptFilter.AppendLine(string.Format(" AND {2}.DEP IN (SELECT DEP FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
                                         tableName, s_user_id, alias, s3));
                                 }
                                 else
                                 {
-                                    builder8.AppendLine(string.Format(" AND EXISTS (SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                    deptFilter.AppendLine(string.Format(" AND EXISTS (SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
                                         tableName, s_user_id, alias, s3));
                                 }
                             }
@@ -605,12 +605,12 @@ namespace Priratec.Windows.Forms
                             {
                                 if (isUseIN)
                                 {
-                                    builder8.AppendLine(string.Format(" AND {2}.DEP IN ( SELECT DEP FROM {0} {0} WHERE  {0}.USR='{1}') ",
+                                    deptFilter.AppendLine(string.Format(" AND {2}.DEP IN ( SELECT DEP FROM {0} {0} WHERE  {0}.USR='{1}') ",
                                       tableName, s_user_id, alias));
                                 }
                                 else
                                 {
-                                    builder8.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
+                                    deptFilter.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
                                         tableName, s_user_id, alias));
                                 }
                             }
@@ -618,26 +618,26 @@ namespace Priratec.Windows.Forms
                         }
                         if (deptIndex > 0)
                         {
-                            builder5.AppendLine(string.Format(" OR ( 1=1 {0}) ", builder8));
+                            deptFilters.AppendLine(string.Format(" OR ( 1=1 {0}) ", deptFilter));
                         }
                         else
                         {
-                            builder5.AppendLine(string.Format(" ( 1=1 {0}) ", builder8));
+                            deptFilters.AppendLine(string.Format(" ( 1=1 {0}) ", deptFilter));
                         }
                     }
-                    builder8 = builder5;
+                    deptFilter = deptFilters;
                     builder = new StringBuilder();
-                    builder.AppendLine(string.Format(" AND ( {0} )  ", builder8));
+                    builder.AppendLine(string.Format(" AND ( {0} )  ", deptFilter));
 
                     break;
                 //倉庫
                 case SpcPswdHelper.SpcTempType.MY_WH:
-                    builder9 = new StringBuilder();
+                    whFilters = new StringBuilder();
                     docnoList = alias.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
                     for (whIndex = 0; whIndex < docnoList.Length; whIndex++)
                     {
                         alias = docnoList[whIndex];
-                        builder11 = new StringBuilder();
+                        whFilter = new StringBuilder();
                         depFilter = new StringBuilder();
                         deproFilter = new StringBuilder();
 
@@ -718,11 +718,11 @@ namespace Priratec.Windows.Forms
 
                         if (!string.IsNullOrEmpty(depFilter.ToString()) && !string.IsNullOrEmpty(deproFilter.ToString()))
                         {
-                            builder11.AppendLine(string.Format(" AND ({0} OR {1}) ", depFilter, deproFilter));
+                            whFilter.AppendLine(string.Format(" AND ({0} OR {1}) ", depFilter, deproFilter));
                         }
                         else if (!string.IsNullOrEmpty(depFilter.ToString()) || !string.IsNullOrEmpty(deproFilter.ToString()))
                         {
-                            builder11.AppendLine(string.Format(" AND {0} {1} ", depFilter, deproFilter));
+                            whFilter.AppendLine(string.Format(" AND {0} {1} ", depFilter, deproFilter));
                         }
 
                         // 特殊權限  倉庫
@@ -736,12 +736,12 @@ namespace Priratec.Windows.Forms
                                 s3 = GetSqlStrFirst(tableName, "WH", s_user_id);
                                 if (isUseIN)
                                 {
-                                    builder11.AppendLine(string.Format(" AND {2}.WH IN ( SELECT WH FROM (SELECT WH_DW AS WH FROM MY_W_CHK WHERE WH_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
+                                    whFilter.AppendLine(string.Format(" AND {2}.WH IN ( SELECT WH FROM (SELECT WH_DW AS WH FROM MY_W_CHK WHERE WH_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
                                         tableName, s_user_id, alias, s3));
                                 }
                                 else
                                 {
-                                    builder11.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM (SELECT WH_DW AS WH FROM MY_W_CHK WHERE WH_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.WH,'') =  ISNULL({2}.WH,'') ) ",
+                                    whFilter.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM (SELECT WH_DW AS WH FROM MY_W_CHK WHERE WH_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.WH,'') =  ISNULL({2}.WH,'') ) ",
                                         tableName, s_user_id, alias, s3));
                                 }
                             }
@@ -749,12 +749,12 @@ namespace Priratec.Windows.Forms
                             {
                                 if (isUseIN)
                                 {
-                                    builder11.AppendLine(string.Format("  AND {2}.WH IN ( SELECT WH FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.WH,'') = ISNULL({2}.WH,'') )  "
+                                    whFilter.AppendLine(string.Format("  AND {2}.WH IN ( SELECT WH FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.WH,'') = ISNULL({2}.WH,'') )  "
                                         , tableName, s_user_id, alias));
                                 }
                                 else
                                 {
-                                    builder11.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.WH,'') = ISNULL({2}.WH,'') )  "
+                                    whFilter.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.WH,'') = ISNULL({2}.WH,'') )  "
                                         , tableName, s_user_id, alias));
                                 }
                             }
@@ -769,69 +769,69 @@ namespace Priratec.Windows.Forms
                             if (s == "T")
                             {
                                 s3 = GetSqlStrFirst(tableName, "SAL", s_user_id);
-                                builder4 = new StringBuilder();
-                                builder4.AppendLine(" AND EXISTS ( SELECT 1 FROM MY_WH {0}_MY_WH ");
-                                builder4.AppendLine(" INNER JOIN CUST {0}_CUST ON  {0}_MY_WH.CUS_NO = {0}_CUST.CUS_NO");
-                                builder4.AppendLine(" INNER JOIN   (SELECT SAL_DW AS SAL_NO FROM SALM_CHK WHERE SAL_UP = '{3}' UNION ALL SELECT '{3}') {0} ON {0}.SAL_NO = {0}_CUST.SAL");
-                                builder4.Append(" WHERE " +
+                                filterPart = new StringBuilder();
+                                filterPart.AppendLine(" AND EXISTS ( SELECT 1 FROM MY_WH {0}_MY_WH ");
+                                filterPart.AppendLine(" INNER JOIN CUST {0}_CUST ON  {0}_MY_WH.CUS_NO = {0}_CUST.CUS_NO");
+                                filterPart.AppendLine(" INNER JOIN   (SELECT SAL_DW AS SAL_NO FROM SALM_CHK WHERE SAL_UP = '{3}' UNION ALL SELECT '{3}') {0} ON {0}.SAL_NO = {0}_CUST.SAL");
+                                filterPart.Append(" WHERE " +
                                        " ISNULL({0}_MY_WH.WH,'') = ISNULL({2}.WH,'') ) ");
-                                s6 = builder4.ToString();
+                                s6 = filterPart.ToString();
                                 if (isUseIN)
                                 {
-                                    builder4 = new StringBuilder();
-                                    builder4.AppendLine(" AND {2}.WH IN ( SELECT {0}_MY_WH.WH FROM MY_WH {0}_MY_WH ");
-                                    builder4.AppendLine(" INNER JOIN CUST {0}_CUST ON  {0}_MY_WH.CUS_NO = {0}_CUST.CUS_NO");
-                                    builder4.AppendLine(" INNER JOIN   (SELECT SAL_DW AS SAL_NO FROM SALM_CHK WHERE SAL_UP = '{3}' UNION ALL SELECT '{3}') {0} ON {0}.SAL_NO = {0}_CUST.SAL");
-                                    builder4.Append(") ");
-                                    s6 = builder4.ToString();
+                                    filterPart = new StringBuilder();
+                                    filterPart.AppendLine(" AND {2}.WH IN ( SELECT {0}_MY_WH.WH FROM MY_WH {0}_MY_WH ");
+                                    filterPart.AppendLine(" INNER JOIN CUST {0}_CUST ON  {0}_MY_WH.CUS_NO = {0}_CUST.CUS_NO");
+                                    filterPart.AppendLine(" INNER JOIN   (SELECT SAL_DW AS SAL_NO FROM SALM_CHK WHERE SAL_UP = '{3}' UNION ALL SELECT '{3}') {0} ON {0}.SAL_NO = {0}_CUST.SAL");
+                                    filterPart.Append(") ");
+                                    s6 = filterPart.ToString();
                                 }
-                                builder11.AppendLine(string.Format(s6, tableName, s_user_id, alias, s3));
+                                whFilter.AppendLine(string.Format(s6, tableName, s_user_id, alias, s3));
                             }
                             else
                             {
-                                builder4 = new StringBuilder();
-                                builder4.AppendLine(" AND EXISTS ( SELECT 1 FROM MY_WH {0}_MY_WH ");
-                                builder4.AppendLine(" INNER JOIN CUST {0}_CUST ON  {0}_MY_WH.CUS_NO = {0}_CUST.CUS_NO");
-                                builder4.AppendLine(" INNER JOIN {0} {0} ON {0}.SAL = {0}_CUST.SAL");
-                                builder4.Append(" WHERE SPC_MY_WH_SAL.USR='{1}' AND  ISNULL({0}_MY_WH.WH,'') = ISNULL({2}.WH,'') ) ");
-                                s9 = builder4.ToString();
+                                filterPart = new StringBuilder();
+                                filterPart.AppendLine(" AND EXISTS ( SELECT 1 FROM MY_WH {0}_MY_WH ");
+                                filterPart.AppendLine(" INNER JOIN CUST {0}_CUST ON  {0}_MY_WH.CUS_NO = {0}_CUST.CUS_NO");
+                                filterPart.AppendLine(" INNER JOIN {0} {0} ON {0}.SAL = {0}_CUST.SAL");
+                                filterPart.Append(" WHERE SPC_MY_WH_SAL.USR='{1}' AND  ISNULL({0}_MY_WH.WH,'') = ISNULL({2}.WH,'') ) ");
+                                s9 = filterPart.ToString();
                                 if (isUseIN)
                                 {
-                                    builder4 = new StringBuilder();
-                                    builder4.AppendLine(" AND {2}.WH IN ( SELECT {0}_MY_WH.WH FROM MY_WH {0}_MY_WH ");
-                                    builder4.AppendLine(" INNER JOIN CUST {0}_CUST ON  {0}_MY_WH.CUS_NO = {0}_CUST.CUS_NO");
-                                    builder4.AppendLine(" INNER JOIN {0} {0} ON {0}.SAL = {0}_CUST.SAL");
-                                    builder4.Append(" WHERE SPC_MY_WH_SAL.USR='{1}') ");
-                                    s9 = builder4.ToString();
+                                    filterPart = new StringBuilder();
+                                    filterPart.AppendLine(" AND {2}.WH IN ( SELECT {0}_MY_WH.WH FROM MY_WH {0}_MY_WH ");
+                                    filterPart.AppendLine(" INNER JOIN CUST {0}_CUST ON  {0}_MY_WH.CUS_NO = {0}_CUST.CUS_NO");
+                                    filterPart.AppendLine(" INNER JOIN {0} {0} ON {0}.SAL = {0}_CUST.SAL");
+                                    filterPart.Append(" WHERE SPC_MY_WH_SAL.USR='{1}') ");
+                                    s9 = filterPart.ToString();
                                 }
-                                builder11.AppendLine(string.Format(s9, tableName, s_user_id, alias));
+                                whFilter.AppendLine(string.Format(s9, tableName, s_user_id, alias));
                             }
                         }
 
                         if (whIndex > 0)
                         {
-                            builder9.AppendLine(string.Format(" OR ( 1=1 {0}) ", builder11));
+                            whFilters.AppendLine(string.Format(" OR ( 1=1 {0}) ", whFilter));
                         }
                         else
                         {
-                            builder9.AppendLine(string.Format(" ( 1=1 {0}) ", builder11));
+                            whFilters.AppendLine(string.Format(" ( 1=1 {0}) ", whFilter));
                         }
                     }
-                    builder11 = builder9;
+                    whFilter = whFilters;
                     builder = new StringBuilder();
-                    builder.AppendLine(string.Format(" AND ( {0} )  ", builder11));
+                    builder.AppendLine(string.Format(" AND ( {0} )  ", whFilter));
 
 
                     break;
 
                 //業務設置
                 case SpcPswdHelper.SpcTempType.SALM:
-                    builder6 = new StringBuilder();
+                    filters = new StringBuilder();
                     docnoList = alias.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
                     for (salmIndex = 0; salmIndex < docnoList.Length; salmIndex++)
                     {
                         alias = docnoList[salmIndex];
-                        builder7 = new StringBuilder();
+                        salmFilter = new StringBuilder();
                         depFilter = new StringBuilder();
                         deproFilter = new StringBuilder();
 
@@ -912,11 +912,11 @@ namespace Priratec.Windows.Forms
 
                         if (!string.IsNullOrEmpty(depFilter.ToString()) && !string.IsNullOrEmpty(deproFilter.ToString()))
                         {
-                            builder7.AppendLine(string.Format(" AND ({0} OR {1}) ", depFilter, deproFilter));
+                            salmFilter.AppendLine(string.Format(" AND ({0} OR {1}) ", depFilter, deproFilter));
                         }
                         else if (!string.IsNullOrEmpty(depFilter.ToString()) || !string.IsNullOrEmpty(deproFilter.ToString()))
                         {
-                            builder7.AppendLine(string.Format(" AND {0} {1} ", depFilter, deproFilter));
+                            salmFilter.AppendLine(string.Format(" AND {0} {1} ", depFilter, deproFilter));
                         }
 
                         tableName = "SPC_SALM_SAL";
@@ -929,12 +929,12 @@ namespace Priratec.Windows.Forms
                                 s3 = GetSqlStrFirst(tableName, "SAL", s_user_id);
                                 if (isUseIN)
                                 {
-                                    builder7.AppendLine(string.Format(" AND {2}.SAL_NO IN ( SELECT SAL_NO FROM (SELECT SAL_DW AS SAL_NO FROM SALM_CHK WHERE SAL_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
+                                    salmFilter.AppendLine(string.Format(" AND {2}.SAL_NO IN ( SELECT SAL_NO FROM (SELECT SAL_DW AS SAL_NO FROM SALM_CHK WHERE SAL_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
                                         tableName, s_user_id, alias, s3));
                                 }
                                 else
                                 {
-                                    builder7.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM (SELECT SAL_DW AS SAL_NO FROM SALM_CHK WHERE SAL_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.SAL_NO,'') =  ISNULL({2}.SAL_NO,'') ) ",
+                                    salmFilter.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM (SELECT SAL_DW AS SAL_NO FROM SALM_CHK WHERE SAL_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.SAL_NO,'') =  ISNULL({2}.SAL_NO,'') ) ",
                                         tableName, s_user_id, alias, s3));
                                 }
                             }
@@ -942,12 +942,12 @@ namespace Priratec.Windows.Forms
                             {
                                 if (isUseIN)
                                 {
-                                    builder7.AppendLine(string.Format("  AND {2}.SAL_NO IN ( SELECT SAL FROM {0} {0} WHERE  {0}.USR='{1}')  ",
+                                    salmFilter.AppendLine(string.Format("  AND {2}.SAL_NO IN ( SELECT SAL FROM {0} {0} WHERE  {0}.USR='{1}')  ",
                                        tableName, s_user_id, alias));
                                 }
                                 else
                                 {
-                                    builder7.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.SAL,'') = ISNULL({2}.SAL_NO,'') )  ",
+                                    salmFilter.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.SAL,'') = ISNULL({2}.SAL_NO,'') )  ",
                                         tableName, s_user_id, alias));
 
                                 }
@@ -961,27 +961,27 @@ namespace Priratec.Windows.Forms
                         {
                             if (isUseIN)
                             {
-                                builder7.AppendLine(string.Format("  AND {2}.CG_NO IN ( SELECT CG_NO FROM {0} {0} WHERE  {0}.USR='{1}' )  "
+                                salmFilter.AppendLine(string.Format("  AND {2}.CG_NO IN ( SELECT CG_NO FROM {0} {0} WHERE  {0}.USR='{1}' )  "
                                     , tableName, s_user_id, alias));
                             }
                             else
                             {
-                                builder7.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.CG_NO,'') = ISNULL({2}.CG_NO,'') )  "
+                                salmFilter.AppendLine(string.Format("  AND EXISTS ( SELECT 1 FROM {0} {0} WHERE  {0}.USR='{1}' AND  ISNULL({0}.CG_NO,'') = ISNULL({2}.CG_NO,'') )  "
                                     , tableName, s_user_id, alias));
                             }
                         }
                         if (salmIndex > 0)
                         {
-                            builder6.AppendLine(string.Format(" OR ( 1=1 {0}) ", builder7));
+                            filters.AppendLine(string.Format(" OR ( 1=1 {0}) ", salmFilter));
                         }
                         else
                         {
-                            builder6.AppendLine(string.Format(" ( 1=1 {0}) ", builder7));
+                            filters.AppendLine(string.Format(" ( 1=1 {0}) ", salmFilter));
                         }
                     }
-                    builder7 = builder6;
+                    salmFilter = filters;
                     builder = new StringBuilder();
-                    builder.AppendLine(string.Format(" AND ( {0} )  ", builder7));
+                    builder.AppendLine(string.Format(" AND ( {0} )  ", salmFilter));
 
                     break;
 
@@ -1642,9 +1642,9 @@ namespace Priratec.Windows.Forms
 
             if (!string.IsNullOrEmpty(builder.ToString()))
             {
-                builder6 = builder;
+                filters = builder;
                 builder = new StringBuilder();
-                builder.AppendLine(string.Format(" AND ( 1=1 {0} ) ", builder6));
+                builder.AppendLine(string.Format(" AND ( 1=1 {0} ) ", filters));
             }
 
             return builder;
