@@ -119,7 +119,7 @@ namespace Priratec.Windows.Forms
             StringBuilder custFilters;
             int custIndex;
             StringBuilder filterPart;
-            string s, s3, s4;
+            string includeLower, rootNo, s4;
             StringBuilder deptFilters;
             int deptIndex;
             StringBuilder filters, salmFilter;
@@ -148,19 +148,19 @@ namespace Priratec.Windows.Forms
                         bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
                         if (bo_IsTrue)
                         {
-                            s = GetSqlStr("CUST_DEP_LOW", s_user_id);
-                            if (s == "T")
+                            includeLower = GetSqlStr("CUST_DEP_LOW", s_user_id);
+                            if (includeLower == "T")
                             {
-                                s3 = GetSqlStrFirst(tableName, "DEP", s_user_id);
+                                rootNo = GetSqlStrFirst(tableName, "DEP", s_user_id);
                                 if (isUseIN)
                                 {
                                     depFilter.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} ) "
-                                        , tableName, s_user_id, alias, s3));
+                                        , tableName, s_user_id, alias, rootNo));
                                 }
                                 else
                                 {
                                     depFilter.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) "
-                                        , tableName, s_user_id, alias, s3));
+                                        , tableName, s_user_id, alias, rootNo));
                                 }
                             }
                             else
@@ -184,20 +184,20 @@ namespace Priratec.Windows.Forms
                         bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
                         if (bo_IsTrue)
                         {
-                            s = GetSqlStr("CUST_DEP_LOW", s_user_id);
-                            if (s == "T")
+                            includeLower = GetSqlStr("CUST_DEP_LOW", s_user_id);
+                            if (includeLower == "T")
                             {
-                                s3 = GetSqlStrFirst(tableName, "DEPRO_NO", s_user_id);
+                                rootNo = GetSqlStrFirst(tableName, "DEPRO_NO", s_user_id);
                                 if (isUseIN)
                                 {
                                     deproFilter.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP) "
-                                        , tableName, s_user_id, alias, s3));
+                                        , tableName, s_user_id, alias, rootNo));
                                 }
                                 else
                                 {
                                     deproFilter.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP " +
                                         " WHERE   ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'')  ) "
-                                        , tableName, s_user_id, alias, s3));
+                                        , tableName, s_user_id, alias, rootNo));
 
                                 }
                             }
@@ -232,19 +232,19 @@ namespace Priratec.Windows.Forms
                         bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
                         if (bo_IsTrue)
                         {
-                            s = GetSqlStr("CUST_SAL_NO_LOW", s_user_id);
-                            if (s == "T")
+                            includeLower = GetSqlStr("CUST_SAL_NO_LOW", s_user_id);
+                            if (includeLower == "T")
                             {
-                                s3 = GetSqlStrFirst(tableName, "SAL_NO", s_user_id);
+                                rootNo = GetSqlStrFirst(tableName, "SAL_NO", s_user_id);
                                 if (isUseIN)
                                 {
                                     filterPart.AppendLine(string.Format(" AND {2}.SAL IN ( SELECT SAL_NO FROM  (SELECT SAL_DW AS SAL_NO FROM SALM_CHK WHERE SAL_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
-                                                                        tableName, s_user_id, alias, s3));
+                                                                        tableName, s_user_id, alias, rootNo));
                                 }
                                 else
                                 {
                                     filterPart.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM  (SELECT SAL_DW AS SAL_NO FROM SALM_CHK WHERE SAL_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.SAL_NO,'') =  ISNULL({2}.SAL,'') ) ",
-                                                                        tableName, s_user_id, alias, s3));
+                                                                        tableName, s_user_id, alias, rootNo));
                                 }
                             }
                             else
@@ -268,19 +268,19 @@ namespace Priratec.Windows.Forms
                         bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
                         if (bo_IsTrue)
                         {
-                            s = GetSqlStr("CUST_AREA_NO_LOW", s_user_id);
-                            if (s == "T")
+                            includeLower = GetSqlStr("CUST_AREA_NO_LOW", s_user_id);
+                            if (includeLower == "T")
                             {
-                                s3 = GetSqlStrFirst(tableName, "AREA_NO", s_user_id);
+                                rootNo = GetSqlStrFirst(tableName, "AREA_NO", s_user_id);
                                 if (isUseIN)
                                 {
                                     filterPart.AppendLine(string.Format(" AND {2}.CUS_ARE IN ( SELECT AREA_NO FROM (SELECT AREA_DW AS AREA_NO FROM AREA_CHK WHERE AREA_UP = '{3}' UNION ALL SELECT '{3}') {0} ) ",
-                                       tableName, s_user_id, alias, s3, s_comp_id));
+                                       tableName, s_user_id, alias, rootNo, s_comp_id));
                                 }
                                 else
                                 {
                                     filterPart.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM (SELECT AREA_DW AS AREA_NO FROM AREA_CHK WHERE AREA_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.AREA_NO,'') =  ISNULL({2}.CUS_ARE,'') ) ",
-                                        tableName, s_user_id, alias, s3, s_comp_id));
+                                        tableName, s_user_id, alias, rootNo, s_comp_id));
                                 }
                             }
                             else
@@ -304,19 +304,19 @@ namespace Priratec.Windows.Forms
                         bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
                         if (bo_IsTrue)
                         {
-                            s = GetSqlStr("CUST_CUS_NO_LOW", s_user_id);
-                            if (s == "T")
+                            includeLower = GetSqlStr("CUST_CUS_NO_LOW", s_user_id);
+                            if (includeLower == "T")
                             {
-                                s3 = GetSqlStrFirst(tableName, "CUS_NO", s_user_id);
+                                rootNo = GetSqlStrFirst(tableName, "CUS_NO", s_user_id);
                                 if (isUseIN)
                                 {
                                     filterPart.AppendLine(string.Format(" AND {2}.CUS_NO IN ( SELECT CUS_NO FROM  (SELECT CUST_DW AS CUS_NO FROM CUST_CHK WHERE CUST_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
-                                        tableName, s_user_id, alias, s3));
+                                        tableName, s_user_id, alias, rootNo));
                                 }
                                 else
                                 {
                                     filterPart.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM  (SELECT CUST_DW AS CUS_NO FROM CUST_CHK WHERE CUST_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.CUS_NO,'') =  ISNULL({2}.CUS_NO,'') ) ",
-                                        tableName, s_user_id, alias, s3));
+                                        tableName, s_user_id, alias, rootNo));
                                 }
                             }
                             else
@@ -339,7 +339,7 @@ namespace Priratec.Windows.Forms
                         bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
                         if (bo_IsTrue)
                         {
-                            s = GetSqlStr("CUST_USR_NO_LOW", s_user_id);
+                            includeLower = GetSqlStr("CUST_USR_NO_LOW", s_user_id);
                             if (isUseIN)
                             {
                                 filterPart.AppendLine(string.Format("  AND {2}.SRV_NO IN ( SELECT SRV_NO FROM {0} {0} WHERE  {0}.USR='{1}')",
@@ -403,19 +403,19 @@ namespace Priratec.Windows.Forms
                     bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
                     if (bo_IsTrue)
                     {
-                        s = GetSqlStr("PRE_CUST_DEP_LOW", s_user_id);
-                        if (s == "T")
+                        includeLower = GetSqlStr("PRE_CUST_DEP_LOW", s_user_id);
+                        if (includeLower == "T")
                         {
-                            s3 = GetSqlStrFirst(tableName, "DEP", s_user_id);
+                            rootNo = GetSqlStrFirst(tableName, "DEP", s_user_id);
                             if (isUseIN)
                             {
                                 builder.AppendLine(string.Format(" AND {2}.DEP IN ( SELECT DEP FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
-                                    tableName, s_user_id, alias, s3));
+                                    tableName, s_user_id, alias, rootNo));
                             }
                             else
                             {
                                 builder.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
-                                    tableName, s_user_id, alias, s3));
+                                    tableName, s_user_id, alias, rootNo));
                             }
                         }
                         else
@@ -438,19 +438,19 @@ namespace Priratec.Windows.Forms
                     bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
                     if (bo_IsTrue)
                     {
-                        s = GetSqlStr("PRE_CUST_SAL_NO_LOW", s_user_id);
-                        if (s == "T")
+                        includeLower = GetSqlStr("PRE_CUST_SAL_NO_LOW", s_user_id);
+                        if (includeLower == "T")
                         {
-                            s3 = GetSqlStrFirst(tableName, "SAL", s_user_id);
+                            rootNo = GetSqlStrFirst(tableName, "SAL", s_user_id);
                             if (isUseIN)
                             {
                                 builder.AppendLine(string.Format(" AND {2}.SAL IN ( SELECT SAL_NO FROM (SELECT SAL_DW AS SAL_NO FROM SALM_CHK WHERE SAL_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
-                                    tableName, s_user_id, alias, s3));
+                                    tableName, s_user_id, alias, rootNo));
                             }
                             else
                             {
                                 builder.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM (SELECT SAL_DW AS SAL_NO FROM SALM_CHK WHERE SAL_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.SAL_NO,'') =  ISNULL({2}.SAL,'') ) ",
-                                    tableName, s_user_id, alias, s3));
+                                    tableName, s_user_id, alias, rootNo));
                             }
                         }
                         else
@@ -473,19 +473,19 @@ namespace Priratec.Windows.Forms
                     bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
                     if (bo_IsTrue)
                     {
-                        s = GetSqlStr("PRE_CUST_AREA_NO_LOW", s_user_id);
-                        if (s == "T")
+                        includeLower = GetSqlStr("PRE_CUST_AREA_NO_LOW", s_user_id);
+                        if (includeLower == "T")
                         {
-                            s3 = GetSqlStrFirst(tableName, "CUS_ARE", s_user_id);
+                            rootNo = GetSqlStrFirst(tableName, "CUS_ARE", s_user_id);
                             if (isUseIN)
                             {
                                 builder.AppendLine(string.Format(" AND {2}.CUS_ARE IN ( SELECT AREA_NO FROM (SELECT AREA_DW AS AREA_NO FROM AREA_CHK WHERE AREA_UP = '{3}' UNION ALL SELECT '{3}') {0} ) ",
-                                    tableName, s_user_id, alias, s3, s_comp_id));
+                                    tableName, s_user_id, alias, rootNo, s_comp_id));
                             }
                             else
                             {
                                 builder.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM (SELECT AREA_DW AS AREA_NO FROM AREA_CHK WHERE AREA_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.AREA_NO,'') =  ISNULL({2}.CUS_ARE,'') ) ",
-                                    tableName, s_user_id, alias, s3, s_comp_id));
+                                    tableName, s_user_id, alias, rootNo, s_comp_id));
                             }
                         }
                         else
@@ -525,7 +525,7 @@ namespace Priratec.Windows.Forms
                     bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
                     if (bo_IsTrue)
                     {
-                        s = GetSqlStr("PRE_CUST_USR_LOW", s_user_id);
+                        includeLower = GetSqlStr("PRE_CUST_USR_LOW", s_user_id);
                         if (isUseIN)
                         {
                             builder.AppendLine(string.Format("  AND {2}.SRV_NO IN ( SELECT SRV_NO FROM {0} {0} WHERE  {0}.USR='{1}')  "
@@ -543,19 +543,19 @@ namespace Priratec.Windows.Forms
                     bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
                     if (bo_IsTrue)
                     {
-                        s = GetSqlStr("PRE_CUST_USR_LOW", s_user_id);
-                        if (s == "T")
+                        includeLower = GetSqlStr("PRE_CUST_USR_LOW", s_user_id);
+                        if (includeLower == "T")
                         {
-                            s3 = GetSqlStrFirst(tableName, "USR_NO", s_user_id);
+                            rootNo = GetSqlStrFirst(tableName, "USR_NO", s_user_id);
                             if (isUseIN)
                             {
                                 builder.AppendLine(string.Format(" AND {2}.USR IN ( SELECT USR FROM (SELECT USR_DW AS USR FROM PSWD_CHK WHERE USR_UP = '{3}' UNION ALL SELECT '{3}') {0} ) ",
-                                    tableName, s_user_id, alias, s3));
+                                    tableName, s_user_id, alias, rootNo));
                             }
                             else
                             {
                                 builder.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM (SELECT USR_DW AS USR FROM PSWD_CHK WHERE USR_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.USR,'') =  ISNULL({2}.USR,'') ) ",
-                                    tableName, s_user_id, alias, s3));
+                                    tableName, s_user_id, alias, rootNo));
                             }
                         }
                         else
@@ -586,19 +586,19 @@ namespace Priratec.Windows.Forms
                         bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
                         if (bo_IsTrue)
                         {
-                            s = GetSqlStr("DEPT_DEP_LOW", s_user_id);
-                            if (s == "T")
+                            includeLower = GetSqlStr("DEPT_DEP_LOW", s_user_id);
+                            if (includeLower == "T")
                             {
-                                s3 = GetSqlStrFirst(tableName, "DEP", s_user_id);
+                                rootNo = GetSqlStrFirst(tableName, "DEP", s_user_id);
                                 if (isUseIN)
                                 {
                                     deptFilter.AppendLine(string.Format(" AND {2}.DEP IN (SELECT DEP FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
-                                        tableName, s_user_id, alias, s3));
+                                        tableName, s_user_id, alias, rootNo));
                                 }
                                 else
                                 {
                                     deptFilter.AppendLine(string.Format(" AND EXISTS (SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
-                                        tableName, s_user_id, alias, s3));
+                                        tableName, s_user_id, alias, rootNo));
                                 }
                             }
                             else
@@ -646,19 +646,19 @@ namespace Priratec.Windows.Forms
                         bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
                         if (bo_IsTrue)
                         {
-                            s = GetSqlStr("MY_WH_DEP_LOW", s_user_id);
-                            if (s == "T")
+                            includeLower = GetSqlStr("MY_WH_DEP_LOW", s_user_id);
+                            if (includeLower == "T")
                             {
-                                s3 = GetSqlStrFirst(tableName, "DEP", s_user_id);
+                                rootNo = GetSqlStrFirst(tableName, "DEP", s_user_id);
                                 if (isUseIN)
                                 {
                                     depFilter.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
-                                        tableName, s_user_id, alias, s3));
+                                        tableName, s_user_id, alias, rootNo));
                                 }
                                 else
                                 {
                                     depFilter.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
-                                        tableName, s_user_id, alias, s3));
+                                        tableName, s_user_id, alias, rootNo));
                                 }
                             }
                             else
@@ -682,20 +682,20 @@ namespace Priratec.Windows.Forms
                         bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
                         if (bo_IsTrue)
                         {
-                            s = GetSqlStr("MY_WH_DEP_LOW", s_user_id);
-                            if (s == "T")
+                            includeLower = GetSqlStr("MY_WH_DEP_LOW", s_user_id);
+                            if (includeLower == "T")
                             {
-                                s3 = GetSqlStrFirst(tableName, "DEPRO_NO", s_user_id);
+                                rootNo = GetSqlStrFirst(tableName, "DEPRO_NO", s_user_id);
                                 if (isUseIN)
                                 {
                                     deproFilter.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP) "
-                                        , tableName, s_user_id, alias, s3));
+                                        , tableName, s_user_id, alias, rootNo));
                                 }
                                 else
                                 {
                                     deproFilter.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP " +
                                         " WHERE   ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'') ) "
-                                        , tableName, s_user_id, alias, s3));
+                                        , tableName, s_user_id, alias, rootNo));
 
                                 }
                             }
@@ -730,19 +730,19 @@ namespace Priratec.Windows.Forms
                         bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
                         if (bo_IsTrue)
                         {
-                            s = GetSqlStr("MY_WH_WH_LOW", s_user_id);
-                            if (s == "T")
+                            includeLower = GetSqlStr("MY_WH_WH_LOW", s_user_id);
+                            if (includeLower == "T")
                             {
-                                s3 = GetSqlStrFirst(tableName, "WH", s_user_id);
+                                rootNo = GetSqlStrFirst(tableName, "WH", s_user_id);
                                 if (isUseIN)
                                 {
                                     whFilter.AppendLine(string.Format(" AND {2}.WH IN ( SELECT WH FROM (SELECT WH_DW AS WH FROM MY_W_CHK WHERE WH_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
-                                        tableName, s_user_id, alias, s3));
+                                        tableName, s_user_id, alias, rootNo));
                                 }
                                 else
                                 {
                                     whFilter.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM (SELECT WH_DW AS WH FROM MY_W_CHK WHERE WH_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.WH,'') =  ISNULL({2}.WH,'') ) ",
-                                        tableName, s_user_id, alias, s3));
+                                        tableName, s_user_id, alias, rootNo));
                                 }
                             }
                             else
@@ -765,10 +765,10 @@ namespace Priratec.Windows.Forms
                         bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
                         if (bo_IsTrue)
                         {
-                            s = GetSqlStr("MY_WH_SAL_LOW", s_user_id);
-                            if (s == "T")
+                            includeLower = GetSqlStr("MY_WH_SAL_LOW", s_user_id);
+                            if (includeLower == "T")
                             {
-                                s3 = GetSqlStrFirst(tableName, "SAL", s_user_id);
+                                rootNo = GetSqlStrFirst(tableName, "SAL", s_user_id);
                                 filterPart = new StringBuilder();
                                 filterPart.AppendLine(" AND EXISTS ( SELECT 1 FROM MY_WH {0}_MY_WH ");
                                 filterPart.AppendLine(" INNER JOIN CUST {0}_CUST ON  {0}_MY_WH.CUS_NO = {0}_CUST.CUS_NO");
@@ -785,7 +785,7 @@ namespace Priratec.Windows.Forms
                                     filterPart.Append(") ");
                                     s6 = filterPart.ToString();
                                 }
-                                whFilter.AppendLine(string.Format(s6, tableName, s_user_id, alias, s3));
+                                whFilter.AppendLine(string.Format(s6, tableName, s_user_id, alias, rootNo));
                             }
                             else
                             {
@@ -840,19 +840,19 @@ namespace Priratec.Windows.Forms
                         bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
                         if (bo_IsTrue)
                         {
-                            s = GetSqlStr("SALM_DEP_LOW", s_user_id);
-                            if (s == "T")
+                            includeLower = GetSqlStr("SALM_DEP_LOW", s_user_id);
+                            if (includeLower == "T")
                             {
-                                s3 = GetSqlStrFirst(tableName, "DEP", s_user_id);
+                                rootNo = GetSqlStrFirst(tableName, "DEP", s_user_id);
                                 if (isUseIN)
                                 {
                                     depFilter.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM  (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
-                                        tableName, s_user_id, alias, s3));
+                                        tableName, s_user_id, alias, rootNo));
                                 }
                                 else
                                 {
                                     depFilter.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM  (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
-                                        tableName, s_user_id, alias, s3));
+                                        tableName, s_user_id, alias, rootNo));
                                 }
                             }
                             else
@@ -876,20 +876,20 @@ namespace Priratec.Windows.Forms
                         bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
                         if (bo_IsTrue)
                         {
-                            s = GetSqlStr("SALM_DEP_LOW", s_user_id);
-                            if (s == "T")
+                            includeLower = GetSqlStr("SALM_DEP_LOW", s_user_id);
+                            if (includeLower == "T")
                             {
-                                s3 = GetSqlStrFirst(tableName, "DEPRO_NO", s_user_id);
+                                rootNo = GetSqlStrFirst(tableName, "DEPRO_NO", s_user_id);
                                 if (isUseIN)
                                 {
                                     deproFilter.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP ) "
-                                        , tableName, s_user_id, alias, s3));
+                                        , tableName, s_user_id, alias, rootNo));
                                 }
                                 else
                                 {
                                     deproFilter.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP " +
                                         " WHERE   ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'')  ) "
-                                        , tableName, s_user_id, alias, s3));
+                                        , tableName, s_user_id, alias, rootNo));
 
                                 }
                             }
@@ -923,19 +923,19 @@ namespace Priratec.Windows.Forms
                         bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
                         if (bo_IsTrue)
                         {
-                            s = GetSqlStr("SALM_SAL_NO_LOW", s_user_id);
-                            if (s == "T")
+                            includeLower = GetSqlStr("SALM_SAL_NO_LOW", s_user_id);
+                            if (includeLower == "T")
                             {
-                                s3 = GetSqlStrFirst(tableName, "SAL", s_user_id);
+                                rootNo = GetSqlStrFirst(tableName, "SAL", s_user_id);
                                 if (isUseIN)
                                 {
                                     salmFilter.AppendLine(string.Format(" AND {2}.SAL_NO IN ( SELECT SAL_NO FROM (SELECT SAL_DW AS SAL_NO FROM SALM_CHK WHERE SAL_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
-                                        tableName, s_user_id, alias, s3));
+                                        tableName, s_user_id, alias, rootNo));
                                 }
                                 else
                                 {
                                     salmFilter.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM (SELECT SAL_DW AS SAL_NO FROM SALM_CHK WHERE SAL_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.SAL_NO,'') =  ISNULL({2}.SAL_NO,'') ) ",
-                                        tableName, s_user_id, alias, s3));
+                                        tableName, s_user_id, alias, rootNo));
                                 }
                             }
                             else
@@ -991,19 +991,19 @@ namespace Priratec.Windows.Forms
                     bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
                     if (bo_IsTrue)
                     {
-                        s = GetSqlStr("YG_DEP_LOW", s_user_id);
-                        if (s == "T")
+                        includeLower = GetSqlStr("YG_DEP_LOW", s_user_id);
+                        if (includeLower == "T")
                         {
-                            s3 = GetSqlStrFirst(tableName, "DEP", s_user_id);
+                            rootNo = GetSqlStrFirst(tableName, "DEP", s_user_id);
                             if (isUseIN)
                             {
                                 depFilter.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
-                                    tableName, s_user_id, alias, s3));
+                                    tableName, s_user_id, alias, rootNo));
                             }
                             else
                             {
                                 depFilter.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
-                                    tableName, s_user_id, alias, s3));
+                                    tableName, s_user_id, alias, rootNo));
                             }
                         }
                         else
@@ -1027,20 +1027,20 @@ namespace Priratec.Windows.Forms
                     bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
                     if (bo_IsTrue)
                     {
-                        s = GetSqlStr("YG_DEP_LOW", s_user_id);
-                        if (s == "T")
+                        includeLower = GetSqlStr("YG_DEP_LOW", s_user_id);
+                        if (includeLower == "T")
                         {
-                            s3 = GetSqlStrFirst(tableName, "DEPRO_NO", s_user_id);
+                            rootNo = GetSqlStrFirst(tableName, "DEPRO_NO", s_user_id);
                             if (isUseIN)
                             {
                                 deproFilter.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP) "
-                                    , tableName, s_user_id, alias, s3));
+                                    , tableName, s_user_id, alias, rootNo));
                             }
                             else
                             {
                                 deproFilter.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP " +
                                     " WHERE   ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'')  ) "
-                                    , tableName, s_user_id, alias, s3));
+                                    , tableName, s_user_id, alias, rootNo));
 
                             }
                         }
@@ -1075,19 +1075,19 @@ namespace Priratec.Windows.Forms
                     bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
                     if (bo_IsTrue)
                     {
-                        s = GetSqlStr("YG_YG_NO_LOW", s_user_id);
-                        if (s == "T")
+                        includeLower = GetSqlStr("YG_YG_NO_LOW", s_user_id);
+                        if (includeLower == "T")
                         {
-                            s3 = GetSqlStrFirst(tableName, "YG_NO", s_user_id);
+                            rootNo = GetSqlStrFirst(tableName, "YG_NO", s_user_id);
                             if (isUseIN)
                             {
                                 builder.AppendLine(string.Format(" AND {2}.YG_NO IN ( SELECT YG_NO FROM dbo.fn_GetYGTree('{3}') {0}) ",
-                                    tableName, s_user_id, alias, s3));
+                                    tableName, s_user_id, alias, rootNo));
                             }
                             else
                             {
                                 builder.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM dbo.fn_GetYGTree('{3}') {0} WHERE  ISNULL({0}.YG_NO,'') =  ISNULL({2}.YG_NO,'') ) ",
-                                    tableName, s_user_id, alias, s3));
+                                    tableName, s_user_id, alias, rootNo));
 
                             }
                         }
@@ -1130,19 +1130,19 @@ namespace Priratec.Windows.Forms
                     bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
                     if (bo_IsTrue)
                     {
-                        s = GetSqlStr("PSWD_DEP_LOW", s_user_id);
-                        if (s == "T")
+                        includeLower = GetSqlStr("PSWD_DEP_LOW", s_user_id);
+                        if (includeLower == "T")
                         {
-                            s3 = GetSqlStrFirst(tableName, "DEP", s_user_id);
+                            rootNo = GetSqlStrFirst(tableName, "DEP", s_user_id);
                             if (isUseIN)
                             {
                                 builder.AppendLine(string.Format(" AND {2}.DEP IN ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
-                                    tableName, s_user_id, alias, s3));
+                                    tableName, s_user_id, alias, rootNo));
                             }
                             else
                             {
                                 builder.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
-                                    tableName, s_user_id, alias, s3));
+                                    tableName, s_user_id, alias, rootNo));
                             }
 
                         }
@@ -1165,19 +1165,19 @@ namespace Priratec.Windows.Forms
                     bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
                     if (bo_IsTrue)
                     {
-                        s = GetSqlStr("PSWD_USR_LOW", s_user_id);
-                        if (s == "T")
+                        includeLower = GetSqlStr("PSWD_USR_LOW", s_user_id);
+                        if (includeLower == "T")
                         {
-                            s3 = GetSqlStrFirst(tableName, "USR_NO", s_user_id);
+                            rootNo = GetSqlStrFirst(tableName, "USR_NO", s_user_id);
                             if (isUseIN)
                             {
                                 builder.AppendLine(string.Format(" AND {2}.USR IN ( SELECT USR FROM (SELECT USR_DW AS USR FROM PSWD_CHK WHERE USR_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
-                                    tableName, s_user_id, alias, s3, s_comp_id));
+                                    tableName, s_user_id, alias, rootNo, s_comp_id));
                             }
                             else
                             {
                                 builder.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM (SELECT USR_DW AS USR FROM PSWD_CHK WHERE USR_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.USR,'') =  ISNULL({2}.USR,'') ) ",
-                                    tableName, s_user_id, alias, s3, s_comp_id));
+                                    tableName, s_user_id, alias, rootNo, s_comp_id));
                             }
                         }
                         else
@@ -1244,19 +1244,19 @@ namespace Priratec.Windows.Forms
                     bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
                     if (bo_IsTrue)
                     {
-                        s = GetSqlStr("PRDT_DEP_LOW", s_user_id);
-                        if (s == "T")
+                        includeLower = GetSqlStr("PRDT_DEP_LOW", s_user_id);
+                        if (includeLower == "T")
                         {
-                            s3 = GetSqlStrFirst(tableName, "DEP", s_user_id);
+                            rootNo = GetSqlStrFirst(tableName, "DEP", s_user_id);
                             if (isUseIN)
                             {
                                 depFilter.AppendLine(string.Format(" {2}.DEP IN ( SELECT DEP FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0}) ",
-                                    tableName, s_user_id, alias, s3));
+                                    tableName, s_user_id, alias, rootNo));
                             }
                             else
                             {
                                 depFilter.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
-                                    tableName, s_user_id, alias, s3));
+                                    tableName, s_user_id, alias, rootNo));
                             }
                         }
                         else
@@ -1280,20 +1280,20 @@ namespace Priratec.Windows.Forms
                     bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
                     if (bo_IsTrue)
                     {
-                        s = GetSqlStr("PRDT_DEP_LOW", s_user_id);
-                        if (s == "T")
+                        includeLower = GetSqlStr("PRDT_DEP_LOW", s_user_id);
+                        if (includeLower == "T")
                         {
-                            s3 = GetSqlStrFirst(tableName, "DEPRO_NO", s_user_id);
+                            rootNo = GetSqlStrFirst(tableName, "DEPRO_NO", s_user_id);
                             if (isUseIN)
                             {
                                 deproFilter.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP ) "
-                                    , tableName, s_user_id, alias, s3));
+                                    , tableName, s_user_id, alias, rootNo));
                             }
                             else
                             {
                                 deproFilter.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP " +
                                     " WHERE    ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'')  ) "
-                                    , tableName, s_user_id, alias, s3));
+                                    , tableName, s_user_id, alias, rootNo));
                             }
                         }
                         else
@@ -1327,19 +1327,19 @@ namespace Priratec.Windows.Forms
                     bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
                     if (bo_IsTrue)
                     {
-                        s = GetSqlStr("PRDT_IDX_NO_LOW", s_user_id);
-                        if (s == "T")
+                        includeLower = GetSqlStr("PRDT_IDX_NO_LOW", s_user_id);
+                        if (includeLower == "T")
                         {
-                            s3 = GetSqlStrFirst(tableName, "IDX1", s_user_id);
+                            rootNo = GetSqlStrFirst(tableName, "IDX1", s_user_id);
                             if (isUseIN)
                             {
                                 builder.AppendLine(string.Format(" AND {2}.IDX1 IN ( SELECT IDX_NO FROM  (SELECT IDX_DW AS IDX_NO FROM INDX_CHK WHERE IDX_UP = '{3}' UNION ALL SELECT '{3}') {0} ) ",
-                                    tableName, s_user_id, alias, s3));
+                                    tableName, s_user_id, alias, rootNo));
                             }
                             else
                             {
                                 builder.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM  (SELECT IDX_DW AS IDX_NO FROM INDX_CHK WHERE IDX_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.IDX_NO,'') =  ISNULL({2}.IDX1,'') ) ",
-                                    tableName, s_user_id, alias, s3));
+                                    tableName, s_user_id, alias, rootNo));
                             }
                         }
                         else
@@ -1444,12 +1444,12 @@ namespace Priratec.Windows.Forms
                     bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
                     if (bo_IsTrue)
                     {
-                        s = GetSqlStr("BACC_DEP_LOW", s_user_id);
-                        if (s == "T")
+                        includeLower = GetSqlStr("BACC_DEP_LOW", s_user_id);
+                        if (includeLower == "T")
                         {
-                            s3 = GetSqlStrFirst(tableName, "DEP", s_user_id);
+                            rootNo = GetSqlStrFirst(tableName, "DEP", s_user_id);
                             depFilter.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
-                                tableName, s_user_id, alias, s3));
+                                tableName, s_user_id, alias, rootNo));
                         }
                         else
                         {
@@ -1463,20 +1463,20 @@ namespace Priratec.Windows.Forms
                     bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
                     if (bo_IsTrue)
                     {
-                        s = GetSqlStr("BACC_DEP_LOW", s_user_id);
-                        if (s == "T")
+                        includeLower = GetSqlStr("BACC_DEP_LOW", s_user_id);
+                        if (includeLower == "T")
                         {
-                            s3 = GetSqlStrFirst(tableName, "DEPRO_NO", s_user_id);
+                            rootNo = GetSqlStrFirst(tableName, "DEPRO_NO", s_user_id);
                             if (isUseIN)
                             {
                                 deproFilter.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP) "
-                                    , tableName, s_user_id, alias, s3));
+                                    , tableName, s_user_id, alias, rootNo));
                             }
                             else
                             {
                                 deproFilter.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP " +
                                     " WHERE    ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'') ) "
-                                    , tableName, s_user_id, alias, s3));
+                                    , tableName, s_user_id, alias, rootNo));
                             }
                         }
                         else
@@ -1521,12 +1521,12 @@ namespace Priratec.Windows.Forms
                     bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
                     if (bo_IsTrue)
                     {
-                        s = GetSqlStr("CTYPE_DEP_LOW", s_user_id);
-                        if (s == "T")
+                        includeLower = GetSqlStr("CTYPE_DEP_LOW", s_user_id);
+                        if (includeLower == "T")
                         {
-                            s3 = GetSqlStrFirst(tableName, "DEP", s_user_id);
+                            rootNo = GetSqlStrFirst(tableName, "DEP", s_user_id);
                             depFilter.AppendLine(string.Format(" EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
-                                tableName, s_user_id, alias, s3));
+                                tableName, s_user_id, alias, rootNo));
                         }
                         else
                         {
@@ -1540,20 +1540,20 @@ namespace Priratec.Windows.Forms
                     bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
                     if (bo_IsTrue)
                     {
-                        s = GetSqlStr("CTYPE_DEP_LOW", s_user_id);
-                        if (s == "T")
+                        includeLower = GetSqlStr("CTYPE_DEP_LOW", s_user_id);
+                        if (includeLower == "T")
                         {
-                            s3 = GetSqlStrFirst(tableName, "DEPRO_NO", s_user_id);
+                            rootNo = GetSqlStrFirst(tableName, "DEPRO_NO", s_user_id);
                             if (isUseIN)
                             {
                                 deproFilter.AppendLine(string.Format("  {2}.DEPRO_NO IN ( SELECT {0}_DEPRO_SET.DEPRO_NO FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP) "
-                                    , tableName, s_user_id, alias, s3));
+                                    , tableName, s_user_id, alias, rootNo));
                             }
                             else
                             {
                                 deproFilter.AppendLine(string.Format("  EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} INNER JOIN DEPRO_SET {0}_DEPRO_SET ON {0}_DEPRO_SET.DEP = {0}.DEP " +
                                     " WHERE    ISNULL({0}_DEPRO_SET.DEPRO_NO,'') =  ISNULL({2}.DEPRO_NO,'')  ) "
-                                    , tableName, s_user_id, alias, s3));
+                                    , tableName, s_user_id, alias, rootNo));
                             }
                         }
                         else
@@ -1588,12 +1588,12 @@ namespace Priratec.Windows.Forms
                     bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
                     if (bo_IsTrue)
                     {
-                        s = GetSqlStr("PSC_DEP_LOW", s_user_id);
-                        if (s == "T")
+                        includeLower = GetSqlStr("PSC_DEP_LOW", s_user_id);
+                        if (includeLower == "T")
                         {
-                            s3 = GetSqlStrFirst(tableName, "DEP", s_user_id);
+                            rootNo = GetSqlStrFirst(tableName, "DEP", s_user_id);
                             builder.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM (SELECT DEP_DW AS DEP FROM DEPT_CHK WHERE DEP_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.DEP,'') =  ISNULL({2}.DEP,'') ) ",
-                                tableName, s_user_id, alias, s3));
+                                tableName, s_user_id, alias, rootNo));
                         }
                         else
                         {
@@ -1609,12 +1609,12 @@ namespace Priratec.Windows.Forms
                     bo_IsTrue = IsSPCTEMP(tableName, s_user_id);
                     if (bo_IsTrue)
                     {
-                        s = GetSqlStr("QAKND_LOW", s_user_id);
-                        if (s == "T")
+                        includeLower = GetSqlStr("QAKND_LOW", s_user_id);
+                        if (includeLower == "T")
                         {
-                            s3 = GetSqlStrFirst(tableName, "KND_NO", s_user_id);
+                            rootNo = GetSqlStrFirst(tableName, "KND_NO", s_user_id);
                             builder.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM (SELECT KND_NO_DW AS KND_NO FROM QA_KND_CHK WHERE KND_NO_UP = '{3}' UNION ALL SELECT '{3}') {0} WHERE  ISNULL({0}.KND_NO,'') =  ISNULL({2}.KND_NO,'') ) ",
-                                tableName, s_user_id, alias, s3));
+                                tableName, s_user_id, alias, rootNo));
                         }
                         else
                         {
