@@ -119,17 +119,17 @@ namespace Priratec.Windows.Forms
             StringBuilder custFilters;
             int custIndex;
             StringBuilder filterPart;
-            string includeLower, rootNo, s4;
+            string includeLower, rootNo, objIds;
             StringBuilder deptFilters;
             int deptIndex;
             StringBuilder filters, salmFilter;
             int salmIndex;
             StringBuilder deptFilter;
-            string s5;
+            string flag;
             StringBuilder whFilters;
             int whIndex;
             StringBuilder whFilter;
-            string s6, s7, s8, s9;
+            string salText, ygFlag, custFlag, salUserText;
 
             switch (spcType)
             {
@@ -353,30 +353,30 @@ namespace Priratec.Windows.Forms
                         }
 
                         //對象選項2
-                        s4 = GetSqlStr("CUST_OBJ_ID2", s_user_id);
-                        if (!string.IsNullOrEmpty(s4))
+                        objIds = GetSqlStr("CUST_OBJ_ID2", s_user_id);
+                        if (!string.IsNullOrEmpty(objIds))
                         {
-                            if (s4 == "0") // 未選時就顯示1<>1的條件式
+                            if (objIds == "0") // 未選時就顯示1<>1的條件式
                             {
                                 filterPart.AppendLine(" AND 1<>1 ");
                             }
                             else
                             {
-                                if (s4.LastIndexOf(";") + 1 == s4.Length)//包含最後一個是; 則最後一個;拿掉
+                                if (objIds.LastIndexOf(";") + 1 == objIds.Length)//包含最後一個是; 則最後一個;拿掉
                                 {
-                                    s4 = s4.Substring(0, s4.LastIndexOf(";"));
+                                    objIds = objIds.Substring(0, objIds.LastIndexOf(";"));
                                 }
-                                filterPart.AppendLine(string.Format(" AND {0}.OBJ_ID IN ('{1}') ", alias, s4.Replace(";", "','")));
+                                filterPart.AppendLine(string.Format(" AND {0}.OBJ_ID IN ('{1}') ", alias, objIds.Replace(";", "','")));
                             }
-                            s5 = "F";
+                            flag = "F";
                             if (paramTable.ContainsKey("INC_REP"))
                             {
-                                s5 = paramTable["INC_REP"].ToString();
+                                flag = paramTable["INC_REP"].ToString();
                             }
-                            if (s5 == "F")
+                            if (flag == "F")
                             {
-                                s5 = GetSqlStr("CUST_ISCOOP", s_user_id);
-                                if (s5 == "T")
+                                flag = GetSqlStr("CUST_ISCOOP", s_user_id);
+                                if (flag == "T")
                                 {
                                     filterPart.AppendLine(string.Format(" AND ISNULL({0}.ISCOOP,'F')='F' ", alias));
                                 }
@@ -775,7 +775,7 @@ namespace Priratec.Windows.Forms
                                 filterPart.AppendLine(" INNER JOIN   (SELECT SAL_DW AS SAL_NO FROM SALM_CHK WHERE SAL_UP = '{3}' UNION ALL SELECT '{3}') {0} ON {0}.SAL_NO = {0}_CUST.SAL");
                                 filterPart.Append(" WHERE " +
                                        " ISNULL({0}_MY_WH.WH,'') = ISNULL({2}.WH,'') ) ");
-                                s6 = filterPart.ToString();
+                                salText = filterPart.ToString();
                                 if (isUseIN)
                                 {
                                     filterPart = new StringBuilder();
@@ -783,9 +783,9 @@ namespace Priratec.Windows.Forms
                                     filterPart.AppendLine(" INNER JOIN CUST {0}_CUST ON  {0}_MY_WH.CUS_NO = {0}_CUST.CUS_NO");
                                     filterPart.AppendLine(" INNER JOIN   (SELECT SAL_DW AS SAL_NO FROM SALM_CHK WHERE SAL_UP = '{3}' UNION ALL SELECT '{3}') {0} ON {0}.SAL_NO = {0}_CUST.SAL");
                                     filterPart.Append(") ");
-                                    s6 = filterPart.ToString();
+                                    salText = filterPart.ToString();
                                 }
-                                whFilter.AppendLine(string.Format(s6, tableName, s_user_id, alias, rootNo));
+                                whFilter.AppendLine(string.Format(salText, tableName, s_user_id, alias, rootNo));
                             }
                             else
                             {
@@ -794,7 +794,7 @@ namespace Priratec.Windows.Forms
                                 filterPart.AppendLine(" INNER JOIN CUST {0}_CUST ON  {0}_MY_WH.CUS_NO = {0}_CUST.CUS_NO");
                                 filterPart.AppendLine(" INNER JOIN {0} {0} ON {0}.SAL = {0}_CUST.SAL");
                                 filterPart.Append(" WHERE SPC_MY_WH_SAL.USR='{1}' AND  ISNULL({0}_MY_WH.WH,'') = ISNULL({2}.WH,'') ) ");
-                                s9 = filterPart.ToString();
+                                salUserText = filterPart.ToString();
                                 if (isUseIN)
                                 {
                                     filterPart = new StringBuilder();
@@ -802,9 +802,9 @@ namespace Priratec.Windows.Forms
                                     filterPart.AppendLine(" INNER JOIN CUST {0}_CUST ON  {0}_MY_WH.CUS_NO = {0}_CUST.CUS_NO");
                                     filterPart.AppendLine(" INNER JOIN {0} {0} ON {0}.SAL = {0}_CUST.SAL");
                                     filterPart.Append(" WHERE SPC_MY_WH_SAL.USR='{1}') ");
-                                    s9 = filterPart.ToString();
+                                    salUserText = filterPart.ToString();
                                 }
-                                whFilter.AppendLine(string.Format(s9, tableName, s_user_id, alias));
+                                whFilter.AppendLine(string.Format(salUserText, tableName, s_user_id, alias));
                             }
                         }
 
@@ -1209,29 +1209,29 @@ namespace Priratec.Windows.Forms
                             {
                                 s_Sql = "TTTF";
                             }
-                            s5 = s_Sql.Substring(0, 1);
-                            s6 = s_Sql.Substring(1, 1);
-                            s7 = s_Sql.Substring(2, 1);
-                            s8 = s_Sql.Substring(3, 1);
-                            if (s5 == "F")
+                            flag = s_Sql.Substring(0, 1);
+                            salText = s_Sql.Substring(1, 1);
+                            ygFlag = s_Sql.Substring(2, 1);
+                            custFlag = s_Sql.Substring(3, 1);
+                            if (flag == "F")
                             {
-                                s5 = "";
+                                flag = "";
                             }
-                            if (s6 == "F")
+                            if (salText == "F")
                             {
-                                s6 = "";
+                                salText = "";
                             }
-                            if (s7 == "F")
+                            if (ygFlag == "F")
                             {
-                                s7 = "";
+                                ygFlag = "";
                             }
-                            if (s8 == "F")
+                            if (custFlag == "F")
                             {
-                                s8 = "";
+                                custFlag = "";
                             }
                             if (s_Sql.Substring(0, 1) == "T")
                             {
-                                builder.AppendLine(string.Format(" AND (ISNULL({0}.ISGROUP,'F')='{1}' OR ISNULL({0}.ISSALM,'F')='{2}' OR ISNULL({0}.ISYG,'F')='{3}' OR ISNULL({0}.ISCUST,'F')='{4}' OR ISNULL({0}.ISCUSTYG,'F')='{5}')", alias, s5, s6, s7, s8, s8));
+                                builder.AppendLine(string.Format(" AND (ISNULL({0}.ISGROUP,'F')='{1}' OR ISNULL({0}.ISSALM,'F')='{2}' OR ISNULL({0}.ISYG,'F')='{3}' OR ISNULL({0}.ISCUST,'F')='{4}' OR ISNULL({0}.ISCUSTYG,'F')='{5}')", alias, flag, salText, ygFlag, custFlag, custFlag));
 
                             }
                         }
