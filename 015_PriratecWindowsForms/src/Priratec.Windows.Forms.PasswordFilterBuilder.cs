@@ -105,7 +105,7 @@ namespace Priratec.Windows.Forms
             string s_Sql = "";
             StringBuilder depFilter = new StringBuilder();
             StringBuilder deproFilter = new StringBuilder();
-            string[] docnoList;
+            string[] aliasList;
 
             if (paramTable.ContainsKey("USR"))
             {
@@ -136,10 +136,10 @@ namespace Priratec.Windows.Forms
                 //客戶
                 case SpcPswdHelper.SpcTempType.CUST:
                     custFilters = new StringBuilder();
-                    docnoList = alias.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-                    for (custIndex = 0; custIndex < docnoList.Length; custIndex++)
+                    aliasList = alias.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+                    for (custIndex = 0; custIndex < aliasList.Length; custIndex++)
                     {
-                        alias = docnoList[custIndex];
+                        alias = aliasList[custIndex];
                         filterPart = new StringBuilder();
                         depFilter = new StringBuilder();
                         deproFilter = new StringBuilder();
@@ -576,10 +576,10 @@ namespace Priratec.Windows.Forms
                 //部門設置
                 case SpcPswdHelper.SpcTempType.DEPT:
                     deptFilters = new StringBuilder();
-                    docnoList = alias.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-                    for (deptIndex = 0; deptIndex < docnoList.Length; deptIndex++)
+                    aliasList = alias.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+                    for (deptIndex = 0; deptIndex < aliasList.Length; deptIndex++)
                     {
-                        alias = docnoList[deptIndex];
+                        alias = aliasList[deptIndex];
                         deptFilter = new StringBuilder();
 
                         tableName = "SPC_DEPT_DEP";
@@ -633,10 +633,10 @@ namespace Priratec.Windows.Forms
                 //倉庫
                 case SpcPswdHelper.SpcTempType.MY_WH:
                     whFilters = new StringBuilder();
-                    docnoList = alias.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-                    for (whIndex = 0; whIndex < docnoList.Length; whIndex++)
+                    aliasList = alias.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+                    for (whIndex = 0; whIndex < aliasList.Length; whIndex++)
                     {
-                        alias = docnoList[whIndex];
+                        alias = aliasList[whIndex];
                         whFilter = new StringBuilder();
                         depFilter = new StringBuilder();
                         deproFilter = new StringBuilder();
@@ -827,10 +827,10 @@ namespace Priratec.Windows.Forms
                 //業務設置
                 case SpcPswdHelper.SpcTempType.SALM:
                     filters = new StringBuilder();
-                    docnoList = alias.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-                    for (salmIndex = 0; salmIndex < docnoList.Length; salmIndex++)
+                    aliasList = alias.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+                    for (salmIndex = 0; salmIndex < aliasList.Length; salmIndex++)
                     {
-                        alias = docnoList[salmIndex];
+                        alias = aliasList[salmIndex];
                         salmFilter = new StringBuilder();
                         depFilter = new StringBuilder();
                         deproFilter = new StringBuilder();
