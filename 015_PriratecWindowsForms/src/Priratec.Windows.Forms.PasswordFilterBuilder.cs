@@ -102,7 +102,7 @@ namespace Priratec.Windows.Forms
             string s_comp_id = "";//登入公司
             bool bo_IsTrue = false;
             string tableName = "";
-            string s_Sql = "";
+            string loginType = "";
             StringBuilder depFilter = new StringBuilder();
             StringBuilder deproFilter = new StringBuilder();
             string[] aliasList;
@@ -1196,23 +1196,23 @@ namespace Priratec.Windows.Forms
                     }
 
 
-                    s_Sql = GetSqlStr("PSWD_LOGIN_TYPE", s_user_id);
-                    if (!string.IsNullOrEmpty(s_Sql))
+                    loginType = GetSqlStr("PSWD_LOGIN_TYPE", s_user_id);
+                    if (!string.IsNullOrEmpty(loginType))
                     {
-                        if (s_Sql == "FFFF")
+                        if (loginType == "FFFF")
                         {
                             builder.AppendLine(" AND 1<>1 ");
                         }
                         else
                         {
-                            if (s_Sql.Length != 4)
+                            if (loginType.Length != 4)
                             {
-                                s_Sql = "TTTF";
+                                loginType = "TTTF";
                             }
-                            flag = s_Sql.Substring(0, 1);
-                            salText = s_Sql.Substring(1, 1);
-                            ygFlag = s_Sql.Substring(2, 1);
-                            custFlag = s_Sql.Substring(3, 1);
+                            flag = loginType.Substring(0, 1);
+                            salText = loginType.Substring(1, 1);
+                            ygFlag = loginType.Substring(2, 1);
+                            custFlag = loginType.Substring(3, 1);
                             if (flag == "F")
                             {
                                 flag = "";
@@ -1229,7 +1229,7 @@ namespace Priratec.Windows.Forms
                             {
                                 custFlag = "";
                             }
-                            if (s_Sql.Substring(0, 1) == "T")
+                            if (loginType.Substring(0, 1) == "T")
                             {
                                 builder.AppendLine(string.Format(" AND (ISNULL({0}.ISGROUP,'F')='{1}' OR ISNULL({0}.ISSALM,'F')='{2}' OR ISNULL({0}.ISYG,'F')='{3}' OR ISNULL({0}.ISCUST,'F')='{4}' OR ISNULL({0}.ISCUSTYG,'F')='{5}')", alias, flag, salText, ygFlag, custFlag, custFlag));
 
