@@ -49,40 +49,40 @@ namespace Priratec.Windows.Forms
                 switch (tableNameStr)
                 {
                     case "CUST"://(客戶)
-                        sbSpc.Append(SpcTempCUST(SpcPswdHelper.SpcTempType.CUST, tb_Temp_Table, "CUST").ToString());
+                        sbSpc.Append(SpcTempFilter(SpcPswdHelper.SpcTempType.CUST, tb_Temp_Table, "CUST").ToString());
                         break;
                     case "DEPT"://(部門設置)
-                        sbSpc.Append(SpcTempCUST(SpcPswdHelper.SpcTempType.DEPT, tb_Temp_Table, "DEPT").ToString());
+                        sbSpc.Append(SpcTempFilter(SpcPswdHelper.SpcTempType.DEPT, tb_Temp_Table, "DEPT").ToString());
                         break;
                     case "MY_WH"://(倉庫)
-                        sbSpc.Append(SpcTempCUST(SpcPswdHelper.SpcTempType.MY_WH, tb_Temp_Table, "MY_WH").ToString());
+                        sbSpc.Append(SpcTempFilter(SpcPswdHelper.SpcTempType.MY_WH, tb_Temp_Table, "MY_WH").ToString());
                         break;
                     case "SALM"://(業務設置)
-                        sbSpc.Append(SpcTempCUST(SpcPswdHelper.SpcTempType.SALM, tb_Temp_Table, "SALM").ToString());
+                        sbSpc.Append(SpcTempFilter(SpcPswdHelper.SpcTempType.SALM, tb_Temp_Table, "SALM").ToString());
                         break;
                     case "PRDT"://(商品建檔)
-                        sbSpc.Append(SpcTempCUST(SpcPswdHelper.SpcTempType.PRDT, tb_Temp_Table, "PRDT").ToString());
+                        sbSpc.Append(SpcTempFilter(SpcPswdHelper.SpcTempType.PRDT, tb_Temp_Table, "PRDT").ToString());
                         break;
                     case "INDX1"://(類別資料設置)
-                        sbSpc.Append(SpcTempCUST(SpcPswdHelper.SpcTempType.INDX1, tb_Temp_Table, "INDX1").ToString());
+                        sbSpc.Append(SpcTempFilter(SpcPswdHelper.SpcTempType.INDX1, tb_Temp_Table, "INDX1").ToString());
                         break;
                     case "EXPENSE"://(費用單)
-                        sbSpc.Append(SpcTempCUST(SpcPswdHelper.SpcTempType.EXPENSE, tb_Temp_Table, "EXPENSE").ToString());
+                        sbSpc.Append(SpcTempFilter(SpcPswdHelper.SpcTempType.EXPENSE, tb_Temp_Table, "EXPENSE").ToString());
                         break;
                     case "BACC"://(付款期限設置)
-                        sbSpc.Append(SpcTempCUST(SpcPswdHelper.SpcTempType.BACC, tb_Temp_Table, "BACC").ToString());
+                        sbSpc.Append(SpcTempFilter(SpcPswdHelper.SpcTempType.BACC, tb_Temp_Table, "BACC").ToString());
                         break;
                     case "CTYPE"://(客戶類型設置)
-                        sbSpc.Append(SpcTempCUST(SpcPswdHelper.SpcTempType.CTYPE, tb_Temp_Table, "CTYPE").ToString());
+                        sbSpc.Append(SpcTempFilter(SpcPswdHelper.SpcTempType.CTYPE, tb_Temp_Table, "CTYPE").ToString());
                         break;
                     case "MF_YG"://(員工設置)
-                        sbSpc.Append(SpcTempCUST(SpcPswdHelper.SpcTempType.MF_YG, tb_Temp_Table, "MF_YG").ToString());
+                        sbSpc.Append(SpcTempFilter(SpcPswdHelper.SpcTempType.MF_YG, tb_Temp_Table, "MF_YG").ToString());
                         break;
                     case "POSCARD"://(現金卡單)
-                        sbSpc.Append(SpcTempCUST(SpcPswdHelper.SpcTempType.POSCARD, tb_Temp_Table, "POSCARD").ToString());
+                        sbSpc.Append(SpcTempFilter(SpcPswdHelper.SpcTempType.POSCARD, tb_Temp_Table, "POSCARD").ToString());
                         break;
                     case "PRE_CUST"://(預計售價)
-                        sbSpc.Append(SpcTempCUST(SpcPswdHelper.SpcTempType.PRE_CUST, tb_Temp_Table, "PRE_CUST").ToString());
+                        sbSpc.Append(SpcTempFilter(SpcPswdHelper.SpcTempType.PRE_CUST, tb_Temp_Table, "PRE_CUST").ToString());
                         break;
                     default:
                         break;
@@ -95,7 +95,7 @@ namespace Priratec.Windows.Forms
             return whereStr;
         }
 
-        private static StringBuilder SpcTempCUST(SpcPswdHelper.SpcTempType spcType, Hashtable paramTable, string alias)
+        private static StringBuilder SpcTempFilter(SpcPswdHelper.SpcTempType spcType, Hashtable paramTable, string alias)
         {
             StringBuilder builder = new StringBuilder();
             string s_user_id = "";//登入用戶
