@@ -310,50 +310,50 @@ namespace Priratec.Windows.Forms
             }
             strReturn += " " + _table + "." + cboColumn.SelectedValue.ToString() + " ";
 
-            string s1 = "";
+            string filterText = "";
             if (dtContain.Visible)
             {
-                s1 = dtContain.Text;
-                if (s1.Trim().Length > 0)
+                filterText = dtContain.Text;
+                if (filterText.Trim().Length > 0)
                 {
-                    s1 = strReturn + " = '" + EscapeSql(s1) + "'";
+                    filterText = strReturn + " = '" + EscapeSql(filterText) + "'";
                 }
             }
             else
             {
-                s1 = txtContain.Text;
-                if (s1.Trim().Length > 0)
+                filterText = txtContain.Text;
+                if (filterText.Trim().Length > 0)
                 {
-                    s1 = strReturn + " like N'%" + EscapeSql(s1) + "%'";
+                    filterText = strReturn + " like N'%" + EscapeSql(filterText) + "%'";
                 }
                 else
                 {
-                    s1 = "";
+                    filterText = "";
                 }
             }
             if (dtContain.Visible)
             {
                 if (!string.IsNullOrEmpty(dtSTTValue.Text))
                 {
-                    if (s1.Length > 0)
+                    if (filterText.Length > 0)
                     {
-                        s1 += " and " + strReturn + " >= N'" + EscapeSql(dtSTTValue.Text) + "'";
+                        filterText += " and " + strReturn + " >= N'" + EscapeSql(dtSTTValue.Text) + "'";
                     }
                     else
                     {
-                        s1 = s1 + strReturn + " >= '" + EscapeSql(dtSTTValue.Text) + "'";
+                        filterText = filterText + strReturn + " >= '" + EscapeSql(dtSTTValue.Text) + "'";
                     }
                 }
 
                 if (!string.IsNullOrEmpty(dtENDValue.Text))
                 {
-                    if (s1.Length > 0)
+                    if (filterText.Length > 0)
                     {
-                        s1 += " and " + strReturn + " <= N'" + EscapeSql(dtENDValue.Text) + "'";
+                        filterText += " and " + strReturn + " <= N'" + EscapeSql(dtENDValue.Text) + "'";
                     }
                     else
                     {
-                        s1 = s1 + strReturn + " <= '" + EscapeSql(dtENDValue.Text) + "'";
+                        filterText = filterText + strReturn + " <= '" + EscapeSql(dtENDValue.Text) + "'";
                     }
                 }
             }
@@ -362,31 +362,31 @@ namespace Priratec.Windows.Forms
                 //起始值
                 if (txtSTTValue.Text.Trim().Length > 0)
                 {
-                    if (s1.Length > 0)
+                    if (filterText.Length > 0)
                     {
-                        s1 = s1 + " and " + strReturn + " >= N'" + EscapeSql(txtSTTValue.Text) + "'";
+                        filterText = filterText + " and " + strReturn + " >= N'" + EscapeSql(txtSTTValue.Text) + "'";
                     }
                     else
                     {
-                        s1 = s1 + strReturn + " >= '" + EscapeSql(txtSTTValue.Text) + "'";
+                        filterText = filterText + strReturn + " >= '" + EscapeSql(txtSTTValue.Text) + "'";
                     }
                 }
 
                 //結束數值
                 if (txtENDValue.Text.Trim().Length > 0)
                 {
-                    if (s1.Length > 0)
+                    if (filterText.Length > 0)
                     {
-                        s1 = s1 + " and " + strReturn + " <= N'" + EscapeSql(txtENDValue.Text) + "'";
+                        filterText = filterText + " and " + strReturn + " <= N'" + EscapeSql(txtENDValue.Text) + "'";
                     }
                     else
                     {
-                        s1 = s1 + strReturn + " <= '" + EscapeSql(txtENDValue.Text) + "'";
+                        filterText = filterText + strReturn + " <= '" + EscapeSql(txtENDValue.Text) + "'";
                     }
                 }
             }
 
-            return s1;
+            return filterText;
 		}
 		#endregion
 
