@@ -303,12 +303,12 @@ namespace Priratec.Windows.Forms
 		/// <returns></returns>
 		private string QueryString()
 		{
-            string strReturn = "";
+            string columnText = "";
             if (cboColumn.Items.Count == 0)
             {
-                return strReturn;
+                return columnText;
             }
-            strReturn += " " + _table + "." + cboColumn.SelectedValue.ToString() + " ";
+            columnText += " " + _table + "." + cboColumn.SelectedValue.ToString() + " ";
 
             string filterText = "";
             if (dtContain.Visible)
@@ -316,7 +316,7 @@ namespace Priratec.Windows.Forms
                 filterText = dtContain.Text;
                 if (filterText.Trim().Length > 0)
                 {
-                    filterText = strReturn + " = '" + EscapeSql(filterText) + "'";
+                    filterText = columnText + " = '" + EscapeSql(filterText) + "'";
                 }
             }
             else
@@ -324,7 +324,7 @@ namespace Priratec.Windows.Forms
                 filterText = txtContain.Text;
                 if (filterText.Trim().Length > 0)
                 {
-                    filterText = strReturn + " like N'%" + EscapeSql(filterText) + "%'";
+                    filterText = columnText + " like N'%" + EscapeSql(filterText) + "%'";
                 }
                 else
                 {
@@ -337,11 +337,11 @@ namespace Priratec.Windows.Forms
                 {
                     if (filterText.Length > 0)
                     {
-                        filterText += " and " + strReturn + " >= N'" + EscapeSql(dtSTTValue.Text) + "'";
+                        filterText += " and " + columnText + " >= N'" + EscapeSql(dtSTTValue.Text) + "'";
                     }
                     else
                     {
-                        filterText = filterText + strReturn + " >= '" + EscapeSql(dtSTTValue.Text) + "'";
+                        filterText = filterText + columnText + " >= '" + EscapeSql(dtSTTValue.Text) + "'";
                     }
                 }
 
@@ -349,11 +349,11 @@ namespace Priratec.Windows.Forms
                 {
                     if (filterText.Length > 0)
                     {
-                        filterText += " and " + strReturn + " <= N'" + EscapeSql(dtENDValue.Text) + "'";
+                        filterText += " and " + columnText + " <= N'" + EscapeSql(dtENDValue.Text) + "'";
                     }
                     else
                     {
-                        filterText = filterText + strReturn + " <= '" + EscapeSql(dtENDValue.Text) + "'";
+                        filterText = filterText + columnText + " <= '" + EscapeSql(dtENDValue.Text) + "'";
                     }
                 }
             }
@@ -364,11 +364,11 @@ namespace Priratec.Windows.Forms
                 {
                     if (filterText.Length > 0)
                     {
-                        filterText = filterText + " and " + strReturn + " >= N'" + EscapeSql(txtSTTValue.Text) + "'";
+                        filterText = filterText + " and " + columnText + " >= N'" + EscapeSql(txtSTTValue.Text) + "'";
                     }
                     else
                     {
-                        filterText = filterText + strReturn + " >= '" + EscapeSql(txtSTTValue.Text) + "'";
+                        filterText = filterText + columnText + " >= '" + EscapeSql(txtSTTValue.Text) + "'";
                     }
                 }
 
@@ -377,11 +377,11 @@ namespace Priratec.Windows.Forms
                 {
                     if (filterText.Length > 0)
                     {
-                        filterText = filterText + " and " + strReturn + " <= N'" + EscapeSql(txtENDValue.Text) + "'";
+                        filterText = filterText + " and " + columnText + " <= N'" + EscapeSql(txtENDValue.Text) + "'";
                     }
                     else
                     {
-                        filterText = filterText + strReturn + " <= '" + EscapeSql(txtENDValue.Text) + "'";
+                        filterText = filterText + columnText + " <= '" + EscapeSql(txtENDValue.Text) + "'";
                     }
                 }
             }
