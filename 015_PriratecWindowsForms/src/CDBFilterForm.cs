@@ -541,9 +541,7 @@ namespace Priratec.Windows.Forms
 		{
             string sqlWhere = QueryString();
             this.sqlWhere = "";
-            bool tempBool;
-            tempBool = sqlWhere.Trim().Length == 0;
-            if (!tempBool)
+            if (!(sqlWhere.Trim().Length == 0))
             {
                 this.sqlWhere += sqlWhere.Trim();
                 this.sqlWhere = "(" + this.sqlWhere + ")";
