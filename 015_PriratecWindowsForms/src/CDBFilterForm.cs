@@ -410,11 +410,11 @@ namespace Priratec.Windows.Forms
             {
                 ComboBoxDataTable = new DataTable("ComboBoxTable");
 
-                DataColumn DataColumn1 = new DataColumn("Text", System.Type.GetType("System.String"));
-                DataColumn DataColumn2 = new DataColumn("Value", System.Type.GetType("System.String"));
+                DataColumn textColumn = new DataColumn("Text", System.Type.GetType("System.String"));
+                DataColumn valueColumn = new DataColumn("Value", System.Type.GetType("System.String"));
 
-                ComboBoxDataTable.Columns.Add(DataColumn1);
-                ComboBoxDataTable.Columns.Add(DataColumn2);
+                ComboBoxDataTable.Columns.Add(textColumn);
+                ComboBoxDataTable.Columns.Add(valueColumn);
 
                 DataColumn[] PrimaryKeyColumns = new DataColumn[1];
                 PrimaryKeyColumns[0] = ComboBoxDataTable.Columns["Value"];
