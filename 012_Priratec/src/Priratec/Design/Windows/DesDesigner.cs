@@ -106,29 +106,29 @@ namespace Priratec.Design.Windows
             // CompareExchange returned.
             add
             {
-                DesDataTableEventHandler handler2;
-                DesDataTableEventHandler handler = this.addTable;
+                DesDataTableEventHandler previous;
+                DesDataTableEventHandler current = this.addTable;
                 do
                 {
-                    handler2 = handler;
-                    DesDataTableEventHandler handler3 = (DesDataTableEventHandler) Delegate.Combine(handler2, value);
-                    handler = Interlocked.CompareExchange<DesDataTableEventHandler>(ref this.addTable, handler3, handler2);
+                    previous = current;
+                    DesDataTableEventHandler updated = (DesDataTableEventHandler) Delegate.Combine(previous, value);
+                    current = Interlocked.CompareExchange<DesDataTableEventHandler>(ref this.addTable, updated, previous);
                 }
-                while (handler != handler2);
+                while (current != previous);
             }
             // Same compare-and-retry loop as add, using Delegate.Remove so a concurrent change is
             // never overwritten.
             remove
             {
-                DesDataTableEventHandler handler2;
-                DesDataTableEventHandler handler = this.addTable;
+                DesDataTableEventHandler previous;
+                DesDataTableEventHandler current = this.addTable;
                 do
                 {
-                    handler2 = handler;
-                    DesDataTableEventHandler handler3 = (DesDataTableEventHandler) Delegate.Remove(handler2, value);
-                    handler = Interlocked.CompareExchange<DesDataTableEventHandler>(ref this.addTable, handler3, handler2);
+                    previous = current;
+                    DesDataTableEventHandler updated = (DesDataTableEventHandler) Delegate.Remove(previous, value);
+                    current = Interlocked.CompareExchange<DesDataTableEventHandler>(ref this.addTable, updated, previous);
                 }
-                while (handler != handler2);
+                while (current != previous);
             }
         }
 
@@ -140,27 +140,27 @@ namespace Priratec.Design.Windows
         {
             add
             {
-                DesDataTableEventHandler handler2;
-                DesDataTableEventHandler handler = this.deleteTable;
+                DesDataTableEventHandler previous;
+                DesDataTableEventHandler current = this.deleteTable;
                 do
                 {
-                    handler2 = handler;
-                    DesDataTableEventHandler handler3 = (DesDataTableEventHandler) Delegate.Combine(handler2, value);
-                    handler = Interlocked.CompareExchange<DesDataTableEventHandler>(ref this.deleteTable, handler3, handler2);
+                    previous = current;
+                    DesDataTableEventHandler updated = (DesDataTableEventHandler) Delegate.Combine(previous, value);
+                    current = Interlocked.CompareExchange<DesDataTableEventHandler>(ref this.deleteTable, updated, previous);
                 }
-                while (handler != handler2);
+                while (current != previous);
             }
             remove
             {
-                DesDataTableEventHandler handler2;
-                DesDataTableEventHandler handler = this.deleteTable;
+                DesDataTableEventHandler previous;
+                DesDataTableEventHandler current = this.deleteTable;
                 do
                 {
-                    handler2 = handler;
-                    DesDataTableEventHandler handler3 = (DesDataTableEventHandler) Delegate.Remove(handler2, value);
-                    handler = Interlocked.CompareExchange<DesDataTableEventHandler>(ref this.deleteTable, handler3, handler2);
+                    previous = current;
+                    DesDataTableEventHandler updated = (DesDataTableEventHandler) Delegate.Remove(previous, value);
+                    current = Interlocked.CompareExchange<DesDataTableEventHandler>(ref this.deleteTable, updated, previous);
                 }
-                while (handler != handler2);
+                while (current != previous);
             }
         }
 
@@ -172,27 +172,27 @@ namespace Priratec.Design.Windows
         {
             add
             {
-                DesDataTableEventHandler handler2;
-                DesDataTableEventHandler handler = this.importTable;
+                DesDataTableEventHandler previous;
+                DesDataTableEventHandler current = this.importTable;
                 do
                 {
-                    handler2 = handler;
-                    DesDataTableEventHandler handler3 = (DesDataTableEventHandler) Delegate.Combine(handler2, value);
-                    handler = Interlocked.CompareExchange<DesDataTableEventHandler>(ref this.importTable, handler3, handler2);
+                    previous = current;
+                    DesDataTableEventHandler updated = (DesDataTableEventHandler) Delegate.Combine(previous, value);
+                    current = Interlocked.CompareExchange<DesDataTableEventHandler>(ref this.importTable, updated, previous);
                 }
-                while (handler != handler2);
+                while (current != previous);
             }
             remove
             {
-                DesDataTableEventHandler handler2;
-                DesDataTableEventHandler handler = this.importTable;
+                DesDataTableEventHandler previous;
+                DesDataTableEventHandler current = this.importTable;
                 do
                 {
-                    handler2 = handler;
-                    DesDataTableEventHandler handler3 = (DesDataTableEventHandler) Delegate.Remove(handler2, value);
-                    handler = Interlocked.CompareExchange<DesDataTableEventHandler>(ref this.importTable, handler3, handler2);
+                    previous = current;
+                    DesDataTableEventHandler updated = (DesDataTableEventHandler) Delegate.Remove(previous, value);
+                    current = Interlocked.CompareExchange<DesDataTableEventHandler>(ref this.importTable, updated, previous);
                 }
-                while (handler != handler2);
+                while (current != previous);
             }
         }
 
@@ -204,27 +204,27 @@ namespace Priratec.Design.Windows
         {
             add
             {
-                DesDataTableEventHandler handler2;
-                DesDataTableEventHandler handler = this.modifyTable;
+                DesDataTableEventHandler previous;
+                DesDataTableEventHandler current = this.modifyTable;
                 do
                 {
-                    handler2 = handler;
-                    DesDataTableEventHandler handler3 = (DesDataTableEventHandler) Delegate.Combine(handler2, value);
-                    handler = Interlocked.CompareExchange<DesDataTableEventHandler>(ref this.modifyTable, handler3, handler2);
+                    previous = current;
+                    DesDataTableEventHandler updated = (DesDataTableEventHandler) Delegate.Combine(previous, value);
+                    current = Interlocked.CompareExchange<DesDataTableEventHandler>(ref this.modifyTable, updated, previous);
                 }
-                while (handler != handler2);
+                while (current != previous);
             }
             remove
             {
-                DesDataTableEventHandler handler2;
-                DesDataTableEventHandler handler = this.modifyTable;
+                DesDataTableEventHandler previous;
+                DesDataTableEventHandler current = this.modifyTable;
                 do
                 {
-                    handler2 = handler;
-                    DesDataTableEventHandler handler3 = (DesDataTableEventHandler) Delegate.Remove(handler2, value);
-                    handler = Interlocked.CompareExchange<DesDataTableEventHandler>(ref this.modifyTable, handler3, handler2);
+                    previous = current;
+                    DesDataTableEventHandler updated = (DesDataTableEventHandler) Delegate.Remove(previous, value);
+                    current = Interlocked.CompareExchange<DesDataTableEventHandler>(ref this.modifyTable, updated, previous);
                 }
-                while (handler != handler2);
+                while (current != previous);
             }
         }
 
