@@ -28,81 +28,81 @@ namespace Priratec.Design.Windows
                 DesControl desChild = null;
                 if (type == typeof(CComboBox))
                 {
-                    CComboBox box = control as CComboBox;
-                    DesComboBox box2 = new DesComboBox();
-                    box2.DataMember = box.DataMember;
-                    box2.SelectedIndex = box.SelectedIndex;
-                    box2.DisplayMember = box.DisplayMember;
-                    box2.ValueMember = box.ValueMember;
-                    desChild = box2;
+                    CComboBox comboBox = control as CComboBox;
+                    DesComboBox desComboBox = new DesComboBox();
+                    desComboBox.DataMember = comboBox.DataMember;
+                    desComboBox.SelectedIndex = comboBox.SelectedIndex;
+                    desComboBox.DisplayMember = comboBox.DisplayMember;
+                    desComboBox.ValueMember = comboBox.ValueMember;
+                    desChild = desComboBox;
                 }
                 else if (type == typeof(CRadioButton))
                 {
                     CRadioButton button = control as CRadioButton;
-                    DesRadioButton button2 = new DesRadioButton();
-                    button2.Checked = button.Checked;
-                    desChild = button2;
+                    DesRadioButton desButton = new DesRadioButton();
+                    desButton.Checked = button.Checked;
+                    desChild = desButton;
                 }
                 else if (type == typeof(CNumericUpDown))
                 {
-                    CNumericUpDown down = control as CNumericUpDown;
-                    DesNumericUpDown down2 = new DesNumericUpDown();
-                    down2.DataMember = down.DataMember;
-                    down2.Value = down.Value;
-                    desChild = down2;
+                    CNumericUpDown upDown = control as CNumericUpDown;
+                    DesNumericUpDown desUpDown = new DesNumericUpDown();
+                    desUpDown.DataMember = upDown.DataMember;
+                    desUpDown.Value = upDown.Value;
+                    desChild = desUpDown;
                 }
                 else if (type == typeof(CDateTimePicker))
                 {
                     CDateTimePicker picker = control as CDateTimePicker;
-                    DesDateTimePicker picker2 = new DesDateTimePicker();
-                    picker2.DataMember = picker.DataMember;
-                    picker2.CustomFormat = (picker.CustomFormat == "yyyy-MM-dd HH:mm:ss") ? DesDateTimePicker.CustomFormats.DateTimeFormat : DesDateTimePicker.CustomFormats.DateFormat;
-                    desChild = picker2;
+                    DesDateTimePicker desPicker = new DesDateTimePicker();
+                    desPicker.DataMember = picker.DataMember;
+                    desPicker.CustomFormat = (picker.CustomFormat == "yyyy-MM-dd HH:mm:ss") ? DesDateTimePicker.CustomFormats.DateTimeFormat : DesDateTimePicker.CustomFormats.DateFormat;
+                    desChild = desPicker;
                 }
                 else if (type == typeof(CDateTimeTextBox))
                 {
-                    CDateTimeTextBox box3 = control as CDateTimeTextBox;
-                    DesDateTimeTextBox box4 = new DesDateTimeTextBox();
-                    box4.DataMember = box3.DataMember;
-                    desChild = box4;
+                    CDateTimeTextBox dateTimeBox = control as CDateTimeTextBox;
+                    DesDateTimeTextBox desDateTimeBox = new DesDateTimeTextBox();
+                    desDateTimeBox.DataMember = dateTimeBox.DataMember;
+                    desChild = desDateTimeBox;
                 }
                 else if (type == typeof(CLabel))
                 {
                     CLabel label = control as CLabel;
-                    DesLabel label2 = new DesLabel();
-                    label2.DataMember = label.DataMember;
-                    desChild = label2;
+                    DesLabel desLabel = new DesLabel();
+                    desLabel.DataMember = label.DataMember;
+                    desChild = desLabel;
                 }
                 else if (type == typeof(CTextBox4Button))
                 {
-                    CTextBox4Button button3 = control as CTextBox4Button;
-                    DesTextBox4Button button4 = new DesTextBox4Button();
-                    button4.DataMember = button3.DataMember;
-                    desChild = button4;
+                    CTextBox4Button button = control as CTextBox4Button;
+                    DesTextBox4Button desButton = new DesTextBox4Button();
+                    desButton.DataMember = button.DataMember;
+                    desChild = desButton;
                 }
                 else if (type == typeof(CTextBox))
                 {
-                    CTextBox box5 = control as CTextBox;
-                    DesTextBox box6 = new DesTextBox();
-                    box6.DataMember = box5.DataMember;
-                    desChild = box6;
+                    CTextBox textBox = control as CTextBox;
+                    DesTextBox desTextBox = new DesTextBox();
+                    desTextBox.DataMember = textBox.DataMember;
+                    desChild = desTextBox;
                 }
                 else if (type == typeof(CCheckBox))
                 {
-                    CCheckBox box7 = control as CCheckBox;
-                    DesCheckBox box8 = new DesCheckBox();
-                    box8.DataMember = box7.DataMember;
-                    box8.Checked = box7.Checked;
-                    desChild = box8;
+                    CCheckBox checkBox = control as CCheckBox;
+                    DesCheckBox desCheckBox = new DesCheckBox();
+                    desCheckBox.DataMember = checkBox.DataMember;
+                    desCheckBox.Checked = checkBox.Checked;
+                    desChild = desCheckBox;
                 }
                 else if (type == typeof(CCheckedListBox))
                 {
-                    CCheckedListBox box9 = control as CCheckedListBox;
-                    DesCheckedListBox box10 = new DesCheckedListBox();
-                    box10.DataMember = box9.DataMember;
-                    box10.DisplayField = box9.DisplayField;
-                    box10.ValueField = box9.ValueField;
-                    desChild = box10;
+                    CCheckedListBox listBox = control as CCheckedListBox;
+                    DesCheckedListBox desListBox = new DesCheckedListBox();
+                    desListBox.DataMember = listBox.DataMember;
+                    desListBox.DisplayField = listBox.DisplayField;
+                    desListBox.ValueField = listBox.ValueField;
+                    desChild = desListBox;
                 }
                 else if (type == typeof(CDataGrid))
                 {
@@ -118,17 +118,17 @@ namespace Priratec.Design.Windows
                 }
                 else if (type == typeof(CPictureBox))
                 {
-                    CPictureBox box13 = control as CPictureBox;
+                    CPictureBox pictureBox = control as CPictureBox;
                     DesImage image = new DesImage();
-                    image.DataMember = box13.DataMember;
+                    image.DataMember = pictureBox.DataMember;
                     desChild = image;
                 }
                 else if (type == typeof(CAuditPicture))
                 {
                     CAuditPicture picture = control as CAuditPicture;
-                    DesAuditPicture picture2 = new DesAuditPicture();
-                    picture2.DataMember = picture.DataMember;
-                    desChild = picture2;
+                    DesAuditPicture desPicture = new DesAuditPicture();
+                    desPicture.DataMember = picture.DataMember;
+                    desChild = desPicture;
                 }
                 else if (type == typeof(CSplitter))
                 {
@@ -140,23 +140,23 @@ namespace Priratec.Design.Windows
                 }
                 else if (type == typeof(CTreeView))
                 {
-                    CTreeView view = control as CTreeView;
-                    DesTreeView view2 = new DesTreeView();
-                    view2.DataMember = view.DataMember;
-                    view2.DisplayFormat = view.DisplayFormat;
-                    view2.DisplayField = view.DisplayField;
-                    view2.PKField = view.PKField;
-                    view2.RelationField = view.RelationField;
-                    desChild = view2;
+                    CTreeView treeView = control as CTreeView;
+                    DesTreeView desTreeView = new DesTreeView();
+                    desTreeView.DataMember = treeView.DataMember;
+                    desTreeView.DisplayFormat = treeView.DisplayFormat;
+                    desTreeView.DisplayField = treeView.DisplayField;
+                    desTreeView.PKField = treeView.PKField;
+                    desTreeView.RelationField = treeView.RelationField;
+                    desChild = desTreeView;
                 }
                 else if (type == typeof(CListView))
                 {
-                    CListView view3 = control as CListView;
-                    DesListView view4 = new DesListView();
-                    view4.DataMember = view3.DataMember;
-                    view4.DisplayFields = view3.DisplayFields;
-                    view4.HideFields = view3.HideFields;
-                    desChild = view4;
+                    CListView listView = control as CListView;
+                    DesListView desListView = new DesListView();
+                    desListView.DataMember = listView.DataMember;
+                    desListView.DisplayFields = listView.DisplayFields;
+                    desListView.HideFields = listView.HideFields;
+                    desChild = desListView;
                 }
                 else if (type == typeof(CGroupBox))
                 {
@@ -172,15 +172,15 @@ namespace Priratec.Design.Windows
                 }
                 else if (type == typeof(FlowLayoutPanel))
                 {
-                    DesFlowLayoutPanel panel2 = new DesFlowLayoutPanel();
-                    BuildChildren(panel2, control, isVirtual);
-                    desChild = panel2;
+                    DesFlowLayoutPanel flowPanel = new DesFlowLayoutPanel();
+                    BuildChildren(flowPanel, control, isVirtual);
+                    desChild = flowPanel;
                 }
                 else if (type == typeof(TableLayoutPanel))
                 {
-                    DesTableLayoutPanel panel3 = new DesTableLayoutPanel();
-                    BuildChildren(panel3, control, isVirtual);
-                    desChild = panel3;
+                    DesTableLayoutPanel tablePanel = new DesTableLayoutPanel();
+                    BuildChildren(tablePanel, control, isVirtual);
+                    desChild = tablePanel;
                 }
                 else if (type == typeof(CTabControl))
                 {
@@ -204,9 +204,9 @@ namespace Priratec.Design.Windows
                 else if (type.BaseType == typeof(CDetailBaseForm))
                 {
                     CDetailBaseForm form = control as CDetailBaseForm;
-                    DesDetailBaseForm form2 = new DesDetailBaseForm();
-                    BuildChildren(form2, form.MainContainer, isVirtual);
-                    desChild = form2;
+                    DesDetailBaseForm desForm = new DesDetailBaseForm();
+                    BuildChildren(desForm, form.MainContainer, isVirtual);
+                    desChild = desForm;
                 }
                 if (desChild == null)
                 {
@@ -304,14 +304,14 @@ namespace Priratec.Design.Windows
             ExtendControl(c, desControl);
             if (desControl is DesComboBox && c is CComboBox)
             {
-                DesComboBox box = desControl as DesComboBox;
-                CComboBox box2 = c as CComboBox;
-                box2.DataMember = box.DataMember;
-                box2.DisplayMember = box.DisplayMember;
-                box2.ValueMember = box.ValueMember;
-                if (string.IsNullOrEmpty(box2.DataMember))
+                DesComboBox desComboBox = desControl as DesComboBox;
+                CComboBox comboBox = c as CComboBox;
+                comboBox.DataMember = desComboBox.DataMember;
+                comboBox.DisplayMember = desComboBox.DisplayMember;
+                comboBox.ValueMember = desComboBox.ValueMember;
+                if (string.IsNullOrEmpty(comboBox.DataMember))
                 {
-                    box2.SelectedIndex = box.SelectedIndex;
+                    comboBox.SelectedIndex = desComboBox.SelectedIndex;
                 }
             }
             else if (desControl is DesRadioButton && c is CRadioButton)
@@ -321,104 +321,104 @@ namespace Priratec.Design.Windows
             }
             else if (desControl is DesNumericUpDown && c is CNumericUpDown)
             {
-                CNumericUpDown down = c as CNumericUpDown;
-                DesNumericUpDown down2 = desControl as DesNumericUpDown;
-                down.DataMember = down2.DataMember;
-                if (string.IsNullOrEmpty(down2.DataMember))
+                CNumericUpDown upDown = c as CNumericUpDown;
+                DesNumericUpDown desUpDown = desControl as DesNumericUpDown;
+                upDown.DataMember = desUpDown.DataMember;
+                if (string.IsNullOrEmpty(desUpDown.DataMember))
                 {
-                    down.Value = down2.Value;
+                    upDown.Value = desUpDown.Value;
                 }
             }
             else if (desControl is DesDateTimePicker && c is CDateTimePicker)
             {
                 CDateTimePicker picker = c as CDateTimePicker;
-                DesDateTimePicker picker2 = desControl as DesDateTimePicker;
-                picker.DataMember = picker2.DataMember;
-                if (string.IsNullOrEmpty(picker2.DataMember))
+                DesDateTimePicker desPicker = desControl as DesDateTimePicker;
+                picker.DataMember = desPicker.DataMember;
+                if (string.IsNullOrEmpty(desPicker.DataMember))
                 {
-                    picker.Value = picker2.Value;
+                    picker.Value = desPicker.Value;
                 }
-                picker.CustomFormat = (picker2.CustomFormat == DesDateTimePicker.CustomFormats.DateTimeFormat) ? "yyyy-MM-dd HH:mm:ss" : "yyyy-MM-dd";
+                picker.CustomFormat = (desPicker.CustomFormat == DesDateTimePicker.CustomFormats.DateTimeFormat) ? "yyyy-MM-dd HH:mm:ss" : "yyyy-MM-dd";
             }
             else if (desControl is DesDateTimeTextBox && c is CDateTimeTextBox)
             {
-                CDateTimeTextBox box3 = c as CDateTimeTextBox;
-                DesDateTimeTextBox box4 = desControl as DesDateTimeTextBox;
-                box3.DataMember = box4.DataMember;
-                if (string.IsNullOrEmpty(box4.DataMember))
+                CDateTimeTextBox dateTimeBox = c as CDateTimeTextBox;
+                DesDateTimeTextBox desDateTimeBox = desControl as DesDateTimeTextBox;
+                dateTimeBox.DataMember = desDateTimeBox.DataMember;
+                if (string.IsNullOrEmpty(desDateTimeBox.DataMember))
                 {
-                    box3.Value = box4.Value;
+                    dateTimeBox.Value = desDateTimeBox.Value;
                 }
             }
             else if (desControl is DesLabel && c is CLabel)
             {
                 CLabel label = c as CLabel;
-                DesLabel label2 = desControl as DesLabel;
-                label.DataMember = label2.DataMember;
+                DesLabel desLabel = desControl as DesLabel;
+                label.DataMember = desLabel.DataMember;
             }
             else if (desControl is DesTextBox4Button && c is CTextBox4Button)
             {
                 CTextBox4Button button = c as CTextBox4Button;
-                DesTextBox4Button button2 = desControl as DesTextBox4Button;
-                button.DataMember = button2.DataMember;
+                DesTextBox4Button desButton = desControl as DesTextBox4Button;
+                button.DataMember = desButton.DataMember;
             }
             else if (desControl is DesTextBox && c is CTextBox)
             {
-                CTextBox box5 = c as CTextBox;
-                DesTextBox box6 = desControl as DesTextBox;
-                box5.DataMember = box6.DataMember;
+                CTextBox textBox = c as CTextBox;
+                DesTextBox desTextBox = desControl as DesTextBox;
+                textBox.DataMember = desTextBox.DataMember;
             }
             else if (desControl is DesCheckBox && c is CCheckBox)
             {
-                CCheckBox box7 = c as CCheckBox;
-                DesCheckBox box8 = desControl as DesCheckBox;
-                box7.DataMember = box8.DataMember;
-                if (string.IsNullOrEmpty(box8.DataMember))
+                CCheckBox checkBox = c as CCheckBox;
+                DesCheckBox desCheckBox = desControl as DesCheckBox;
+                checkBox.DataMember = desCheckBox.DataMember;
+                if (string.IsNullOrEmpty(desCheckBox.DataMember))
                 {
-                    box7.Checked = box8.Checked;
+                    checkBox.Checked = desCheckBox.Checked;
                 }
             }
             else if (desControl is DesCheckedListBox && c is CCheckedListBox)
             {
-                CCheckedListBox box9 = c as CCheckedListBox;
-                DesCheckedListBox box10 = desControl as DesCheckedListBox;
-                box9.DataMember = box10.DataMember;
-                box9.DisplayField = box10.DisplayField;
-                box9.ValueField = box10.ValueField;
+                CCheckedListBox listBox = c as CCheckedListBox;
+                DesCheckedListBox desListBox = desControl as DesCheckedListBox;
+                listBox.DataMember = desListBox.DataMember;
+                listBox.DisplayField = desListBox.DisplayField;
+                listBox.ValueField = desListBox.ValueField;
             }
             else if (desControl is DesDataGrid && c is CDataGrid)
             {
-                CDataGrid dBDataGrid = c as CDataGrid;
-                DesDataGrid grid2 = desControl as DesDataGrid;
-                dBDataGrid.AfterRefresh -= new EventHandler(DesManagement_AfterRefresh);
-                dBDataGrid.DataMember = grid2.DataMember;
-                ApplyGridColumns(grid2, dBDataGrid);
-                dBDataGrid.ExtendedValue = grid2;
-                dBDataGrid.AfterRefresh += new EventHandler(DesManagement_AfterRefresh);
+                CDataGrid grid = c as CDataGrid;
+                DesDataGrid desGrid = desControl as DesDataGrid;
+                grid.AfterRefresh -= new EventHandler(DesManagement_AfterRefresh);
+                grid.DataMember = desGrid.DataMember;
+                ApplyGridColumns(desGrid, grid);
+                grid.ExtendedValue = desGrid;
+                grid.AfterRefresh += new EventHandler(DesManagement_AfterRefresh);
             }
             else if (desControl is DesImage && c is CPictureBox)
             {
-                CPictureBox box13 = c as CPictureBox;
-                DesImage image2 = desControl as DesImage;
-                box13.DataMember = image2.DataMember;
+                CPictureBox pictureBox = c as CPictureBox;
+                DesImage desImage = desControl as DesImage;
+                pictureBox.DataMember = desImage.DataMember;
             }
             else if ((!(desControl is DesSplitter) || !(c is CSplitter)) && ((!(desControl is DesButton) || (!(c is CButtonXP) && !(c is CButton))) && ((desControl is DesTreeView) && (c is CTreeView))))
             {
-                CTreeView view = c as CTreeView;
-                DesTreeView view2 = desControl as DesTreeView;
-                view.DataMember = view2.DataMember;
-                view.DisplayField = view2.DisplayField;
-                view.DisplayFormat = view2.DisplayFormat;
-                view.PKField = view2.PKField;
-                view.RelationField = view2.RelationField;
+                CTreeView treeView = c as CTreeView;
+                DesTreeView desTreeView = desControl as DesTreeView;
+                treeView.DataMember = desTreeView.DataMember;
+                treeView.DisplayField = desTreeView.DisplayField;
+                treeView.DisplayFormat = desTreeView.DisplayFormat;
+                treeView.PKField = desTreeView.PKField;
+                treeView.RelationField = desTreeView.RelationField;
             }
             else if ((desControl is DesListView) && (c is CListView))
             {
-                CListView view3 = c as CListView;
-                DesListView view4 = desControl as DesListView;
-                view3.DataMember = view4.DataMember;
-                view3.DisplayFields = view4.DisplayFields;
-                view3.HideFields = view4.HideFields;
+                CListView listView = c as CListView;
+                DesListView desListView = desControl as DesListView;
+                listView.DataMember = desListView.DataMember;
+                listView.DisplayFields = desListView.DisplayFields;
+                listView.HideFields = desListView.HideFields;
             }
             else if ((desControl is DesGroupBox) && (c is CGroupBox))
             {
