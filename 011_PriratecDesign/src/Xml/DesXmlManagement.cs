@@ -20,17 +20,17 @@ namespace Priratec.Design.Xml
             {
                 if (node.ChildNodes.Count > 0)
                 {
-                    XmlNode node1 = node.ChildNodes[0];
+                    XmlNode controlNode = node.ChildNodes[0];
 
                     string strClassFullName = "Priratec.Design.Controls."
-                                            + node1.Name;
+                                            + controlNode.Name;
 
                     Type objType = Assembly.GetExecutingAssembly().GetType(strClassFullName);
                     control = (DesContainerControl)Activator.CreateInstance(objType);
 
                     #region 處理DesControl屬性(外觀屬性, 預設值屬性)
 
-                    convert((DesControl)control, node1);
+                    convert((DesControl)control, controlNode);
 
                     #endregion
 
@@ -39,14 +39,14 @@ namespace Priratec.Design.Xml
                     IDesDataSourceControl objDSControl = control as IDesDataSourceControl;
                     if (objDSControl != null)
                     {
-                        convert(objDSControl.DataSource, node1);
+                        convert(objDSControl.DataSource, controlNode);
                     }
 
                     #endregion
 
                     #region 處理DesContainerControl屬性
 
-                    convert(control, node1);
+                    convert(control, controlNode);
 
                     #endregion
                 }
@@ -185,31 +185,31 @@ namespace Priratec.Design.Xml
         /// </summary>
         private static void convert(DesContainerControl c, XmlNode node)
         {
-            foreach (XmlNode node1 in node.ChildNodes)
+            foreach (XmlNode childNode in node.ChildNodes)
             {
                 DesControl objChildControl = null;
 
                 #region 解析物件
 
-                if (node1.Name.Equals("DesComboBox"))
+                if (childNode.Name.Equals("DesComboBox"))
                 {
                     objChildControl = new DesComboBox();
 
                     DesComboBox objControl = objChildControl as DesComboBox;
 
                     //SelectedIndex
-                    objControl.SelectedIndex = int.Parse(node1.Attributes.GetNamedItem("SelectedIndex").Value);
+                    objControl.SelectedIndex = int.Parse(childNode.Attributes.GetNamedItem("SelectedIndex").Value);
 
                     //DisplayMember
-                    objControl.DisplayMember = node1.Attributes.GetNamedItem("DisplayMember").Value;
+                    objControl.DisplayMember = childNode.Attributes.GetNamedItem("DisplayMember").Value;
 
                     //ValueMember
-                    objControl.ValueMember = node1.Attributes.GetNamedItem("ValueMember").Value;
+                    objControl.ValueMember = childNode.Attributes.GetNamedItem("ValueMember").Value;
 
                     //Items
-                    if (node1.ChildNodes.Count > 0)
+                    if (childNode.ChildNodes.Count > 0)
                     {
-                        foreach (XmlNode itemNode in node1.ChildNodes)
+                        foreach (XmlNode itemNode in childNode.ChildNodes)
                         {
                             DesComboBoxItem objItem = new DesComboBoxItem();
 
@@ -220,199 +220,199 @@ namespace Priratec.Design.Xml
                         }//foreach item
                     }
                 }
-                else if (node1.Name.Equals("DesRadioButton"))
+                else if (childNode.Name.Equals("DesRadioButton"))
                 {
                     objChildControl = new DesRadioButton();
 
                     DesRadioButton objControl = objChildControl as DesRadioButton;
 
                     //Checked
-                    objControl.Checked = Boolean.Parse(node1.Attributes.GetNamedItem("Checked").Value);
+                    objControl.Checked = Boolean.Parse(childNode.Attributes.GetNamedItem("Checked").Value);
                 }
-                else if (node1.Name.Equals("DesNumericUpDown"))
+                else if (childNode.Name.Equals("DesNumericUpDown"))
                 {
                     objChildControl = new DesNumericUpDown();
 
                     DesNumericUpDown objControl = objChildControl as DesNumericUpDown;
 
-                    objControl.Value = decimal.Parse(node1.Attributes.GetNamedItem("Value").Value);
+                    objControl.Value = decimal.Parse(childNode.Attributes.GetNamedItem("Value").Value);
                 }
-                else if (node1.Name.Equals("DesDateTimePicker"))
+                else if (childNode.Name.Equals("DesDateTimePicker"))
                 {
                     objChildControl = new DesDateTimePicker();
 
                     DesDateTimePicker objControl = objChildControl as DesDateTimePicker;
 
                     //Value
-                    objControl.Value = DateTime.Parse(node1.Attributes.GetNamedItem("Value").Value);
+                    objControl.Value = DateTime.Parse(childNode.Attributes.GetNamedItem("Value").Value);
 
                     //CustomFormat
-                    if (node1.Attributes.GetNamedItem("CustomFormat") == null)
+                    if (childNode.Attributes.GetNamedItem("CustomFormat") == null)
                     {
                         objControl.CustomFormat = DesDateTimePicker.CustomFormats.DateFormat;
                     }
                     else
                     {
-                        objControl.CustomFormat = (node1.Attributes.GetNamedItem("CustomFormat").Value == "yyyy-MM-dd HH:mm:ss") ? DesDateTimePicker.CustomFormats.DateTimeFormat : DesDateTimePicker.CustomFormats.DateFormat;
+                        objControl.CustomFormat = (childNode.Attributes.GetNamedItem("CustomFormat").Value == "yyyy-MM-dd HH:mm:ss") ? DesDateTimePicker.CustomFormats.DateTimeFormat : DesDateTimePicker.CustomFormats.DateFormat;
                     }
 
                     //HasDefault
-                    if (node1.Attributes.GetNamedItem("HasDefault") == null)
+                    if (childNode.Attributes.GetNamedItem("HasDefault") == null)
                     {
                         objControl.HasDefault = false;
                     }
                     else
                     {
-                        objControl.HasDefault = Convert.ToBoolean(node1.Attributes.GetNamedItem("HasDefault").Value);
+                        objControl.HasDefault = Convert.ToBoolean(childNode.Attributes.GetNamedItem("HasDefault").Value);
                     }
 
                     //IsRequired
-                    if (node1.Attributes.GetNamedItem("IsRequired") == null)
+                    if (childNode.Attributes.GetNamedItem("IsRequired") == null)
                     {
                         objControl.IsRequired = false;
                     }
                     else
                     {
-                        objControl.IsRequired = Convert.ToBoolean(node1.Attributes.GetNamedItem("IsRequired").Value);
+                        objControl.IsRequired = Convert.ToBoolean(childNode.Attributes.GetNamedItem("IsRequired").Value);
                     }
                 }
-                else if (node1.Name.Equals("DesDateTimeTextBox"))
+                else if (childNode.Name.Equals("DesDateTimeTextBox"))
                 {
                     objChildControl = new DesDateTimeTextBox();
 
                     DesDateTimeTextBox objControl = objChildControl as DesDateTimeTextBox;
 
                     //Value
-                    objControl.Value = DateTime.Parse(node1.Attributes.GetNamedItem("Value").Value);
+                    objControl.Value = DateTime.Parse(childNode.Attributes.GetNamedItem("Value").Value);
                 }
-                else if (node1.Name.Equals("DesLabel"))
+                else if (childNode.Name.Equals("DesLabel"))
                 {
                     objChildControl = new DesLabel();
                 }
-                else if (node1.Name.Equals("DesHelpButton"))
+                else if (childNode.Name.Equals("DesHelpButton"))
                 {
                     objChildControl = new DesHelpButton();
                 }
-                else if (node1.Name.Equals("DesTextBox4Button"))
+                else if (childNode.Name.Equals("DesTextBox4Button"))
                 {
                     objChildControl = new DesTextBox4Button();
 
                     DesTextBox4Button objControl = objChildControl as DesTextBox4Button;
 
                     //QueryWinID
-                    if (node1.Attributes.GetNamedItem("QueryWinID") != null)
+                    if (childNode.Attributes.GetNamedItem("QueryWinID") != null)
                     {
-                        objControl.QueryWinID = node1.Attributes.GetNamedItem("QueryWinID").Value;
+                        objControl.QueryWinID = childNode.Attributes.GetNamedItem("QueryWinID").Value;
                     }
 
                     //QueryWinString
-                    if (node1.Attributes.GetNamedItem("QueryWinString") != null)
+                    if (childNode.Attributes.GetNamedItem("QueryWinString") != null)
                     {
-                        objControl.QueryWinString = node1.Attributes.GetNamedItem("QueryWinString").Value;
+                        objControl.QueryWinString = childNode.Attributes.GetNamedItem("QueryWinString").Value;
                     }
 
                     //ReturnOtherControl
-                    if (node1.Attributes.GetNamedItem("ReturnOtherControlID") != null)
+                    if (childNode.Attributes.GetNamedItem("ReturnOtherControlID") != null)
                     {
-                        objControl.ReturnOtherControlID = node1.Attributes.GetNamedItem("ReturnOtherControlID").Value;
+                        objControl.ReturnOtherControlID = childNode.Attributes.GetNamedItem("ReturnOtherControlID").Value;
                     }
 
                     //DisplayMember
-                    if (node1.Attributes.GetNamedItem("DisplayMember") != null)
+                    if (childNode.Attributes.GetNamedItem("DisplayMember") != null)
                     {
-                        objControl.DisplayMember = node1.Attributes.GetNamedItem("DisplayMember").Value;
+                        objControl.DisplayMember = childNode.Attributes.GetNamedItem("DisplayMember").Value;
                     }
 
                     //MultiSelect
-                    if (node1.Attributes.GetNamedItem("MultiSelect") == null)
+                    if (childNode.Attributes.GetNamedItem("MultiSelect") == null)
                     {
                         objControl.MultiSelect = false;
                     }
                     else
                     {
-                        objControl.MultiSelect = Convert.ToBoolean(node1.Attributes.GetNamedItem("MultiSelect").Value);
+                        objControl.MultiSelect = Convert.ToBoolean(childNode.Attributes.GetNamedItem("MultiSelect").Value);
                     }
 
                     //IsRequired
-                    if (node1.Attributes.GetNamedItem("IsRequired") == null)
+                    if (childNode.Attributes.GetNamedItem("IsRequired") == null)
                     {
                         objControl.IsRequired = false;
                     }
                     else
                     {
-                        objControl.IsRequired = Convert.ToBoolean(node1.Attributes.GetNamedItem("IsRequired").Value);
+                        objControl.IsRequired = Convert.ToBoolean(childNode.Attributes.GetNamedItem("IsRequired").Value);
                     }
                 }
-                else if (node1.Name.Equals("DesTextBox"))
+                else if (childNode.Name.Equals("DesTextBox"))
                 {
                     objChildControl = new DesTextBox();
 
                     DesTextBox objControl = objChildControl as DesTextBox;
 
                     //IsRequired
-                    if (node1.Attributes.GetNamedItem("IsRequired") == null)
+                    if (childNode.Attributes.GetNamedItem("IsRequired") == null)
                     {
                         objControl.IsRequired = false;
                     }
                     else
                     {
-                        objControl.IsRequired = Convert.ToBoolean(node1.Attributes.GetNamedItem("IsRequired").Value);
+                        objControl.IsRequired = Convert.ToBoolean(childNode.Attributes.GetNamedItem("IsRequired").Value);
                     }
 
                     //MultiLine
-                    if (node1.Attributes.GetNamedItem("MultiLine") == null)
+                    if (childNode.Attributes.GetNamedItem("MultiLine") == null)
                     {
                         objControl.MultiLine = false;
                     }
                     else
                     {
-                        objControl.MultiLine = Convert.ToBoolean(node1.Attributes.GetNamedItem("MultiLine").Value);
+                        objControl.MultiLine = Convert.ToBoolean(childNode.Attributes.GetNamedItem("MultiLine").Value);
                     }
 
                     //Expression
-                    if (node1.Attributes.GetNamedItem("Expression") != null)
+                    if (childNode.Attributes.GetNamedItem("Expression") != null)
                     {
-                        objControl.Expression = node1.Attributes.GetNamedItem("Expression").Value;
+                        objControl.Expression = childNode.Attributes.GetNamedItem("Expression").Value;
                     }
                 }
-                else if (node1.Name.Equals("DesCheckBox"))
+                else if (childNode.Name.Equals("DesCheckBox"))
                 {
                     objChildControl = new DesCheckBox();
 
                     DesCheckBox objControl = objChildControl as DesCheckBox;
 
                     //Checked
-                    objControl.Checked = Boolean.Parse(node1.Attributes.GetNamedItem("Checked").Value);
+                    objControl.Checked = Boolean.Parse(childNode.Attributes.GetNamedItem("Checked").Value);
                 }
-                else if (node1.Name.Equals("DesCheckedListBox"))
+                else if (childNode.Name.Equals("DesCheckedListBox"))
                 {
                     objChildControl = new DesCheckedListBox();
 
                     DesCheckedListBox objControl = objChildControl as DesCheckedListBox;
 
-                    objControl.DisplayField = node1.Attributes.GetNamedItem("DisplayField").Value;
-                    objControl.ValueField = node1.Attributes.GetNamedItem("ValueField").Value;
+                    objControl.DisplayField = childNode.Attributes.GetNamedItem("DisplayField").Value;
+                    objControl.ValueField = childNode.Attributes.GetNamedItem("ValueField").Value;
 
                 }
-                else if (node1.Name.Equals("DesRadioButtonList"))
+                else if (childNode.Name.Equals("DesRadioButtonList"))
                 {
                     objChildControl = new DesRadioButtonList();
 
                     DesRadioButtonList objControl = objChildControl as DesRadioButtonList;
 
                     //SelectedIndex
-                    objControl.SelectedIndex = int.Parse(node1.Attributes.GetNamedItem("SelectedIndex").Value);
+                    objControl.SelectedIndex = int.Parse(childNode.Attributes.GetNamedItem("SelectedIndex").Value);
 
                     //DisplayMember
-                    objControl.DisplayMember = node1.Attributes.GetNamedItem("DisplayMember").Value;
+                    objControl.DisplayMember = childNode.Attributes.GetNamedItem("DisplayMember").Value;
 
                     //ValueMember
-                    objControl.ValueMember = node1.Attributes.GetNamedItem("ValueMember").Value;
+                    objControl.ValueMember = childNode.Attributes.GetNamedItem("ValueMember").Value;
 
                     //Items
-                    if (node1.ChildNodes.Count > 0)
+                    if (childNode.ChildNodes.Count > 0)
                     {
-                        foreach (XmlNode itemNode in node1.ChildNodes)
+                        foreach (XmlNode itemNode in childNode.ChildNodes)
                         {
                             DesRadioButtonListItem objItem = new DesRadioButtonListItem();
 
@@ -423,22 +423,22 @@ namespace Priratec.Design.Xml
                         }//foreach item
                     }
                 }
-                else if (node1.Name.Equals("DesDataGrid"))
+                else if (childNode.Name.Equals("DesDataGrid"))
                 {
                     objChildControl = new DesDataGrid();
 
                     DesDataGrid objControl = objChildControl as DesDataGrid;
 
                     //SortFields
-                    if (node1.Attributes.GetNamedItem("SortFields") != null)
+                    if (childNode.Attributes.GetNamedItem("SortFields") != null)
                     {
-                        objControl.SortFields = node1.Attributes.GetNamedItem("SortFields").Value;
+                        objControl.SortFields = childNode.Attributes.GetNamedItem("SortFields").Value;
                     }
 
                     //DesGridColumn
-                    if (node1.ChildNodes.Count > 0)
+                    if (childNode.ChildNodes.Count > 0)
                     {
-                        foreach (XmlNode columnNode in node1.ChildNodes)
+                        foreach (XmlNode columnNode in childNode.ChildNodes)
                         {
                             DesGridColumn objGridColumn = null;
 
@@ -475,85 +475,85 @@ namespace Priratec.Design.Xml
                         }
                     }
                 }
-                else if (node1.Name.Equals("DesImage"))
+                else if (childNode.Name.Equals("DesImage"))
                 {
                     objChildControl = new DesImage();
                 }
-                else if (node1.Name.Equals("DesAuditPicture"))
+                else if (childNode.Name.Equals("DesAuditPicture"))
                 {
                     objChildControl = new DesAuditPicture();
                 }
-                else if (node1.Name.Equals("DesSplitter"))
+                else if (childNode.Name.Equals("DesSplitter"))
                 {
                     objChildControl = new DesSplitter();
                 }
-                else if (node1.Name.Equals("DesButton"))
+                else if (childNode.Name.Equals("DesButton"))
                 {
                     objChildControl = new DesButton();
                 }
-                else if (node1.Name.Equals("DesTreeView"))
+                else if (childNode.Name.Equals("DesTreeView"))
                 {
                     objChildControl = new DesTreeView();
 
                     DesTreeView objControl = objChildControl as DesTreeView;
 
-                    objControl.DisplayField = node1.Attributes.GetNamedItem("DisplayField").Value;
-                    objControl.DisplayFormat = node1.Attributes.GetNamedItem("DisplayFormat").Value;
-                    objControl.PKField = node1.Attributes.GetNamedItem("PKField").Value;
-                    objControl.RelationField = node1.Attributes.GetNamedItem("RelationField").Value;
+                    objControl.DisplayField = childNode.Attributes.GetNamedItem("DisplayField").Value;
+                    objControl.DisplayFormat = childNode.Attributes.GetNamedItem("DisplayFormat").Value;
+                    objControl.PKField = childNode.Attributes.GetNamedItem("PKField").Value;
+                    objControl.RelationField = childNode.Attributes.GetNamedItem("RelationField").Value;
 
                 }
-                else if (node1.Name.Equals("DesListView"))
+                else if (childNode.Name.Equals("DesListView"))
                 {
                     objChildControl = new DesListView();
 
                     DesListView objControl = objChildControl as DesListView;
 
-                    objControl.DisplayFields = node1.Attributes.GetNamedItem("DisplayFields").Value;
-                    objControl.HideFields = node1.Attributes.GetNamedItem("HideFields").Value;
+                    objControl.DisplayFields = childNode.Attributes.GetNamedItem("DisplayFields").Value;
+                    objControl.HideFields = childNode.Attributes.GetNamedItem("HideFields").Value;
                   
                 }
-                else if (node1.Name.Equals("DesGroupBox"))
+                else if (childNode.Name.Equals("DesGroupBox"))
                 {
                     objChildControl = new DesGroupBox();
 
                     DesGroupBox objControl = objChildControl as DesGroupBox;
 
-                    convert((DesContainerControl)objControl, node1);
+                    convert((DesContainerControl)objControl, childNode);
                 }
-                else if (node1.Name.Equals("DesPanel"))
+                else if (childNode.Name.Equals("DesPanel"))
                 {
                     objChildControl = new DesPanel();
 
                     DesPanel objControl = objChildControl as DesPanel;
 
-                    convert((DesContainerControl)objControl, node1);
+                    convert((DesContainerControl)objControl, childNode);
                 }
-                else if (node1.Name.Equals("DesFlowLayoutPanel"))
+                else if (childNode.Name.Equals("DesFlowLayoutPanel"))
                 {
                     objChildControl = new DesFlowLayoutPanel();
 
                     DesFlowLayoutPanel objControl = objChildControl as DesFlowLayoutPanel;
 
-                    convert((DesContainerControl)objControl, node1);
+                    convert((DesContainerControl)objControl, childNode);
                 }
-                else if (node1.Name.Equals("DesDetailBaseForm"))
+                else if (childNode.Name.Equals("DesDetailBaseForm"))
                 {
                     objChildControl = new DesDetailBaseForm();
 
                     DesDetailBaseForm objControl = objChildControl as DesDetailBaseForm;
 
-                    convert((DesContainerControl)objControl, node1);
+                    convert((DesContainerControl)objControl, childNode);
                 }
-                else if (node1.Name.Equals("DesTabControl"))
+                else if (childNode.Name.Equals("DesTabControl"))
                 {
                     objChildControl = new DesTabControl();
 
                     DesTabControl objControl = objChildControl as DesTabControl;
 
-                    objControl.DisplayIndex = objControl.SelectedIndex = int.Parse(node1.Attributes.GetNamedItem("SelectedIndex").Value);
+                    objControl.DisplayIndex = objControl.SelectedIndex = int.Parse(childNode.Attributes.GetNamedItem("SelectedIndex").Value);
 
-                    foreach (XmlNode tabNode in node1.ChildNodes)
+                    foreach (XmlNode tabNode in childNode.ChildNodes)
                     {
                         DesTabPage objTabPage = new DesTabPage();
 
@@ -565,72 +565,72 @@ namespace Priratec.Design.Xml
                         objControl.Pages.Add(objTabPage);
                     }
                 }
-                else if (node1.Name.Equals("DesKeyButton"))
+                else if (childNode.Name.Equals("DesKeyButton"))
                 {
                     objChildControl = new DesKeyButton();
                 }
-                else if (node1.Name.Equals("DesFlowLink"))
+                else if (childNode.Name.Equals("DesFlowLink"))
                 {
                     objChildControl = new DesFlowLink();
 
                     DesFlowLink objControl = objChildControl as DesFlowLink;
 
-                    objControl.Text = node1.Attributes.GetNamedItem("Text").Value;
-                    objControl.LinkPGM = node1.Attributes.GetNamedItem("LinkPGM").Value;
-                    objControl.FlowItemImage = node1.Attributes.GetNamedItem("FlowItemImage").Value;
+                    objControl.Text = childNode.Attributes.GetNamedItem("Text").Value;
+                    objControl.LinkPGM = childNode.Attributes.GetNamedItem("LinkPGM").Value;
+                    objControl.FlowItemImage = childNode.Attributes.GetNamedItem("FlowItemImage").Value;
 
-                    if (node1.Attributes.GetNamedItem("CustomFlowItemImage") != null)
+                    if (childNode.Attributes.GetNamedItem("CustomFlowItemImage") != null)
                     {
-                        objControl.CustomFlowItemImage = node1.Attributes.GetNamedItem("CustomFlowItemImage").Value;
+                        objControl.CustomFlowItemImage = childNode.Attributes.GetNamedItem("CustomFlowItemImage").Value;
                     }
                 }
-                else if (node1.Name.Equals("DesRoundButton"))
+                else if (childNode.Name.Equals("DesRoundButton"))
                 {
                     objChildControl = new DesRoundButton();
 
                     DesRoundButton objControl = objChildControl as DesRoundButton;
 
-                    if (node1.Attributes.GetNamedItem("Text") != null)
+                    if (childNode.Attributes.GetNamedItem("Text") != null)
                     {
-                        objControl.Text = node1.Attributes.GetNamedItem("Text").Value;
+                        objControl.Text = childNode.Attributes.GetNamedItem("Text").Value;
                     }
 
-                    if (node1.Attributes.GetNamedItem("LinkPGM") != null)
+                    if (childNode.Attributes.GetNamedItem("LinkPGM") != null)
                     {
-                        objControl.LinkPGM = node1.Attributes.GetNamedItem("LinkPGM").Value;
+                        objControl.LinkPGM = childNode.Attributes.GetNamedItem("LinkPGM").Value;
                     }
 
-                    if (node1.Attributes.GetNamedItem("BackColor") != null && node1.Attributes.GetNamedItem("BackColor").Value != string.Empty)
+                    if (childNode.Attributes.GetNamedItem("BackColor") != null && childNode.Attributes.GetNamedItem("BackColor").Value != string.Empty)
                     {
-                        objControl.BackColor = System.Drawing.ColorTranslator.FromHtml(node1.Attributes.GetNamedItem("BackColor").Value);
+                        objControl.BackColor = System.Drawing.ColorTranslator.FromHtml(childNode.Attributes.GetNamedItem("BackColor").Value);
                     }
 
-                    if (node1.Attributes.GetNamedItem("ForeColor") != null && node1.Attributes.GetNamedItem("ForeColor").Value != string.Empty)
+                    if (childNode.Attributes.GetNamedItem("ForeColor") != null && childNode.Attributes.GetNamedItem("ForeColor").Value != string.Empty)
                     {
-                        objControl.ForeColor = System.Drawing.ColorTranslator.FromHtml(node1.Attributes.GetNamedItem("ForeColor").Value);
+                        objControl.ForeColor = System.Drawing.ColorTranslator.FromHtml(childNode.Attributes.GetNamedItem("ForeColor").Value);
                     }
 
-                    if (node1.Attributes.GetNamedItem("BorderColor") != null && node1.Attributes.GetNamedItem("BorderColor").Value != string.Empty)
+                    if (childNode.Attributes.GetNamedItem("BorderColor") != null && childNode.Attributes.GetNamedItem("BorderColor").Value != string.Empty)
                     {
-                        objControl.BorderColor = System.Drawing.ColorTranslator.FromHtml(node1.Attributes.GetNamedItem("BorderColor").Value);
+                        objControl.BorderColor = System.Drawing.ColorTranslator.FromHtml(childNode.Attributes.GetNamedItem("BorderColor").Value);
                     }
 
-                    if (node1.Attributes.GetNamedItem("ArrowColor") != null && node1.Attributes.GetNamedItem("ArrowColor").Value != string.Empty)
+                    if (childNode.Attributes.GetNamedItem("ArrowColor") != null && childNode.Attributes.GetNamedItem("ArrowColor").Value != string.Empty)
                     {
-                        objControl.ArrowColor = System.Drawing.ColorTranslator.FromHtml(node1.Attributes.GetNamedItem("ArrowColor").Value);
+                        objControl.ArrowColor = System.Drawing.ColorTranslator.FromHtml(childNode.Attributes.GetNamedItem("ArrowColor").Value);
                     }
 
-                    if (node1.Attributes.GetNamedItem("Radius") != null && node1.Attributes.GetNamedItem("Radius").Value != string.Empty)
+                    if (childNode.Attributes.GetNamedItem("Radius") != null && childNode.Attributes.GetNamedItem("Radius").Value != string.Empty)
                     {
-                        objControl.Radius = Convert.ToInt32(node1.Attributes.GetNamedItem("Radius").Value);
+                        objControl.Radius = Convert.ToInt32(childNode.Attributes.GetNamedItem("Radius").Value);
                     }
 
-                    if (node1.Attributes.GetNamedItem("Font") != null && node1.Attributes.GetNamedItem("Font").Value != string.Empty)
+                    if (childNode.Attributes.GetNamedItem("Font") != null && childNode.Attributes.GetNamedItem("Font").Value != string.Empty)
                     {
-                        objControl.Font = (System.Drawing.Font)new System.Drawing.FontConverter().ConvertFromString(node1.Attributes.GetNamedItem("Font").Value);
+                        objControl.Font = (System.Drawing.Font)new System.Drawing.FontConverter().ConvertFromString(childNode.Attributes.GetNamedItem("Font").Value);
                     }
 
-                    foreach (XmlNode itemNode in node1.ChildNodes)
+                    foreach (XmlNode itemNode in childNode.ChildNodes)
                     {
                         if (itemNode.Name == "DesFlowMenuItem")
                         {
@@ -647,13 +647,13 @@ namespace Priratec.Design.Xml
                         }
                     }
                 }
-                else if (node1.Name.Equals("DesFlowMenu"))
+                else if (childNode.Name.Equals("DesFlowMenu"))
                 {
                     objChildControl = new DesFlowMenu();
 
                     DesFlowMenu objControl = objChildControl as DesFlowMenu;
 
-                    foreach (XmlNode itemNode in node1.ChildNodes)
+                    foreach (XmlNode itemNode in childNode.ChildNodes)
                     {
                         if (itemNode.Name == "DesFlowMenuItem")
                         {
@@ -670,45 +670,45 @@ namespace Priratec.Design.Xml
                         }
                     }
 
-                    objControl.FlowItemImage = node1.Attributes.GetNamedItem("FlowItemImage").Value;
+                    objControl.FlowItemImage = childNode.Attributes.GetNamedItem("FlowItemImage").Value;
 
-                    if (node1.Attributes.GetNamedItem("CustomFlowItemImage") != null)
+                    if (childNode.Attributes.GetNamedItem("CustomFlowItemImage") != null)
                     {
-                        objControl.CustomFlowItemImage = node1.Attributes.GetNamedItem("CustomFlowItemImage").Value;
+                        objControl.CustomFlowItemImage = childNode.Attributes.GetNamedItem("CustomFlowItemImage").Value;
                     }
                 }
-                else if (node1.Name.Equals("DesFlowLineShape"))
+                else if (childNode.Name.Equals("DesFlowLineShape"))
                 {
                     objChildControl = new DesFlowLineShape();
 
                     DesFlowLineShape objControl = objChildControl as DesFlowLineShape;
 
-                    if (!string.IsNullOrEmpty(node1.Attributes.GetNamedItem("ShapeDirect").Value))
+                    if (!string.IsNullOrEmpty(childNode.Attributes.GetNamedItem("ShapeDirect").Value))
                     {
-                        objControl.ShapeDirect = (ShapeDirect)Convert.ToInt32(node1.Attributes.GetNamedItem("ShapeDirect").Value);
+                        objControl.ShapeDirect = (ShapeDirect)Convert.ToInt32(childNode.Attributes.GetNamedItem("ShapeDirect").Value);
                     }
 
-                    if (node1.Attributes.GetNamedItem("BackColor") != null && node1.Attributes.GetNamedItem("BackColor").Value != string.Empty)
+                    if (childNode.Attributes.GetNamedItem("BackColor") != null && childNode.Attributes.GetNamedItem("BackColor").Value != string.Empty)
                     {
-                        objControl.BackColor = System.Drawing.ColorTranslator.FromHtml(node1.Attributes.GetNamedItem("BackColor").Value);
+                        objControl.BackColor = System.Drawing.ColorTranslator.FromHtml(childNode.Attributes.GetNamedItem("BackColor").Value);
                     }
                     else
                     {
                         objControl.BackColor = System.Drawing.Color.FromArgb(123, 174, 186);
                     }
                 }
-                else if (node1.Name.Equals("DesTableLayoutPanel"))
+                else if (childNode.Name.Equals("DesTableLayoutPanel"))
                 {
                     objChildControl = new DesTableLayoutPanel();
 
                     DesTableLayoutPanel objControl = objChildControl as DesTableLayoutPanel;
 
-                    convert((DesContainerControl)objControl, node1);
+                    convert((DesContainerControl)objControl, childNode);
                 }
-                else if (node1.Name.Equals("DesDataSet")
-                         || node1.Name.Equals("DesDataTable")
-                         || node1.Name.Equals("DesDataColumn")
-                         || node1.Name.Equals("DesDataRelation"))
+                else if (childNode.Name.Equals("DesDataSet")
+                         || childNode.Name.Equals("DesDataTable")
+                         || childNode.Name.Equals("DesDataColumn")
+                         || childNode.Name.Equals("DesDataRelation"))
                 {
                     continue;
                 }
@@ -716,14 +716,14 @@ namespace Priratec.Design.Xml
                 //當objChildControl為null時，表示找不到信任的物件，所以拋出錯誤。
                 if (objChildControl == null)
                 {
-                    throw new NullReferenceException("Priratec.Design Error Message: " + node1.Name + " Don't Match Any Class At Design Module.");
+                    throw new NullReferenceException("Priratec.Design Error Message: " + childNode.Name + " Don't Match Any Class At Design Module.");
                 }
 
                 #endregion
 
                 #region 處理DesControl屬性(外觀屬性, DataSource屬性, 預設值屬性)
 
-                convert(objChildControl, node1);
+                convert(objChildControl, childNode);
 
                 #endregion
 
