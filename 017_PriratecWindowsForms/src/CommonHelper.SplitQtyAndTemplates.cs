@@ -303,9 +303,9 @@ namespace Priratec.Windows.Forms
                     {
                         oldQty = Convert.ToDecimal(dr[qtyCol]);//数量
                     }
-                    decimal num1 = 0;//单位1数量
-                    decimal num2 = 0;//单位2数量
-                    decimal num3 = 0;//单位3数量
+                    decimal unit1Qty = 0;//单位1数量
+                    decimal unit2Qty = 0;//单位2数量
+                    decimal unit3Qty = 0;//单位3数量
 
                     string ut = drPrdt["UT"].ToString();
                     string ut1 = drPrdt["PK2_UT"].ToString();
@@ -338,37 +338,37 @@ namespace Priratec.Windows.Forms
                     }
                     if (per2 != 0)
                     {
-                        num1 = Math.Floor(Math.Abs(oldQty / per2));
+                        unit1Qty = Math.Floor(Math.Abs(oldQty / per2));
                     }
 
-                    oldQty = oldQty - num1 * per2;
+                    oldQty = oldQty - unit1Qty * per2;
                     if (oldQty > 0)
                     {
                         if (per1 != 0)
                         {
-                            num2 = Math.Floor(Math.Abs(oldQty / per1));
+                            unit2Qty = Math.Floor(Math.Abs(oldQty / per1));
                         }
-                        oldQty = oldQty - num2 * per1;
+                        oldQty = oldQty - unit2Qty * per1;
                         if (oldQty > 0)
                         {
-                            num3 = oldQty;
+                            unit3Qty = oldQty;
                         }
                     }
-                    num1 *= negative;
-                    num2 *= negative;
-                    num3 *= negative;
+                    unit1Qty *= negative;
+                    unit2Qty *= negative;
+                    unit3Qty *= negative;
 
-                    if (num1 != 0)
+                    if (unit1Qty != 0)
                     {
-                        text = text + double.Parse(num1.ToString()).ToString() + ut2;
+                        text = text + double.Parse(unit1Qty.ToString()).ToString() + ut2;
                     }
-                    if (num2 != 0)
+                    if (unit2Qty != 0)
                     {
-                        text = text + double.Parse(num2.ToString()).ToString() + ut1;
+                        text = text + double.Parse(unit2Qty.ToString()).ToString() + ut1;
                     }
-                    if (num3 != 0)
+                    if (unit3Qty != 0)
                     {
-                        text = text + double.Parse(num3.ToString()).ToString() + ut;
+                        text = text + double.Parse(unit3Qty.ToString()).ToString() + ut;
                     }
 
                     if (dr.Table.Columns.Contains(cjCol) && !string.IsNullOrEmpty(cjCol))
@@ -377,15 +377,15 @@ namespace Priratec.Windows.Forms
                     }
                     if (dr.Table.Columns.Contains(cj1Col) && !string.IsNullOrEmpty(cj1Col))
                     {
-                        dr[cj1Col] = num1;
+                        dr[cj1Col] = unit1Qty;
                     }
                     if (dr.Table.Columns.Contains(cj2Col) && !string.IsNullOrEmpty(cj2Col))
                     {
-                        dr[cj2Col] = num2;
+                        dr[cj2Col] = unit2Qty;
                     }
                     if (dr.Table.Columns.Contains(cj3Col) && !string.IsNullOrEmpty(cj3Col))
                     {
-                        dr[cj3Col] = num3;
+                        dr[cj3Col] = unit3Qty;
                     }
                 }
             }
@@ -431,9 +431,9 @@ namespace Priratec.Windows.Forms
                 {
                     oldQty = Convert.ToDecimal(dr[qtyCol]);//数量
                 }
-                decimal num1 = 0;//单位1数量
-                decimal num2 = 0;//单位2数量
-                decimal num3 = 0;//单位3数量
+                decimal unit1Qty = 0;//单位1数量
+                decimal unit2Qty = 0;//单位2数量
+                decimal unit3Qty = 0;//单位3数量
 
                 string ut = drPrdt["UT"].ToString();
                 string ut1 = drPrdt["PK2_UT"].ToString();
@@ -466,37 +466,37 @@ namespace Priratec.Windows.Forms
                 }
                 if (per2 != 0)
                 {
-                    num1 = Math.Floor(Math.Abs(oldQty / per2));
+                    unit1Qty = Math.Floor(Math.Abs(oldQty / per2));
                 }
 
-                oldQty = oldQty - num1 * per2;
+                oldQty = oldQty - unit1Qty * per2;
                 if (oldQty > 0)
                 {
                     if (per1 != 0)
                     {
-                        num2 = Math.Floor(Math.Abs(oldQty / per1));
+                        unit2Qty = Math.Floor(Math.Abs(oldQty / per1));
                     }
-                    oldQty = oldQty - num2 * per1;
+                    oldQty = oldQty - unit2Qty * per1;
                     if (oldQty > 0)
                     {
-                        num3 = oldQty;
+                        unit3Qty = oldQty;
                     }
                 }
-                num1 *= negative;
-                num2 *= negative;
-                num3 *= negative;
+                unit1Qty *= negative;
+                unit2Qty *= negative;
+                unit3Qty *= negative;
 
-                if (num1 != 0)
+                if (unit1Qty != 0)
                 {
-                    text = text + double.Parse(num1.ToString()).ToString() + ut2;
+                    text = text + double.Parse(unit1Qty.ToString()).ToString() + ut2;
                 }
-                if (num2 != 0)
+                if (unit2Qty != 0)
                 {
-                    text = text + double.Parse(num2.ToString()).ToString() + ut1;
+                    text = text + double.Parse(unit2Qty.ToString()).ToString() + ut1;
                 }
-                if (num3 != 0)
+                if (unit3Qty != 0)
                 {
-                    text = text + double.Parse(num3.ToString()).ToString() + ut;
+                    text = text + double.Parse(unit3Qty.ToString()).ToString() + ut;
                 }
 
                 if (!string.IsNullOrEmpty(cjCol))
@@ -505,15 +505,15 @@ namespace Priratec.Windows.Forms
                 }
                 if (!string.IsNullOrEmpty(cj1Col))
                 {
-                    dr[cj1Col] = num1;
+                    dr[cj1Col] = unit1Qty;
                 }
                 if (!string.IsNullOrEmpty(cj2Col))
                 {
-                    dr[cj2Col] = num2;
+                    dr[cj2Col] = unit2Qty;
                 }
                 if (!string.IsNullOrEmpty(cj3Col))
                 {
-                    dr[cj3Col] = num3;
+                    dr[cj3Col] = unit3Qty;
                 }
             }
         }
