@@ -131,46 +131,46 @@ namespace Priratec.Windows.Forms
                 switch (pair.Key)
                 {
                     case CommonRptHelper.SpcType.DEP:
-                        sqlWhere.Append(string.Format(" AND ({0} IN (SELECT DEP FROM FN_GETDEPT('{1}')) OR ISNULL({0},'') = '')", (object)pair.Value, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID)));
+                        sqlWhere.Append(string.Format(" AND ({0} IN (SELECT DEP FROM FN_GETDEPT('{1}')) OR ISNULL({0},'') = '')", pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID)));
                         break;
                     case CommonRptHelper.SpcType.CUST:
-                        sqlString = string.Format("SELECT 1 FROM FX_SPC_PSWD WHERE USR ='{0}' AND CTRL_ID IN ('CUST_DEP','CUST_SAL_NO','CUST_AREA_NO','CUST_CUS_NO','CUST_USR_NO','CUST_OBJ_ID2') AND ISNULL(SPC_ID,'') <> '' ", (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID));
+                        sqlString = string.Format("SELECT 1 FROM FX_SPC_PSWD WHERE USR ='{0}' AND CTRL_ID IN ('CUST_DEP','CUST_SAL_NO','CUST_AREA_NO','CUST_CUS_NO','CUST_USR_NO','CUST_OBJ_ID2') AND ISNULL(SPC_ID,'') <> '' ", CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID));
                         if (CommonRptHelper.IsNeedSpcCtrl(sqlString))
                         {
-                            sqlWhere.Append(string.Format(" AND ({0} IN (SELECT CUS_NO FROM FN_GETCUST('{1}')) OR ISNULL({0},'') = '')", (object)pair.Value, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID)));
+                            sqlWhere.Append(string.Format(" AND ({0} IN (SELECT CUS_NO FROM FN_GETCUST('{1}')) OR ISNULL({0},'') = '')", pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID)));
                         }
                         break;
                     case CommonRptHelper.SpcType.CUST1:
-                        sqlString = string.Format("SELECT 1 FROM FX_SPC_PSWD WHERE USR ='{0}' AND CTRL_ID IN ('PRE_CUST_DEP','PRE_CUST_SAL_NO','PRE_CUST_AREA_NO','PRE_CUST_CUS_NO','PRE_CUST_USR_NO') AND ISNULL(SPC_ID,'') <> '' ", (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID));
+                        sqlString = string.Format("SELECT 1 FROM FX_SPC_PSWD WHERE USR ='{0}' AND CTRL_ID IN ('PRE_CUST_DEP','PRE_CUST_SAL_NO','PRE_CUST_AREA_NO','PRE_CUST_CUS_NO','PRE_CUST_USR_NO') AND ISNULL(SPC_ID,'') <> '' ", CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID));
                         if (CommonRptHelper.IsNeedSpcCtrl(sqlString))
                         {
-                            sqlWhere.Append(string.Format(" AND ( ISNULL({0},'') = '' OR ({0} IN (SELECT CUS_NO FROM FN_GETCUST('{1}') UNION SELECT CUS_NO FROM UFN_GETPRECUST('{2}','{1}'))))", (object)pair.Value, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.COMPNO)));
+                            sqlWhere.Append(string.Format(" AND ( ISNULL({0},'') = '' OR ({0} IN (SELECT CUS_NO FROM FN_GETCUST('{1}') UNION SELECT CUS_NO FROM UFN_GETPRECUST('{2}','{1}'))))", pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), CommonRptHelper.EscapeSqlText(LoginUserHelper.COMPNO)));
                         }
                         break;
                     case CommonRptHelper.SpcType.PRDT:
-                        sqlString = string.Format("SELECT 1 FROM FX_SPC_PSWD WHERE USR ='{0}' AND CTRL_ID IN ('PRDT_DEP','PRDT_IDX_NO','PRDT_KND','PRDT_PRD_NO') AND ISNULL(SPC_ID,'') <> '' ", (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID));
+                        sqlString = string.Format("SELECT 1 FROM FX_SPC_PSWD WHERE USR ='{0}' AND CTRL_ID IN ('PRDT_DEP','PRDT_IDX_NO','PRDT_KND','PRDT_PRD_NO') AND ISNULL(SPC_ID,'') <> '' ", CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID));
                         if (CommonRptHelper.IsNeedSpcCtrl(sqlString))
                         {
-                            sqlWhere.Append(string.Format(" AND ({0} IN (SELECT PRD_NO FROM FN_GETPRDT('{1}')) OR ISNULL({0},'') = '')", (object)pair.Value, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID)));
+                            sqlWhere.Append(string.Format(" AND ({0} IN (SELECT PRD_NO FROM FN_GETPRDT('{1}')) OR ISNULL({0},'') = '')", pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID)));
                         }
                         break;
                     case CommonRptHelper.SpcType.SALM:
-                        sqlWhere.Append(string.Format(" AND ({0} IN (SELECT SAL_NO FROM FN_GETSALM('{1}')) OR ISNULL({0},'') = '')", (object)pair.Value, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID)));
+                        sqlWhere.Append(string.Format(" AND ({0} IN (SELECT SAL_NO FROM FN_GETSALM('{1}')) OR ISNULL({0},'') = '')", pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID)));
                         break;
                     case CommonRptHelper.SpcType.WH:
-                        sqlWhere.Append(string.Format(" AND ({0} IN (SELECT WH FROM fn_GetMY_WH('{1}')) OR ISNULL({0},'') = '')", (object)pair.Value, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID)));
+                        sqlWhere.Append(string.Format(" AND ({0} IN (SELECT WH FROM fn_GetMY_WH('{1}')) OR ISNULL({0},'') = '')", pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID)));
                         break;
                     case CommonRptHelper.SpcType.INDX:
-                        sqlWhere.Append(string.Format(" AND ({0} IN (SELECT IDX1 FROM fn_GetINDX1('{1}')) OR ISNULL({0},'') = '')", (object)pair.Value, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID)));
+                        sqlWhere.Append(string.Format(" AND ({0} IN (SELECT IDX1 FROM fn_GetINDX1('{1}')) OR ISNULL({0},'') = '')", pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID)));
                         break;
                     case CommonRptHelper.SpcType.BACC:
-                        sqlWhere.Append(string.Format(" AND ({0} IN (SELECT BACC_NO FROM fn_GetBACC('{1}')) OR ISNULL({0},'') = '')", (object)pair.Value, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID)));
+                        sqlWhere.Append(string.Format(" AND ({0} IN (SELECT BACC_NO FROM fn_GetBACC('{1}')) OR ISNULL({0},'') = '')", pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID)));
                         break;
                     case CommonRptHelper.SpcType.YG:
-                        sqlWhere.Append(string.Format(" AND ({0} IN (SELECT YG_NO FROM fn_GetYG('{1}')) OR ISNULL({0},'') = '')", (object)pair.Value, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID)));
+                        sqlWhere.Append(string.Format(" AND ({0} IN (SELECT YG_NO FROM fn_GetYG('{1}')) OR ISNULL({0},'') = '')", pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID)));
                         break;
                     case CommonRptHelper.SpcType.POSCARD:
-                        sqlWhere.Append(string.Format(" AND ({0} IN (SELECT CARD_NO FROM fn_GetPosCard('{1}')) OR ISNULL({0},'') = '')", (object)pair.Value, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID)));
+                        sqlWhere.Append(string.Format(" AND ({0} IN (SELECT CARD_NO FROM fn_GetPosCard('{1}')) OR ISNULL({0},'') = '')", pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID)));
                         break;
                 }
             }
@@ -180,7 +180,7 @@ namespace Priratec.Windows.Forms
         {
             bool isNeedSpcCtrl = false;
             Dictionary<string, object> dictionary = new Dictionary<string, object>();
-            dictionary["SQL_STRING"] = (object)sqlString;
+            dictionary["SQL_STRING"] = sqlString;
             PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Report.rem", dictionary);
             if (dataSet != null && dataSet.Tables.Count > 0 && dataSet.Tables[0].Rows.Count > 0)
             {
@@ -191,7 +191,7 @@ namespace Priratec.Windows.Forms
         public static bool IsOpenSpcCtrl()
         {
             Dictionary<string, object> dictionary = new Dictionary<string, object>();
-            dictionary["CTRL_ID"] = (object)"RPT_SPC_CTRL";
+            dictionary["CTRL_ID"] = "RPT_SPC_CTRL";
             return CStringDataManager.GetString("Report.rem", dictionary) == "T";
         }
         private static string EscapeSqlText(string value)
@@ -207,7 +207,7 @@ namespace Priratec.Windows.Forms
                 {
                     object[] objArray = new object[4]
                     {
-            (object) str,
+            str,
             null,
             null,
             null
@@ -217,7 +217,7 @@ namespace Priratec.Windows.Forms
                     objArray[3] = str;
                     sqlWhere += string.Format(" OR ({0} {1} IN ('{2}') OR ISNULL({3},'')='')", objArray);
                 }
-                sqlWhere = string.Format(" AND ( 1 <> 1 {0} )", (object)sqlWhere);
+                sqlWhere = string.Format(" AND ( 1 <> 1 {0} )", sqlWhere);
             }
             else
             {
@@ -225,7 +225,7 @@ namespace Priratec.Windows.Forms
                 {
                     object[] objArray = new object[4]
                     {
-            (object) str,
+            str,
             null,
             null,
             null
@@ -246,11 +246,11 @@ namespace Priratec.Windows.Forms
             Dictionary<string, object> dictionary = new Dictionary<string, object>();
             foreach (KeyValuePair<SpcPswdHelper.SpcTempType, string> keyValuePair in dictSpcType)
             {
-                dictionary[keyValuePair.Key.ToString()] = (object)keyValuePair.Value;
+                dictionary[keyValuePair.Key.ToString()] = keyValuePair.Value;
             }
             if (!dictionary.ContainsKey("SET_SPC_PSWD_TEMP"))
             {
-                dictionary["SET_SPC_PSWD_TEMP"] = (object)"T";
+                dictionary["SET_SPC_PSWD_TEMP"] = "T";
             }
             CStringDataManager.GetString("SpcPswdTemp.rem", dictionary);
         }
@@ -274,11 +274,11 @@ namespace Priratec.Windows.Forms
                         if (valueItems1.Length > 1)
                         {
                             string inSql3 = " SELECT A.USR,A.CTRL_ID,A.CTRL_VALUE AS CTRL_VALUE_A,B.CTRL_VALUE AS CTRL_VALUE_B " + Environment.NewLine + " FROM SPC_PSWD_TEMP A" + Environment.NewLine + " LEFT JOIN  SPC_PSWD_TEMP B ON A.USR = B.USR AND A.CTRL_ID = B.CTRL_ID" + Environment.NewLine + " WHERE A.USR = '{0}' AND B.CTRL_ID='{1}' ";
-                            string str1 = string.Format(inSql3, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.ClassNo));
-                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPT_{1} ON  SPT_{1}.CTRL_VALUE_A = ISNULL({2},'')  AND SPT_{1}.CTRL_VALUE_B =ISNULL({3},'')", (object)str1, (object)SpcPswdHelper.SpcTempType.ClassNo, (object)valueItems1[0], (object)valueItems1[1]));
+                            string str1 = string.Format(inSql3, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.ClassNo));
+                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPT_{1} ON  SPT_{1}.CTRL_VALUE_A = ISNULL({2},'')  AND SPT_{1}.CTRL_VALUE_B =ISNULL({3},'')", str1, SpcPswdHelper.SpcTempType.ClassNo, valueItems1[0], valueItems1[1]));
                             break;
                         }
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", (object)SpcPswdHelper.SpcTempType.ClassNo, (object)pair.Value, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.ClassNo)));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", SpcPswdHelper.SpcTempType.ClassNo, pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.ClassNo)));
                         break;
                     case SpcPswdHelper.SpcTempType.CustomerNo:
                         string[] valueItems2 = pair.Value.Split(new string[3]
@@ -290,17 +290,17 @@ namespace Priratec.Windows.Forms
                         if (valueItems2.Length > 1)
                         {
                             string inSql = " SELECT A.USR,A.CTRL_ID,A.CTRL_VALUE AS CTRL_VALUE_A,B.CTRL_VALUE AS CTRL_VALUE_B " + Environment.NewLine + " FROM SPC_PSWD_TEMP A" + Environment.NewLine + " LEFT JOIN  SPC_PSWD_TEMP B ON A.USR = B.USR AND A.CTRL_ID = B.CTRL_ID" + Environment.NewLine + " WHERE A.USR = '{0}' AND B.CTRL_ID='{1}' ";
-                            string str = string.Format(inSql, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.CustomerNo));
-                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPT_{1} ON  SPT_{1}.CTRL_VALUE_A = ISNULL({2},'')  AND SPT_{1}.CTRL_VALUE_B =ISNULL({3},'')", (object)str, (object)SpcPswdHelper.SpcTempType.CustomerNo, (object)valueItems2[0], (object)valueItems2[1]));
+                            string str = string.Format(inSql, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.CustomerNo));
+                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPT_{1} ON  SPT_{1}.CTRL_VALUE_A = ISNULL({2},'')  AND SPT_{1}.CTRL_VALUE_B =ISNULL({3},'')", str, SpcPswdHelper.SpcTempType.CustomerNo, valueItems2[0], valueItems2[1]));
                             break;
                         }
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", (object)SpcPswdHelper.SpcTempType.CustomerNo, (object)pair.Value, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.CustomerNo)));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", SpcPswdHelper.SpcTempType.CustomerNo, pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.CustomerNo)));
                         break;
                     case SpcPswdHelper.SpcTempType.PreCustomerNo:
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", (object)SpcPswdHelper.SpcTempType.PreCustomerNo, (object)pair.Value, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.PreCustomerNo)));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", SpcPswdHelper.SpcTempType.PreCustomerNo, pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.PreCustomerNo)));
                         break;
                     case SpcPswdHelper.SpcTempType.ProductNo:
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", (object)SpcPswdHelper.SpcTempType.ProductNo, (object)pair.Value, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.ProductNo)));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", SpcPswdHelper.SpcTempType.ProductNo, pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.ProductNo)));
                         break;
                     case SpcPswdHelper.SpcTempType.SalesNo:
                         string[] valueItems3 = pair.Value.Split(new string[3]
@@ -312,11 +312,11 @@ namespace Priratec.Windows.Forms
                         if (valueItems3.Length > 1)
                         {
                             string inSql2 = " SELECT A.USR,A.CTRL_ID,A.CTRL_VALUE AS CTRL_VALUE_A,B.CTRL_VALUE AS CTRL_VALUE_B " + Environment.NewLine + " FROM SPC_PSWD_TEMP A" + Environment.NewLine + " LEFT JOIN  SPC_PSWD_TEMP B ON A.USR = B.USR AND A.CTRL_ID = B.CTRL_ID" + Environment.NewLine + " WHERE A.USR = '{0}' AND B.CTRL_ID='{1}' ";
-                            string str3 = string.Format(inSql2, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.SalesNo));
-                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPT_{1} ON  SPT_{1}.CTRL_VALUE_A = ISNULL({2},'')  AND SPT_{1}.CTRL_VALUE_B =ISNULL({3},'')", (object)str3, (object)SpcPswdHelper.SpcTempType.SalesNo, (object)valueItems3[0], (object)valueItems3[1]));
+                            string str3 = string.Format(inSql2, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.SalesNo));
+                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPT_{1} ON  SPT_{1}.CTRL_VALUE_A = ISNULL({2},'')  AND SPT_{1}.CTRL_VALUE_B =ISNULL({3},'')", str3, SpcPswdHelper.SpcTempType.SalesNo, valueItems3[0], valueItems3[1]));
                             break;
                         }
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", (object)SpcPswdHelper.SpcTempType.SalesNo, (object)pair.Value, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.SalesNo)));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", SpcPswdHelper.SpcTempType.SalesNo, pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.SalesNo)));
                         break;
                     case SpcPswdHelper.SpcTempType.WarehouseNo:
                         string[] valueItems4 = pair.Value.Split(new string[3]
@@ -328,23 +328,23 @@ namespace Priratec.Windows.Forms
                         if (valueItems4.Length > 1)
                         {
                             string inSql4 = " SELECT A.USR,A.CTRL_ID,A.CTRL_VALUE AS CTRL_VALUE_A,B.CTRL_VALUE AS CTRL_VALUE_B " + Environment.NewLine + " FROM SPC_PSWD_TEMP A" + Environment.NewLine + " LEFT JOIN  SPC_PSWD_TEMP B ON A.USR = B.USR AND A.CTRL_ID = B.CTRL_ID" + Environment.NewLine + " WHERE A.USR = '{0}' AND B.CTRL_ID='{1}' ";
-                            string str3 = string.Format(inSql4, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.WarehouseNo));
-                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPT_{1} ON  SPT_{1}.CTRL_VALUE_A = ISNULL({2},'')  AND SPT_{1}.CTRL_VALUE_B =ISNULL({3},'')", (object)str3, (object)SpcPswdHelper.SpcTempType.WarehouseNo, (object)valueItems4[0], (object)valueItems4[1]));
+                            string str3 = string.Format(inSql4, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.WarehouseNo));
+                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPT_{1} ON  SPT_{1}.CTRL_VALUE_A = ISNULL({2},'')  AND SPT_{1}.CTRL_VALUE_B =ISNULL({3},'')", str3, SpcPswdHelper.SpcTempType.WarehouseNo, valueItems4[0], valueItems4[1]));
                             break;
                         }
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", (object)SpcPswdHelper.SpcTempType.WarehouseNo, (object)pair.Value, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.WarehouseNo)));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", SpcPswdHelper.SpcTempType.WarehouseNo, pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.WarehouseNo)));
                         break;
                     case SpcPswdHelper.SpcTempType.Idx1Idx2Idx3:
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", (object)SpcPswdHelper.SpcTempType.Idx1Idx2Idx3, (object)pair.Value, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.Idx1Idx2Idx3)));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", SpcPswdHelper.SpcTempType.Idx1Idx2Idx3, pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.Idx1Idx2Idx3)));
                         break;
                     case SpcPswdHelper.SpcTempType.BankAccount:
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", (object)SpcPswdHelper.SpcTempType.BankAccount, (object)pair.Value, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.BankAccount)));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", SpcPswdHelper.SpcTempType.BankAccount, pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.BankAccount)));
                         break;
                     case SpcPswdHelper.SpcTempType.EmployeeNumber:
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", (object)SpcPswdHelper.SpcTempType.EmployeeNumber, (object)pair.Value, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.EmployeeNumber)));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", SpcPswdHelper.SpcTempType.EmployeeNumber, pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.EmployeeNumber)));
                         break;
                     case SpcPswdHelper.SpcTempType.CardNumber:
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", (object)SpcPswdHelper.SpcTempType.CardNumber, (object)pair.Value, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.CardNumber)));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", SpcPswdHelper.SpcTempType.CardNumber, pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.CardNumber)));
                         break;
                 }
             }
@@ -376,18 +376,18 @@ namespace Priratec.Windows.Forms
                             string ctrlSqlwhere1 = " AND ( ";
                             for (int index = 0; index < valueItems1.Length; ++index)
                             {
-                                indexStr1 = indexStr1 + string.Format("  LEFT JOIN  SPC_PSWD_TEMP SPT_{0}_{1} ON  SPT_{0}_{1}.CTRL_VALUE={2} AND  SPT_{0}_{1}.USR = '{3}' AND SPT_{0}_{1}.CTRL_ID='{4}' ", (object)SpcPswdHelper.SpcTempType.ClassNo, (object)index, (object)valueItems1[index], (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.ClassNo)) + Environment.NewLine;
+                                indexStr1 = indexStr1 + string.Format("  LEFT JOIN  SPC_PSWD_TEMP SPT_{0}_{1} ON  SPT_{0}_{1}.CTRL_VALUE={2} AND  SPT_{0}_{1}.USR = '{3}' AND SPT_{0}_{1}.CTRL_ID='{4}' ", SpcPswdHelper.SpcTempType.ClassNo, index, valueItems1[index], CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.ClassNo)) + Environment.NewLine;
                                 if (index == 0)
-                                    ctrlSqlwhere1 += string.Format(" ISNULL(SPT_{0}_{1}.CTRL_VALUE,'') <> '' ", (object)SpcPswdHelper.SpcTempType.ClassNo, (object)index);
+                                    ctrlSqlwhere1 += string.Format(" ISNULL(SPT_{0}_{1}.CTRL_VALUE,'') <> '' ", SpcPswdHelper.SpcTempType.ClassNo, index);
                                 else
-                                    ctrlSqlwhere1 += string.Format(" OR ISNULL(SPT_{0}_{1}.CTRL_VALUE,'') <> '' ", (object)SpcPswdHelper.SpcTempType.ClassNo, (object)index);
+                                    ctrlSqlwhere1 += string.Format(" OR ISNULL(SPT_{0}_{1}.CTRL_VALUE,'') <> '' ", SpcPswdHelper.SpcTempType.ClassNo, index);
                             }
                             string str = ctrlSqlwhere1 + " ) ";
                             sqlWhere.Append(indexStr1);
                             ctrlSqlwhere += str;
                             break;
                         }
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", (object)SpcPswdHelper.SpcTempType.ClassNo, (object)pair.Value, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.ClassNo)));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", SpcPswdHelper.SpcTempType.ClassNo, pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.ClassNo)));
                         break;
                     case SpcPswdHelper.SpcTempType.CustomerNo:
                         string[] valueItems2 = pair.Value.Split(new string[3]
@@ -402,11 +402,11 @@ namespace Priratec.Windows.Forms
                             string ctrlSqlwhere1 = " AND ( ";
                             for (int index = 0; index < valueItems2.Length; ++index)
                             {
-                                indexStr1 = indexStr1 + string.Format("  LEFT JOIN  SPC_PSWD_TEMP SPT_{0}_{1} ON  SPT_{0}_{1}.CTRL_VALUE={2} AND  SPT_{0}_{1}.USR = '{3}' AND SPT_{0}_{1}.CTRL_ID='{4}' ", (object)SpcPswdHelper.SpcTempType.CustomerNo, (object)index, (object)valueItems2[index], (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.CustomerNo)) + Environment.NewLine;
+                                indexStr1 = indexStr1 + string.Format("  LEFT JOIN  SPC_PSWD_TEMP SPT_{0}_{1} ON  SPT_{0}_{1}.CTRL_VALUE={2} AND  SPT_{0}_{1}.USR = '{3}' AND SPT_{0}_{1}.CTRL_ID='{4}' ", SpcPswdHelper.SpcTempType.CustomerNo, index, valueItems2[index], CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.CustomerNo)) + Environment.NewLine;
                                 if (index == 0)
-                                    ctrlSqlwhere1 += string.Format(" ISNULL(SPT_{0}_{1}.CTRL_VALUE,'') <> '' ", (object)SpcPswdHelper.SpcTempType.CustomerNo, (object)index);
+                                    ctrlSqlwhere1 += string.Format(" ISNULL(SPT_{0}_{1}.CTRL_VALUE,'') <> '' ", SpcPswdHelper.SpcTempType.CustomerNo, index);
                                 else
-                                    ctrlSqlwhere1 += string.Format(" OR ISNULL(SPT_{0}_{1}.CTRL_VALUE,'') <> '' ", (object)SpcPswdHelper.SpcTempType.CustomerNo, (object)index);
+                                    ctrlSqlwhere1 += string.Format(" OR ISNULL(SPT_{0}_{1}.CTRL_VALUE,'') <> '' ", SpcPswdHelper.SpcTempType.CustomerNo, index);
                             }
                             string str = ctrlSqlwhere1 + " ) ";
                             sqlWhere.Append(indexStr1);
@@ -416,18 +416,18 @@ namespace Priratec.Windows.Forms
                         if (_htParam.ContainsKey("PGM"))
                         {
                             if (_htParam["PGM"].ToString().ToUpper() == "REP_IJLIST" || _htParam["PGM"].ToString().ToUpper() == "REP_IJSTAT")
-                                sqlWhere.Append(string.Format(" LEFT JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", (object)SpcPswdHelper.SpcTempType.CustomerNo, (object)pair.Value, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.CustomerNo)));
+                                sqlWhere.Append(string.Format(" LEFT JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", SpcPswdHelper.SpcTempType.CustomerNo, pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.CustomerNo)));
                             else
-                                sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", (object)SpcPswdHelper.SpcTempType.CustomerNo, (object)pair.Value, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.CustomerNo)));
+                                sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", SpcPswdHelper.SpcTempType.CustomerNo, pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.CustomerNo)));
                         }
                         else
-                            sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", (object)SpcPswdHelper.SpcTempType.CustomerNo, (object)pair.Value, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.CustomerNo)));
+                            sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", SpcPswdHelper.SpcTempType.CustomerNo, pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.CustomerNo)));
                         break;
                     case SpcPswdHelper.SpcTempType.PreCustomerNo:
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", (object)SpcPswdHelper.SpcTempType.PreCustomerNo, (object)pair.Value, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.PreCustomerNo)));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", SpcPswdHelper.SpcTempType.PreCustomerNo, pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.PreCustomerNo)));
                         break;
                     case SpcPswdHelper.SpcTempType.ProductNo:
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", (object)SpcPswdHelper.SpcTempType.ProductNo, (object)pair.Value, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.ProductNo)));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", SpcPswdHelper.SpcTempType.ProductNo, pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.ProductNo)));
                         break;
                     case SpcPswdHelper.SpcTempType.SalesNo:
                         string[] valueItems3 = pair.Value.Split(new string[3]
@@ -443,25 +443,25 @@ namespace Priratec.Windows.Forms
                             string str = "";
                             for (int index = 0; index < valueItems3.Length; ++index)
                             {
-                                indexStr1 = indexStr1 + string.Format("  LEFT JOIN  SPC_PSWD_TEMP SPT_{0}_{1} ON  SPT_{0}_{1}.CTRL_VALUE={2} AND  SPT_{0}_{1}.USR = '{3}' AND SPT_{0}_{1}.CTRL_ID='{4}' ", (object)SpcPswdHelper.SpcTempType.SalesNo, (object)index, (object)valueItems3[index], (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.SalesNo)) + Environment.NewLine;
+                                indexStr1 = indexStr1 + string.Format("  LEFT JOIN  SPC_PSWD_TEMP SPT_{0}_{1} ON  SPT_{0}_{1}.CTRL_VALUE={2} AND  SPT_{0}_{1}.USR = '{3}' AND SPT_{0}_{1}.CTRL_ID='{4}' ", SpcPswdHelper.SpcTempType.SalesNo, index, valueItems3[index], CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.SalesNo)) + Environment.NewLine;
                                 if (index == 0)
                                 {
-                                    ctrlSqlwhere1 += string.Format("  ISNULL(SPT_{0}_{1}.CTRL_VALUE,'') <> ''  ", (object)SpcPswdHelper.SpcTempType.SalesNo, (object)index);
-                                    str += string.Format("  ISNULL({0},'') = '' ", (object)valueItems3[index]);
+                                    ctrlSqlwhere1 += string.Format("  ISNULL(SPT_{0}_{1}.CTRL_VALUE,'') <> ''  ", SpcPswdHelper.SpcTempType.SalesNo, index);
+                                    str += string.Format("  ISNULL({0},'') = '' ", valueItems3[index]);
                                 }
                                 else
                                 {
-                                    ctrlSqlwhere1 += string.Format(" OR ISNULL(SPT_{0}_{1}.CTRL_VALUE,'') <> ''  ", (object)SpcPswdHelper.SpcTempType.SalesNo, (object)index, (object)valueItems3[index]);
-                                    str += string.Format(" AND ISNULL({0},'') = '' ", (object)valueItems3[index]);
+                                    ctrlSqlwhere1 += string.Format(" OR ISNULL(SPT_{0}_{1}.CTRL_VALUE,'') <> ''  ", SpcPswdHelper.SpcTempType.SalesNo, index, valueItems3[index]);
+                                    str += string.Format(" AND ISNULL({0},'') = '' ", valueItems3[index]);
                                 }
                             }
-                            string ctrlSqlwhere2 = ctrlSqlwhere1 + string.Format(" OR ({0}) ", (object)str);
+                            string ctrlSqlwhere2 = ctrlSqlwhere1 + string.Format(" OR ({0}) ", str);
                             string ctrlSqlwhere3 = ctrlSqlwhere2 + " ) ";
                             sqlWhere.Append(indexStr1);
                             ctrlSqlwhere += ctrlSqlwhere3;
                             break;
                         }
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", (object)SpcPswdHelper.SpcTempType.SalesNo, (object)pair.Value, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.SalesNo)));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", SpcPswdHelper.SpcTempType.SalesNo, pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.SalesNo)));
                         break;
                     case SpcPswdHelper.SpcTempType.WarehouseNo:
                         string[] valueItems4 = pair.Value.Split(new string[3]
@@ -476,30 +476,30 @@ namespace Priratec.Windows.Forms
                             string ctrlSqlwhere1 = " AND ( ";
                             for (int index = 0; index < valueItems4.Length; ++index)
                             {
-                                indexStr1 = indexStr1 + string.Format("  LEFT JOIN  SPC_PSWD_TEMP SPT_{0}_{1} ON  SPT_{0}_{1}.CTRL_VALUE={2} AND  SPT_{0}_{1}.USR = '{3}' AND SPT_{0}_{1}.CTRL_ID='{4}' ", (object)SpcPswdHelper.SpcTempType.WarehouseNo, (object)index, (object)valueItems4[index], (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.WarehouseNo)) + Environment.NewLine;
+                                indexStr1 = indexStr1 + string.Format("  LEFT JOIN  SPC_PSWD_TEMP SPT_{0}_{1} ON  SPT_{0}_{1}.CTRL_VALUE={2} AND  SPT_{0}_{1}.USR = '{3}' AND SPT_{0}_{1}.CTRL_ID='{4}' ", SpcPswdHelper.SpcTempType.WarehouseNo, index, valueItems4[index], CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.WarehouseNo)) + Environment.NewLine;
                                 if (index == 0)
-                                    ctrlSqlwhere1 += string.Format(" ISNULL(SPT_{0}_{1}.CTRL_VALUE,'') <> '' ", (object)SpcPswdHelper.SpcTempType.WarehouseNo, (object)index);
+                                    ctrlSqlwhere1 += string.Format(" ISNULL(SPT_{0}_{1}.CTRL_VALUE,'') <> '' ", SpcPswdHelper.SpcTempType.WarehouseNo, index);
                                 else
-                                    ctrlSqlwhere1 += string.Format(" OR ISNULL(SPT_{0}_{1}.CTRL_VALUE,'') <> '' ", (object)SpcPswdHelper.SpcTempType.WarehouseNo, (object)index);
+                                    ctrlSqlwhere1 += string.Format(" OR ISNULL(SPT_{0}_{1}.CTRL_VALUE,'') <> '' ", SpcPswdHelper.SpcTempType.WarehouseNo, index);
                             }
                             string str = ctrlSqlwhere1 + " ) ";
                             sqlWhere.Append(indexStr1);
                             ctrlSqlwhere += str;
                             break;
                         }
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", (object)SpcPswdHelper.SpcTempType.WarehouseNo, (object)pair.Value, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.WarehouseNo)));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", SpcPswdHelper.SpcTempType.WarehouseNo, pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.WarehouseNo)));
                         break;
                     case SpcPswdHelper.SpcTempType.Idx1Idx2Idx3:
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", (object)SpcPswdHelper.SpcTempType.Idx1Idx2Idx3, (object)pair.Value, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.Idx1Idx2Idx3)));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", SpcPswdHelper.SpcTempType.Idx1Idx2Idx3, pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.Idx1Idx2Idx3)));
                         break;
                     case SpcPswdHelper.SpcTempType.BankAccount:
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", (object)SpcPswdHelper.SpcTempType.BankAccount, (object)pair.Value, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.BankAccount)));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", SpcPswdHelper.SpcTempType.BankAccount, pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.BankAccount)));
                         break;
                     case SpcPswdHelper.SpcTempType.EmployeeNumber:
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", (object)SpcPswdHelper.SpcTempType.EmployeeNumber, (object)pair.Value, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.EmployeeNumber)));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", SpcPswdHelper.SpcTempType.EmployeeNumber, pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.EmployeeNumber)));
                         break;
                     case SpcPswdHelper.SpcTempType.CardNumber:
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", (object)SpcPswdHelper.SpcTempType.CardNumber, (object)pair.Value, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.CardNumber)));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", SpcPswdHelper.SpcTempType.CardNumber, pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.CardNumber)));
                         break;
                 }
             }
@@ -534,11 +534,11 @@ namespace Priratec.Windows.Forms
                         if (valueItems1.Length > 1)
                         {
                             string inSql3 = " SELECT A.USR,A.DEP AS DEP_A,B.DEP AS DEP_B " + Environment.NewLine + " FROM SPCP_DEPT A" + Environment.NewLine + " LEFT JOIN  SPCP_DEPT B ON A.USR = B.USR " + Environment.NewLine + " WHERE A.USR = '{0}' ";
-                            string str1 = string.Format(inSql3, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.ClassNo));
-                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPCP_DEPT_UN ON  ( SPCP_DEPT_UN.DEP_A = ISNULL({1},'')  OR ISNULL(SPCP_DEPT_UN.DEP_A,'') = '###@'  )  AND ( SPCP_DEPT_UN.DEP_B =ISNULL({2},'')  OR ISNULL(SPCP_DEPT_UN.DEP_B,'') = '###@'  )", (object)str1, (object)valueItems1[0], (object)valueItems1[1]));
+                            string str1 = string.Format(inSql3, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.ClassNo));
+                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPCP_DEPT_UN ON  ( SPCP_DEPT_UN.DEP_A = ISNULL({1},'')  OR ISNULL(SPCP_DEPT_UN.DEP_A,'') = '###@'  )  AND ( SPCP_DEPT_UN.DEP_B =ISNULL({2},'')  OR ISNULL(SPCP_DEPT_UN.DEP_B,'') = '###@'  )", str1, valueItems1[0], valueItems1[1]));
                             break;
                         }
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_DEPT SPCP_DEPT ON (SPCP_DEPT.USR = '{0}' AND SPCP_DEPT.DEP={1} ) OR ISNULL(SPCP_DEPT.DEP,'') = '###@'  ", (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)pair.Value));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_DEPT SPCP_DEPT ON (SPCP_DEPT.USR = '{0}' AND SPCP_DEPT.DEP={1} ) OR ISNULL(SPCP_DEPT.DEP,'') = '###@'  ", CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), pair.Value));
                         break;
                     case SpcPswdHelper.SpcTempType.CustomerNo:
                         string[] valueItems2 = pair.Value.Split(new string[3]
@@ -550,17 +550,17 @@ namespace Priratec.Windows.Forms
                         if (valueItems2.Length > 1)
                         {
                             string inSql3 = " SELECT A.USR,A.CUS_NO AS CUS_NO_A,B.CUS_NO AS CUS_NO_B " + Environment.NewLine + " FROM SPCP_CUST A" + Environment.NewLine + " LEFT JOIN  SPCP_CUST B ON A.USR = B.USR " + Environment.NewLine + " WHERE A.USR = '{0}' ";
-                            string str1 = string.Format(inSql3, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.CustomerNo));
-                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPCP_CUST_UN ON  ( SPCP_CUST_UN.CUS_NO_A = ISNULL({1},'')  OR ISNULL(SPCP_CUST_UN.CUS_NO_A,'') = '###@'  )  AND (SPCP_CUST_UN.CUS_NO_B =ISNULL({2},'')  OR ISNULL(SPCP_CUST_UN.CUS_NO_B,'') = '###@' )", (object)str1, (object)valueItems2[0], (object)valueItems2[1]));
+                            string str1 = string.Format(inSql3, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.CustomerNo));
+                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPCP_CUST_UN ON  ( SPCP_CUST_UN.CUS_NO_A = ISNULL({1},'')  OR ISNULL(SPCP_CUST_UN.CUS_NO_A,'') = '###@'  )  AND (SPCP_CUST_UN.CUS_NO_B =ISNULL({2},'')  OR ISNULL(SPCP_CUST_UN.CUS_NO_B,'') = '###@' )", str1, valueItems2[0], valueItems2[1]));
                             break;
                         }
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_CUST SPCP_CUST ON ( SPCP_CUST.USR = '{0}' AND SPCP_CUST.CUS_NO={1} ) OR ISNULL(SPCP_CUST.CUS_NO,'') = '###@'  ", (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)pair.Value));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_CUST SPCP_CUST ON ( SPCP_CUST.USR = '{0}' AND SPCP_CUST.CUS_NO={1} ) OR ISNULL(SPCP_CUST.CUS_NO,'') = '###@'  ", CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), pair.Value));
                         break;
                     case SpcPswdHelper.SpcTempType.PreCustomerNo:
-                        sqlWhere.Append(string.Format(" INNER JOIN  (SELECT DISTINCT CUS_NO FROM (SELECT CUS_NO FROM SPCP_CUST WHERE SPCP_CUST.USR = '{0}' UNION ALL SELECT CUS_NO FROM SPCP_PRE_CUST WHERE SPCP_PRE_CUST.USR = '{0}' ) CUST_ALL) CUST1 ON ( CUST1.CUS_NO={1} OR ISNULL(CUST1.CUS_NO,'') = '###@' ) ", (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)pair.Value));
+                        sqlWhere.Append(string.Format(" INNER JOIN  (SELECT DISTINCT CUS_NO FROM (SELECT CUS_NO FROM SPCP_CUST WHERE SPCP_CUST.USR = '{0}' UNION ALL SELECT CUS_NO FROM SPCP_PRE_CUST WHERE SPCP_PRE_CUST.USR = '{0}' ) CUST_ALL) CUST1 ON ( CUST1.CUS_NO={1} OR ISNULL(CUST1.CUS_NO,'') = '###@' ) ", CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), pair.Value));
                         break;
                     case SpcPswdHelper.SpcTempType.ProductNo:
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_PRDT SPCP_PRDT ON (SPCP_PRDT.USR = '{0}' AND  SPCP_PRDT.PRD_NO={1} ) OR ISNULL(SPCP_PRDT.PRD_NO,'') = '###@'  ", (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)pair.Value));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_PRDT SPCP_PRDT ON (SPCP_PRDT.USR = '{0}' AND  SPCP_PRDT.PRD_NO={1} ) OR ISNULL(SPCP_PRDT.PRD_NO,'') = '###@'  ", CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), pair.Value));
                         break;
                     case SpcPswdHelper.SpcTempType.SalesNo:
                         string[] valueItems3 = pair.Value.Split(new string[3]
@@ -572,11 +572,11 @@ namespace Priratec.Windows.Forms
                         if (valueItems3.Length > 1)
                         {
                             string inSql3 = " SELECT A.USR,A.SAL_NO AS SAL_NO_A,B.SAL_NO AS SAL_NO_B " + Environment.NewLine + " FROM SPCP_SALM A" + Environment.NewLine + " LEFT JOIN  SPCP_SALM B ON A.USR = B.USR " + Environment.NewLine + " WHERE A.USR = '{0}' ";
-                            string str1 = string.Format(inSql3, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.CustomerNo));
-                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPCP_SALM_UN ON  ( SPCP_SALM_UN.SAL_NO_A = ISNULL({1},'')  OR ISNULL(SPCP_SALM_UN.SAL_NO_A,'') = '###@'  ) AND ( SPCP_SALM_UN.SAL_NO_B =ISNULL({2},'')  OR ISNULL(SPCP_SALM_UN.SAL_NO_B,'') = '###@'  )", (object)str1, (object)valueItems3[0], (object)valueItems3[1]));
+                            string str1 = string.Format(inSql3, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.CustomerNo));
+                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPCP_SALM_UN ON  ( SPCP_SALM_UN.SAL_NO_A = ISNULL({1},'')  OR ISNULL(SPCP_SALM_UN.SAL_NO_A,'') = '###@'  ) AND ( SPCP_SALM_UN.SAL_NO_B =ISNULL({2},'')  OR ISNULL(SPCP_SALM_UN.SAL_NO_B,'') = '###@'  )", str1, valueItems3[0], valueItems3[1]));
                             break;
                         }
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_SALM SPCP_SALM ON ( SPCP_SALM.USR = '{0}' AND  SPCP_SALM.SAL_NO={1}  ) OR ISNULL(SPCP_SALM.SAL_NO,'') = '###@' ", (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)pair.Value));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_SALM SPCP_SALM ON ( SPCP_SALM.USR = '{0}' AND  SPCP_SALM.SAL_NO={1}  ) OR ISNULL(SPCP_SALM.SAL_NO,'') = '###@' ", CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), pair.Value));
                         break;
                     case SpcPswdHelper.SpcTempType.WarehouseNo:
                         string[] valueItems4 = pair.Value.Split(new string[3]
@@ -588,23 +588,23 @@ namespace Priratec.Windows.Forms
                         if (valueItems4.Length > 1)
                         {
                             string inSql3 = " SELECT A.USR,A.WH AS WH_A,B.WH AS WH_B " + Environment.NewLine + " FROM SPCP_MY_WH A" + Environment.NewLine + " LEFT JOIN  SPCP_MY_WH B ON A.USR = B.USR " + Environment.NewLine + " WHERE A.USR = '{0}' ";
-                            string str1 = string.Format(inSql3, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)Convert.ToInt32((object)SpcPswdHelper.SpcTempType.CustomerNo));
-                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPCP_MY_WH_UN ON ( SPCP_MY_WH_UN.WH_A = ISNULL({1},'') OR ISNULL(SPCP_MY_WH_UN.WH_A,'') = '###@'  ) AND (SPCP_MY_WH_UN.WH_B =ISNULL({2},'')  OR ISNULL(SPCP_MY_WH_UN.WH_B,'') = '###@'  )", (object)str1, (object)valueItems4[0], (object)valueItems4[1]));
+                            string str1 = string.Format(inSql3, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.CustomerNo));
+                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPCP_MY_WH_UN ON ( SPCP_MY_WH_UN.WH_A = ISNULL({1},'') OR ISNULL(SPCP_MY_WH_UN.WH_A,'') = '###@'  ) AND (SPCP_MY_WH_UN.WH_B =ISNULL({2},'')  OR ISNULL(SPCP_MY_WH_UN.WH_B,'') = '###@'  )", str1, valueItems4[0], valueItems4[1]));
                             break;
                         }
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_MY_WH SPCP_MY_WH ON ( SPCP_MY_WH.USR = '{0}' AND  SPCP_MY_WH.WH={1}  ) OR ISNULL(SPCP_MY_WH.WH,'') = '###@' ", (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)pair.Value));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_MY_WH SPCP_MY_WH ON ( SPCP_MY_WH.USR = '{0}' AND  SPCP_MY_WH.WH={1}  ) OR ISNULL(SPCP_MY_WH.WH,'') = '###@' ", CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), pair.Value));
                         break;
                     case SpcPswdHelper.SpcTempType.Idx1Idx2Idx3:
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_INDX1 SPCP_INDX1 ON ( SPCP_INDX1.USR = '{0}' AND SPCP_INDX1.IDX1={1} ) OR ISNULL(SPCP_INDX1.IDX1,'') = '###@'  ", (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)pair.Value));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_INDX1 SPCP_INDX1 ON ( SPCP_INDX1.USR = '{0}' AND SPCP_INDX1.IDX1={1} ) OR ISNULL(SPCP_INDX1.IDX1,'') = '###@'  ", CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), pair.Value));
                         break;
                     case SpcPswdHelper.SpcTempType.BankAccount:
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_BACC SPCP_BACC ON ( SPCP_BACC.USR = '{0}' AND  SPCP_BACC.BACC_NO={1} ) OR ISNULL(SPCP_BACC.BACC_NO,'') = '###@'  ", (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)pair.Value));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_BACC SPCP_BACC ON ( SPCP_BACC.USR = '{0}' AND  SPCP_BACC.BACC_NO={1} ) OR ISNULL(SPCP_BACC.BACC_NO,'') = '###@'  ", CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), pair.Value));
                         break;
                     case SpcPswdHelper.SpcTempType.EmployeeNumber:
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_MF_YG SPCP_MF_YG ON ( SPCP_MF_YG.USR = '{0}' AND  SPCP_MF_YG.YG_NO={1}  ) OR ISNULL(SPCP_MF_YG.YG_NO,'') = '###@' ", (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)pair.Value));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_MF_YG SPCP_MF_YG ON ( SPCP_MF_YG.USR = '{0}' AND  SPCP_MF_YG.YG_NO={1}  ) OR ISNULL(SPCP_MF_YG.YG_NO,'') = '###@' ", CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), pair.Value));
                         break;
                     case SpcPswdHelper.SpcTempType.CardNumber:
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_POSCARD SPCP_POSCARD ON ( SPCP_POSCARD.USR = '{0}' AND  SPCP_POSCARD.CARD_NO={1} ) OR ISNULL(SPCP_POSCARD.CARD_NO,'') = '###@'  ", (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)pair.Value));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_POSCARD SPCP_POSCARD ON ( SPCP_POSCARD.USR = '{0}' AND  SPCP_POSCARD.CARD_NO={1} ) OR ISNULL(SPCP_POSCARD.CARD_NO,'') = '###@'  ", CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), pair.Value));
                         break;
                 }
             }
@@ -644,14 +644,14 @@ namespace Priratec.Windows.Forms
                             string ctrlSqlwhere1 = " AND ( ";
                             for (int index = 0; index < valueItems1.Length; ++index)
                             {
-                                indexStr1 = indexStr1 + string.Format("  LEFT JOIN  SPCP_DEPT SPCP_DEPT_{0} ON  ( SPCP_DEPT_{0}.DEP={1} AND   SPCP_DEPT_{0}.USR = '{2}' ) OR ISNULL(SPCP_DEPT_{0}.DEP,'') = '###@'    ", (object)index, (object)valueItems1[index], (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID)) + Environment.NewLine;
+                                indexStr1 = indexStr1 + string.Format("  LEFT JOIN  SPCP_DEPT SPCP_DEPT_{0} ON  ( SPCP_DEPT_{0}.DEP={1} AND   SPCP_DEPT_{0}.USR = '{2}' ) OR ISNULL(SPCP_DEPT_{0}.DEP,'') = '###@'    ", index, valueItems1[index], CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID)) + Environment.NewLine;
                                 if (index == 0)
                                 {
-                                    ctrlSqlwhere1 += string.Format(" ISNULL(SPCP_DEPT_{0}.DEP,'') <> '' ", (object)index);
+                                    ctrlSqlwhere1 += string.Format(" ISNULL(SPCP_DEPT_{0}.DEP,'') <> '' ", index);
                                 }
                                 else
                                 {
-                                    ctrlSqlwhere1 += string.Format(" OR ISNULL(SPCP_DEPT_{0}.DEP,'') <> '' ", (object)index);
+                                    ctrlSqlwhere1 += string.Format(" OR ISNULL(SPCP_DEPT_{0}.DEP,'') <> '' ", index);
                                 }
                             }
                             string str = ctrlSqlwhere1 + " ) ";
@@ -659,7 +659,7 @@ namespace Priratec.Windows.Forms
                             ctrlSqlwhere += str;
                             break;
                         }
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_DEPT SPCP_DEPT ON ( SPCP_DEPT.USR = '{0}' AND SPCP_DEPT.DEP={1} ) OR ISNULL(SPCP_DEPT.DEP,'') = '###@'  ", (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)pair.Value));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_DEPT SPCP_DEPT ON ( SPCP_DEPT.USR = '{0}' AND SPCP_DEPT.DEP={1} ) OR ISNULL(SPCP_DEPT.DEP,'') = '###@'  ", CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), pair.Value));
                         break;
                     case SpcPswdHelper.SpcTempType.CustomerNo:
                         string[] valueItems2 = pair.Value.Split(new string[3]
@@ -674,11 +674,11 @@ namespace Priratec.Windows.Forms
                             string ctrlSqlwhere1 = " AND ( ";
                             for (int index = 0; index < valueItems2.Length; ++index)
                             {
-                                indexStr1 = indexStr1 + string.Format("  LEFT JOIN  SPCP_CUST SPCP_CUST_{0} ON  ( SPCP_CUST_{0}.CUS_NO={1} AND   SPCP_CUST_{0}.USR = '{2}' ) OR ISNULL(SPCP_CUST_{0}.CUS_NO,'') = '###@' ", (object)index, (object)valueItems2[index], (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID)) + Environment.NewLine;
+                                indexStr1 = indexStr1 + string.Format("  LEFT JOIN  SPCP_CUST SPCP_CUST_{0} ON  ( SPCP_CUST_{0}.CUS_NO={1} AND   SPCP_CUST_{0}.USR = '{2}' ) OR ISNULL(SPCP_CUST_{0}.CUS_NO,'') = '###@' ", index, valueItems2[index], CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID)) + Environment.NewLine;
                                 if (index == 0)
-                                    ctrlSqlwhere1 += string.Format(" ISNULL(SPCP_CUST_{0}.CUS_NO,'') <> '' ", (object)index);
+                                    ctrlSqlwhere1 += string.Format(" ISNULL(SPCP_CUST_{0}.CUS_NO,'') <> '' ", index);
                                 else
-                                    ctrlSqlwhere1 += string.Format(" OR ISNULL(SPCP_CUST_{0}.CUS_NO,'') <> '' ", (object)index);
+                                    ctrlSqlwhere1 += string.Format(" OR ISNULL(SPCP_CUST_{0}.CUS_NO,'') <> '' ", index);
                             }
                             string str = ctrlSqlwhere1 + " ) ";
                             sqlWhere.Append(indexStr1);
@@ -688,18 +688,18 @@ namespace Priratec.Windows.Forms
                         if (_htParam.ContainsKey("PGM"))
                         {
                             if (_htParam["PGM"].ToString().ToUpper() == "REP_IJLIST" || _htParam["PGM"].ToString().ToUpper() == "REP_IJSTAT")
-                                sqlWhere.Append(string.Format(" LEFT JOIN  SPCP_CUST SPCP_CUST ON  ( SPCP_CUST.CUS_NO={0}  AND  SPCP_CUST.USR = '{1}' ) OR　ISNULL(SPCP_CUST.CUS_NO,'') = '###@'  ", (object)pair.Value, (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID)));
+                                sqlWhere.Append(string.Format(" LEFT JOIN  SPCP_CUST SPCP_CUST ON  ( SPCP_CUST.CUS_NO={0}  AND  SPCP_CUST.USR = '{1}' ) OR　ISNULL(SPCP_CUST.CUS_NO,'') = '###@'  ", pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID)));
                             else
-                                sqlWhere.Append(string.Format(" INNER JOIN  SPCP_CUST SPCP_CUST ON ( SPCP_CUST.USR = '{0}' AND SPCP_CUST.CUS_NO={1} ) OR ISNULL(SPCP_CUST.CUS_NO,'') = '###@'  ", (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)pair.Value));
+                                sqlWhere.Append(string.Format(" INNER JOIN  SPCP_CUST SPCP_CUST ON ( SPCP_CUST.USR = '{0}' AND SPCP_CUST.CUS_NO={1} ) OR ISNULL(SPCP_CUST.CUS_NO,'') = '###@'  ", CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), pair.Value));
                         }
                         else
-                            sqlWhere.Append(string.Format(" INNER JOIN  SPCP_CUST SPCP_CUST ON ( SPCP_CUST.USR = '{0}' AND SPCP_CUST.CUS_NO={1} ) OR ISNULL(SPCP_CUST.CUS_NO,'') = '###@'  ", (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)pair.Value));
+                            sqlWhere.Append(string.Format(" INNER JOIN  SPCP_CUST SPCP_CUST ON ( SPCP_CUST.USR = '{0}' AND SPCP_CUST.CUS_NO={1} ) OR ISNULL(SPCP_CUST.CUS_NO,'') = '###@'  ", CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), pair.Value));
                         break;
                     case SpcPswdHelper.SpcTempType.PreCustomerNo:
-                        sqlWhere.Append(string.Format(" INNER JOIN  (SELECT DISTINCT CUS_NO FROM (SELECT CUS_NO FROM SPCP_CUST WHERE SPCP_CUST.USR = '{0}' UNION ALL SELECT CUS_NO FROM SPCP_PRE_CUST WHERE SPCP_PRE_CUST.USR = '{0}' ) CUST_ALL) CUST1 ON ( CUST1.CUS_NO={1} OR ISNULL(CUST1.CUS_NO,'') = '###@' ) ", (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)pair.Value));
+                        sqlWhere.Append(string.Format(" INNER JOIN  (SELECT DISTINCT CUS_NO FROM (SELECT CUS_NO FROM SPCP_CUST WHERE SPCP_CUST.USR = '{0}' UNION ALL SELECT CUS_NO FROM SPCP_PRE_CUST WHERE SPCP_PRE_CUST.USR = '{0}' ) CUST_ALL) CUST1 ON ( CUST1.CUS_NO={1} OR ISNULL(CUST1.CUS_NO,'') = '###@' ) ", CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), pair.Value));
                         break;
                     case SpcPswdHelper.SpcTempType.ProductNo:
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_PRDT SPCP_PRDT ON ( SPCP_PRDT.USR = '{0}' AND  SPCP_PRDT.PRD_NO={1} ) OR ISNULL(SPCP_PRDT.PRD_NO,'') = '###@'  ", (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)pair.Value));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_PRDT SPCP_PRDT ON ( SPCP_PRDT.USR = '{0}' AND  SPCP_PRDT.PRD_NO={1} ) OR ISNULL(SPCP_PRDT.PRD_NO,'') = '###@'  ", CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), pair.Value));
                         break;
                     case SpcPswdHelper.SpcTempType.SalesNo:
                         string[] valueItems3 = pair.Value.Split(new string[3]
@@ -715,25 +715,25 @@ namespace Priratec.Windows.Forms
                             string str = "";
                             for (int index = 0; index < valueItems3.Length; ++index)
                             {
-                                indexStr1 = indexStr1 + string.Format("  LEFT JOIN  SPCP_SALM SPCP_SALM_{0} ON  ( SPCP_SALM_{0}.SAL_NO={1} AND   SPCP_SALM_{0}.USR = '{2}' ) OR ISNULL(SPCP_SALM_{0}.SAL_NO,'') = '###@'    ", (object)index, (object)valueItems3[index], (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID)) + Environment.NewLine;
+                                indexStr1 = indexStr1 + string.Format("  LEFT JOIN  SPCP_SALM SPCP_SALM_{0} ON  ( SPCP_SALM_{0}.SAL_NO={1} AND   SPCP_SALM_{0}.USR = '{2}' ) OR ISNULL(SPCP_SALM_{0}.SAL_NO,'') = '###@'    ", index, valueItems3[index], CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID)) + Environment.NewLine;
                                 if (index == 0)
                                 {
-                                    ctrlSqlwhere1 += string.Format(" ISNULL(SPCP_SALM_{0}.SAL_NO,'') <> '' ", (object)index);
-                                    str += string.Format("  ISNULL({0},'') = '' ", (object)valueItems3[index]);
+                                    ctrlSqlwhere1 += string.Format(" ISNULL(SPCP_SALM_{0}.SAL_NO,'') <> '' ", index);
+                                    str += string.Format("  ISNULL({0},'') = '' ", valueItems3[index]);
                                 }
                                 else
                                 {
-                                    ctrlSqlwhere1 += string.Format(" OR ISNULL(SPCP_SALM_{0}.SAL_NO,'') <> '' ", (object)index);
-                                    str += string.Format(" AND ISNULL({0},'') = '' ", (object)valueItems3[index]);
+                                    ctrlSqlwhere1 += string.Format(" OR ISNULL(SPCP_SALM_{0}.SAL_NO,'') <> '' ", index);
+                                    str += string.Format(" AND ISNULL({0},'') = '' ", valueItems3[index]);
                                 }
                             }
-                            string ctrlSqlwhere2 = ctrlSqlwhere1 + string.Format(" OR ({0}) ", (object)str);
+                            string ctrlSqlwhere2 = ctrlSqlwhere1 + string.Format(" OR ({0}) ", str);
                             string ctrlSqlwhere3 = ctrlSqlwhere2 + " ) ";
                             sqlWhere.Append(indexStr1);
                             ctrlSqlwhere += ctrlSqlwhere3;
                             break;
                         }
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_SALM SPCP_SALM ON ( SPCP_SALM.USR = '{0}' AND SPCP_SALM.SAL_NO={1} ) OR ISNULL(SPCP_SALM.SAL_NO,'') = '###@'  ", (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)pair.Value));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_SALM SPCP_SALM ON ( SPCP_SALM.USR = '{0}' AND SPCP_SALM.SAL_NO={1} ) OR ISNULL(SPCP_SALM.SAL_NO,'') = '###@'  ", CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), pair.Value));
                         break;
                     case SpcPswdHelper.SpcTempType.WarehouseNo:
                         string[] valueItems4 = pair.Value.Split(new string[3]
@@ -748,14 +748,14 @@ namespace Priratec.Windows.Forms
                             string ctrlSqlwhere1 = " AND ( ";
                             for (int index = 0; index < valueItems4.Length; ++index)
                             {
-                                indexStr1 = indexStr1 + string.Format("  LEFT JOIN  SPCP_MY_WH SPCP_MY_WH_{0} ON  ( SPCP_MY_WH_{0}.WH={1} AND SPCP_MY_WH_{0}.USR = '{2}' )  OR ISNULL(SPCP_MY_WH_{0}.WH,'') = '###@'   ", (object)index, (object)valueItems4[index], (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID)) + Environment.NewLine;
+                                indexStr1 = indexStr1 + string.Format("  LEFT JOIN  SPCP_MY_WH SPCP_MY_WH_{0} ON  ( SPCP_MY_WH_{0}.WH={1} AND SPCP_MY_WH_{0}.USR = '{2}' )  OR ISNULL(SPCP_MY_WH_{0}.WH,'') = '###@'   ", index, valueItems4[index], CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID)) + Environment.NewLine;
                                 if (index == 0)
                                 {
-                                    ctrlSqlwhere1 += string.Format(" ISNULL(SPCP_MY_WH_{0}.WH,'') <> '' ", (object)index);
+                                    ctrlSqlwhere1 += string.Format(" ISNULL(SPCP_MY_WH_{0}.WH,'') <> '' ", index);
                                 }
                                 else
                                 {
-                                    ctrlSqlwhere1 += string.Format(" OR ISNULL(SPCP_MY_WH_{0}.WH,'') <> '' ", (object)index);
+                                    ctrlSqlwhere1 += string.Format(" OR ISNULL(SPCP_MY_WH_{0}.WH,'') <> '' ", index);
                                 }
                             }
                             string str = ctrlSqlwhere1 + " ) ";
@@ -763,19 +763,19 @@ namespace Priratec.Windows.Forms
                             ctrlSqlwhere += str;
                             break;
                         }
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_MY_WH SPCP_MY_WH ON ( SPCP_MY_WH.USR = '{0}' AND  SPCP_MY_WH.WH={1} ) OR ISNULL(SPCP_MY_WH.WH,'') = '###@'  ", (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)pair.Value));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_MY_WH SPCP_MY_WH ON ( SPCP_MY_WH.USR = '{0}' AND  SPCP_MY_WH.WH={1} ) OR ISNULL(SPCP_MY_WH.WH,'') = '###@'  ", CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), pair.Value));
                         break;
                     case SpcPswdHelper.SpcTempType.Idx1Idx2Idx3:
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_INDX1 SPCP_INDX1 ON ( SPCP_INDX1.USR = '{0}' AND  SPCP_INDX1.IDX1={1} ) OR ISNULL(SPCP_INDX1.IDX1,'') = '###@'  ", (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)pair.Value));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_INDX1 SPCP_INDX1 ON ( SPCP_INDX1.USR = '{0}' AND  SPCP_INDX1.IDX1={1} ) OR ISNULL(SPCP_INDX1.IDX1,'') = '###@'  ", CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), pair.Value));
                         break;
                     case SpcPswdHelper.SpcTempType.BankAccount:
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_BACC SPCP_BACC ON ( SPCP_BACC.USR = '{0}' AND  SPCP_BACC.BACC_NO={1} ) OR ISNULL(SPCP_BACC.BACC_NO,'') = '###@'  ", (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)pair.Value));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_BACC SPCP_BACC ON ( SPCP_BACC.USR = '{0}' AND  SPCP_BACC.BACC_NO={1} ) OR ISNULL(SPCP_BACC.BACC_NO,'') = '###@'  ", CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), pair.Value));
                         break;
                     case SpcPswdHelper.SpcTempType.EmployeeNumber:
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_MF_YG SPCP_MF_YG ON  ( SPCP_MF_YG.USR = '{0}' AND  SPCP_MF_YG.YG_NO={1}  ) OR ISNULL(SPCP_MF_YG.YG_NO,'') = '###@'  ", (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)pair.Value));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_MF_YG SPCP_MF_YG ON  ( SPCP_MF_YG.USR = '{0}' AND  SPCP_MF_YG.YG_NO={1}  ) OR ISNULL(SPCP_MF_YG.YG_NO,'') = '###@'  ", CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), pair.Value));
                         break;
                     case SpcPswdHelper.SpcTempType.CardNumber:
-                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_POSCARD SPCP_POSCARD ON ( SPCP_POSCARD.USR = '{0}' AND  SPCP_POSCARD.CARD_NO={1}  ) OR ISNULL(SPCP_POSCARD.CARD_NO,'') = '###@'  ", (object)CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), (object)pair.Value));
+                        sqlWhere.Append(string.Format(" INNER JOIN  SPCP_POSCARD SPCP_POSCARD ON ( SPCP_POSCARD.USR = '{0}' AND  SPCP_POSCARD.CARD_NO={1}  ) OR ISNULL(SPCP_POSCARD.CARD_NO,'') = '###@'  ", CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), pair.Value));
                         break;
                 }
             }
@@ -786,7 +786,7 @@ namespace Priratec.Windows.Forms
           string queryWinID,
           ComboBox underComboBox)
         {
-            CommonRptHelper.SetupConditionCtrl(textBox4Button, queryWinID, underComboBox, "", "", (string)null, false);
+            CommonRptHelper.SetupConditionCtrl(textBox4Button, queryWinID, underComboBox, "", "", null, false);
         }
         public static void SetupConditionCtrl(
           CTextBox4Button textBox4Button,
@@ -797,12 +797,12 @@ namespace Priratec.Windows.Forms
           string displayFields,
           bool hasNullValue)
         {
-            textBox4Button.Tag = (object)string.Format("{0}|{1}|{2}|{3}", new object[4]
+            textBox4Button.Tag = string.Format("{0}|{1}|{2}|{3}", new object[4]
             {
-        underComboBox == null ? (object) "" : (object) underComboBox.Name,
-        (object) hasNullValue.ToString().ToUpper().Substring(0, 1),
-        (object) displayFields,
-        (object) selectField
+        underComboBox == null ? "" : underComboBox.Name,
+        hasNullValue.ToString().ToUpper().Substring(0, 1),
+        displayFields,
+        selectField
             });
             textBox4Button.QueryWinID = queryWinID;
             textBox4Button.RowFilter = rowFilter;
@@ -833,10 +833,10 @@ namespace Priratec.Windows.Forms
                     {
                         if (new DataAssistant().LocalDataAssistant(localId).Find(new object[1]
                         {
-              (object) key
-                        }) == (object) null)
+              key
+                        }) == null)
                         {
-                            CMessageBox.Show(string.Format(ResourceHelper.ResourceManager["COMMON.HINT.NONOTEXIST"], (object)key));
+                            CMessageBox.Show(string.Format(ResourceHelper.ResourceManager["COMMON.HINT.NONOTEXIST"], key));
                             break;
                         }
                     }
@@ -846,10 +846,10 @@ namespace Priratec.Windows.Forms
                         if (!string.IsNullOrEmpty(rowFilter))
                             rowFilter += " AND ";
                         string filterKey = key.Replace("'", "''");
-                        string str = !string.IsNullOrEmpty(cddls.ReturnFieldName) ? rowFilter + string.Format(" {0}='{1}' ", (object)cddls.ReturnFieldName, (object)filterKey) : rowFilter + string.Format(" {0}='{1}' ", (object)dataInfo.Tables[0].Columns[0].ColumnName, (object)filterKey);
+                        string str = !string.IsNullOrEmpty(cddls.ReturnFieldName) ? rowFilter + string.Format(" {0}='{1}' ", cddls.ReturnFieldName, filterKey) : rowFilter + string.Format(" {0}='{1}' ", dataInfo.Tables[0].Columns[0].ColumnName, filterKey);
                         if (new DataAssistant().LocalDataAssistant(localId).Select(str).Length == 0)
                         {
-                            CMessageBox.Show(string.Format(ResourceHelper.ResourceManager["COMMON.HINT.NONOTEXIST"], (object)key));
+                            CMessageBox.Show(string.Format(ResourceHelper.ResourceManager["COMMON.HINT.NONOTEXIST"], key));
                             break;
                         }
                     }
