@@ -203,37 +203,37 @@ namespace Priratec.Windows.Forms
             string sqlWhere = string.Empty;
             if (_columnType.IndexOf("|") >= 0)
             {
-                foreach (string str in _columnType.Split('|'))
+                foreach (string column in _columnType.Split('|'))
                 {
-                    object[] objArray = new object[4]
+                    object[] formatArgs = new object[4]
                     {
-            str,
+            column,
             null,
             null,
             null
                     };
-                    objArray[1] = _isIn ? "" : "NOT";
-                    objArray[2] = _spcResult.Replace("'", "''").Replace(";", "','").Replace("IsNull", "");
-                    objArray[3] = str;
-                    sqlWhere += string.Format(" OR ({0} {1} IN ('{2}') OR ISNULL({3},'')='')", objArray);
+                    formatArgs[1] = _isIn ? "" : "NOT";
+                    formatArgs[2] = _spcResult.Replace("'", "''").Replace(";", "','").Replace("IsNull", "");
+                    formatArgs[3] = column;
+                    sqlWhere += string.Format(" OR ({0} {1} IN ('{2}') OR ISNULL({3},'')='')", formatArgs);
                 }
                 sqlWhere = string.Format(" AND ( 1 <> 1 {0} )", sqlWhere);
             }
             else
             {
-                foreach (string str in _columnType.Split(';'))
+                foreach (string column in _columnType.Split(';'))
                 {
-                    object[] objArray = new object[4]
+                    object[] formatArgs = new object[4]
                     {
-            str,
+            column,
             null,
             null,
             null
                     };
-                    objArray[1] = _isIn ? "" : "NOT";
-                    objArray[2] = _spcResult.Replace("'", "''").Replace(";", "','").Replace("IsNull", "");
-                    objArray[3] = str;
-                    sqlWhere += string.Format(" AND ({0} {1} IN ('{2}') OR ISNULL({3},'')='')", objArray);
+                    formatArgs[1] = _isIn ? "" : "NOT";
+                    formatArgs[2] = _spcResult.Replace("'", "''").Replace(";", "','").Replace("IsNull", "");
+                    formatArgs[3] = column;
+                    sqlWhere += string.Format(" AND ({0} {1} IN ('{2}') OR ISNULL({3},'')='')", formatArgs);
                 }
             }
             return sqlWhere;
@@ -274,8 +274,8 @@ namespace Priratec.Windows.Forms
                         if (valueItems1.Length > 1)
                         {
                             string inSql3 = " SELECT A.USR,A.CTRL_ID,A.CTRL_VALUE AS CTRL_VALUE_A,B.CTRL_VALUE AS CTRL_VALUE_B " + Environment.NewLine + " FROM SPC_PSWD_TEMP A" + Environment.NewLine + " LEFT JOIN  SPC_PSWD_TEMP B ON A.USR = B.USR AND A.CTRL_ID = B.CTRL_ID" + Environment.NewLine + " WHERE A.USR = '{0}' AND B.CTRL_ID='{1}' ";
-                            string str1 = string.Format(inSql3, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.ClassNo));
-                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPT_{1} ON  SPT_{1}.CTRL_VALUE_A = ISNULL({2},'')  AND SPT_{1}.CTRL_VALUE_B =ISNULL({3},'')", str1, SpcPswdHelper.SpcTempType.ClassNo, valueItems1[0], valueItems1[1]));
+                            string subQuery = string.Format(inSql3, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.ClassNo));
+                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPT_{1} ON  SPT_{1}.CTRL_VALUE_A = ISNULL({2},'')  AND SPT_{1}.CTRL_VALUE_B =ISNULL({3},'')", subQuery, SpcPswdHelper.SpcTempType.ClassNo, valueItems1[0], valueItems1[1]));
                             break;
                         }
                         sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", SpcPswdHelper.SpcTempType.ClassNo, pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.ClassNo)));
@@ -290,8 +290,8 @@ namespace Priratec.Windows.Forms
                         if (valueItems2.Length > 1)
                         {
                             string inSql = " SELECT A.USR,A.CTRL_ID,A.CTRL_VALUE AS CTRL_VALUE_A,B.CTRL_VALUE AS CTRL_VALUE_B " + Environment.NewLine + " FROM SPC_PSWD_TEMP A" + Environment.NewLine + " LEFT JOIN  SPC_PSWD_TEMP B ON A.USR = B.USR AND A.CTRL_ID = B.CTRL_ID" + Environment.NewLine + " WHERE A.USR = '{0}' AND B.CTRL_ID='{1}' ";
-                            string str = string.Format(inSql, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.CustomerNo));
-                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPT_{1} ON  SPT_{1}.CTRL_VALUE_A = ISNULL({2},'')  AND SPT_{1}.CTRL_VALUE_B =ISNULL({3},'')", str, SpcPswdHelper.SpcTempType.CustomerNo, valueItems2[0], valueItems2[1]));
+                            string subQuery = string.Format(inSql, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.CustomerNo));
+                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPT_{1} ON  SPT_{1}.CTRL_VALUE_A = ISNULL({2},'')  AND SPT_{1}.CTRL_VALUE_B =ISNULL({3},'')", subQuery, SpcPswdHelper.SpcTempType.CustomerNo, valueItems2[0], valueItems2[1]));
                             break;
                         }
                         sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", SpcPswdHelper.SpcTempType.CustomerNo, pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.CustomerNo)));
@@ -312,8 +312,8 @@ namespace Priratec.Windows.Forms
                         if (valueItems3.Length > 1)
                         {
                             string inSql2 = " SELECT A.USR,A.CTRL_ID,A.CTRL_VALUE AS CTRL_VALUE_A,B.CTRL_VALUE AS CTRL_VALUE_B " + Environment.NewLine + " FROM SPC_PSWD_TEMP A" + Environment.NewLine + " LEFT JOIN  SPC_PSWD_TEMP B ON A.USR = B.USR AND A.CTRL_ID = B.CTRL_ID" + Environment.NewLine + " WHERE A.USR = '{0}' AND B.CTRL_ID='{1}' ";
-                            string str3 = string.Format(inSql2, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.SalesNo));
-                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPT_{1} ON  SPT_{1}.CTRL_VALUE_A = ISNULL({2},'')  AND SPT_{1}.CTRL_VALUE_B =ISNULL({3},'')", str3, SpcPswdHelper.SpcTempType.SalesNo, valueItems3[0], valueItems3[1]));
+                            string subQuery = string.Format(inSql2, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.SalesNo));
+                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPT_{1} ON  SPT_{1}.CTRL_VALUE_A = ISNULL({2},'')  AND SPT_{1}.CTRL_VALUE_B =ISNULL({3},'')", subQuery, SpcPswdHelper.SpcTempType.SalesNo, valueItems3[0], valueItems3[1]));
                             break;
                         }
                         sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", SpcPswdHelper.SpcTempType.SalesNo, pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.SalesNo)));
@@ -328,8 +328,8 @@ namespace Priratec.Windows.Forms
                         if (valueItems4.Length > 1)
                         {
                             string inSql4 = " SELECT A.USR,A.CTRL_ID,A.CTRL_VALUE AS CTRL_VALUE_A,B.CTRL_VALUE AS CTRL_VALUE_B " + Environment.NewLine + " FROM SPC_PSWD_TEMP A" + Environment.NewLine + " LEFT JOIN  SPC_PSWD_TEMP B ON A.USR = B.USR AND A.CTRL_ID = B.CTRL_ID" + Environment.NewLine + " WHERE A.USR = '{0}' AND B.CTRL_ID='{1}' ";
-                            string str3 = string.Format(inSql4, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.WarehouseNo));
-                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPT_{1} ON  SPT_{1}.CTRL_VALUE_A = ISNULL({2},'')  AND SPT_{1}.CTRL_VALUE_B =ISNULL({3},'')", str3, SpcPswdHelper.SpcTempType.WarehouseNo, valueItems4[0], valueItems4[1]));
+                            string subQuery = string.Format(inSql4, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.WarehouseNo));
+                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPT_{1} ON  SPT_{1}.CTRL_VALUE_A = ISNULL({2},'')  AND SPT_{1}.CTRL_VALUE_B =ISNULL({3},'')", subQuery, SpcPswdHelper.SpcTempType.WarehouseNo, valueItems4[0], valueItems4[1]));
                             break;
                         }
                         sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", SpcPswdHelper.SpcTempType.WarehouseNo, pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.WarehouseNo)));
@@ -382,9 +382,9 @@ namespace Priratec.Windows.Forms
                                 else
                                     ctrlSqlwhere1 += string.Format(" OR ISNULL(SPT_{0}_{1}.CTRL_VALUE,'') <> '' ", SpcPswdHelper.SpcTempType.ClassNo, index);
                             }
-                            string str = ctrlSqlwhere1 + " ) ";
+                            string matchWhere = ctrlSqlwhere1 + " ) ";
                             sqlWhere.Append(indexStr1);
-                            ctrlSqlwhere += str;
+                            ctrlSqlwhere += matchWhere;
                             break;
                         }
                         sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", SpcPswdHelper.SpcTempType.ClassNo, pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.ClassNo)));
@@ -408,9 +408,9 @@ namespace Priratec.Windows.Forms
                                 else
                                     ctrlSqlwhere1 += string.Format(" OR ISNULL(SPT_{0}_{1}.CTRL_VALUE,'') <> '' ", SpcPswdHelper.SpcTempType.CustomerNo, index);
                             }
-                            string str = ctrlSqlwhere1 + " ) ";
+                            string matchWhere = ctrlSqlwhere1 + " ) ";
                             sqlWhere.Append(indexStr1);
-                            ctrlSqlwhere += str;
+                            ctrlSqlwhere += matchWhere;
                             break;
                         }
                         if (_htParam.ContainsKey("PGM"))
@@ -440,22 +440,22 @@ namespace Priratec.Windows.Forms
                         {
                             string indexStr1 = "";
                             string ctrlSqlwhere1 = " AND ( ";
-                            string str = "";
+                            string allEmptyWhere = "";
                             for (int index = 0; index < valueItems3.Length; ++index)
                             {
                                 indexStr1 = indexStr1 + string.Format("  LEFT JOIN  SPC_PSWD_TEMP SPT_{0}_{1} ON  SPT_{0}_{1}.CTRL_VALUE={2} AND  SPT_{0}_{1}.USR = '{3}' AND SPT_{0}_{1}.CTRL_ID='{4}' ", SpcPswdHelper.SpcTempType.SalesNo, index, valueItems3[index], CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.SalesNo)) + Environment.NewLine;
                                 if (index == 0)
                                 {
                                     ctrlSqlwhere1 += string.Format("  ISNULL(SPT_{0}_{1}.CTRL_VALUE,'') <> ''  ", SpcPswdHelper.SpcTempType.SalesNo, index);
-                                    str += string.Format("  ISNULL({0},'') = '' ", valueItems3[index]);
+                                    allEmptyWhere += string.Format("  ISNULL({0},'') = '' ", valueItems3[index]);
                                 }
                                 else
                                 {
                                     ctrlSqlwhere1 += string.Format(" OR ISNULL(SPT_{0}_{1}.CTRL_VALUE,'') <> ''  ", SpcPswdHelper.SpcTempType.SalesNo, index, valueItems3[index]);
-                                    str += string.Format(" AND ISNULL({0},'') = '' ", valueItems3[index]);
+                                    allEmptyWhere += string.Format(" AND ISNULL({0},'') = '' ", valueItems3[index]);
                                 }
                             }
-                            string ctrlSqlwhere2 = ctrlSqlwhere1 + string.Format(" OR ({0}) ", str);
+                            string ctrlSqlwhere2 = ctrlSqlwhere1 + string.Format(" OR ({0}) ", allEmptyWhere);
                             string ctrlSqlwhere3 = ctrlSqlwhere2 + " ) ";
                             sqlWhere.Append(indexStr1);
                             ctrlSqlwhere += ctrlSqlwhere3;
@@ -482,9 +482,9 @@ namespace Priratec.Windows.Forms
                                 else
                                     ctrlSqlwhere1 += string.Format(" OR ISNULL(SPT_{0}_{1}.CTRL_VALUE,'') <> '' ", SpcPswdHelper.SpcTempType.WarehouseNo, index);
                             }
-                            string str = ctrlSqlwhere1 + " ) ";
+                            string matchWhere = ctrlSqlwhere1 + " ) ";
                             sqlWhere.Append(indexStr1);
-                            ctrlSqlwhere += str;
+                            ctrlSqlwhere += matchWhere;
                             break;
                         }
                         sqlWhere.Append(string.Format(" INNER JOIN  SPC_PSWD_TEMP SPT_{0} ON  SPT_{0}.CTRL_VALUE={1} AND  SPT_{0}.USR = '{2}' AND SPT_{0}.CTRL_ID='{3}'", SpcPswdHelper.SpcTempType.WarehouseNo, pair.Value, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.WarehouseNo)));
@@ -534,8 +534,8 @@ namespace Priratec.Windows.Forms
                         if (valueItems1.Length > 1)
                         {
                             string inSql3 = " SELECT A.USR,A.DEP AS DEP_A,B.DEP AS DEP_B " + Environment.NewLine + " FROM SPCP_DEPT A" + Environment.NewLine + " LEFT JOIN  SPCP_DEPT B ON A.USR = B.USR " + Environment.NewLine + " WHERE A.USR = '{0}' ";
-                            string str1 = string.Format(inSql3, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.ClassNo));
-                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPCP_DEPT_UN ON  ( SPCP_DEPT_UN.DEP_A = ISNULL({1},'')  OR ISNULL(SPCP_DEPT_UN.DEP_A,'') = '###@'  )  AND ( SPCP_DEPT_UN.DEP_B =ISNULL({2},'')  OR ISNULL(SPCP_DEPT_UN.DEP_B,'') = '###@'  )", str1, valueItems1[0], valueItems1[1]));
+                            string subQuery = string.Format(inSql3, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.ClassNo));
+                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPCP_DEPT_UN ON  ( SPCP_DEPT_UN.DEP_A = ISNULL({1},'')  OR ISNULL(SPCP_DEPT_UN.DEP_A,'') = '###@'  )  AND ( SPCP_DEPT_UN.DEP_B =ISNULL({2},'')  OR ISNULL(SPCP_DEPT_UN.DEP_B,'') = '###@'  )", subQuery, valueItems1[0], valueItems1[1]));
                             break;
                         }
                         sqlWhere.Append(string.Format(" INNER JOIN  SPCP_DEPT SPCP_DEPT ON (SPCP_DEPT.USR = '{0}' AND SPCP_DEPT.DEP={1} ) OR ISNULL(SPCP_DEPT.DEP,'') = '###@'  ", CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), pair.Value));
@@ -550,8 +550,8 @@ namespace Priratec.Windows.Forms
                         if (valueItems2.Length > 1)
                         {
                             string inSql3 = " SELECT A.USR,A.CUS_NO AS CUS_NO_A,B.CUS_NO AS CUS_NO_B " + Environment.NewLine + " FROM SPCP_CUST A" + Environment.NewLine + " LEFT JOIN  SPCP_CUST B ON A.USR = B.USR " + Environment.NewLine + " WHERE A.USR = '{0}' ";
-                            string str1 = string.Format(inSql3, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.CustomerNo));
-                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPCP_CUST_UN ON  ( SPCP_CUST_UN.CUS_NO_A = ISNULL({1},'')  OR ISNULL(SPCP_CUST_UN.CUS_NO_A,'') = '###@'  )  AND (SPCP_CUST_UN.CUS_NO_B =ISNULL({2},'')  OR ISNULL(SPCP_CUST_UN.CUS_NO_B,'') = '###@' )", str1, valueItems2[0], valueItems2[1]));
+                            string subQuery = string.Format(inSql3, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.CustomerNo));
+                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPCP_CUST_UN ON  ( SPCP_CUST_UN.CUS_NO_A = ISNULL({1},'')  OR ISNULL(SPCP_CUST_UN.CUS_NO_A,'') = '###@'  )  AND (SPCP_CUST_UN.CUS_NO_B =ISNULL({2},'')  OR ISNULL(SPCP_CUST_UN.CUS_NO_B,'') = '###@' )", subQuery, valueItems2[0], valueItems2[1]));
                             break;
                         }
                         sqlWhere.Append(string.Format(" INNER JOIN  SPCP_CUST SPCP_CUST ON ( SPCP_CUST.USR = '{0}' AND SPCP_CUST.CUS_NO={1} ) OR ISNULL(SPCP_CUST.CUS_NO,'') = '###@'  ", CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), pair.Value));
@@ -572,8 +572,8 @@ namespace Priratec.Windows.Forms
                         if (valueItems3.Length > 1)
                         {
                             string inSql3 = " SELECT A.USR,A.SAL_NO AS SAL_NO_A,B.SAL_NO AS SAL_NO_B " + Environment.NewLine + " FROM SPCP_SALM A" + Environment.NewLine + " LEFT JOIN  SPCP_SALM B ON A.USR = B.USR " + Environment.NewLine + " WHERE A.USR = '{0}' ";
-                            string str1 = string.Format(inSql3, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.CustomerNo));
-                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPCP_SALM_UN ON  ( SPCP_SALM_UN.SAL_NO_A = ISNULL({1},'')  OR ISNULL(SPCP_SALM_UN.SAL_NO_A,'') = '###@'  ) AND ( SPCP_SALM_UN.SAL_NO_B =ISNULL({2},'')  OR ISNULL(SPCP_SALM_UN.SAL_NO_B,'') = '###@'  )", str1, valueItems3[0], valueItems3[1]));
+                            string subQuery = string.Format(inSql3, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.CustomerNo));
+                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPCP_SALM_UN ON  ( SPCP_SALM_UN.SAL_NO_A = ISNULL({1},'')  OR ISNULL(SPCP_SALM_UN.SAL_NO_A,'') = '###@'  ) AND ( SPCP_SALM_UN.SAL_NO_B =ISNULL({2},'')  OR ISNULL(SPCP_SALM_UN.SAL_NO_B,'') = '###@'  )", subQuery, valueItems3[0], valueItems3[1]));
                             break;
                         }
                         sqlWhere.Append(string.Format(" INNER JOIN  SPCP_SALM SPCP_SALM ON ( SPCP_SALM.USR = '{0}' AND  SPCP_SALM.SAL_NO={1}  ) OR ISNULL(SPCP_SALM.SAL_NO,'') = '###@' ", CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), pair.Value));
@@ -588,8 +588,8 @@ namespace Priratec.Windows.Forms
                         if (valueItems4.Length > 1)
                         {
                             string inSql3 = " SELECT A.USR,A.WH AS WH_A,B.WH AS WH_B " + Environment.NewLine + " FROM SPCP_MY_WH A" + Environment.NewLine + " LEFT JOIN  SPCP_MY_WH B ON A.USR = B.USR " + Environment.NewLine + " WHERE A.USR = '{0}' ";
-                            string str1 = string.Format(inSql3, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.CustomerNo));
-                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPCP_MY_WH_UN ON ( SPCP_MY_WH_UN.WH_A = ISNULL({1},'') OR ISNULL(SPCP_MY_WH_UN.WH_A,'') = '###@'  ) AND (SPCP_MY_WH_UN.WH_B =ISNULL({2},'')  OR ISNULL(SPCP_MY_WH_UN.WH_B,'') = '###@'  )", str1, valueItems4[0], valueItems4[1]));
+                            string subQuery = string.Format(inSql3, CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), Convert.ToInt32(SpcPswdHelper.SpcTempType.CustomerNo));
+                            sqlWhere.Append(string.Format(" INNER JOIN  ({0}) SPCP_MY_WH_UN ON ( SPCP_MY_WH_UN.WH_A = ISNULL({1},'') OR ISNULL(SPCP_MY_WH_UN.WH_A,'') = '###@'  ) AND (SPCP_MY_WH_UN.WH_B =ISNULL({2},'')  OR ISNULL(SPCP_MY_WH_UN.WH_B,'') = '###@'  )", subQuery, valueItems4[0], valueItems4[1]));
                             break;
                         }
                         sqlWhere.Append(string.Format(" INNER JOIN  SPCP_MY_WH SPCP_MY_WH ON ( SPCP_MY_WH.USR = '{0}' AND  SPCP_MY_WH.WH={1}  ) OR ISNULL(SPCP_MY_WH.WH,'') = '###@' ", CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), pair.Value));
@@ -654,9 +654,9 @@ namespace Priratec.Windows.Forms
                                     ctrlSqlwhere1 += string.Format(" OR ISNULL(SPCP_DEPT_{0}.DEP,'') <> '' ", index);
                                 }
                             }
-                            string str = ctrlSqlwhere1 + " ) ";
+                            string matchWhere = ctrlSqlwhere1 + " ) ";
                             sqlWhere.Append(indexStr1);
-                            ctrlSqlwhere += str;
+                            ctrlSqlwhere += matchWhere;
                             break;
                         }
                         sqlWhere.Append(string.Format(" INNER JOIN  SPCP_DEPT SPCP_DEPT ON ( SPCP_DEPT.USR = '{0}' AND SPCP_DEPT.DEP={1} ) OR ISNULL(SPCP_DEPT.DEP,'') = '###@'  ", CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), pair.Value));
@@ -680,9 +680,9 @@ namespace Priratec.Windows.Forms
                                 else
                                     ctrlSqlwhere1 += string.Format(" OR ISNULL(SPCP_CUST_{0}.CUS_NO,'') <> '' ", index);
                             }
-                            string str = ctrlSqlwhere1 + " ) ";
+                            string matchWhere = ctrlSqlwhere1 + " ) ";
                             sqlWhere.Append(indexStr1);
-                            ctrlSqlwhere += str;
+                            ctrlSqlwhere += matchWhere;
                             break;
                         }
                         if (_htParam.ContainsKey("PGM"))
@@ -712,22 +712,22 @@ namespace Priratec.Windows.Forms
                         {
                             string indexStr1 = "";
                             string ctrlSqlwhere1 = " AND ( ";
-                            string str = "";
+                            string allEmptyWhere = "";
                             for (int index = 0; index < valueItems3.Length; ++index)
                             {
                                 indexStr1 = indexStr1 + string.Format("  LEFT JOIN  SPCP_SALM SPCP_SALM_{0} ON  ( SPCP_SALM_{0}.SAL_NO={1} AND   SPCP_SALM_{0}.USR = '{2}' ) OR ISNULL(SPCP_SALM_{0}.SAL_NO,'') = '###@'    ", index, valueItems3[index], CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID)) + Environment.NewLine;
                                 if (index == 0)
                                 {
                                     ctrlSqlwhere1 += string.Format(" ISNULL(SPCP_SALM_{0}.SAL_NO,'') <> '' ", index);
-                                    str += string.Format("  ISNULL({0},'') = '' ", valueItems3[index]);
+                                    allEmptyWhere += string.Format("  ISNULL({0},'') = '' ", valueItems3[index]);
                                 }
                                 else
                                 {
                                     ctrlSqlwhere1 += string.Format(" OR ISNULL(SPCP_SALM_{0}.SAL_NO,'') <> '' ", index);
-                                    str += string.Format(" AND ISNULL({0},'') = '' ", valueItems3[index]);
+                                    allEmptyWhere += string.Format(" AND ISNULL({0},'') = '' ", valueItems3[index]);
                                 }
                             }
-                            string ctrlSqlwhere2 = ctrlSqlwhere1 + string.Format(" OR ({0}) ", str);
+                            string ctrlSqlwhere2 = ctrlSqlwhere1 + string.Format(" OR ({0}) ", allEmptyWhere);
                             string ctrlSqlwhere3 = ctrlSqlwhere2 + " ) ";
                             sqlWhere.Append(indexStr1);
                             ctrlSqlwhere += ctrlSqlwhere3;
@@ -758,9 +758,9 @@ namespace Priratec.Windows.Forms
                                     ctrlSqlwhere1 += string.Format(" OR ISNULL(SPCP_MY_WH_{0}.WH,'') <> '' ", index);
                                 }
                             }
-                            string str = ctrlSqlwhere1 + " ) ";
+                            string matchWhere = ctrlSqlwhere1 + " ) ";
                             sqlWhere.Append(indexStr1);
-                            ctrlSqlwhere += str;
+                            ctrlSqlwhere += matchWhere;
                             break;
                         }
                         sqlWhere.Append(string.Format(" INNER JOIN  SPCP_MY_WH SPCP_MY_WH ON ( SPCP_MY_WH.USR = '{0}' AND  SPCP_MY_WH.WH={1} ) OR ISNULL(SPCP_MY_WH.WH,'') = '###@'  ", CommonRptHelper.EscapeSqlText(LoginUserHelper.USERID), pair.Value));
@@ -824,8 +824,8 @@ namespace Priratec.Windows.Forms
             string localId = (queryWinItem.DataSource as LocalDataSource).LocalDataID;
             DataSet dataInfo = new DataAssistant().LocalDataAssistant(localId).FillSchema(true);
             string text = cddls.Text;
-            char[] chArray = new char[1] { ';' };
-            foreach (string key in text.Split(chArray))
+            char[] separators = new char[1] { ';' };
+            foreach (string key in text.Split(separators))
             {
                 if (!string.IsNullOrEmpty(key))
                 {
@@ -846,8 +846,8 @@ namespace Priratec.Windows.Forms
                         if (!string.IsNullOrEmpty(rowFilter))
                             rowFilter += " AND ";
                         string filterKey = key.Replace("'", "''");
-                        string str = !string.IsNullOrEmpty(cddls.ReturnFieldName) ? rowFilter + string.Format(" {0}='{1}' ", cddls.ReturnFieldName, filterKey) : rowFilter + string.Format(" {0}='{1}' ", dataInfo.Tables[0].Columns[0].ColumnName, filterKey);
-                        if (new DataAssistant().LocalDataAssistant(localId).Select(str).Length == 0)
+                        string keyFilter = !string.IsNullOrEmpty(cddls.ReturnFieldName) ? rowFilter + string.Format(" {0}='{1}' ", cddls.ReturnFieldName, filterKey) : rowFilter + string.Format(" {0}='{1}' ", dataInfo.Tables[0].Columns[0].ColumnName, filterKey);
+                        if (new DataAssistant().LocalDataAssistant(localId).Select(keyFilter).Length == 0)
                         {
                             CMessageBox.Show(string.Format(ResourceHelper.ResourceManager["COMMON.HINT.NONOTEXIST"], key));
                             break;
@@ -861,13 +861,13 @@ namespace Priratec.Windows.Forms
             CTextBox4Button cddls = sender as CTextBox4Button;
             using (CMultiSelectForm cmsf = new CMultiSelectForm())
             {
-                string[] strArray = cddls.Tag.ToString().Split('|');
+                string[] tagParts = cddls.Tag.ToString().Split('|');
                 bool firstValueOnly = false;
-                if (!string.IsNullOrEmpty(strArray[0]) && cddls.Parent.Controls[strArray[0]] is ComboBox)
-                    firstValueOnly = (cddls.Parent.Controls[strArray[0]] as ComboBox).SelectedIndex == 1;
-                bool hasNullValue = strArray[1] == "T";
-                string displayFields = strArray[2];
-                string selectField = strArray[3];
+                if (!string.IsNullOrEmpty(tagParts[0]) && cddls.Parent.Controls[tagParts[0]] is ComboBox)
+                    firstValueOnly = (cddls.Parent.Controls[tagParts[0]] as ComboBox).SelectedIndex == 1;
+                bool hasNullValue = tagParts[1] == "T";
+                string displayFields = tagParts[2];
+                string selectField = tagParts[3];
                 if (!string.IsNullOrEmpty(selectField))
                     cmsf.SelectField = selectField;
                 if (!string.IsNullOrEmpty(displayFields))
@@ -883,9 +883,9 @@ namespace Priratec.Windows.Forms
                 string returnVal = cmsf.ReturnValue;
                 if (!string.IsNullOrEmpty(returnVal) && firstValueOnly)
                 {
-                    string[] strArray1 = returnVal.Split(';');
-                    if (strArray1.Length > 0)
-                        returnVal = strArray1[0];
+                    string[] returnValues = returnVal.Split(';');
+                    if (returnValues.Length > 0)
+                        returnVal = returnValues[0];
                 }
                 cddls.Text = returnVal;
             }
@@ -895,12 +895,12 @@ namespace Priratec.Windows.Forms
             CTextBox4Button cddls = sender as CTextBox4Button;
             using (CMultiSelectForm cmsf = new CMultiSelectForm())
             {
-                string[] strArray = cddls.Tag.ToString().Split('|');
-                bool firstValueOnly = strArray[0] == "T";
-                bool hasNullValue = strArray[1] == "T";
-                string displayFields = strArray[2];
-                string selectField = strArray[3];
-                string conditionName = strArray[4];
+                string[] tagParts = cddls.Tag.ToString().Split('|');
+                bool firstValueOnly = tagParts[0] == "T";
+                bool hasNullValue = tagParts[1] == "T";
+                string displayFields = tagParts[2];
+                string selectField = tagParts[3];
+                string conditionName = tagParts[4];
                 if (!string.IsNullOrEmpty(conditionName))
                 {
                     CReportKEY reportKey = (cddls.GetContainerControl() as CUserControl).KeyControl as CReportKEY;
@@ -924,9 +924,9 @@ namespace Priratec.Windows.Forms
                 string returnVal = cmsf.ReturnValue;
                 if (!string.IsNullOrEmpty(returnVal) && firstValueOnly)
                 {
-                    string[] strArray1 = returnVal.Split(';');
-                    if (strArray1.Length > 0)
-                        returnVal = strArray1[0];
+                    string[] returnValues = returnVal.Split(';');
+                    if (returnValues.Length > 0)
+                        returnVal = returnValues[0];
                 }
                 cddls.Text = returnVal;
             }
