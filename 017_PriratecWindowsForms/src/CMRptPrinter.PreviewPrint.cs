@@ -25,8 +25,8 @@ namespace Priratec.Windows.Forms
         private void CreateRowNum(DataSet printDataSet)
         {
             IKey key = CKeyHelper.IsExistKey(_ownerUserControl);
-            CReportKEY key2 = key as CReportKEY;
-            if ((key2.ReportViewer != null) && ((printDataSet != null) && (printDataSet.Tables.Count > 0)))
+            CReportKEY reportKey = key as CReportKEY;
+            if ((reportKey.ReportViewer != null) && ((printDataSet != null) && (printDataSet.Tables.Count > 0)))
             {
                 if (!printDataSet.Tables[0].Columns.Contains("ROW_NUM"))
                 {
@@ -174,138 +174,138 @@ namespace Priratec.Windows.Forms
             }
             if ((this._subTotalDataSet != null) && (this._subTotalDataSet.Tables.Count > 0))
             {
-                DataTable table3 = set.Tables[tableName];
-                Dictionary<string, string> dictionary = new Dictionary<string, string>();
-                foreach (string str2 in this._sortColumns.Split(new char[] { '\n' }))
+                DataTable printTable = set.Tables[tableName];
+                Dictionary<string, string> sortValues = new Dictionary<string, string>();
+                foreach (string sortColumn in this._sortColumns.Split(new char[] { '\n' }))
                 {
-                    dictionary.Add(str2.Split(new char[] { '|' })[0], "null");
+                    sortValues.Add(sortColumn.Split(new char[] { '|' })[0], "null");
                 }
                 if (!string.IsNullOrEmpty(this._sortColumns) && this.rbExportType1.Checked)
                 {
                     for (int i = set.Tables[tableName].Rows.Count - 1; i >= 0; i--)
                     {
-                        bool flag = false;
-                        foreach (KeyValuePair<string, string> pair in dictionary)
+                        bool groupChanged = false;
+                        foreach (KeyValuePair<string, string> pair in sortValues)
                         {
-                            if (table3.Columns.Contains(pair.Key) && (table3.Rows[i][pair.Key].ToString() != pair.Value))
+                            if (printTable.Columns.Contains(pair.Key) && (printTable.Rows[i][pair.Key].ToString() != pair.Value))
                             {
-                                flag = true;
+                                groupChanged = true;
                                 if (this._isSubTotal)
                                 {
                                     break;
                                 }
-                                table3.Rows[i]["__DiffFlag"] = "T";
+                                printTable.Rows[i]["__DiffFlag"] = "T";
                                 break;
                             }
                         }
-                        if (flag && this._isSubTotal)
+                        if (groupChanged && this._isSubTotal)
                         {
-                            DataRow row = table3.NewRow();
-                            row["__SubTotal"] = "T";
-                            foreach (DataRow row2 in this._dtColumn.Select("COLUMN_SHOW='T'"))
+                            DataRow subTotalRow = printTable.NewRow();
+                            subTotalRow["__SubTotal"] = "T";
+                            foreach (DataRow columnRow in this._dtColumn.Select("COLUMN_SHOW='T'"))
                             {
-                                CColumnStyleInfo info = this._columnStypeCollection[row2["COLUMN_NAME"].ToString()];
+                                CColumnStyleInfo info = this._columnStypeCollection[columnRow["COLUMN_NAME"].ToString()];
                                 if ((info != null) && info.DataType == EDataType.REPOSITORY_EDIT_COMBINE)
                                 {
-                                    row[info.ColumnName] = "小计";
+                                    subTotalRow[info.ColumnName] = "小计";
                                     break;
                                 }
                             }
                             string filterExpression = "1=1";
-                            foreach (KeyValuePair<string, string> pair2 in dictionary)
+                            foreach (KeyValuePair<string, string> pair in sortValues)
                             {
-                                if (this._subTotalDataSet.Tables[0].Columns.Contains(pair2.Key))
+                                if (this._subTotalDataSet.Tables[0].Columns.Contains(pair.Key))
                                 {
-                                    filterExpression = filterExpression + string.Format(" AND ISNULL({0},'') = '{1}'", pair2.Key, table3.Rows[i][pair2.Key].ToString().Replace("'", "''"));
+                                    filterExpression = filterExpression + string.Format(" AND ISNULL({0},'') = '{1}'", pair.Key, printTable.Rows[i][pair.Key].ToString().Replace("'", "''"));
                                 }
                             }
-                            DataRow[] rowArray = this._subTotalDataSet.Tables[0].Select(filterExpression);
-                            if (rowArray.Length > 0)
+                            DataRow[] subTotalRows = this._subTotalDataSet.Tables[0].Select(filterExpression);
+                            if (subTotalRows.Length > 0)
                             {
-                                foreach (DataColumn column2 in this._subTotalDataSet.Tables[0].Columns)
+                                foreach (DataColumn column in this._subTotalDataSet.Tables[0].Columns)
                                 {
-                                    if (!dictionary.ContainsKey(column2.ColumnName) && table3.Columns.Contains(column2.ColumnName))
+                                    if (!sortValues.ContainsKey(column.ColumnName) && printTable.Columns.Contains(column.ColumnName))
                                     {
-                                        row[column2.ColumnName] = rowArray[0][column2.ColumnName];
+                                        subTotalRow[column.ColumnName] = subTotalRows[0][column.ColumnName];
                                     }
                                 }
                             }
-                            table3.Rows.InsertAt(row, i + 1);
+                            printTable.Rows.InsertAt(subTotalRow, i + 1);
                         }
-                        foreach (DataColumn column3 in table3.Columns)
+                        foreach (DataColumn column in printTable.Columns)
                         {
-                            if (dictionary.ContainsKey(column3.ColumnName))
+                            if (sortValues.ContainsKey(column.ColumnName))
                             {
-                                dictionary[column3.ColumnName] = table3.Rows[i][column3.ColumnName].ToString();
+                                sortValues[column.ColumnName] = printTable.Rows[i][column.ColumnName].ToString();
                             }
                         }
                     }
                 }
                 if (this.cbTotal.Checked)
                 {
-                    DataRow row3 = table3.NewRow();
-                    foreach (DataRow row4 in this._dtColumn.Select("COLUMN_SHOW='T'"))
+                    DataRow totalRow = printTable.NewRow();
+                    foreach (DataRow columnRow in this._dtColumn.Select("COLUMN_SHOW='T'"))
                     {
-                        CColumnStyleInfo info2 = this._columnStypeCollection[row4["COLUMN_NAME"].ToString()];
-                        if ((info2 != null) && info2.DataType == EDataType.REPOSITORY_EDIT_COMBINE)
+                        CColumnStyleInfo info = this._columnStypeCollection[columnRow["COLUMN_NAME"].ToString()];
+                        if ((info != null) && info.DataType == EDataType.REPOSITORY_EDIT_COMBINE)
                         {
-                            row3[info2.ColumnName] = "合计";
+                            totalRow[info.ColumnName] = "合计";
                             break;
                         }
                     }
                     decimal totalValue = 0M;
                     decimal rowValue = 0M;
-                    foreach (DataRow row5 in table3.Rows)
+                    foreach (DataRow dataRow in printTable.Rows)
                     {
-                        if (row5["__SubTotal"].ToString() == "T")
+                        if (dataRow["__SubTotal"].ToString() == "T")
                         {
                             continue;
                         }
-                        foreach (DataColumn column4 in this._subTotalDataSet.Tables[0].Columns)
+                        foreach (DataColumn column in this._subTotalDataSet.Tables[0].Columns)
                         {
-                            CColumnStyleInfo info3 = this._columnStypeCollection[column4.ColumnName];
-                            if (info3 == null)
+                            CColumnStyleInfo info = this._columnStypeCollection[column.ColumnName];
+                            if (info == null)
                             {
                                 continue;
                             }
-                            if (info3.DataType == EDataType.REPOSITORY_EDIT_INTEGER || info3.DataType == EDataType.REPOSITORY_EDIT_FLOAT)
+                            if (info.DataType == EDataType.REPOSITORY_EDIT_INTEGER || info.DataType == EDataType.REPOSITORY_EDIT_FLOAT)
                             {
-                                if (row3.Table.Columns.Contains(column4.ColumnName))
+                                if (totalRow.Table.Columns.Contains(column.ColumnName))
                                 {
                                     totalValue = 0M;
                                     rowValue = 0M;
-                                    decimal.TryParse(row3[column4.ColumnName].ToString(), out totalValue);
-                                    decimal.TryParse(row5[column4.ColumnName].ToString(), out rowValue);
-                                    row3[column4.ColumnName] = totalValue + rowValue;
+                                    decimal.TryParse(totalRow[column.ColumnName].ToString(), out totalValue);
+                                    decimal.TryParse(dataRow[column.ColumnName].ToString(), out rowValue);
+                                    totalRow[column.ColumnName] = totalValue + rowValue;
                                 }
                             }
                         }
                     }
-                    table3.Rows.Add(row3);
+                    printTable.Rows.Add(totalRow);
                 }
             }
             if ((this.rbExportType1.Checked && this._isLadder) && !string.IsNullOrEmpty(this._sortColumns))
             {
-                DataTable table4 = set.Tables[this._dataMember];
-                Dictionary<string, string> dictionary2 = new Dictionary<string, string>();
-                foreach (string str3 in this._sortColumns.Split(new char[] { '\n' }))
+                DataTable printTable = set.Tables[this._dataMember];
+                Dictionary<string, string> ladderColumns = new Dictionary<string, string>();
+                foreach (string sortColumn in this._sortColumns.Split(new char[] { '\n' }))
                 {
-                    dictionary2.Add(str3.Split(new char[] { '|' })[0], "");
+                    ladderColumns.Add(sortColumn.Split(new char[] { '|' })[0], "");
                 }
-                foreach (KeyValuePair<string, string> pair3 in dictionary2)
+                foreach (KeyValuePair<string, string> pair in ladderColumns)
                 {
-                    if (table4.Columns.Contains(pair3.Key))
+                    if (printTable.Columns.Contains(pair.Key))
                     {
                         string columnValue = "";
-                        for (int j = 0; j < table4.Rows.Count; j++)
+                        for (int j = 0; j < printTable.Rows.Count; j++)
                         {
-                            if (table4.Rows[j][pair3.Key].ToString() != columnValue)
+                            if (printTable.Rows[j][pair.Key].ToString() != columnValue)
                             {
-                                columnValue = table4.Rows[j][pair3.Key].ToString();
+                                columnValue = printTable.Rows[j][pair.Key].ToString();
                             }
                             else
                             {
-                                table4.Rows[j][pair3.Key] = DBNull.Value;
+                                printTable.Rows[j][pair.Key] = DBNull.Value;
                             }
                         }
                     }
@@ -353,8 +353,8 @@ namespace Priratec.Windows.Forms
                 report.ExtendParameter = new Hashtable();
                 for (int j = 0; j < report.Sections.Count; j++)
                 {
-                    string str = report.Sections[j].GetType().ToString();
-                    if (str == "DataDynamics.ActiveReports.Detail")
+                    string sectionType = report.Sections[j].GetType().ToString();
+                    if (sectionType == "DataDynamics.ActiveReports.Detail")
                     {
                         Detail detail = (Detail)report.Sections[j];
                         detail.Tag = report;
