@@ -316,7 +316,7 @@ namespace Priratec.Windows.Forms
             reporteBase.DataSource = set;
             reporteBase.FillBlank = false;
             reporteBase.Run();
-            return (DataDynamics.ActiveReports.Document.Document)reporteBase.Document;
+            return reporteBase.Document;
         }
 
         private DataDynamics.ActiveReports.Document.Document GetTemplateReport()
