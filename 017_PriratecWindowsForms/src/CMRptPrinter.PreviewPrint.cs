@@ -663,16 +663,16 @@ namespace Priratec.Windows.Forms
 			this.lstRpt.DataSource = priratecDataSet.Tables["USERRPT"];
 			this.lstRpt.ValueMember = "RPT_NO";
 			this.lstRpt.DisplayMember = "RPT_NO";
-			string text = "------------";
+			string selectedRptNo = "------------";
 			if (this.PropertyDataHelper != null && this.PropertyDataHelper.GetPropertyData("DEFAULT_RPT_NO") != null)
 			{
-				string default_RPT_NO = this.PropertyDataHelper.GetPropertyData("DEFAULT_RPT_NO").ToString();
-				if (priratecDataSet.Tables["USERRPT"].Select("RPT_NO='" + default_RPT_NO.Replace("'", "''") + "'").Length > 0)
+				string defaultRptNo = this.PropertyDataHelper.GetPropertyData("DEFAULT_RPT_NO").ToString();
+				if (priratecDataSet.Tables["USERRPT"].Select("RPT_NO='" + defaultRptNo.Replace("'", "''") + "'").Length > 0)
 				{
-					text = default_RPT_NO;
+					selectedRptNo = defaultRptNo;
 				}
 			}
-			this.lstRpt.SelectedValue = text;
+			this.lstRpt.SelectedValue = selectedRptNo;
 			this.lstRpt.SelectedIndexChanged += new EventHandler(this.lstRpt_SelectedIndexChanged);
 			this.lstRpt_SelectedIndexChanged(this.lstRpt, EventArgs.Empty);
 		}
