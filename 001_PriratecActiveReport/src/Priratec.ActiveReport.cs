@@ -1471,87 +1471,87 @@ namespace Priratec.ActiveReport
                 try
                 {
                     string text = "";
-                    bool flag = false;
-                    decimal num = Math.Abs(pAmtn * 100M);
-                    long num2 = (long) num;
-                    int num3 = (int) ((num2 / 100000000000L) % 10L);
-                    if ((num3 != 0) && !flag)
+                    bool started = false;
+                    decimal absCents = Math.Abs(pAmtn * 100M);
+                    long cents = (long) absCents;
+                    int billions = (int) ((cents / 100000000000L) % 10L);
+                    if ((billions != 0) && !started)
                     {
-                        flag = true;
+                        started = true;
                     }
-                    if (flag && (num3 != 0))
+                    if (started && (billions != 0))
                     {
-                        text = text + GetUpText(num3) + "拾";
+                        text = text + GetUpText(billions) + "拾";
                     }
-                    int num4 = (int) ((num2 / 10000000000L) % 10L);
-                    if ((num4 != 0) && !flag)
+                    int hundredMillions = (int) ((cents / 10000000000L) % 10L);
+                    if ((hundredMillions != 0) && !started)
                     {
-                        flag = true;
+                        started = true;
                     }
-                    if (flag)
+                    if (started)
                     {
-                        if (num4 != 0)
+                        if (hundredMillions != 0)
                         {
-                            text = text + GetUpText(num4) + "亿";
+                            text = text + GetUpText(hundredMillions) + "亿";
                         }
                         else
                         {
                             text = text + "亿";
                         }
                     }
-                    int num5 = (int) ((num2 / 1000000000L) % 10L);
-                    if ((num5 != 0) && !flag)
+                    int tenMillions = (int) ((cents / 1000000000L) % 10L);
+                    if ((tenMillions != 0) && !started)
                     {
-                        flag = true;
+                        started = true;
                     }
-                    if (flag && (num5 != 0))
+                    if (started && (tenMillions != 0))
                     {
-                        text = text + GetUpText(num5) + "仟";
+                        text = text + GetUpText(tenMillions) + "仟";
                     }
-                    int num6 = (int) ((num2 / 100000000L) % 10L);
-                    if ((num6 != 0) && !flag)
+                    int millions = (int) ((cents / 100000000L) % 10L);
+                    if ((millions != 0) && !started)
                     {
-                        flag = true;
+                        started = true;
                     }
-                    if (flag)
+                    if (started)
                     {
-                        if (num6 != 0)
+                        if (millions != 0)
                         {
-                            text = text + GetUpText(num6) + "佰";
+                            text = text + GetUpText(millions) + "佰";
                         }
-                        else if (num5 != 0)
+                        else if (tenMillions != 0)
                         {
-                            text = text + GetUpText(num6);
-                        }
-                    }
-                    int num7 = (int) ((num2 / 10000000L) % 10L);
-                    if ((num7 != 0) && !flag)
-                    {
-                        flag = true;
-                    }
-                    if (flag)
-                    {
-                        if (num7 != 0)
-                        {
-                            text = text + GetUpText(num7) + "拾";
-                        }
-                        else if (num6 != 0)
-                        {
-                            text = text + GetUpText(num7);
+                            text = text + GetUpText(millions);
                         }
                     }
-                    int num8 = (int) ((num2 / 1000000L) % 10L);
-                    if ((num8 != 0) && !flag)
+                    int hundredThousands = (int) ((cents / 10000000L) % 10L);
+                    if ((hundredThousands != 0) && !started)
                     {
-                        flag = true;
+                        started = true;
                     }
-                    if (flag)
+                    if (started)
                     {
-                        if (num8 != 0)
+                        if (hundredThousands != 0)
                         {
-                            text = text + GetUpText(num8) + "万";
+                            text = text + GetUpText(hundredThousands) + "拾";
                         }
-                        else if (num7 != 0)
+                        else if (millions != 0)
+                        {
+                            text = text + GetUpText(hundredThousands);
+                        }
+                    }
+                    int tenThousands = (int) ((cents / 1000000L) % 10L);
+                    if ((tenThousands != 0) && !started)
+                    {
+                        started = true;
+                    }
+                    if (started)
+                    {
+                        if (tenThousands != 0)
+                        {
+                            text = text + GetUpText(tenThousands) + "万";
+                        }
+                        else if (hundredThousands != 0)
                         {
                             text = text + "万零";
                         }
@@ -1564,64 +1564,64 @@ namespace Priratec.ActiveReport
                             text = text + "万";
                         }
                     }
-                    int num9 = (int) ((num2 / 100000L) % 10L);
-                    if ((num9 != 0) && !flag)
+                    int thousands = (int) ((cents / 100000L) % 10L);
+                    if ((thousands != 0) && !started)
                     {
-                        flag = true;
+                        started = true;
                     }
-                    if (flag)
+                    if (started)
                     {
-                        if (num9 != 0)
+                        if (thousands != 0)
                         {
-                            text = text + GetUpText(num9) + "仟";
+                            text = text + GetUpText(thousands) + "仟";
                         }
-                        else if (num8 != 0)
+                        else if (tenThousands != 0)
                         {
-                            text = text + GetUpText(num9);
-                        }
-                    }
-                    int num10 = (int) ((num2 / 10000L) % 10L);
-                    if ((num10 != 0) && !flag)
-                    {
-                        flag = true;
-                    }
-                    if (flag)
-                    {
-                        if (num10 != 0)
-                        {
-                            text = text + GetUpText(num10) + "佰";
-                        }
-                        else if (num9 != 0)
-                        {
-                            text = text + GetUpText(num10);
+                            text = text + GetUpText(thousands);
                         }
                     }
-                    int num11 = (int) ((num2 / 1000L) % 10L);
-                    if ((num11 != 0) && !flag)
+                    int hundreds = (int) ((cents / 10000L) % 10L);
+                    if ((hundreds != 0) && !started)
                     {
-                        flag = true;
+                        started = true;
                     }
-                    if (flag)
+                    if (started)
                     {
-                        if (num11 != 0)
+                        if (hundreds != 0)
                         {
-                            text = text + GetUpText(num11) + "拾";
+                            text = text + GetUpText(hundreds) + "佰";
                         }
-                        else if (num10 != 0)
+                        else if (thousands != 0)
                         {
-                            text = text + GetUpText(num11);
+                            text = text + GetUpText(hundreds);
                         }
                     }
-                    int num12 = (int) ((num2 / 100L) % 10L);
-                    if ((num12 != 0) && !flag)
+                    int tens = (int) ((cents / 1000L) % 10L);
+                    if ((tens != 0) && !started)
                     {
-                        flag = true;
+                        started = true;
                     }
-                    if (flag)
+                    if (started)
                     {
-                        if (num12 != 0)
+                        if (tens != 0)
                         {
-                            text = text + GetUpText(num12) + unit;
+                            text = text + GetUpText(tens) + "拾";
+                        }
+                        else if (hundreds != 0)
+                        {
+                            text = text + GetUpText(tens);
+                        }
+                    }
+                    int units = (int) ((cents / 100L) % 10L);
+                    if ((units != 0) && !started)
+                    {
+                        started = true;
+                    }
+                    if (started)
+                    {
+                        if (units != 0)
+                        {
+                            text = text + GetUpText(units) + unit;
                         }
                         else
                         {
@@ -1632,42 +1632,42 @@ namespace Priratec.ActiveReport
                             text = text + unit;
                         }
                     }
-                    int num13 = (int) ((num2 / 10L) % 10L);
-                    if ((num13 != 0) && !flag)
+                    int tenths = (int) ((cents / 10L) % 10L);
+                    if ((tenths != 0) && !started)
                     {
-                        flag = true;
+                        started = true;
                     }
-                    if (flag && (num13 != 0))
+                    if (started && (tenths != 0))
                     {
                         if (text.EndsWith("整"))
                         {
                             text = text.Substring(0, text.Length - 1);
                         }
-                        text = text + GetUpText(num13) + "角";
+                        text = text + GetUpText(tenths) + "角";
                     }
-                    int num14 = (int) (num2 % 10L);
-                    if ((num14 != 0) && !flag)
+                    int hundredths = (int) (cents % 10L);
+                    if ((hundredths != 0) && !started)
                     {
-                        flag = true;
+                        started = true;
                     }
-                    if (flag && (num14 != 0))
+                    if (started && (hundredths != 0))
                     {
                         if (text.EndsWith("整"))
                         {
                             text = text.Substring(0, text.Length - 1);
                         }
-                        text = text + GetUpText(num14) + "分";
+                        text = text + GetUpText(hundredths) + "分";
                     }
                     if (text.Trim() == "")
                     {
                         text = "零" + unit;
                     }
-                    string str = "";
+                    string sign = "";
                     if (pAmtn < 0M)
                     {
-                        str = "负";
+                        sign = "负";
                     }
-                    return FormatString(str + text, langType);
+                    return FormatString(sign + text, langType);
                 }
                 catch
                 {
