@@ -1681,14 +1681,14 @@ namespace Priratec.ActiveReport
                 {
                     return "";
                 }
-                string str = "";
+                string result = "";
                 if (p_num[0] == '-')
                 {
-                    str = "负";
+                    result = "负";
                     p_num = p_num.Remove(0, 1);
                 }
-                char ch = p_num[0];
-                if (ch.ToString() == ".")
+                char firstChar = p_num[0];
+                if (firstChar.ToString() == ".")
                 {
                     p_num = "0" + p_num;
                 }
@@ -1698,13 +1698,13 @@ namespace Priratec.ActiveReport
                 }
                 if (p_num.IndexOf(".") > -1)
                 {
-                    str = str + StrToInt(p_num.Substring(0, p_num.IndexOf("."))) + "点" + StrToDouble(p_num.Substring(p_num.IndexOf(".") + 1));
+                    result = result + StrToInt(p_num.Substring(0, p_num.IndexOf("."))) + "点" + StrToDouble(p_num.Substring(p_num.IndexOf(".") + 1));
                 }
                 else
                 {
-                    str = str + StrToInt(p_num);
+                    result = result + StrToInt(p_num);
                 }
-                return FormatString(str, langType);
+                return FormatString(result, langType);
             }
 
             private static string FormatString(string text, AcReportLangType langType)
@@ -1718,59 +1718,59 @@ namespace Priratec.ActiveReport
 
             public static string GetUpText(int num)
             {
-                string str = "";
+                string upText = "";
                 switch (num)
                 {
                     case 0:
-                        str = "零";
+                        upText = "零";
                         break;
                     case 1:
-                        str = "壹";
+                        upText = "壹";
                         break;
                     case 2:
-                        str = "贰";
+                        upText = "贰";
                         break;
                     case 3:
-                        str = "叁";
+                        upText = "叁";
                         break;
                     case 4:
-                        str = "肆";
+                        upText = "肆";
                         break;
                     case 5:
-                        str = "伍";
+                        upText = "伍";
                         break;
                     case 6:
-                        str = "陆";
+                        upText = "陆";
                         break;
                     case 7:
-                        str = "柒";
+                        upText = "柒";
                         break;
                     case 8:
-                        str = "捌";
+                        upText = "捌";
                         break;
                     case 9:
-                        str = "玖";
+                        upText = "玖";
                         break;
                 }
-                return str;
+                return upText;
             }
 
             public static char NumToChinese(char x)
             {
-                string str;
+                string chineseDigits;
                 string digits = "0123456789";
-                str = "零壹贰叁肆伍陆柒捌玖";
-                return str[digits.IndexOf(x)];
+                chineseDigits = "零壹贰叁肆伍陆柒捌玖";
+                return chineseDigits[digits.IndexOf(x)];
             }
 
             private static string StrToDouble(string x)
             {
-                string str = "";
+                string result = "";
                 for (int i = 0; i < x.Length; i++)
                 {
-                    str = str + NumToChinese(x[i]);
+                    result = result + NumToChinese(x[i]);
                 }
-                return str;
+                return result;
             }
 
             private static string StrToInt(string x)
@@ -1857,34 +1857,34 @@ namespace Priratec.ActiveReport
 
             private static string WanStrToInt(string x)
             {
-                string[] strArray = new string[] { "", "拾", "佰", "仟" };
-                string str = "";
+                string[] placeUnits = new string[] { "", "拾", "佰", "仟" };
+                string result = "";
                 for (int i = x.Length - 1; i >= 0; i--)
                 {
                     if (x[i] == '0')
                     {
-                        str = NumToChinese(x[i]) + str;
+                        result = NumToChinese(x[i]) + result;
                     }
                     else
                     {
-                        str = NumToChinese(x[i]) + strArray[(x.Length - 1) - i] + str;
+                        result = NumToChinese(x[i]) + placeUnits[(x.Length - 1) - i] + result;
                     }
                 }
-                int index = str.IndexOf("零零");
+                int index = result.IndexOf("零零");
                 while (index != -1)
                 {
-                    str = str.Remove(index, 1);
-                    index = str.IndexOf("零零");
+                    result = result.Remove(index, 1);
+                    index = result.IndexOf("零零");
                 }
-                if ((str[str.Length - 1] == '零') && (str.Length > 1))
+                if ((result[result.Length - 1] == '零') && (result.Length > 1))
                 {
-                    str = str.Remove(str.Length - 1, 1);
+                    result = result.Remove(result.Length - 1, 1);
                 }
-                if ((str.Length >= 2) && (str.Substring(0, 2) == "零拾"))
+                if ((result.Length >= 2) && (result.Substring(0, 2) == "零拾"))
                 {
-                    str = str.Remove(0, 1);
+                    result = result.Remove(0, 1);
                 }
-                return str;
+                return result;
             }
         }
 
