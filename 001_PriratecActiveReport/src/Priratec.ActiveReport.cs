@@ -1907,41 +1907,41 @@ namespace Priratec.ActiveReport
                     moneyGroups.Add(ReportBase.Substring(money, 0, length - (moneyGroups.Count * 3)));
                 }
                 StringBuilder builder = new StringBuilder(500);
-                string str = "";
+                string words = "";
                 if ((moneyGroups != null) && (moneyGroups.Count > 0))
                 {
                     for (int j = 0; j < moneyGroups.Count; j++)
                     {
                         builder.Append(getVnd(Convert.ToString(moneyGroups[j]), Convert.ToString(j + 2)));
-                        if (!"".Equals(str))
+                        if (!"".Equals(words))
                         {
-                            str = getVnd(Convert.ToString(moneyGroups[j]), Convert.ToString(j + 2)) + str;
+                            words = getVnd(Convert.ToString(moneyGroups[j]), Convert.ToString(j + 2)) + words;
                             continue;
                         }
-                        str = getVnd(Convert.ToString(moneyGroups[j]), Convert.ToString(j + 2));
+                        words = getVnd(Convert.ToString(moneyGroups[j]), Convert.ToString(j + 2));
                     }
                 }
-                return ReportBase.Substring(str, 0, 1).ToUpper() + ReportBase.Substring(str, 1, str.Length);
+                return ReportBase.Substring(words, 0, 1).ToUpper() + ReportBase.Substring(words, 1, words.Length);
             }
 
             private static string getVnd(string money, string types)
             {
-                string[] strArray = new string[] { 
+                string[] numberWords = new string[] { 
                     "lẻ", "một", "hai", "ba", "bốn", "năm", "sáu", "bảy", "tám", "chín", "mười", "mươi", "lăm", "mốt", "không", 
                     "chẵn"
                  };
-                string[] strArray2 = new string[] { "đồng", "chục", "trăm", "ngàn", "triệu", "tỷ" };
+                string[] unitWords = new string[] { "đồng", "chục", "trăm", "ngàn", "triệu", "tỷ" };
                 StringBuilder builder = new StringBuilder(300);
-                bool flag = false;
+                bool isZero = false;
                 if (money.Length == 3)
                 {
                     if (Convert.ToInt32(money) >= 100)
                     {
-                        builder.Append(strArray[Convert.ToInt32(ReportBase.Substring(money, 0, 1))]).Append(" ").Append(strArray2[2]).Append(" ");
+                        builder.Append(numberWords[Convert.ToInt32(ReportBase.Substring(money, 0, 1))]).Append(" ").Append(unitWords[2]).Append(" ");
                     }
                     else if (Convert.ToInt32(money) > 0)
                     {
-                        builder.Append(strArray[14]).Append(" ").Append(strArray2[2]).Append(" ");
+                        builder.Append(numberWords[14]).Append(" ").Append(unitWords[2]).Append(" ");
                     }
                     if (Convert.ToInt32(ReportBase.Substring(money, 1, 3)) >= 10)
                     {
@@ -1949,41 +1949,41 @@ namespace Priratec.ActiveReport
                         {
                             if ("1".Equals(ReportBase.Substring(money, 2, 3)))
                             {
-                                builder.Append(strArray[Convert.ToInt32(ReportBase.Substring(money, 1, 2))]).Append(" ").Append(strArray[11]).Append(" ").Append(strArray[13]).Append(" ");
+                                builder.Append(numberWords[Convert.ToInt32(ReportBase.Substring(money, 1, 2))]).Append(" ").Append(numberWords[11]).Append(" ").Append(numberWords[13]).Append(" ");
                             }
                             else if ("5".Equals(ReportBase.Substring(money, 2, 3)))
                             {
-                                builder.Append(strArray[Convert.ToInt32(ReportBase.Substring(money, 1, 2))]).Append(" ").Append(strArray[11]).Append(" ").Append(strArray[12]).Append(" ");
+                                builder.Append(numberWords[Convert.ToInt32(ReportBase.Substring(money, 1, 2))]).Append(" ").Append(numberWords[11]).Append(" ").Append(numberWords[12]).Append(" ");
                             }
                             else if (!"0".Equals(ReportBase.Substring(money, 2, 3)))
                             {
-                                builder.Append(strArray[Convert.ToInt32(ReportBase.Substring(money, 1, 2))]).Append(" ").Append(strArray[11]).Append(" ").Append(strArray[Convert.ToInt32(ReportBase.Substring(money, 2, 3))]).Append(" ");
+                                builder.Append(numberWords[Convert.ToInt32(ReportBase.Substring(money, 1, 2))]).Append(" ").Append(numberWords[11]).Append(" ").Append(numberWords[Convert.ToInt32(ReportBase.Substring(money, 2, 3))]).Append(" ");
                             }
                             else
                             {
-                                builder.Append(strArray[Convert.ToInt32(ReportBase.Substring(money, 1, 2))]).Append(" ").Append(strArray[11]).Append(" ");
+                                builder.Append(numberWords[Convert.ToInt32(ReportBase.Substring(money, 1, 2))]).Append(" ").Append(numberWords[11]).Append(" ");
                             }
                         }
                         else if ("5".Equals(ReportBase.Substring(money, 2, 3)))
                         {
-                            builder.Append(strArray[10]).Append(" ").Append(strArray[12]).Append(" ");
+                            builder.Append(numberWords[10]).Append(" ").Append(numberWords[12]).Append(" ");
                         }
                         else if (!"0".Equals(ReportBase.Substring(money, 2, 3)))
                         {
-                            builder.Append(strArray[10]).Append(" ").Append(strArray[Convert.ToInt32(ReportBase.Substring(money, 2, 3))]).Append(" ");
+                            builder.Append(numberWords[10]).Append(" ").Append(numberWords[Convert.ToInt32(ReportBase.Substring(money, 2, 3))]).Append(" ");
                         }
                         else
                         {
-                            builder.Append(strArray[10]).Append(" ");
+                            builder.Append(numberWords[10]).Append(" ");
                         }
                     }
                     else if (Convert.ToInt32(ReportBase.Substring(money, 1, 3)) > 0)
                     {
-                        builder.Append(strArray[0]).Append(" ").Append(strArray[Convert.ToInt32(ReportBase.Substring(money, 2, 3))]).Append(" ");
+                        builder.Append(numberWords[0]).Append(" ").Append(numberWords[Convert.ToInt32(ReportBase.Substring(money, 2, 3))]).Append(" ");
                     }
                     if (Convert.ToInt32(money) == 0)
                     {
-                        flag = true;
+                        isZero = true;
                     }
                 }
                 else if (money.Length == 2)
@@ -1994,60 +1994,60 @@ namespace Priratec.ActiveReport
                         {
                             if ("1".Equals(ReportBase.Substring(money, 1, 2)))
                             {
-                                builder.Append(strArray[Convert.ToInt32(ReportBase.Substring(money, 0, 1))]).Append(" ").Append(strArray[11]).Append(" ").Append(strArray[13]).Append(" ");
+                                builder.Append(numberWords[Convert.ToInt32(ReportBase.Substring(money, 0, 1))]).Append(" ").Append(numberWords[11]).Append(" ").Append(numberWords[13]).Append(" ");
                             }
                             else if ("5".Equals(ReportBase.Substring(money, 1, 2)))
                             {
-                                builder.Append(strArray[Convert.ToInt32(ReportBase.Substring(money, 0, 1))]).Append(" ").Append(strArray[11]).Append(" ").Append(strArray[12]).Append(" ");
+                                builder.Append(numberWords[Convert.ToInt32(ReportBase.Substring(money, 0, 1))]).Append(" ").Append(numberWords[11]).Append(" ").Append(numberWords[12]).Append(" ");
                             }
                             else if (!"0".Equals(ReportBase.Substring(money, 1, 2)))
                             {
-                                builder.Append(strArray[Convert.ToInt32(ReportBase.Substring(money, 0, 1))]).Append(" ").Append(strArray[11]).Append(" ").Append(strArray[Convert.ToInt32(ReportBase.Substring(money, 1, 2))]).Append(" ");
+                                builder.Append(numberWords[Convert.ToInt32(ReportBase.Substring(money, 0, 1))]).Append(" ").Append(numberWords[11]).Append(" ").Append(numberWords[Convert.ToInt32(ReportBase.Substring(money, 1, 2))]).Append(" ");
                             }
                             else
                             {
-                                builder.Append(strArray[Convert.ToInt32(ReportBase.Substring(money, 0, 1))]).Append(" ").Append(strArray[11]).Append(" ");
+                                builder.Append(numberWords[Convert.ToInt32(ReportBase.Substring(money, 0, 1))]).Append(" ").Append(numberWords[11]).Append(" ");
                             }
                         }
                         else if ("5".Equals(ReportBase.Substring(money, 1, 2)))
                         {
-                            builder.Append(strArray[10]).Append(" ").Append(strArray[12]).Append(" ");
+                            builder.Append(numberWords[10]).Append(" ").Append(numberWords[12]).Append(" ");
                         }
                         else if (!"0".Equals(ReportBase.Substring(money, 1, 2)))
                         {
-                            builder.Append(strArray[10]).Append(" ").Append(strArray[Convert.ToInt32(ReportBase.Substring(money, 1, 2))]).Append(" ");
+                            builder.Append(numberWords[10]).Append(" ").Append(numberWords[Convert.ToInt32(ReportBase.Substring(money, 1, 2))]).Append(" ");
                         }
                         else
                         {
-                            builder.Append(strArray[10]).Append(" ");
+                            builder.Append(numberWords[10]).Append(" ");
                         }
                     }
                     else if (Convert.ToInt32(money) > 0)
                     {
-                        builder.Append(strArray[0]).Append(" ").Append(strArray[Convert.ToInt32(ReportBase.Substring(money, 1, 2))]).Append(" ");
+                        builder.Append(numberWords[0]).Append(" ").Append(numberWords[Convert.ToInt32(ReportBase.Substring(money, 1, 2))]).Append(" ");
                     }
                     else
                     {
-                        flag = true;
+                        isZero = true;
                     }
                 }
                 else
                 {
-                    builder.Append(strArray[Convert.ToInt32(money)]).Append(" ");
+                    builder.Append(numberWords[Convert.ToInt32(money)]).Append(" ");
                 }
                 if (!"2".Equals(types))
                 {
                     if (Convert.ToInt32(money) > 0)
                     {
-                        builder.Append(strArray2[Convert.ToInt32(types)]).Append(" ");
+                        builder.Append(unitWords[Convert.ToInt32(types)]).Append(" ");
                     }
                 }
                 else
                 {
-                    builder.Append(strArray2[0]).Append(" ");
-                    if (flag)
+                    builder.Append(unitWords[0]).Append(" ");
+                    if (isZero)
                     {
-                        builder.Append(strArray[15]).Append(" ");
+                        builder.Append(numberWords[15]).Append(" ");
                     }
                 }
                 return builder.ToString();
