@@ -124,8 +124,8 @@ namespace Priratec.ActiveReport
         {
             for (int i = 0; i < base.Sections.Count; i++)
             {
-                string str = base.Sections[i].GetType().ToString();
-                if ((str == "DataDynamics.ActiveReports.PageHeader") || (str == "DataDynamics.ActiveReports.PageFooter"))
+                string sectionType = base.Sections[i].GetType().ToString();
+                if ((sectionType == "DataDynamics.ActiveReports.PageHeader") || (sectionType == "DataDynamics.ActiveReports.PageFooter"))
                 {
                     foreach (ARControl control in base.Sections[i].Controls)
                     {
@@ -135,7 +135,7 @@ namespace Priratec.ActiveReport
                         }
                     }
                 }
-                else if (str == "DataDynamics.ActiveReports.Detail")
+                else if (sectionType == "DataDynamics.ActiveReports.Detail")
                 {
                     foreach (ARControl control in base.Sections[i].Controls)
                     {
@@ -145,7 +145,7 @@ namespace Priratec.ActiveReport
                         }
                     }
                 }
-                else if (str == "DataDynamics.ActiveReports.GroupHeader")
+                else if (sectionType == "DataDynamics.ActiveReports.GroupHeader")
                 {
                     this.m_GroupField = ((GroupHeader) base.Sections[i]).DataField;
                 }
@@ -155,31 +155,31 @@ namespace Priratec.ActiveReport
         protected virtual void BaseActiveReport_Start(object sender, EventArgs e)
         {
             int i;
-            string str;
+            string sectionType;
             if (base.Sections != null)
             {
                 for (i = 0; i < base.Sections.Count; i++)
                 {
-                    str = base.Sections[i].GetType().ToString();
-                    if (str == "DataDynamics.ActiveReports.PageHeader")
+                    sectionType = base.Sections[i].GetType().ToString();
+                    if (sectionType == "DataDynamics.ActiveReports.PageHeader")
                     {
                         ((PageHeader) base.Sections[i]).Format += new EventHandler(this.ReportPageHeader_Format);
                     }
-                    else if (str == "DataDynamics.ActiveReports.Detail")
+                    else if (sectionType == "DataDynamics.ActiveReports.Detail")
                     {
                         ((Detail) base.Sections[i]).Format += new EventHandler(this.ReportPageDetail_Format);
                         ((Detail) base.Sections[i]).BeforePrint += new EventHandler(this.ReportBase_BeforePrint);
                     }
-                    else if (str == "DataDynamics.ActiveReports.PageFooter")
+                    else if (sectionType == "DataDynamics.ActiveReports.PageFooter")
                     {
                         ((PageFooter) base.Sections[i]).Format += new EventHandler(this.ReportPageFooter_Format);
                         ((PageFooter) base.Sections[i]).BeforePrint += new EventHandler(this.Footer_BeforePrint);
                     }
-                    else if (str == "DataDynamics.ActiveReports.ReportFooter")
+                    else if (sectionType == "DataDynamics.ActiveReports.ReportFooter")
                     {
                         ((ReportFooter) base.Sections[i]).BeforePrint += new EventHandler(this.Footer_BeforePrint);
                     }
-                    else if (str == "DataDynamics.ActiveReports.GroupFooter")
+                    else if (sectionType == "DataDynamics.ActiveReports.GroupFooter")
                     {
                         ((GroupFooter) base.Sections[i]).BeforePrint += new EventHandler(this.Footer_BeforePrint);
                     }
@@ -461,9 +461,9 @@ namespace Priratec.ActiveReport
                     DataDynamics.ActiveReports.TextBox box = controls[i] as DataDynamics.ActiveReports.TextBox;
                     if ((box != null) && (box.Tag != null))
                     {
-                        foreach (string str in box.Tag.ToString().ToUpper().Split(new char[] { ';' }))
+                        foreach (string tagEntry in box.Tag.ToString().ToUpper().Split(new char[] { ';' }))
                         {
-                            string tagPart = str.Trim();
+                            string tagPart = tagEntry.Trim();
                             if (tagPart.StartsWith("DX"))
                             {
                                 string vndText;
@@ -552,16 +552,16 @@ namespace Priratec.ActiveReport
                                 bool isQty = box.DataField.ToUpper().IndexOf("QTY") >= 0;
                                 decimal boxValue = 0M;
                                 decimal.TryParse(box.Text, out boxValue);
-                                string[] strArray = box.Tag.ToString().Split(new char[] { '|' });
-                                if (strArray.Length == 2)
+                                string[] tagAndUnit = box.Tag.ToString().Split(new char[] { '|' });
+                                if (tagAndUnit.Length == 2)
                                 {
                                     if (isQty)
                                     {
-                                        box.Text = ChineseConvert.FormatToNumber(Convert.ToDouble(boxValue).ToString(), langType) + strArray[1];
+                                        box.Text = ChineseConvert.FormatToNumber(Convert.ToDouble(boxValue).ToString(), langType) + tagAndUnit[1];
                                     }
                                     else
                                     {
-                                        box.Text = ChineseConvert.FormatToCurrency(boxValue, strArray[1], langType);
+                                        box.Text = ChineseConvert.FormatToCurrency(boxValue, tagAndUnit[1], langType);
                                         if ((boxValue % 1M) == 0M)
                                         {
                                             if (!box.Text.EndsWith("整"))
@@ -1117,9 +1117,9 @@ namespace Priratec.ActiveReport
             XmlAttributeCollection attributes = layoutDoc.DocumentElement.Attributes;
             PropertyInfo info = null;
             Type type = base.GetType();
-            foreach (string str in this.EXTENDPROPERTY)
+            foreach (string propertyName in this.EXTENDPROPERTY)
             {
-                info = type.GetProperty(str);
+                info = type.GetProperty(propertyName);
                 if (info != null)
                 {
                     object propertyValue = info.GetValue(this, null);
@@ -1127,11 +1127,11 @@ namespace Priratec.ActiveReport
                     {
                         if (propertyValue is string[])
                         {
-                            layoutDoc.DocumentElement.SetAttribute(str, string.Join(",", propertyValue as string[]));
+                            layoutDoc.DocumentElement.SetAttribute(propertyName, string.Join(",", propertyValue as string[]));
                         }
                         else
                         {
-                            layoutDoc.DocumentElement.SetAttribute(str, info.GetValue(this, null).ToString());
+                            layoutDoc.DocumentElement.SetAttribute(propertyName, info.GetValue(this, null).ToString());
                         }
                     }
                 }
@@ -1144,12 +1144,12 @@ namespace Priratec.ActiveReport
             XmlNode node = null;
             PropertyInfo info = null;
             Type type = base.GetType();
-            foreach (string str in this.EXTENDPROPERTY)
+            foreach (string propertyName in this.EXTENDPROPERTY)
             {
-                node = attributes.GetNamedItem(str);
+                node = attributes.GetNamedItem(propertyName);
                 if (node != null)
                 {
-                    info = type.GetProperty(str);
+                    info = type.GetProperty(propertyName);
                     if (info != null)
                     {
                         if (info.PropertyType.FullName == "System.String[]")
