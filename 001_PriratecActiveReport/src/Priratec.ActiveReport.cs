@@ -848,9 +848,9 @@ namespace Priratec.ActiveReport
             return ChineseConvert.FormatToCurrency(pAmtn, unit, langType);
         }
 
-        public string GetUpText(int num)
+        public string GetUpText(int digit)
         {
-            return ChineseConvert.GetUpText(num);
+            return ChineseConvert.GetUpText(digit);
         }
 
         public static ReportBase ConvertTo(ActiveReport3 activeReport)
@@ -1716,10 +1716,10 @@ namespace Priratec.ActiveReport
                 return text;
             }
 
-            public static string GetUpText(int num)
+            public static string GetUpText(int digit)
             {
                 string upText = "";
-                switch (num)
+                switch (digit)
                 {
                     case 0:
                         upText = "零";
