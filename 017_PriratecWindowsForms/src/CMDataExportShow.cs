@@ -1218,9 +1218,9 @@ namespace Priratec.Windows.Forms
                         string[] s2 = s.Split(',');
                         if (s2.Length == 2)
                         {
-                            string x1 = s2[0];
-                            string y2 = s2[1];
-                            ldyAmt[Convert.ToInt32(x1)] = Convert.ToInt32(y2);
+                            string column = s2[0];
+                            string digits = s2[1];
+                            ldyAmt[Convert.ToInt32(column)] = Convert.ToInt32(digits);
                         }
                     }
                 }
@@ -1240,10 +1240,10 @@ namespace Priratec.Windows.Forms
                 string[] s2 = s.Split(',');
                 if (s2.Length == 3)
                 {
-                    string x1 = s2[0];
-                    string y1 = s2[1];
-                    string z1 = s2[2];
-                    ldyQty[Convert.ToInt32(x1) + rowB] = new List<int>(new int[] { Convert.ToInt32(y1), Convert.ToInt32(z1) });
+                    string row = s2[0];
+                    string column = s2[1];
+                    string digits = s2[2];
+                    ldyQty[Convert.ToInt32(row) + rowB] = new List<int>(new int[] { Convert.ToInt32(column), Convert.ToInt32(digits) });
                 }
             }
 
