@@ -203,7 +203,7 @@ namespace Priratec.Windows.Forms
 		{
 			this.gridDJ.PaintRowNum=true;
 			this.gridDJ.DataMember=this._tableName;
-			this.gridDJ.RefreshDBGrid((System.Data.DataSet)Priratec.Common.CommonVar.PriratecDataSet.ConvertTo(this._bindingDataSet));
+			this.gridDJ.RefreshDBGrid(Priratec.Common.CommonVar.PriratecDataSet.ConvertTo(this._bindingDataSet));
 			this.gridDJ.AllowNew(false);
 		}
 
