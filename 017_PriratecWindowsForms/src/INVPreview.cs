@@ -52,16 +52,16 @@ namespace Priratec.Windows.Forms
 
 			_tableName="DJ";
 			_bindingDataSet=new DataSet();
-			System.Data.DataTable dataTable1 = new System.Data.DataTable(_tableName);
-			dataTable1.Columns.Add("PRD_NO",System.Type.GetType("System.String"));
-			dataTable1.Columns.Add("PRD_NAME",System.Type.GetType("System.String"));
-			dataTable1.Columns.Add("UNIT",System.Type.GetType("System.String"));
-			dataTable1.Columns.Add("QTY",System.Type.GetType("System.Decimal"));
-			dataTable1.Columns.Add("QTYBOX",System.Type.GetType("System.Decimal"));
+			System.Data.DataTable previewTable = new System.Data.DataTable(_tableName);
+			previewTable.Columns.Add("PRD_NO",System.Type.GetType("System.String"));
+			previewTable.Columns.Add("PRD_NAME",System.Type.GetType("System.String"));
+			previewTable.Columns.Add("UNIT",System.Type.GetType("System.String"));
+			previewTable.Columns.Add("QTY",System.Type.GetType("System.Decimal"));
+			previewTable.Columns.Add("QTYBOX",System.Type.GetType("System.Decimal"));
 			System.Data.DataColumn[] primaryKeyColumns = new System.Data.DataColumn[1];
-			primaryKeyColumns[0] = dataTable1.Columns["PRD_NO"];
-			dataTable1.PrimaryKey = primaryKeyColumns;
-			_bindingDataSet.Tables.Add(dataTable1);
+			primaryKeyColumns[0] = previewTable.Columns["PRD_NO"];
+			previewTable.PrimaryKey = primaryKeyColumns;
+			_bindingDataSet.Tables.Add(previewTable);
 		}
 
 		/// <summary>
