@@ -314,23 +314,23 @@ namespace Priratec.Windows.Forms
                 #endregion
 
                
-                int i1 = 1, i2 = 1;
+                int custOrAreaCount = 1, prdtOrIndxCount = 1;
                 if (rowsCust.Length > 0)
                 {
-                    i1 = rowsCust.Length;
+                    custOrAreaCount = rowsCust.Length;
                 }
                 else if (rowsArea.Length > 0)
                 {
-                    i1 = rowsArea.Length;
+                    custOrAreaCount = rowsArea.Length;
                 }
 
                 if (rowsPrdt.Length > 0)
                 {
-                    i2 = rowsPrdt.Length;
+                    prdtOrIndxCount = rowsPrdt.Length;
                 }
                 else if (rowsIndx.Length > 0)
                 {
-                    i2 = rowsIndx.Length;
+                    prdtOrIndxCount = rowsIndx.Length;
                 }
                 if (m_type == 1 || m_type == 2)
                 {
@@ -377,9 +377,9 @@ namespace Priratec.Windows.Forms
                     {
                         dsTemp = Priratec.RemotingManagement.Data.CDataSetDataManager.GetDataSet("Upr4_Def1.rem", dicParameter);
                     }
-                    for (int i = 0; i < i1; i++)
+                    for (int i = 0; i < custOrAreaCount; i++)
                     {
-                        for (int j = 0; j < i2; j++)
+                        for (int j = 0; j < prdtOrIndxCount; j++)
                         {
                             string AREA_NO = "", IDX1 = "", PRD_NO = "", CUS_NO = "";
                             if (rowsCust.Length > i)
@@ -488,11 +488,11 @@ namespace Priratec.Windows.Forms
                         return;
                     }
 
-                    int i3 = 1;
+                    int indx1Count = 1;
 
                     if (rowsIndx1.Length > 0)
                     {
-                        i3 = rowsIndx1.Length;
+                        indx1Count = rowsIndx1.Length;
                     }
 
                     #region 获取数据参数
@@ -513,11 +513,11 @@ namespace Priratec.Windows.Forms
                     dicParameter.Add("SQLWHERE", "1<>1");
                     PriratecDataSet dsTemp = Priratec.RemotingManagement.Data.CDataSetDataManager.GetDataSet("Me_Role.rem", dicParameter);
                     int _ITM = Priratec.RemotingManagement.Data.CIntegerDataManager.GetInteger("Me_Role.rem", dicParameter);
-                    for (int i = 0; i < i1; i++)
+                    for (int i = 0; i < custOrAreaCount; i++)
                     {
-                        for (int j = 0; j < i2; j++)
+                        for (int j = 0; j < prdtOrIndxCount; j++)
                         {
-                            for (int c = 0; c < i3; c++)
+                            for (int c = 0; c < indx1Count; c++)
                             {
                                 string AREA_NO = "", IDX1 = "", PRD_NO = "", CUS_NO = "", IDX_NO = "";
                                 if (rowsCust.Length > i)
