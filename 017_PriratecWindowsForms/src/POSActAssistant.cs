@@ -1618,7 +1618,7 @@ namespace Priratec.Windows.Forms
                             {
                                 refDz = true;
                             }
-                            decimal double1 = -1;
+                            decimal multiple = -1;
                             bool allAmt = true;
                             List<string> lstUp = new List<string>();
                             DataRow[] rowMT = dtAct1.Select("DEF_NO='" + dr["DEF_NO"] + "' AND (ISNULL(QTY_TOT,0)>0 OR ISNULL(AMTN_TOT,0)>0)");
@@ -1762,7 +1762,7 @@ namespace Priratec.Windows.Forms
                                     }
                                     else
                                     {
-                                        double1 = 1;
+                                        multiple = 1;
                                         if (!string.IsNullOrEmpty(rowMT[0]["QTY"].ToString()) && Convert.ToDecimal(rowMT[0]["QTY"]) > 0)
                                         {
                                             decimal d = -1;
@@ -1781,7 +1781,7 @@ namespace Priratec.Windows.Forms
                                                     d = (int)(amt / amtMt);
                                                 }
                                             }
-                                            double1 = d;
+                                            multiple = d;
                                         }
                                     }
                                 }
@@ -1823,22 +1823,22 @@ namespace Priratec.Windows.Forms
                                                 allAmt = false;
                                                 continue;
                                             }
-                                            if (double1 == -1)
+                                            if (multiple == -1)
                                             {
                                                 if (QTY == 0)
                                                 {
                                                     continue;
                                                 }
-                                                double1 = (int)(qtyTemp / QTY);
+                                                multiple = (int)(qtyTemp / QTY);
                                                 continue;
                                             }
                                             if (QTY == 0)
                                             {
                                                 continue;
                                             }
-                                            if ((int)(qtyTemp / QTY) < double1)
+                                            if ((int)(qtyTemp / QTY) < multiple)
                                             {
-                                                double1 = (int)(qtyTemp / QTY);
+                                                multiple = (int)(qtyTemp / QTY);
                                                 continue;
                                             }
                                         }
@@ -1889,14 +1889,14 @@ namespace Priratec.Windows.Forms
                                             {
                                                 continue;
                                             }
-                                            if (double1 == -1)
+                                            if (multiple == -1)
                                             {
-                                                double1 = (int)(qtyTemp / QTY);
+                                                multiple = (int)(qtyTemp / QTY);
                                                 continue;
                                             }
-                                            if ((int)(qtyTemp / QTY) < double1)
+                                            if ((int)(qtyTemp / QTY) < multiple)
                                             {
-                                                double1 = (int)(qtyTemp / QTY);
+                                                multiple = (int)(qtyTemp / QTY);
                                             }
                                         }
                                         else
@@ -1937,7 +1937,7 @@ namespace Priratec.Windows.Forms
                                     drNew["PRD_MARK"] = row["PRD_MARK"];
                                     drNew["IDX_NO"] = row["IDX_NO"];
                                     drNew["MARK_NO"] = row["MARK_NO"];
-                                    drNew["QTY"] = qty * double1;
+                                    drNew["QTY"] = qty * multiple;
                                     drNew["UP"] = row["UP"];
                                     drNew["DZ_ITMS"] = "-1";
                                     drNew["GY_DZ_ITMS"] = dzItms;
@@ -1945,7 +1945,7 @@ namespace Priratec.Windows.Forms
                                     drNew["HAS_GY_DZ"] = dr["GY_SW"];
                                     drNew["ACT_DSC"] = dr["NAME"];
                                     drNew["ACT_REM"] = dr["NAME"];
-                                    drNew["DOUBLE"] = double1;
+                                    drNew["DOUBLE"] = multiple;
                                     if (string.IsNullOrEmpty(rowMT[0]["PRD_NO"].ToString()) && string.IsNullOrEmpty(rowMT[0]["IDX_NO"].ToString()) && string.IsNullOrEmpty(rowMT[0]["MARK_NO"].ToString()))
                                     {
                                         drNew["IS_ZD_DZ"] = "T";
@@ -1975,7 +1975,7 @@ namespace Priratec.Windows.Forms
                                     drNew["PRD_MARK"] = row["PRD_MARK"];
                                     drNew["IDX_NO"] = row["IDX_NO"];
                                     drNew["MARK_NO"] = row["MARK_NO"];
-                                    drNew["QTY"] = qty * double1;
+                                    drNew["QTY"] = qty * multiple;
                                     drNew["UP"] = row["UP"];
                                     drNew["DZ_ITMS"] = dzItms;
                                     drNew["GY_DZ_ITMS"] = "-1";
@@ -1983,7 +1983,7 @@ namespace Priratec.Windows.Forms
                                     drNew["HAS_GY_DZ"] = dr["GY_SW"];
                                     drNew["ACT_DSC"] = dr["NAME"];
                                     drNew["ACT_REM"] = dr["NAME"];
-                                    drNew["DOUBLE"] = double1;
+                                    drNew["DOUBLE"] = multiple;
                                     dtDz.Rows.Add(drNew);
                                     foreach (DataRow row1 in dtBil.Select("PRE_ITM IN (" + dzItms + ")"))
                                     {
@@ -2013,7 +2013,7 @@ namespace Priratec.Windows.Forms
                         {
                             bool noEnough = true;
                             string upNew = "-1";
-                            int double1 = -1;
+                            int multiple = -1;
                             decimal qtyAut = 0;
                             decimal qtySort = 0;
                             decimal.TryParse(dr["QTY_SORT"].ToString(), out qtySort);
@@ -2046,11 +2046,11 @@ namespace Priratec.Windows.Forms
                                                 {
                                                     rs[i]["QTY_NEW"] = qty;
                                                 }
-                                                if (double1 < 0 || double1 > Math.Floor(qtyTemp / qty))
+                                                if (multiple < 0 || multiple > Math.Floor(qtyTemp / qty))
                                                 {
                                                     if (qty != 0)
                                                     {
-                                                        double1 = (int)Math.Floor(qtyTemp / qty);
+                                                        multiple = (int)Math.Floor(qtyTemp / qty);
                                                     }
                                                 }
                                             }
@@ -2100,11 +2100,11 @@ namespace Priratec.Windows.Forms
                                                 {
                                                     rs[i]["QTY_NEW"] = qty;
                                                 }
-                                                if (double1 < 0 || double1 > Math.Floor(qtyTemp / qty))
+                                                if (multiple < 0 || multiple > Math.Floor(qtyTemp / qty))
                                                 {
                                                     if (qty != 0)
                                                     {
-                                                        double1 = (int)Math.Floor(qtyTemp / qty);
+                                                        multiple = (int)Math.Floor(qtyTemp / qty);
                                                     }
                                                 }
                                             }
@@ -2139,7 +2139,7 @@ namespace Priratec.Windows.Forms
                                     row1["DEF_NO"] = dr["DEF_NO"];
                                     if (!string.IsNullOrEmpty(row1["QTY_NEW"].ToString()))
                                     {
-                                        row1["QTY_NEW"] = Convert.ToDecimal(row1["QTY_NEW"]) * double1;
+                                        row1["QTY_NEW"] = Convert.ToDecimal(row1["QTY_NEW"]) * multiple;
                                     }
                                 }
                                 if (dr["ZD_SW"].ToString() != "T")
@@ -2411,7 +2411,7 @@ namespace Priratec.Windows.Forms
 
 
                 // 检查买齐商品是否全部达到
-                decimal double1 = -1;
+                decimal multiple = -1;
                 bool allAmt = true;
                 List<string> lstUp = new List<string>();
                 DataRow[] rowMT = dtAct1.Select("DEF_NO='" + dr["DEF_NO"] + "' AND (ISNULL(QTY_TOT,0)>0 OR ISNULL(AMTN_TOT,0)>0)");
@@ -2489,7 +2489,7 @@ namespace Priratec.Windows.Forms
                         continue;
                     }
 
-                    double1 = 1;
+                    multiple = 1;
                     if (!string.IsNullOrEmpty(rowMT[0]["QTY"].ToString()) && Convert.ToDecimal(rowMT[0]["QTY"]) > 0)
                     {
                         decimal d = -1;
@@ -2508,7 +2508,7 @@ namespace Priratec.Windows.Forms
                                 d = (int)(amt / amtMt);
                             }
                         }
-                        double1 = d;
+                        multiple = d;
                     }
                 }
                 else
@@ -2543,22 +2543,22 @@ namespace Priratec.Windows.Forms
                                     allAmt = false;
                                     continue;
                                 }
-                                if (double1 == -1)
+                                if (multiple == -1)
                                 {
                                     if (QTY == 0)
                                     {
                                         continue;
                                     }
-                                    double1 = (int)(qtyTemp1 / QTY);
+                                    multiple = (int)(qtyTemp1 / QTY);
                                     continue;
                                 }
                                 if (QTY == 0)
                                 {
                                     continue;
                                 }
-                                if ((int)(qtyTemp1 / QTY) < double1)
+                                if ((int)(qtyTemp1 / QTY) < multiple)
                                 {
-                                    double1 = (int)(qtyTemp1 / QTY);
+                                    multiple = (int)(qtyTemp1 / QTY);
                                     continue;
                                 }
                             }
@@ -2606,14 +2606,14 @@ namespace Priratec.Windows.Forms
                                 {
                                     continue;
                                 }
-                                if (double1 == -1)
+                                if (multiple == -1)
                                 {
-                                    double1 = (int)(qtyTemp1 / QTY);
+                                    multiple = (int)(qtyTemp1 / QTY);
                                     continue;
                                 }
-                                if ((int)(qtyTemp1 / QTY) < double1)
+                                if ((int)(qtyTemp1 / QTY) < multiple)
                                 {
-                                    double1 = (int)(qtyTemp1 / QTY);
+                                    multiple = (int)(qtyTemp1 / QTY);
                                 }
                             }
                             else
@@ -2662,8 +2662,8 @@ namespace Priratec.Windows.Forms
                         {
                             qty = Convert.ToDecimal(row["QTY"].ToString());
                         }
-                        drNew["QTY"] = qty * double1;
-                        drNew["DOUBLE"] = double1;
+                        drNew["QTY"] = qty * multiple;
+                        drNew["DOUBLE"] = multiple;
                         drNew["UP"] = 0;
                         drNew["UNIT"] = "1";
                         drNew["FREE_ID"] = "T";
