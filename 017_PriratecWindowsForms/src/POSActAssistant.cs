@@ -1691,12 +1691,12 @@ namespace Priratec.Windows.Forms
                                                         continue;
                                                     }
                                                     lstUp.Add(rs[i]["PRE_ITM"].ToString());
-                                                    decimal qty1 = 0;
-                                                    decimal.TryParse(rs[i]["QTY"].ToString(), out qty1);
-                                                    decimal amt1 = 0;
-                                                    decimal.TryParse(rs[i]["AMT"].ToString(), out amt1);
-                                                    qty += qty1;
-                                                    amt += amt1;
+                                                    decimal rowQty = 0;
+                                                    decimal.TryParse(rs[i]["QTY"].ToString(), out rowQty);
+                                                    decimal rowAmt = 0;
+                                                    decimal.TryParse(rs[i]["AMT"].ToString(), out rowAmt);
+                                                    qty += rowQty;
+                                                    amt += rowAmt;
                                                 }
                                             }
                                             else
@@ -1739,12 +1739,12 @@ namespace Priratec.Windows.Forms
                                                         }
                                                     }
                                                     lstUp.Add(rs[i]["PRE_ITM"].ToString());
-                                                    decimal qty1 = 0;
-                                                    decimal.TryParse(rs[i]["QTY"].ToString(), out qty1);
-                                                    decimal amt1 = 0;
-                                                    decimal.TryParse(rs[i]["AMT"].ToString(), out amt1);
-                                                    qty += qty1;
-                                                    amt += amt1;
+                                                    decimal rowQty = 0;
+                                                    decimal.TryParse(rs[i]["QTY"].ToString(), out rowQty);
+                                                    decimal rowAmt = 0;
+                                                    decimal.TryParse(rs[i]["AMT"].ToString(), out rowAmt);
+                                                    qty += rowQty;
+                                                    amt += rowAmt;
                                                 }
                                             }
                                             else
@@ -2223,18 +2223,18 @@ namespace Priratec.Windows.Forms
                                     break;
                                 }
                                 upNew = upNew + "," + row["PRE_ITM"];
-                                decimal qty1 = 0;
+                                decimal splitQty = 0;
                                 // SPLIT_ID = T 时需要拆分行，这次取零头
                                 if (dr["SPLIT_ID"].ToString() == "T" && !string.IsNullOrEmpty(row["QTY"].ToString()))
                                 {
-                                    decimal qty2 = Convert.ToDecimal(row["QTY"]);
-                                    if (QTY_AUT >= qty2)
+                                    decimal rowQty = Convert.ToDecimal(row["QTY"]);
+                                    if (QTY_AUT >= rowQty)
                                     {
-                                        QTY_AUT -= qty2;
+                                        QTY_AUT -= rowQty;
                                     }
                                     else
                                     {
-                                        qty1 = QTY_AUT;
+                                        splitQty = QTY_AUT;
                                         QTY_AUT = 0;
                                     }
                                 }
@@ -2247,9 +2247,9 @@ namespace Priratec.Windows.Forms
                                 {
                                     row["DIS_CNT_NEW"] = dis;
                                 }
-                                if (qty1 != 0)
+                                if (splitQty != 0)
                                 {
-                                    row["QTY_NEW"] = qty1;
+                                    row["QTY_NEW"] = splitQty;
                                 }
                                 row["HAS_COUNT"] = "T";
                             }
@@ -2448,12 +2448,12 @@ namespace Priratec.Windows.Forms
                                     {
                                         continue;
                                     }
-                                    decimal qty1 = 0;
-                                    decimal.TryParse(rs[i]["QTY"].ToString(), out qty1);
-                                    decimal amt1 = 0;
-                                    decimal.TryParse(rs[i]["AMT"].ToString(), out amt1);
-                                    qty += qty1;
-                                    amt += amt1;
+                                    decimal rowQty = 0;
+                                    decimal.TryParse(rs[i]["QTY"].ToString(), out rowQty);
+                                    decimal rowAmt = 0;
+                                    decimal.TryParse(rs[i]["AMT"].ToString(), out rowAmt);
+                                    qty += rowQty;
+                                    amt += rowAmt;
                                 }
                             }
                             else
@@ -2474,12 +2474,12 @@ namespace Priratec.Windows.Forms
                                     {
                                         continue;
                                     }
-                                    decimal qty1 = 0;
-                                    decimal.TryParse(rs[i]["QTY"].ToString(), out qty1);
-                                    decimal amt1 = 0;
-                                    decimal.TryParse(rs[i]["AMT"].ToString(), out amt1);
-                                    qty += qty1;
-                                    amt += amt1;
+                                    decimal rowQty = 0;
+                                    decimal.TryParse(rs[i]["QTY"].ToString(), out rowQty);
+                                    decimal rowAmt = 0;
+                                    decimal.TryParse(rs[i]["AMT"].ToString(), out rowAmt);
+                                    qty += rowQty;
+                                    amt += rowAmt;
                                 }
                             }
                         }
