@@ -358,13 +358,13 @@ namespace Priratec.ActiveReport
                 }
                 else
                 {
-                    pageHeaderHeight = ((float) Math.Ceiling((double) (pageHeaderHeight * 1000f))) / 1000f;
-                    reportHeaderHeight = ((float) Math.Ceiling((double) (reportHeaderHeight * 1000f))) / 1000f;
-                    groupHeaderHeight = ((float) Math.Ceiling((double) ((groupHeaderHeight * 1000f) * groupCount))) / 1000f;
-                    pageFooterHeight = ((float) Math.Ceiling((double) (pageFooterHeight * 1000f))) / 1000f;
-                    reportFooterHeight = ((float) Math.Ceiling((double) (reportFooterHeight * 1000f))) / 1000f;
-                    groupFooterHeight = ((float) Math.Ceiling((double) ((groupFooterHeight * 1000f) * groupCount))) / 1000f;
-                    detailHeight = ((float) Math.Ceiling((double) (detailHeight * 1000f))) / 1000f;
+                    pageHeaderHeight = ((float) Math.Ceiling(pageHeaderHeight * 1000f)) / 1000f;
+                    reportHeaderHeight = ((float) Math.Ceiling(reportHeaderHeight * 1000f)) / 1000f;
+                    groupHeaderHeight = ((float) Math.Ceiling((groupHeaderHeight * 1000f) * groupCount)) / 1000f;
+                    pageFooterHeight = ((float) Math.Ceiling(pageFooterHeight * 1000f)) / 1000f;
+                    reportFooterHeight = ((float) Math.Ceiling(reportFooterHeight * 1000f)) / 1000f;
+                    groupFooterHeight = ((float) Math.Ceiling((groupFooterHeight * 1000f) * groupCount)) / 1000f;
+                    detailHeight = ((float) Math.Ceiling(detailHeight * 1000f)) / 1000f;
                     this.m_iRecCnt = (this.m_iRecCnt <= 0) ? 1 : this.m_iRecCnt;
                     base.PageSettings.PaperHeight = ((((((((pageHeaderHeight + reportHeaderHeight) + groupHeaderHeight) + pageFooterHeight) + reportFooterHeight) + groupFooterHeight) + (detailHeight * this.m_iRecCnt)) + base.PageSettings.Margins.Top) + base.PageSettings.Margins.Bottom);
                 }
