@@ -330,15 +330,15 @@ namespace Priratec.ActiveReport
             int groupCount = 0;
             if (!string.IsNullOrEmpty(this.m_GroupField))
             {
-                List<string> list = new List<string>();
+                List<string> groupValues = new List<string>();
                 foreach (DataRow row in dataSource.Tables[0].Rows)
                 {
-                    if (!list.Contains(row[this.m_GroupField].ToString()))
+                    if (!groupValues.Contains(row[this.m_GroupField].ToString()))
                     {
-                        list.Add(row[this.m_GroupField].ToString());
+                        groupValues.Add(row[this.m_GroupField].ToString());
                     }
                 }
-                groupCount = list.Count;
+                groupCount = groupValues.Count;
             }
             if (base.PageSettings.Orientation == DataDynamics.ActiveReports.Document.PageOrientation.Landscape)
             {
