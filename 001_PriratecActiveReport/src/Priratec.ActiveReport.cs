@@ -489,15 +489,15 @@ namespace Priratec.ActiveReport
                                 }
                                 int startIndex = tagPart.IndexOf('[') + 1;
                                 int closeIndex = tagPart.IndexOf(']');
-                                string s = string.Empty;
+                                string digitPositionText = string.Empty;
                                 int digitPosition = 0;
                                 bool hasDigitPosition = false;
                                 if ((startIndex > -1) && (closeIndex > -1))
                                 {
                                     try
                                     {
-                                        s = tagPart.Substring(startIndex, closeIndex - startIndex);
-                                        digitPosition = Convert.ToInt32(s);
+                                        digitPositionText = tagPart.Substring(startIndex, closeIndex - startIndex);
+                                        digitPosition = Convert.ToInt32(digitPositionText);
                                         hasDigitPosition = true;
                                     }
                                     catch
@@ -518,7 +518,7 @@ namespace Priratec.ActiveReport
                                     {
                                         decimalPart = string.Empty;
                                     }
-                                    char ch = ' ';
+                                    char digit = ' ';
                                     if (digitPosition > 0)
                                     {
                                         int charIndex = integerPart.Length - digitPosition;
@@ -527,7 +527,7 @@ namespace Priratec.ActiveReport
                                             box.Text = string.Empty;
                                             continue;
                                         }
-                                        ch = integerPart[charIndex];
+                                        digit = integerPart[charIndex];
                                     }
                                     else
                                     {
@@ -539,12 +539,12 @@ namespace Priratec.ActiveReport
                                         }
                                         if (digitPosition < 0)
                                         {
-                                            ch = decimalPart[decimalIndex];
+                                            digit = decimalPart[decimalIndex];
                                         }
                                     }
-                                    if (ch != ' ')
+                                    if (digit != ' ')
                                     {
-                                        box.Text = ChineseConvert.NumToChinese(ch).ToString();
+                                        box.Text = ChineseConvert.NumToChinese(digit).ToString();
                                         continue;
                                     }
                                     continue;
