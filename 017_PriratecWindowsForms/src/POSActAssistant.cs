@@ -2667,10 +2667,10 @@ namespace Priratec.Windows.Forms
                         drNew["UP"] = 0;
                         drNew["UNIT"] = "1";
                         drNew["FREE_ID"] = "T";
-                        DataRow[] rs1 = dt.Select();
-                        if (rs1.Length > 0)
+                        DataRow[] bodyRows = dt.Select();
+                        if (bodyRows.Length > 0)
                         {
-                            drNew["WH"] = rs1[0]["WH"];
+                            drNew["WH"] = bodyRows[0]["WH"];
                         }
                         drNew["DEF_NO"] = row["DEF_NO"];
                         drNew["ACT_DSC"] = dr["NAME"];
@@ -2767,10 +2767,10 @@ namespace Priratec.Windows.Forms
                         drNew["QTY"] = selQty;
                         drNew["UP"] = rsTemp[0]["UP"];
                         drNew["UNIT"] = "1";
-                        DataRow[] rs1 = dt.Select();
-                        if (rs1.Length > 0)
+                        DataRow[] bodyRows = dt.Select();
+                        if (bodyRows.Length > 0)
                         {
-                            drNew["WH"] = rs1[0]["WH"];
+                            drNew["WH"] = bodyRows[0]["WH"];
                         }
                         drNew["DEF_NO"] = rsTemp[0]["DEF_NO"];
                         dt.Rows.InsertAt(drNew, itm);
