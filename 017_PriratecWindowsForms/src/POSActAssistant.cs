@@ -2525,7 +2525,7 @@ namespace Priratec.Windows.Forms
                             if (rs.Length > 0)
                             {
                                 // 合计折扣计数
-                                decimal qtyTemp1 = 0;
+                                decimal prdQty = 0;
                                 for (int i = 0; i < rs.Length; i++)
                                 {
                                     if (lstUp.Contains(rs[i]["PRE_ITM"].ToString()))
@@ -2535,10 +2535,10 @@ namespace Priratec.Windows.Forms
                                     lstUp.Add(rs[i]["PRE_ITM"].ToString());
                                     if (!string.IsNullOrEmpty(rs[i]["QTY"].ToString()))
                                     {
-                                        qtyTemp1 += Convert.ToDecimal(rs[i]["QTY"]);
+                                        prdQty += Convert.ToDecimal(rs[i]["QTY"]);
                                     }
                                 }
-                                if (QTY > qtyTemp1 || QTY_LESS > qtyTemp1)
+                                if (QTY > prdQty || QTY_LESS > prdQty)
                                 {
                                     allAmt = false;
                                     continue;
@@ -2549,16 +2549,16 @@ namespace Priratec.Windows.Forms
                                     {
                                         continue;
                                     }
-                                    multiple = (int)(qtyTemp1 / QTY);
+                                    multiple = (int)(prdQty / QTY);
                                     continue;
                                 }
                                 if (QTY == 0)
                                 {
                                     continue;
                                 }
-                                if ((int)(qtyTemp1 / QTY) < multiple)
+                                if ((int)(prdQty / QTY) < multiple)
                                 {
-                                    multiple = (int)(qtyTemp1 / QTY);
+                                    multiple = (int)(prdQty / QTY);
                                     continue;
                                 }
                             }
@@ -2584,7 +2584,7 @@ namespace Priratec.Windows.Forms
                             if (rs.Length > 0)
                             {
                                 // 合计IDX折扣计数
-                                decimal qtyTemp1 = 0;
+                                decimal prdQty = 0;
                                 for (int i = 0; i < rs.Length; i++)
                                 {
                                     if (lstUp.Contains(rs[i]["PRE_ITM"].ToString()))
@@ -2594,10 +2594,10 @@ namespace Priratec.Windows.Forms
                                     lstUp.Add(rs[i]["PRE_ITM"].ToString());
                                     if (!string.IsNullOrEmpty(rs[i]["QTY"].ToString()))
                                     {
-                                        qtyTemp1 += Convert.ToDecimal(rs[i]["QTY"]);
+                                        prdQty += Convert.ToDecimal(rs[i]["QTY"]);
                                     }
                                 }
-                                if (QTY > qtyTemp1 || QTY_LESS > qtyTemp1)
+                                if (QTY > prdQty || QTY_LESS > prdQty)
                                 {
                                     allAmt = false;
                                     continue;
@@ -2608,12 +2608,12 @@ namespace Priratec.Windows.Forms
                                 }
                                 if (multiple == -1)
                                 {
-                                    multiple = (int)(qtyTemp1 / QTY);
+                                    multiple = (int)(prdQty / QTY);
                                     continue;
                                 }
-                                if ((int)(qtyTemp1 / QTY) < multiple)
+                                if ((int)(prdQty / QTY) < multiple)
                                 {
-                                    multiple = (int)(qtyTemp1 / QTY);
+                                    multiple = (int)(prdQty / QTY);
                                 }
                             }
                             else
