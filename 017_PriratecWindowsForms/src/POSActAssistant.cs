@@ -1985,9 +1985,9 @@ namespace Priratec.Windows.Forms
                                     drNew["ACT_REM"] = dr["NAME"];
                                     drNew["DOUBLE"] = multiple;
                                     dtDz.Rows.Add(drNew);
-                                    foreach (DataRow row1 in dtBil.Select("PRE_ITM IN (" + dzItms + ")"))
+                                    foreach (DataRow billRow in dtBil.Select("PRE_ITM IN (" + dzItms + ")"))
                                     {
-                                        row1["HAS_DZ"] = "T";
+                                        billRow["HAS_DZ"] = "T";
                                     }
                                 }
                             }
@@ -2133,13 +2133,13 @@ namespace Priratec.Windows.Forms
                             }
                             if (noEnough)
                             {
-                                foreach (DataRow row1 in dtBil.Select("UP_NEW IS NOT NULL"))
+                                foreach (DataRow billRow in dtBil.Select("UP_NEW IS NOT NULL"))
                                 {
-                                    row1["ZH_ITMS"] = upNew;
-                                    row1["DEF_NO"] = dr["DEF_NO"];
-                                    if (!string.IsNullOrEmpty(row1["QTY_NEW"].ToString()))
+                                    billRow["ZH_ITMS"] = upNew;
+                                    billRow["DEF_NO"] = dr["DEF_NO"];
+                                    if (!string.IsNullOrEmpty(billRow["QTY_NEW"].ToString()))
                                     {
-                                        row1["QTY_NEW"] = Convert.ToDecimal(row1["QTY_NEW"]) * multiple;
+                                        billRow["QTY_NEW"] = Convert.ToDecimal(billRow["QTY_NEW"]) * multiple;
                                     }
                                 }
                                 if (dr["ZD_SW"].ToString() != "T")
@@ -2150,12 +2150,12 @@ namespace Priratec.Windows.Forms
                             }
                             else
                             {
-                                foreach (DataRow row1 in dtBil.Rows)
+                                foreach (DataRow billRow in dtBil.Rows)
                                 {
-                                    row1["QTY_NEW"] = DBNull.Value;
-                                    row1["UP_NEW"] = DBNull.Value;
-                                    row1["ZH_ITMS"] = DBNull.Value;
-                                    row1["DEF_NO"] = DBNull.Value;
+                                    billRow["QTY_NEW"] = DBNull.Value;
+                                    billRow["UP_NEW"] = DBNull.Value;
+                                    billRow["ZH_ITMS"] = DBNull.Value;
+                                    billRow["DEF_NO"] = DBNull.Value;
                                 }
                             }
                         }
