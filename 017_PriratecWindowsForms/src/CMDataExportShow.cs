@@ -212,25 +212,25 @@ namespace Priratec.Windows.Forms
 		{
 			string range = "";
 
-			string[] r = new string[]{"A","B","C","D","E","F","G","H","I","J","K","L","M","N","O","P","Q","R","S","T","U","V","W","X","Y","Z"};
-			int ab = index/r.Length;
-			int ac = index%r.Length;
-			if (ab > 0)
+			string[] letters = new string[]{"A","B","C","D","E","F","G","H","I","J","K","L","M","N","O","P","Q","R","S","T","U","V","W","X","Y","Z"};
+			int quotient = index/letters.Length;
+			int remainder = index%letters.Length;
+			if (quotient > 0)
 			{
-				if (ac>0)
+				if (remainder>0)
 				{
-					range += r[ab-1];
-					range += r[ac-1];
+					range += letters[quotient-1];
+					range += letters[remainder-1];
 				}
 				else 
 				{
-					if (ab>1)
-						range += r[ab-2];
-					range += r[r.Length-1];
+					if (quotient>1)
+						range += letters[quotient-2];
+					range += letters[letters.Length-1];
 				}
 			}
 			else
-				 range += r[ac-1];
+				 range += letters[remainder-1];
 
 			return range;
 		}
