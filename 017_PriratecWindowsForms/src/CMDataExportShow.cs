@@ -1420,18 +1420,18 @@ namespace Priratec.Windows.Forms
                     headerCount -= 2;
                 }
 				int dataRowCount = headerCount + mEditDataSet.Tables[_dataMember].Rows.Count;
-				int culumnCimt = 0;
+				int columnCount = 0;
 				if (rdoReportData.Checked)
 				{
-					culumnCimt = _columnStylesInfo_Report.Count;
+					columnCount = _columnStylesInfo_Report.Count;
 				}
 				else if (rdoSubtotalData.Checked)
 				{
-					culumnCimt = _columnStylesInfo_Subtotal.Count;
+					columnCount = _columnStylesInfo_Subtotal.Count;
 				}
-				string range1 = ws.Name + "!R"+headerCount+"C1:R"+dataRowCount+"C"+culumnCimt;
-				PivotTable df = workbook.PivotCaches().Add(XlPivotTableSourceType.xlDatabase, range1).CreatePivotTable("", "PivotTable", true, missing);
-                df.SmallGrid = false;
+				string sourceRange = ws.Name + "!R"+headerCount+"C1:R"+dataRowCount+"C"+columnCount;
+				PivotTable pivotTable = workbook.PivotCaches().Add(XlPivotTableSourceType.xlDatabase, sourceRange).CreatePivotTable("", "PivotTable", true, missing);
+                pivotTable.SmallGrid = false;
 				((_Worksheet)workbook.ActiveSheet).Name = "PivotTable";
 			}
 
