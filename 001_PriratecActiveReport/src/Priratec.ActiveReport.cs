@@ -1012,15 +1012,15 @@ namespace Priratec.ActiveReport
                 {
                     this.m_CommonDataSet = new DataSet();
                 }
-                DataTable table;
+                DataTable fieldTable;
                 if (!this.m_CommonDataSet.Tables.Contains("FieldTable"))
                 {
-                    table = this.m_CommonDataSet.Tables.Add("FieldTable");
-                    table.Columns.Add("Pgm");
-                    table.Columns.Add("Type");
-                    table.Columns.Add("DataField");
-                    table.Columns.Add("Text");
-                    table.Columns.Add("SqlItm", typeof(int));
+                    fieldTable = this.m_CommonDataSet.Tables.Add("FieldTable");
+                    fieldTable.Columns.Add("Pgm");
+                    fieldTable.Columns.Add("Type");
+                    fieldTable.Columns.Add("DataField");
+                    fieldTable.Columns.Add("Text");
+                    fieldTable.Columns.Add("SqlItm", typeof(int));
                 }
                 else
                 {
