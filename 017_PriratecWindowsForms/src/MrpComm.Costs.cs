@@ -15,65 +15,52 @@ namespace Priratec.Windows.Forms
 			bool hasRenrafen = flag;
 			bool hasIsMake = flag;
 
-				bool flag5 = dr.Table.Columns.Contains("ISMAKE");
-			if (flag5)
+			if (dr.Table.Columns.Contains("ISMAKE"))
 			{
 				hasIsMake = true;
 			}
-			bool flag6 = dr.Table.Columns.Contains("PRD_NO_RENRAFEN");
-			if (flag6)
+			if (dr.Table.Columns.Contains("PRD_NO_RENRAFEN"))
 			{
 				hasRenrafen = true;
 			}
-			bool flag7 = dr.Table.Columns.Contains("UNIT1_NAME");
-			if (flag7)
+			if (dr.Table.Columns.Contains("UNIT1_NAME"))
 			{
 				hasUnit1Name = true;
 			}
 			string prdNo = dr["PRD_NO"].ToString();
 			DataRow prdtByPrd_No = CommonHelper.GetPrdtByPrd_No(prdNo);
-			bool flag8 = prdtByPrd_No != null;
-			if (flag8)
+			if (prdtByPrd_No != null)
 			{
-				bool flag9 = dr.Table.Columns.Contains("PRD_NAME");
-				if (flag9)
+				if (dr.Table.Columns.Contains("PRD_NAME"))
 				{
 					dr["PRD_NAME"] = prdtByPrd_No["NAME"].ToString();
 				}
-				bool flag10 = dr.Table.Columns.Contains("SPC");
-				if (flag10)
+				if (dr.Table.Columns.Contains("SPC"))
 				{
 					dr["SPC"] = prdtByPrd_No["SPC"].ToString();
 				}
-				bool flag11 = dr.Table.Columns.Contains("PRD_NO_NO");
-				if (flag11)
+				if (dr.Table.Columns.Contains("PRD_NO_NO"))
 				{
 					dr["PRD_NO_NO"] = prdNo;
 				}
-				bool flag12 = dr.Table.Columns.Contains("NAME_ENG");
-				if (flag12)
+				if (dr.Table.Columns.Contains("NAME_ENG"))
 				{
 					dr["NAME_ENG"] = prdtByPrd_No["NAME_ENG"].ToString();
 				}
-				bool flag13 = hasIsMake;
-				if (flag13)
+				if (hasIsMake)
 				{
-					bool flag14 = prdtByPrd_No["KND"].ToString().Equals("2") || prdtByPrd_No["KND"].ToString().Equals("3");
-					if (flag14)
+					if (prdtByPrd_No["KND"].ToString().Equals("2") || prdtByPrd_No["KND"].ToString().Equals("3"))
 					{
 						dr["ISMAKE"] = true;
 					}
 				}
-				bool flag15 = hasUnit1Name;
-				if (flag15)
+				if (hasUnit1Name)
 				{
 					dr["UNIT1_NAME"] = prdtByPrd_No["UT1"].ToString();
 				}
-				bool flag16 = hasIsMake;
-				if (flag16)
+				if (hasIsMake)
 				{
-					bool flag17 = hasRenrafen && dr["PRD_NO_RENRAFEN"].ToString().Length > 0;
-					if (flag17)
+					if (hasRenrafen && dr["PRD_NO_RENRAFEN"].ToString().Length > 0)
 					{
 						dr["ISREPL"] = true;
 						return;
@@ -86,8 +73,7 @@ namespace Priratec.Windows.Forms
 		public static bool DatetimeIsZero(DateTime Ps_dd)
 		{
 			bool result;
-			bool flag = Ps_dd < Convert.ToDateTime("1899-12-31 00:00:00");
-			if (flag)
+			if (Ps_dd < Convert.ToDateTime("1899-12-31 00:00:00"))
 			{
 				result = true;
 			}
@@ -100,8 +86,7 @@ namespace Priratec.Windows.Forms
 		public static bool DatetimeAboveZero(DateTime Ps_dd)
 		{
 			bool result;
-			bool flag = Ps_dd > Convert.ToDateTime("1899-12-31 00:00:00").AddDays(10.0);
-			if (flag)
+			if (Ps_dd > Convert.ToDateTime("1899-12-31 00:00:00").AddDays(10.0))
 			{
 				result = true;
 			}
@@ -114,21 +99,18 @@ namespace Priratec.Windows.Forms
 		public static bool DataValid(DateTime PS_DD, DateTime St_dd, DateTime Ed_dd)
 		{
 			bool valid = true;
-			bool flag2 = MrpComm.DatetimeIsZero(PS_DD);
 			bool result;
-			if (flag2)
+			if (MrpComm.DatetimeIsZero(PS_DD))
 			{
 				result = valid;
 			}
 			else
 			{
-				bool flag3 = MrpComm.DatetimeAboveZero(St_dd) && PS_DD < St_dd;
-				if (flag3)
+				if (MrpComm.DatetimeAboveZero(St_dd) && PS_DD < St_dd)
 				{
 					valid = false;
 				}
-				bool flag4 = MrpComm.DatetimeAboveZero(Ed_dd) && PS_DD > Ed_dd;
-				if (flag4)
+				if (MrpComm.DatetimeAboveZero(Ed_dd) && PS_DD > Ed_dd)
 				{
 					valid = false;
 				}
@@ -138,8 +120,7 @@ namespace Priratec.Windows.Forms
 		}
 		public static void ExchangeM1N1(ref decimal rM, ref decimal rN, ref decimal rM1, ref decimal rN1)
 		{
-			bool flag = rN1 <= 0m || rM1 <= 0m;
-			if (flag)
+			if (rN1 <= 0m || rM1 <= 0m)
 			{
 				rN1 = rN;
 				rM1 = rM;
@@ -172,19 +153,16 @@ namespace Priratec.Windows.Forms
 		{
 			bool flag = false;
 			bool result = false;
-			bool flag2 = rPrd_No.Length == 0;
-			if (flag2)
+			if (rPrd_No.Length == 0)
 			{
 				return result;
 			}
 			DataRow dataForPrdt1OrBat_Rec = MrpComm.GetDataForPrdt1OrBat_Rec(1, "", rPrd_No, rWh, rPrd_Mark);
-			bool flag3 = !dataForPrdt1OrBat_Rec["FINDOK"].ToString().Equals("T");
-			if (flag3)
+			if (!dataForPrdt1OrBat_Rec["FINDOK"].ToString().Equals("T"))
 			{
 				return result;
 			}
-			bool cHECK_DEP = Priratec.Global.CompHelper.Information.SystemInfo.CHECK_DEP;
-			if (cHECK_DEP)
+			if (Priratec.Global.CompHelper.Information.SystemInfo.CHECK_DEP)
 			{
 				flag = true;
 			}
@@ -194,8 +172,7 @@ namespace Priratec.Windows.Forms
 			}
 			decimal num = MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY"]);
 			decimal num2;
-			bool flag4 = IsIFRS;
-			if (flag4)
+			if (IsIFRS)
 			{
 				num2 = MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["CST_BX"]);
 			}
@@ -203,57 +180,46 @@ namespace Priratec.Windows.Forms
 			{
 				num2 = MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["AMT_CST"]);
 			}
-			bool flag5 = flag;
-			if (flag5)
+			if (flag)
 			{
 				num = num + MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_BRW"]) - MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_LRN"]);
 			}
-			bool flag6 = OtherQtyField.Length > 0;
-			if (flag6)
+			if (OtherQtyField.Length > 0)
 			{
-				bool flag7 = OtherQtyField.Contains("QTY_ON_WAY");
-				if (flag7)
+				if (OtherQtyField.Contains("QTY_ON_WAY"))
 				{
 					num += MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_ON_WAY"]);
 				}
-				bool flag8 = OtherQtyField.Contains("QTY_ON_PRC");
-				if (flag8)
+				if (OtherQtyField.Contains("QTY_ON_PRC"))
 				{
 					num += MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_ON_PRC"]);
 				}
-				bool flag9 = OtherQtyField.Contains("QTY_ON_ODR");
-				if (flag9)
+				if (OtherQtyField.Contains("QTY_ON_ODR"))
 				{
 					num -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_ON_ODR"]);
 				}
-				bool flag10 = OtherQtyField.Contains("QTY_ON_RSV");
-				if (flag10)
+				if (OtherQtyField.Contains("QTY_ON_RSV"))
 				{
 					num -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_ON_RSV"]);
 				}
-				bool flag11 = OtherQtyField.Contains("QTY_MIN");
-				if (flag11)
+				if (OtherQtyField.Contains("QTY_MIN"))
 				{
 					num -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_MIN"]);
 				}
-				bool flag12 = OtherQtyField.Contains("QTY_SA");
-				if (flag12)
+				if (OtherQtyField.Contains("QTY_SA"))
 				{
 					num -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_SA"]);
 				}
-				bool flag13 = OtherQtyField.Contains("QTY_CK");
-				if (flag13)
+				if (OtherQtyField.Contains("QTY_CK"))
 				{
 					num -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_CK"]);
 				}
-				bool flag14 = OtherQtyField.Contains("QTY_SQ");
-				if (flag14)
+				if (OtherQtyField.Contains("QTY_SQ"))
 				{
 					num += MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_SQ"]);
 				}
 			}
-			bool flag15 = num != 0m;
-			if (flag15)
+			if (num != 0m)
 			{
 				rCst = num2 / num;
 				result = true;
@@ -264,19 +230,16 @@ namespace Priratec.Windows.Forms
 		{
 			bool flag = false;
 			bool result = false;
-			bool flag2 = rPrd_No.Length == 0 || rBat_No.Length == 0;
-			if (flag2)
+			if (rPrd_No.Length == 0 || rBat_No.Length == 0)
 			{
 				return result;
 			}
 			DataRow dataForPrdt1OrBat_Rec = MrpComm.GetDataForPrdt1OrBat_Rec(2, rBat_No, rPrd_No, rWh, rPrd_Mark);
-			bool flag3 = !dataForPrdt1OrBat_Rec["FINDOK"].ToString().Equals("T");
-			if (flag3)
+			if (!dataForPrdt1OrBat_Rec["FINDOK"].ToString().Equals("T"))
 			{
 				return result;
 			}
-			bool cHECK_DEP = Priratec.Global.CompHelper.Information.SystemInfo.CHECK_DEP;
-			if (cHECK_DEP)
+			if (Priratec.Global.CompHelper.Information.SystemInfo.CHECK_DEP)
 			{
 				flag = true;
 			}
@@ -286,8 +249,7 @@ namespace Priratec.Windows.Forms
 			}
 			decimal num = MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY"]);
 			decimal num2;
-			bool flag4 = IsIFRS;
-			if (flag4)
+			if (IsIFRS)
 			{
 				num2 = MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["CST_BX"]);
 			}
@@ -295,57 +257,46 @@ namespace Priratec.Windows.Forms
 			{
 				num2 = MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["AMT_CST"]);
 			}
-			bool flag5 = flag;
-			if (flag5)
+			if (flag)
 			{
 				num = num + MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_BRW"]) - MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_LRN"]);
 			}
-			bool flag6 = OtherQtyField.Length > 0;
-			if (flag6)
+			if (OtherQtyField.Length > 0)
 			{
-				bool flag7 = OtherQtyField.Contains("QTY_ON_WAY");
-				if (flag7)
+				if (OtherQtyField.Contains("QTY_ON_WAY"))
 				{
 					num += MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_ON_WAY"]);
 				}
-				bool flag8 = OtherQtyField.Contains("QTY_ON_PRC");
-				if (flag8)
+				if (OtherQtyField.Contains("QTY_ON_PRC"))
 				{
 					num += MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_ON_PRC"]);
 				}
-				bool flag9 = OtherQtyField.Contains("QTY_ON_ODR");
-				if (flag9)
+				if (OtherQtyField.Contains("QTY_ON_ODR"))
 				{
 					num -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_ON_ODR"]);
 				}
-				bool flag10 = OtherQtyField.Contains("QTY_ON_RSV");
-				if (flag10)
+				if (OtherQtyField.Contains("QTY_ON_RSV"))
 				{
 					num -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_ON_RSV"]);
 				}
-				bool flag11 = OtherQtyField.Contains("QTY_MIN");
-				if (flag11)
+				if (OtherQtyField.Contains("QTY_MIN"))
 				{
 					num -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_MIN"]);
 				}
-				bool flag12 = OtherQtyField.Contains("QTY_SA");
-				if (flag12)
+				if (OtherQtyField.Contains("QTY_SA"))
 				{
 					num -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_SA"]);
 				}
-				bool flag13 = OtherQtyField.Contains("QTY_CK");
-				if (flag13)
+				if (OtherQtyField.Contains("QTY_CK"))
 				{
 					num -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_CK"]);
 				}
-				bool flag14 = OtherQtyField.Contains("QTY_SQ");
-				if (flag14)
+				if (OtherQtyField.Contains("QTY_SQ"))
 				{
 					num += MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_SQ"]);
 				}
 			}
-			bool flag15 = num != 0m;
-			if (flag15)
+			if (num != 0m)
 			{
 				rCst = num2 / num;
 				result = true;
@@ -389,8 +340,7 @@ namespace Priratec.Windows.Forms
 		public static bool isCHk_BATForPRD(string rPrd_NO)
 		{
 			bool result;
-			bool flag = string.IsNullOrEmpty(rPrd_NO);
-			if (flag)
+			if (string.IsNullOrEmpty(rPrd_NO))
 			{
 				result = false;
 			}
@@ -405,12 +355,10 @@ namespace Priratec.Windows.Forms
 		public static bool isBAT(string rBat_NO, string rPrd_No)
 		{
 			bool result = false;
-			bool flag = rBat_NO.Length > 0;
-			if (flag)
+			if (rBat_NO.Length > 0)
 			{
 				DataRow prdtByPrd_No = CommonHelper.GetPrdtByPrd_No(rPrd_No);
-				bool flag2 = prdtByPrd_No != null;
-				if (flag2)
+				if (prdtByPrd_No != null)
 				{
 					result = prdtByPrd_No["CHK_BAT"].ToString().Equals("T");
 				}
@@ -423,25 +371,21 @@ namespace Priratec.Windows.Forms
 			decimal num2 = 0.0m;
 			decimal num3 = 0m;
 			DataRow prdtByPrd_No = CommonHelper.GetPrdtByPrd_No(rPrd_No);
-			bool flag = prdtByPrd_No != null;
-			if (flag)
+			if (prdtByPrd_No != null)
 			{
 				num = 1.0m;
-				bool flag2 = rUnit == "2";
-				if (flag2)
+				if (rUnit == "2")
 				{
 					num = MrpComm.Convert2Decimal(prdtByPrd_No["PK2_QTY"]);
 				}
 				else
 				{
-					bool flag3 = rUnit == "3";
-					if (flag3)
+					if (rUnit == "3")
 					{
 						num = MrpComm.Convert2Decimal(prdtByPrd_No["PK3_QTY"]);
 					}
 				}
-				bool flag4 = rBat_No.Length == 0 || (rBat_No.Length > 0 && !MrpComm.isCHk_BATForPRD(prdtByPrd_No));
-				if (flag4)
+				if (rBat_No.Length == 0 || (rBat_No.Length > 0 && !MrpComm.isCHk_BATForPRD(prdtByPrd_No)))
 				{
 					MrpComm.GetCstForPrdt1(rPrd_No, rWh, rPrd_Mark, ref num2, "", IsIFRS);
 				}
@@ -456,8 +400,7 @@ namespace Priratec.Windows.Forms
 		public static decimal GetCstUp(string rWh, string rPrd_No, string rPrd_Mark, string rUnit, string rBat_No, DateTime Bil_DD, string sIdNO, bool IsIFRS)
 		{
 			decimal result = 0.0m;
-			bool flag = Priratec.Global.CompHelper.Information.CompanyInfo.OTH2.Equals("T");
-			if (flag)
+			if (Priratec.Global.CompHelper.Information.CompanyInfo.OTH2.Equals("T"))
 			{
 				result = MrpComm.CalcStdUP(rWh, rPrd_No, rPrd_Mark, rUnit, Bil_DD, sIdNO);
 			}
@@ -531,8 +474,7 @@ namespace Priratec.Windows.Forms
 			CST_SMAK = 0m;
 			CST_SOUT = 0m;
 			decimal num = 0m;
-			bool flag = Priratec.Global.CompHelper.Information.CompanyInfo.OTH2.Equals("T");
-			if (flag)
+			if (Priratec.Global.CompHelper.Information.CompanyInfo.OTH2.Equals("T"))
 			{
 				num = MrpComm.CalcStdUPForLGF(rWH, rPRD_NO, rPRD_MARK, rUNIT, BIL_DD, sIdNO, out CST_STD_ML, out CST_SMAN, out CST_SPRD, out CST_SMAK, out CST_SOUT);
 			}
@@ -551,8 +493,7 @@ namespace Priratec.Windows.Forms
 			CST_SMAK = 0m;
 			CST_SOUT = 0m;
 			decimal num = 0m;
-			bool flag = Priratec.Global.CompHelper.Information.CompanyInfo.OTH2.Equals("T");
-			if (flag)
+			if (Priratec.Global.CompHelper.Information.CompanyInfo.OTH2.Equals("T"))
 			{
 				num = MrpComm.CalcStdUPForLGF_MD(rWH, rPRD_NO, rPRD_MARK, rUNIT, BIL_DD, sIdNO, out CST_STD_ML, out CST_SMAN, out CST_SPRD, out CST_SMAK, out CST_SOUT);
 			}
@@ -565,9 +506,8 @@ namespace Priratec.Windows.Forms
 		}
 		public static string GetBomNo(string rIdNo, string rPrdNo, string rPrdMark, DateTime rEnd_DD, bool bOnlySH)
 		{
-			bool flag = MrpComm.ExistsBomNo(rIdNo, "MF_BOM") || MrpComm.ExistsBomNo(rIdNo, "MF_BOM_SO");
 			string result;
-			if (flag)
+			if (MrpComm.ExistsBomNo(rIdNo, "MF_BOM") || MrpComm.ExistsBomNo(rIdNo, "MF_BOM_SO"))
 			{
 				result = rIdNo;
 			}
@@ -600,8 +540,7 @@ namespace Priratec.Windows.Forms
 			dictionary.Add("GetMF_BOMData", "");
 			dictionary.Add("BOM_NO", bomNo);
 			DataTable tables = CDataSetDataManager.GetDataSet("MRPBom.rem", dictionary).Tables[0];
-			bool flag = tables.Rows.Count == 1;
-			if (flag)
+			if (tables.Rows.Count == 1)
 			{
 				table = tables;
 			}
@@ -628,9 +567,8 @@ namespace Priratec.Windows.Forms
 			dictionary.Add("BOM_NO", rBOM_NO);
 			dictionary.Add("PRD_NO", rPRD_NO);
 			PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
-			bool flag = dataSet.Tables[0].Rows.Count > 0;
 			DataRow result;
-			if (flag)
+			if (dataSet.Tables[0].Rows.Count > 0)
 			{
 				result = dataSet.Tables[0].Rows[0];
 			}
@@ -647,9 +585,8 @@ namespace Priratec.Windows.Forms
 			dictionary.Add("BOM_NO", rBOM_NO);
 			dictionary.Add("PRD_NO", rPRD_NO);
 			PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
-			bool flag = dataSet.Tables[0].Rows.Count > 0;
 			DataRow result;
-			if (flag)
+			if (dataSet.Tables[0].Rows.Count > 0)
 			{
 				result = dataSet.Tables[0].Rows[0];
 			}
@@ -666,9 +603,8 @@ namespace Priratec.Windows.Forms
 			dictionary.Add("BOM_NO", rBOM_NO);
 			dictionary.Add("PRD_NO", rPRD_NO);
 			PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
-			bool flag = dataSet.Tables[0].Rows.Count > 0;
 			string result;
-			if (flag)
+			if (dataSet.Tables[0].Rows.Count > 0)
 			{
 				result = dataSet.Tables[0].Rows[0][0].ToString();
 			}
@@ -683,17 +619,15 @@ namespace Priratec.Windows.Forms
 			int hashCode = Convert.ToDateTime(dateTime.Year.ToString() + "- 1-1 ").DayOfWeek.GetHashCode();
 			int dayOfYear = dateTime.DayOfYear;
 			int num = dayOfYear - (7 - hashCode);
-			bool flag = num <= 0;
 			int result;
-			if (flag)
+			if (num <= 0)
 			{
 				result = 1;
 			}
 			else
 			{
 				int num2 = num / 7;
-				bool flag2 = num % 7 != 0;
-				if (flag2)
+				if (num % 7 != 0)
 				{
 					num2++;
 				}
@@ -726,9 +660,8 @@ namespace Priratec.Windows.Forms
 			dictionary.Add("OS_NO", rOS_NO);
 			dictionary.Add("EST_ITM", rEST_ITM);
 			PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
-			bool flag = dataSet.Tables[0].Rows.Count > 0;
 			DataRow result;
-			if (flag)
+			if (dataSet.Tables[0].Rows.Count > 0)
 			{
 				result = dataSet.Tables[0].Rows[0];
 			}
@@ -745,9 +678,8 @@ namespace Priratec.Windows.Forms
 			dictionary.Add("JH_NO", rJH_NO);
 			dictionary.Add("PRE_ITM", rPRE_ITM);
 			PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
-			bool flag = dataSet.Tables[0].Rows.Count > 0;
 			DataRow result;
-			if (flag)
+			if (dataSet.Tables[0].Rows.Count > 0)
 			{
 				result = dataSet.Tables[0].Rows[0];
 			}
@@ -764,9 +696,8 @@ namespace Priratec.Windows.Forms
 			dictionary.Add("PRD_NO", rPRD_NO);
 			dictionary.Add("CUS_NO", rCUS_NO);
 			PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
-			bool flag = dataSet.Tables[0].Rows.Count > 0;
 			DataRow result;
-			if (flag)
+			if (dataSet.Tables[0].Rows.Count > 0)
 			{
 				result = dataSet.Tables[0].Rows[0];
 			}
@@ -780,8 +711,7 @@ namespace Priratec.Windows.Forms
 		{
 			decimal num = rQTY;
 			num = MrpComm.OrderQty(num, Qty_2);
-			bool flag = Qty_2 > 0m && rMin > num;
-			if (flag)
+			if (Qty_2 > 0m && rMin > num)
 			{
 				while (rMin > num)
 				{
@@ -795,8 +725,7 @@ namespace Priratec.Windows.Forms
 			decimal num = rQty;
 			decimal num2 = 0m;
 			num2 = MrpComm.GetPrdQty_Low(rPRD_NO, rCUS_NO, rUnit, "QTY_LOW", "", rQty, out rQty_2);
-			bool flag = num2 > 0m;
-			if (flag)
+			if (num2 > 0m)
 			{
 				num = num2;
 			}
