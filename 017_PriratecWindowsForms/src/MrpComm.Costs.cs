@@ -151,7 +151,7 @@ namespace Priratec.Windows.Forms
 		}
 		public static bool GetCstForPrdt1(string rPrd_No, string rWh, string rPrd_Mark, ref decimal rCst, string OtherQtyField, bool IsIFRS)
 		{
-			bool flag = false;
+			bool checkDep = false;
 			bool result = false;
 			if (rPrd_No.Length == 0)
 			{
@@ -164,71 +164,71 @@ namespace Priratec.Windows.Forms
 			}
 			if (Priratec.Global.CompHelper.Information.SystemInfo.CHECK_DEP)
 			{
-				flag = true;
+				checkDep = true;
 			}
 			else
 			{
-				flag = false;
+				checkDep = false;
 			}
-			decimal num = MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY"]);
-			decimal num2;
+			decimal qty = MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY"]);
+			decimal amtCst;
 			if (IsIFRS)
 			{
-				num2 = MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["CST_BX"]);
+				amtCst = MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["CST_BX"]);
 			}
 			else
 			{
-				num2 = MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["AMT_CST"]);
+				amtCst = MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["AMT_CST"]);
 			}
-			if (flag)
+			if (checkDep)
 			{
-				num = num + MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_BRW"]) - MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_LRN"]);
+				qty = qty + MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_BRW"]) - MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_LRN"]);
 			}
 			if (OtherQtyField.Length > 0)
 			{
 				if (OtherQtyField.Contains("QTY_ON_WAY"))
 				{
-					num += MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_ON_WAY"]);
+					qty += MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_ON_WAY"]);
 				}
 				if (OtherQtyField.Contains("QTY_ON_PRC"))
 				{
-					num += MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_ON_PRC"]);
+					qty += MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_ON_PRC"]);
 				}
 				if (OtherQtyField.Contains("QTY_ON_ODR"))
 				{
-					num -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_ON_ODR"]);
+					qty -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_ON_ODR"]);
 				}
 				if (OtherQtyField.Contains("QTY_ON_RSV"))
 				{
-					num -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_ON_RSV"]);
+					qty -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_ON_RSV"]);
 				}
 				if (OtherQtyField.Contains("QTY_MIN"))
 				{
-					num -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_MIN"]);
+					qty -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_MIN"]);
 				}
 				if (OtherQtyField.Contains("QTY_SA"))
 				{
-					num -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_SA"]);
+					qty -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_SA"]);
 				}
 				if (OtherQtyField.Contains("QTY_CK"))
 				{
-					num -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_CK"]);
+					qty -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_CK"]);
 				}
 				if (OtherQtyField.Contains("QTY_SQ"))
 				{
-					num += MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_SQ"]);
+					qty += MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_SQ"]);
 				}
 			}
-			if (num != 0m)
+			if (qty != 0m)
 			{
-				rCst = num2 / num;
+				rCst = amtCst / qty;
 				result = true;
 			}
 			return result;
 		}
 		public static bool GetCstForBat_No(string rBat_No, string rPrd_No, string rWh, string rPrd_Mark, ref decimal rCst, string OtherQtyField, bool IsIFRS)
 		{
-			bool flag = false;
+			bool checkDep = false;
 			bool result = false;
 			if (rPrd_No.Length == 0 || rBat_No.Length == 0)
 			{
@@ -241,64 +241,64 @@ namespace Priratec.Windows.Forms
 			}
 			if (Priratec.Global.CompHelper.Information.SystemInfo.CHECK_DEP)
 			{
-				flag = true;
+				checkDep = true;
 			}
 			else
 			{
-				flag = false;
+				checkDep = false;
 			}
-			decimal num = MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY"]);
-			decimal num2;
+			decimal qty = MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY"]);
+			decimal amtCst;
 			if (IsIFRS)
 			{
-				num2 = MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["CST_BX"]);
+				amtCst = MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["CST_BX"]);
 			}
 			else
 			{
-				num2 = MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["AMT_CST"]);
+				amtCst = MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["AMT_CST"]);
 			}
-			if (flag)
+			if (checkDep)
 			{
-				num = num + MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_BRW"]) - MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_LRN"]);
+				qty = qty + MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_BRW"]) - MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_LRN"]);
 			}
 			if (OtherQtyField.Length > 0)
 			{
 				if (OtherQtyField.Contains("QTY_ON_WAY"))
 				{
-					num += MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_ON_WAY"]);
+					qty += MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_ON_WAY"]);
 				}
 				if (OtherQtyField.Contains("QTY_ON_PRC"))
 				{
-					num += MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_ON_PRC"]);
+					qty += MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_ON_PRC"]);
 				}
 				if (OtherQtyField.Contains("QTY_ON_ODR"))
 				{
-					num -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_ON_ODR"]);
+					qty -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_ON_ODR"]);
 				}
 				if (OtherQtyField.Contains("QTY_ON_RSV"))
 				{
-					num -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_ON_RSV"]);
+					qty -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_ON_RSV"]);
 				}
 				if (OtherQtyField.Contains("QTY_MIN"))
 				{
-					num -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_MIN"]);
+					qty -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_MIN"]);
 				}
 				if (OtherQtyField.Contains("QTY_SA"))
 				{
-					num -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_SA"]);
+					qty -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_SA"]);
 				}
 				if (OtherQtyField.Contains("QTY_CK"))
 				{
-					num -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_CK"]);
+					qty -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_CK"]);
 				}
 				if (OtherQtyField.Contains("QTY_SQ"))
 				{
-					num += MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_SQ"]);
+					qty += MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_SQ"]);
 				}
 			}
-			if (num != 0m)
+			if (qty != 0m)
 			{
-				rCst = num2 / num;
+				rCst = amtCst / qty;
 				result = true;
 			}
 			return result;
@@ -367,35 +367,35 @@ namespace Priratec.Windows.Forms
 		}
 		public static decimal CalcUPForBat(string rBat_No, string rWh, string rPrd_No, string rPrd_Mark, string rUnit, bool IsIFRS)
 		{
-			decimal num = 0.0m;
-			decimal num2 = 0.0m;
-			decimal num3 = 0m;
+			decimal packQty = 0.0m;
+			decimal cst = 0.0m;
+			decimal unitCst = 0m;
 			DataRow prdtByPrd_No = CommonHelper.GetPrdtByPrd_No(rPrd_No);
 			if (prdtByPrd_No != null)
 			{
-				num = 1.0m;
+				packQty = 1.0m;
 				if (rUnit == "2")
 				{
-					num = MrpComm.Convert2Decimal(prdtByPrd_No["PK2_QTY"]);
+					packQty = MrpComm.Convert2Decimal(prdtByPrd_No["PK2_QTY"]);
 				}
 				else
 				{
 					if (rUnit == "3")
 					{
-						num = MrpComm.Convert2Decimal(prdtByPrd_No["PK3_QTY"]);
+						packQty = MrpComm.Convert2Decimal(prdtByPrd_No["PK3_QTY"]);
 					}
 				}
 				if (rBat_No.Length == 0 || (rBat_No.Length > 0 && !MrpComm.isCHk_BATForPRD(prdtByPrd_No)))
 				{
-					MrpComm.GetCstForPrdt1(rPrd_No, rWh, rPrd_Mark, ref num2, "", IsIFRS);
+					MrpComm.GetCstForPrdt1(rPrd_No, rWh, rPrd_Mark, ref cst, "", IsIFRS);
 				}
 				else
 				{
-					MrpComm.GetCstForBat_No(rBat_No, rPrd_No, rWh, rPrd_Mark, ref num2, "", IsIFRS);
+					MrpComm.GetCstForBat_No(rBat_No, rPrd_No, rWh, rPrd_Mark, ref cst, "", IsIFRS);
 				}
-				num3 = num2 * num;
+				unitCst = cst * packQty;
 			}
-			return num3;
+			return unitCst;
 		}
 		public static decimal GetCstUp(string rWh, string rPrd_No, string rPrd_Mark, string rUnit, string rBat_No, DateTime Bil_DD, string sIdNO, bool IsIFRS)
 		{
@@ -473,17 +473,17 @@ namespace Priratec.Windows.Forms
 			CST_SPRD = 0m;
 			CST_SMAK = 0m;
 			CST_SOUT = 0m;
-			decimal num = 0m;
+			decimal cstUp = 0m;
 			if (Priratec.Global.CompHelper.Information.CompanyInfo.OTH2.Equals("T"))
 			{
-				num = MrpComm.CalcStdUPForLGF(rWH, rPRD_NO, rPRD_MARK, rUNIT, BIL_DD, sIdNO, out CST_STD_ML, out CST_SMAN, out CST_SPRD, out CST_SMAK, out CST_SOUT);
+				cstUp = MrpComm.CalcStdUPForLGF(rWH, rPRD_NO, rPRD_MARK, rUNIT, BIL_DD, sIdNO, out CST_STD_ML, out CST_SMAN, out CST_SPRD, out CST_SMAK, out CST_SOUT);
 			}
 			else
 			{
-				num = MrpComm.CalcUPForBat(rBAT_NO, rWH, rPRD_NO, rPRD_MARK, rUNIT, IsIFRS);
-				CST_STD_ML = num;
+				cstUp = MrpComm.CalcUPForBat(rBAT_NO, rWH, rPRD_NO, rPRD_MARK, rUNIT, IsIFRS);
+				CST_STD_ML = cstUp;
 			}
-			return num;
+			return cstUp;
 		}
 		public static decimal GetCstUPForLGF_MD(string rWH, string rPRD_NO, string rPRD_MARK, string rUNIT, string rBAT_NO, DateTime BIL_DD, out decimal CST_STD_ML, out decimal CST_SMAN, out decimal CST_SPRD, out decimal CST_SMAK, out decimal CST_SOUT, string sIdNO, bool IsIFRS)
 		{
@@ -492,17 +492,17 @@ namespace Priratec.Windows.Forms
 			CST_SPRD = 0m;
 			CST_SMAK = 0m;
 			CST_SOUT = 0m;
-			decimal num = 0m;
+			decimal cstUp = 0m;
 			if (Priratec.Global.CompHelper.Information.CompanyInfo.OTH2.Equals("T"))
 			{
-				num = MrpComm.CalcStdUPForLGF_MD(rWH, rPRD_NO, rPRD_MARK, rUNIT, BIL_DD, sIdNO, out CST_STD_ML, out CST_SMAN, out CST_SPRD, out CST_SMAK, out CST_SOUT);
+				cstUp = MrpComm.CalcStdUPForLGF_MD(rWH, rPRD_NO, rPRD_MARK, rUNIT, BIL_DD, sIdNO, out CST_STD_ML, out CST_SMAN, out CST_SPRD, out CST_SMAK, out CST_SOUT);
 			}
 			else
 			{
-				num = MrpComm.CalcUPForBat(rBAT_NO, rWH, rPRD_NO, rPRD_MARK, rUNIT, IsIFRS);
-				CST_STD_ML = num;
+				cstUp = MrpComm.CalcUPForBat(rBAT_NO, rWH, rPRD_NO, rPRD_MARK, rUNIT, IsIFRS);
+				CST_STD_ML = cstUp;
 			}
-			return num;
+			return cstUp;
 		}
 		public static string GetBomNo(string rIdNo, string rPrdNo, string rPrdMark, DateTime rEnd_DD, bool bOnlySH)
 		{
