@@ -347,8 +347,7 @@ namespace Priratec.Windows.Forms
 			else
 			{
 				DataRow prdtByPrd_No = CommonHelper.GetPrdtByPrd_No(rPrd_NO);
-				bool flag2 = prdtByPrd_No != null;
-				result = (flag2 && prdtByPrd_No["CHK_BAT"].ToString().Equals("T"));
+				result = (prdtByPrd_No != null && prdtByPrd_No["CHK_BAT"].ToString().Equals("T"));
 			}
 			return result;
 		}
@@ -539,17 +538,16 @@ namespace Priratec.Windows.Forms
 			Dictionary<string, object> dictionary = new Dictionary<string, object>();
 			dictionary.Add("GetMF_BOMData", "");
 			dictionary.Add("BOM_NO", bomNo);
-			DataTable tables = CDataSetDataManager.GetDataSet("MRPBom.rem", dictionary).Tables[0];
-			if (tables.Rows.Count == 1)
+			DataTable bomTable = CDataSetDataManager.GetDataSet("MRPBom.rem", dictionary).Tables[0];
+			if (bomTable.Rows.Count == 1)
 			{
-				table = tables;
+				table = bomTable;
 			}
 			else
 			{
 				dictionary.Remove("GetMF_BOMData");
 				dictionary.Add("GetMF_BOM_SOData", "");
-				DataTable tables2 = CDataSetDataManager.GetDataSet("MRPBom.rem", dictionary).Tables[0];
-				table = tables2;
+				table = CDataSetDataManager.GetDataSet("MRPBom.rem", dictionary).Tables[0];
 			}
 			return table;
 		}
