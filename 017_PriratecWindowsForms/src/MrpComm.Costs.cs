@@ -614,29 +614,29 @@ namespace Priratec.Windows.Forms
 		}
 		public static int WeekOfYear(DateTime dateTime)
 		{
-			int hashCode = Convert.ToDateTime(dateTime.Year.ToString() + "- 1-1 ").DayOfWeek.GetHashCode();
+			int firstDayOfWeek = Convert.ToDateTime(dateTime.Year.ToString() + "- 1-1 ").DayOfWeek.GetHashCode();
 			int dayOfYear = dateTime.DayOfYear;
-			int num = dayOfYear - (7 - hashCode);
+			int daysAfterFirstWeek = dayOfYear - (7 - firstDayOfWeek);
 			int result;
-			if (num <= 0)
+			if (daysAfterFirstWeek <= 0)
 			{
 				result = 1;
 			}
 			else
 			{
-				int num2 = num / 7;
-				if (num % 7 != 0)
+				int weeksAfterFirst = daysAfterFirstWeek / 7;
+				if (daysAfterFirstWeek % 7 != 0)
 				{
-					num2++;
+					weeksAfterFirst++;
 				}
-				result = num2 + 1;
+				result = weeksAfterFirst + 1;
 			}
 			return result;
 		}
 		public static DateTime GetLastDayOfMonth(int Year, int Month)
 		{
-			int num = DateTime.DaysInMonth(Year, Month);
-			return Convert.ToDateTime(Year.ToString() + "-" + Month.ToString() + "-" + num.ToString());
+			int lastDay = DateTime.DaysInMonth(Year, Month);
+			return Convert.ToDateTime(Year.ToString() + "-" + Month.ToString() + "-" + lastDay.ToString());
 		}
 		public static DateTime GetFirstDayOfMonth(int Year, int Month)
 		{
