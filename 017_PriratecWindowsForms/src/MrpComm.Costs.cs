@@ -707,27 +707,27 @@ namespace Priratec.Windows.Forms
 		}
 		public static decimal GetMaxFromMin_Low(decimal rMin, decimal rQTY, decimal Qty_2)
 		{
-			decimal num = rQTY;
-			num = MrpComm.OrderQty(num, Qty_2);
-			if (Qty_2 > 0m && rMin > num)
+			decimal qty = rQTY;
+			qty = MrpComm.OrderQty(qty, Qty_2);
+			if (Qty_2 > 0m && rMin > qty)
 			{
-				while (rMin > num)
+				while (rMin > qty)
 				{
-					num += Qty_2;
+					qty += Qty_2;
 				}
 			}
-			return num;
+			return qty;
 		}
 		public static decimal PrdCus_Bat(string rPRD_NO, string rCUS_NO, string rUnit, decimal rQty, out decimal rQty_2)
 		{
-			decimal num = rQty;
-			decimal num2 = 0m;
-			num2 = MrpComm.GetPrdQty_Low(rPRD_NO, rCUS_NO, rUnit, "QTY_LOW", "", rQty, out rQty_2);
-			if (num2 > 0m)
+			decimal qty = rQty;
+			decimal qtyLow = 0m;
+			qtyLow = MrpComm.GetPrdQty_Low(rPRD_NO, rCUS_NO, rUnit, "QTY_LOW", "", rQty, out rQty_2);
+			if (qtyLow > 0m)
 			{
-				num = num2;
+				qty = qtyLow;
 			}
-			return num;
+			return qty;
 		}
 	}
 }
