@@ -128,26 +128,26 @@ namespace Priratec.Windows.Forms
 		}
 		public static decimal GetMoQty(string rOS_NO, string rPRD_NO, string rPRD_MARK, string rUNIT, int rEst_Itm)
 		{
-			Dictionary<string, object> dictionary = new Dictionary<string, object>();
-			dictionary.Add("GetMoQty", "");
-			dictionary.Add("SO_NO", rOS_NO);
-			dictionary.Add("PRD_NO", rPRD_NO);
-			dictionary.Add("PRD_MARK", rPRD_MARK);
-			dictionary.Add("UNIT", rUNIT);
-			dictionary.Add("EST_ITM", rEst_Itm);
-			return CDecimalDataManager.GetDecimal("Mrpcond.rem", dictionary);
+			Dictionary<string, object> parameters = new Dictionary<string, object>();
+			parameters.Add("GetMoQty", "");
+			parameters.Add("SO_NO", rOS_NO);
+			parameters.Add("PRD_NO", rPRD_NO);
+			parameters.Add("PRD_MARK", rPRD_MARK);
+			parameters.Add("UNIT", rUNIT);
+			parameters.Add("EST_ITM", rEst_Itm);
+			return CDecimalDataManager.GetDecimal("Mrpcond.rem", parameters);
 		}
 		public static decimal CalcStdUP(string wh, string prdNo, string prdMark, string unit, DateTime bilDd, string idNo)
 		{
-			Dictionary<string, object> dictionary = new Dictionary<string, object>();
-			dictionary.Add("CalcStdUP", "");
-			dictionary.Add("PRD_NO", prdNo);
-			dictionary.Add("PRD_MARK", prdMark);
-			dictionary.Add("WH", wh);
-			dictionary.Add("UNIT", unit);
-			dictionary.Add("BIL_DD", bilDd);
-			dictionary.Add("ID_NO", idNo);
-			return CDecimalDataManager.GetDecimal("MRPHelper.rem", dictionary);
+			Dictionary<string, object> parameters = new Dictionary<string, object>();
+			parameters.Add("CalcStdUP", "");
+			parameters.Add("PRD_NO", prdNo);
+			parameters.Add("PRD_MARK", prdMark);
+			parameters.Add("WH", wh);
+			parameters.Add("UNIT", unit);
+			parameters.Add("BIL_DD", bilDd);
+			parameters.Add("ID_NO", idNo);
+			return CDecimalDataManager.GetDecimal("MRPHelper.rem", parameters);
 		}
 		public static bool GetCstForPrdt1(string rPrd_No, string rWh, string rPrd_Mark, ref decimal rCst, string OtherQtyField, bool IsIFRS)
 		{
@@ -305,32 +305,32 @@ namespace Priratec.Windows.Forms
 		}
 		public static DataRow GetDataForPrdt1OrBat_Rec(int Flag, string rBat_No, string rPrd_No, string rWh, string rPrd_Mark)
 		{
-			Dictionary<string, object> dictionary = new Dictionary<string, object>();
-			dictionary.Add("GetDataForPrdt1OrBat_Rec", "");
-			dictionary.Add("FLAG", Flag);
-			dictionary.Add("BAT_NO", rBat_No);
-			dictionary.Add("PRD_NO", rPrd_No);
-			dictionary.Add("WH", rWh);
-			dictionary.Add("PRD_MARK", rPrd_Mark);
-			dictionary.Add("RK_DD", Convert.ToDateTime("1899-12-31 00:00:00"));
-			dictionary.Add("DEP_RK", "");
-			dictionary.Add("READMODE", 1);
-			PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Wh.rem", dictionary);
+			Dictionary<string, object> parameters = new Dictionary<string, object>();
+			parameters.Add("GetDataForPrdt1OrBat_Rec", "");
+			parameters.Add("FLAG", Flag);
+			parameters.Add("BAT_NO", rBat_No);
+			parameters.Add("PRD_NO", rPrd_No);
+			parameters.Add("WH", rWh);
+			parameters.Add("PRD_MARK", rPrd_Mark);
+			parameters.Add("RK_DD", Convert.ToDateTime("1899-12-31 00:00:00"));
+			parameters.Add("DEP_RK", "");
+			parameters.Add("READMODE", 1);
+			PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Wh.rem", parameters);
 			return dataSet.Tables[0].Rows[0];
 		}
 		public static DataRow GetDataForPrdt1OrBat_Rec(int Flag, string rBat_No, string rPrd_No, string rWh, string rPrd_Mark, DateTime rRk_Dd, string rDep_Rk, int ReadMode)
 		{
-			Dictionary<string, object> dictionary = new Dictionary<string, object>();
-			dictionary.Add("GetDataForPrdt1OrBat_Rec", "");
-			dictionary.Add("FLAG", Flag);
-			dictionary.Add("BAT_NO", rBat_No);
-			dictionary.Add("PRD_NO", rPrd_No);
-			dictionary.Add("WH", rWh);
-			dictionary.Add("PRD_MARK", rPrd_Mark);
-			dictionary.Add("RK_DD", rRk_Dd);
-			dictionary.Add("DEP_RK", rDep_Rk);
-			dictionary.Add("READMODE", ReadMode);
-			PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Wh.rem", dictionary);
+			Dictionary<string, object> parameters = new Dictionary<string, object>();
+			parameters.Add("GetDataForPrdt1OrBat_Rec", "");
+			parameters.Add("FLAG", Flag);
+			parameters.Add("BAT_NO", rBat_No);
+			parameters.Add("PRD_NO", rPrd_No);
+			parameters.Add("WH", rWh);
+			parameters.Add("PRD_MARK", rPrd_Mark);
+			parameters.Add("RK_DD", rRk_Dd);
+			parameters.Add("DEP_RK", rDep_Rk);
+			parameters.Add("READMODE", ReadMode);
+			PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Wh.rem", parameters);
 			return dataSet.Tables[0].Rows[0];
 		}
 		public static bool isCHk_BATForPRD(DataRow _drprdt)
@@ -416,12 +416,12 @@ namespace Priratec.Windows.Forms
 		}
 		public static PriratecDataSet FillTemp(string vPRD_NO, string vPRD_MARK, string FBOM_ID)
 		{
-			Dictionary<string, object> dictionary = new Dictionary<string, object>();
-			dictionary.Add("FillTemp", "");
-			dictionary.Add("PRD_NO", vPRD_NO);
-			dictionary.Add("PRD_MARK", vPRD_MARK);
-			dictionary.Add("BOM_ID", FBOM_ID);
-			return CDataSetDataManager.GetDataSet("MRPBom.rem", dictionary);
+			Dictionary<string, object> parameters = new Dictionary<string, object>();
+			parameters.Add("FillTemp", "");
+			parameters.Add("PRD_NO", vPRD_NO);
+			parameters.Add("PRD_MARK", vPRD_MARK);
+			parameters.Add("BOM_ID", FBOM_ID);
+			return CDataSetDataManager.GetDataSet("MRPBom.rem", parameters);
 		}
 		public static decimal GenCst_UnitFromCst_STDForLGF(string rWH, string rPRD_NO, string rPRD_MARK, DateTime rBIl_DD, out decimal CST_STD_ML, out decimal CST_SMAN, out decimal CST_SPRD, out decimal CST_SMAK, out decimal CST_SOUT, string sIdNo)
 		{
@@ -429,15 +429,15 @@ namespace Priratec.Windows.Forms
 		}
 		public static decimal CalcStdUPForLGF(string rWH, string rPRD_NO, string rPRD_MARK, string rUNIT, DateTime rBIl_DD, string sIdNo, out decimal CST_STD_ML, out decimal CST_SMAN, out decimal CST_SPRD, out decimal CST_SMAK, out decimal CST_SOUT)
 		{
-			Dictionary<string, object> dictionary = new Dictionary<string, object>();
-			dictionary.Add("CalcStdUPForLGF", "");
-			dictionary.Add("PRD_NO", rPRD_NO);
-			dictionary.Add("PRD_MARK", rPRD_MARK);
-			dictionary.Add("WH", rWH);
-			dictionary.Add("UNIT", rUNIT);
-			dictionary.Add("BIL_DD", rBIl_DD);
-			dictionary.Add("ID_NO", sIdNo);
-			ArrayList arrayList = CArrayListDataManager.GetArrayList("MRPHelper.rem", dictionary);
+			Dictionary<string, object> parameters = new Dictionary<string, object>();
+			parameters.Add("CalcStdUPForLGF", "");
+			parameters.Add("PRD_NO", rPRD_NO);
+			parameters.Add("PRD_MARK", rPRD_MARK);
+			parameters.Add("WH", rWH);
+			parameters.Add("UNIT", rUNIT);
+			parameters.Add("BIL_DD", rBIl_DD);
+			parameters.Add("ID_NO", sIdNo);
+			ArrayList arrayList = CArrayListDataManager.GetArrayList("MRPHelper.rem", parameters);
 			decimal result = MrpComm.Convert2Decimal(arrayList[0]);
 			CST_STD_ML = MrpComm.Convert2Decimal(arrayList[1]);
 			CST_SMAN = MrpComm.Convert2Decimal(arrayList[2]);
@@ -448,15 +448,15 @@ namespace Priratec.Windows.Forms
 		}
 		public static decimal CalcStdUPForLGF_MD(string rWH, string rPRD_NO, string rPRD_MARK, string rUNIT, DateTime rBIl_DD, string sIdNo, out decimal CST_STD_ML, out decimal CST_SMAN, out decimal CST_SPRD, out decimal CST_SMAK, out decimal CST_SOUT)
 		{
-			Dictionary<string, object> dictionary = new Dictionary<string, object>();
-			dictionary.Add("CalcStdUPForLGF_MD", "");
-			dictionary.Add("PRD_NO", rPRD_NO);
-			dictionary.Add("PRD_MARK", rPRD_MARK);
-			dictionary.Add("WH", rWH);
-			dictionary.Add("UNIT", rUNIT);
-			dictionary.Add("BIL_DD", rBIl_DD);
-			dictionary.Add("ID_NO", sIdNo);
-			ArrayList arrayList = CArrayListDataManager.GetArrayList("MRPBom.rem", dictionary);
+			Dictionary<string, object> parameters = new Dictionary<string, object>();
+			parameters.Add("CalcStdUPForLGF_MD", "");
+			parameters.Add("PRD_NO", rPRD_NO);
+			parameters.Add("PRD_MARK", rPRD_MARK);
+			parameters.Add("WH", rWH);
+			parameters.Add("UNIT", rUNIT);
+			parameters.Add("BIL_DD", rBIl_DD);
+			parameters.Add("ID_NO", sIdNo);
+			ArrayList arrayList = CArrayListDataManager.GetArrayList("MRPBom.rem", parameters);
 			decimal result = MrpComm.Convert2Decimal(arrayList[0]);
 			CST_STD_ML = MrpComm.Convert2Decimal(arrayList[1]);
 			CST_SMAN = MrpComm.Convert2Decimal(arrayList[2]);
@@ -512,14 +512,14 @@ namespace Priratec.Windows.Forms
 			}
 			else
 			{
-				Dictionary<string, object> dictionary = new Dictionary<string, object>();
-				dictionary.Add("GetBomNo", "");
-				dictionary.Add("ID_NO", rIdNo);
-				dictionary.Add("PRD_NO", rPrdNo);
-				dictionary.Add("PRD_MARK", rPrdMark);
-				dictionary.Add("END_DD", rEnd_DD);
-				dictionary.Add("OnlySH", bOnlySH);
-				result = CStringDataManager.GetString("MRPBom.rem", dictionary);
+				Dictionary<string, object> parameters = new Dictionary<string, object>();
+				parameters.Add("GetBomNo", "");
+				parameters.Add("ID_NO", rIdNo);
+				parameters.Add("PRD_NO", rPrdNo);
+				parameters.Add("PRD_MARK", rPrdMark);
+				parameters.Add("END_DD", rEnd_DD);
+				parameters.Add("OnlySH", bOnlySH);
+				result = CStringDataManager.GetString("MRPBom.rem", parameters);
 			}
 			return result;
 		}
@@ -535,36 +535,36 @@ namespace Priratec.Windows.Forms
 		public static DataTable GetMF_BOMOrSO(string bomNo)
 		{
 			DataTable table;
-			Dictionary<string, object> dictionary = new Dictionary<string, object>();
-			dictionary.Add("GetMF_BOMData", "");
-			dictionary.Add("BOM_NO", bomNo);
-			DataTable bomTable = CDataSetDataManager.GetDataSet("MRPBom.rem", dictionary).Tables[0];
+			Dictionary<string, object> parameters = new Dictionary<string, object>();
+			parameters.Add("GetMF_BOMData", "");
+			parameters.Add("BOM_NO", bomNo);
+			DataTable bomTable = CDataSetDataManager.GetDataSet("MRPBom.rem", parameters).Tables[0];
 			if (bomTable.Rows.Count == 1)
 			{
 				table = bomTable;
 			}
 			else
 			{
-				dictionary.Remove("GetMF_BOMData");
-				dictionary.Add("GetMF_BOM_SOData", "");
-				table = CDataSetDataManager.GetDataSet("MRPBom.rem", dictionary).Tables[0];
+				parameters.Remove("GetMF_BOMData");
+				parameters.Add("GetMF_BOM_SOData", "");
+				table = CDataSetDataManager.GetDataSet("MRPBom.rem", parameters).Tables[0];
 			}
 			return table;
 		}
 		public static PriratecDataSet GetDataBybomNo(string bomNo)
 		{
-			Dictionary<string, object> dictionary = new Dictionary<string, object>();
-			dictionary.Add("GetDataBybomNo", "");
-			dictionary.Add("BOM_NO", bomNo);
-			return CDataSetDataManager.GetDataSet("MRPBom.rem", dictionary);
+			Dictionary<string, object> parameters = new Dictionary<string, object>();
+			parameters.Add("GetDataBybomNo", "");
+			parameters.Add("BOM_NO", bomNo);
+			return CDataSetDataManager.GetDataSet("MRPBom.rem", parameters);
 		}
 		public static DataRow Tbl_TF_BOMLocate(string rBOM_NO, string rPRD_NO)
 		{
-			Dictionary<string, object> dictionary = new Dictionary<string, object>();
-			dictionary.Add("Tbl_TF_BOMLocate", "");
-			dictionary.Add("BOM_NO", rBOM_NO);
-			dictionary.Add("PRD_NO", rPRD_NO);
-			PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
+			Dictionary<string, object> parameters = new Dictionary<string, object>();
+			parameters.Add("Tbl_TF_BOMLocate", "");
+			parameters.Add("BOM_NO", rBOM_NO);
+			parameters.Add("PRD_NO", rPRD_NO);
+			PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", parameters);
 			DataRow result;
 			if (dataSet.Tables[0].Rows.Count > 0)
 			{
@@ -578,11 +578,11 @@ namespace Priratec.Windows.Forms
 		}
 		public static DataRow SO_TF_BOMLocate(string rBOM_NO, string rPRD_NO)
 		{
-			Dictionary<string, object> dictionary = new Dictionary<string, object>();
-			dictionary.Add("SO_TF_BOMLocate", "");
-			dictionary.Add("BOM_NO", rBOM_NO);
-			dictionary.Add("PRD_NO", rPRD_NO);
-			PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
+			Dictionary<string, object> parameters = new Dictionary<string, object>();
+			parameters.Add("SO_TF_BOMLocate", "");
+			parameters.Add("BOM_NO", rBOM_NO);
+			parameters.Add("PRD_NO", rPRD_NO);
+			PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", parameters);
 			DataRow result;
 			if (dataSet.Tables[0].Rows.Count > 0)
 			{
@@ -596,11 +596,11 @@ namespace Priratec.Windows.Forms
 		}
 		public static string fn_GETBOM_NO_VIRT(string rPRD_NO, string rBOM_NO)
 		{
-			Dictionary<string, object> dictionary = new Dictionary<string, object>();
-			dictionary.Add("fn_GETBOM_NO_VIRT", "");
-			dictionary.Add("BOM_NO", rBOM_NO);
-			dictionary.Add("PRD_NO", rPRD_NO);
-			PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
+			Dictionary<string, object> parameters = new Dictionary<string, object>();
+			parameters.Add("fn_GETBOM_NO_VIRT", "");
+			parameters.Add("BOM_NO", rBOM_NO);
+			parameters.Add("PRD_NO", rPRD_NO);
+			PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", parameters);
 			string result;
 			if (dataSet.Tables[0].Rows.Count > 0)
 			{
@@ -652,12 +652,12 @@ namespace Priratec.Windows.Forms
 		}
 		public static DataRow TBL_TF_POSFindKey(string rOS_ID, string rOS_NO, int rEST_ITM)
 		{
-			Dictionary<string, object> dictionary = new Dictionary<string, object>();
-			dictionary.Add("TBL_TF_POSFindKey", "");
-			dictionary.Add("OS_ID", rOS_ID);
-			dictionary.Add("OS_NO", rOS_NO);
-			dictionary.Add("EST_ITM", rEST_ITM);
-			PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
+			Dictionary<string, object> parameters = new Dictionary<string, object>();
+			parameters.Add("TBL_TF_POSFindKey", "");
+			parameters.Add("OS_ID", rOS_ID);
+			parameters.Add("OS_NO", rOS_NO);
+			parameters.Add("EST_ITM", rEST_ITM);
+			PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", parameters);
 			DataRow result;
 			if (dataSet.Tables[0].Rows.Count > 0)
 			{
@@ -671,11 +671,11 @@ namespace Priratec.Windows.Forms
 		}
 		public static DataRow TBL_TF_JHFindKey(string rJH_NO, int rPRE_ITM)
 		{
-			Dictionary<string, object> dictionary = new Dictionary<string, object>();
-			dictionary.Add("TBL_TF_JHFindKey", "");
-			dictionary.Add("JH_NO", rJH_NO);
-			dictionary.Add("PRE_ITM", rPRE_ITM);
-			PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
+			Dictionary<string, object> parameters = new Dictionary<string, object>();
+			parameters.Add("TBL_TF_JHFindKey", "");
+			parameters.Add("JH_NO", rJH_NO);
+			parameters.Add("PRE_ITM", rPRE_ITM);
+			PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", parameters);
 			DataRow result;
 			if (dataSet.Tables[0].Rows.Count > 0)
 			{
@@ -689,11 +689,11 @@ namespace Priratec.Windows.Forms
 		}
 		public static DataRow PRDT_CUSFindKey(string rPRD_NO, string rCUS_NO)
 		{
-			Dictionary<string, object> dictionary = new Dictionary<string, object>();
-			dictionary.Add("PRDT_CUSFindKey", "");
-			dictionary.Add("PRD_NO", rPRD_NO);
-			dictionary.Add("CUS_NO", rCUS_NO);
-			PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
+			Dictionary<string, object> parameters = new Dictionary<string, object>();
+			parameters.Add("PRDT_CUSFindKey", "");
+			parameters.Add("PRD_NO", rPRD_NO);
+			parameters.Add("CUS_NO", rCUS_NO);
+			PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", parameters);
 			DataRow result;
 			if (dataSet.Tables[0].Rows.Count > 0)
 			{
