@@ -157,8 +157,8 @@ namespace Priratec.Windows.Forms
 			{
 				return result;
 			}
-			DataRow dataForPrdt1OrBat_Rec = MrpComm.GetDataForPrdt1OrBat_Rec(1, "", rPrd_No, rWh, rPrd_Mark);
-			if (!dataForPrdt1OrBat_Rec["FINDOK"].ToString().Equals("T"))
+			DataRow stockRow = MrpComm.GetDataForPrdt1OrBat_Rec(1, "", rPrd_No, rWh, rPrd_Mark);
+			if (!stockRow["FINDOK"].ToString().Equals("T"))
 			{
 				return result;
 			}
@@ -170,53 +170,53 @@ namespace Priratec.Windows.Forms
 			{
 				checkDep = false;
 			}
-			decimal qty = MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY"]);
+			decimal qty = MrpComm.Convert2Decimal(stockRow["QTY"]);
 			decimal amtCst;
 			if (IsIFRS)
 			{
-				amtCst = MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["CST_BX"]);
+				amtCst = MrpComm.Convert2Decimal(stockRow["CST_BX"]);
 			}
 			else
 			{
-				amtCst = MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["AMT_CST"]);
+				amtCst = MrpComm.Convert2Decimal(stockRow["AMT_CST"]);
 			}
 			if (checkDep)
 			{
-				qty = qty + MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_BRW"]) - MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_LRN"]);
+				qty = qty + MrpComm.Convert2Decimal(stockRow["QTY_BRW"]) - MrpComm.Convert2Decimal(stockRow["QTY_LRN"]);
 			}
 			if (OtherQtyField.Length > 0)
 			{
 				if (OtherQtyField.Contains("QTY_ON_WAY"))
 				{
-					qty += MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_ON_WAY"]);
+					qty += MrpComm.Convert2Decimal(stockRow["QTY_ON_WAY"]);
 				}
 				if (OtherQtyField.Contains("QTY_ON_PRC"))
 				{
-					qty += MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_ON_PRC"]);
+					qty += MrpComm.Convert2Decimal(stockRow["QTY_ON_PRC"]);
 				}
 				if (OtherQtyField.Contains("QTY_ON_ODR"))
 				{
-					qty -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_ON_ODR"]);
+					qty -= MrpComm.Convert2Decimal(stockRow["QTY_ON_ODR"]);
 				}
 				if (OtherQtyField.Contains("QTY_ON_RSV"))
 				{
-					qty -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_ON_RSV"]);
+					qty -= MrpComm.Convert2Decimal(stockRow["QTY_ON_RSV"]);
 				}
 				if (OtherQtyField.Contains("QTY_MIN"))
 				{
-					qty -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_MIN"]);
+					qty -= MrpComm.Convert2Decimal(stockRow["QTY_MIN"]);
 				}
 				if (OtherQtyField.Contains("QTY_SA"))
 				{
-					qty -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_SA"]);
+					qty -= MrpComm.Convert2Decimal(stockRow["QTY_SA"]);
 				}
 				if (OtherQtyField.Contains("QTY_CK"))
 				{
-					qty -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_CK"]);
+					qty -= MrpComm.Convert2Decimal(stockRow["QTY_CK"]);
 				}
 				if (OtherQtyField.Contains("QTY_SQ"))
 				{
-					qty += MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_SQ"]);
+					qty += MrpComm.Convert2Decimal(stockRow["QTY_SQ"]);
 				}
 			}
 			if (qty != 0m)
@@ -234,8 +234,8 @@ namespace Priratec.Windows.Forms
 			{
 				return result;
 			}
-			DataRow dataForPrdt1OrBat_Rec = MrpComm.GetDataForPrdt1OrBat_Rec(2, rBat_No, rPrd_No, rWh, rPrd_Mark);
-			if (!dataForPrdt1OrBat_Rec["FINDOK"].ToString().Equals("T"))
+			DataRow stockRow = MrpComm.GetDataForPrdt1OrBat_Rec(2, rBat_No, rPrd_No, rWh, rPrd_Mark);
+			if (!stockRow["FINDOK"].ToString().Equals("T"))
 			{
 				return result;
 			}
@@ -247,53 +247,53 @@ namespace Priratec.Windows.Forms
 			{
 				checkDep = false;
 			}
-			decimal qty = MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY"]);
+			decimal qty = MrpComm.Convert2Decimal(stockRow["QTY"]);
 			decimal amtCst;
 			if (IsIFRS)
 			{
-				amtCst = MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["CST_BX"]);
+				amtCst = MrpComm.Convert2Decimal(stockRow["CST_BX"]);
 			}
 			else
 			{
-				amtCst = MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["AMT_CST"]);
+				amtCst = MrpComm.Convert2Decimal(stockRow["AMT_CST"]);
 			}
 			if (checkDep)
 			{
-				qty = qty + MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_BRW"]) - MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_LRN"]);
+				qty = qty + MrpComm.Convert2Decimal(stockRow["QTY_BRW"]) - MrpComm.Convert2Decimal(stockRow["QTY_LRN"]);
 			}
 			if (OtherQtyField.Length > 0)
 			{
 				if (OtherQtyField.Contains("QTY_ON_WAY"))
 				{
-					qty += MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_ON_WAY"]);
+					qty += MrpComm.Convert2Decimal(stockRow["QTY_ON_WAY"]);
 				}
 				if (OtherQtyField.Contains("QTY_ON_PRC"))
 				{
-					qty += MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_ON_PRC"]);
+					qty += MrpComm.Convert2Decimal(stockRow["QTY_ON_PRC"]);
 				}
 				if (OtherQtyField.Contains("QTY_ON_ODR"))
 				{
-					qty -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_ON_ODR"]);
+					qty -= MrpComm.Convert2Decimal(stockRow["QTY_ON_ODR"]);
 				}
 				if (OtherQtyField.Contains("QTY_ON_RSV"))
 				{
-					qty -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_ON_RSV"]);
+					qty -= MrpComm.Convert2Decimal(stockRow["QTY_ON_RSV"]);
 				}
 				if (OtherQtyField.Contains("QTY_MIN"))
 				{
-					qty -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_MIN"]);
+					qty -= MrpComm.Convert2Decimal(stockRow["QTY_MIN"]);
 				}
 				if (OtherQtyField.Contains("QTY_SA"))
 				{
-					qty -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_SA"]);
+					qty -= MrpComm.Convert2Decimal(stockRow["QTY_SA"]);
 				}
 				if (OtherQtyField.Contains("QTY_CK"))
 				{
-					qty -= MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_CK"]);
+					qty -= MrpComm.Convert2Decimal(stockRow["QTY_CK"]);
 				}
 				if (OtherQtyField.Contains("QTY_SQ"))
 				{
-					qty += MrpComm.Convert2Decimal(dataForPrdt1OrBat_Rec["QTY_SQ"]);
+					qty += MrpComm.Convert2Decimal(stockRow["QTY_SQ"]);
 				}
 			}
 			if (qty != 0m)
