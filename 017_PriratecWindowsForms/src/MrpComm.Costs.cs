@@ -437,13 +437,13 @@ namespace Priratec.Windows.Forms
 			parameters.Add("UNIT", rUNIT);
 			parameters.Add("BIL_DD", rBIl_DD);
 			parameters.Add("ID_NO", sIdNo);
-			ArrayList arrayList = CArrayListDataManager.GetArrayList("MRPHelper.rem", parameters);
-			decimal result = MrpComm.Convert2Decimal(arrayList[0]);
-			CST_STD_ML = MrpComm.Convert2Decimal(arrayList[1]);
-			CST_SMAN = MrpComm.Convert2Decimal(arrayList[2]);
-			CST_SPRD = MrpComm.Convert2Decimal(arrayList[3]);
-			CST_SMAK = MrpComm.Convert2Decimal(arrayList[4]);
-			CST_SOUT = MrpComm.Convert2Decimal(arrayList[5]);
+			ArrayList costs = CArrayListDataManager.GetArrayList("MRPHelper.rem", parameters);
+			decimal result = MrpComm.Convert2Decimal(costs[0]);
+			CST_STD_ML = MrpComm.Convert2Decimal(costs[1]);
+			CST_SMAN = MrpComm.Convert2Decimal(costs[2]);
+			CST_SPRD = MrpComm.Convert2Decimal(costs[3]);
+			CST_SMAK = MrpComm.Convert2Decimal(costs[4]);
+			CST_SOUT = MrpComm.Convert2Decimal(costs[5]);
 			return result;
 		}
 		public static decimal CalcStdUPForLGF_MD(string rWH, string rPRD_NO, string rPRD_MARK, string rUNIT, DateTime rBIl_DD, string sIdNo, out decimal CST_STD_ML, out decimal CST_SMAN, out decimal CST_SPRD, out decimal CST_SMAK, out decimal CST_SOUT)
@@ -456,13 +456,13 @@ namespace Priratec.Windows.Forms
 			parameters.Add("UNIT", rUNIT);
 			parameters.Add("BIL_DD", rBIl_DD);
 			parameters.Add("ID_NO", sIdNo);
-			ArrayList arrayList = CArrayListDataManager.GetArrayList("MRPBom.rem", parameters);
-			decimal result = MrpComm.Convert2Decimal(arrayList[0]);
-			CST_STD_ML = MrpComm.Convert2Decimal(arrayList[1]);
-			CST_SMAN = MrpComm.Convert2Decimal(arrayList[2]);
-			CST_SPRD = MrpComm.Convert2Decimal(arrayList[3]);
-			CST_SMAK = MrpComm.Convert2Decimal(arrayList[4]);
-			CST_SOUT = MrpComm.Convert2Decimal(arrayList[5]);
+			ArrayList costs = CArrayListDataManager.GetArrayList("MRPBom.rem", parameters);
+			decimal result = MrpComm.Convert2Decimal(costs[0]);
+			CST_STD_ML = MrpComm.Convert2Decimal(costs[1]);
+			CST_SMAN = MrpComm.Convert2Decimal(costs[2]);
+			CST_SPRD = MrpComm.Convert2Decimal(costs[3]);
+			CST_SMAK = MrpComm.Convert2Decimal(costs[4]);
+			CST_SOUT = MrpComm.Convert2Decimal(costs[5]);
 			return result;
 		}
 		public static decimal GetCstUPForLGF(string rWH, string rPRD_NO, string rPRD_MARK, string rUNIT, string rBAT_NO, DateTime BIL_DD, out decimal CST_STD_ML, out decimal CST_SMAN, out decimal CST_SPRD, out decimal CST_SMAK, out decimal CST_SOUT, string sIdNO, bool IsIFRS)
