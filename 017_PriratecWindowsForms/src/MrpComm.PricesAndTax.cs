@@ -49,24 +49,24 @@ namespace Priratec.Windows.Forms
                 qty3 = Qty / Convert2Decimal(prdtByPrd_No["PK3_QTY"]);
             }
 
-            Dictionary<string, object> dictionary = new Dictionary<string, object>();
-            dictionary.Add("Up_DefB_Check", "");
-            dictionary.Add("PRICE_ID", "3");
-            dictionary.Add("BIL_TYPE", Bil_Type);
-            dictionary.Add("CUS_NO", Cus_NO);
-            dictionary.Add("CUR_ID", Cur_ID);
-            dictionary.Add("CUS_ARE", cusArea);
-            dictionary.Add("PRD_NO", Prd_No);
-            dictionary.Add("PRD_MARK", Prd_Mark);
-            dictionary.Add("UNIT", rUnit);
-            dictionary.Add("SUP_PRD_NO", Sup_Prd_No);
-            dictionary.Add("ZC_NO", ZC_NO);
-            dictionary.Add("PRD_KND", prdKnd);
-            dictionary.Add("QTY", Qty);
-            dictionary.Add("QTY2", qty2);
-            dictionary.Add("QTY3", qty3);
-            dictionary.Add("BIL_DD", Bil_DD);
-            PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
+            Dictionary<string, object> parameters = new Dictionary<string, object>();
+            parameters.Add("Up_DefB_Check", "");
+            parameters.Add("PRICE_ID", "3");
+            parameters.Add("BIL_TYPE", Bil_Type);
+            parameters.Add("CUS_NO", Cus_NO);
+            parameters.Add("CUR_ID", Cur_ID);
+            parameters.Add("CUS_ARE", cusArea);
+            parameters.Add("PRD_NO", Prd_No);
+            parameters.Add("PRD_MARK", Prd_Mark);
+            parameters.Add("UNIT", rUnit);
+            parameters.Add("SUP_PRD_NO", Sup_Prd_No);
+            parameters.Add("ZC_NO", ZC_NO);
+            parameters.Add("PRD_KND", prdKnd);
+            parameters.Add("QTY", Qty);
+            parameters.Add("QTY2", qty2);
+            parameters.Add("QTY3", qty3);
+            parameters.Add("BIL_DD", Bil_DD);
+            PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", parameters);
             if (dataSet != null && dataSet.Tables[0].Rows.Count > 0)
             {
                 DataRow upRow = dataSet.Tables[0].Rows[0];
@@ -82,10 +82,10 @@ namespace Priratec.Windows.Forms
         public static decimal GetRto_Discnt(string Cus_NO, string price_ID)
         {
             decimal result = 0.0m;
-            Dictionary<string, object> dictionary = new Dictionary<string, object>();
-            dictionary.Add("GetCustbyCus_NO", "");
-            dictionary.Add("CUS_NO", Cus_NO);
-            PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("MrpABA.rem", dictionary);
+            Dictionary<string, object> parameters = new Dictionary<string, object>();
+            parameters.Add("GetCustbyCus_NO", "");
+            parameters.Add("CUS_NO", Cus_NO);
+            PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("MrpABA.rem", parameters);
             if (dataSet != null && dataSet.Tables[0].Rows.Count > 0)
             {
                 DataTable dataTable = dataSet.Tables[0];
@@ -166,24 +166,24 @@ namespace Priratec.Windows.Forms
                 qty3 = Qty / Convert2Decimal(prdtByPrd_No["PK3_QTY"]);
             }
 
-            Dictionary<string, object> dictionary = new Dictionary<string, object>();
-            dictionary.Add("UP_DEF_CHECK_NEW", "");
-            dictionary.Add("PRICE_ID", priceId);
-            dictionary.Add("BIL_TYPE", BIL_TYPE);
-            dictionary.Add("CUS_NO", Cus_NO);
-            dictionary.Add("CUR_ID", Cur_ID);
-            dictionary.Add("CUS_ARE", cusArea);
-            dictionary.Add("PRD_NO", Prd_No);
-            dictionary.Add("PRD_MARK", Prd_Mark);
-            dictionary.Add("UNIT", rUnit);
-            dictionary.Add("SUP_PRD_NO", Sup_Prd_No);
-            dictionary.Add("BZ_KND", BZ_Knd);
-            dictionary.Add("PRD_KND", prdKnd);
-            dictionary.Add("QTY", Qty);
-            dictionary.Add("QTY2", qty2);
-            dictionary.Add("QTY3", qty3);
-            dictionary.Add("BIL_DD", Bil_DD);
-            PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
+            Dictionary<string, object> parameters = new Dictionary<string, object>();
+            parameters.Add("UP_DEF_CHECK_NEW", "");
+            parameters.Add("PRICE_ID", priceId);
+            parameters.Add("BIL_TYPE", BIL_TYPE);
+            parameters.Add("CUS_NO", Cus_NO);
+            parameters.Add("CUR_ID", Cur_ID);
+            parameters.Add("CUS_ARE", cusArea);
+            parameters.Add("PRD_NO", Prd_No);
+            parameters.Add("PRD_MARK", Prd_Mark);
+            parameters.Add("UNIT", rUnit);
+            parameters.Add("SUP_PRD_NO", Sup_Prd_No);
+            parameters.Add("BZ_KND", BZ_Knd);
+            parameters.Add("PRD_KND", prdKnd);
+            parameters.Add("QTY", Qty);
+            parameters.Add("QTY2", qty2);
+            parameters.Add("QTY3", qty3);
+            parameters.Add("BIL_DD", Bil_DD);
+            PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", parameters);
             if (dataSet != null && dataSet.Tables[0].Rows.Count > 0)
             {
                 DataRow upRow = dataSet.Tables[0].Rows[0];
@@ -253,24 +253,24 @@ namespace Priratec.Windows.Forms
                 qty3 = Qty / Convert2Decimal(prdtByPrd_No["PK3_QTY"]);
             }
 
-            Dictionary<string, object> dictionary = new Dictionary<string, object>();
-            dictionary.Add("DUP_DEF_CHECK", "");
-            dictionary.Add("PRICE_ID", priceId);
-            dictionary.Add("BIL_TYPE", Bil_Type);
-            dictionary.Add("CUS_NO", Cus_NO);
-            dictionary.Add("CUR_ID", Cur_ID);
-            dictionary.Add("CUS_ARE", cusArea);
-            dictionary.Add("PRD_NO", Prd_No);
-            dictionary.Add("PRD_MARK", Prd_Mark);
-            dictionary.Add("UNIT", rUnit);
-            dictionary.Add("SUP_PRD_NO", Sup_Prd_No);
-            dictionary.Add("BZ_KND", BZ_Knd);
-            dictionary.Add("PRD_KND", prdKnd);
-            dictionary.Add("QTY", Qty);
-            dictionary.Add("QTY2", qty2);
-            dictionary.Add("QTY3", qty3);
-            dictionary.Add("BIL_DD", Bil_DD);
-            PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
+            Dictionary<string, object> parameters = new Dictionary<string, object>();
+            parameters.Add("DUP_DEF_CHECK", "");
+            parameters.Add("PRICE_ID", priceId);
+            parameters.Add("BIL_TYPE", Bil_Type);
+            parameters.Add("CUS_NO", Cus_NO);
+            parameters.Add("CUR_ID", Cur_ID);
+            parameters.Add("CUS_ARE", cusArea);
+            parameters.Add("PRD_NO", Prd_No);
+            parameters.Add("PRD_MARK", Prd_Mark);
+            parameters.Add("UNIT", rUnit);
+            parameters.Add("SUP_PRD_NO", Sup_Prd_No);
+            parameters.Add("BZ_KND", BZ_Knd);
+            parameters.Add("PRD_KND", prdKnd);
+            parameters.Add("QTY", Qty);
+            parameters.Add("QTY2", qty2);
+            parameters.Add("QTY3", qty3);
+            parameters.Add("BIL_DD", Bil_DD);
+            PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", parameters);
             if (dataSet != null && dataSet.Tables[0].Rows.Count > 0)
             {
                 DataRow upRow = dataSet.Tables[0].Rows[0];
@@ -382,10 +382,10 @@ namespace Priratec.Windows.Forms
 
         public static PriratecDataSet fn_GetWhTree(string rWH)
         {
-            Dictionary<string, object> dictionary = new Dictionary<string, object>();
-            dictionary.Add("fn_GetWhTree", "");
-            dictionary.Add("WH", rWH);
-            return CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
+            Dictionary<string, object> parameters = new Dictionary<string, object>();
+            parameters.Add("fn_GetWhTree", "");
+            parameters.Add("WH", rWH);
+            return CDataSetDataManager.GetDataSet("Mrpcond.rem", parameters);
         }
 
         public static DataTable GetWH_DW(string rWH)
@@ -411,10 +411,10 @@ namespace Priratec.Windows.Forms
         public static DataRow MF_JHFindKey(string rJH_NO)
         {
             DataRow result = null;
-            Dictionary<string, object> dictionary = new Dictionary<string, object>();
-            dictionary.Add("Tbl_Mf_JHFindKey", "");
-            dictionary.Add("JH_NO", rJH_NO);
-            PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
+            Dictionary<string, object> parameters = new Dictionary<string, object>();
+            parameters.Add("Tbl_Mf_JHFindKey", "");
+            parameters.Add("JH_NO", rJH_NO);
+            PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", parameters);
             if (dataSet != null && dataSet.Tables[0].Rows.Count > 0)
             {
                 result = dataSet.Tables[0].Rows[0];
@@ -426,10 +426,10 @@ namespace Priratec.Windows.Forms
         public static DataRow MF_MOFindKey(string rMO_NO)
         {
             DataRow result = null;
-            Dictionary<string, object> dictionary = new Dictionary<string, object>();
-            dictionary.Add("Tbl_Mf_MOFindKey", "");
-            dictionary.Add("MO_NO", rMO_NO);
-            PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
+            Dictionary<string, object> parameters = new Dictionary<string, object>();
+            parameters.Add("Tbl_Mf_MOFindKey", "");
+            parameters.Add("MO_NO", rMO_NO);
+            PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", parameters);
             if (dataSet != null && dataSet.Tables[0].Rows.Count > 0)
             {
                 result = dataSet.Tables[0].Rows[0];
@@ -620,14 +620,14 @@ namespace Priratec.Windows.Forms
                 return result;
             }
 
-            Dictionary<string, object> dictionary = new Dictionary<string, object>();
-            dictionary.Add("GenCst_UnitFromCst_STD", "");
-            dictionary.Add("WH", rWH);
-            dictionary.Add("PRD_NO", rPrd_No);
-            dictionary.Add("PRD_MARK", rPrd_Mark);
-            dictionary.Add("BIL_DD", rBil_DD);
-            dictionary.Add("ID_NO", sIdNo);
-            result = CDecimalDataManager.GetDecimal("Mrpcond.rem", dictionary);
+            Dictionary<string, object> parameters = new Dictionary<string, object>();
+            parameters.Add("GenCst_UnitFromCst_STD", "");
+            parameters.Add("WH", rWH);
+            parameters.Add("PRD_NO", rPrd_No);
+            parameters.Add("PRD_MARK", rPrd_Mark);
+            parameters.Add("BIL_DD", rBil_DD);
+            parameters.Add("ID_NO", sIdNo);
+            result = CDecimalDataManager.GetDecimal("Mrpcond.rem", parameters);
             return result;
         }
 
@@ -747,18 +747,18 @@ namespace Priratec.Windows.Forms
         public static decimal GetUpCstFromBomForLGF(string ID_NO, string rPrd_No, string rPrd_Mark, string rWH, string rUnit, out decimal CST_STD_ML, out decimal CST_SMAN, out decimal CST_SPRD, out decimal CST_SMAK, out decimal CST_SOUT)
         {
             decimal result = 0.0m;
-            Dictionary<string, object> dictionary = new Dictionary<string, object>();
-            dictionary.Add("GetUpCstFromBomForLGF", "");
-            dictionary.Add("ID_NO", ID_NO);
-            dictionary.Add("PRD_NO", rPrd_No);
-            dictionary.Add("PRD_MARK", rPrd_Mark);
-            dictionary.Add("WH", rWH);
+            Dictionary<string, object> parameters = new Dictionary<string, object>();
+            parameters.Add("GetUpCstFromBomForLGF", "");
+            parameters.Add("ID_NO", ID_NO);
+            parameters.Add("PRD_NO", rPrd_No);
+            parameters.Add("PRD_MARK", rPrd_Mark);
+            parameters.Add("WH", rWH);
             CST_STD_ML = 0.0m;
             CST_SMAN = 0.0m;
             CST_SPRD = 0.0m;
             CST_SMAK = 0.0m;
             CST_SOUT = 0.0m;
-            PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
+            PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", parameters);
             if (dataSet != null)
             {
                 DataTable bomTable;
@@ -800,13 +800,13 @@ namespace Priratec.Windows.Forms
         public static decimal GetUpCstFromBom(string ID_NO, string rPrd_No, string rPrd_Mark, string rWH, string rUnit)
         {
             decimal result = 0.0m;
-            Dictionary<string, object> dictionary = new Dictionary<string, object>();
-            dictionary.Add("GetUpCstFromBom", "");
-            dictionary.Add("ID_NO", ID_NO);
-            dictionary.Add("PRD_NO", rPrd_No);
-            dictionary.Add("PRD_MARK", rPrd_Mark);
-            dictionary.Add("WH", rWH);
-            PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", dictionary);
+            Dictionary<string, object> parameters = new Dictionary<string, object>();
+            parameters.Add("GetUpCstFromBom", "");
+            parameters.Add("ID_NO", ID_NO);
+            parameters.Add("PRD_NO", rPrd_No);
+            parameters.Add("PRD_MARK", rPrd_Mark);
+            parameters.Add("WH", rWH);
+            PriratecDataSet dataSet = CDataSetDataManager.GetDataSet("Mrpcond.rem", parameters);
             if (dataSet != null)
             {
                 DataTable bomTable;
