@@ -10,10 +10,9 @@ namespace Priratec.Windows.Forms
 	{
 		public static void CalcTblField(DataRow dr)
 		{
-			bool flag = false;
-			bool hasUnit1Name = flag;
-			bool hasRenrafen = flag;
-			bool hasIsMake = flag;
+			bool hasUnit1Name = false;
+			bool hasRenrafen = false;
+			bool hasIsMake = false;
 
 			if (dr.Table.Columns.Contains("ISMAKE"))
 			{
