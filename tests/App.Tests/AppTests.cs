@@ -36,7 +36,7 @@ namespace App.Tests
             return doc.DocumentElement;
         }
 
-        // J12: a menu file becomes the module's menu strip; hidden items and empty categories are left out.
+        // A menu file becomes the module's menu strip; hidden items and empty categories are left out.
         [Fact]
         public void MenuXmlBuildsTheMenuStrip()
         {
@@ -72,7 +72,7 @@ namespace App.Tests
             }
         }
 
-        // J12: the side bar is built when no band has a visible item to open first.
+        // The side bar is built when no band has a visible item to open first.
         [Fact]
         public void SideBarWithoutVisibleItemsIsBuilt()
         {
@@ -87,7 +87,7 @@ namespace App.Tests
             }
         }
 
-        // J14: pinyin initials typed in the search box find the program. The code takes initials
+        // Pinyin initials typed in the search box find the program. The code takes initials
         // through the ANSI code page, GBK (936) on a Chinese system, so the test sets that default.
         [Fact]
         public void SearchBoxFindsProgramByPinyinInitials()
@@ -118,7 +118,7 @@ namespace App.Tests
             }
         }
 
-        // J14: a two-byte character outside the pinyin ranges keeps its place in the initials as itself.
+        // A two-byte character outside the pinyin ranges keeps its place in the initials as itself.
         [Fact]
         public void InitialsKeepUnmappedCharactersInPlace()
         {
@@ -136,7 +136,7 @@ namespace App.Tests
             }
         }
 
-        // J21: a flow XML becomes buttons on the module panel; menu buttons carry their items, lines are painted.
+        // A flow XML becomes buttons on the module panel; menu buttons carry their items, lines are painted.
         [Fact]
         public void FlowXmlBuildsButtonsMenusAndLines()
         {

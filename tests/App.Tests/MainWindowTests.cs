@@ -116,7 +116,7 @@ namespace App.Tests
             }
         }
 
-        // J23: a POS tile opens the program its Tag names; hovering swaps in the tile's second picture.
+        // A POS tile opens the program its Tag names; hovering swaps in the tile's second picture.
         [Fact]
         public void PosTileOpensItsProgram()
         {
@@ -133,7 +133,7 @@ namespace App.Tests
             }
         }
 
-        // J22: the customer query window (CUST_ALL) lists the stand-in's customers once it is shown.
+        // The customer query window (CUST_ALL) lists the stand-in's customers once it is shown.
         [Fact]
         public void QueryWindowListsTheStandInsRows()
         {
@@ -146,7 +146,7 @@ namespace App.Tests
             }
         }
 
-        // J22: the query window's provider opens the editor program in a tab, or with IsDialog="T"
+        // The query window's provider opens the editor program in a tab, or with IsDialog="T"
         // in a modal 480x320 dialog.
         [Fact]
         public void QueryWindowEditorOpensTheEditorProgram()

@@ -19,8 +19,8 @@ namespace App.Tests
     {
     }
 
-    // Requests that reach the main window from outside a menu click: a screen's OutputPGM (J15),
-    // the embedded start's HTTP postmessage (J3) and message 1801 with the jump file (J2).
+    // Requests that reach the main window from outside a menu click: a screen's OutputPGM,
+    // the embedded start's HTTP postmessage and message 1801 with the jump file.
     [Collection("Stand-in")]
     public class RequestTests
     {
@@ -50,7 +50,7 @@ namespace App.Tests
             return (CUserControl)main.CurrentFormInfo.Control;
         }
 
-        // J15: a screen's request opens the program within a tick with the decoded parameters; FORM_CLOSE closes its tab.
+        // A screen's request opens the program within a tick with the decoded parameters; FORM_CLOSE closes its tab.
         [Fact]
         public void ScreenRequestOpensProgramAndFormCloseClosesIt()
         {
@@ -75,7 +75,7 @@ namespace App.Tests
             }
         }
 
-        // J3: GET /postmessage?OPENFORM=<PGM> on the embedded start's listener opens that program in the window.
+        // GET /postmessage?OPENFORM=<PGM> on the embedded start's listener opens that program in the window.
         [Fact]
         public void PostMessageOpensTheProgram()
         {
@@ -114,7 +114,7 @@ namespace App.Tests
             }
         }
 
-        // J16: B2C reset has the stand-in re-initialise the company's shops and shows one line a shop.
+        // B2C reset has the stand-in re-initialise the company's shops and shows one line a shop.
         [Fact]
         public void B2cResetShowsEachShopCleared()
         {
@@ -141,7 +141,7 @@ namespace App.Tests
             Assert.Equal("微商城: 缓存已清除\nDemo shop: 缓存已清除", Assert.Single(shown));
         }
 
-        // J13: a tag's PARA value ends before the next '&', from a menu item and from CreateFormNoMenu.
+        // A tag's PARA value ends before the next '&', from a menu item and from CreateFormNoMenu.
         [Fact]
         public void ParaStopsAtTheNextParameter()
         {
@@ -160,7 +160,7 @@ namespace App.Tests
             }
         }
 
-        // J2: message 1801 opens the program a second start wrote into the jump file beside the exe.
+        // Message 1801 opens the program a second start wrote into the jump file beside the exe.
         [Fact]
         public void Message1801OpensTheJumpFileProgram()
         {

@@ -43,7 +43,7 @@ namespace App.Tests
             ApplicationHelper.InitializeConfiguration("ERP", site, folder, "ZH-CN");
         }
 
-        // J5: the site dialog opens (under Mono the clipboard hands back no data object) and accepts
+        // The site dialog opens (under Mono the clipboard hands back no data object) and accepts
         // the stand-in's address by its Version.xml.
         [Fact]
         public void SiteDialogOpensAndChecksTheAddress()
@@ -57,7 +57,7 @@ namespace App.Tests
             }
         }
 
-        // J8: the touch login lays out its keypad and logs ADMIN/admin in; a wrong password is refused.
+        // The touch login lays out its keypad and logs ADMIN/admin in; a wrong password is refused.
         [Fact]
         public void TouchLoginLogsInAndRefusesAWrongPassword()
         {
@@ -108,7 +108,7 @@ namespace App.Tests
             }
         }
 
-        // J4: an unhandled UI-thread exception shows the error dialog and is written to error.log.
+        // An unhandled UI-thread exception shows the error dialog and is written to error.log.
         [Fact]
         public void UnhandledExceptionIsLoggedToErrorLog()
         {
@@ -120,12 +120,12 @@ namespace App.Tests
             using (Dismisser(owner))
             {
                 owner.Show();
-                handler.Invoke(null, new object[] { owner, new ThreadExceptionEventArgs(new InvalidOperationException("J4 unhandled")) });
+                handler.Invoke(null, new object[] { owner, new ThreadExceptionEventArgs(new InvalidOperationException("unhandled in a test")) });
             }
-            Assert.Contains("J4 unhandled", File.ReadAllText(log));
+            Assert.Contains("unhandled in a test", File.ReadAllText(log));
         }
 
-        // J6: the download dialog fetches a file the stand-in serves, whole, and closes with OK.
+        // The download dialog fetches a file the stand-in serves, whole, and closes with OK.
         [Fact]
         public void DownloadDialogFetchesTheFile()
         {

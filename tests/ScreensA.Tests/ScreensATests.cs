@@ -30,7 +30,7 @@ namespace ScreensA.Tests
                 .Invoke(owner, new object[] { owner, EventArgs.Empty });
         }
 
-        // J08: the user key gets the login text shifted by index+36, the last character of an odd text shifted back.
+        // The user key gets the login text shifted by index+36, the last character of an odd text shifted back.
         [Fact]
         public void UKeyText_IsShiftedByIndex()
         {
@@ -39,7 +39,7 @@ namespace ScreensA.Tests
             Assert.Equal("eg", form.UKeyEncryptStrUKey("AB"));
         }
 
-        // J03: averages go to the average slot and leave the sums alone.
+        // Averages go to the average slot and leave the sums alone.
         [Fact]
         public void StatisBar_AverageHasItsOwnSlot()
         {
@@ -67,7 +67,7 @@ namespace ScreensA.Tests
             }
         }
 
-        // J21: sheet columns are mapped to target fields by their header caption, one row per sheet line.
+        // Sheet columns are mapped to target fields by their header caption, one row per sheet line.
         [Fact]
         public void Def0ExcelImport_ReadsRowsByHeaderCaption()
         {
@@ -103,7 +103,7 @@ namespace ScreensA.Tests
             }
         }
 
-        // J15: a template saved as "data|***|schema" comes back with its tables, types and rows.
+        // A template saved as "data|***|schema" comes back with its tables, types and rows.
         [Fact]
         public void BillTemplate_XmlRoundTrip()
         {
@@ -118,7 +118,7 @@ namespace ScreensA.Tests
             Assert.Equal("SO001", back.Tables["MF_POS"].Rows[0]["OS_NO"]);
             Assert.Equal(12.5m, back.Tables["MF_POS"].Rows[0]["AMT"]);
         }
-            // J25: no currency means the local currency, whose rate is 1.
+            // No currency means the local currency, whose rate is 1.
         [Fact]
         public void CurrencyEdit_NoCurrency_RateIsOne()
         {

@@ -81,7 +81,7 @@ namespace ScreensA.Tests
             }
         }
 
-        // J18: the user's saved mapping (A=PRD_NO, B=QTY) reads the sheet's lines under its header row into the bill body;
+        // The user's saved mapping (A=PRD_NO, B=QTY) reads the sheet's lines under its header row into the bill body;
         // a quantity that is no number goes to the error list, and Submit hands the good lines on.
         [Fact]
         public void BilExcelImport_ReadsMappedLines_AndListsBadOnes()
@@ -135,7 +135,7 @@ namespace ScreensA.Tests
             }
         }
 
-        // J18: defaults given only for the bill header (MF_POS) leave the body lines' import working.
+        // Defaults given only for the bill header (MF_POS) leave the body lines' import working.
         [Fact]
         public void BilExcelImport_HeaderOnlyDefaults_StillImportsBody()
         {
@@ -178,7 +178,7 @@ namespace ScreensA.Tests
             }
         }
 
-        // J35: F7 before any search, with its button shown but not yet enabled, selects nothing.
+        // F7 before any search, with its button shown but not yet enabled, selects nothing.
         [Fact]
         public void QwinEdit_F7BeforeSearch_DoesNothing()
         {
@@ -190,7 +190,7 @@ namespace ScreensA.Tests
             }
         }
 
-        // J34: the search box keeps the rows whose code or name holds the typed text.
+        // The search box keeps the rows whose code or name holds the typed text.
         [Fact]
         public void LogiComp_SearchFiltersByCodeOrName()
         {

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Priratec.Windows.Forms;
 using Xunit;
 
-// J28: bill sub-categories (SYSBILSPC) against the stand-in's SysBilSpc.rem.
+// Bill sub-categories (SYSBILSPC) against the stand-in's SysBilSpc.rem.
 public partial class ScreensCJobsTests
 {
     private static string[] Codes(CDBKEY key)
