@@ -439,7 +439,7 @@ namespace Priratec.Windows.Forms
                 Marshal.Copy(sarr, 0, cds.lpData, len);
                 try
                 {
-                    SendMessage((IntPtr)m_PriratecHanle, 0x4A/* WM_COPYDATA*/, 0, ref cds);
+                    SendMessage((IntPtr)m_PriratecHanle, Priratec.Win32.User32.WM_COPYDATA, 0, ref cds);
                 }
                 finally
                 {
