@@ -776,7 +776,7 @@ namespace Priratec.Windows.Forms
                     if (Program.IsHrCaseFullScreen)
                     {
                         ConfigHelper.AppSettings["HR_USR_ID"] = _userNo;
-                        ConfigHelper.AppSettings["HR_USR_PWD"] = this.txtPswd.Text.Trim();
+                        ConfigHelper.AppSettings["HR_USR_PWD"] = Convert.ToBase64String(System.Security.Cryptography.ProtectedData.Protect(Encoding.UTF8.GetBytes(this.txtPswd.Text.Trim()), null, System.Security.Cryptography.DataProtectionScope.CurrentUser));
                         ConfigHelper.SaveSettings();
                     }
 
@@ -1019,6 +1019,14 @@ namespace Priratec.Windows.Forms
             {
                 this.txtUserNo.Text = ConfigHelper.AppSettings["HR_USR_ID"];
                 this.txtPswd.Text = ConfigHelper.AppSettings["HR_USR_PWD"];
+                try
+                {
+                    //密码以当前 Windows 用户的数据保护加密保存；加密前存下的明文照原样使用
+                    this.txtPswd.Text = Encoding.UTF8.GetString(System.Security.Cryptography.ProtectedData.Unprotect(Convert.FromBase64String(this.txtPswd.Text), null, System.Security.Cryptography.DataProtectionScope.CurrentUser));
+                }
+                catch (Exception)
+                {
+                }
                 if (this.txtUserNo.Text != "")
                 {
                     this.btnSubmit_Click(this.btnSubmit, EventArgs.Empty);

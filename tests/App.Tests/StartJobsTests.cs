@@ -82,6 +82,45 @@ namespace App.Tests
             }
         }
 
+        // The full-screen HR login keeps the password it saves for the next start out of
+        // Config.xml's plain text, and that next start fills it back in.
+        [Fact]
+        public void HrLoginSavesThePasswordUnreadableAndRefillsIt()
+        {
+            Configure();
+            System.Reflection.FieldInfo hr = typeof(CMMain).Assembly.GetType("Priratec.Windows.Forms.Program").GetField("IsHrCaseFullScreen", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+            ConfigHelper.AppSettings["HR_USR_ID"] = "";
+            hr.SetValue(null, true);
+            try
+            {
+                using (CMLogin login = new CMLogin())
+                using (Dismisser(login))
+                {
+                    login.Show();
+                    Application.DoEvents();
+                    Field<TextBox>(login, "txtUserNo").Text = "ADMIN";
+                    Field<TextBox>(login, "txtPswd").Text = "admin";
+                    Call(login, "btnSubmit_Click", login, EventArgs.Empty);
+                }
+                Assert.Equal("ADMIN", ConfigHelper.AppSettings["HR_USR_ID"]);
+                Assert.DoesNotContain("admin", ConfigHelper.AppSettings["HR_USR_PWD"]);
+                using (CMLogin login = new CMLogin())
+                using (Dismisser(login))
+                {
+                    login.Show();
+                    Application.DoEvents();
+                    Assert.Equal("admin", Field<TextBox>(login, "txtPswd").Text);
+                }
+            }
+            finally
+            {
+                hr.SetValue(null, false);
+                ConfigHelper.AppSettings.Remove("HR_USR_ID");
+                ConfigHelper.AppSettings.Remove("HR_USR_PWD");
+                ConfigHelper.SaveSettings();
+            }
+        }
+
         // The custom font option with no font picked keeps the saved font.
         [Fact]
         public void FontSetupWithoutACustomFontKeepsTheFont()
