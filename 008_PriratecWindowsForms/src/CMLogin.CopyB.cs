@@ -664,7 +664,7 @@ namespace Priratec.Windows.Forms
                         if (Program.IsHrCaseFullScreen)//如果是人事全屏模式，需要保存用户名和密码
                         {
                             ConfigHelper.AppSettings["HR_USR_ID"] = this.txtUserNo.Text.Trim();
-                            ConfigHelper.AppSettings["HR_USR_PWD"] = this.txtPswd.Text.Trim();
+                            ConfigHelper.AppSettings["HR_USR_PWD"] = Convert.ToBase64String(System.Security.Cryptography.ProtectedData.Protect(Encoding.UTF8.GetBytes(this.txtPswd.Text.Trim()), null, System.Security.Cryptography.DataProtectionScope.CurrentUser));
                             ConfigHelper.SaveSettings();
                         }
 
@@ -942,6 +942,14 @@ namespace Priratec.Windows.Forms
                 //如果启动定义指定为人事全屏模式登入
                 this.txtUserNo.Text = ConfigHelper.AppSettings["HR_USR_ID"];
                 this.txtPswd.Text = ConfigHelper.AppSettings["HR_USR_PWD"];
+                try
+                {
+                    //密码以当前 Windows 用户的数据保护加密保存；加密前存下的明文照原样使用
+                    this.txtPswd.Text = Encoding.UTF8.GetString(System.Security.Cryptography.ProtectedData.Unprotect(Convert.FromBase64String(this.txtPswd.Text), null, System.Security.Cryptography.DataProtectionScope.CurrentUser));
+                }
+                catch (Exception)
+                {
+                }
                 if (this.txtUserNo.Text != "")
                 {
                     this.btnSubmit_Click(this.btnSubmit, EventArgs.Empty);
