@@ -1274,7 +1274,7 @@ namespace Priratec.Windows.Forms
         {
             switch (pRight)
             {
-                case Priratec.Common.CommonVar.Rights.ReadWriteRightsType.None:
+                case Priratec.Common.CommonVar.Rights.ReadWriteRightsType.ReadOnly:
                     {
                         if (pControl is TextBoxBase)
                             ((TextBoxBase)pControl).ReadOnly = true;
@@ -1283,7 +1283,7 @@ namespace Priratec.Windows.Forms
 
                         break;
                     }
-                case Priratec.Common.CommonVar.Rights.ReadWriteRightsType.ReadOnly:
+                case Priratec.Common.CommonVar.Rights.ReadWriteRightsType.None:
                     pControl.Visible = false;
                     break;
             }

@@ -361,6 +361,30 @@ namespace Controls.Tests
         }
 
         [Fact]
+        public void BindingHidesAFieldWithoutRightsAndLocksAReadOnlyOne()
+        {
+            using (Form host = new Form())
+            {
+                CTextBox qty = new CTextBox();
+                qty.DataMember = "T.QTY";
+                CTextBox amt = new CTextBox();
+                amt.DataMember = "T.AMT";
+                host.Controls.Add(qty);
+                host.Controls.Add(amt);
+                host.Show();
+                DataSet ds = NewData();
+                ds.Tables["T"].Columns.Add("AMT", typeof(decimal));
+                CBindingManager binding = new CBindingManager(ds, host, "X");
+                binding.FormRights.QTY = Priratec.Common.CommonVar.Rights.ReadWriteRightsType.None;
+                binding.FormRights.Amount = Priratec.Common.CommonVar.Rights.ReadWriteRightsType.ReadOnly;
+                binding.DataBind();
+                Assert.False(qty.Visible);
+                Assert.True(amt.Visible);
+                Assert.True(amt.ReadOnly);
+            }
+        }
+
+        [Fact]
         public void GuageFormTakesItsRangeBeforeAndAfterItIsShown()
         {
             using (CGuageForm form = new CGuageForm("t"))
