@@ -559,13 +559,7 @@ namespace Priratec.Windows.Forms
                         }
                         else
                         {
-                            try
-                            {
-                                base.Value = Convert.ToDateTime(value);
-                            }
-                            catch
-                            {
-                            }
+                            base.Value = Convert.ToDateTime(value);
                             this._value = (this.CustomFormat == "yyyy-MM-dd") ? base.Value.Date : base.Value;
                             if (this.CustomFormat == "yyyy-MM-dd")
                             {

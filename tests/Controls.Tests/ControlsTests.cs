@@ -385,6 +385,17 @@ namespace Controls.Tests
         }
 
         [Fact]
+        public void DateTimeTextBoxRefusesAValueThatIsNoDate()
+        {
+            using (CDateTimeTextBox box = new CDateTimeTextBox())
+            {
+                box.Value = "2020-01-02";
+                Assert.Throws<FormatException>(() => box.Value = "no date");
+                Assert.Equal(new DateTime(2020, 1, 2), box.Value);
+            }
+        }
+
+        [Fact]
         public void GuageFormTakesItsRangeBeforeAndAfterItIsShown()
         {
             using (CGuageForm form = new CGuageForm("t"))
