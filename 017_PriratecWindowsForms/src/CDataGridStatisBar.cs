@@ -180,7 +180,11 @@ namespace Priratec.Windows.Forms
             
             DataView dv = cm.List as DataView;
 
-            _totalCount = dv.Count;
+            _totalCount = cm.Count;
+            if (dv == null)
+            {
+                return;
+            }
 
             foreach (string fieldName in _summaryInfo.Keys.ToArray())
             {

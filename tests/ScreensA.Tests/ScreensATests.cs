@@ -67,6 +67,25 @@ namespace ScreensA.Tests
             }
         }
 
+        // A grid bound to an object list, not a table view, refreshes with its row count and no sums.
+        [Fact]
+        public void StatisBar_CountsAListThatIsNoDataView()
+        {
+            using (Form host = new Form())
+            {
+                CDataGrid grid = new CDataGrid();
+                host.Controls.Add(grid);
+                CDataGridStatisBar bar = new CDataGridStatisBar();
+                host.Controls.Add(bar);
+                bar.SummaryFields = "QTY";
+                bar.DataGrid = grid;
+                host.Show();
+                grid.SetDataBinding(new[] { "a", "b" }, "");
+                Call(bar, "_grid_AfterRefresh");
+                Assert.Equal(2, Field<int>(bar, "_totalCount"));
+            }
+        }
+
         // Sheet columns are mapped to target fields by their header caption, one row per sheet line.
         [Fact]
         public void Def0ExcelImport_ReadsRowsByHeaderCaption()
