@@ -144,8 +144,8 @@ namespace Priratec.Windows.Forms
                 {
                     //特殊口令优先级比较高  先查一下 再去LOAD 数据
                     if (LoginUserHelper.ExtendedProperties.ContainsKey("LOGIN_DEP"))   // 当前单号区段
-                        sb.Append(string.Format(";SELECT SPC_ID FROM DEP_SPC_PSWD WITH(NOLOCK) WHERE CTRL_ID='UP_DD'"
-                             , GetUserID()));
+                        sb.Append(string.Format(";SELECT SPC_ID FROM DEP_SPC_PSWD WITH(NOLOCK) WHERE DEP='{0}' AND CTRL_ID='UP_DD'"
+                             , EscapeSql(LoginUserHelper.ExtendedProperties["LOGIN_DEP"].ToString())));
                     else
                         sb.Append(string.Format(";SELECT SPC_ID FROM FX_SPC_PSWD WITH(NOLOCK) WHERE USR='{0}' AND CTRL_ID='UP_DD'"
                             , EscapeSql(GetUserID())));
