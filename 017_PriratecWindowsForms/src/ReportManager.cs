@@ -2748,7 +2748,7 @@ namespace Priratec.Windows.Forms
                                             sbTarget.AppendFormat(" AND {0} IN('{1}')", item.Key, sqlValue.Replace(";", "','"));
                                         }
                                     }
-                                    else if (fldvalue.IndexOf("{0}") >= 0 || fldvalue.IndexOf("@") >= 0)
+                                    else if (fldvalue.IndexOf("{0}") >= 0 || fldvalue.IndexOf("@@") >= 0)
                                     {
                                         //解释如下：
                                         // 对于类似编码自动编号这种特殊的条件筛选，我们采用带@@的方式传入sql筛选语句，其中通过in的参数传递值，例如：
@@ -2756,7 +2756,7 @@ namespace Priratec.Windows.Forms
                                         // 在识别完成后，将其转换为前台需要执行的sql串：
                                         // id in (select id from dss_model where dss_part_id = 'S3632153810')
                                         // 具体的转换操作参见：BasicForm.cs 文件中的内部方法：GetQryWinSQLFilter 
-                                        sbTarget.AppendFormat(" AND " + fldvalue.Replace("@", ""), item.Key);
+                                        sbTarget.Append(" AND " + fldvalue.Replace("@", "").Replace("{0}", item.Key));
                                     }
                                     else
                                     {

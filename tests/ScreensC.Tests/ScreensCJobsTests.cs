@@ -231,6 +231,21 @@ public partial class ScreensCJobsTests : IClassFixture<ServerFixture>
         Assert.Equal("T", saved.Rows.Find(new object[] { "RPT_SA", 1, "AMTN" })["CHK_SUM"]);
     }
 
+    // A report condition typed with an at-sign is matched as a value, not spliced in as SQL.
+    [Fact]
+    public void ReportConditionWithAnAtSignIsMatchedAsAValue()
+    {
+        if (ReportManager.FlagColumns == null)
+            ReportManager.FlagColumns = new List<CFlagColumn>();
+        CReportKEY key = new CReportKEY { Pgm = "RPT_SA", ReportViewer = new CDataGrid() };
+        typeof(CReportKEY).GetField("mDataSet", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(key, new DataSet { Tables = { new DataTable("T") } });
+        ReportManager manager = new ReportManager(key, null, null);
+        ((Dictionary<string, List<Control>>)Field(manager, "_conditionCtrls"))["MAIL"] = new List<Control> { new TextBox { Text = "a@b" } };
+        DataSet found = (DataSet)typeof(ReportManager).GetMethod("GetData", BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(manager, new object[] { DateTime.MinValue, DateTime.MinValue, "SELECT 'a@b' AS MAIL", null, null });
+        Assert.Equal(1, found.Tables[0].Rows.Count);
+    }
+
     [Fact]
     public void FreightDialogOkReturnsTheAmount()
     {
