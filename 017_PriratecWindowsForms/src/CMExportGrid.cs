@@ -363,11 +363,10 @@ namespace Priratec.Windows.Forms
                             builder.Append("\t");
                         else
                             bFirst = false;
-                        // Only columns whose style says EDataType.Date enter the table-specific
-                        // conversions below. All other columns fall to the last else and are
-                        // written with ToString. The name lookups therefore apply to a column only
-                        // when its style carries that type.
-                        if (item.DataType == EDataType.Date)
+                        // Only text columns (style type DTText, which the grid gives every column
+                        // that is not a number) enter the table-specific conversions below. Number
+                        // columns fall to the last else and are written with ToString.
+                        if (item.DataType == EDataType.DTText)
                         {
                             // RG_ROLE rows already hold names next to their codes, so each code
                             // column is replaced by the matching *_NAME column of the same row.
@@ -938,9 +937,9 @@ namespace Priratec.Windows.Forms
                     for (int c = 0; c < columnStylesInfo_Report.Count; c++)
                     {
                         CColumnStyleInfo item = columnStylesInfo_Report[c];
-                        // As in GetContent, only Date-typed styles enter the per-table branches.
-                        // The final else handles every other column by its numeric name prefix.
-                        if (item.DataType == EDataType.Date)
+                        // As in GetContent, only text-typed styles enter the per-table branches.
+                        // The final else handles number columns by their name prefix.
+                        if (item.DataType == EDataType.DTText)
                         {
                             if (this._dataMember == "RG_ROLE")
                             {
@@ -1186,7 +1185,7 @@ namespace Priratec.Windows.Forms
                         }
                         else
                         {
-                            // Non-Date columns are matched by name prefix. AMTN is tested before
+                            // Number columns are matched by name prefix. AMTN is tested before
                             // AMT because every AMTN name also starts with AMT and would otherwise
                             // take the AMT style. PutValue with true asks Aspose to convert the
                             // string to a number or date when it parses, so the decimal style
@@ -1214,7 +1213,7 @@ namespace Priratec.Windows.Forms
                             }
                             else
                             {
-                                // Other non-Date columns are converted the same way but keep the
+                                // Other number columns are converted the same way but keep the
                                 // default style.
                                 sheet.Cells[r + 1, c].PutValue(rows[r][item.ColumnName].ToString(), true);
                             }
@@ -1247,7 +1246,7 @@ namespace Priratec.Windows.Forms
             // Excel-automation version of the single-table export. Cells are 1-based, the header
             // is in row 1 and data starts at row 2, and formats are set through NumberFormat
             // before values go in. Its UP_DEF group covers only UP_DEF, UP_DEF1 and CST_STD;
-            // UP_DEF_O and UP_DEF_I fall to the generic Date branch here.
+            // UP_DEF_O and UP_DEF_I fall to the generic text branch here.
             bool openF = false;
             CColumnStyleInfoCollection columnStylesInfo_Report = null;
             DataTable ReportData = ds.Tables[0];
@@ -1288,7 +1287,7 @@ namespace Priratec.Windows.Forms
                     for (int c = 0; c < columnStylesInfo_Report.Count; c++)
                     {
                         CColumnStyleInfo item = columnStylesInfo_Report[c];
-                        if (item.DataType == EDataType.Date)
+                        if (item.DataType == EDataType.DTText)
                         {
                             if (this._dataMember == "RG_ROLE")
                             {

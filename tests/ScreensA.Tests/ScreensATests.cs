@@ -122,6 +122,24 @@ namespace ScreensA.Tests
             }
         }
 
+        // A text code column of the role table is exported as the name its row carries.
+        [Fact]
+        public void ExportGrid_RoleCodeColumnGetsItsName()
+        {
+            DataSet ds = new DataSet();
+            DataTable roles = ds.Tables.Add("RG_ROLE");
+            roles.Columns.Add("CUS_NO");
+            roles.Columns.Add("CUS_NAME");
+            roles.Rows.Add("C1", "Alpha");
+            Priratec.Windows.Forms.Collections.CColumnStyleInfoCollection styles = new Priratec.Windows.Forms.Collections.CColumnStyleInfoCollection();
+            styles.Add(new CColumnStyleInfo("CUS_NO"));
+            using (CMExportGrid form = new CMExportGrid(ds, styles, "RG_ROLE"))
+            {
+                string text = (string)typeof(CMExportGrid).GetMethod("GetContent", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+                Assert.Equal("CUS_NO\r\nAlpha", text);
+            }
+        }
+
         // A template saved as "data|***|schema" comes back with its tables, types and rows.
         [Fact]
         public void BillTemplate_XmlRoundTrip()
