@@ -248,6 +248,7 @@ namespace Priratec.Windows.Forms
                         }
                         else
                         {
+                            _imageMs.Position = 0;
                             cImage.Image = Image.FromStream(_imageMs);
                         }
                         img.Dispose();
