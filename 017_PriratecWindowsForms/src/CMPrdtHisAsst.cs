@@ -394,8 +394,8 @@ namespace Priratec.Windows.Forms
             DataRow[] drTF = ((CBaseKEY)this.ParentKey).InitDataSet.Tables["FX_SPC_PSWD"].Select("CTRL_ID='ASSTHISPRICE'");
             if (drTF != null && drTF.Length > 0)
             {
-                // Under "F" this method only picks the tab from IS_IN and returns before querying,
-                // so the grids keep whatever they already show.
+                // Under "F" the query runs with the filters the caller set; without an item code
+                // this method only picks the tab from IS_IN and returns before querying.
                 if (drTF[0]["SPC_ID"].ToString() == "F")
                 {
                     if (IS_IN == true)
@@ -406,7 +406,8 @@ namespace Priratec.Windows.Forms
                     {
                         tabMain.SelectedIndex = 1;//出库
                     }
-                    return;
+                    if (string.IsNullOrEmpty(PRD_NO))
+                        return;
                 }
                 else
                 {
