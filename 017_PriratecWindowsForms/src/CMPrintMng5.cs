@@ -84,6 +84,7 @@ namespace Priratec.Windows.Forms
 
             sPgm = Pgm;
             sPrintNo = bilNo;
+            strCK_NO = new string[] { bilNo };
             GetLanguage();
             ArptHelper.ArptBil arptBil = ArptHelper.GetBilSettings(sPgm);
             if (!String.IsNullOrEmpty(arptBil.Cus_No_Field))
@@ -174,6 +175,7 @@ namespace Priratec.Windows.Forms
             InitializeComponent();
             sPgm = pgm;
             sPrintNos = bilNos;
+            strCK_NO = bilNos;
             GetLanguage();
             ArptHelper.ArptBil arptBil = ArptHelper.GetBilSettings(sPgm);
             if (!String.IsNullOrEmpty(arptBil.Cus_No_Field))
