@@ -154,6 +154,7 @@ namespace Priratec.Windows.Forms
             InitializeComponent();
             sPgm = Pgm;
             sPrintNo = bilNo;
+            strCK_NO = new string[] { bilNo };
 
             GetLanguage();
             SetAcInfo();
@@ -171,6 +172,7 @@ namespace Priratec.Windows.Forms
                 m_OwnerUserControl = usc;
                 sPgm = usc.PGM;
                 sPrintNo = bilNo;
+                strCK_NO = new string[] { bilNo };
 
                 GetLanguage();
 
@@ -226,6 +228,7 @@ namespace Priratec.Windows.Forms
             InitializeComponent();
             sPgm = pgm;
             sPrintNos = bilNos;
+            strCK_NO = bilNos;
 
             GetLanguage();
 
