@@ -374,6 +374,10 @@ namespace Priratec.Windows.Forms
                                 {
                                     wstrFilter = wstrFilter + " AND AREA_NO='" + strAreaNo + "'";
                                 }
+                                if (!string.IsNullOrEmpty(strBillType))
+                                {
+                                    wstrFilter = wstrFilter + " AND BIL_TYPE='" + strBillType.Replace("'", "''") + "'";
+                                }
                                 if (!String.IsNullOrEmpty(strPmark))
                                 {
                                     wstrFilter = wstrFilter + " AND PRD_MARK='" + strPmark + "'";
