@@ -370,6 +370,10 @@ namespace Priratec.Windows.Forms
                                 {
                                     w = w + " AND AREA_NO='" + areno.Replace("'", "''") + "'";
                                 }
+                                if (!string.IsNullOrEmpty(billtype))
+                                {
+                                    w = w + " AND BIL_TYPE='" + billtype.Replace("'", "''") + "'";
+                                }
                                 if (!string.IsNullOrEmpty(prdMark))
                                 {
                                     w = w + " AND PRD_MARK='" + prdMark.Replace("'", "''") + "'";
