@@ -287,7 +287,7 @@ namespace Priratec.Windows.Forms
                 {
                     upDs = CDataSetDataManager.UpdateDataSet("RULESET.rem", _dsBilFile, dictPara);
                 }
-                if (upDs == null || upDs.Tables.Count > 0 || upDs.Tables[0].Rows.Count <= 0)
+                if (upDs != null && upDs.Tables.Count > 0)
                 {
                     CMessageBox.Show(ResourceCenter.ResourceManager["COMMON.HINT.DELETE_SUCESS"]);
                 }
@@ -400,7 +400,7 @@ namespace Priratec.Windows.Forms
                     {
                         upDs = CDataSetDataManager.UpdateDataSet("RULESET.rem", _dsBilFile, dictDataSet);
                     }
-                    if (upDs == null || upDs.Tables.Count > 0 || upDs.Tables[0].Rows.Count <= 0)
+                    if (upDs != null && upDs.Tables.Count > 0)
                     {
                         //请求上传
                         dictPara.Add("FILE_NAME", fileName);

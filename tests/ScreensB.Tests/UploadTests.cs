@@ -59,5 +59,49 @@ namespace ScreensB.Tests
             }
             File.Delete(path);
         }
+
+        /// <summary>The attachment object with a save that answers a data set without tables.</summary>
+        private class EmptySave : Priratec.Interface.IDataSetData
+        {
+            public Priratec.Interface.IDataSetData Server;
+            public PriratecDataSet GetDataSet(string compDep, string loginId, System.Collections.Generic.Dictionary<string, object> parameters) { return Server.GetDataSet(compDep, loginId, parameters); }
+            public PriratecDataSet UpdateDataSet(string compDep, string loginId, PriratecDataSet changeData, System.Collections.Generic.Dictionary<string, object> parameters) { return new PriratecDataSet(); }
+        }
+
+        [Fact]
+        public void UploadWhoseSaveAnswersNoTablesIsNotGoneOn()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "erp-upload-" + Guid.NewGuid().ToString("N") + ".pdf");
+            File.WriteAllBytes(path, new byte[100]);
+            int messages = 0;
+            System.Collections.Generic.Dictionary<string, object> cache = (System.Collections.Generic.Dictionary<string, object>)typeof(Priratec.RemotingManagement.Data.CDataSetDataManager).Assembly
+                .GetType("RemotingAccess.RemotingFactory").GetField("RemotingObjectList", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            using (Timer dismiss = new Timer { Interval = 100 })
+            using (CMultiUploadFile form = new CMultiUploadFile { BilId = "SO", BilNo = "SO2401002", BilPgm = "DRPSO", IsCancel = "F" })
+            {
+                dismiss.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms)
+                        if (f != form && f.Modal) { messages++; f.Close(); break; }
+                };
+                dismiss.Start();
+                Click(form, "CMultiUploadFile_Load");
+                Priratec.Interface.IDataSetData server = (Priratec.Interface.IDataSetData)cache["IDataSetData_MultiUploadFile.rem"];
+                cache["IDataSetData_MultiUploadFile.rem"] = new EmptySave { Server = server };
+                try
+                {
+                    ((Control)Field(form, "txtPath")).Text = path;
+                    Click(form, "btnUpload_Click");
+                }
+                finally
+                {
+                    cache["IDataSetData_MultiUploadFile.rem"] = server;
+                }
+                // Neither the upload's success nor an error is shown, and no file is listed.
+                Assert.Equal(0, messages);
+                Assert.Equal(0, form.FileCount);
+            }
+            File.Delete(path);
+        }
     }
 }
