@@ -258,4 +258,50 @@ public partial class ScreensCJobsTests : IClassFixture<ServerFixture>
             Assert.Equal("16.00", form.KdPayment);
         }
     }
+
+    /// <summary>Answers one server object's queries in place of the stand-in.</summary>
+    private class FakeObject : Priratec.Interface.IDataSetData
+    {
+        public Func<Dictionary<string, object>, Priratec.Common.CommonVar.PriratecDataSet> Answer;
+        public Priratec.Common.CommonVar.PriratecDataSet GetDataSet(string compDep, string loginId, Dictionary<string, object> parameters) { return Answer(parameters); }
+        public Priratec.Common.CommonVar.PriratecDataSet UpdateDataSet(string compDep, string loginId, Priratec.Common.CommonVar.PriratecDataSet changeData, Dictionary<string, object> parameters) { throw new NotSupportedException(); }
+    }
+
+    [Fact]
+    public void InvoiceFormReadsTheSellerAndCheckerOfATextMachineNumber()
+    {
+        // The queries of device 1's values answer one row of them; the department lists are empty.
+        Dictionary<string, object> cache = (Dictionary<string, object>)typeof(Priratec.RemotingManagement.Data.CDataSetDataManager).Assembly
+            .GetType("RemotingAccess.RemotingFactory").GetField("RemotingObjectList", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        cache["IDataSetData_SYSINV_PARAM.rem"] = new FakeObject { Answer = p =>
+        {
+            Priratec.Common.CommonVar.PriratecDataSet answer = new Priratec.Common.CommonVar.PriratecDataSet();
+            DataTable device = answer.Tables.Add("T");
+            foreach (string c in new[] { "cropName", "TaxCode", "sAddress", "sAddressTel", "sBank", "sBankCode", "cashier", "checker" })
+                device.Columns.Add(c);
+            if (p["SQLSTRING"].ToString().Contains("TAX_MACHINENO='1'"))
+                device.Rows.Add("Demo Trading", "91000000000000000X", "", "", "", "", "Li", "Wang");
+            return answer;
+        } };
+        try
+        {
+            using (Priratec.Windows.Forms.UC.MonInteTicket1 form = new Priratec.Windows.Forms.UC.MonInteTicket1 { DEP = "0000" })
+            {
+                DataTable machines = new DataTable();
+                machines.Columns.Add("TAX_MACHINENO");
+                machines.Rows.Add("1");
+                ComboBox machine = (ComboBox)Field(form, "cmb_machineNO");
+                machine.DataSource = machines.DefaultView;
+                machine.ValueMember = machine.DisplayMember = "TAX_MACHINENO";
+                foreach (string step in new[] { "GetXHDW", "GetChecker" })
+                    form.GetType().GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                Assert.Equal("Demo Trading", ((Control)Field(form, "cLab_cropName")).Text);
+                Assert.Equal("Wang", ((Control)Field(form, "cLab_HH")).Text);
+            }
+        }
+        finally
+        {
+            cache.Remove("IDataSetData_SYSINV_PARAM.rem");
+        }
+    }
 }

@@ -396,7 +396,7 @@ namespace Priratec.Windows.Forms.UC
         private void GetXHDW()
         {
             string xsdw = string.Empty;
-            if (this.cmb_machineNO.SelectedValue is int)
+            if (!(this.cmb_machineNO.SelectedValue is DataRowView))
             {
                 xsdw = this.cmb_machineNO.SelectedValue.ToString();
             }
@@ -451,7 +451,7 @@ namespace Priratec.Windows.Forms.UC
         private void GetChecker()
         {
             string xsdw = string.Empty;
-            if (this.cmb_machineNO.SelectedValue is int)
+            if (!(this.cmb_machineNO.SelectedValue is DataRowView))
             {
                 xsdw = this.cmb_machineNO.SelectedValue.ToString();
             }
