@@ -183,5 +183,15 @@ namespace Infra.Tests
             cs.SetReport("ReportServer", "http://h/rs/");
             Assert.False(cs.CheckWindowUser("nobody", "wrong", ""));
         }
+
+        [Fact]
+        public void ConfigSettingUpdatesAnAttributeThatHasAnotherValue()
+        {
+            string path = TempFile.Write("web.config", "<configuration><appSettings><add WindowUser=\"a\"/></appSettings></configuration>");
+            Priratec.Common.Utility.ConfigSetting cs = new Priratec.Common.Utility.ConfigSetting(path);
+            cs.SetConfigration("WindowUser", "b");
+            XmlDocument doc = (XmlDocument)typeof(Priratec.Common.Utility.ConfigSetting).GetField("_xmlDoc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(cs);
+            Assert.Equal("<appSettings><add WindowUser=\"b\" /></appSettings>", doc.DocumentElement.InnerXml);
+        }
     }
 }

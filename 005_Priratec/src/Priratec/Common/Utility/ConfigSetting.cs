@@ -121,7 +121,7 @@ namespace Priratec.Common.Utility
 				}
 				else if (!string.IsNullOrEmpty(xmlElement.GetAttribute(elementName)) || xmlElement.GetAttribute(elementName) != condition)
 				{
-					if (!xmlElement.HasAttribute("elementName"))
+					if (!xmlElement.HasAttribute(elementName))
 					{	
 						XmlElement itemElement =_xmlDoc.CreateElement(xmlElement.LocalName);
 						itemElement.SetAttribute(elementName, condition);
