@@ -207,9 +207,15 @@ namespace Priratec.Net
 			base.Dispose( disposing );
 		}
 		// The download thread refreshes and closes the dialog: both run on the window's own thread (Mono paints on the caller's).
+		// The download thread is known by _thread: Mono's InvokeRequired, and with it Invoke, stays false while the window is still being made.
 		public override void Refresh()
 		{
-		    if (!InvokeRequired) base.Refresh(); else if (IsHandleCreated) BeginInvoke(new MethodInvoker(base.Refresh));
+		    if (Thread.CurrentThread!=_thread) base.Refresh(); else if (IsHandleCreated) BeginInvoke(new MethodInvoker(base.Refresh));
+		}
+		// The download thread sets the controls and the dialog result on the window's own thread as well, and waits for them.
+		private void SetOnOwnThread(MethodInvoker set)
+		{
+		    if (Thread.CurrentThread!=_thread) set(); else if (IsHandleCreated) EndInvoke(BeginInvoke(set));
 		}
 		#region function
 		protected override void OnLoad(EventArgs e)
@@ -227,16 +233,16 @@ namespace Priratec.Net
 			{
 				if(DownLoadFile(_remotingPath,_localPath,_fileList))
 				{
-					this.DialogResult=DialogResult.OK;
+					SetOnOwnThread(delegate{this.DialogResult=DialogResult.OK;});
 				}
 				else
 				{
-					this.DialogResult=DialogResult.Cancel;
+					SetOnOwnThread(delegate{this.DialogResult=DialogResult.Cancel;});
 				}
 			}
 			catch(System.Exception exp)
 			{
-				this.DialogResult=DialogResult.Cancel;
+				SetOnOwnThread(delegate{this.DialogResult=DialogResult.Cancel;});
 				string err = "";
 				switch (System.Threading.Thread.CurrentThread.CurrentCulture.Name.ToUpper())
 				{
@@ -302,7 +308,7 @@ namespace Priratec.Net
 					{
 						throw;
 					}
-					tgBox.Text=Convert.ToString(i+1)+"/"+fileList.Count.ToString();
+					SetOnOwnThread(delegate{tgBox.Text=Convert.ToString(i+1)+"/"+fileList.Count.ToString();});
 					this.Refresh();
 					try
 					{
@@ -338,10 +344,10 @@ namespace Priratec.Net
 							maxbyte = myResp.ContentLength;
 							float xmaxbyte = maxbyte/1024;
 							float xbyte=0;
-							gBox.Text=filename+" ( "+xbyte.ToString("F0")+"K/"+xmaxbyte.ToString("F0")+"K )";
+							SetOnOwnThread(delegate{gBox.Text=filename+" ( "+xbyte.ToString("F0")+"K/"+xmaxbyte.ToString("F0")+"K )";});
 							this.Refresh();
-							this.pBar.Value=0;
-							this.pBar.Maximum=(int)maxbyte;
+							SetOnOwnThread(delegate{this.pBar.Value=0;});
+							SetOnOwnThread(delegate{this.pBar.Maximum=(int)maxbyte;});
 							ostrm = new System.IO.FileStream(localPath+filename,System.IO.FileMode.Create,System.IO.FileAccess.Write);
 							byte[] b=new byte[5120];
 							int l=0;
@@ -349,7 +355,7 @@ namespace Priratec.Net
 							{
 								ostrm.Write(b,0,l);
 								tbyte+=l;
-								this.pBar.Value=(int)tbyte;
+								SetOnOwnThread(delegate{this.pBar.Value=(int)tbyte;});
 								if(5120 !=l)
 								{
 									if(l>0)
@@ -365,10 +371,10 @@ namespace Priratec.Net
 								{
 									xbyte+=5;
 								}
-								gBox.Text=filename+" ( "+xbyte.ToString("F0")+"K/"+xmaxbyte.ToString("F0")+"K )";
+								SetOnOwnThread(delegate{gBox.Text=filename+" ( "+xbyte.ToString("F0")+"K/"+xmaxbyte.ToString("F0")+"K )";});
 								this.Refresh();
 							}
-							this.pBar.Value=this.pBar.Maximum;
+							SetOnOwnThread(delegate{this.pBar.Value=this.pBar.Maximum;});
 							
 							istrm.Close();
 							ostrm.Close();
@@ -405,7 +411,7 @@ namespace Priratec.Net
 						{}
 						throw exp;
 					}
-					tpBar.Value+=totalV;
+					SetOnOwnThread(delegate{tpBar.Value+=totalV;});
 					this.Refresh();
 				}
 				if(_isCancel)
@@ -414,8 +420,8 @@ namespace Priratec.Net
 				}
 				else
 				{
-					tpBar.Value=100;
-					gBox.Text="";
+					SetOnOwnThread(delegate{tpBar.Value=100;});
+					SetOnOwnThread(delegate{gBox.Text="";});
 					suc = true;
 				}
 			}

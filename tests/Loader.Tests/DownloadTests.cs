@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -59,6 +60,39 @@ namespace Loader.Tests
                 Assert.Equal(new byte[] { 4, 5 }, File.ReadAllBytes(local + "sub/b.dll"));
                 Assert.False(Directory.Exists(local + "BackupFiles"));
             }
+        }
+
+        [Fact]
+        public void SingleDownLoadDialogs_ChangeTheirControlsOnTheirOwnThread()
+        {
+            Assert.Empty(ChangesOffOwnThread(new SingleDownLoadDialog()));
+        }
+
+        private static List<string> ChangesOffOwnThread(Form dialog)
+        {
+            var off = new List<string>();
+            using (var site = new TestSite())
+            using (dialog)
+            using (var guard = new System.Windows.Forms.Timer { Interval = 20000 })
+            {
+                site.Put("a.dll", new byte[] { 1, 2, 3 });
+                Thread own = Thread.CurrentThread;
+                var all = new Queue<Control>(new Control[] { dialog });
+                while (all.Count > 0)
+                {
+                    Control c = all.Dequeue();
+                    c.TextChanged += (s, e) => { if (Thread.CurrentThread != own) lock (off) off.Add(((Control)s).Name); };
+                    foreach (Control k in c.Controls) all.Enqueue(k);
+                }
+                dialog.FormClosing += (s, e) => { if (Thread.CurrentThread != own) lock (off) off.Add("closing"); };
+                guard.Tick += (s, e) => dialog.Close();
+                guard.Start();
+                dialog.GetType().GetProperty("RemotingPath").SetValue(dialog, site.Address);
+                dialog.GetType().GetProperty("LocalPath").SetValue(dialog, TestSite.NewFolder());
+                dialog.GetType().GetProperty("FileList").SetValue(dialog, new ArrayList { "a.dll" });
+                Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+            }
+            return off;
         }
 
         [Fact]
