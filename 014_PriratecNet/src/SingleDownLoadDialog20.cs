@@ -215,9 +215,15 @@ namespace Priratec.Net
             base.Dispose(disposing);
         }
         // The download thread refreshes and closes the dialog: both run on the window's own thread (Mono paints on the caller's).
+        // The download thread is known by _thread: Mono's InvokeRequired, and with it Invoke, stays false while the window is still being made.
         public override void Refresh()
         {
-            if (!InvokeRequired) base.Refresh(); else if (IsHandleCreated) BeginInvoke(new MethodInvoker(base.Refresh));
+            if (Thread.CurrentThread != _thread) base.Refresh(); else if (IsHandleCreated) BeginInvoke(new MethodInvoker(base.Refresh));
+        }
+        // The download thread sets the controls and the dialog result on the window's own thread as well, and waits for them.
+        private void SetOnOwnThread(MethodInvoker set)
+        {
+            if (Thread.CurrentThread != _thread) set(); else if (IsHandleCreated) EndInvoke(BeginInvoke(set));
         }
         #region function
         protected override void OnLoad(EventArgs e)
@@ -235,16 +241,16 @@ namespace Priratec.Net
             {
                 if (DownLoadFile(_remotingPath, _localPath, _fileList))
                 {
-                    DialogResult = DialogResult.OK;
+                    SetOnOwnThread(delegate { DialogResult = DialogResult.OK; });
                 }
                 else
                 {
-                    DialogResult = DialogResult.Cancel;
+                    SetOnOwnThread(delegate { DialogResult = DialogResult.Cancel; });
                 }
             }
             catch (System.Exception exp)
             {
-                DialogResult = DialogResult.Cancel;
+                SetOnOwnThread(delegate { DialogResult = DialogResult.Cancel; });
                 string err = "";
                 switch (Thread.CurrentThread.CurrentCulture.Name.ToUpper())
                 {
@@ -310,7 +316,7 @@ namespace Priratec.Net
                     {
                         throw;
                     }
-                    tgBox.Text = Convert.ToString(i + 1) + "/" + fileList.Count.ToString();
+                    SetOnOwnThread(delegate { tgBox.Text = Convert.ToString(i + 1) + "/" + fileList.Count.ToString(); });
                     Refresh();
                     try
                     {
@@ -346,11 +352,11 @@ namespace Priratec.Net
                             maxbyte = myResp.ContentLength;
                             float xmaxbyte = maxbyte / 1024;
                             float xbyte = 0;
-                            gBox.Text = filename + " ( " + xbyte.ToString("F0") + "K/" + xmaxbyte.ToString("F0") +
-                                        "K )";
+                            SetOnOwnThread(delegate { gBox.Text = filename + " ( " + xbyte.ToString("F0") + "K/" + xmaxbyte.ToString("F0") +
+                                        "K )"; });
                             Refresh();
-                            pBar.Value = 0;
-                            pBar.Maximum = (int)maxbyte;
+                            SetOnOwnThread(delegate { pBar.Value = 0; });
+                            SetOnOwnThread(delegate { pBar.Maximum = (int)maxbyte; });
                             ostrm = new FileStream(localPath + filename, FileMode.Create, FileAccess.Write);
                             var b = new byte[51200];
                             int l;
@@ -358,7 +364,7 @@ namespace Priratec.Net
                             {
                                 ostrm.Write(b, 0, l);
                                 tbyte += l;
-                                pBar.Value = (int)tbyte;
+                                SetOnOwnThread(delegate { pBar.Value = (int)tbyte; });
                                 if (51200 != l)
                                 {
                                     xbyte = l > 0 ? xbyte + l / 1024f : xmaxbyte;
@@ -367,11 +373,11 @@ namespace Priratec.Net
                                 {
                                     xbyte += 50;
                                 }
-                                gBox.Text = filename + " ( " + xbyte.ToString("F0") + "K/" + xmaxbyte.ToString("F0") +
-                                            "K )";
+                                SetOnOwnThread(delegate { gBox.Text = filename + " ( " + xbyte.ToString("F0") + "K/" + xmaxbyte.ToString("F0") +
+                                            "K )"; });
                                 Refresh();
                             }
-                            pBar.Value = pBar.Maximum;
+                            SetOnOwnThread(delegate { pBar.Value = pBar.Maximum; });
 
                             istrm.Close();
                             ostrm.Close();
@@ -409,7 +415,7 @@ namespace Priratec.Net
                         }
                         throw;
                     }
-                    tpBar.Value += totalV;
+                    SetOnOwnThread(delegate { tpBar.Value += totalV; });
                     Refresh();
                 }
                 if (_isCancel)
@@ -418,8 +424,8 @@ namespace Priratec.Net
                 }
                 else
                 {
-                    tpBar.Value = 100;
-                    gBox.Text = "";
+                    SetOnOwnThread(delegate { tpBar.Value = 100; });
+                    SetOnOwnThread(delegate { gBox.Text = ""; });
                     suc = true;
                 }
             }

@@ -66,6 +66,7 @@ namespace Loader.Tests
         public void SingleDownLoadDialogs_ChangeTheirControlsOnTheirOwnThread()
         {
             Assert.Empty(ChangesOffOwnThread(new SingleDownLoadDialog()));
+            Assert.Empty(ChangesOffOwnThread(new SingleDownLoadDialog20()));
         }
 
         private static List<string> ChangesOffOwnThread(Form dialog)
