@@ -283,8 +283,8 @@ namespace Priratec.Net
 					gLoading.Controls.Add(_monitors[i]);
 				}
 				_isCancel=false;
-				// Downloads run off the UI thread; DownLoadHandler suspends and resumes this
-				// thread to cap how many files are in flight.
+				// Downloads run off the UI thread; DownLoadHandler makes this thread wait and
+				// wakes it again to cap how many files are in flight.
 				_downLoadThread=new Thread(new ThreadStart(DownThread));
 				_downLoadThread.Start();
 			}
@@ -577,9 +577,14 @@ namespace Priratec.Net
 							monitor1.DoneValue=0;
 						}
 						// 当下载数量等于每组数量[或最后一个文件进入线程]后，挂起主线程等待线程结束
-						if(_curDownLoadCount>=FilesPer || _remainCount==0)
-						{	
-							_downLoadThread.Suspend();
+						// Tested and waited under the lock that Finished takes, so a download that
+						// finishes before this point (even the last file's own) is not missed.
+						lock(this)
+						{
+							if(_curDownLoadCount>=FilesPer || (_remainCount==0 && _curDownLoadCount>0))
+							{	
+								Monitor.Wait(this);
+							}
 						}
 						break;
 					case MultiDownLoader.EDownLoadAction.Loading:
@@ -610,19 +615,16 @@ namespace Priratec.Net
 							// Records the names of finished files.
 							_sucFileList.Add(args.FileName);
 							// 通知主线程继续运行
-							if(_downLoadThread.ThreadState==ThreadState.Suspended)
+							// Resumes when a slot is free and files remain, or when the last
+							// file has finished. With 3 files and FilesPer 2, the first finish
+							// drops the count to 1 and resumes the loop to start the third;
+							// after that start, _remainCount is 0 and the first test no longer
+							// holds.
+							if((_remainCount>0 && _curDownLoadCount<FilesPer && _downLoadIndex<_fileList.Count) ||
+								(_downLoadIndex+1==_fileList.Count && _curDownLoadCount==0) 
+							)
 							{
-								// Resumes when a slot is free and files remain, or when the last
-								// file has finished. With 3 files and FilesPer 2, the first finish
-								// drops the count to 1 and resumes the loop to start the third;
-								// after that start, _remainCount is 0 and the first test no longer
-								// holds.
-								if((_remainCount>0 && _curDownLoadCount<FilesPer && _downLoadIndex<_fileList.Count) ||
-									(_downLoadIndex+1==_fileList.Count && _curDownLoadCount==0) 
-								)
-								{
-									_downLoadThread.Resume();
-								}
+								Monitor.Pulse(this);
 							}
 						}
 						break;

@@ -39,6 +39,24 @@ namespace Loader.Tests
         }
 
         [Fact]
+        public void MultiDownLoadDialog_GoesOnWhenTheLastFileFinishedBeforeItsPrepared()
+        {
+            using (var dialog = new MultiDownLoadDialog())
+            {
+                var t = typeof(MultiDownLoadDialog);
+                var f = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                // The only file is in flight no more (its Finished came first): nothing is left to wait for.
+                t.GetField("_monitorsHt", f).SetValue(dialog, new Hashtable());
+                t.GetField("_fileList", f).SetValue(dialog, new ArrayList { "a.dll" });
+                var prepared = new MultiDownLoader.MultiThreadArgs("1", "a.dll", 0, 3, 3, MultiDownLoader.EDownLoadAction.Prepared, 0, 1);
+                var loop = new Thread(() => t.GetMethod("DownLoadHandler", f).Invoke(dialog, new object[] { prepared })) { IsBackground = true };
+                t.GetField("_downLoadThread", f).SetValue(dialog, loop);
+                loop.Start();
+                Assert.True(loop.Join(3000));
+            }
+        }
+
+        [Fact]
         public void SingleDownLoadDialog_FetchesFiles()
         {
             using (var site = new TestSite())
