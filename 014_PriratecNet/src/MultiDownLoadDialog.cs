@@ -299,6 +299,16 @@ namespace Priratec.Net
 		# region Define Methods
 
 		/// <summary>
+		/// The download loop and the downloaders' pool threads set the controls on the window's own
+		/// thread and wait for them; they are told by the thread itself, as Mono's InvokeRequired
+		/// stays false while the window is still being made.
+		/// </summary>
+		private void SetOnOwnThread(MethodInvoker set)
+		{
+			if(Thread.CurrentThread!=_downLoadThread && !Thread.CurrentThread.IsThreadPoolThread) set(); else if(IsHandleCreated) EndInvoke(BeginInvoke(set));
+		}
+
+		/// <summary>
 		/// 辅助下载文件的次级线程
 		/// </summary>
 		private void DownThread()
@@ -370,13 +380,16 @@ namespace Priratec.Net
 				}
 				
 				// 初始化进度条
-				lstFiles.Items.Clear();
-				for(int i=0;i<fileList.Count;i++)
+				SetOnOwnThread(delegate
 				{
-					lstFiles.Items.Add(fileList[i].ToString());
-				}
-				pTotalFiles.Maximum=fileList.Count;
-				pTotalFiles.Value=0;
+					lstFiles.Items.Clear();
+					for(int i=0;i<fileList.Count;i++)
+					{
+						lstFiles.Items.Add(fileList[i].ToString());
+					}
+					pTotalFiles.Maximum=fileList.Count;
+					pTotalFiles.Value=0;
+				});
 				// 初始化备份成功列表
 				_sucFileList=ArrayList.Synchronized(new ArrayList());
 				// The backup tree mirrors the relative names under localPath plus BackupFiles.
@@ -540,7 +553,7 @@ namespace Priratec.Net
 				switch(args.Action)
 				{
 					case MultiDownLoader.EDownLoadAction.Preparing:
-						lstFiles.Items.Remove(args.FileName);
+						SetOnOwnThread(delegate{lstFiles.Items.Remove(args.FileName);});
 						Interlocked.Increment(ref _curDownLoadCount);
 						// 分配进度条事件，为单个文件指定进度条
 						// 进度条可能已完成下载的Monitor，也可能是空闲的Monitor，
@@ -561,8 +574,8 @@ namespace Priratec.Net
 							Thread.Sleep(1000);
 						}
 						monitor.IsUsed=true;
-						monitor.FileName=args.FileName;
-						monitor.Threads=args.CurrentThreads+"/"+args.TotalThreads;
+						SetOnOwnThread(delegate{monitor.FileName=args.FileName;});
+						SetOnOwnThread(delegate{monitor.Threads=args.CurrentThreads+"/"+args.TotalThreads;});
 						// The download ID links later Prepared, Loading and Finished callbacks to
 						// this monitor.
 						_monitorsHt[args.DownLoadID+"_Monitor"]=monitor;
@@ -573,8 +586,8 @@ namespace Priratec.Net
 						{
 							DownLoadMonitor monitor1=(DownLoadMonitor)_monitorsHt[args.DownLoadID+"_Monitor"];
 							// TotalLength is cast to int, so it must fit in an int.
-							monitor1.FileSize=(int)args.TotalLength;
-							monitor1.DoneValue=0;
+							SetOnOwnThread(delegate{monitor1.FileSize=(int)args.TotalLength;});
+							SetOnOwnThread(delegate{monitor1.DoneValue=0;});
 						}
 						// 当下载数量等于每组数量[或最后一个文件进入线程]后，挂起主线程等待线程结束
 						// Tested and waited under the lock that Finished takes, so a download that
@@ -592,10 +605,10 @@ namespace Priratec.Net
 						if(_monitorsHt.ContainsKey(args.DownLoadID+"_Monitor"))
 						{
 							DownLoadMonitor monitor2=(DownLoadMonitor)_monitorsHt[args.DownLoadID+"_Monitor"];
-							monitor2.Threads=args.CurrentThreads+"/"+args.TotalThreads;
+							SetOnOwnThread(delegate{monitor2.Threads=args.CurrentThreads+"/"+args.TotalThreads;});
 							// DoneData is treated as an increment and summed into the monitor's
 							// value.
-							monitor2.DoneValue+=(int)args.DoneData;
+							SetOnOwnThread(delegate{monitor2.DoneValue+=(int)args.DoneData;});
 						}
 						break;
 					case MultiDownLoader.EDownLoadAction.Finished:
@@ -604,12 +617,12 @@ namespace Priratec.Net
 						lock(this)
 						{
 							Interlocked.Decrement(ref _curDownLoadCount);
-							pTotalFiles.Value+=1;
+							SetOnOwnThread(delegate{pTotalFiles.Value+=1;});
 							if(_monitorsHt.ContainsKey(args.DownLoadID+"_Monitor"))
 							{
 								DownLoadMonitor monitor3=(DownLoadMonitor)_monitorsHt[args.DownLoadID+"_Monitor"];
 								monitor3.IsUsed=false;
-								monitor3.Reset();
+								SetOnOwnThread(delegate{monitor3.Reset();});
 								_monitorsHt.Remove(args.DownLoadID+"_Monitor");
 							}
 							// Records the names of finished files.

@@ -39,6 +39,27 @@ namespace Loader.Tests
         }
 
         [Fact]
+        public void MultiDownLoadDialog_FetchesFiles()
+        {
+            using (var site = new TestSite())
+            {
+                site.Put("a.dll", new byte[] { 1, 2, 3 });
+                site.Put("b.dll", new byte[600000]);
+                site.Put("c.dll", new byte[900000]);
+                string local = TestSite.NewFolder();
+                using (var dialog = new MultiDownLoadDialog { RemotingPath = site.Address, LocalPath = local, FileList = new ArrayList { "a.dll", "b.dll", "c.dll" } })
+                using (var guard = new System.Windows.Forms.Timer { Interval = 20000 })
+                {
+                    guard.Tick += (s, e) => dialog.Close();
+                    guard.Start();
+                    Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+                }
+                Assert.Equal(600000, new FileInfo(local + "b.dll").Length);
+                Assert.Equal(900000, new FileInfo(local + "c.dll").Length);
+            }
+        }
+
+        [Fact]
         public void MultiDownLoadDialog_GoesOnWhenTheLastFileFinishedBeforeItsPrepared()
         {
             using (var dialog = new MultiDownLoadDialog())
