@@ -574,8 +574,7 @@ namespace Priratec.Net
 							Thread.Sleep(1000);
 						}
 						monitor.IsUsed=true;
-						SetOnOwnThread(delegate{monitor.FileName=args.FileName;});
-						SetOnOwnThread(delegate{monitor.Threads=args.CurrentThreads+"/"+args.TotalThreads;});
+						SetOnOwnThread(delegate{monitor.FileName=args.FileName; monitor.Threads=args.CurrentThreads+"/"+args.TotalThreads;});
 						// The download ID links later Prepared, Loading and Finished callbacks to
 						// this monitor.
 						_monitorsHt[args.DownLoadID+"_Monitor"]=monitor;
@@ -586,8 +585,7 @@ namespace Priratec.Net
 						{
 							DownLoadMonitor monitor1=(DownLoadMonitor)_monitorsHt[args.DownLoadID+"_Monitor"];
 							// TotalLength is cast to int, so it must fit in an int.
-							SetOnOwnThread(delegate{monitor1.FileSize=(int)args.TotalLength;});
-							SetOnOwnThread(delegate{monitor1.DoneValue=0;});
+							SetOnOwnThread(delegate{monitor1.FileSize=(int)args.TotalLength; monitor1.DoneValue=0;});
 						}
 						// 当下载数量等于每组数量[或最后一个文件进入线程]后，挂起主线程等待线程结束
 						// Tested and waited under the lock that Finished takes, so a download that
@@ -605,10 +603,9 @@ namespace Priratec.Net
 						if(_monitorsHt.ContainsKey(args.DownLoadID+"_Monitor"))
 						{
 							DownLoadMonitor monitor2=(DownLoadMonitor)_monitorsHt[args.DownLoadID+"_Monitor"];
-							SetOnOwnThread(delegate{monitor2.Threads=args.CurrentThreads+"/"+args.TotalThreads;});
 							// DoneData is treated as an increment and summed into the monitor's
 							// value.
-							SetOnOwnThread(delegate{monitor2.DoneValue+=(int)args.DoneData;});
+							SetOnOwnThread(delegate{monitor2.Threads=args.CurrentThreads+"/"+args.TotalThreads; monitor2.DoneValue+=(int)args.DoneData;});
 						}
 						break;
 					case MultiDownLoader.EDownLoadAction.Finished:

@@ -346,8 +346,7 @@ namespace Priratec.Net
 							float xbyte=0;
 							SetOnOwnThread(delegate{gBox.Text=filename+" ( "+xbyte.ToString("F0")+"K/"+xmaxbyte.ToString("F0")+"K )";});
 							this.Refresh();
-							SetOnOwnThread(delegate{this.pBar.Value=0;});
-							SetOnOwnThread(delegate{this.pBar.Maximum=(int)maxbyte;});
+							SetOnOwnThread(delegate{this.pBar.Value=0; this.pBar.Maximum=(int)maxbyte;});
 							ostrm = new System.IO.FileStream(localPath+filename,System.IO.FileMode.Create,System.IO.FileAccess.Write);
 							byte[] b=new byte[5120];
 							int l=0;
@@ -420,8 +419,7 @@ namespace Priratec.Net
 				}
 				else
 				{
-					SetOnOwnThread(delegate{tpBar.Value=100;});
-					SetOnOwnThread(delegate{gBox.Text="";});
+					SetOnOwnThread(delegate{tpBar.Value=100; gBox.Text="";});
 					suc = true;
 				}
 			}

@@ -355,8 +355,7 @@ namespace Priratec.Net
                             SetOnOwnThread(delegate { gBox.Text = filename + " ( " + xbyte.ToString("F0") + "K/" + xmaxbyte.ToString("F0") +
                                         "K )"; });
                             Refresh();
-                            SetOnOwnThread(delegate { pBar.Value = 0; });
-                            SetOnOwnThread(delegate { pBar.Maximum = (int)maxbyte; });
+                            SetOnOwnThread(delegate { pBar.Value = 0; pBar.Maximum = (int)maxbyte; });
                             ostrm = new FileStream(localPath + filename, FileMode.Create, FileAccess.Write);
                             var b = new byte[51200];
                             int l;
@@ -424,8 +423,7 @@ namespace Priratec.Net
                 }
                 else
                 {
-                    SetOnOwnThread(delegate { tpBar.Value = 100; });
-                    SetOnOwnThread(delegate { gBox.Text = ""; });
+                    SetOnOwnThread(delegate { tpBar.Value = 100; gBox.Text = ""; });
                     suc = true;
                 }
             }
