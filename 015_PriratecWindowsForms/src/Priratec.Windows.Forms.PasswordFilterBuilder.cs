@@ -1668,7 +1668,7 @@ namespace Priratec.Windows.Forms
             }
             catch (Exception)
             {
-
+                throw;
             }
             int count = 0;
             if (result != null)

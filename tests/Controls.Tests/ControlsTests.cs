@@ -471,20 +471,20 @@ namespace Controls.Tests
             });
         }
 
-        [Fact]
-        public void EmployeePermissionKeepsThePermittedEmployees()
+        private const string EmployeePermissionTables = "CREATE TABLE SPC_MY_YG_YG (USR TEXT, YG_NO TEXT); INSERT INTO SPC_MY_YG_YG VALUES ('U1','Y1');"
+            + "CREATE TABLE SPC_MY_YG_DEP (USR TEXT, DEP TEXT); CREATE TABLE SPC_MY_YG_DEPRO (USR TEXT, DEPRO_NO TEXT); CREATE TABLE SPC_MY_YG_CG (USR TEXT, CG_NO TEXT);"
+            + "CREATE TABLE FX_SPC_PSWD (USR TEXT, CTRL_ID TEXT, SPC_ID TEXT);";
+
+        private static void WithEmployeeFilter(string setupSql, Action<Func<string>> body)
         {
-            InLocalDb("CREATE TABLE MF_YG (YG_NO TEXT); INSERT INTO MF_YG VALUES ('Y1'),('Y2');"
-                + "CREATE TABLE SPC_MY_YG_YG (USR TEXT, YG_NO TEXT); INSERT INTO SPC_MY_YG_YG VALUES ('U1','Y1');"
-                + "CREATE TABLE FX_SPC_PSWD (USR TEXT, CTRL_ID TEXT, SPC_ID TEXT);", () =>
+            InLocalDb(setupSql, () =>
             {
                 bool oldSpc = Priratec.Global.LocalDataHelper.CheckSpcPswd;
                 Priratec.Global.LocalDataHelper.CheckSpcPswd = true;
                 PasswordFilterBuilder.ClearCache();
                 try
                 {
-                    string where = PasswordFilterBuilder.AppendPermissionFilter("MF_YG", "");
-                    Assert.Equal("Y1", LocalDataSqlite.ExecuteScalarQuery("SELECT GROUP_CONCAT(YG_NO) FROM MF_YG WHERE 1=1 " + where));
+                    body(() => LocalDataSqlite.ExecuteScalarQuery("SELECT GROUP_CONCAT(YG_NO) FROM MF_YG WHERE 1=1 " + PasswordFilterBuilder.AppendPermissionFilter("MF_YG", "")) as string);
                 }
                 finally
                 {
@@ -492,6 +492,20 @@ namespace Controls.Tests
                     PasswordFilterBuilder.ClearCache();
                 }
             });
+        }
+
+        [Fact]
+        public void EmployeePermissionKeepsThePermittedEmployees()
+        {
+            WithEmployeeFilter("CREATE TABLE MF_YG (YG_NO TEXT); INSERT INTO MF_YG VALUES ('Y1'),('Y2');" + EmployeePermissionTables,
+                query => Assert.Equal("Y1", query()));
+        }
+
+        [Fact]
+        public void EmployeePermissionThatCannotBeReadFailsInsteadOfShowingEveryone()
+        {
+            WithEmployeeFilter("CREATE TABLE MF_YG (YG_NO TEXT); INSERT INTO MF_YG VALUES ('Y1'),('Y2');",
+                query => Assert.ThrowsAny<Exception>(query));
         }
     }
 
