@@ -1081,12 +1081,12 @@ namespace Priratec.Windows.Forms
                             rootNo = GetSqlStrFirst(tableName, "YG_NO", s_user_id);
                             if (isUseIN)
                             {
-                                builder.AppendLine(string.Format(" AND {2}.YG_NO IN ( SELECT YG_NO FROM dbo.fn_GetYGTree('{3}') {0}) ",
+                                builder.AppendLine(string.Format(" AND {2}.YG_NO IN ( WITH RECURSIVE {0}(YG_NO) AS (SELECT '{3}' UNION SELECT {0}_MF_YG.YG_NO FROM MF_YG {0}_MF_YG INNER JOIN {0} ON {0}_MF_YG.UP = {0}.YG_NO) SELECT YG_NO FROM {0}) ",
                                     tableName, s_user_id, alias, rootNo));
                             }
                             else
                             {
-                                builder.AppendLine(string.Format(" AND EXISTS ( SELECT 1 FROM dbo.fn_GetYGTree('{3}') {0} WHERE  ISNULL({0}.YG_NO,'') =  ISNULL({2}.YG_NO,'') ) ",
+                                builder.AppendLine(string.Format(" AND EXISTS ( WITH RECURSIVE {0}(YG_NO) AS (SELECT '{3}' UNION SELECT {0}_MF_YG.YG_NO FROM MF_YG {0}_MF_YG INNER JOIN {0} ON {0}_MF_YG.UP = {0}.YG_NO) SELECT 1 FROM {0} WHERE  ISNULL({0}.YG_NO,'') =  ISNULL({2}.YG_NO,'') ) ",
                                     tableName, s_user_id, alias, rootNo));
 
                             }

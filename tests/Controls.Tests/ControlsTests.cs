@@ -502,6 +502,14 @@ namespace Controls.Tests
         }
 
         [Fact]
+        public void EmployeePermissionWithSubordinatesKeepsTheTreeUnderThePermittedEmployee()
+        {
+            WithEmployeeFilter("CREATE TABLE MF_YG (YG_NO TEXT, UP TEXT); INSERT INTO MF_YG VALUES ('Y1',''),('Y2','Y1'),('Y3','Y2'),('Y4','');"
+                + EmployeePermissionTables + "INSERT INTO FX_SPC_PSWD VALUES ('U1','YG_YG_NO_LOW','T');",
+                query => Assert.Equal("Y1,Y2,Y3", query()));
+        }
+
+        [Fact]
         public void EmployeePermissionThatCannotBeReadFailsInsteadOfShowingEveryone()
         {
             WithEmployeeFilter("CREATE TABLE MF_YG (YG_NO TEXT); INSERT INTO MF_YG VALUES ('Y1'),('Y2');",
