@@ -116,7 +116,7 @@ namespace Priratec.Windows.Forms
                             drPrdt = dalocal.Find(drExceeds[i]["PRD_NO"]);
                             if (drPrdt != null)
                             {
-                                decimal RTO_PC = 100;
+                                decimal RTO_PC = 0;
                                 if (!string.IsNullOrEmpty(drPrdt["RTO_PC"].ToString()))
                                     RTO_PC = Convert.ToDecimal(drPrdt["RTO_PC"].ToString());
                                 totalInvt *= ((RTO_PC / 100) + 1);
