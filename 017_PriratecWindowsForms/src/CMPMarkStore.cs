@@ -125,7 +125,7 @@ namespace Priratec.Windows.Forms
 
         private void cmbQtyType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if(cmbQtyType.SelectedIndex==1)
+            if(cmbQtyType.SelectedIndex==1 && this.BindingContext[this.cdg.DataSource, this.cdg.DataMember].Count > 0)
             {
                 DataRowView drv = (DataRowView)this.BindingContext[this.cdg.DataSource, this.cdg.DataMember].Current;
                 if (drv["QTY"] != null)

@@ -202,5 +202,18 @@ namespace ScreensA.Tests
                 Call(view, "btnLeft_Click");
             }
         }
+
+        // A search that finds no stock leaves the second quantity type with no row to fill.
+        [Fact]
+        public void MarkStore_SecondQtyTypeOnNoRows_DoesNothing()
+        {
+            DataSet ds = new DataSet();
+            ds.Tables.Add("PRDT1").Columns.Add("QTY");
+            using (CMPMarkStore store = new CMPMarkStore())
+            {
+                Field<CDataGrid>(store, "cdg").DataSource = ds;
+                Field<ComboBox>(store, "cmbQtyType").SelectedIndex = 1;
+            }
+        }
     }
 }
