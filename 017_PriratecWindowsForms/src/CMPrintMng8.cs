@@ -2321,6 +2321,7 @@ namespace Priratec.Windows.Forms
 
         private void btn_query_Click(object sender, EventArgs e)
         {
+            if (this._chbKey == null) return;
             CHBFindFormV20 _queryForm = this._chbKey.FindFormV20;
 
             if (_queryForm.PropertyDataHelper == null)
