@@ -1049,7 +1049,13 @@ namespace Priratec.Windows.Forms
                     _ds.Tables["YHY"].Rows.Add(r);
                 }
 
-                _ds.Tables["YHY"].Rows[0]["SEL"] = "T";
+                if (_ds.Tables["YHY"].Rows.Count > 0)
+                {
+                    _ds.Tables["YHY"].Rows[0]["SEL"] = "T";
+                }
+                this.cDataGrid1.DataMember = "YHY";
+                this.cDataGrid1.RefreshDBGrid(_ds);
+                this.cDataGrid1.AllowNew(false);
             }
             
 
