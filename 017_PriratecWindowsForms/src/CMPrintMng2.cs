@@ -756,7 +756,10 @@ namespace Priratec.Windows.Forms
                 {
                     lstBilNo.Items.Add(this.sPrintNos[i]);
                 }
-                this.lstBilNo.SelectedIndex = 0;
+                if (lstBilNo.Items.Count > 0)
+                {
+                    this.lstBilNo.SelectedIndex = 0;
+                }
             }
         }
 
