@@ -513,7 +513,7 @@ namespace Priratec.Windows.Forms
         {
             if (!string.IsNullOrEmpty(this.GetModId()))
             {
-                System.Threading.Thread t = new System.Threading.Thread(new System.Threading.ThreadStart(PreviewBil));
+                System.Threading.Thread t = new System.Threading.Thread(new System.Threading.ThreadStart(delegate { this.Invoke(new MethodInvoker(PreviewBil)); }));
                 t.SetApartmentState(System.Threading.ApartmentState.STA);
                 t.Start();
             }
@@ -578,7 +578,7 @@ namespace Priratec.Windows.Forms
                 this.bHasPrint = true;
                 if (!string.IsNullOrEmpty(this.GetModId()))
                 {
-                    System.Threading.Thread t = new System.Threading.Thread(new System.Threading.ThreadStart(PrintBil));
+                    System.Threading.Thread t = new System.Threading.Thread(new System.Threading.ThreadStart(delegate { this.Invoke(new MethodInvoker(PrintBil)); }));
                     t.SetApartmentState(System.Threading.ApartmentState.STA);
                     t.Start();
 

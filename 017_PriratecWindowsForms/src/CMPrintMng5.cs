@@ -258,7 +258,7 @@ namespace Priratec.Windows.Forms
         {
             if (lstMod.SelectedIndex >= 0)
             {
-                System.Threading.Thread t = new System.Threading.Thread(PreviewBil);
+                System.Threading.Thread t = new System.Threading.Thread(delegate () { this.Invoke(new MethodInvoker(PreviewBil)); });
                 t.SetApartmentState(System.Threading.ApartmentState.STA);
                 t.Start();
             }
@@ -287,7 +287,7 @@ namespace Priratec.Windows.Forms
                 bHasPrint = true;
                 if (lstMod.SelectedIndex >= 0)
                 {
-                    System.Threading.Thread t = new System.Threading.Thread(PrintBil);
+                    System.Threading.Thread t = new System.Threading.Thread(delegate () { this.Invoke(new MethodInvoker(PrintBil)); });
 
                     t.SetApartmentState(System.Threading.ApartmentState.STA);
 
