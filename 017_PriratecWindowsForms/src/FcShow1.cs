@@ -919,11 +919,11 @@ namespace Priratec.Windows.Forms
                 Microsoft.Office.Interop.Excel.Application xlsApp = new Microsoft.Office.Interop.Excel.ApplicationClass();
                 Microsoft.Office.Interop.Excel.Workbook prtWorkBook = xlsApp.Workbooks.Add(true); //新建工作簿1
                 Microsoft.Office.Interop.Excel.Worksheet prtSheet = (Microsoft.Office.Interop.Excel.Worksheet)prtWorkBook.Worksheets.get_Item(1);  //新建sheet1
-                prtSheet.Name = FcName;
                 //下面的xlsApp是整个EXCEL进程
 
                 try
                 {
+                    prtSheet.Name = FcName;
                     //=====================================================================
                     //1、直接打印表格数据
                     //=====================================================================
