@@ -593,6 +593,10 @@ namespace Priratec.Windows.Forms
                             document = this.GetTemplateReport();
                         }
                         waitForm.Close();
+                        if (this._printerName.Length > 0)
+                        {
+                            document.Printer.PrinterName = this._printerName;
+                        }
                         document.Print(!this.chkPrinterSetting.Checked, true, false);
                     }
                     catch (Exception exception)

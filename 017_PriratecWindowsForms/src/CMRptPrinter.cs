@@ -37,6 +37,7 @@ namespace Priratec.Windows.Forms
 		CColumnStyleInfoCollection _columnStypeCollection;				//欄位格式集合
 		CPrintDocInfo _printDocInfo;									//列印文本格式
 		CFontDialog _fontDialog = new CFontDialog();					//設定字體用
+		string _printerName = string.Empty;								//選定的打印機
 		CUserControl _ownerUserControl;									//UserControl
 		string _mergeColumns = string.Empty;							//合併列
 		DataTable _dtColumn = null;
@@ -338,7 +339,10 @@ namespace Priratec.Windows.Forms
 		private void btnPrinter_Click(object sender, EventArgs e)
 		{
 			System.Windows.Forms.PrintDialog pd = new PrintDialog();
-			pd.ShowDialog();
+			if (pd.ShowDialog() == DialogResult.OK)
+			{
+				_printerName = pd.PrinterSettings.PrinterName;
+			}
 		}
 		#endregion
 

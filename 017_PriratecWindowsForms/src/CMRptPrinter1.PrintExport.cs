@@ -37,6 +37,10 @@ namespace Priratec.Windows.Forms
 							reportDocument = this.GetTemplateReport();
 						}
 						cWaitingForm.Close();
+						if (this._printerName.Length > 0)
+						{
+							reportDocument.Printer.PrinterName = this._printerName;
+						}
 						reportDocument.Print(!this.chkPrinterSetting.Checked, true, false);
 					}
 					catch (Exception ex)

@@ -282,6 +282,7 @@ namespace Priratec.Windows.Forms
         private string _mergeColumns = string.Empty;
 
         private CFontDialog _fontDialog = new CFontDialog();
+        private string _printerName = string.Empty;
         #endregion
 
         private Dictionary<string, string> _htExtendParamter = new Dictionary<string, string>();
@@ -374,7 +375,10 @@ namespace Priratec.Windows.Forms
         {
             //打印前,请先选择打印机
             PrintDialog pr = new PrintDialog();
-            pr.ShowDialog();
+            if (pr.ShowDialog() == DialogResult.OK)
+            {
+                _printerName = pr.PrinterSettings.PrinterName;
+            }
         }
 
         private void lstRpt_SelectedIndexChanged(object sender, EventArgs e)
