@@ -680,7 +680,10 @@ namespace Priratec.Windows.Forms
                             if (GetUPFromUpOrder(ChkUpOrder, rNM0["BIL_TYPE"].ToString(), rNM0["CUS_NO"].ToString(), rNM0["CUR_ID"].ToString(), rNM0["MRP_NO"].ToString(), rNM0["PRD_MARK"].ToString(), rNM0["ZC_NO"].ToString(), "1", "", rNM0["ID_NO"].ToString(), "", Convert2Decimal(rNM0["QTY1"]), MrpConvert.AsDatetime(rNM0["TW_DD"]), out UP))
                             {
                                 rNM0["UP_QTY1"] = UP;
-                                rNM0["UP"] = UP * Convert2Decimal(rNM0["QTY1"]) / Convert2Decimal(rNM0["QTY"]);
+                                if (Convert2Decimal(rNM0["QTY"]) != 0)
+                                {
+                                    rNM0["UP"] = UP * Convert2Decimal(rNM0["QTY1"]) / Convert2Decimal(rNM0["QTY"]);
+                                }
                             }
                         }
                         else
