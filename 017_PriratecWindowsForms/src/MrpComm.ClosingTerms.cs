@@ -453,19 +453,20 @@ namespace Priratec.Windows.Forms
         {
             DateTime YearBeginCorrectly0 = DateTime.Parse(strYear.ToString() + "-01-01");
             int FirstDayOfWeek = Convert.ToInt32(YearBeginCorrectly0.DayOfWeek);
+            //ISO 8601 周数(与EncodeDateWeek一致)=年内星期四的个数，首个星期四为第(11-FirstDayOfWeek)%7+1天
             int WeekCount;
             if (FirstDayOfWeek == 1)
             {
                 DateTime NewYearInDecember = YearBeginCorrectly0.AddYears(1);
                 DateTime YearEndCorrectly = NewYearInDecember.AddDays(-1);
                 int DaysOfYear1 = YearEndCorrectly.DayOfYear;
-                WeekCount = DaysOfYear1 / 7 + 1;
+                WeekCount = (DaysOfYear1 - 4) / 7 + 1;
                 return WeekCount;
             }
 
             DateTime YearBeginCorrectly = YearBeginCorrectly0.AddYears(1);
             int DaysOfYear = YearBeginCorrectly.AddDays(-1).DayOfYear;
-            int WeekCount2 = DaysOfYear / 7 + 2;
+            int WeekCount2 = (DaysOfYear - (11 - FirstDayOfWeek) % 7 - 1) / 7 + 1;
 
             return WeekCount2;
         }

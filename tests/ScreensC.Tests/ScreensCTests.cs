@@ -68,6 +68,14 @@ public class MrpRulesTests
     }
 
     [Fact]
+    public void WeeklyClosingTermCarriesIntoNextYearByItsIsoWeeks()
+    {
+        Cls_Mth_Rec rec = new Cls_Mth_Rec { MyDate1 = new DateTime(2024, 12, 18), PreDD1 = 7, PreDD2 = 3, PreDD3 = 5 };
+        Assert.True(MrpComm.Get_Mth_DD7(ref rec));
+        Assert.Equal(new DateTime(2025, 1, 10), rec.MyDate1);
+    }
+
+    [Fact]
     public void EmptyDateReadsAsZeroDate()
     {
         Assert.Equal(new DateTime(1899, 12, 31), MrpConvert.AsDatetime(DBNull.Value));
