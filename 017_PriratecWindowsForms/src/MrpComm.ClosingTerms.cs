@@ -442,8 +442,10 @@ namespace Priratec.Windows.Forms
         /// <returns></returns>
         public static bool DecodeDateWeek(DateTime dttime, out int AYear, out int AWeekOfYear, out int ADayOfWeek)
         {
-            AYear = dttime.Year;
-            AWeekOfYear = WeekOfYear(dttime);
+            //ISO 8601(与EncodeDateWeek一致):周一至周日为一周，周所属的年与周序取该周的星期四
+            DateTime Thursday = dttime.AddDays(3 - ((int)dttime.DayOfWeek + 6) % 7);
+            AYear = Thursday.Year;
+            AWeekOfYear = (Thursday.DayOfYear - 1) / 7 + 1;
             ADayOfWeek = dttime.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)dttime.DayOfWeek;
 
             return true;
@@ -568,7 +570,7 @@ namespace Priratec.Windows.Forms
                 //前半月
                 MyWeek = MyWeek + PreDD2;
 
-                int WeeksInCurrYear = WeeksInAYear(My_Cls_Mth1.MyDate1.Year);
+                int WeeksInCurrYear = WeeksInAYear(MyYear);
                 
                 if (MyWeek > WeeksInCurrYear)
                 {
@@ -588,7 +590,7 @@ namespace Priratec.Windows.Forms
             {
                 //后半月
                 MyWeek = MyWeek + EndDD2;
-                int WeeksInCurrYear = WeeksInAYear(My_Cls_Mth1.MyDate1.Year);
+                int WeeksInCurrYear = WeeksInAYear(MyYear);
 
                 if (MyWeek > WeeksInCurrYear)
                 {

@@ -76,6 +76,17 @@ public class MrpRulesTests
     }
 
     [Fact]
+    public void WeeklyClosingTermRunsWeeksFromMondayToSunday()
+    {
+        Cls_Mth_Rec rec = new Cls_Mth_Rec { MyDate1 = new DateTime(2021, 1, 1), PreDD1 = 7, PreDD2 = 1, PreDD3 = 5 };
+        Assert.True(MrpComm.Get_Mth_DD7(ref rec));
+        Assert.Equal(new DateTime(2021, 1, 8), rec.MyDate1);
+        rec.MyDate1 = new DateTime(2024, 1, 7);
+        Assert.True(MrpComm.Get_Mth_DD7(ref rec));
+        Assert.Equal(new DateTime(2024, 1, 12), rec.MyDate1);
+    }
+
+    [Fact]
     public void EmptyDateReadsAsZeroDate()
     {
         Assert.Equal(new DateTime(1899, 12, 31), MrpConvert.AsDatetime(DBNull.Value));
