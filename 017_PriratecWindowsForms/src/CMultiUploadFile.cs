@@ -530,7 +530,7 @@ namespace Priratec.Windows.Forms
 
             //读取，会进度条
             CGuageForm _guageForm = new CGuageForm(Priratec.Global.ResourceHelper.ResourceManager["KM.KM.DOWNLOADING"]);
-            using (FileStream fs = new FileStream(targetFilePath, FileMode.OpenOrCreate, FileAccess.ReadWrite))
+            using (FileStream fs = new FileStream(targetFilePath, FileMode.Create, FileAccess.ReadWrite))
             {
                 string sAddress = XmlConfig.AppSettings["SystemAddress"];
                 string tableNAme = "";
@@ -543,21 +543,24 @@ namespace Priratec.Windows.Forms
                 WebRequest request = null;
                 WebResponse response = null;
                 DateTime startTime = DateTime.Now;
-                try
+                while (response == null)
                 {
-                    request = WebRequest.Create(address);
-
-                    response = request.GetResponse();
-                }
-                catch
-                {
-                    response = null;
-                    request.Abort();
-                    request = null;
-                    GC.Collect();
-                    if (startTime.AddSeconds(5) < DateTime.Now)
+                    try
                     {
-                        throw;
+                        request = WebRequest.Create(address);
+
+                        response = request.GetResponse();
+                    }
+                    catch
+                    {
+                        response = null;
+                        if (request != null) request.Abort();
+                        request = null;
+                        GC.Collect();
+                        if (startTime.AddSeconds(5) < DateTime.Now)
+                        {
+                            throw;
+                        }
                     }
                 }
                 Stream s = response.GetResponseStream();

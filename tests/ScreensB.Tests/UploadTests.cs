@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using Priratec.Common.CommonVar;
@@ -102,6 +104,33 @@ namespace ScreensB.Tests
                 Assert.Equal(0, form.FileCount);
             }
             File.Delete(path);
+        }
+
+        // Viewing a file asks again after a failed request and writes just its bytes over an older, longer copy.
+        [Fact]
+        public void ViewedFileIsAskedAgainAndReplacesAnOlderCopy()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            string name = "erp-view-" + Guid.NewGuid().ToString("N") + ".txt";
+            File.WriteAllText(Path.GetTempPath() + name, "an older, longer copy");
+            string site = XmlConfig.AppSettings["SystemAddress"];
+            using (HttpListener web = new HttpListener())
+            using (CMultiUploadFile form = new CMultiUploadFile { BilPgm = "DRPSO" })
+            {
+                web.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                web.Start();
+                // The first request fails, the next answers the file.
+                new System.Threading.Thread(() => { try { foreach (int status in new[] { 500, 200 }) { HttpListenerContext c = web.GetContext(); c.Response.StatusCode = status; c.Response.OutputStream.Write(new byte[] { 110, 101, 119 }, 0, 3); c.Response.Close(); } } catch { } }).Start();
+                XmlConfig.AppSettings["SystemAddress"] = "http://127.0.0.1:" + port + "/ERP/";
+                object[] args = { null, "F1", name, "Read" };
+                try { Assert.True((bool)typeof(CMultiUploadFile).GetMethod("DowdLoad", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args)); }
+                finally { XmlConfig.AppSettings["SystemAddress"] = site; }
+                Assert.Equal("new", File.ReadAllText((string)args[0]));
+            }
+            File.Delete(Path.GetTempPath() + name);
         }
     }
 }
