@@ -148,7 +148,7 @@ namespace Priratec.Windows.Forms
             }
             else
             {
-                btnUpload.Enabled = true;
+                btnUpload.Enabled = btnPathSelect.Enabled;
             }
             this.ReloadDataGrid();
 

@@ -106,6 +106,20 @@ namespace ScreensB.Tests
             File.Delete(path);
         }
 
+        // A reviewed document, or one brought in from another, takes no new file.
+        [Fact]
+        public void ReviewedOrBroughtInDocumentTakesNoUpload()
+        {
+            using (CMultiUploadFile reviewed = new CMultiUploadFile { BilId = "SO", BilNo = "SO2401003", BilPgm = "DRPSO", IsCancel = "F", HasCheck = true })
+            using (CMultiUploadFile brought = new CMultiUploadFile { BilId = "SO", BilNo = "SO2401003", BilPgm = "DRPSO", IsCancel = "F", SrcBilNo = "SA2401001" })
+            {
+                Click(reviewed, "CMultiUploadFile_Load");
+                Click(brought, "CMultiUploadFile_Load");
+                Assert.False(((Control)Field(reviewed, "btnUpload")).Enabled);
+                Assert.False(((Control)Field(brought, "btnUpload")).Enabled);
+            }
+        }
+
         // Viewing a file asks again after a failed request and writes just its bytes over an older, longer copy.
         [Fact]
         public void ViewedFileIsAskedAgainAndReplacesAnOlderCopy()
