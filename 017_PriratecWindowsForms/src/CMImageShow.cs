@@ -245,6 +245,8 @@ namespace Priratec.Windows.Forms
                         if (_imageMs.Length > 300000)
                         {
                             CMessageBox.Show(ResourceHelper.ResourceManager["SYS.HINT.SIZEERROR"]);
+                            _imageMs.Close();
+                            _imageMs = null;
                         }
                         else
                         {
@@ -300,6 +302,7 @@ namespace Priratec.Windows.Forms
             {
                 _imageMs.Close();
                 GC.Collect(GC.GetGeneration(_imageMs));
+                _imageMs = null;
             }
         }
         public new  void Close()
