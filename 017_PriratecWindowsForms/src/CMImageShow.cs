@@ -227,7 +227,7 @@ namespace Priratec.Windows.Forms
             if (_canSave)
             {
                 dialogPic.Filter = "All(*.BMP;*.JPG)|*.BMP;*.JPG" + "|JPEG(*.JPG)|*.JPG" + "|Binmaps(*.BMP)|*.BMP";
-                dialogPic.ShowDialog();
+                if (dialogPic.ShowDialog() != DialogResult.OK) return;
                 string filepath = dialogPic.FileName;
                 if (!String.IsNullOrEmpty(filepath))
                 {

@@ -206,5 +206,45 @@ namespace ScreensA.Tests
                 Assert.Equal(1, form.BindingContext[grid.DataSource, grid.DataMember].Count);
             }
         }
+
+        // The image field's viewer saves a picked picture only while it is kept: not once cleared, after a cancelled pick or when too large.
+        [Fact]
+        public void ImageShow_SavesOnlyAKeptPicture()
+        {
+            string small = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".jpg"), large = small + ".jpg";
+            using (System.Drawing.Bitmap b = new System.Drawing.Bitmap(8, 8)) b.Save(small, System.Drawing.Imaging.ImageFormat.Jpeg);
+            Random noise = new Random(1);
+            using (System.Drawing.Bitmap b = new System.Drawing.Bitmap(800, 800))
+            {
+                for (int i = 0; i < 640000; i++) b.SetPixel(i % 800, i / 800, System.Drawing.Color.FromArgb(noise.Next(256), noise.Next(256), noise.Next(256)));
+                b.Save(large, System.Drawing.Imaging.ImageFormat.Jpeg);
+            }
+            bool accept = true;
+            System.Collections.Generic.List<object> saved = new System.Collections.Generic.List<object>();
+            using (System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 })
+            using (CMImageShow viewer = new CMImageShow())
+            {
+                // The file dialog is answered Open, or closed when not accepting; the size message is closed.
+                answer.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f.Modal) { if (accept && f.AcceptButton != null) f.AcceptButton.PerformClick(); else f.Close(); break; } };
+                answer.Start();
+                viewer.SaveImage += (s, e) => saved.Add(e.CImage);
+                OpenFileDialog dialog = (OpenFileDialog)Get(viewer, "dialogPic");
+                dialog.FileName = small;
+                Call(viewer, "cImage_DoubleClick");
+                Assert.NotNull(((PictureBox)Get(viewer, "cImage")).Image);
+                Call(viewer, "btnClear_Click");
+                Call(viewer, "xpBtnSave_Click");
+                accept = false;
+                Call(viewer, "cImage_DoubleClick");
+                Assert.Null(((PictureBox)Get(viewer, "cImage")).Image);
+                accept = true;
+                dialog.FileName = large;
+                Call(viewer, "cImage_DoubleClick");
+                Call(viewer, "xpBtnSave_Click");
+                Assert.Equal(new object[] { null }, saved);
+            }
+            File.Delete(small);
+            File.Delete(large);
+        }
     }
 }
