@@ -42,6 +42,7 @@ namespace Priratec.ActiveReport
         private int PageRows;
         private int pageCurrent = 0;
         private int pageTotal = 0;
+        private bool m_DataEnd = false;
         private int m_Pages;
         private int m_iRecCnt;
         private int m_iCnt;
@@ -63,6 +64,8 @@ namespace Priratec.ActiveReport
 
         private void BaseActiveReport_Fetch(object sender, FetchEventArgs e)
         {
+            // Once the data has ended, the page footer still to print is the last page's.
+            this.m_DataEnd = e.EOF;
         }
 
         protected virtual void BaseActiveReport_Init(object sender, EventArgs e)
@@ -596,7 +599,7 @@ namespace Priratec.ActiveReport
                                 {
                                     notLastPageText = tagPart.Substring(hintStart, hintEnd - hintStart);
                                 }
-                                if (this.pageCurrent == this.pageTotal)
+                                if (this.m_DataEnd)
                                 {
                                     box.Visible = true;
                                 }

@@ -89,6 +89,24 @@ public class ReportBaseTests
         Assert.Equal(32, empty.Tables["MF"].Rows.Count);
     }
 
+    // Two rows a page over three pages: the LASTPAGE box shows its hint until the last page.
+    [Fact]
+    public void LastPageBoxShowsOnlyOnTheLastPage()
+    {
+        ReportBase r = new ReportBase();
+        r.Sections.Add(new Detail { Height = 4f });
+        PageFooter footer = new PageFooter();
+        TextBox last = Field("TOT_AMTN", "LASTPAGE[续]");
+        footer.Controls.Add(last);
+        r.Sections.Add(footer);
+        r.DataSource = Bill();
+        r.DataMember = "MF";
+        List<string> shown = new List<string>();
+        r.ReportStart += (s, e) => footer.BeforePrint += (s2, e2) => shown.Add(last.Visible ? last.Text : "");
+        r.Run();
+        Assert.Equal(new[] { "续", "续", "1234.56" }, shown);
+    }
+
     [Fact]
     public void LayoutExtendKeepsErpPropertiesAndSettings()
     {
