@@ -274,6 +274,7 @@ namespace Priratec.ActiveReport9
 		}
 		private int pageCurrent = 0;
 		private int pageTotal = 0;
+		private bool m_DataEnd = false;
 		private void Footer_BeforePrint(object sender, System.EventArgs e)
 		{
 			GrapeCity.ActiveReports.SectionReportModel.ControlCollection _Controls = null;
@@ -457,7 +458,7 @@ namespace Priratec.ActiveReport9
 							{
 								subParam = strSQL.Substring(iStart, iEnd - iStart);
 							}
-							if (pageCurrent == pageTotal)
+							if (m_DataEnd)
 							{
 								_textbox.Visible = true;
 							}
@@ -2309,6 +2310,8 @@ namespace Priratec.ActiveReport9
 
 		private void BaseActiveReport_Fetch(object sender, GrapeCity.ActiveReports.SectionReport.FetchEventArgs e)
 		{
+			// Once the data has ended, the page footer still to print is the last page's.
+			m_DataEnd = e.EOF;
 		}
 
 		/// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using GrapeCity.ActiveReports;
@@ -31,6 +32,23 @@ public class ReportBase9Tests
         Assert.Equal("以下空白", ds.Tables["MF"].Rows[5]["REM"]);
         Assert.Equal("", ds.Tables["MF"].Rows[6]["REM"].ToString());
         Assert.Equal("", firstAmt);
+    }
+
+    [Fact]
+    public void LastPageBoxShowsOnlyOnTheLastPage()
+    {
+        ReportBase9 r = new ReportBase9();
+        r.Sections.Add(new Detail { Height = 4f });
+        PageFooter footer = new PageFooter();
+        TextBox last = new TextBox { DataField = "TOT_AMTN", Tag = "LASTPAGE[续]" };
+        footer.Controls.Add(last);
+        r.Sections.Add(footer);
+        r.DataSource = ReportBaseTests.Bill();
+        r.DataMember = "MF";
+        List<string> shown = new List<string>();
+        r.ReportStart += (s, e) => footer.BeforePrint += (s2, e2) => shown.Add(last.Visible ? last.Text : "");
+        r.Run();
+        Assert.Equal(new[] { "续", "续", "1234.56" }, shown);
     }
 
     [Fact]
