@@ -169,7 +169,6 @@ namespace Priratec.Windows.Forms
 			Button btn = sender as Button;
 			if (btn != null)
 			{
-				m_TxtToType.Text = m_TxtToType.Text.TrimStart('0', '.');
 				m_TxtToType.Text += btn.Text;
 				//将光标移回文本框末尾
 				m_TxtToType.Focus();

@@ -57,7 +57,7 @@ namespace App.Tests
             }
         }
 
-        // The touch login lays out its keypad and logs ADMIN/admin in; a wrong password is refused.
+        // The touch login lays out its keypad, whose keys keep a leading zero, and logs ADMIN/admin in; a wrong password is refused.
         [Fact]
         public void TouchLoginLogsInAndRefusesAWrongPassword()
         {
@@ -68,6 +68,10 @@ namespace App.Tests
                 Application.DoEvents();
                 TextBox user = Field<TextBox>(touch, "txtUserNo");
                 TextBox pswd = Field<TextBox>(touch, "txtPswd");
+                Call(touch, "txtPassword_Enter", pswd, EventArgs.Empty);
+                Call(touch, "btnNum_Click", Field<Button>(touch, "btnNum0"), EventArgs.Empty);
+                Call(touch, "btnNum_Click", Field<Button>(touch, "btnNum1"), EventArgs.Empty);
+                Assert.Equal("01", pswd.Text);
                 user.Text = "ADMIN";
                 pswd.Text = "123";
                 using (Dismisser(touch))
