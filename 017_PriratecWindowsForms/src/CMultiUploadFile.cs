@@ -528,9 +528,20 @@ namespace Priratec.Windows.Forms
                 targetFilePath = Path.GetTempPath() + fileName;
             }
 
+            FileStream fs;
+            try
+            {
+                fs = new FileStream(targetFilePath, FileMode.Create, FileAccess.ReadWrite);
+            }
+            catch (IOException e)
+            {
+                CMessageBox.Show(e.Message);
+                path = "";
+                return false;
+            }
             //读取，会进度条
             CGuageForm _guageForm = new CGuageForm(Priratec.Global.ResourceHelper.ResourceManager["KM.KM.DOWNLOADING"]);
-            using (FileStream fs = new FileStream(targetFilePath, FileMode.Create, FileAccess.ReadWrite))
+            using (fs)
             {
                 string sAddress = XmlConfig.AppSettings["SystemAddress"];
                 string tableNAme = "";

@@ -120,7 +120,7 @@ namespace ScreensB.Tests
             }
         }
 
-        // Viewing a file asks again after a failed request and writes just its bytes over an older, longer copy.
+        // Viewing a file asks again after a failed request and writes just its bytes over an older, longer copy, and not over one still held open.
         [Fact]
         public void ViewedFileIsAskedAgainAndReplacesAnOlderCopy()
         {
@@ -143,6 +143,16 @@ namespace ScreensB.Tests
                 try { Assert.True((bool)typeof(CMultiUploadFile).GetMethod("DowdLoad", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args)); }
                 finally { XmlConfig.AppSettings["SystemAddress"] = site; }
                 Assert.Equal("new", File.ReadAllText((string)args[0]));
+                // While a viewer holds the copy open, viewing it again tells the user and goes no further.
+                int messages = 0;
+                using (File.Open((string)args[0], FileMode.Open, FileAccess.Read, FileShare.None))
+                using (Timer dismiss = new Timer { Interval = 100 })
+                {
+                    dismiss.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f != form && f.Modal) { messages++; f.Close(); break; } };
+                    dismiss.Start();
+                    Assert.False((bool)typeof(CMultiUploadFile).GetMethod("DowdLoad", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, "F1", name, "Read" }));
+                }
+                Assert.Equal(1, messages);
             }
             File.Delete(Path.GetTempPath() + name);
         }
