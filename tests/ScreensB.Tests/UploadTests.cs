@@ -25,22 +25,29 @@ namespace ScreensB.Tests
             typeof(CMultiUploadFile).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
         }
 
+        // Closes each message box over the form as it shows, telling shown of it.
+        private static Timer DismissMessages(Form form, Action shown)
+        {
+            Timer dismiss = new Timer { Interval = 100 };
+            dismiss.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f != form && f.Modal) { shown(); f.Close(); break; }
+            };
+            dismiss.Start();
+            return dismiss;
+        }
+
         [Fact]
         public void UploadedFileIsStoredAndListed()
         {
             string path = Path.Combine(Path.GetTempPath(), "erp-upload-" + Guid.NewGuid().ToString("N") + ".pdf");
             File.WriteAllBytes(path, new byte[60000]);
             int messages = 0;
-            using (Timer dismiss = new Timer { Interval = 100 })
             using (CMultiUploadFile form = new CMultiUploadFile { BilId = "SO", BilNo = "SO2401001", BilPgm = "DRPSO", IsCancel = "F" })
+            // Each message box (upload done, delete refused) is closed as it shows.
+            using (DismissMessages(form, () => messages++))
             {
-                // Each message box (upload done, delete refused) is closed as it shows.
-                dismiss.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms)
-                        if (f != form && f.Modal) { messages++; f.Close(); break; }
-                };
-                dismiss.Start();
                 Click(form, "CMultiUploadFile_Load");
                 Assert.Equal(0, form.FileCount);
 
@@ -78,15 +85,9 @@ namespace ScreensB.Tests
             int messages = 0;
             System.Collections.Generic.Dictionary<string, object> cache = (System.Collections.Generic.Dictionary<string, object>)typeof(Priratec.RemotingManagement.Data.CDataSetDataManager).Assembly
                 .GetType("RemotingAccess.RemotingFactory").GetField("RemotingObjectList", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            using (Timer dismiss = new Timer { Interval = 100 })
             using (CMultiUploadFile form = new CMultiUploadFile { BilId = "SO", BilNo = "SO2401002", BilPgm = "DRPSO", IsCancel = "F" })
+            using (DismissMessages(form, () => messages++))
             {
-                dismiss.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms)
-                        if (f != form && f.Modal) { messages++; f.Close(); break; }
-                };
-                dismiss.Start();
                 Click(form, "CMultiUploadFile_Load");
                 Priratec.Interface.IDataSetData server = (Priratec.Interface.IDataSetData)cache["IDataSetData_MultiUploadFile.rem"];
                 cache["IDataSetData_MultiUploadFile.rem"] = new EmptySave { Server = server };
@@ -131,6 +132,7 @@ namespace ScreensB.Tests
             string name = "erp-view-" + Guid.NewGuid().ToString("N") + ".txt";
             File.WriteAllText(Path.GetTempPath() + name, "an older, longer copy");
             string site = XmlConfig.AppSettings["SystemAddress"];
+            MethodInfo dowdLoad = typeof(CMultiUploadFile).GetMethod("DowdLoad", BindingFlags.Instance | BindingFlags.NonPublic);
             using (HttpListener web = new HttpListener())
             using (CMultiUploadFile form = new CMultiUploadFile { BilPgm = "DRPSO" })
             {
@@ -140,18 +142,14 @@ namespace ScreensB.Tests
                 new System.Threading.Thread(() => { try { foreach (int status in new[] { 500, 200 }) { HttpListenerContext c = web.GetContext(); c.Response.StatusCode = status; c.Response.OutputStream.Write(new byte[] { 110, 101, 119 }, 0, 3); c.Response.Close(); } } catch { } }).Start();
                 XmlConfig.AppSettings["SystemAddress"] = "http://127.0.0.1:" + port + "/ERP/";
                 object[] args = { null, "F1", name, "Read" };
-                try { Assert.True((bool)typeof(CMultiUploadFile).GetMethod("DowdLoad", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args)); }
+                try { Assert.True((bool)dowdLoad.Invoke(form, args)); }
                 finally { XmlConfig.AppSettings["SystemAddress"] = site; }
                 Assert.Equal("new", File.ReadAllText((string)args[0]));
                 // While a viewer holds the copy open, viewing it again tells the user and goes no further.
                 int messages = 0;
                 using (File.Open((string)args[0], FileMode.Open, FileAccess.Read, FileShare.None))
-                using (Timer dismiss = new Timer { Interval = 100 })
-                {
-                    dismiss.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f != form && f.Modal) { messages++; f.Close(); break; } };
-                    dismiss.Start();
-                    Assert.False((bool)typeof(CMultiUploadFile).GetMethod("DowdLoad", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, "F1", name, "Read" }));
-                }
+                using (DismissMessages(form, () => messages++))
+                    Assert.False((bool)dowdLoad.Invoke(form, new object[] { null, "F1", name, "Read" }));
                 Assert.Equal(1, messages);
             }
             File.Delete(Path.GetTempPath() + name);
